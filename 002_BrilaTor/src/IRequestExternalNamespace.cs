@@ -1,0 +1,7 @@
+namespace BrilaTor
+{
+    public interface IRequestExternalNamespace
+    {
+        void RequestDanteNameSpace(string connectionString);
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrilaTor
+{
+    public interface ISerializeTranslation
+    {
+        bool SerializeTranslation(string pathFileName);
+    }
+}

@@ -1,0 +1,303 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Text;
+namespace DorbeMex
+{
+    /// <summary>
+    /// Microphone NC object
+    /// </summary>
+	public class CMicrophoneNC : IMicrophoneNC, INotifyPropertyChanged
+	{
+        /// <summary>
+        /// Mocrophone NC structure
+        /// </summary>
+		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto, Pack=1)]
+		private struct SMicrophoneNC
+		{
+			/// <summary>
+			/// The only field, so the binary payload is this 4-byte ID alone.
+			/// </summary>
+			public uint ID;
+			
+		}
+		
+		private SMicrophoneNC _MicrophoneNC;
+		public CMicrophoneNC() : base()
+		{
+			SetDefaultValues();
+		}
+		
+		/// <summary>
+		/// Defaults are set first, so an invalid source ID leaves 0. microphonenc must not be null.
+		/// </summary>
+		public CMicrophoneNC(CMicrophoneNC microphonenc) : this()
+		{
+			SetValues(microphonenc);
+		}
+		
+		~CMicrophoneNC()
+		{
+		}
+		
+		public System.UInt32 ID
+		{
+			get
+			{
+				return _MicrophoneNC.ID;
+			}
+
+			set
+			{
+				if (IsValidID(value))
+				{
+					_MicrophoneNC.ID = value;
+					OnPropertyChanged("ID");
+				}
+
+			}
+
+		}
+		
+		public static System.UInt32 ID_Max
+		{
+			get
+			{
+				return 4294967040;
+			}
+
+		}
+		
+		public static System.UInt32 ID_Min
+		{
+			get
+			{
+				return 0;
+			}
+
+		}
+		
+		public static System.UInt32 ID_Default
+		{
+			get
+			{
+				return 0;
+			}
+
+		}
+		
+		public static System.UInt32 ID_Increment
+		{
+			get
+			{
+				return (uint)(1);
+			}
+
+		}
+		
+		public static System.Byte ID_Precision
+		{
+			get
+			{
+				return 1;
+			}
+
+		}
+		
+		public static System.Boolean ID_ReadOnly
+		{
+			get
+			{
+				return false;
+			}
+
+		}
+		
+		public static System.UInt32 ID_ArrayCount
+		{
+			get
+			{
+				return 0;
+			}
+
+		}
+		
+		public static System.String ID_Description
+		{
+			get
+			{
+				return "";
+			}
+
+		}
+		
+		public static System.UInt32 ID_ParameterNumber
+		{
+			get
+			{
+				return (uint)(0);
+			}
+
+		}
+		
+		public static System.UInt32 ID_MaxParameterSize
+		{
+			get
+			{
+				return (uint)(0);
+			}
+
+		}
+		
+		public static System.UInt32 ID_PropertyID
+		{
+			get
+			{
+				return 257;
+			}
+
+		}
+		
+		public virtual void SetDefaultValues()
+		{
+			ID = 0;
+		}
+		
+		public void SetValues(CMicrophoneNC microphonenc)
+		{
+			ID = microphonenc.ID;
+		}
+		
+		public override bool Equals(object other)
+		{
+			return other is CMicrophoneNC && _MicrophoneNC.ID == ((CMicrophoneNC)other)._MicrophoneNC.ID;
+		}
+		
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+		
+		public virtual bool IsValid()
+		{
+			return IsValidID(_MicrophoneNC.ID);
+		}
+		
+		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+		{
+			bool flag = true;
+			// Type 26 identifies the NC block. SetPayloadData rejects any payload with another
+			// type.
+			C1Packet.InitPayload(out payload, 26, 1);
+			try
+			{
+				uint num = 0;
+				// 4 bytes, the ID only.
+				uint num2 = 4;
+				payload.Payload = new byte[num2];
+				BitConverter.GetBytes(_MicrophoneNC.ID).CopyTo(payload.Payload, checked((long)num));
+				num += 4u;
+				C1Packet.CalculatePayloadLength(ref payload);
+			}
+			catch
+			{
+				flag = false;
+			}
+			return flag;
+		}
+		
+		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+		{
+			bool flag = true;
+			if (payload.Header.PayloadType == 26)
+			{
+				try
+				{
+					uint num = 0;
+					// With isCopy nothing is assigned, because ID is the only field.
+					if (!isCopy)
+					{
+						ID = BitConverter.ToUInt32(payload.Payload, checked((int)num));
+					}
+					num += 4u;
+				}
+				catch
+				{
+					flag = false;
+				}
+			}
+			else
+			{
+				flag = false;
+			}
+			return flag;
+		}
+		
+		public virtual void GetEPAConfigString(ref string configString)
+		{
+			// The prefix is block type 3, e.g. "3,7," for ID 7. The overload it calls appends no
+			// lines.
+			string configBeginning = string.Format("{0},{1},", 3, ID);
+			GetEPAConfigString(configBeginning, ref configString);
+		}
+		
+		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+		{
+		}
+		
+		public virtual void GetEPAGroupConfigString(ref string configString)
+		{
+			// Replaces configString instead of appending to it.
+			configString = string.Format("{0},{1}", 3, ID);
+		}
+		
+		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
+		{
+			// macrostring is left unchanged for every input.
+			string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
+		}
+		
+		public virtual void GetEPAPayloadLength(ref string payloadLength)
+		{
+			// ID_MaxParameterSize is 0, so this always reports "0".
+			uint num = ID_MaxParameterSize;
+			payloadLength = string.Format("{0}", num);
+		}
+		
+		/// <summary>
+		/// Leaves payload unchanged, because this block has no command payload fields.
+		/// </summary>
+		public virtual void GetEPACommandPayload(ref string payload)
+		{
+		}
+		
+		public virtual void SetEPACommandPayload(string payload)
+		{
+		}
+		
+		protected bool IsValidID(uint id)
+		{
+			bool flag = true;
+			// Rejects only IDs above 4294967040.
+			if (id < 0 || id > 4294967040u)
+			{
+				flag = false;
+			}
+			else if ((id - 0u) % 1u != 0u && id != 4294967040u)
+			{
+				flag = false;
+			}
+			return flag;
+		}
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected void OnPropertyChanged(string name)
+		{
+			if (PropertyChanged != null)
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(name));
+			}
+		}
+	}
+}

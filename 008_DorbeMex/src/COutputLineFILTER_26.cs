@@ -1,0 +1,286 @@
+namespace DorbeMex
+{
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Holds one ID as an output-line filter parameter. Packets use type 90, and config text uses
+    /// code 28.
+    /// </summary>
+    public class COutputLineFILTER_26 : IOutputLineFILTER_26, INotifyPropertyChanged
+    {
+        private SOutputLineFILTER_26 _OutputLineFILTER_26;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public COutputLineFILTER_26()
+        {
+            this.SetDefaultValues();
+        }
+
+        /// <summary>
+        /// this() sets the defaults first, then the source's ID is copied over them. A null source
+        /// throws.
+        /// </summary>
+        public COutputLineFILTER_26(COutputLineFILTER_26 outputlinefilter_26)
+          : this()
+        {
+            this.SetValues(outputlinefilter_26);
+        }
+
+        ~COutputLineFILTER_26()
+        {
+        }
+
+        public uint ID
+        {
+            get
+            {
+                return this._OutputLineFILTER_26.ID;
+            }
+            set
+            {
+                // A value outside 0..ID_Max is ignored without error. The old ID stays and no
+                // change event fires.
+                if (!this.IsValidID(value))
+                    return;
+                this._OutputLineFILTER_26.ID = value;
+                // This fires even when the new value equals the old one.
+                this.OnPropertyChanged("ID");
+            }
+        }
+
+        public static uint ID_Max
+        {
+            get
+            {
+                // This is 0xFFFFFF00, so IDs from 4294967041 up to uint.MaxValue are rejected.
+                return 4294967040U;
+            }
+        }
+
+        public static uint ID_Min
+        {
+            get
+            {
+                return 0U;
+            }
+        }
+
+        public static uint ID_Default
+        {
+            get
+            {
+                return 0U;
+            }
+        }
+
+        public static uint ID_Increment
+        {
+            get
+            {
+                return 1U;
+            }
+        }
+
+        public static byte ID_Precision
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+        public static bool ID_ReadOnly
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public static uint ID_ArrayCount
+        {
+            get
+            {
+                return 0U;
+            }
+        }
+
+        public static string ID_Description
+        {
+            get
+            {
+                return "";
+            }
+        }
+
+        public static uint ID_ParameterNumber
+        {
+            get
+            {
+                return 0U;
+            }
+        }
+
+        public static uint ID_MaxParameterSize
+        {
+            get
+            {
+                return 0U;
+            }
+        }
+
+        public static uint ID_PropertyID
+        {
+            get
+            {
+                return 0x101U;
+            }
+        }
+
+        public virtual void SetDefaultValues()
+        {
+            this.ID = 0U;
+        }
+
+        public void SetValues(COutputLineFILTER_26 outputlinefilter_26)
+        {
+            this.ID = outputlinefilter_26.ID;
+        }
+
+        public override bool Equals(object other)
+        {
+            // Equality compares the ID only.
+            return other is COutputLineFILTER_26 && this._OutputLineFILTER_26.ID == ((COutputLineFILTER_26)other)._OutputLineFILTER_26.ID;
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        public virtual bool IsValid()
+        {
+            return this.IsValidID(this._OutputLineFILTER_26.ID);
+        }
+
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool flag = true;
+            // Type 90 (0x5A) must match the check in SetPayloadData, or a written packet will not
+            // read back.
+            C1Packet.InitPayload(out payload, 90, 1);
+            try
+            {
+                uint num = 0U;
+                uint length = 4U;
+                payload.Payload = new byte[(int)length];
+                // BitConverter uses the machine's byte order. On a little-endian host, ID 258
+                // becomes 02 01 00 00.
+                BitConverter.GetBytes(this._OutputLineFILTER_26.ID).CopyTo(payload.Payload, (long)num);
+                num = (uint)((ulong)num + 4UL);
+                // This runs after the body is filled, so the computed length covers all 4 bytes.
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                flag = false;
+            }
+            return flag;
+        }
+
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool flag = true;
+            // Any other payload type returns false and leaves ID unchanged.
+            if ((int)payload.Header.PayloadType == 90)
+            {
+                try
+                {
+                    uint num = 0U;
+                    // With isCopy set, the type is still checked and true is returned, but ID is
+                    // not touched.
+                    if (!isCopy)
+                        this.ID = BitConverter.ToUInt32(payload.Payload, (int)num);
+                    num = (uint)((ulong)num + 4UL);
+                }
+                catch
+                {
+                    flag = false;
+                }
+            }
+            else
+                flag = false;
+            return flag;
+        }
+
+        public virtual void GetEPAConfigString(ref string configString)
+        {
+            // ID 7 gives "28,7,". The overload below adds nothing, so configString stays as passed
+            // unless a subclass overrides it.
+            string configBeginning = string.Format("{0},{1},", (object)(ushort)28, (object)this.ID);
+            this.GetEPAConfigString(configBeginning, ref configString);
+        }
+
+        public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+        {
+        }
+
+        public virtual void GetEPAGroupConfigString(ref string configString)
+        {
+            // There is no trailing comma here: ID 7 gives "28,7".
+            configString = string.Format("{0},{1}", (object)(ushort)28, (object)this.ID);
+        }
+
+        public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
+        {
+            string.Format("{0},{1},{2},", (object)prefix, (object)subBlockNumber, (object)parameterNumber);
+        }
+
+        public virtual void GetEPAPayloadLength(ref string payloadLength)
+        {
+            uint maxParameterSize = COutputLineFILTER_26.ID_MaxParameterSize;
+            // ID_MaxParameterSize is 0, so this always yields "0".
+            payloadLength = string.Format("{0}", (object)maxParameterSize);
+        }
+
+        public virtual void GetEPACommandPayload(ref string payload)
+        {
+        }
+
+        public virtual void SetEPACommandPayload(string payload)
+        {
+        }
+
+        protected bool IsValidID(uint id)
+        {
+            bool flag = true;
+            // Accepts 0 through ID_Max inclusive.
+            if (0U > id || id > 4294967040U)
+                flag = false;
+            else if ((id - 0U) % 1U != 0U && id != 4294967040U)
+                flag = false;
+            return flag;
+        }
+
+        protected void OnPropertyChanged(string name)
+        {
+            // With no subscribers the event is null, so return instead of invoking it.
+            if (this.PropertyChanged == null)
+                return;
+            this.PropertyChanged((object)this, new PropertyChangedEventArgs(name));
+        }
+
+        /// <summary>
+        /// Pack = 1 with a single uint keeps the struct at 4 bytes, the same size as the payload
+        /// body.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto, Pack = 1)]
+        private struct SOutputLineFILTER_26
+        {
+            public uint ID;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace DorbeMex
+{
+    /// <summary>
+    /// Packet wrapper for a CBOX body.
+    /// </summary>
+    public interface IBOXCmd
+    {
+        DorbeMex.CBOX BOX { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        new bool Equals(object other);
+        int GetHashCode();
+        C1Packet.SPacket GetPacketData();
+        /// <summary>
+        /// Returns false when the packet does not fit this message.
+        /// </summary>
+        bool SetPacketData(C1Packet.SPacket packet);
+        void SetValues(DorbeMex.CBOXCmd boxcmd);
+    }
+}

@@ -1,0 +1,20 @@
+namespace DorbeMex
+{
+    /// <summary>
+    /// Packet wrapper for a CEPR body.
+    /// </summary>
+    public interface IEPRCmd
+    {
+        DorbeMex.CEPR EPR { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        new bool Equals(object other);
+        int GetHashCode();
+        C1Packet.SPacket GetPacketData();
+        /// <summary>
+        /// Returns false when the packet cannot be read into the body.
+        /// </summary>
+        bool SetPacketData(C1Packet.SPacket packet);
+        void SetValues(DorbeMex.CEPRCmd eprcmd);
+    }
+}

@@ -1,0 +1,9 @@
+namespace DorbeMex
+{
+	/// <summary>
+	/// Marker interface for the level block; it declares no members.
+	/// </summary>
+	public interface IMicrophoneLEVEL
+	{
+	}
+}

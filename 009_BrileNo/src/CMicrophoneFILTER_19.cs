@@ -1,0 +1,366 @@
+using System;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.Collections.Generic;
+
+
+namespace BrileNo
+{
+    /// <summary>
+    /// Travels as payload type 0x30, and its config lines start with 25, the decimal form of
+    /// 0x0019.
+    /// </summary>
+    public class CMicrophoneFILTER_19 : IMicrophoneFILTER_19, INotifyPropertyChanged
+    {
+        #region Member Data Declarations
+        #region Structs
+        /// <summary>
+        /// Sequential layout with Pack = 1 keeps the struct at exactly the four bytes of ID, with
+        /// no padding.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
+        private struct SMicrophoneFILTER_19
+        {
+            public UInt32 ID;
+        }
+        #endregion
+
+        private SMicrophoneFILTER_19 _MicrophoneFILTER_19;
+        #endregion
+
+
+        #region Constructors
+        public CMicrophoneFILTER_19()
+        {
+            SetDefaultValues();
+        }
+
+
+        /// <summary>
+        /// Defaults are applied first through this(), then the source's ID goes through the
+        /// clamping setter. A null source throws.
+        /// </summary>
+        public CMicrophoneFILTER_19(CMicrophoneFILTER_19 microphonefilter_19)
+            : this()
+        {
+            SetValues(microphonefilter_19);
+        }
+
+        ~CMicrophoneFILTER_19()
+        {
+        }
+        #endregion
+
+        #region Member Property Accessors
+
+        public UInt32 ID
+        {
+            get
+            {
+                return _MicrophoneFILTER_19.ID;
+            }
+            set
+            {
+                // Out-of-range values are pinned to the nearest bound, not rejected. Setting
+                // 0xFFFFFFFF stores 0xFFFFFF00 (4294967040).
+                UInt32 tempvalue = value;
+                if (tempvalue > ID_Max)
+                {
+                    tempvalue = ID_Max;
+                }
+                if (tempvalue < ID_Min)
+                {
+                    tempvalue = ID_Min;
+                }
+                if (IsValidID(tempvalue))
+                {
+                    _MicrophoneFILTER_19.ID = tempvalue;
+                    // Raised on every accepted assignment, even when the value is unchanged.
+                    OnPropertyChanged("ID");
+                }
+            }
+        }
+
+        #endregion
+
+        //Static Methods
+        #region Static methods
+
+        static public UInt32 ID_Max
+        {
+            get
+            {
+                return 0xFFFFFF00;
+            }
+        }
+        static public UInt32 ID_Min
+        {
+            get
+            {
+                return 0x00000000;
+            }
+        }
+        static public UInt32 ID_Default
+        {
+            get
+            {
+                return 0x00000000;
+            }
+        }
+        static public UInt32 ID_Increment
+        {
+            get
+            {
+                return 0x0000000001;
+            }
+        }
+        static public Byte ID_Precision
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+        static public bool ID_ReadOnly
+        {
+            get
+            {
+                return false;
+            }
+        }
+        static public UInt32 ID_ArrayCount
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        static public string ID_Description
+        {
+            get
+            {
+                return "";
+            }
+        }
+        static public UInt32 ID_ParameterNumber
+        {
+            get
+            {
+                return 0x00000000;
+            }
+        }
+        static public UInt32 ID_MaxParameterSize
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        static public UInt32 ID_PropertyID
+        {
+            get
+            {
+                return 0x011E;
+            }
+        }
+
+
+        public virtual void SetDefaultValues()
+        {
+            ID = ID_Default;
+        }
+
+
+        public void SetValues(CMicrophoneFILTER_19 microphonefilter_19)
+        {
+            ID = microphonefilter_19.ID;
+        }
+
+
+        public override bool Equals(object other)
+        {
+            bool returnValue = false;
+
+            // Compares only ID. A null or differently typed object gives false, and instances of
+            // derived classes count as this type.
+            returnValue = other is CMicrophoneFILTER_19 && _MicrophoneFILTER_19.ID == ((CMicrophoneFILTER_19)other)._MicrophoneFILTER_19.ID;
+            return returnValue;
+        }
+
+        // Getting around compiler warning.
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        // Interface Methods
+        public virtual bool IsValid()
+        {
+            return IsValidID(_MicrophoneFILTER_19.ID);
+        }
+        
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool returnValue = true;
+            Int16 payloadLength;
+            // Initialised before the try so the out parameter is always assigned, even when a
+            // later step throws and false is returned.
+            C1Packet.InitPayload(out payload, 0x30, 2);
+            UInt32 offset = 0;
+            UInt32 dataLength;
+
+
+            try
+            {
+                // Loop.
+                // For each entry.
+                offset = 0;
+                dataLength = 4;
+                payloadLength = (Int16)(dataLength);
+                payload.Payload = new Byte[payloadLength];
+                // Written in host byte order, matching BitConverter.ToUInt32 in SetPayloadData. On
+                // a little-endian host, ID 300 (0x12C) is 2C 01 00 00.
+                BitConverter.GetBytes(_MicrophoneFILTER_19.ID).CopyTo(payload.Payload, offset);
+                offset += 4;              
+                // End of Loop for each entry.
+
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                returnValue = false;
+            }
+
+            return returnValue;
+        }
+
+
+        public virtual  bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool returnValue = true;
+            // A payload of any other type is refused with false and leaves ID unchanged.
+            if (payload.Header.PayloadType == 0x30)
+            {
+                try
+                {
+                    UInt32 offset = 0;
+                    // With isCopy set, the type is still checked and true is returned, but ID is
+                    // left as it is.
+                    if (!isCopy)
+                    {
+                        // Fewer than four bytes or a null array throws in BitConverter and yields
+                        // false. Values above ID_Max are clamped by the setter.
+                        ID = (UInt32)BitConverter.ToUInt32(payload.Payload, (int)offset);
+                    }
+                    offset += 4;
+                    
+                }
+                catch
+                {
+                    returnValue = false;
+                }
+            }
+            else
+            {
+                returnValue = false;
+            }
+
+            return returnValue;
+        }
+
+
+        // Convert functions to EPA config strings.
+        // Pass in a string that is built by group/array count functions.
+        public virtual  void GetEPAConfigString(ref string configString)
+        {
+            // Numbers are written in decimal. ID 5 gives the prefix "25,5," with a trailing comma
+            // for the overload to append to.
+            string configBeginning = string.Format("{0},{1},", (UInt16)0x0019, ID);
+            GetEPAConfigString(configBeginning, ref configString);
+        }
+
+        public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+        {
+
+        }
+        
+
+        public virtual void GetEPAGroupConfigString(ref string configString)
+        {
+            // Replaces configString outright. ID 5 gives "25,5" with no trailing comma, unlike the
+            // prefix built for GetEPAConfigString.
+            configString = string.Format("{0},{1}", (UInt16)0x0019, ID);
+        }
+
+        //Used by subblockmacrocommands and groups.
+        public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
+        {
+            string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
+        }
+
+        public virtual void GetEPAPayloadLength(ref string payloadLength)
+        {
+            UInt32 length = ID_MaxParameterSize;
+            payloadLength = string.Format("{0}", length);
+        }
+        
+        // Used by the macrocommand button. (We don't have macro commands, but i am leaving in the CPP incase a parameter needs a button in the future).
+        // The function gets the command and parameters for the button. This function shouldn't be needed in most cases.
+        public virtual  void GetEPACommandPayload(ref string payload)
+        {         
+        }
+
+        
+        // Sets the command and parameters for the button. This probably shouldn't be needed in most cases.
+        public virtual void SetEPACommandPayload(string payload)
+        {            
+        }
+
+        // End EPA interface methods.
+        #endregion
+
+        #region Helper Methods
+
+
+        protected bool IsValidID(
+            UInt32    id
+            )
+        {
+            bool returnValue = true;
+
+            if (id < 0x00000000 || id > 0xFFFFFF00)
+            {
+                returnValue = false;
+            }
+            else if ((id - 0x00000000) % 0x0001 != 0 && id != 0xFFFFFF00)
+            {
+                returnValue = false;
+            }
+            
+            return returnValue;
+        }
+                
+
+        #endregion
+
+        #region Implementation of INotifyPropertyChanged
+        public event PropertyChangedEventHandler PropertyChanged;
+        protected void OnPropertyChanged(string name)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(name));
+            }
+        }
+        #endregion
+
+
+        #region Array & Subscription Support
+        #endregion //Array & Subscription Support
+
+
+    }
+
+
+}

@@ -1,0 +1,21 @@
+using System;
+using C1Packet;
+
+namespace BrileNo
+{
+    public interface IOutputLineFILTER_16
+    {
+        UInt32 ID { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        bool Equals(object other);
+        int GetHashCode();
+        bool GetPayloadData(out C1Packet.SPayload payload);
+        /// <summary>
+        /// When called through this interface, an omitted isCopy takes this declaration's default
+        /// of false.
+        /// </summary>
+        bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
+        void SetValues(BrileNo.COutputLineFILTER_16 outputlinefilter_16);
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using C1Packet;
+
+namespace BrileNo
+{
+    public interface IOutputLineFILTER_28
+    {
+        UInt32 ID { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        /// <summary>
+        /// object already supplies Equals and GetHashCode, so this interface cannot force either to
+        /// be overridden.
+        /// </summary>
+        bool Equals(object other);
+        int GetHashCode();
+        bool GetPayloadData(out C1Packet.SPayload payload);
+        bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
+        void SetValues(BrileNo.COutputLineFILTER_28 outputlinefilter_28);
+    }
+}

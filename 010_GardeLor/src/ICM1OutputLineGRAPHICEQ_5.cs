@@ -1,0 +1,24 @@
+using System;
+using C1Packet;
+using Common;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Contract for graphic equaliser band 5, which holds an enable byte and a decimal gain, keyed
+    /// by ID.
+    /// </summary>
+    public interface ICM1OutputLineGRAPHICEQ_5
+    {
+        byte GRAPHICEQ_5_ENABLE { get; set; }
+        decimal GRAPHICEQ_5_GAIN { get; set; }
+        uint ID { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        bool Equals(Object other);
+        int GetHashCode();
+        bool GetPayloadData(out SPayload payload);
+        bool SetPayloadData(SPayload payload, bool isCopy = false, bool sendNotifications = true);
+        void SetValues(CCM1OutputLineGRAPHICEQ_5 cm1outputlinegraphiceq_5);
+    }
+}

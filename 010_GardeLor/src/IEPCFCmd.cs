@@ -1,0 +1,22 @@
+using System;
+using C1Packet;
+using Common;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Packet wrapper for EPCF. It builds and parses the whole SPacket rather than just the
+    /// payload.
+    /// </summary>
+    public interface IEPCFCmd
+    {
+        CEPCF EPCF { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        bool Equals(Object other);
+        int GetHashCode();
+        SPacket GetPacketData();
+        bool SetPacketData(SPacket packet);
+        void SetValues(CEPCFCmd epcfcmd);
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using C1Packet;
+using Common;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Packet wrapper for the heartbeat. SetPacketData returns a bool result, while GetPacketData
+    /// returns the packet directly.
+    /// </summary>
+    public interface IHEARTBEATCmd
+    {
+        CHEARTBEAT HEARTBEAT { get; set; }
+        bool IsValid();
+        void SetDefaultValues();
+        bool Equals(Object other);
+        int GetHashCode();
+        SPacket GetPacketData();
+        bool SetPacketData(SPacket packet);
+        void SetValues(CHEARTBEATCmd heartbeatcmd);
+    }
+}

@@ -1,0 +1,126 @@
+namespace PropertyChannels.Helpers
+{
+    using System.Windows;
+    using PropertyChannels.Interfaces;
+    using PropertyChannels.ViewModel;
+
+    using PropertyChannels.Enumerations;
+
+    /// <summary>
+    /// Maps a channel model to its view: builds the matching view model and returns its ViewChannel
+    /// element.
+    /// </summary>
+    public class ChannelFactory
+    {
+        public static UIElement CreatePropertyChannel(IPropertyChannel propertyChannel)
+        {
+            // Dispatch is on the runtime type's short name, so renaming a channel class or moving
+            // it to another namespace with the same name changes which view is built; an unlisted
+            // type yields null, and callers must handle that.
+            switch (propertyChannel.Channel.GetType().Name)
+            {
+                case "WMicrophone":
+                    // Panels that accept a layout type are always given Adorner here.
+                    var micLineInput = new MicLineInputVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiMicLineInputElement = micLineInput.ViewChannel;
+                    return uiMicLineInputElement;
+
+                case "WBasicMicrophone":
+                    // Only this constructor and the output ones take IPropertyBase, so the channel
+                    // is cast; if it does not implement that interface the cast throws
+                    // InvalidCastException instead of returning null.
+                    var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    UIElement basicUiMicLineInputElement = basicMicLineInput.ViewChannel;
+                    return basicUiMicLineInputElement;
+
+                case "WInput":
+                    var lineInput = new LineInputVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiLineInputElement = lineInput.ViewChannel;
+                    return uiLineInputElement;
+
+                case "WOutput":
+                    var output = new OutputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    UIElement uiOutputElement = output.ViewChannel;
+                    return uiOutputElement;
+
+                case "WOutputGR":
+                    var outputGR = new OutputGRVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    UIElement uiOutputGRElement = outputGR.ViewChannel;
+                    return uiOutputGRElement;
+
+                case "WSubmix":
+                    var submix = new SubmixVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiSubmixElement = submix.ViewChannel;
+                    return uiSubmixElement;
+
+                case "WFader":
+                    var fader = new FaderVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiFaderElement = fader.ViewChannel;
+                    return uiFaderElement;
+
+                case "WTelcoReceive":
+                    var telcoRx = new TelcoRxVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiTelcoRxElement = telcoRx.ViewChannel;
+                    return uiTelcoRxElement;
+
+                case "WTelcoTransmit":
+                    var telcoTx = new TelcoTxVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiTelcoTxElement = telcoTx.ViewChannel;
+                    return uiTelcoTxElement;
+
+                case "WBeamFormingMicrophone":
+                    var beamFormingMic = new BeamFormingMicrophoneVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiBeamFormingMicElement = beamFormingMic.ViewChannel;
+                    return uiBeamFormingMicElement;
+
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Builds one panel for a whole group, chosen and initialised from the first channel only;
+        /// every channel in the group is assumed to share that type. An empty Channels list throws
+        /// before any panel is made.
+        /// </summary>
+        public static UIElement CreatGroupPropertyChannel(IPropertyGroup propertyGroup)
+        {
+            // Submix, fader and phone send/receive channels have no group panel and fall through
+            // to null.
+            switch (propertyGroup.Channels[0].GetType().Name)
+            {
+                case "WMicrophone":
+                    var micLineInput = new MicLineInputVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiMicLineInputElement = micLineInput.ViewChannel;
+                    return uiMicLineInputElement;
+
+                case "WBasicMicrophone":
+                    var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    UIElement basicUiMicLineInputElement = basicMicLineInput.ViewChannel;
+                    return basicUiMicLineInputElement;
+
+                case "WInput":
+                    var lineInput = new LineInputVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiLineInputElement = lineInput.ViewChannel;
+                    return uiLineInputElement;
+
+                case "WOutput":
+                    var output = new OutputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    UIElement uiOutputElement = output.ViewChannel;
+                    return uiOutputElement;
+
+                case "WOutputGR":
+                    var outputGR = new OutputGRVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    UIElement uiOutputGRElement = outputGR.ViewChannel;
+                    return uiOutputGRElement;
+
+                case "WBeamFormingMicrophone":
+                    var beamFormingMic = new BeamFormingMicrophoneVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
+                    UIElement uiBeamFormingMicElement = beamFormingMic.ViewChannel;
+                    return uiBeamFormingMicElement;                    
+                default:
+                    return null;
+            }
+        }
+    }
+}

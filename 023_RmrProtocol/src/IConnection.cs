@@ -1,0 +1,33 @@
+#pragma warning disable 109, 114, 219, 429, 168, 162
+
+namespace RmrProtocol
+{
+	/// <summary>
+	/// Connection details. These are the login credentials and three separate ports, one each for
+	/// commands, meters and firmware.
+	/// </summary>
+	public interface IConnection
+	{
+		bool SuccessStatus {get; set;}
+		string UsrName {get; set;}
+		string Password {get; set;}
+		ushort CommandPort {get; set;}
+		ushort MeterPort {get; set;}
+		ushort FirmwarePort {get; set;}
+		uint DeviceID {get; set;}
+		ushort DeviceType {get; set;}
+		bool IsValid();
+		void SetDefaultValues();
+		// Implicit interfacing 
+		bool Equals(object other);
+		int GetHashCode();
+		// Dynamic array Serialization functions
+		bool GetPayloadData(out C1Packet.SPayload payload);
+		bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
+		// Class Copy function
+		void SetValues(CConnection connection);
+
+
+	}
+
+}

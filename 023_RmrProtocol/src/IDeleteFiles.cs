@@ -1,0 +1,24 @@
+#pragma warning disable 109, 114, 219, 429, 168, 162
+
+namespace RmrProtocol
+{
+	/// <summary>
+	/// Command to delete files. It carries no fields and is exchanged as a packet.
+	/// </summary>
+	public interface IDeleteFiles
+	{
+		bool IsValid();
+		void SetDefaultValues();
+		// Implicit interfacing 
+		bool Equals(object other);
+		int GetHashCode();
+		// Packet Serialization functions
+		C1Packet.SPacket GetPacketData();
+		bool SetPacketData(C1Packet.SPacket packet);
+		// Class Copy function
+		void SetValues(CDeleteFiles deletefiles);
+
+
+	}
+
+}
