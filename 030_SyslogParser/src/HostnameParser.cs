@@ -1,5 +1,4 @@
 using System;
-using Syslog.Common;
 using Antlr4.Runtime;
 using System.CodeDom.Compiler;
 using Antlr4.Runtime.Misc;

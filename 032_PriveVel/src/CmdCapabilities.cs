@@ -52,13 +52,13 @@ namespace PriveVel
 
 	public class MultiLocationCapability : CmdCapabilities, IMultiLocCapability
 	{
-		public MultiLocationCapability(bool multiloc, bool grpInSrc,
-			bool allowMultipleProperties, bool grpInDest)
-			: base(multiloc, grpInSrc, allowMultipleProperties)
+		public MultiLocationCapability(bool copyOption, bool assignOption,
+			bool queryOption, bool disableOption)
+			: base(copyOption, assignOption, queryOption)
 		{
 			// Destination grouping applies only to multi-location commands; the base class has no
 			// such flag.
-			GroupsInDestLocation = grpInDest;
+			GroupsInDestLocation = disableOption;
 		}
 
 		public bool GroupsInDestLocation { get; protected set; }

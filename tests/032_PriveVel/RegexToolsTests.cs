@@ -1,0 +1,18 @@
+using PriveVel;
+using Xunit;
+
+namespace Tests.PriveVel
+{
+    public class RegexToolsTests
+    {
+        [Theory]
+        [InlineData("SET x", "SET x;")]
+        [InlineData("SET x // note", "SET x ;// note")]
+        [InlineData("SET x;", "SET x;")]
+        [InlineData("// whole line", "// whole line")]
+        public void AddLineSeperatorTerminatesStatementBeforeComment(string input, string expected)
+        {
+            Assert.Equal(expected, RegexTools.AddLineSeperator(input));
+        }
+    }
+}
