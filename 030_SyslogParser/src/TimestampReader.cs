@@ -123,7 +123,7 @@ namespace Syslog.Parser
                 this._date = new DateTime(newDate.Year, newDate.Month, newDate.Day, hoursPart, minutesPart, secondsPart);
             }
 
-            if (!context.timesecfrac().IsEmpty)
+            if (context.timesecfrac() != null && !context.timesecfrac().IsEmpty)
             {
                 double secondsFraction = Convert.ToDouble(context.timesecfrac().GetText(), CultureInfo.InvariantCulture) * 1000;
                 _date = _date.AddMilliseconds(secondsFraction);
@@ -151,6 +151,7 @@ namespace Syslog.Parser
                 if (context.timeNumOffset().HYPHEN() != null)
                 {
                     hoursPart = -hoursPart;
+                    minutesPart = -minutesPart;
                 }
             }
 

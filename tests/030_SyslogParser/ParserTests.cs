@@ -9,13 +9,15 @@ namespace Tests.Syslog.Parser
 {
     public class ParserTests
     {
-        [Fact]
-        public void ParseTimeStampReadsRfc3339WithOffset()
+        [Theory]
+        [InlineData("2003-10-11T22:14:15.003-07:00", 3, -420)]
+        [InlineData("2003-10-11T22:14:15-07:30", 0, -450)]
+        public void ParseTimeStampReadsRfc3339WithOffset(string text, int milliseconds, int offsetMinutes)
         {
-            DateTimeOffset stamp = TimestampReader.ParseTimeStamp("2003-10-11T22:14:15.003-07:00");
+            DateTimeOffset stamp = TimestampReader.ParseTimeStamp(text);
 
-            Assert.Equal(new DateTimeOffset(2003, 10, 11, 22, 14, 15, 3, TimeSpan.FromHours(-7)), stamp);
-            Assert.Equal(TimeSpan.FromHours(-7), stamp.Offset);
+            Assert.Equal(new DateTimeOffset(2003, 10, 11, 22, 14, 15, milliseconds, TimeSpan.FromMinutes(offsetMinutes)), stamp);
+            Assert.Equal(TimeSpan.FromMinutes(offsetMinutes), stamp.Offset);
         }
 
         [Theory]
