@@ -133,7 +133,7 @@ namespace RmrProtocol
         /// The length is left at 0. Call CalculatePayloadLength or CalculatePacketLength after
         /// filling the body and before serialising.
         /// </summary>
-        public static void InitPayload(out C1Packet.SPayload payload, ushort payloadType, ushort payloadVersion)
+        public static void InitPayload(out C1Packet.SPayload payload, ushort payloadType, ushort payloadVersion = 1)
         {
             payload = new C1Packet.SPayload();
             payload.Header.PayloadType = payloadType;
@@ -150,6 +150,17 @@ namespace RmrProtocol
             // This is written as the literal 1, not taken from PacketVersion.
             packet.Header.PacketVersion = 1;
             InitPayload(out packet.Payload, payloadType, payloadVersion);
+        }
+
+        // Forms the version-1 EPA blocks (DorbeMex) call, with uint type and version.
+        public static void InitPayload(out C1Packet.SPayload payload, uint payloadType, uint payloadVersion)
+        {
+            InitPayload(out payload, (ushort) payloadType, (ushort) payloadVersion);
+        }
+
+        public static void InitPacket(out C1Packet.SPacket packet, uint payloadType, uint payloadVersion = 1)
+        {
+            InitPacket(out packet, (ushort) payloadType, (ushort) payloadVersion);
         }
 
         /// <summary>
@@ -171,7 +182,7 @@ namespace RmrProtocol
         /// This produces a payload whose length is already set. For example, "abc" gives 3 body
         /// bytes and a length of 11. A null string throws.
         /// </summary>
-        public static C1Packet.SPayload CreateStringPayload(string str, ushort dataType)
+        public static C1Packet.SPayload CreateStringPayload(string str, ushort dataType = 0)
         {
             C1Packet.SPayload payload = new C1Packet.SPayload();
             payload.Header.PayloadType = dataType;
@@ -179,6 +190,11 @@ namespace RmrProtocol
             payload.Payload = Encoding.UTF8.GetBytes(str);
             payload.Header.PayloadLength = (uint) (Marshal.SizeOf(payload.Header) + payload.Payload.Length);
             return payload;
+        }
+
+        public static C1Packet.SPayload CreateStringPayload(string str, uint dataType)
+        {
+            return CreateStringPayload(str, (ushort) dataType);
         }
 
         /// <summary>
@@ -222,6 +238,11 @@ namespace RmrProtocol
                 input = input.Insert(index, "0");
             }
             return input;
+        }
+
+        public static string ConvertNumberToString(double number, uint padding, uint numberLength)
+        {
+            return ConvertNumberToString(number, padding, (int) numberLength);
         }
 
         /// <summary>

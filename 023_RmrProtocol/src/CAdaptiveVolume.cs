@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 #if __MonoCS__
-using MonoPCLPort;
 #endif
 using RmrProtocol;
 

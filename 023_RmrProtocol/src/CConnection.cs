@@ -11,7 +11,7 @@ namespace RmrProtocol
 	/// <summary>
 	/// IConnection will interface an instance of the CConnection class.
 	/// </summary>
-	public interface IConnection : INotifyPropertyChanged
+	public partial interface IConnection : INotifyPropertyChanged
 	{
 		/// <summary>
 		/// SuccessStatus will state the success status for a given operation.

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Windows.Forms;
 
 namespace RmrProtocol
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Windows.Forms;
 
 namespace RmrProtocol
 {

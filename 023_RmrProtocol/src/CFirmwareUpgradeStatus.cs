@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Data.Common;
-using System.Windows;
 using System.Net.NetworkInformation;
 using System.ComponentModel;
 using System.Net.Sockets;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Data.Common;
-using System.Windows;
 using System.Net.NetworkInformation;
 using System.ComponentModel;
 using System.Net.Sockets;

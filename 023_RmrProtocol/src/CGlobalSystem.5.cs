@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Net.Sockets;
 using System.ComponentModel;
-using Subscricao;
 using System.Security.Cryptography;
 
 namespace RmrProtocol

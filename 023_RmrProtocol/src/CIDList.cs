@@ -106,7 +106,7 @@ namespace RmrProtocol
 			var result = true ;
 			// If serialising fails below, the caller still gets this initialised header, but with
 			// a false result.
-			C1Packet.InitPayload(out payload, (int)C1Packet.EPayloadType.IDList, 1);
+			C1Packet.InitPayload(out payload, (int)Constants.EPayloadType.IDList, 1);
 
 			try
 			{
@@ -141,7 +141,7 @@ namespace RmrProtocol
 		{
 			var result = true ;
 
-			if (payload.Header.PayloadType == (int)C1Packet.EPayloadType.IDList)
+			if (payload.Header.PayloadType == (int)Constants.EPayloadType.IDList)
 			{
 				try
 				{

@@ -128,7 +128,7 @@ namespace RmrProtocol
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{					
 			var result = true ;
-			C1Packet.InitPayload(out payload, (int)C1Packet.EPayloadType.IDNode, 1);
+			C1Packet.InitPayload(out payload, (int)Constants.EPayloadType.IDNode, 1);
 
 			try
 			{
@@ -151,11 +151,16 @@ namespace RmrProtocol
 
 			return result ;
 		}
+		public bool SetPayloadData(C1Packet.SPayload payload, bool isCopy, bool sendNotifications)
+		{
+			// The form the version-3 objects call; a node raises no notifications of its own.
+			return SetPayloadData(payload, isCopy);
+		}
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy=false) 
 		{
 			var result = true ;
 
-			if (payload.Header.PayloadType == (int)C1Packet.EPayloadType.IDNode)
+			if (payload.Header.PayloadType == (int)Constants.EPayloadType.IDNode)
 			{
 				try
 				{

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using RmrProtocol;
-using RmrProtocol.Utilities;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 

@@ -1,7 +1,5 @@
 using System;
-using C1Packet;
-using ExceptionManager;
-using LogMessage;
+using static RmrProtocol.C1Packet;
 
 namespace RmrProtocol
 {

@@ -5,7 +5,7 @@ namespace RmrProtocol
 	/// <summary>
 	/// Contract for a connect message. It is sent as a whole packet, not as a payload.
 	/// </summary>
-	public interface IConnect
+	public partial interface IConnect
 	{
 		CConnection Connection {get; set;}
 		bool IsValid();

@@ -10,7 +10,7 @@ namespace RmrProtocol
 	/// <summary>
 	/// IConnect will interface an instance of the CConnect class.
 	/// </summary>
-	public interface IConnect : INotifyPropertyChanged
+	public partial interface IConnect : INotifyPropertyChanged
 	{
 		/// <summary>
 		/// SuccessStatus will state the success status for a given operation.

@@ -6,16 +6,9 @@ namespace RmrProtocol
 	/// Connection details. These are the login credentials and three separate ports, one each for
 	/// commands, meters and firmware.
 	/// </summary>
-	public interface IConnection
+	public partial interface IConnection
 	{
-		bool SuccessStatus {get; set;}
-		string UsrName {get; set;}
-		string Password {get; set;}
-		ushort CommandPort {get; set;}
-		ushort MeterPort {get; set;}
-		ushort FirmwarePort {get; set;}
-		uint DeviceID {get; set;}
-		ushort DeviceType {get; set;}
+		// The properties are declared with the rest of this interface in CConnection.cs.
 		bool IsValid();
 		void SetDefaultValues();
 		// Implicit interfacing 

@@ -1,4 +1,6 @@
-namespace RmrProtocol
+// These interfaces repeat names of the I*.cs files in another design that nothing implements
+// or calls; the I*.cs copies are the ones RmrProtocol uses, so these stay apart.
+namespace RmrProtocol.Repeats
 {
 	/// <summary>
 	/// Contract for a configuration that names its parts by ID list, one array for each kind of
@@ -83,6 +85,10 @@ namespace RmrProtocol
 		void SetValues(CAudioConfiguration audioconfiguration);
 	} //Interface: IAudioConfiguration
 
+} //NameSpace: RmrProtocol.Repeats
+
+namespace RmrProtocol
+{
 	/// <summary>
 	/// A preset extends the configuration with ID lists for resources, gating groups, GPIO, logical
 	/// components and timers.

@@ -1,4 +1,6 @@
-namespace RmrProtocol
+// These interfaces repeat names of the I*.cs files in another design that nothing implements
+// or calls; the I*.cs copies are the ones RmrProtocol uses, so these stay apart.
+namespace RmrProtocol.Repeats
 {
 	/// <summary>
 	/// Contract for an input channel; it adds input gain to the shared channel members.
@@ -29,6 +31,10 @@ namespace RmrProtocol
 		byte MicrophoneModel { get; set; }
 	} //Interface: IBasicMicrophone
 
+} //NameSpace: RmrProtocol.Repeats
+
+namespace RmrProtocol
+{
 	/// <summary>
 	/// Contract for a full microphone channel: gating, mixing, echo cancellation, push to talk and
 	/// noise cancellation.

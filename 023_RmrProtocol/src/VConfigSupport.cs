@@ -21,7 +21,7 @@ namespace RmrProtocol
 
 		C1Packet.SPacket GetPacketData();
 		bool SetPacketData(C1Packet.SPacket packet);
-		void SetValues(CBeamformPickupArea beamformpickuparea);
+		void SetValues(IBeamformPickupArea beamformpickuparea);
 	} //Interface: IBeamformPickupArea
 
 	/// <summary>
@@ -40,7 +40,7 @@ namespace RmrProtocol
 
 		C1Packet.SPacket GetPacketData();
 		bool SetPacketData(C1Packet.SPacket packet);
-		void SetValues(CBeamformMarker beamformmarker);
+		void SetValues(IBeamformMarker beamformmarker);
 	} //Interface: IBeamformMarker
 
 	/// <summary>
@@ -59,7 +59,7 @@ namespace RmrProtocol
 
 		bool GetPayloadData(out C1Packet.SPayload payload);
 		bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
-		void SetValues(CBeamformMicrophone beamformmicrophone);
+		void SetValues(IBeamformMicrophone beamformmicrophone);
 	} //Interface: IBeamformMicrophone
 
 	/// <summary>

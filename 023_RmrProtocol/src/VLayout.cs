@@ -1,6 +1,8 @@
 using System;
 
-namespace RmrProtocol
+// These interfaces repeat names of the I*.cs files in another design that nothing implements
+// or calls; the I*.cs copies are the ones RmrProtocol uses, so these stay apart.
+namespace RmrProtocol.Repeats
 {
 	/// <summary>
 	/// Contract for a named command holding a raw packet along with a sub-command byte and a string
@@ -145,6 +147,10 @@ namespace RmrProtocol
 		void SetValues(CMacro macro);
 	} //Interface: IMacro
 
+} //NameSpace: RmrProtocol.Repeats
+
+namespace RmrProtocol
+{
 	/// <summary>
 	/// Contract for a physical room, the root of the layout, which owns every room-level
 	/// collection.

@@ -236,7 +236,7 @@ namespace RmrProtocol_V2
             bool result = true;
             const byte locationidCount = 2;
 
-            C1Packet.InitPayload(out payload, (byte)DevCom.Msg1.PT.DanteOutput, locationidCount);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.DanteOutput, locationidCount);
 
             try
             {
@@ -286,7 +286,7 @@ namespace RmrProtocol_V2
             bool result = true;
 
             // A payload of another type is refused and leaves the object untouched.
-            if (payload.Header.PayloadType == (byte)DevCom.Msg1.PT.DanteOutput)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.DanteOutput)
             {
                 try
                 {
@@ -343,7 +343,7 @@ namespace RmrProtocol_V2
                 // Uses the current ID, so ID must be set before this call. A later ID change does
                 // not update the node.
                 __id.ObjectID = ID;
-                __id.Type = (byte)DevCom.LocationType.DanteOutput;
+                __id.Type = (byte)Constants.EObjects.DanteOutputCard;
                 // create new node array, and add received nodes + one,
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
 

@@ -313,7 +313,7 @@ namespace RmrProtocol_V2
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)PayloadCommands.SetPassFilterCmd, 1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.PASS_FILTER, 1);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_PassFilterCmd.Message, 0);
             C1Packet.SPayload groupNamePayload = C1Packet.CreateStringPayload(_PassFilterCmd.GroupName, 0);
             C1Packet.SPayload locationIDPayload;
@@ -359,7 +359,7 @@ namespace RmrProtocol_V2
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool valid = true;
-            if (packet.Payload.Header.PayloadType == (byte)PayloadCommands.SetPassFilterCmd)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.PASS_FILTER)
             {
                 // Any exception while reading, such as a payload shorter than this layout, returns
                 // false. Fields read before the failure keep their new values.

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     /// <summary>
     /// Holds the AVB settings of one device: serial number, network hardware address, stream

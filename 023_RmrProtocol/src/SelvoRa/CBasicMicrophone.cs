@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CBasicMicrophone: CInput, IBasicMicrophone, System.ComponentModel.INotifyPropertyChanged
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelvoRa 
+namespace RmrProtocol
 {
     /// <summary>
     /// Holds one CobraNet channel's settings on top of the CChannel base. Every setter checks its

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
 	/// <summary>
 	/// Holds a binary command with its ID and declared length, addressed by LocationID, and

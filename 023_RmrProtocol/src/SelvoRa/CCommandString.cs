@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
 	/// <summary>
 	/// Holds a text command addressed by LocationID and serializes as payload type 96. Unlike

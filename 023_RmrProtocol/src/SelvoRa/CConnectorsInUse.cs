@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CConnectorsInUse : IConnectorsInUse, System.ComponentModel.INotifyPropertyChanged
     {

@@ -5,7 +5,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CEventAction : IEventAction, INotifyPropertyChanged
     {
@@ -291,7 +291,7 @@ namespace SelvoRa
         /// path down to EventCommand. With 2 parent nodes, the path gets 3 nodes and Count becomes
         /// 3. With addNode false, the existing LocationID is reused as is.
         /// </summary>
-        public virtual void SetLocationNodes(SelvoRa.CIDNode[] nodes, bool addNode = true)
+        public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
         {
             if (addNode)
             {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CGLink : IGLink, INotifyPropertyChanged
     {

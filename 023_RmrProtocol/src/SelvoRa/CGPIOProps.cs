@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CGPIOProps: IGPIOProps, INotifyPropertyChanged
     {

@@ -4,7 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     /// <summary>
     /// A macro holding ordered binary commands and command strings. It is addressed by a location
@@ -573,7 +573,7 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
                 tempNode = new CIDNode();
                 // Uses the ID at the time of the call; changing ID later does not update the path.
                 tempNode.ObjectID = this.ID;
-                tempNode.Type = (byte)SelvoRa.CIDNode.SObjectType.TypeMacro;
+                tempNode.Type = (byte)CIDNode.SObjectType.TypeMacro;
 
                 CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -4,7 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     /* MacroDelay is used to store a delay in a macro. */
     public class CMacroDelay : IMacroDelay, INotifyPropertyChanged

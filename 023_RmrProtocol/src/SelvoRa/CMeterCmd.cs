@@ -5,7 +5,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CMeterCmd : IMeterCmd, INotifyPropertyChanged
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     public class CMicrophone : CBasicMicrophone, IMicrophone, System.ComponentModel.INotifyPropertyChanged
     {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Runtime.InteropServices;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
 public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace SelvoRa
+namespace RmrProtocol
 {
     /// <summary>
     /// One VoIP proxy configuration node with TLS and outbound-proxy children and its own

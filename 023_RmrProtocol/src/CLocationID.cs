@@ -5,7 +5,7 @@ using System.Text;
 using System.ComponentModel;
 using System.Linq;
 
-namespace DorbeMex
+namespace RmrProtocol
 {
 	/// <summary>
 	/// Location identifier: a fixed header (total size, version, count) followed by a variable list
@@ -193,7 +193,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool success = true;
-			C1Packet.InitPayload(out payload, (byte)C1Packet.EPayloadType.LOCATIONID_OVER_TIME_COM_SERV);
+			C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.LocationID);
 			try
 			{
 				UInt32 totalSize = 0;
@@ -239,10 +239,16 @@ namespace DorbeMex
 		/// </summary>
 		/// <param name="payload">The payload.</param>
 		/// <returns></returns>
+		public bool SetPayloadData(C1Packet.SPayload payload, bool isCopy, bool sendNotifications)
+		{
+			// The form the version-3 objects call; the location raises no notifications of its own.
+			return SetPayloadData(payload, isCopy);
+		}
+
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool success = true;
-			if (payload.Header.PayloadType == (byte)C1Packet.EPayloadType.LOCATIONID_OVER_TIME_COM_SERV)
+			if (payload.Header.PayloadType == (byte)Constants.EPayloadType.LocationID)
 			{
 				try
 				{

@@ -1,0 +1,88 @@
+using System;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 AutomaticGainControl: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CAutomaticGainControl
+    {
+        public uint ID { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public decimal Attack { get; set; }
+        public byte Enable { get; set; }
+        public decimal Gain { get; set; }
+        public decimal Target { get; set; }
+        public decimal Threshold { get; set; }
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AutomaticGainControl)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                    Attack = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    Enable = bytes[index++];
+                    Gain = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    Target = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    Threshold = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Appends this object's node to the parent path and passes the path on to the child objects.
+        /// </summary>
+        public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
+        {
+            if (addNode)
+            {
+                CIDNode node = new CIDNode();
+                node.ObjectID = ID;
+                node.Type = (ushort)Constants.EObjects.BasicMic;
+                CIDNode[] temp = new CIDNode[nodes.Length + 1];
+                nodes.CopyTo(temp, 0);
+                temp[temp.Length - 1] = node;
+                LocationID.VersionNumber = 1;
+                LocationID.Count = (byte)temp.Length;
+                LocationID.IDNode = temp;
+                C1Packet.SPayload payload;
+                LocationID.GetPayloadData(out payload);
+                LocationID.TotalSize = payload.Header.PayloadLength;
+            }
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 Channel: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CChannel
+    {
+        public decimal Gain
+        {
+            get { return _Gain; }
+            // Clamped to -65..20.
+            set { _Gain = Math.Min(Math.Max(value, -65m), 20m); }
+        }
+        private decimal _Gain;
+
+        public uint ID { get; set; }
+        public string Name { get; set; } = string.Empty;
+        public byte Mute { get; set; }
+        public decimal GainMax
+        {
+            get { return _GainMax; }
+            // Clamped to -65..20.
+            set { _GainMax = Math.Min(Math.Max(value, -65m), 20m); }
+        }
+        private decimal _GainMax = 20m;
+
+        public decimal GainMin
+        {
+            get { return _GainMin; }
+            // Clamped to -65..20.
+            set { _GainMin = Math.Min(Math.Max(value, -65m), 20m); }
+        }
+        private decimal _GainMin = -65m;
+
+        public CLocationID LocationID { get; set; } = new CLocationID();
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Channel)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    Gain = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    Name = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    Mute = bytes[index++];
+                    GainMax = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    GainMin = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Appends this object's node to the parent path and passes the path on to the child objects.
+        /// </summary>
+        public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
+        {
+            if (addNode)
+            {
+                CIDNode node = new CIDNode();
+                node.ObjectID = ID;
+                node.Type = (ushort)Constants.EObjects.Channel;
+                CIDNode[] temp = new CIDNode[nodes.Length + 1];
+                nodes.CopyTo(temp, 0);
+                temp[temp.Length - 1] = node;
+                LocationID.VersionNumber = 1;
+                LocationID.Count = (byte)temp.Length;
+                LocationID.IDNode = temp;
+                C1Packet.SPayload payload;
+                LocationID.GetPayloadData(out payload);
+                LocationID.TotalSize = payload.Header.PayloadLength;
+            }
+        }
+    }
+}

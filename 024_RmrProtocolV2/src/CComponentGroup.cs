@@ -1,0 +1,76 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 ComponentGroup: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CComponentGroup
+    {
+        public string Name { get; set; } = string.Empty;
+        public uint ID { get; set; }
+        public uint PropertyID { get; set; }
+        public bool IsSelected { get; set; }
+        public ushort LogicalComponentGrpType { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public CIDList[] MemberIDs { get; set; } = new CIDList[0];
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ComponentGroup)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    Name = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    PropertyID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    IsSelected = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    LogicalComponentGrpType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                    {
+                        uint count = BitConverter.ToUInt32(bytes, (int)index);
+                        index += 4;
+                        CIDList[] items = new CIDList[count];
+                        for (uint i = 0; i < count; i++)
+                        {
+                            items[i] = new CIDList();
+                            items[i].SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), isCopy);
+                        }
+                        MemberIDs = items;
+                    }
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 Compressor: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CCompressor
+    {
+        public ushort Attack { get; set; }
+        public byte CompressorRatio { get; set; }
+        public ushort Release { get; set; }
+        public uint ID { get; set; }
+        public byte Enable { get; set; }
+        public decimal Gain
+        {
+            get { return _Gain; }
+            // Clamped to 0..20.
+            set { _Gain = Math.Min(Math.Max(value, 0m), 20m); }
+        }
+        private decimal _Gain;
+
+        public decimal Threshold
+        {
+            get { return _Threshold; }
+            // Clamped to -30..20.
+            set { _Threshold = Math.Min(Math.Max(value, -30m), 20m); }
+        }
+        private decimal _Threshold;
+
+        public byte GateRatio { get; set; }
+        public CDelay DelayObject { get; set; } = new CDelay();
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public byte CompressorGroup { get; set; }
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Compressor)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    Attack = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    CompressorRatio = bytes[index++];
+                    Release = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    Enable = bytes[index++];
+                    Gain = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    Threshold = (decimal)BitConverter.ToSingle(bytes, (int)index);
+                    index += 16;
+                    GateRatio = bytes[index++];
+                    CDelay delayobjectObject = new CDelay();
+                    delayobjectObject.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), isCopy);
+                    DelayObject = delayobjectObject;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                    CompressorGroup = bytes[index++];
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 ConvergeMatrixEvent: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CConvergeMatrixEvent
+    {
+        public string Description { get; set; } = string.Empty;
+        public ushort EventID { get; set; }
+        public CConvMatrixEvtCommand[] ConvMatrixEvtCommands { get; set; } = new CConvMatrixEvtCommand[0];
+        public uint ID { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ConvergeMatrixEvent)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    Description = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    EventID = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    {
+                        uint count = BitConverter.ToUInt32(bytes, (int)index);
+                        index += 4;
+                        CConvMatrixEvtCommand[] items = new CConvMatrixEvtCommand[count];
+                        for (uint i = 0; i < count; i++)
+                        {
+                            items[i] = new CConvMatrixEvtCommand();
+                            items[i].SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), isCopy);
+                        }
+                        ConvMatrixEvtCommands = items;
+                    }
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 GPIOPin: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CGPIOPin
+    {
+        public string Name { get; set; } = string.Empty;
+        public uint ID { get; set; }
+        public uint DeviceID { get; set; }
+        public string GPIOPort { get; set; } = string.Empty;
+        public byte PinNumber { get; set; }
+        public uint PhysRoomID { get; set; }
+        public ushort GPIOPinType { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOPin)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    Name = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    DeviceID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    GPIOPort = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    PinNumber = bytes[index++];
+                    PhysRoomID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    GPIOPinType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

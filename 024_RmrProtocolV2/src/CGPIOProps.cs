@@ -1,0 +1,65 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 GPIOProps: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CGPIOProps
+    {
+        public uint ID { get; set; }
+        public string HighCommand { get; set; } = string.Empty;
+        public string LowCommand { get; set; } = string.Empty;
+        public CCommand HighBinaryCommand { get; set; } = new CCommand();
+        public CCommand LowBinaryCommand { get; set; } = new CCommand();
+        public CLocationID LocationID { get; set; } = new CLocationID();
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOProps)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    HighCommand = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    LowCommand = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    CCommand highbinarycommandObject = new CCommand();
+                    highbinarycommandObject.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), isCopy);
+                    HighBinaryCommand = highbinarycommandObject;
+                    CCommand lowbinarycommandObject = new CCommand();
+                    lowbinarycommandObject.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), isCopy);
+                    LowBinaryCommand = lowbinarycommandObject;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 GetSystemFileCmd: holds only the values the version-2 converters read and write.
+    /// It travels as a GET_SYSTEM_BINARY_FILE packet.
+    /// </summary>
+    public class CGetSystemFileCmd
+    {
+        public bool SuccessStatus { get; set; }
+        public string BinaryFilename { get; set; } = string.Empty;
+        public uint SystemFileLength { get; set; }
+        public byte[] SystemFile { get; set; } = new byte[0];
+        public string Message { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Fills this command from a GET_SYSTEM_BINARY_FILE packet, values in declaration order (a decimal is a float
+        /// at the start of a 16-byte slot). Any other packet type returns false.
+        /// </summary>
+        public virtual bool SetPacketData(C1Packet.SPacket packet)
+        {
+            bool result = true;
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GET_SYSTEM_BINARY_FILE)
+            {
+                try
+                {
+                    byte[] bytes = packet.Payload.Payload;
+                    uint index = 0;
+                    SuccessStatus = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    BinaryFilename = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    SystemFileLength = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    {
+                        uint count = BitConverter.ToUInt32(bytes, (int)index);
+                        index += 4;
+                        byte[] items = new byte[count];
+                        Array.Copy(bytes, (int)index, items, 0, (int)count);
+                        index += count;
+                        SystemFile = items;
+                    }
+                    Message = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 GetValue: holds only the values the version-2 converters read and write.
+    /// It travels as a GET_VALUE packet.
+    /// </summary>
+    public class CGetValue
+    {
+        public bool SuccessStatus { get; set; }
+        public uint PropertyID { get; set; }
+        public byte PropertyTypeID { get; set; }
+        public ushort PropertyIndex { get; set; }
+        public uint ValueArrayLength { get; set; }
+        public byte[] ValueArray { get; set; } = new byte[0];
+        public string Message { get; set; } = string.Empty;
+        public uint GroupID { get; set; }
+        public ushort GroupType { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public uint ID { get; set; }
+
+        /// <summary>
+        /// Fills this command from a GET_VALUE packet, values in declaration order (a decimal is a float
+        /// at the start of a 16-byte slot). Any other packet type returns false.
+        /// </summary>
+        public virtual bool SetPacketData(C1Packet.SPacket packet)
+        {
+            bool result = true;
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GET_VALUE)
+            {
+                try
+                {
+                    byte[] bytes = packet.Payload.Payload;
+                    uint index = 0;
+                    SuccessStatus = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    PropertyID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    PropertyTypeID = bytes[index++];
+                    PropertyIndex = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    ValueArrayLength = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    {
+                        uint count = BitConverter.ToUInt32(bytes, (int)index);
+                        index += 4;
+                        byte[] items = new byte[count];
+                        Array.Copy(bytes, (int)index, items, 0, (int)count);
+                        index += count;
+                        ValueArray = items;
+                    }
+                    Message = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    GroupID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    GroupType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    LocationID.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), false);
+                    ID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 MatrixCmd: holds only the values the version-2 converters read and write.
+    /// It travels as a MATRIX packet.
+    /// </summary>
+    public class CMatrixCmd
+    {
+        public bool SuccessStatus { get; set; }
+        public bool Query { get; set; }
+        public bool UseAttenuation { get; set; }
+        public string Message { get; set; } = string.Empty;
+        public string InputGroupName { get; set; } = string.Empty;
+        public string OutputGroupName { get; set; } = string.Empty;
+        public uint InputGroupID { get; set; }
+        public ushort InputGroupType { get; set; }
+        public uint OutputGroupID { get; set; }
+        public ushort OutputGroupType { get; set; }
+        public CCrosspoint Crosspoint { get; set; } = new CCrosspoint();
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public uint ID { get; set; }
+
+        /// <summary>
+        /// Builds the packet, values in declaration order. A decimal goes out as a float at the start of
+        /// a 16-byte slot, as in the other version-2 commands.
+        /// </summary>
+        public virtual C1Packet.SPacket GetPacketData()
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.MATRIX, 2);
+            List<byte> data = new List<byte>();
+            data.AddRange(BitConverter.GetBytes(SuccessStatus));
+            data.AddRange(BitConverter.GetBytes(Query));
+            data.AddRange(BitConverter.GetBytes(UseAttenuation));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Message ?? string.Empty, 0)));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(InputGroupName ?? string.Empty, 0)));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(OutputGroupName ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(InputGroupID));
+            data.AddRange(BitConverter.GetBytes(InputGroupType));
+            data.AddRange(BitConverter.GetBytes(OutputGroupID));
+            data.AddRange(BitConverter.GetBytes(OutputGroupType));
+            C1Packet.SPayload crosspointPayload;
+            Crosspoint.GetPayloadData(out crosspointPayload);
+            data.AddRange(C1Packet.PayloadToByteArray(crosspointPayload));
+            C1Packet.SPayload locationidPayload;
+            LocationID.GetPayloadData(out locationidPayload);
+            data.AddRange(C1Packet.PayloadToByteArray(locationidPayload));
+            data.AddRange(BitConverter.GetBytes(ID));
+            packet.Payload.Payload = data.ToArray();
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
+
+        /// <summary>
+        /// Fills this command from a MATRIX packet, values in declaration order (a decimal is a float
+        /// at the start of a 16-byte slot). Any other packet type returns false.
+        /// </summary>
+        public virtual bool SetPacketData(C1Packet.SPacket packet)
+        {
+            bool result = true;
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MATRIX)
+            {
+                try
+                {
+                    byte[] bytes = packet.Payload.Payload;
+                    uint index = 0;
+                    SuccessStatus = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    Query = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    UseAttenuation = BitConverter.ToBoolean(bytes, (int)index);
+                    index += 1;
+                    Message = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    InputGroupName = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    OutputGroupName = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    InputGroupID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    InputGroupType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    OutputGroupID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                    OutputGroupType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    CCrosspoint crosspointObject = new CCrosspoint();
+                    crosspointObject.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), false);
+                    Crosspoint = crosspointObject;
+                    LocationID.SetPayloadData(C1Packet.ByteArrayToPayload(bytes, ref index), false);
+                    ID = BitConverter.ToUInt32(bytes, (int)index);
+                    index += 4;
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Text;
+
+namespace RmrProtocol_V2
+{
+    /// <summary>
+    /// Version 2 TimedEvent: holds only the values the version-2 converters read and write.
+    /// Its payload type is its node type + 10, payload version 2.
+    /// </summary>
+    public class CTimedEvent
+    {
+        public uint ID { get; set; }
+        public CLocationID LocationID { get; set; } = new CLocationID();
+        public string Description { get; set; } = string.Empty;
+        public string EndDate { get; set; } = string.Empty;
+        public string EndTime { get; set; } = string.Empty;
+        public byte EventType { get; set; }
+        public byte HasExpirationTime { get; set; }
+        public byte HasValidData { get; set; }
+        public byte MonthlyRecurrenceType { get; set; }
+        public string Name { get; set; } = string.Empty;
+        public ushort NumberOccurrences { get; set; }
+        public ushort RepeatCount { get; set; }
+        public string StartDate { get; set; } = string.Empty;
+        public string StartTime { get; set; } = string.Empty;
+        public byte WeekdayRecurrence { get; set; }
+        public byte WeeklyRecurrence { get; set; }
+
+        /// <summary>
+        /// Reads the values in declaration order (base class first); a decimal is a float at the start
+        /// of a 16-byte slot, as in the other version-2 objects. Values go through the setters, so
+        /// decimals are clamped. A payload of another type is refused.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+        {
+            bool result = true;
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.TimedEvent)
+            {
+                try
+                {
+                    byte[] bytes = payload.Payload;
+                    uint index = 0;
+                    // In copy mode the ID is kept, but its bytes are still skipped.
+                    if (!isCopy)
+                    {
+                        ID = BitConverter.ToUInt32(bytes, (int)index);
+                    }
+                    index += 4;
+                    C1Packet.SPayload locationidPayload = C1Packet.ByteArrayToPayload(bytes, ref index);
+                    if (!isCopy)
+                    {
+                        LocationID.SetPayloadData(locationidPayload, isCopy);
+                    }
+                    Description = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    EndDate = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    EndTime = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    EventType = bytes[index++];
+                    HasExpirationTime = bytes[index++];
+                    HasValidData = bytes[index++];
+                    MonthlyRecurrenceType = bytes[index++];
+                    Name = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    NumberOccurrences = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    RepeatCount = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    StartDate = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    StartTime = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    WeekdayRecurrence = bytes[index++];
+                    WeeklyRecurrence = bytes[index++];
+                }
+                catch
+                {
+                    result = false;
+                }
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+    }
+}

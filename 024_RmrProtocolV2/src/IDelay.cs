@@ -1,0 +1,19 @@
+namespace RmrProtocol_V2
+{
+	/// <summary>
+	/// Contract of the version-2 Delay.
+	/// </summary>
+	public interface IDelay
+	{
+		uint ID {get; set;}
+		byte Enable {get; set;}
+		decimal DelayTiming {get; set;}
+		CLocationID LocationID {get; set;}
+		bool IsValid();
+		void SetDefaultValues();
+		bool GetPayloadData(out C1Packet.SPayload payload);
+		bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
+		void SetLocationNodes(CIDNode[] nodes, bool addNode = true);
+		void SetValues(CDelay delay);
+	}
+}
