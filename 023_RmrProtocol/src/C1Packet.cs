@@ -17,6 +17,37 @@ namespace RmrProtocol
         public const ushort PacketVersion = 1;
 
         /// <summary>
+        /// Sizes in bytes and value limits of the fixed fields of a set-value packet (CSetValue),
+        /// as its field comments give them.
+        /// </summary>
+        public const uint PAYLOAD_FIELD_SUCCESSSTATUS_SIZE_BYTE = 1;
+        public const uint PAYLOAD_FIELD_PROPERTYID_SIZE_BYTE = 4;
+        public const uint PAYLOAD_FIELD_PROPERTYTYPEID_SIZE_BYTE = 1;
+        public const uint PAYLOAD_FIELD_PROPERTYINDEX_SIZE_BYTE = 2;
+        public const uint PAYLOAD_FIELD_VALUEARRAYLENGTH_SIZE_BYTE = 4;
+        public const uint PAYLOAD_FIELD_GROUPID_SIZE_BYTE = 4;
+        public const uint PAYLOAD_FIELD_GROUPTYPE_SIZE_BYTE = 2;
+        public const uint PAYLOAD_FIELD_PROPERTYID_MIN = 0x00000000;
+        public const uint PAYLOAD_FIELD_PROPERTYID_MAX = 0xFFFFFF00;
+        public const uint PAYLOAD_FIELD_PROPERTYID_STEP = 1;
+        public const uint PAYLOAD_FIELD_PROPERTYTYPEID_MIN = 0x00;
+        public const uint PAYLOAD_FIELD_PROPERTYTYPEID_MAX = 0xFF;
+        public const uint PAYLOAD_FIELD_PROPERTYTYPEID_STEP = 1;
+        public const uint PAYLOAD_FIELD_PROPERTYINDEX_MIN = 0x0000;
+        public const uint PAYLOAD_FIELD_PROPERTYINDEX_MAX = 0xFFFF;
+        public const uint PAYLOAD_FIELD_PROPERTYINDEX_STEP = 1;
+        public const uint PAYLOAD_FIELD_GROUPID_MIN = 0x00000000;
+        public const uint PAYLOAD_FIELD_GROUPID_MAX = 0xFFFFFF00;
+        public const uint PAYLOAD_FIELD_GROUPID_STEP = 1;
+        public const uint PAYLOAD_FIELD_GROUPTYPE_MIN = 0x0000;
+        public const uint PAYLOAD_FIELD_GROUPTYPE_MAX = 0xFFFF;
+        public const uint PAYLOAD_FIELD_GROUPTYPE_STEP = 1;
+        /// <summary>
+        /// A value array holds at most 20 of these (0x01400000 bytes).
+        /// </summary>
+        public const uint _1MByte = 0x100000;
+
+        /// <summary>
         /// Reads one payload starting at index and leaves index just past its last byte, so the
         /// caller can keep reading from the same buffer. PayloadLength counts the 8-byte header as
         /// well as the body. For example, a length of 13 gives a 5-byte body.

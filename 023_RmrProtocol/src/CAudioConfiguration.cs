@@ -231,12 +231,17 @@ namespace RmrProtocol
                 {
                     // No audio-specific properties exist yet; every property ID falls through to
                     // the base settings.
-                    switch ((ePropertyID)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
                         default:
                             value = base.GetValue(locationid, propertyid);
                             break;
                     }
+                }
+                else
+                {
+                    // A channel or other child of the configuration is resolved by the base.
+                    value = base.GetValue(locationid, propertyid);
                 }
             }
             return value;
@@ -251,7 +256,7 @@ namespace RmrProtocol
             {
                 if (obj is CAudioConfiguration)
                 {
-                    switch ((ePropertyID)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
                         default:
                             bResult = base.SetValue(locationid, propertyid, value);
@@ -259,6 +264,10 @@ namespace RmrProtocol
                             bResult = true;
                             break;
                     }
+                }
+                else
+                {
+                    bResult = base.SetValue(locationid, propertyid, value);
                 }
             }
             return bResult;

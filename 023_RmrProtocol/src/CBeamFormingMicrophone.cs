@@ -1286,14 +1286,14 @@ namespace RmrProtocol
 			{
 				C1Packet.SPayload blockPayload;
 				base.GetPayloadData(out blockPayload);
-				C1Packet.SPayload SerialNumberStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.SerialNumber, (C1Packet.IDTypes)0);
-				C1Packet.SPayload MuteOffCommandStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.MuteOffCommand, (C1Packet.IDTypes)0);
-				C1Packet.SPayload MuteOnCommandStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.MuteOnCommand, (C1Packet.IDTypes)0);
-				C1Packet.SPayload DeviceVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.DeviceVersion, (C1Packet.IDTypes)0);
-				C1Packet.SPayload SatDSPVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.SatDSPVersion, (C1Packet.IDTypes)0);
-				C1Packet.SPayload FpgaVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.FpgaVersion, (C1Packet.IDTypes)0);
-				C1Packet.SPayload BlackfinVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.BlackfinVersion, (C1Packet.IDTypes)0);
-				C1Packet.SPayload HostDSPVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.HostDSPVersion, (C1Packet.IDTypes)0);
+				C1Packet.SPayload SerialNumberStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.SerialNumber, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload MuteOffCommandStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.MuteOffCommand, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload MuteOnCommandStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.MuteOnCommand, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload DeviceVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.DeviceVersion, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload SatDSPVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.SatDSPVersion, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload FpgaVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.FpgaVersion, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload BlackfinVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.BlackfinVersion, (ushort)Constants.EDataType.UTF8_String);
+				C1Packet.SPayload HostDSPVersionStringPayload = C1Packet.CreateStringPayload(_BeamFormingMicrophone.HostDSPVersion, (ushort)Constants.EDataType.UTF8_String);
 				C1Packet.SPayload GatePayload;
 				_Gate.GetPayloadData(out GatePayload);
 				C1Packet.SPayload NoiseCancellationPayload;
@@ -1491,7 +1491,7 @@ namespace RmrProtocol
 				// LocationID.
 				CIDNode idNode = new CIDNode();
 				idNode.ObjectID = MuteCommandDeviceTypeID;
-				idNode.Type = CIDNodeTypes.RoomDevice;
+				idNode.Type = (ushort)Constants.EObjects.Device;
 				
 				CIDNode[] newIDNodes = new CIDNode[nodes.Length + 1];
 				int i;

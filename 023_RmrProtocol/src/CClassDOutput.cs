@@ -163,7 +163,7 @@ namespace RmrProtocol
             {
                 CIDNode cidNode = new CIDNode();
                 cidNode.ObjectID = ID;
-                cidNode.Type = (byte)CIDNode.NODE_TYPE.CHANNEL;
+                cidNode.Type = (byte)Constants.EObjects.Channel;
 
                 // Copy IDNode of each element in the specified list of nodes to new array, and the IDNode of this CClassDOutput object.
                 CIDNode[] cidNodeArray = new CIDNode[nodes.Length + 1];

@@ -357,7 +357,7 @@ namespace RmrProtocol
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 	    {
            bool isSuccessful = true;
-	       C1Packet.InitPayload(out payload, (byte)C1Packet.SPayload.EPayloadType.TYPE_COMPRESSOR, 1);
+	       C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Compressor, 1);
 	
            try
            {
@@ -418,7 +418,7 @@ namespace RmrProtocol
             bool isSuccessful = true;
 
             // A payload of any other type is rejected without changing any values.
-            if (payload.Header.PayloadType == (byte)C1Packet.SPayload.EPayloadType.TYPE_COMPRESSOR)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Compressor)
             {
                 try
                 {
@@ -475,7 +475,7 @@ namespace RmrProtocol
             {
                 CIDNode localnode = new CIDNode();
                 localnode.ObjectID = ID;
-                localnode.Type = (byte)SLocationID.EIDType.TYPE_COMPRESSOR;
+                localnode.Type = (byte)Constants.EObjects.Compressor;
                 // The array is copied so the caller's array is left unchanged.
                 CIDNode[] objectnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -291,7 +291,7 @@ namespace RmrProtocol
             this.TextCommand = "";
             this.Command.SetDefaultValues();
             // Set after Command.SetDefaultValues so that reset does not overwrite the command ID.
-            this.Command.CmdID = (UInt16)CUtils.ECommands.PAIR_EVENT;
+            this.Command.CmdID = (UInt16)Constants.ECommands.PairEvent;
         }
         public void SetValues(CConvMatrixEvtCommand convmatrixevtcommand)
         {
@@ -329,7 +329,7 @@ namespace RmrProtocol
         {
             bool result = true;
 
-            C1Packet.InitPayload(out payload, (UInt16)C1Packet.EPayloadType.ConvMatrixEvtCommandStruct, 1);
+            C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.ConvMatrixEvtCommand, 1);
 
             try
             {
@@ -374,7 +374,7 @@ namespace RmrProtocol
             bool result = true;
 
             // Any other payload type is refused without touching this object.
-            if (payload.Header.PayloadType == (UInt16)C1Packet.EPayloadType.ConvMatrixEvtCommandStruct)
+            if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.ConvMatrixEvtCommand)
             {
                 try
                 {

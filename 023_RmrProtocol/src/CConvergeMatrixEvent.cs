@@ -228,7 +228,7 @@ namespace RmrProtocol
         {
             bool result = true;
 
-            C1Packet.InitPayload(out payload, (UInt16)C1Packet.EPayloadType.ConvergeMatrixEventStruct, 1);
+            C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.ConvergeMatrixEvent, 1);
 
             try
             {
@@ -283,7 +283,7 @@ namespace RmrProtocol
             bool result = true;
 
             // Any other payload type is refused without touching this object.
-            if (payload.Header.PayloadType == (UInt16)C1Packet.EPayloadType.ConvergeMatrixEventStruct)
+            if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.ConvergeMatrixEvent)
             {
                 try
                 {

@@ -734,7 +734,7 @@ namespace RmrProtocol
 			{
 				CIDNode idNode = new CIDNode();
 				idNode.ObjectID = this.OutputChannelID;
-				idNode.Type = (Types)44;
+				idNode.Type = (ushort)44;
 				CIDNode[] idNodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -126,7 +126,7 @@ namespace RmrProtocol
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, (byte)(ERmrPayloadType.DanteGlobalPortResponse), (byte)C1Packet.ProtocolInfo.ProtocolVersion.VERSION_1);
+			C1Packet.InitPacket(out packet, (byte)(Constants.EPayloadType.DanteGlobalPortCmd), (byte)C1Packet.PacketVersion);
 
 			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DanteGlobalPortCmd.Message,(byte)0);
 			uint currentlocation = 0;
@@ -153,7 +153,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 
-			if (packet.Payload.Header.PayloadType == ((byte)ERmrPayloadType.DanteGlobalPortResponse))
+			if (packet.Payload.Header.PayloadType == ((byte)Constants.EPayloadType.DanteGlobalPortCmd))
 			{
 				try
 				{

@@ -202,7 +202,7 @@ namespace RmrProtocol
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool success = true;
-			C1Packet.InitPayload(out payload, (byte)(ERmrPayloadType.Delay), (byte)C1Packet.ProtocolInfo.ProtocolVersion.VERSION_1);
+			C1Packet.InitPayload(out payload, (byte)(Constants.EPayloadType.Delay), (byte)C1Packet.PacketVersion);
 			try
 			{
 				C1Packet.SPayload locationidPayload = new C1Packet.SPayload();
@@ -235,7 +235,7 @@ namespace RmrProtocol
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool success = true;
-			if (payload.Header.PayloadType == ((byte)ERmrPayloadType.Delay))
+			if (payload.Header.PayloadType == ((byte)Constants.EPayloadType.Delay))
 			{
 				try
 				{
@@ -279,14 +279,14 @@ namespace RmrProtocol
 				// This appends a node for this object to a copy of the given path. Two parent
 				// nodes give a three-node location.
 				node.ObjectID = ID;
-				node.Type = (byte)(ECommandObjectTypes.Delay);
+				node.Type = (byte)(Constants.EObjects.Delay);
 				CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{
 					newnodes[i] = nodes[i];
 				}
 				newnodes[newnodes.Length - 1] = node;
-				LocationID.VersionNumber = ((byte)C1Packet.LocationIDInfo.LocationIDVersion.VERSION_1);
+				LocationID.VersionNumber = ((byte)CLocationID.VersionNumber_Default);
 				LocationID.Count = (byte)newnodes.Length;
 				LocationID.IDNode = newnodes;
 				C1Packet.SPayload payload;

@@ -162,7 +162,7 @@ namespace RmrProtocol
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, (byte)(ERmrPayloadType.DeleteFiles), (byte)C1Packet.ProtocolInfo.ProtocolVersion.VERSION_1);
+			C1Packet.InitPacket(out packet, (byte)(Constants.EPayloadType.DeleteFiles), (byte)C1Packet.PacketVersion);
 
 			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DeleteFiles.Message,(byte)0);
 			C1Packet.SPayload filenamepayload = C1Packet.CreateStringPayload(_DeleteFiles.FileName,(byte)0);
@@ -191,7 +191,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 
-			if (packet.Payload.Header.PayloadType == ((byte)ERmrPayloadType.DeleteFiles))
+			if (packet.Payload.Header.PayloadType == ((byte)Constants.EPayloadType.DeleteFiles))
 			{
 				try
 				{

@@ -2666,7 +2666,7 @@ namespace RmrProtocol
             bool status = true;
 
             // The payload type is set to Device here, and SetPayloadData refuses any other type.
-            C1Packet.InitPayload(out payload, (byte)C1Packet.EPayload.Device, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Device, 1);
 
             // Any exception while building leaves the status false. The payload was already
             // initialised by InitPayload, but its body may then be missing or partly filled.
@@ -2834,7 +2834,7 @@ namespace RmrProtocol
 
             // A payload of any other type is refused before anything is read, so no property
             // changes and false comes back.
-            if (payload.Header.PayloadType == (byte)C1Packet.EPayload.Device)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Device)
             {
                 // Fields are applied one at a time through the property setters. If the buffer
                 // runs short partway through, the exception is caught and false comes back, but

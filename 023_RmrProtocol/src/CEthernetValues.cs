@@ -920,7 +920,7 @@ namespace RmrProtocol
             bool getpdsuccess = true;
             // The payload is marked as an object payload, which is the only type SetPayloadData
             // accepts.
-            C1Packet.InitPayload(out payload, (byte)C1Packet.PacketPayloadType.kObject, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.EthernetValues, 1);
             try
             {
                 // The fields are never null here, because the constructor starts them empty and
@@ -998,7 +998,7 @@ namespace RmrProtocol
             bool setpdsuccess = true;
             // Only object payloads are accepted. Any other type returns false without touching a
             // field.
-            if (payload.Header.PayloadType == (byte)C1Packet.PacketPayloadType.kObject)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.EthernetValues)
             {
                 try
                 {
@@ -1073,7 +1073,7 @@ namespace RmrProtocol
                 // The node carries the current ID, so ID must be set before this call for the path
                 // to identify this object.
                 newnode.ObjectID = ID;
-                newnode.Type = CIDNode.IDNodeTypes.kIPAddress; ;
+                newnode.Type = (ushort)Constants.EObjects.EthernetValues; ;
                 CIDNode[] tmpnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

@@ -62,7 +62,7 @@ namespace RmrProtocol
         {
             bool flag = true;
 
-            C1Packet.InitPayload(out payload, (byte)MtxPayloadType.FADER);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Fader);
             try
             {
                 C1Packet.SPayload pl;
@@ -95,7 +95,7 @@ namespace RmrProtocol
         {
             bool flag = true;
 
-            if (payload.Header.PayloadType == (byte)MtxPayloadType.FADER)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Fader)
             {
                 try
                 {
@@ -129,7 +129,7 @@ namespace RmrProtocol
             {
                 CIDNode oidNode = new CIDNode();
                 oidNode.ObjectID = base.ID;
-                oidNode.Type = (byte)MtxObjectType.CHANNEL;
+                oidNode.Type = (byte)Constants.EObjects.Channel;
 
                 CIDNode[] locIDList = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; ++i)

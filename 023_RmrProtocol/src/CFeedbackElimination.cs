@@ -103,7 +103,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackMode_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackMode; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackMode; }
 		}
 		public byte NumberFixedFeedbackNodes
 		{
@@ -157,7 +157,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 NumberFixedFeedbackNodes_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.NumberFixedFeedbackNodes; }
+			get { return (UInt32)Constants.EPropertyId.NumberFixedFeedbackNodes; }
 		}
 		public byte FeedbackBandwidth
 		{
@@ -211,7 +211,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackBandwidth_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackBandwidth; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackBandwidth; }
 		}
 		public byte FeedbackDepth
 		{
@@ -265,7 +265,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackDepth_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackDepth; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackDepth; }
 		}
 		public UInt32 ID
 		{
@@ -322,7 +322,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 ID_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.ID; }
+			get { return (UInt32)Constants.EPropertyId.ID; }
 		}
 		public byte FeedbackEnable
 		{
@@ -394,7 +394,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackEnable_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackEnable; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackEnable; }
 		}
 
 		public byte FeedbackRingEnable
@@ -463,7 +463,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackRingEnable_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackRingEnable; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackRingEnable; }
 		}
 		public Single FeedbackGain
 		{
@@ -518,7 +518,7 @@ namespace RmrProtocol
 		}
 		public static UInt32 FeedbackGain_PropertyID
 		{
-			get { return (UInt32)EPropertyIDs.FeedbackGain; }
+			get { return (UInt32)Constants.EPropertyId.FeedbackGain; }
 		}
 
         public CLocationID LocationID
@@ -608,7 +608,7 @@ namespace RmrProtocol
             
             // Initialised before the try so the out parameter is set even when serialisation fails
             // and false is returned.
-            C1Packet.InitPayload(out payload,(uint)EObjectTypes.FeedbackElimination, 1);
+            C1Packet.InitPayload(out payload,(uint)Constants.EPayloadType.FeedbackElimination, 1);
             try
             {
                 C1Packet.SPayload locationidpayload;
@@ -647,7 +647,7 @@ namespace RmrProtocol
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool success = true;
-            if(payload.Header.PayloadType == (uint)EObjectTypes.FeedbackElimination)
+            if(payload.Header.PayloadType == (uint)Constants.EPayloadType.FeedbackElimination)
             {
                 try
                 {
@@ -797,30 +797,30 @@ namespace RmrProtocol
                 {
                     // Values are read from this instance once the path resolves. A property id not
                     // listed leaves the result null.
-                    switch ((EPropertyIDs)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
-                        case EPropertyIDs.FeedbackMode:
+                        case Constants.EPropertyId.FeedbackMode:
 							ret = FeedbackMode;
                             break;
-                        case EPropertyIDs.NumberFixedFeedbackNodes:
+                        case Constants.EPropertyId.NumberFixedFeedbackNodes:
 							ret = NumberFixedFeedbackNodes;
                             break;
-                        case EPropertyIDs.FeedbackBandwidth:
+                        case Constants.EPropertyId.FeedbackBandwidth:
 							ret = FeedbackBandwidth;
                             break;
-                        case EPropertyIDs.FeedbackDepth:
+                        case Constants.EPropertyId.FeedbackDepth:
 							ret = FeedbackDepth;
                             break;
-                        case EPropertyIDs.ID:
+                        case Constants.EPropertyId.ID:
 							ret = ID;
                             break;
-                        case EPropertyIDs.FeedbackEnable:
+                        case Constants.EPropertyId.FeedbackEnable:
 							ret = FeedbackEnable;
                             break;
-                        case EPropertyIDs.FeedbackRingEnable:
+                        case Constants.EPropertyId.FeedbackRingEnable:
 							ret = FeedbackRingEnable;
                             break;
-                        case EPropertyIDs.FeedbackGain:
+                        case Constants.EPropertyId.FeedbackGain:
 							ret = FeedbackGain;
                             break;
                     }
@@ -844,30 +844,30 @@ namespace RmrProtocol
                     // Values go through the validated setters, so an out-of-range value is ignored
                     // but true is still returned. Convert throws for values that cannot become the
                     // target type.
-                    switch ((EPropertyIDs)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
-                        case EPropertyIDs.FeedbackMode:
+                        case Constants.EPropertyId.FeedbackMode:
                             FeedbackMode = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.NumberFixedFeedbackNodes:
+                        case Constants.EPropertyId.NumberFixedFeedbackNodes:
                             NumberFixedFeedbackNodes = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.FeedbackBandwidth:
+                        case Constants.EPropertyId.FeedbackBandwidth:
                             FeedbackBandwidth = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.FeedbackDepth:
+                        case Constants.EPropertyId.FeedbackDepth:
                             FeedbackDepth = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.ID:
+                        case Constants.EPropertyId.ID:
                             ID = Convert.ToUInt32(value);
                             break;
-                        case EPropertyIDs.FeedbackEnable:
+                        case Constants.EPropertyId.FeedbackEnable:
                             FeedbackEnable = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.FeedbackRingEnable:
+                        case Constants.EPropertyId.FeedbackRingEnable:
                             FeedbackRingEnable = Convert.ToByte(value);
                             break;
-                        case EPropertyIDs.FeedbackGain:
+                        case Constants.EPropertyId.FeedbackGain:
                             FeedbackGain = Convert.ToSingle(value);
                             break;
                     }

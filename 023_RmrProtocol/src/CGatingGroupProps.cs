@@ -488,7 +488,7 @@ namespace RmrProtocol
         {
             bool success = true;
             //sets the unused fields to 0
-            C1Packet.InitPayload(out payload, (uint)C1PayloadTypes.GatingGroupProps, 1);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.GatingGroupProps, 1);
             try
             {
                 C1Packet.SPayload local_LocationID;
@@ -548,7 +548,7 @@ namespace RmrProtocol
         {
             bool success = true;
             // A payload of another type is refused without touching any field.
-            if (payload.Header.PayloadType == (uint)C1PayloadTypes.GatingGroupProps)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.GatingGroupProps)
             {
                 try
                 {
@@ -631,7 +631,7 @@ namespace RmrProtocol
                 // the ID first. nodes must not be null here.
                 CIDNode addnode = new CIDNode();
                 addnode.ObjectID = GatingGroupID;
-                addnode.Type = (uint)CIDTypes.GatingGroupService;
+                addnode.Type = (ushort)Constants.EObjects.GatingGroupProps;
 
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 for (int iter = 0; iter < nodes.Length; iter++)
@@ -752,19 +752,19 @@ namespace RmrProtocol
                     // An unknown property ID leaves the result null.
                     switch (propertyid)
                     {
-                        case (uint)PropetyTypes.LastMic:
+                        case (uint)Constants.EPropertyId.LastMic:
                             value = LastMic;
                             break;
-                        case (uint)PropetyTypes.MaxMics:
+                        case (uint)Constants.EPropertyId.MaxMics:
                             value = MaxMics;
                             break;
-                        case (uint)PropetyTypes.GatingGroupMode:
+                        case (uint)Constants.EPropertyId.GatingGroupMode:
                             value = GatingGroupMode;
                             break;
-                        case (uint)PropetyTypes.FirstMicPriorityEnable:
+                        case (uint)Constants.EPropertyId.FirstMicPriorityEnable:
                             value = FirstMicPriorityEnable;
                             break;
-                        case (uint)PropetyTypes.GatingGroupID:
+                        case (uint)Constants.EPropertyId.GatingGroupID:
                             value = GatingGroupID;
                             break;
                     }
@@ -790,19 +790,19 @@ namespace RmrProtocol
                     // 300, and it is not caught here.
                     switch (propertyid)
                     {
-                        case (uint)PropetyTypes.LastMic:
+                        case (uint)Constants.EPropertyId.LastMic:
                             LastMic = Convert.ToByte(value);
                             break;
-                        case (uint)PropetyTypes.MaxMics:
+                        case (uint)Constants.EPropertyId.MaxMics:
                             MaxMics = Convert.ToByte(value);
                             break;
-                        case (uint)PropetyTypes.GatingGroupMode:
+                        case (uint)Constants.EPropertyId.GatingGroupMode:
                             GatingGroupMode = Convert.ToByte(value);
                             break;
-                        case (uint)PropetyTypes.FirstMicPriorityEnable:
+                        case (uint)Constants.EPropertyId.FirstMicPriorityEnable:
                             FirstMicPriorityEnable = Convert.ToByte(value);
                             break;
-                        case (uint)PropetyTypes.GatingGroupID:
+                        case (uint)Constants.EPropertyId.GatingGroupID:
                             GatingGroupID = Convert.ToUInt32(value);
                             break;
                     }

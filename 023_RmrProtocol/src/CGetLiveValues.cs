@@ -121,7 +121,7 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (uint)C1PayloadTypes.GetLiveValues, 1);
+            C1Packet.InitPacket(out packet, (uint)Constants.EPayloadType.GetLiveValues, 1);
             // Layout: the name as a nested string payload, one byte for SuccessStatus (1 or 0),
             // then the 4-byte ID. A 12-byte name payload gives 12 + 1 + 4 = 17 bytes. The size
             // assumes PayloadToByteArray yields exactly Header.PayloadLength bytes. Nothing here
@@ -149,7 +149,7 @@ namespace RmrProtocol
         {
             bool success = true;
             // A packet of another type is refused without touching any field.
-            if (packet.Payload.Header.PayloadType == (uint)C1PayloadTypes.GetLiveValues)
+            if (packet.Payload.Header.PayloadType == (uint)Constants.EPayloadType.GetLiveValues)
             {
                 try
                 {

@@ -184,11 +184,11 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)C1Packet.SPayload.PayloadType._GetLog, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetLog, (byte)0x01);
 
             C1Packet.SPayload stringpayload1 = C1Packet.CreateStringPayload(_GetLog.Name);
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)C1Packet.SPayload.PayloadType._VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
             bytepayload.Payload = _GetLog.SystemLog;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload2 = C1Packet.CreateStringPayload(_GetLog.Message);
@@ -225,7 +225,7 @@ namespace RmrProtocol
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.SPayload.PayloadType._GetLog)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.GetLog)
             {
                 try
                 {

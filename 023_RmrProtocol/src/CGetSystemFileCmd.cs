@@ -179,11 +179,11 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)C1Packet.SPayload.PayloadType._GetSystemFileCmd, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetSystemFileCmd, (byte)0x01);
 
             C1Packet.SPayload stringpayload1 = C1Packet.CreateStringPayload(_GetSystemFileCmd.BinaryFilename);
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)C1Packet.SPayload.PayloadType._VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
             bytepayload.Payload = _GetSystemFileCmd.SystemFile;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload2 = C1Packet.CreateStringPayload(_GetSystemFileCmd.Message);
@@ -218,7 +218,7 @@ namespace RmrProtocol
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.SPayload.PayloadType._GetSystemFileCmd)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.GetSystemFileCmd)
             {
                 try
                 {

@@ -278,10 +278,10 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)C1Packet.SPayload.PayloadType._GetValue, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetValue, (byte)0x01);
 
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)C1Packet.SPayload.PayloadType._VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
             bytepayload.Payload = _GetValue.ValueArray;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload = C1Packet.CreateStringPayload(_GetValue.Message);
@@ -327,7 +327,7 @@ namespace RmrProtocol
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.SPayload.PayloadType._GetValue)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.GetValue)
             {
                 try
                 {

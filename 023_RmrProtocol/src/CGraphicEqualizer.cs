@@ -252,7 +252,7 @@ namespace RmrProtocol
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool success = true;
-			C1Packet.InitPayload(out payload, C1Payloads.GraphicEqualizer, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GraphicEqualizer, 1);
 			try
 			{
 				C1Packet.SPayload temp_subpayload_locationid = new C1Packet.SPayload();
@@ -310,7 +310,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 			// Any other payload type returns false without touching the object.
-			if (payload.Header.PayloadType == C1Payloads.GraphicEqualizer)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GraphicEqualizer)
 			{
 				try
 				{
@@ -377,7 +377,7 @@ namespace RmrProtocol
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = (byte)CObjectTypes.EQUALIZER_GRAPHIC;
+				node.Type = (byte)Constants.EObjects.GraphicEqualizer;
 				// Builds a new array, so the caller's nodes array is not changed.
 				CIDNode[] temp_nodes = new CIDNode[nodes.Length + 1];
 

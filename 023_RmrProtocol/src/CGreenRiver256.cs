@@ -74,7 +74,7 @@ namespace RmrProtocol
 		{
 			CIDNode node = new CIDNode();
 			node.ObjectID = _Device.ObjectID;
-			node.Type = (byte)CObjectTypes.ElleRoProduct_GreenRiver256;
+			node.Type = (byte)Constants.EDevices.GreenRiver256;
 			CIDNode[] nodes = new CIDNode[1] { node };
 
 			_Device.LocationID.VersionNumber = 1;

@@ -74,7 +74,7 @@ namespace RmrProtocol
 		{
 			CIDNode node = new CIDNode();
 			node.ObjectID = _Device.ObjectID;
-			node.Type = (byte)CObjectTypes.ElleRoProduct_GreenRiver64;
+			node.Type = (byte)Constants.EDevices.GreenRiver64;
 			CIDNode[] nodes = new CIDNode[1] { node };
 
 			_Device.LocationID.VersionNumber = 1;

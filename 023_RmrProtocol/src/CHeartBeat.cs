@@ -117,7 +117,7 @@ namespace RmrProtocol
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, C1Payloads.HeartBeat, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.HeartBeat, 1);
 			C1Packet.SPayload payload = C1Packet.CreateStringPayload(_HeartBeat.Message, 0);
 
 			uint index = 0;
@@ -141,7 +141,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 			// Any other payload type returns false without changes.
-			if (packet.Payload.Header.PayloadType == C1Payloads.HeartBeat)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.HeartBeat)
 			{
 				try
 				{

@@ -6,7 +6,9 @@ namespace RmrProtocol
 {
     public class CInput : CChannel, IInput
     {
-        private CAutomaticGainControl _AGC;
+        // Created here, not only in the constructor: the channel base constructor already calls
+        // the overridden SetDefaultValues, which resets the AGC.
+        private CAutomaticGainControl _AGC = new CAutomaticGainControl();
         public CInput()
         {
             _AGC = new CAutomaticGainControl();
@@ -70,7 +72,7 @@ namespace RmrProtocol
         public override bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool ret = true;
-            C1Packet.InitPayload(out payload, (byte)EPayloadType.INPUT, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Input, 1);
 
             try
             {
@@ -106,7 +108,7 @@ namespace RmrProtocol
         {
             bool ret = true;
             
-            if (payload.Header.PayloadType == (byte)EPayloadType.INPUT)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Input)
             {
                 try
                 {

@@ -2518,7 +2518,7 @@ namespace RmrProtocol
 			{
 				CIDNode objectID = new CIDNode();
 				objectID.ObjectID = this.ID;
-				objectID.Type = (ushort)CIDNode.Types.Kernel;
+				objectID.Type = (ushort)Constants.EObjects.Kernel;
 				// Example: a parent path of 2 nodes gives a 3-node path whose last node is this
 				// kernel.
 				CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];

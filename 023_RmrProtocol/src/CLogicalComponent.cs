@@ -869,7 +869,7 @@ namespace RmrProtocol
             bool bReturn = true;
             // The payload is initialised before the try so the out parameter is assigned on every
             // path, including when the catch returns false.
-            C1Packet.InitPayload( out payload, (byte)C1Packet.PayloadTypes.Structured );
+            C1Packet.InitPayload( out payload, (byte)Constants.EPayloadType.LogicalComponent );
             try
             {
                 //always implemented 
@@ -939,7 +939,7 @@ namespace RmrProtocol
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false )
         {
             bool bReturn = true;
-            if( payload.Header.PayloadType == (byte)C1Packet.PayloadTypes.Structured )
+            if( payload.Header.PayloadType == (byte)Constants.EPayloadType.LogicalComponent )
             {
                 try
                 {
@@ -1007,7 +1007,7 @@ namespace RmrProtocol
                 // The node captures ID at this moment, so set ID before calling. A later change to
                 // ID is not carried into the stored path.
                 node.ObjectID = ID;
-                node.Type = (byte)C1Packet.EDeviceTypes.LogicalComponent;
+                node.Type = (byte)Constants.EObjects.LogicalComponent;
                 //add it to the array
                 CIDNode[] idnode = new CIDNode[nodes.Length + 1];
                 for( int i = 0; i < nodes.Length; i++)

@@ -578,12 +578,12 @@ namespace RmrProtocol
 				_LocationID.GetPayloadData( out localPayloadLocationID );
 
 				uint bytesToConvert = 0;
-				// The length must equal the sum of every write below. With CGlobals sizes matching
+				// The length must equal the sum of every write below. With the sizeof sizes matching
 				// the BitConverter output, that is 4 bytes each for ID, X, Y, PropertyID and
 				// PLinkDeviceID and 2 each for the next four 16-bit fields. Add 1 for DeviceDID
 				// and 2 for DeviceConnectorIndex, for 31 fixed bytes. A 10-byte Name payload and a
 				// 20-byte LocationID payload give 61.
-				uint messageLength = localPayloadName.Header.PayloadLength + CGlobals.UINT32_SIZE + CGlobals.FLOAT_SIZE + CGlobals.FLOAT_SIZE + CGlobals.UINT32_SIZE + CGlobals.UINT32_SIZE + CGlobals.INT16_SIZE + CGlobals.UINT16_SIZE + CGlobals.UINT16_SIZE + CGlobals.UINT16_SIZE + CGlobals.BYTE_SIZE + CGlobals.UINT16_SIZE + localPayloadLocationID.Header.PayloadLength;
+				uint messageLength = localPayloadName.Header.PayloadLength + sizeof(uint) + sizeof(float) + sizeof(float) + sizeof(uint) + sizeof(uint) + sizeof(short) + sizeof(ushort) + sizeof(ushort) + sizeof(ushort) + sizeof(byte) + sizeof(ushort) + localPayloadLocationID.Header.PayloadLength;
 				payload.Payload = new byte[ messageLength ];
 				
 				// Name
@@ -594,46 +594,46 @@ namespace RmrProtocol
 				
 				// ID
 				BitConverter.GetBytes( _PhysicalComponent.ID ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT32_SIZE;
+				bytesToConvert += sizeof(uint);
 				
 				// X
 				BitConverter.GetBytes( _PhysicalComponent.X ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.FLOAT_SIZE;
+				bytesToConvert += sizeof(float);
 				
 				// Y
 				BitConverter.GetBytes( _PhysicalComponent.Y ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.FLOAT_SIZE;
+				bytesToConvert += sizeof(float);
 				
 				// PropertyID
 				BitConverter.GetBytes( _PhysicalComponent.PropertyID ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT32_SIZE;
+				bytesToConvert += sizeof(uint);
 				
 				// PLinkDeviceID
 				BitConverter.GetBytes( _PhysicalComponent.PLinkDeviceID ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT32_SIZE;
+				bytesToConvert += sizeof(uint);
 				
 				// DanteConnectorNumber
 				BitConverter.GetBytes( _PhysicalComponent.DanteConnectorNumber ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.INT16_SIZE;
+				bytesToConvert += sizeof(short);
 				
 				// DanteIndex
 				BitConverter.GetBytes( _PhysicalComponent.DanteIndex ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT16_SIZE;
+				bytesToConvert += sizeof(ushort);
 				
 				// PhysicalComponentType
 				BitConverter.GetBytes( _PhysicalComponent.PhysicalComponentType ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT16_SIZE;
+				bytesToConvert += sizeof(ushort);
 				
 				// DeviceType
 				BitConverter.GetBytes( _PhysicalComponent.DeviceType ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT16_SIZE;
+				bytesToConvert += sizeof(ushort);
 				
 				// DeviceDID
 				payload.Payload[ bytesToConvert++ ] = _PhysicalComponent.DeviceDID;
 				
 				// DeviceConnectorIndex
 				BitConverter.GetBytes( _PhysicalComponent.DeviceConnectorIndex ).CopyTo( payload.Payload, bytesToConvert );
-				bytesToConvert += CGlobals.UINT16_SIZE;
+				bytesToConvert += sizeof(ushort);
 				
 				// LocationID payload
 				C1Packet.PayloadToByteArray( localPayloadLocationID ).CopyTo( payload.Payload, bytesToConvert );
@@ -677,46 +677,46 @@ namespace RmrProtocol
 					
 					// ID
 					if( !isCopy ) ID = BitConverter.ToUInt32( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT32_SIZE;
+					bytesConverted += sizeof(uint);
 					
 					// X
 					X = BitConverter.ToSingle( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.FLOAT_SIZE;
+					bytesConverted += sizeof(float);
 					
 					// Y
 					Y = BitConverter.ToSingle( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.FLOAT_SIZE;
+					bytesConverted += sizeof(float);
 					
 					// PropertyID
 					PropertyID = BitConverter.ToUInt32( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT32_SIZE;
+					bytesConverted += sizeof(uint);
 					
 					// PLinkDeviceID
 					PLinkDeviceID = BitConverter.ToUInt32( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT32_SIZE;
+					bytesConverted += sizeof(uint);
 					
 					// DanteConnectorNumber
 					DanteConnectorNumber = BitConverter.ToInt16( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.INT16_SIZE;
+					bytesConverted += sizeof(short);
 					
 					// DanteIndex
 					DanteIndex = BitConverter.ToUInt16( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT16_SIZE;
+					bytesConverted += sizeof(ushort);
 					
 					// PhysicalComponentType
 					PhysicalComponentType = BitConverter.ToUInt16( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT16_SIZE;
+					bytesConverted += sizeof(ushort);
 					
 					// DeviceType
 					DeviceType = BitConverter.ToUInt16( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT16_SIZE;
+					bytesConverted += sizeof(ushort);
 					
 					// DeviceDID
 					DeviceDID = payload.Payload[ bytesConverted++ ];
 					
 					// DeviceConnectorIndex
 					DeviceConnectorIndex = BitConverter.ToUInt16( payload.Payload, (int) bytesConverted );
-					bytesConverted += CGlobals.UINT16_SIZE;
+					bytesConverted += sizeof(ushort);
 					
 					// Set LocationID payload
 					if( !isCopy )
@@ -750,7 +750,7 @@ namespace RmrProtocol
 			{
 				CIDNode newNode = new CIDNode();
 				newNode.ObjectID = this.ID;
-				newNode.Type = (byte)NodeType.PhysicalComponent;
+				newNode.Type = (byte)Constants.EObjects.PhysicalComponent;
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -216,7 +216,7 @@ namespace RmrProtocol
             bool retVal = true;
             // The payload header is initialised before the try block, so a caller still receives a
             // PRESET-typed payload even when building the body fails and false is returned.
-            C1Packet.InitPayload(out payload, (uint)EPayloadType.PRESET, 1);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.Preset, 1);
             try
             {
                 C1Packet.SPayload baseConfigPayloadData;
@@ -319,7 +319,7 @@ namespace RmrProtocol
             bool retVal = true;
 
             // Any other payload type is rejected without touching the current lists.
-            if (payload.Header.PayloadType == (uint)EPayloadType.PRESET)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.Preset)
             {
                 try
                 {
@@ -423,7 +423,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = this.ID;
-                node.Type = (int)EResourceType.CONFIGURATION_PRESET;
+                node.Type = (int)Constants.EObjects.Preset;
                 CIDNode[] idn = new CIDNode[nodes.Length + 1];
 
                 for (int i = 0; i < nodes.Length; ++i)
@@ -555,7 +555,7 @@ namespace RmrProtocol
                 {
                     // There are no preset-specific properties, so every property ID falls through
                     // to the base.
-                    switch ((EPropertyLID)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
                         default:
                             retVal = base.GetValue(locationid, propertyid);
@@ -597,7 +597,7 @@ namespace RmrProtocol
             {
                 if (obj is CPreset)
                 {
-                    switch ((EPropertyLID)propertyid)
+                    switch ((Constants.EPropertyId)propertyid)
                     {
                         default:
                             retVal = base.SetValue(locationid, propertyid, value);

@@ -156,7 +156,7 @@ namespace RmrProtocol
         public override bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool ret = true;
-            C1Packet.InitPayload(out payload, C1Packet.EPayloadType.PAYLOAD_NODE_SUBMIX);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Submix);
 
             try
             {
@@ -223,7 +223,7 @@ namespace RmrProtocol
             bool ret = true;
 
             // Any other payload type is rejected. No field is changed in that case.
-            if (payload.Header.PayloadType == C1Packet.EPayloadType.PAYLOAD_NODE_SUBMIX)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Submix)
             {
                 try
                 {
@@ -270,7 +270,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = C1Packet.EPayloadType.PAYLOAD_NODE_SUBMIX;
+                node.Type = (ushort)Constants.EObjects.Submix;
 
                 // The new path is the caller's path plus one node for this submix. The count is
                 // stored as a byte, so a path longer than 255 nodes would wrap around.

@@ -68,7 +68,7 @@ namespace RmrProtocol
 		{
 			bool ret = true;
 			
-			InitPayload(out payload, (byte)RmrType.RMR_TELCO_TRANSMIT, 1);
+			InitPayload(out payload, (byte)Constants.EPayloadType.TelcoTransmit, 1);
 			
 			try
 			{
@@ -108,7 +108,7 @@ namespace RmrProtocol
 		{
 			bool ret = true;
 			
-			if( payload.Header.PayloadType == (byte)RmrType.RMR_TELCO_TRANSMIT)
+			if( payload.Header.PayloadType == (byte)Constants.EPayloadType.TelcoTransmit)
 			{
 				try
 				{
@@ -144,7 +144,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (byte)ClassTypeSets.CLASS_TELCO_TRANSMIT;
+                node.Type = (byte)Constants.EObjects.TelcoTransmit;
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

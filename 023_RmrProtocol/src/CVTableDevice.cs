@@ -1436,7 +1436,7 @@ namespace RmrProtocol
             // The out parameter is initialized before the try block, so the caller always gets a
             // TLV-typed payload with count 1, even when building the body throws and the method
             // returns false.
-            C1Packet.InitPayload(out payload, (byte)C1Packet.DataType.DT_TLV, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.VTableDevice, 1);
 
             try
             {
@@ -1511,7 +1511,7 @@ namespace RmrProtocol
 
             // Only a TLV payload is parsed; any other type returns false without touching a
             // property.
-            if (payload.Header.PayloadType == (byte)C1Packet.DataType.DT_TLV)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.VTableDevice)
             {
                 try
                 {

@@ -147,7 +147,7 @@ namespace RmrProtocol
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool result = true;
-            C1Packet.InitPayload(out payload, (UInt16)EPayloadType.PL_RMR_DialPlan, 1);
+            C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.VoipDialPlan, 1);
 
             try
             {
@@ -208,7 +208,7 @@ namespace RmrProtocol
         {
             bool result = true;
 
-            if (payload.Header.PayloadType == (UInt16)EPayloadType.PL_RMR_DialPlan)
+            if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.VoipDialPlan)
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID   = this.ID;
-                node.Type       = (UInt16)C1IDNode.C1INODE_TYPE_VOIP_DIAL_PLAN;
+                node.Type       = (UInt16)Constants.EObjects.VoipDialPlan;
 
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 for (int index = 0; index < nodes.Length; ++index) temp[index] = nodes[index];
@@ -378,25 +378,25 @@ namespace RmrProtocol
                 {
                     switch (propertyid)
                     {
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_SendKey:
+                        case (uint)Constants.EPropertyId.VoipDialPlanSendKey:
                             result = SendKey;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_DialTimeout:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDialTimeout:
                             result = DialTimeout;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitShortTimer:
+                        case (uint)Constants.EPropertyId.VoipDialPlanInterDigitShortTimer:
                             result = InterDigitShortTimer;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitLongTimer:
+                        case (uint)Constants.EPropertyId.VoipDialPlanInterDigitLongTimer:
                             result = InterDigitLongTimer;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_DialPlanString:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDialPlanString:
                             result = DialPlanString;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_DomainName:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDomainName:
                             result = DomainName;
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlanID:
+                        case (uint)Constants.EPropertyId.ID:
                             result = ID;
                             break;
                     }
@@ -421,25 +421,25 @@ namespace RmrProtocol
                 {
                     switch (propertyid)
                     {
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_SendKey:
+                        case (uint)Constants.EPropertyId.VoipDialPlanSendKey:
                             SendKey = Convert.ToByte(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_DialTimeout:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDialTimeout:
                             DialTimeout = Convert.ToByte(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitShortTimer:
+                        case (uint)Constants.EPropertyId.VoipDialPlanInterDigitShortTimer:
                             InterDigitShortTimer = Convert.ToByte(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitLongTimer:
+                        case (uint)Constants.EPropertyId.VoipDialPlanInterDigitLongTimer:
                             InterDigitLongTimer = Convert.ToByte(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_DialPlanString:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDialPlanString:
                             DialPlanString = Convert.ToString(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_DomainName:
+                        case (uint)Constants.EPropertyId.VoipDialPlanDomainName:
                             DomainName = Convert.ToString(value);
                             break;
-                        case (uint)EPropertyID.kPropertyID_Normal_VoipDialPlanID:
+                        case (uint)Constants.EPropertyId.ID:
                             ID = Convert.ToUInt32(value);
                             break;
                     }
@@ -508,7 +508,7 @@ namespace RmrProtocol
 
 		public static UInt32 SendKey_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_SendKey; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanSendKey; }
 		}
 
 		public static byte DialTimeout_Max
@@ -553,7 +553,7 @@ namespace RmrProtocol
 
 		public static UInt32 DialTimeout_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_DialTimeout; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanDialTimeout; }
 		}
 
 		public static byte InterDigitShortTimer_Max
@@ -598,7 +598,7 @@ namespace RmrProtocol
 
 		public static UInt32 InterDigitShortTimer_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitShortTimer; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanInterDigitShortTimer; }
 		}
 
 		public static byte InterDigitLongTimer_Max
@@ -643,7 +643,7 @@ namespace RmrProtocol
 
 		public static UInt32 InterDigitLongTimer_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_VoipDialPlan_InterDigitLongTimer; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanInterDigitLongTimer; }
 		}
 
 		public static UInt32 DialPlanString_Max
@@ -688,7 +688,7 @@ namespace RmrProtocol
 
 		public static UInt32 DialPlanString_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_DialPlanString; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanDialPlanString; }
 		}
 
 		public static UInt32 DomainName_Max
@@ -733,7 +733,7 @@ namespace RmrProtocol
 
 		public static UInt32 DomainName_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_DomainName; }
+			get { return (uint)Constants.EPropertyId.VoipDialPlanDomainName; }
 		}
 
 		public static UInt32 ID_Max
@@ -778,7 +778,7 @@ namespace RmrProtocol
 
 		public static UInt32 ID_PropertyID
 		{
-			get { return (uint)EPropertyID.kPropertyID_Normal_VoipDialPlanID; }
+			get { return (uint)Constants.EPropertyId.ID; }
 		}
 
 		#endregion Min/Max/Default Accessors

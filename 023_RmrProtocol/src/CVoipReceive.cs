@@ -654,7 +654,7 @@ namespace RmrProtocol
 
             // The payload header is initialised before the try block, so the out parameter is
             // always assigned even when serialisation fails and false is returned.
-            C1Packet.InitPayload(out payload, (C1Packet.EPayloadType)C1Packet.EIOPayloadTypes.VoipReceive, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VoipReceive, 1);
 
             try
             {
@@ -813,7 +813,7 @@ namespace RmrProtocol
         {
             bool success = true;
 
-            if (payload.Header.PayloadType == (C1Packet.EPayloadType)C1Packet.EIOPayloadTypes.VoipReceive)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VoipReceive)
             {
                 try
                 {
@@ -914,7 +914,7 @@ namespace RmrProtocol
                 CIDNode node = new CIDNode();
 
                 node.ObjectID = ID;
-                node.Type = EObjectType.VoipReceive;
+                node.Type = (ushort)Constants.EObjects.VoipReceive;
 
                 // The path is copied into a fresh array one longer, so the caller's array is never
                 // modified.

@@ -517,7 +517,7 @@ namespace RmrProtocol
             bResult = true;
             // The header is set before the try block, so the out parameter is always assigned. On
             // an exception the method returns false and the payload may be only partly filled.
-            C1Packet.InitPayload(out payload, (uint)RmrProtocolPropertyType.PROPERTY_TYPE_VOIPTLS, (byte)RmrProtocol.PROPERTY_VERSION);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.VoipTLS, (byte)C1Packet.PacketVersion);
 
             try
             {
@@ -530,7 +530,7 @@ namespace RmrProtocol
                 sipcacerts[3] = C1Packet.CreateStringPayload(_VoipTLS.SipCACerts[3], 0);
                 sipcacerts[4] = C1Packet.CreateStringPayload(_VoipTLS.SipCACerts[4], 0);
 
-                C1Packet.InitPayload(out zippedcerts, (uint)RmrProtocolPropertyType.PROPERTY_TYPE_BINARY, (byte)RmrProtocol.PROPERTY_VERSION);
+                C1Packet.InitPayload(out zippedcerts, (uint)Constants.EPayloadType.VariableLengthByteArray, (byte)C1Packet.PacketVersion);
                 // The stored array is referenced, not copied, so the bundle bytes are not
                 // duplicated here.
                 zippedcerts.Payload = _VoipTLS.ZippedCerts;
@@ -623,7 +623,7 @@ namespace RmrProtocol
 
             bResult = true;
             // A payload of any other type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == (uint)RmrProtocolPropertyType.PROPERTY_TYPE_VOIPTLS)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.VoipTLS)
             {
                 // Fields assigned before a parse failure keep their new values, even though the
                 // method then returns false.
@@ -712,7 +712,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (uint)RmrProtocolObjectType.OBJECT_TYPE_VOIPTLS;
+                node.Type = (ushort)Constants.EObjects.VoipTLS;
 
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

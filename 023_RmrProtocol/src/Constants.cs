@@ -267,4 +267,72 @@ namespace RmrProtocol.Constants
 		GreenRiver256 = 6,
 		GreenRiver512 = 7,
 	}
+
+	/// <summary>
+	/// Limits of values carried in packets. A command's message is at most 256 characters, as in
+	/// the other command classes' validators.
+	/// </summary>
+	public enum EValueRanges
+	{
+		MAX_MESSAGE_LENGTH = 256,
+	}
+
+	/// <summary>
+	/// Property ids used as case labels and _PropertyID values. The ids of the feedback
+	/// eliminator are those of its version-3 namesake, those of the gating group properties and
+	/// the macro are the values their classes give; no file gives the dial plan's or the three box
+	/// settings', so they are numbered on from 80118.
+	/// </summary>
+	public enum EPropertyId : uint
+	{
+		ID = 154,
+
+		FeedbackMode = 85,
+		NumberFixedFeedbackNodes = 86,
+		FeedbackBandwidth = 87,
+		FeedbackDepth = 88,
+		FeedbackEnable = 65615,
+		FeedbackRingEnable = 65616,
+		FeedbackGain = 65617,
+
+		LastMic = 124,
+		MaxMics = 125,
+		GatingGroupMode = 126,
+		FirstMicPriorityEnable = 65690,
+		GatingGroupID = 65691,
+
+		MacroName = 0,
+		MacroDescription = 65813,
+
+		VoipDialPlanSendKey = 80118,
+		VoipDialPlanDialTimeout = 80119,
+		VoipDialPlanInterDigitShortTimer = 80120,
+		VoipDialPlanInterDigitLongTimer = 80121,
+		VoipDialPlanDialPlanString = 80122,
+		VoipDialPlanDomainName = 80123,
+
+		RouterSampleRate = 80124,
+		ProcessBInSync = 80125,
+		NetworkChecksum = 80126,
+	}
+
+	/// <summary>
+	/// A byte switch that can also be toggled: writing Toggle flips Off and On (phantom power,
+	/// speech level, serial enable).
+	/// </summary>
+	public enum EToggle : byte
+	{
+		Off = 0,
+		On = 1,
+		Toggle = 2,
+	}
+
+	/// <summary>
+	/// Command ids (CCommand.CmdID) beyond the global system's command table (CGlobalSystem.RmrId,
+	/// 0 to 254). A matrix event's paired command takes the one id left below CmdID_Max.
+	/// </summary>
+	public enum ECommands : ushort
+	{
+		PairEvent = 255,
+	}
 }

@@ -1,38 +1,3 @@
-// These interfaces repeat names of the I*.cs files in another design that nothing implements
-// or calls; the I*.cs copies are the ones RmrProtocol uses, so these stay apart.
-namespace RmrProtocol.Repeats
-{
-	/// <summary>
-	/// Contract for an input channel; it adds input gain to the shared channel members.
-	/// </summary>
-	public interface IInput : IChannel
-	{
-		float InputGain { get; set; }
-
-		bool IsValid();
-		void SetDefaultValues();
-		bool Equals(object other);
-		int GetHashCode();
-
-		bool GetPayloadData(out C1Packet.SPayload payload);
-		bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false);
-		/// <summary>
-		/// Copies from a CInput, so derived inputs also offer their own typed SetValues.
-		/// </summary>
-		void SetValues(CInput input);
-	} //Interface: IInput
-
-	/// <summary>
-	/// Holds only the microphone model, so simple microphone types can share it without the full
-	/// input contract.
-	/// </summary>
-	public interface IBasicMicrophone
-	{
-		byte MicrophoneModel { get; set; }
-	} //Interface: IBasicMicrophone
-
-} //NameSpace: RmrProtocol.Repeats
-
 namespace RmrProtocol
 {
 	/// <summary>

@@ -1972,7 +1972,7 @@ public UInt16 SipNoAnswerTimeout
 		bool flag = true;
 		// The header is initialised before the try, so the out parameter is set even when false is
 		// returned.
-		C1Packet.InitPayload(out payload, (byte)PayloadTypes.VOIPCOMMON, 1);
+		C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.VoipCommon, 1);
 		try
 		{
 			C1Packet.SPayload LocalNumber;
@@ -2078,7 +2078,7 @@ public UInt16 SipNoAnswerTimeout
 	public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy=false)
 	{
 		bool flag = true;
-		if (payload.Header.PayloadType == (byte)PayloadTypes.VOIPCOMMON)
+		if (payload.Header.PayloadType == (byte)Constants.EPayloadType.VoipCommon)
 		{
 			// A payload shorter than the fixed part makes BitConverter or the indexer throw, and
 			// the catch below turns that into false.
@@ -2185,7 +2185,7 @@ public UInt16 SipNoAnswerTimeout
 		{
 			CIDNode newNode = new CIDNode();
 			newNode.ObjectID = this.ID;
-			newNode.Type = (byte)CIDNode.Types.VOIPCOMMON;
+			newNode.Type = (byte)Constants.EObjects.VoipCommon;
 			CIDNode[] newNodeArray = new CIDNode[nodes.Length + 1];
 			for (int i = 0; i < nodes.Length; i++)
 			{

@@ -62,11 +62,11 @@ namespace RmrProtocol
                 if (IsValidPhantomPowerEnable(value))
                 {
                     //SPECIAL CASE: toggle phantom power
-                    if (value == (byte)EPhantomPower.Toggle)
+                    if (value == (byte)Constants.EToggle.Toggle)
                     {
                         unchecked
                         {
-                            if (_BasicMicrophone.PhantomPowerEnable == (byte)EPhantomPower.Off)
+                            if (_BasicMicrophone.PhantomPowerEnable == (byte)Constants.EToggle.Off)
                                 _BasicMicrophone.PhantomPowerEnable++;
                             else
                                 _BasicMicrophone.PhantomPowerEnable--;
@@ -88,11 +88,11 @@ namespace RmrProtocol
                 if (IsValidSpeechLevelEnable(value))
                 {
                     //SPECIAL CASE: toggle speech level
-                    if (value == (byte)ESpeechLevel.Toggle)
+                    if (value == (byte)Constants.EToggle.Toggle)
                     {
                         unchecked
                         {
-                            if (_BasicMicrophone.SpeechLevelEnable == (byte)ESpeechLevel.Off)
+                            if (_BasicMicrophone.SpeechLevelEnable == (byte)Constants.EToggle.Off)
                                 _BasicMicrophone.SpeechLevelEnable++;
                             else
                                 _BasicMicrophone.SpeechLevelEnable--;
@@ -158,15 +158,15 @@ namespace RmrProtocol
         }
         public static byte PhantomPowerEnable_Max
         {
-            get { return (byte)EPhantomPower.Toggle; }
+            get { return (byte)Constants.EToggle.Toggle; }
         }
         public static byte PhantomPowerEnable_Min
         {
-            get { return (byte)EPhantomPower.Off; }
+            get { return (byte)Constants.EToggle.Off; }
         }
         public static byte PhantomPowerEnable_Default
         {
-            get { return (byte)EPhantomPower.Off; }
+            get { return (byte)Constants.EToggle.Off; }
         }
         public static byte PhantomPowerEnable_Increment
         {
@@ -197,15 +197,15 @@ namespace RmrProtocol
         }
         public static byte SpeechLevelEnable_Max
         {
-            get { return (byte)ESpeechLevel.Toggle; }
+            get { return (byte)Constants.EToggle.Toggle; }
         }
         public static byte SpeechLevelEnable_Min
         {
-            get { return (byte)ESpeechLevel.Off; }
+            get { return (byte)Constants.EToggle.Off; }
         }
         public static byte SpeechLevelEnable_Default
         {
-            get { return (byte)ESpeechLevel.Off; }
+            get { return (byte)Constants.EToggle.Off; }
         }
         public static byte SpeechLevelEnable_Increment
         {
@@ -271,9 +271,9 @@ namespace RmrProtocol
         {
             base.SetDefaultValues();
 
-            PhantomPowerEnable = (byte)EPhantomPower.Off;
+            PhantomPowerEnable = (byte)Constants.EToggle.Off;
 
-            SpeechLevelEnable = (byte)ESpeechLevel.Off;
+            SpeechLevelEnable = (byte)Constants.EToggle.Off;
 
             CoarseGain = 0;
 
@@ -714,11 +714,11 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            if (phantompowerenable < (byte)EPhantomPower.Off || phantompowerenable > (byte)EPhantomPower.Toggle)
+            if (phantompowerenable < (byte)Constants.EToggle.Off || phantompowerenable > (byte)Constants.EToggle.Toggle)
             {
                 retVal = false;
             }
-            else if (((phantompowerenable - (byte)EPhantomPower.Off) % PhantomPowerEnable_Increment != 0) && (phantompowerenable != (byte)EPhantomPower.Toggle))
+            else if (((phantompowerenable - (byte)Constants.EToggle.Off) % PhantomPowerEnable_Increment != 0) && (phantompowerenable != (byte)Constants.EToggle.Toggle))
             {
                 retVal = false;
             }
@@ -728,11 +728,11 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            if (speechlevelenable < (byte)ESpeechLevel.Off || speechlevelenable > (byte)ESpeechLevel.Toggle)
+            if (speechlevelenable < (byte)Constants.EToggle.Off || speechlevelenable > (byte)Constants.EToggle.Toggle)
             {
                 retVal = false;
             }
-            else if (((speechlevelenable - (byte)ESpeechLevel.Off) % SpeechLevelEnable_Increment != 0) && (speechlevelenable != (byte)ESpeechLevel.Toggle))
+            else if (((speechlevelenable - (byte)Constants.EToggle.Off) % SpeechLevelEnable_Increment != 0) && (speechlevelenable != (byte)Constants.EToggle.Toggle))
             {
                 retVal = false;
             }

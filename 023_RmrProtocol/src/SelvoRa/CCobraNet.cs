@@ -427,9 +427,9 @@ namespace RmrProtocol
                 if(IsValidSerialEnable(value))
                 {
                     // Special handling for toggle
-                    if(value == (byte)ESerialEnableParam_t.ESERIALENABLEPARAM_TOGGLE)
+                    if(value == (byte)Constants.EToggle.Toggle)
                     {
-                        if(_CobraNet.SerialEnable == (byte)ESerialEnableParam_t.ESERIALENABLEPARAM_DISABLED) _CobraNet.SerialEnable++;
+                        if(_CobraNet.SerialEnable == (byte)Constants.EToggle.Off) _CobraNet.SerialEnable++;
                         else _CobraNet.SerialEnable--;
                     }
                     else _CobraNet.SerialEnable = value;
@@ -1120,21 +1120,21 @@ namespace RmrProtocol
             bool success = true; // No errors
             // The header is set up before the try block, so even on failure the caller receives a
             // payload tagged as CobraNet type.
-            C1Packet.InitPayload(out payload, (byte)EPayloadType.EPAYLOADTYPE_COBRANET, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.CobraNet, 1);
             try
             {
                 // Get raw data
                 C1Packet.SPayload basePayload;
                 base.GetPayloadData(out basePayload);
-                C1Packet.SPayload IPAddressPayload = C1Packet.CreateStringPayload(_CobraNet.IPAddress, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload SerialNumberPayload = C1Packet.CreateStringPayload(_CobraNet.SerialNumber, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload MacAddressPayload = C1Packet.CreateStringPayload(_CobraNet.MacAddress, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload ContactPayload = C1Packet.CreateStringPayload(_CobraNet.Contact, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload LocationPayload = C1Packet.CreateStringPayload(_CobraNet.Location, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload DeviceVersionPayload = C1Packet.CreateStringPayload(_CobraNet.DeviceVersion, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload FpgaVersionPayload = C1Packet.CreateStringPayload(_CobraNet.FpgaVersion, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload BlackfinVersionPayload = C1Packet.CreateStringPayload(_CobraNet.BlackfinVersion, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
-                C1Packet.SPayload CobraNetVersionPayload = C1Packet.CreateStringPayload(_CobraNet.CobraNetVersion, (byte)EStringFormat_t.ESTRINGFORMAT_8BIT);
+                C1Packet.SPayload IPAddressPayload = C1Packet.CreateStringPayload(_CobraNet.IPAddress, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload SerialNumberPayload = C1Packet.CreateStringPayload(_CobraNet.SerialNumber, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload MacAddressPayload = C1Packet.CreateStringPayload(_CobraNet.MacAddress, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload ContactPayload = C1Packet.CreateStringPayload(_CobraNet.Contact, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload LocationPayload = C1Packet.CreateStringPayload(_CobraNet.Location, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload DeviceVersionPayload = C1Packet.CreateStringPayload(_CobraNet.DeviceVersion, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload FpgaVersionPayload = C1Packet.CreateStringPayload(_CobraNet.FpgaVersion, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload BlackfinVersionPayload = C1Packet.CreateStringPayload(_CobraNet.BlackfinVersion, (byte)Constants.EDataType.UTF8_String);
+                C1Packet.SPayload CobraNetVersionPayload = C1Packet.CreateStringPayload(_CobraNet.CobraNetVersion, (byte)Constants.EDataType.UTF8_String);
 
                 uint offset = 0;
                 // The fixed-size fields add 47 bytes to the string and base payload lengths:
@@ -1244,7 +1244,7 @@ namespace RmrProtocol
         {
             bool success = true; // No errors
             // Check payload type
-            if(payload.Header.PayloadType != (byte)EPayloadType.EPAYLOADTYPE_COBRANET)
+            if(payload.Header.PayloadType != (byte)Constants.EPayloadType.CobraNet)
             {
                 success = false;
             }
@@ -1338,7 +1338,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (byte)EObjectType.EOBJECTTYPE_COBRANET;
+                node.Type = (byte)Constants.EObjects.CobraNet;
                 // Create new array.
                 CIDNode[] new_nodes = new CIDNode[nodes.Length+1];
                 // The incoming nodes are copied into a new array rather than extended in place, so

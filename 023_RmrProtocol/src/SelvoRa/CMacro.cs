@@ -407,7 +407,7 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
         {
             bool ret = true;
 
-            C1Packet.InitPayload(out payload, (byte)C1Packet.SPayloadType.payloadMacro, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Macro, 1);
 
             try
             {
@@ -488,7 +488,7 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
         {
             bool ret = true;
 
-            if (payload.Header.PayloadType == (byte)C1Packet.SPayloadType.payloadMacro)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Macro)
             {
                 try
                 {
@@ -573,7 +573,7 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
                 tempNode = new CIDNode();
                 // Uses the ID at the time of the call; changing ID later does not update the path.
                 tempNode.ObjectID = this.ID;
-                tempNode.Type = (byte)CIDNode.SObjectType.TypeMacro;
+                tempNode.Type = (byte)Constants.EObjects.Macro;
 
                 CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
@@ -702,13 +702,13 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
                 {
                     switch (propertyid)
                     {
-                        case (uint)CProperty.PropertyID.PropertyIDName:
+                        case (uint)Constants.EPropertyId.MacroName:
                             ret = Name;
                             break;
-                        case (uint)CProperty.PropertyID.PropertyIDID:
+                        case (uint)Constants.EPropertyId.ID:
                             ret = ID;
                             break;
-                        case (uint)CProperty.PropertyID.PropertyIDDescription:
+                        case (uint)Constants.EPropertyId.MacroDescription:
                             ret = Description;
                             break;
                         default:
@@ -745,13 +745,13 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
                 {
                     switch (propertyid)
                     {
-                        case (uint)CProperty.PropertyID.PropertyIDName:
+                        case (uint)Constants.EPropertyId.MacroName:
                             Name = Convert.ToString(value);
                             break;
-                        case (uint)CProperty.PropertyID.PropertyIDID:
+                        case (uint)Constants.EPropertyId.ID:
                             ID = Convert.ToUInt32(value);
                             break;
-                        case (uint)CProperty.PropertyID.PropertyIDDescription:
+                        case (uint)Constants.EPropertyId.MacroDescription:
                             Description = Convert.ToString(value);
                             break;
                         default:
@@ -987,4 +987,4 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
         }  
         #endregion
     } //end CMacro
-} //end SelvoRa
+} //end RmrProtocol

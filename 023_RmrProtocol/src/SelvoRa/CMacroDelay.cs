@@ -138,7 +138,7 @@ _MacroDelay.ID == ((CMacroDelay)other)._MacroDelay.ID
         {
             C1Packet.SPacket packet;
 
-            C1Packet.InitPacket(out packet, (byte)C1Packet.SPacketType.packetMacroDelay, 1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.MacroDelay, 1);
 
             uint bufptr = 0;
             uint bufsize = 7;
@@ -165,7 +165,7 @@ _MacroDelay.ID == ((CMacroDelay)other)._MacroDelay.ID
         {
             bool ret = true;
 
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.SPacketType.packetMacroDelay)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.MacroDelay)
             {
                 try
                 {

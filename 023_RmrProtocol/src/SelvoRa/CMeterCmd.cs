@@ -18,7 +18,7 @@ namespace RmrProtocol
             /// ByValTStr reserves one character for the terminating null, so MAX_MESSAGE_LENGTH + 1
             /// holds a full-length message.
             /// </summary>
-            [MarshalAsAttribute(UnmanagedType.ByValTStr, SizeConst = (int)E_ValueRanges.MAX_MESSAGE_LENGTH + 1)]
+            [MarshalAsAttribute(UnmanagedType.ByValTStr, SizeConst = (int)Constants.EValueRanges.MAX_MESSAGE_LENGTH + 1)]
             public string Message;
         }
         private CMeter[] _Meter;
@@ -121,7 +121,7 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (int)E_PayloadType.NegotiaionDefineEnvConfig, (int)E_PacketTypes.SingleSend);
+            C1Packet.InitPacket(out packet, (int)Constants.EPayloadType.Meter, (int)C1Packet.PacketVersion);
             // Message
             C1Packet.SPayload MessagePayload = C1Packet.CreateStringPayload(_MeterCmd.Message, (UInt16)0);
             // Meter
@@ -168,7 +168,7 @@ namespace RmrProtocol
             bool ret = true;
 
             // Any other payload type returns false and leaves the command unchanged.
-            if (packet.Payload.Header.PayloadType == (UInt16)E_PayloadType.NegotiaionDefineEnvConfig)
+            if (packet.Payload.Header.PayloadType == (UInt16)Constants.EPayloadType.Meter)
             {
                 try
                 {
@@ -249,7 +249,7 @@ namespace RmrProtocol
 
             // Null and strings longer than MAX_MESSAGE_LENGTH are rejected. An empty string is
             // accepted.
-            if (!(message != null && message.Length >= 0) || message.Length > (int)E_ValueRanges.MAX_MESSAGE_LENGTH)
+            if (!(message != null && message.Length >= 0) || message.Length > (int)Constants.EValueRanges.MAX_MESSAGE_LENGTH)
             {
                 ret = false;
             }

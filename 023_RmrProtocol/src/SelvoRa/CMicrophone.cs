@@ -893,7 +893,7 @@ namespace RmrProtocol
         {
             bool returnValue = true;
 
-            C1Packet.InitPayload(out payload, (byte)C1Packet.EPayloadType.Microphone, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Microphone, 1);
 
             // Add the data.
             try
@@ -979,7 +979,7 @@ namespace RmrProtocol
         {
             bool returnValue = true;
 
-            if (payload.Header.PayloadType == (byte)C1Packet.EPayloadType.Microphone)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Microphone)
             {
                 try
                 {

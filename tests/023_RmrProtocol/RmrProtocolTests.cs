@@ -1,0 +1,162 @@
+using System;
+using RmrProtocol;
+using Xunit;
+
+namespace Tests.RmrProtocol
+{
+    /// <summary>
+    /// Version-1 packets, the object tree as a system file payload, properties by location path
+    /// and a command packet.
+    /// </summary>
+    public class RmrProtocolTests
+    {
+        private static C1Packet.SPacket Packet(ushort type, byte[] body)
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, type, 1);
+            packet.Payload.Payload = body;
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
+
+        [Fact]
+        public void PacketIsFramedAndParsedBack()
+        {
+            byte[] bytes = C1Packet.PacketToByteArray(Packet(8, new byte[] { 1, 2, 3, 4, 5 }));
+
+            Assert.Equal(30 + 8 + 5, bytes.Length);
+            uint index = 0;
+            C1Packet.SPacket parsed = C1Packet.ByteArrayToPacket(bytes, ref index);
+            Assert.Equal(C1Packet.PacketSignature, parsed.Header.PacketSignature);
+            Assert.Equal((uint)bytes.Length, parsed.Header.PacketLength);
+            Assert.Equal(8, parsed.Payload.Header.PayloadType);
+            Assert.Equal(13u, parsed.Payload.Header.PayloadLength);
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, parsed.Payload.Payload);
+            Assert.Equal((uint)bytes.Length, index);
+        }
+
+        [Fact]
+        public void WrongSignatureIsNotParsed()
+        {
+            byte[] bytes = C1Packet.PacketToByteArray(Packet(8, new byte[] { 1 }));
+            bytes[0] ^= 0xFF;
+
+            uint index = 0;
+            C1Packet.SPacket parsed = C1Packet.ByteArrayToPacket(bytes, ref index);
+            Assert.NotEqual(C1Packet.PacketSignature, parsed.Header.PacketSignature);
+            Assert.Null(parsed.Payload.Payload);
+            Assert.Equal(0u, index);
+        }
+
+        [Fact]
+        public void PayloadLengthPastTheDataIsRefused()
+        {
+            byte[] bytes = C1Packet.PacketToByteArray(Packet(8, new byte[] { 1, 2, 3 }));
+            // The payload length field follows the 30-byte header and the 2-byte payload type.
+            BitConverter.GetBytes(8u + 4u).CopyTo(bytes, 32);
+
+            uint index = 0;
+            Assert.Throws<ArgumentException>(() => C1Packet.ByteArrayToPacket(bytes, ref index));
+        }
+
+        /// <summary>
+        /// A kernel with one room whose base subroom holds one audio configuration with an input
+        /// and an output, addressed from the kernel down.
+        /// </summary>
+        private static CKernel Kernel()
+        {
+            CInput input = new CInput();
+            input.ID = 1;
+            input.Name = "Mic 1";
+            input.Gain = -6;
+            COutput output = new COutput();
+            output.ID = 2;
+            output.Name = "Line 1";
+            output.NumberOpenMicsEnable = 1;
+            CAudioConfiguration configuration = new CAudioConfiguration();
+            configuration.ID = 3;
+            configuration.Inputs = new CInput[] { input };
+            configuration.Outputs = new COutput[] { output };
+            CSubroom subroom = new CSubroom();
+            subroom.ID = 4;
+            subroom.Name = "Base";
+            subroom.IsBaseSubroom = true;
+            subroom.AudioConfigurations = new CAudioConfiguration[] { configuration };
+            CPhysicalRoom room = new CPhysicalRoom();
+            room.ID = 5;
+            room.Name = "Room";
+            room.Subrooms = new CSubroom[] { subroom };
+            CKernel kernel = new CKernel();
+            kernel.Name = "System";
+            kernel.PhysicalRooms = new CPhysicalRoom[] { room };
+            kernel.SetLocationNodes(new CIDNode[0]);
+            return kernel;
+        }
+
+        [Fact]
+        public void ObjectTreeIsWrittenAndReadBackEqual()
+        {
+            CKernel kernel = Kernel();
+            C1Packet.SPayload payload;
+            Assert.True(kernel.GetPayloadData(out payload));
+
+            // As a system file is loaded: the bytes of the payload, read back from the start.
+            uint index = 0;
+            C1Packet.SPayload read = C1Packet.ByteArrayToPayload(C1Packet.PayloadToByteArray(payload), ref index);
+            CKernel loaded = new CKernel();
+            Assert.True(loaded.SetPayloadData(read));
+
+            Assert.Equal(kernel, loaded);
+            COutput output = loaded.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0].Outputs[0];
+            Assert.Equal("Line 1", output.Name);
+            Assert.Equal(1, output.NumberOpenMicsEnable);
+            Assert.True(loaded.PhysicalRooms[0].Subrooms[0].IsBaseSubroom);
+        }
+
+        [Fact]
+        public void PropertyIsReadAndWrittenByLocationPath()
+        {
+            CKernel kernel = Kernel();
+            CConfig configuration = kernel.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0];
+            CLocationID path = new CLocationID(configuration.Inputs[0].LocationID);
+
+            // The kernel finds an object at any depth; each level reads and writes the properties of
+            // the kinds of objects it holds itself.
+            Assert.Same(configuration.Inputs[0], kernel.GetLocalObject(path));
+            CLocationID roomPath = kernel.PhysicalRooms[0].LocationID;
+            Assert.Equal("Room", kernel.GetValue(roomPath, CPhysicalRoom.Name_PropertyID));
+            Assert.True(kernel.SetValue(roomPath, CPhysicalRoom.Name_PropertyID, "Hall"));
+            Assert.Equal("Hall", kernel.PhysicalRooms[0].Name);
+
+            Assert.Equal(-6f, configuration.GetValue(path, CChannel.Gain_PropertyID));
+            Assert.True(configuration.SetValue(path, CChannel.Gain_PropertyID, -12f));
+            Assert.Equal(-12f, configuration.Inputs[0].Gain);
+            CLocationID outputPath = configuration.Outputs[0].LocationID;
+            Assert.True(configuration.SetValue(outputPath, COutput.NumberOpenMicsEnable_PropertyID, (byte)0));
+            Assert.Equal((byte)0, configuration.GetValue(outputPath, COutput.NumberOpenMicsEnable_PropertyID));
+        }
+
+        [Fact]
+        public void ConnectPacketIsBuiltAndParsed()
+        {
+            CConnect connect = new CConnect();
+            connect.SuccessStatus = true;
+            connect.Message = "ok";
+            connect.Connection.UsrName = "admin";
+            connect.Connection.Password = "secret";
+            connect.Connection.CommandPort = 5000;
+
+            byte[] bytes = C1Packet.PacketToByteArray(connect.GetPacketData());
+            uint index = 0;
+            C1Packet.SPacket packet = C1Packet.ByteArrayToPacket(bytes, ref index);
+            Assert.Equal((ushort)global::RmrProtocol.Constants.EPayloadType.Connect, packet.Payload.Header.PayloadType);
+
+            CConnect parsed = new CConnect();
+            Assert.True(parsed.SetPacketData(packet));
+            Assert.Equal(connect, parsed);
+            Assert.Equal("admin", parsed.Connection.UsrName);
+            Assert.Equal((ushort)5000, parsed.Connection.CommandPort);
+            Assert.False(new CDisconnect().SetPacketData(packet));
+        }
+    }
+}
