@@ -428,7 +428,7 @@ namespace IxteLix
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool valid = true;
-			C1Packet.InitPayload(out payload, (uint)AVBStreamIDEnum.PayloadTypeAVBStream, 3);
+			C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.AVBStream, 3);
 			try
 			{
 				C1Packet.SPayload lidpayload;
@@ -481,7 +481,7 @@ namespace IxteLix
 		{
 			bool valid = true;
 
-			if (payload.Header.PayloadType == (uint)AVBStreamIDEnum.PayloadTypeAVBStream)
+			if (payload.Header.PayloadType == (uint)Constants.EPayloadType.AVBStream)
 			{
 				try
 				{
@@ -546,7 +546,7 @@ namespace IxteLix
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = (uint)ObjectTypeEnum.AVBStreamConsumer;
+				node.Type = (ushort)Constants.EObjects.AVBStream;
 
 				CIDNode[] nodearray = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
@@ -656,31 +656,25 @@ namespace IxteLix
 			{
 				if (obj is CAVBStream)
 				{
-					switch ((AVBStreamIDEnum)propertyid)
+					switch (propertyid)
 					{
-						case AVBStreamIDEnum.PropertyStreamID:
+						case 136:
 							ret = StreamID;
 							break;
-						case AVBStreamIDEnum.PropertyStreamMap:
+						case 137:
 							ret = StreamMap;
 							break;
-						case AVBStreamIDEnum.PropertyStreamState:
+						case 138:
 							ret = StreamState;
 							break;
-						case AVBStreamIDEnum.PropertyStreamStatus:
+						case 142:
 							ret = StreamStatus;
 							break;
-						case AVBStreamIDEnum.PropertyID:
+						case 154:
 							ret = ID;
 							break;
-						case AVBStreamIDEnum.PropertyNumberChannels:
+						case 65713:
 							ret = NumberChannels;
-							break;
-						case AVBStreamIDEnum.PropertyConsumerCount:
-							break;
-						case AVBStreamIDEnum.PropertyPublisherCount:
-							break;
-						case AVBStreamIDEnum.PropertyLevelsDataCID:
 							break;
 					}
 				}
@@ -701,34 +695,28 @@ namespace IxteLix
 			{
 				if (obj is CAVBStream)
 				{
-					switch ((AVBStreamIDEnum)propertyid)
+					switch (propertyid)
 					{
-						case AVBStreamIDEnum.PropertyStreamID:
+						case 136:
 						  // Convert runs before the setter clamps, so a value too large for the
 						  // target type throws OverflowException instead of being clamped. For
 						  // example, 300 for NumberChannels throws.
 						  StreamID = Convert.ToUInt64(value);
 						  break;
-						case AVBStreamIDEnum.PropertyStreamMap:
+						case 137:
 						  StreamMap = Convert.ToUInt64(value);
 						  break;
-						case AVBStreamIDEnum.PropertyStreamState:
+						case 138:
 						  StreamState = Convert.ToUInt32(value);
 						  break;
-						case AVBStreamIDEnum.PropertyStreamStatus:
+						case 142:
 						  StreamStatus = Convert.ToUInt32(value);
 						  break;
-						case AVBStreamIDEnum.PropertyID:
+						case 154:
 						  ID = Convert.ToUInt32(value);
 						  break;
-						case AVBStreamIDEnum.PropertyNumberChannels:
+						case 65713:
 						  NumberChannels = Convert.ToByte(value);
-						  break;
-						case AVBStreamIDEnum.PropertyConsumerCount:
-						  break;
-						case AVBStreamIDEnum.PropertyPublisherCount:
-						  break;
-						case AVBStreamIDEnum.PropertyLevelsDataCID:
 						  break;
 					}
 

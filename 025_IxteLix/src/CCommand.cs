@@ -403,7 +403,7 @@ namespace IxteLix
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
     				bool success = true;
-				C1Packet.InitPayload(out payload, (ushort)EPayloadType.Command, 3);
+				C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Command, 3);
 
 			try
 			{
@@ -411,7 +411,7 @@ namespace IxteLix
                 // nested location payload. Integers use BitConverter host byte order, and
                 // SetPayloadData reads them in this same order.
                 C1Packet.SPayload cmd_payload;
-				C1Packet.InitPayload( out cmd_payload, (ushort)EPayloadType.SimpleByteArrayPayload, 1 );
+				C1Packet.InitPayload( out cmd_payload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1 );
 				cmd_payload.Payload = _Command.Cmd;
 				// Must run before this header length is used to size the outer buffer below.
 				C1Packet.CalculatePayloadLength( ref cmd_payload );				
@@ -464,7 +464,7 @@ namespace IxteLix
             bool success = true;
 
             // A payload of any other type is refused and leaves the object unchanged.
-            if (payload.Header.PayloadType == (ushort)EPayloadType.Command)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Command)
             {
                 try
                 {

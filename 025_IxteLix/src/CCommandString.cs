@@ -244,7 +244,7 @@ namespace IxteLix
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool success = true;
-			C1Packet.InitPayload(out payload, (ushort)EPayloadType.CommandString, 3);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.CommandString, 3);
 
 			try
 			{
@@ -286,7 +286,7 @@ namespace IxteLix
 			bool success = true;
 
 			// A payload of any other type is refused and leaves the object unchanged.
-			if( payload.Header.PayloadType == (ushort)EPayloadType.CommandString )
+			if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.CommandString )
 			{
 				try
 				{

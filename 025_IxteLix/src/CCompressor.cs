@@ -1451,7 +1451,7 @@ namespace IxteLix
 	        	// The node takes the ID at the moment of the call. Set ID before calling, because
 	        	// a later ID change does not reach this node.
 	        	newnode.ObjectID = this.ID;
-	        	newnode.Type = CLocationID.NodeType.Compressor;
+	        	newnode.Type = (ushort)Constants.EObjects.Compressor;
 
 	        	// nodes must not be null, or nodes.Length throws. The caller's array is copied
 	        	// into a new one that is one element longer; the caller's array itself is left

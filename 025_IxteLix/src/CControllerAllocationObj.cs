@@ -253,15 +253,15 @@ namespace IxteLix
         /// Serializes the fixed fields in declaration order, followed by the LocationID
         /// sub-payload. Returns false if any step throws.
         /// </summary>
-        public virtual bool GetPayloadData(out RMR_V2.C1Packet.SPayload payload)
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool retVal = true;
 
-            RMR_V2.C1Packet.InitPayload(out payload, (byte)RMR_V2.E1PacketPayloadType.ControllerAllocationObj, 3);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.ControllerAllocationObj, 3);
 
             try
             {
-                RMR_V2.C1Packet.SPayload LocationIDPayload;
+                C1Packet.SPayload LocationIDPayload;
                 this._LocationID.GetPayloadData(out LocationIDPayload);
 
 
@@ -283,11 +283,11 @@ namespace IxteLix
                 payload.Payload[index++] = this._ControllerAllocationObj.PortIndex;
                 BitConverter.GetBytes(this._ControllerAllocationObj.PhysRoomID).CopyTo(payload.Payload, index);
                 index += sizeof(UInt32);
-                RMR_V2.C1Packet.PayloadToByteArray(LocationIDPayload).CopyTo(payload.Payload, index);
+                C1Packet.PayloadToByteArray(LocationIDPayload).CopyTo(payload.Payload, index);
                 index += LocationIDPayload.Header.PayloadLength;
 
                 // Runs only after Payload is fully filled, so it sees the final byte array.
-                RMR_V2.C1Packet.CalculatePayloadLength(ref payload);
+                C1Packet.CalculatePayloadLength(ref payload);
             }
             catch
             {
@@ -302,10 +302,10 @@ namespace IxteLix
         /// Reads fields in the same order and at the same offsets that GetPayloadData writes them.
         /// Returns false on a wrong payload type or on any exception.
         /// </summary>
-        public virtual bool SetPayloadData(RMR_V2.C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool retVal = true;
-            if (payload.Header.PayloadType == (byte)RMR_V2.E1PacketPayloadType.ControllerAllocationObj)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.ControllerAllocationObj)
             {
                 try
                 {
@@ -329,7 +329,7 @@ namespace IxteLix
                     index += sizeof(UInt32);
                     // ByteArrayToPayload advances index past the LocationID sub-payload even when
                     // isCopy skips applying it.
-                    RMR_V2.C1Packet.SPayload LocationIDPayload = RMR_V2.C1Packet.ByteArrayToPayload(payload.Payload, ref index);
+                    C1Packet.SPayload LocationIDPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
                     if (isCopy == false)
                     {
                         this.LocationID.SetPayloadData(LocationIDPayload, isCopy, sendNotifications);
@@ -387,7 +387,7 @@ namespace IxteLix
                 this.LocationID.Count = (byte)temp.Length;
                 this.LocationID.IDNode = temp;
                 // calculate new size of locationid
-                RMR_V2.C1Packet.SPayload LocationIDPayload;
+                C1Packet.SPayload LocationIDPayload;
                 // TotalSize is recomputed from the serialized size. It must come after the nodes
                 // and Count are set, or it would reflect the old path.
                 this.LocationID.GetPayloadData(out LocationIDPayload);

@@ -180,23 +180,23 @@ namespace IxteLix
                 || this.IsValidEventID(this._ConvergeMatrixEvent.EventID)
                 );
         }
-        public virtual bool GetPayloadData(out RMR_V2.C1Packet.SPayload payload)
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool retVal = true;
 
-            RMR_V2.C1Packet.InitPayload(out payload, (byte)RMR_V2.E1PacketPayloadType.ConvergeMatrixEvent, 3);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.ConvergeMatrixEvent, 3);
 
             try
             {
                 // The description is written as a nested string payload, so its length is carried
                 // in that payload's own header.
-                RMR_V2.C1Packet.SPayload DescriptionPayload = RMR_V2.C1Packet.CreateStringPayload(this._ConvergeMatrixEvent.Description, 0);
+                C1Packet.SPayload DescriptionPayload = C1Packet.CreateStringPayload(this._ConvergeMatrixEvent.Description, 0);
 
 
                 UInt32 index = 0;
                 UInt32 ConvMatrixEvtCommandPayloadLength = 0;
 
-                RMR_V2.C1Packet.SPayload[] ConvMatrixEvtCommandsPayloads = new RMR_V2.C1Packet.SPayload[this._ConvMatrixEvtCommands.Length];
+                C1Packet.SPayload[] ConvMatrixEvtCommandsPayloads = new C1Packet.SPayload[this._ConvMatrixEvtCommands.Length];
                 {
                     for (int i = 0; i < this._ConvMatrixEvtCommands.Length; ++i)
                     {
@@ -213,7 +213,7 @@ namespace IxteLix
                     + ConvMatrixEvtCommandPayloadLength);
                 payload.Payload = new byte[fullpayloadlength];
 
-                RMR_V2.C1Packet.PayloadToByteArray(DescriptionPayload).CopyTo(payload.Payload, index);
+                C1Packet.PayloadToByteArray(DescriptionPayload).CopyTo(payload.Payload, index);
                 index += DescriptionPayload.Header.PayloadLength;
                 BitConverter.GetBytes(this._ConvergeMatrixEvent.EventID).CopyTo(payload.Payload, index);
                 index += sizeof(UInt16);
@@ -225,11 +225,11 @@ namespace IxteLix
                     // are needed to size the buffer.
                     for (int i = 0; i < ConvMatrixEvtCommandsPayloads.Length; ++i)
                     {
-                        RMR_V2.C1Packet.PayloadToByteArray(ConvMatrixEvtCommandsPayloads[i]).CopyTo(payload.Payload, index);
+                        C1Packet.PayloadToByteArray(ConvMatrixEvtCommandsPayloads[i]).CopyTo(payload.Payload, index);
                         index += ConvMatrixEvtCommandsPayloads[i].Header.PayloadLength;
                     }
                 }
-                RMR_V2.C1Packet.CalculatePayloadLength(ref payload);
+                C1Packet.CalculatePayloadLength(ref payload);
             }
             catch
             {
@@ -240,10 +240,10 @@ namespace IxteLix
         }
 
         
-        public virtual bool SetPayloadData(RMR_V2.C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool retVal = true;
-            if (payload.Header.PayloadType == (byte)RMR_V2.E1PacketPayloadType.ConvergeMatrixEvent)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.ConvergeMatrixEvent)
             {
                 try
                 {
@@ -254,7 +254,7 @@ namespace IxteLix
                     UInt32 index = 0;
                     // ByteArrayToPayload moves index past the description, so EventID is read from
                     // the byte that follows it.
-                    RMR_V2.C1Packet.SPayload DescriptionPayload = RMR_V2.C1Packet.ByteArrayToPayload(payload.Payload, ref index);
+                    C1Packet.SPayload DescriptionPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
                     // The description bytes are decoded as UTF-8. A result over 60 characters is
                     // dropped by the setter.
                     this.Description = Encoding.UTF8.GetString(DescriptionPayload.Payload);
@@ -272,7 +272,7 @@ namespace IxteLix
                     // loop and makes the method return false.
                     for (int i = 0; i < this._ConvMatrixEvtCommandsCount; ++i)
                     {
-                        RMR_V2.C1Packet.SPayload ConvMatrixEvtCommandsPayload = RMR_V2.C1Packet.ByteArrayToPayload(payload.Payload, ref index);
+                        C1Packet.SPayload ConvMatrixEvtCommandsPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
                         this.ConvMatrixEvtCommands[i] = new CConvMatrixEvtCommand();
                         if (this.ConvMatrixEvtCommands[i].SetPayloadData(ConvMatrixEvtCommandsPayload, isCopy, sendNotifications) == false)
                         {

@@ -549,7 +549,7 @@ namespace IxteLix
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool retval = true;
-            C1Packet.InitPayload(out payload, (uint)C1PayloadType.PAYLOAD_TYPE_CROSSPOINT, 3);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.Crosspoint, 3);
 
             try
             {
@@ -604,7 +604,7 @@ namespace IxteLix
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool retval = true;
-            if (payload.Header.PayloadType == (uint)C1PayloadType.PAYLOAD_TYPE_CROSSPOINT)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.Crosspoint)
             {
                 // A buffer too short for a read makes BitConverter throw; the catch returns false,
                 // but any fields assigned before the failing read keep their new values.

@@ -409,17 +409,17 @@ namespace IxteLix
     }
 
     [CLSCompliant(false)]
-    public virtual bool GetPayloadData(out RmrProtocol_V2.C1Packet.SPayload payload)
+    public virtual bool GetPayloadData(out C1Packet.SPayload payload)
     {
       bool success = true;
 
-      RmrProtocol_V2.C1Packet.InitPayload(out payload, 
-          (byte)RmrProtocol_V2.C1Packet.EPayloadType.Delay,
-          (byte)RmrProtocol_V2.C1Packet.EProtocolType.V3);
+      C1Packet.InitPayload(out payload, 
+          (byte)Constants.EPayloadType.Delay,
+          3);
       
       try
       {
-        RmrProtocol_V2.C1Packet.SPayload locationidPayload;
+        C1Packet.SPayload locationidPayload;
         _LocationID.GetPayloadData(out locationidPayload);
 
         // Layout is 4 bytes ID, 1 byte Enable, a 16-byte DelayTiming slot, then the serialized
@@ -448,11 +448,11 @@ namespace IxteLix
         index += 16;
 
         // Get LocationID data
-        RmrProtocol_V2.C1Packet.PayloadToByteArray(locationidPayload).CopyTo(payload.Payload, index);
+        C1Packet.PayloadToByteArray(locationidPayload).CopyTo(payload.Payload, index);
         index += locationidPayload.Header.PayloadLength;
         
         // Run only after the buffer has been fully written.
-        RmrProtocol_V2.C1Packet.CalculatePayloadLength(ref payload);
+        C1Packet.CalculatePayloadLength(ref payload);
       }
       catch (Exception)
       {
@@ -464,10 +464,10 @@ namespace IxteLix
     }
 
     [CLSCompliant(false)]
-    public virtual bool SetPayloadData(RmrProtocol_V2.C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+    public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
     {
       bool success = true;
-      if (payload.Header.PayloadType == (byte)RmrProtocol_V2.C1Packet.EPayloadType.Delay)
+      if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Delay)
       {
 			try
 			{
@@ -494,10 +494,10 @@ namespace IxteLix
 				index += 16;
 
 				// Set LocationID data
-      	RmrProtocol_V2.C1Packet.SPayload locationidPayload;
+      	C1Packet.SPayload locationidPayload;
 				// Parsed even on a copy, because ByteArrayToPayload moves index past the location
 				// bytes.
-				locationidPayload = RmrProtocol_V2.C1Packet.ByteArrayToPayload(payload.Payload, ref index);
+				locationidPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
       	if(!isCopy)
       	{
 					LocationID.SetPayloadData(locationidPayload, isCopy, sendNotifications);
@@ -527,26 +527,26 @@ namespace IxteLix
     }
 
     [CLSCompliant(false)]
-    public virtual void SetLocationNodes(RmrProtocol_V2.CIDNode[] nodes, bool addNode = true)
+    public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
     {
       if (addNode)
       {
         // Create delay node
-        RmrProtocol_V2.CIDNode delayNode = new RmrProtocol_V2.CIDNode();
+        CIDNode delayNode = new CIDNode();
         // The node appended after the given path carries this object's ID, so ID must be set
         // before calling.
         delayNode.ObjectID = ID;
-        delayNode.Type = (byte)RmrProtocol_V2.CIDNode.EObjectDataType.Delay;
+        delayNode.Type = (byte)Constants.EObjects.Delay;
 
         // Append location node
-        RmrProtocol_V2.CIDNode[] locationNodes = new RmrProtocol_V2.CIDNode[nodes.Length + 1];
+        CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];
         for (int i = 0; i < nodes.Length; i++)
         {
           locationNodes[i] = nodes[i];
         }
         locationNodes[locationNodes.Length - 1] = delayNode;
 
-        RmrProtocol_V2.C1Packet.SPayload payload;
+        C1Packet.SPayload payload;
         LocationID.VersionNumber = 1;
         // Count is a byte, so a path longer than 255 nodes does not fit.
         LocationID.Count = (byte)locationNodes.Length;
@@ -850,7 +850,7 @@ namespace IxteLix
       DelayTiming = obj.DelayTiming;
       Enable = (byte)obj.Enable;
       ID = obj.ID;
-      LocationID = new IxteLix.CLocationID(obj.LocationID);
+      LocationID = new CLocationID(obj.LocationID);
     }
 	
 	  // Compatibility constructor
@@ -862,7 +862,7 @@ namespace IxteLix
 			DelayTiming = (decimal)obj.DelayTime;
 			Enable = (byte)obj.Enable;
 			ID = obj.ID;
-			LocationID = new IxteLix.CLocationID(obj.LocationID);
+			LocationID = new CLocationID(obj.LocationID);
 		}
   }
 }

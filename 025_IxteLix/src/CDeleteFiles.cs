@@ -184,16 +184,16 @@ namespace IxteLix
     }
 
     [CLSCompliant(false)]
-    public virtual RmrProtocol_V2.C1Packet.SPacket GetPacketData()
+    public virtual C1Packet.SPacket GetPacketData()
     {
-      RmrProtocol_V2.C1Packet.SPacket packet;
-      RmrProtocol_V2.C1Packet.InitPacket(out packet, 
-          (byte)RmrProtocol_V2.C1Packet.EPacketType.FileDelete, 
-          (byte)RmrProtocol_V2.C1Packet.EProtocolType.V3);
+      C1Packet.SPacket packet;
+      C1Packet.InitPacket(out packet, 
+          (byte)Constants.EPayloadType.DeleteFiles, 
+          3);
 
-      RmrProtocol_V2.C1Packet.SPayload messagePayload, filenamePayload;
-      messagePayload = RmrProtocol_V2.C1Packet.CreateStringPayload(_DeleteFiles.Message, 0);
-      filenamePayload = RmrProtocol_V2.C1Packet.CreateStringPayload(_DeleteFiles.FileName, 0);
+      C1Packet.SPayload messagePayload, filenamePayload;
+      messagePayload = C1Packet.CreateStringPayload(_DeleteFiles.Message, 0);
+      filenamePayload = C1Packet.CreateStringPayload(_DeleteFiles.FileName, 0);
 
       // Layout is 1 byte SuccessStatus, 4 bytes ID, 1 byte CommandType, then the Message and
       // FileName string payloads, hence 6 plus both lengths.
@@ -218,25 +218,25 @@ namespace IxteLix
       packet.Payload.Payload[index++] = _DeleteFiles.CommandType;
 
       // Set Message data
-      RmrProtocol_V2.C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, index);
+      C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, index);
       // Message must come before FileName, because SetPacketData reads them in this order.
       index += messagePayload.Header.PayloadLength;
 
       // Set FileName data
-      RmrProtocol_V2.C1Packet.PayloadToByteArray(filenamePayload).CopyTo(packet.Payload.Payload, index);
+      C1Packet.PayloadToByteArray(filenamePayload).CopyTo(packet.Payload.Payload, index);
       index += filenamePayload.Header.PayloadLength;
 
       // Unlike CDelay.GetPayloadData, exceptions here are not caught.
-      RmrProtocol_V2.C1Packet.CalculatePacketLength(ref packet);
+      C1Packet.CalculatePacketLength(ref packet);
 
       return packet;
     }
 
     [CLSCompliant(false)]
-    public virtual bool SetPacketData(RmrProtocol_V2.C1Packet.SPacket packet)
+    public virtual bool SetPacketData(C1Packet.SPacket packet)
     {
       bool success = true;
-      if (packet.Payload.Header.PayloadType == (byte)RmrProtocol_V2.C1Packet.EPacketType.FileDelete)
+      if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.DeleteFiles)
       {
         try
         {
@@ -255,15 +255,15 @@ namespace IxteLix
           CommandType = packet.Payload.Payload[index++];
 
           // Set Message data
-          RmrProtocol_V2.C1Packet.SPayload messagePayload;
-          messagePayload = RmrProtocol_V2.C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
+          C1Packet.SPayload messagePayload;
+          messagePayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
           // Decoded as UTF-8. Text over 256 characters is dropped by the setter, and success stays
           // true.
           Message = Encoding.UTF8.GetString(messagePayload.Payload);
 
           // Set FileName data
-          RmrProtocol_V2.C1Packet.SPayload filenamePayload;
-          filenamePayload = RmrProtocol_V2.C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
+          C1Packet.SPayload filenamePayload;
+          filenamePayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
           FileName = Encoding.UTF8.GetString(filenamePayload.Payload);}
         catch (Exception)
         {

@@ -527,25 +527,25 @@ namespace IxteLix
                 {
                 switch (propertyid)
                 {
-                    case (uint)EPropertyID.PropertyID_Name:
+                    case 0:
                         returnValue = Name;
                         break;
-                    case (uint)EPropertyID.PropertyID_ID:
+                    case 154:
                         returnValue = ID;
                         break;
-                    case (uint)EPropertyID.PropertyID_Left:
+                    case 65747:
                         returnValue = Left;
                         break;
-                    case (uint)EPropertyID.PropertyID_Right:
+                    case 65748:
                         returnValue = Right;
                         break;
-                    case (uint)EPropertyID.PropertyID_Top:
+                    case 65749:
                         returnValue = Top;
                         break;
-                    case (uint)EPropertyID.PropertyID_Bottom:
+                    case 65750:
                         returnValue = Bottom;
                         break;
-                    case (uint)EPropertyID.PropertyID_GPIOPinID:
+                    case 65751:
                         returnValue = GPIOPinID;
                         break;
                     }
@@ -570,25 +570,25 @@ namespace IxteLix
                 {
                     switch (propertyid)
                     {
-                        case (uint)EPropertyID.PropertyID_Name:
+                        case 0:
                             Name = Convert.ToString(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_ID:
+                        case 154:
                             ID = Convert.ToUInt32(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_Left:
+                        case 65747:
                             Left = Convert.ToDecimal(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_Right:
+                        case 65748:
                             Right = Convert.ToDecimal(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_Top:
+                        case 65749:
                             Top = Convert.ToDecimal(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_Bottom:
+                        case 65750:
                             Bottom = Convert.ToDecimal(value);
                             break;
-                        case (uint)EPropertyID.PropertyID_GPIOPinID:
+                        case 65751:
                             GPIOPinID = Convert.ToUInt32(value);
                             break;
                         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using RoomR_V2.FormBuilder;
 
 namespace IxteLix
 {

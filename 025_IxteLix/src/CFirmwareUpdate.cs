@@ -1,4 +1,3 @@
-using C1;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -363,7 +362,7 @@ namespace IxteLix
 
             // Only a packet whose payload type is FIRMWARE is read. Any other type returns false
             // and leaves the object unchanged.
-            if (packet.Payload.Header.PayloadType == (byte)Packet.Payload.FIRMWARE)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.FirmwareUpdate)
             {
                 try
                 {

@@ -1,4 +1,3 @@
-using C1;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -202,7 +201,7 @@ namespace IxteLix
 
             // Only a FIRMWAREUPGRADESTATUS payload is read. Any other type returns false and
             // leaves the object unchanged.
-            if (packet.Payload.Header.PayloadType == (byte)Packet.Payload.FIRMWAREUPGRADESTATUS)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.FirmwareUpgradeStatus)
             {
                 try
                 {

@@ -135,7 +135,7 @@ namespace IxteLix
             bool returnstatus = true;
             // Payload layout: 4-byte ID, then the location payload. SetPayloadData reads the same
             // order.
-            C1Packet.InitPayload(out payload, (byte)PayloadType.CGLink, (byte)PayloadFormat.CompositeObject);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.GLink, 3);
             try
             {
                 // process nested object data
@@ -164,7 +164,7 @@ namespace IxteLix
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool returnstatus = true;
-            if (payload.Header.PayloadType == (UInt16)PayloadType.CGLink)
+            if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.GLink)
             {
                 try
                 {
@@ -210,7 +210,7 @@ namespace IxteLix
             {
                 CIDNode newnode = new CIDNode();
                 newnode.ObjectID = ID;
-                newnode.Type = (ushort)ObjectType.CGLink;
+                newnode.Type = (ushort)Constants.EObjects.GLink;
                 
                 // Copy the new array lengthened to fit the new node...
                 CIDNode[] reslocation = new CIDNode[nodes.Length + 1];

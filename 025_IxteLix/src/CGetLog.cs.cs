@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using VisualUtilities_1;
 
-using C1Packet = VisualUtilities_1.C1Packet_1;
 
 /// <summary>
 /// Carries a device's system log. A setter silently ignores any value its validator rejects,

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using VisualUtilities_1;
 
-using C1Packet = VisualUtilities_1.C1Packet_1;
 
 /// <summary>
 /// Carries a named system file. A setter silently drops any value its validator rejects, with no

@@ -335,17 +335,17 @@ namespace IxteLix
             // ValueArrayLength, value array payload, message payload, GroupID, GroupType, location
             // payload. SetPacketData reads in exactly this order.
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)PacketType.CGetValue, (byte)PacketProtocolType.Network);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetValue, 3);
 
             // Process binary data
             C1Packet.SPayload ValueArrayPayload;
-            C1Packet.InitPayload(out ValueArrayPayload, (byte)PayloadFormat.Binary8, (byte)PayloadType.ByteArray);
+            C1Packet.InitPayload(out ValueArrayPayload, (byte)Constants.EPayloadType.VariableLengthByteArray, 1);
             ValueArrayPayload.Payload = _GetValue.ValueArray;
             C1Packet.CalculatePayloadLength(ref ValueArrayPayload);
 
             // Process C/C++ string data
             C1Packet.SPayload messageStringZ;
-            messageStringZ = C1Packet.CreateStringPayload(_GetValue.Message, (byte)StringType.MessageStringZ);
+            messageStringZ = C1Packet.CreateStringPayload(_GetValue.Message, (byte)Constants.EDataType.UTF8_String);
 
             // process nested object data
             C1Packet.SPayload LocationIDPacket;
@@ -401,7 +401,7 @@ namespace IxteLix
             // Returns false when the type does not match or when any read throws, for example on a
             // buffer that is too short. Fields assigned before the failure keep their new values.
             bool returnstatus = true;
-            if (packet.Payload.Header.PayloadType == (ushort)PacketType.CGetValue)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GetValue)
             {
                 try
                 {

@@ -628,7 +628,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (uint)ENodeType.eObjGraphicEqualizer;
+                node.Type = (ushort)Constants.EObjects.GraphicEqualizer;
 
                 CIDNode[] array = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
@@ -639,7 +639,7 @@ namespace IxteLix
 
                 // TotalSize is taken from serializing the new location, so it must come after
                 // VersionNumber, Count and IDNode are set.
-                LocationID.VersionNumber = (uint)EVersionNumber.VersionCurrent;
+                LocationID.VersionNumber = 1;
                 // The count is cast to a byte, so a path longer than 255 nodes wraps.
                 LocationID.Count = (byte)array.Length;
                 LocationID.IDNode = array;

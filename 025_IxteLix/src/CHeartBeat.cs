@@ -6,10 +6,9 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Security.Cryptography;
 using System.ComponentModel;
-using static C1Packet;
+using static RmrProtocol.C1Packet;
 
 using IxteLix;
-using Sellevo.RoomR;
 
 namespace IxteLix
 {	

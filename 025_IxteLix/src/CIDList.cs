@@ -6,10 +6,9 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Security.Cryptography;
 using System.ComponentModel;
-using static C1Packet;
+using static RmrProtocol.C1Packet;
 
 using IxteLix;
-using Sellevo.RoomR;
 
 namespace IxteLix
 {	
@@ -309,7 +308,7 @@ namespace IxteLix
       {
         CIDNode idNode = new CIDNode();
         idNode.ObjectID = this.ID;
-        idNode.Type = ((uint)SellevoData.SPObjectTypesEnum.IDList);
+        idNode.Type = ((ushort)Constants.EObjects.IDList);
 
         // The caller's array is left as is; a copy one element longer is built.
         CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

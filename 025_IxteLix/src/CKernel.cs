@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using IxteLix;
-using VelridexProtocol_V2;
-using VelridexProtocol;
-using OblaLix;
-using OblaLix_V2;
-using FentaBex;
 
 /// <remarks>
 /// Kernel is a class with all the "starting" configuration data.
@@ -27,7 +22,7 @@ namespace IxteLix
 	public class CKernel : IKernel, System.ComponentModel.INotifyPropertyChanged
 	{
 		//constructor to make a V3 kernel class from a V2 CKernel class
-		public CKernel(VelridexProtocol_V2.CKernel obj)
+		public CKernel(RmrProtocol_V2.CKernel obj)
 			: this()
 		{
 			// Each item is rebuilt through its own type's constructor from the older format. The
@@ -135,9 +130,9 @@ namespace IxteLix
 		}
 
 		/// <summary>
-		/// Same conversion as the constructor above, applied to the VelridexProtocol format.
+		/// Same conversion as the constructor above, applied to the version-1 (RmrProtocol) format.
 		/// </summary>
-		public CKernel(VelridexProtocol.CKernel obj)
+		public CKernel(RmrProtocol.CKernel obj)
             : this()
 		{
 			this.AllocatedConnectors = new CChannelConnector[obj.AllocatedConnectors.Length];
@@ -2352,16 +2347,16 @@ namespace IxteLix
 				payload.Payload = new byte[l_PayloadLength];
 
 				// Copy each payload to the correct space in the new payload.
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_NamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_NamePayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_NamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_NamePayload.Header.PayloadLength;
 				// Writer and reader both use BitConverter, so the byte order is the machine's,
 				// little-endian on x86 and x64. An ID of 5 is written as 05 00 00 00.
 				System.BitConverter.GetBytes(_Kernel.ID).CopyTo(payload.Payload, l_Index); l_Index += 4u;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_StackNamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_StackNamePayload.Header.PayloadLength;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_SolutionNamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_SolutionNamePayload.Header.PayloadLength;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_DescriptionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_DescriptionPayload.Header.PayloadLength;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_AuthorPayload).CopyTo(payload.Payload, l_Index); l_Index += l_AuthorPayload.Header.PayloadLength;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_MajorVersionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_MajorVersionPayload.Header.PayloadLength;
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_MinorVersionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_MinorVersionPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_StackNamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_StackNamePayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_SolutionNamePayload).CopyTo(payload.Payload, l_Index); l_Index += l_SolutionNamePayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_DescriptionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_DescriptionPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_AuthorPayload).CopyTo(payload.Payload, l_Index); l_Index += l_AuthorPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_MajorVersionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_MajorVersionPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_MinorVersionPayload).CopyTo(payload.Payload, l_Index); l_Index += l_MinorVersionPayload.Header.PayloadLength;
 				System.BitConverter.GetBytes(_Kernel.NextPhysRoomID).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				System.BitConverter.GetBytes(_Kernel.NextDeviceID).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				System.BitConverter.GetBytes(_Kernel.NextKernelRoomChannelID).CopyTo(payload.Payload, l_Index); l_Index += 4u;
@@ -2374,75 +2369,75 @@ namespace IxteLix
 				System.BitConverter.GetBytes(_BeamFormingMicrophonesCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_BeamFormingMicrophonesPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_BeamFormingMicrophonesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_BeamFormingMicrophonesPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_BeamFormingMicrophonesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_BeamFormingMicrophonesPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_DevicesCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_DevicesPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_DevicesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevicesPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_DevicesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevicesPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_CobraNetsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_CobraNetsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_CobraNetsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_CobraNetsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_CobraNetsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_CobraNetsPayloads[i].Header.PayloadLength;
 				}
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_LocationIDPayload).CopyTo(payload.Payload, l_Index); l_Index += l_LocationIDPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_LocationIDPayload).CopyTo(payload.Payload, l_Index); l_Index += l_LocationIDPayload.Header.PayloadLength;
 				System.BitConverter.GetBytes(_PhysicalRoomsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_PhysicalRoomsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_PhysicalRoomsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_PhysicalRoomsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_PhysicalRoomsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_PhysicalRoomsPayloads[i].Header.PayloadLength;
 				}
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_SystemRoomPayload).CopyTo(payload.Payload, l_Index); l_Index += l_SystemRoomPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_SystemRoomPayload).CopyTo(payload.Payload, l_Index); l_Index += l_SystemRoomPayload.Header.PayloadLength;
 				System.BitConverter.GetBytes(_DanteBoxesCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_DanteBoxesPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_DanteBoxesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DanteBoxesPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_DanteBoxesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DanteBoxesPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_ConnectorsInUseArrayCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_ConnectorsInUseArrayPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_ConnectorsInUseArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_ConnectorsInUseArrayPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_ConnectorsInUseArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_ConnectorsInUseArrayPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_DevicePoolResourcesCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_DevicePoolResourcesPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_DevicePoolResourcesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevicePoolResourcesPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_DevicePoolResourcesPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevicePoolResourcesPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_AllocatedConnectorsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_AllocatedConnectorsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_AllocatedConnectorsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_AllocatedConnectorsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_AllocatedConnectorsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_AllocatedConnectorsPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_PLinkDeviceAllocationsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_PLinkDeviceAllocationsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_PLinkDeviceAllocationsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_PLinkDeviceAllocationsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_PLinkDeviceAllocationsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_PLinkDeviceAllocationsPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_GPIOPinsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_GPIOPinsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_GPIOPinsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_GPIOPinsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_GPIOPinsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_GPIOPinsPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_KernelRoomChannelsCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_KernelRoomChannelsPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_KernelRoomChannelsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_KernelRoomChannelsPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_KernelRoomChannelsPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_KernelRoomChannelsPayloads[i].Header.PayloadLength;
 				}
-				VelridexProtocol.C1Packet.PayloadToByteArray(l_StackSettingsObjPayload).CopyTo(payload.Payload, l_Index); l_Index += l_StackSettingsObjPayload.Header.PayloadLength;
+				C1Packet.PayloadToByteArray(l_StackSettingsObjPayload).CopyTo(payload.Payload, l_Index); l_Index += l_StackSettingsObjPayload.Header.PayloadLength;
 				System.BitConverter.GetBytes(_ControllerAllocationObjArrayCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_ControllerAllocationObjArrayPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_ControllerAllocationObjArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_ControllerAllocationObjArrayPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_ControllerAllocationObjArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_ControllerAllocationObjArrayPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_DeviceCardPairArrayCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_DeviceCardPairArrayPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_DeviceCardPairArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DeviceCardPairArrayPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_DeviceCardPairArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DeviceCardPairArrayPayloads[i].Header.PayloadLength;
 				}
 				System.BitConverter.GetBytes(_DevCardArrayCount).CopyTo(payload.Payload, l_Index); l_Index += 4u;
 				for (int i = 0; i < l_DevCardArrayPayloads.Length; i++)
 				{
-					VelridexProtocol.C1Packet.PayloadToByteArray(l_DevCardArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevCardArrayPayloads[i].Header.PayloadLength;
+					C1Packet.PayloadToByteArray(l_DevCardArrayPayloads[i]).CopyTo(payload.Payload, l_Index); l_Index += l_DevCardArrayPayloads[i].Header.PayloadLength;
 				}
 
 				// Runs only once every byte is in place, so it works on the final array.

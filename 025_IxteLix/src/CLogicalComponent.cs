@@ -903,18 +903,18 @@ namespace IxteLix
                 // calculate size needed, index, and create the payload
                 uint totalsize =
                       namepayload.Header.PayloadLength /* string length is variable - can be larger than 256 chars */
-                    + RmrValueMacros.UNIT_UINT
-                    + RmrValueMacros.UNIT_BOOL
-                    + RmrValueMacros.UNIT_UINT
-                    + RmrValueMacros.UNIT_SHORT
-                    + RmrValueMacros.UNIT_USHORT
-                    + RmrValueMacros.UNIT_USHORT
-                    + RmrValueMacros.UNIT_BYTE
-                    + RmrValueMacros.UNIT_USHORT
-                    + RmrValueMacros.UNIT_USHORT
+                    + sizeof(uint)
+                    + sizeof(bool)
+                    + sizeof(uint)
+                    + sizeof(short)
+                    + sizeof(ushort)
+                    + sizeof(ushort)
+                    + sizeof(byte)
+                    + sizeof(ushort)
+                    + sizeof(ushort)
                     + secondarynamepayload.Header.PayloadLength /* string length is variable - can be larger than 256 chars */
-                    + RmrValueMacros.UNIT_UINT
-                    + RmrValueMacros.UNIT_USHORT
+                    + sizeof(uint)
+                    + sizeof(ushort)
                     + locationidpayload.Header.PayloadLength
                     ;
                 // BitConverter gives 4 bytes for a uint, 1 for a bool and 2 for a short or ushort.
@@ -929,22 +929,22 @@ namespace IxteLix
                 // BitConverter writes in the host's byte order, which is little-endian on the
                 // usual x86 and x64 .NET Framework hosts. SetPayloadData also reads with
                 // BitConverter, so both ends agree only when they share that order.
-                BitConverter.GetBytes(_LogicalComponent.ID).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_UINT;
-                BitConverter.GetBytes(_LogicalComponent.IsEnabled).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_BOOL;
-                BitConverter.GetBytes(_LogicalComponent.PhysicalComponentID).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_UINT;
-                BitConverter.GetBytes(_LogicalComponent.DanteConnectorNumber).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_SHORT;
-                BitConverter.GetBytes(_LogicalComponent.LogicalComponentType).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_USHORT;
-                BitConverter.GetBytes(_LogicalComponent.DeviceType).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_USHORT;
+                BitConverter.GetBytes(_LogicalComponent.ID).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(uint);
+                BitConverter.GetBytes(_LogicalComponent.IsEnabled).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(bool);
+                BitConverter.GetBytes(_LogicalComponent.PhysicalComponentID).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(uint);
+                BitConverter.GetBytes(_LogicalComponent.DanteConnectorNumber).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(short);
+                BitConverter.GetBytes(_LogicalComponent.LogicalComponentType).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(ushort);
+                BitConverter.GetBytes(_LogicalComponent.DeviceType).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(ushort);
                 // DeviceDID is written as a single raw byte rather than through BitConverter, and
                 // the reader takes it back the same way with source_ix++. The size sum counts it
                 // as UNIT_BYTE while the index moves by exactly one, so the two agree only while
                 // UNIT_BYTE is 1.
                 payload.Payload[dest_ix++] = _LogicalComponent.DeviceDID;
-                BitConverter.GetBytes(_LogicalComponent.DeviceConnectorIndex).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_USHORT;
-                BitConverter.GetBytes(_LogicalComponent.DanteIndex).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_USHORT;
+                BitConverter.GetBytes(_LogicalComponent.DeviceConnectorIndex).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(ushort);
+                BitConverter.GetBytes(_LogicalComponent.DanteIndex).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(ushort);
                 C1Packet.PayloadToByteArray(secondarynamepayload).CopyTo(payload.Payload, dest_ix); dest_ix += secondarynamepayload.Header.PayloadLength;
-                BitConverter.GetBytes(_LogicalComponent.CardID).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_UINT;
-                BitConverter.GetBytes(_LogicalComponent.CardIndex).CopyTo(payload.Payload, dest_ix); dest_ix += RmrValueMacros.UNIT_USHORT;
+                BitConverter.GetBytes(_LogicalComponent.CardID).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(uint);
+                BitConverter.GetBytes(_LogicalComponent.CardIndex).CopyTo(payload.Payload, dest_ix); dest_ix += sizeof(ushort);
                 C1Packet.PayloadToByteArray(locationidpayload).CopyTo(payload.Payload, dest_ix); dest_ix += locationidpayload.Header.PayloadLength;
 
                 // final payload data length calculated including any bytes that contain the length
@@ -1006,27 +1006,27 @@ namespace IxteLix
                     // The ID bytes are skipped even when isCopy keeps the current ID. The index
                     // advance sits outside the braces so that every later field still lines up;
                     // moving it inside would shift every following read by UNIT_UINT bytes.
-                    if (!isCopy) { ID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); } source_ix += RmrValueMacros.UNIT_UINT;
+                    if (!isCopy) { ID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); } source_ix += sizeof(uint);
                     // Every decoded value goes through its public setter, so it is clamped and
                     // validated exactly as a direct assignment would be.
-                    IsEnabled = BitConverter.ToBoolean(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_BOOL;
-                    PhysicalComponentID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_UINT;
+                    IsEnabled = BitConverter.ToBoolean(payload.Payload, (int)source_ix); source_ix += sizeof(bool);
+                    PhysicalComponentID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); source_ix += sizeof(uint);
                     // Wire values pass through the setter clamp: 0 becomes 1 and 300 becomes 255.
                     // A value read back after a round trip can therefore differ from the bytes
                     // received.
-                    DanteConnectorNumber = BitConverter.ToInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_SHORT;
-                    LogicalComponentType = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_USHORT;
-                    DeviceType = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_USHORT;
+                    DanteConnectorNumber = BitConverter.ToInt16(payload.Payload, (int)source_ix); source_ix += sizeof(short);
+                    LogicalComponentType = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += sizeof(ushort);
+                    DeviceType = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += sizeof(ushort);
                     DeviceDID = payload.Payload[source_ix++];
-                    DeviceConnectorIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_USHORT;
-                    DanteIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_USHORT;
+                    DeviceConnectorIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += sizeof(ushort);
+                    DanteIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += sizeof(ushort);
                     C1Packet.SPayload secondarynamepayload = C1Packet.ByteArrayToPayload(payload.Payload, ref source_ix); /* LOWER PAYLOAD */
                     // A decoded string of more than 64 characters fails IsValidSecondaryName and
                     // is dropped silently. The old SecondaryName stays and the remaining fields
                     // are still read.
                     SecondaryName = System.Text.Encoding.UTF8.GetString(secondarynamepayload.Payload); /* STRING needs to be unpackaged */
-                    CardID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_UINT;
-                    CardIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += RmrValueMacros.UNIT_USHORT;
+                    CardID = BitConverter.ToUInt32(payload.Payload, (int)source_ix); source_ix += sizeof(uint);
+                    CardIndex = BitConverter.ToUInt16(payload.Payload, (int)source_ix); source_ix += sizeof(ushort);
                     C1Packet.SPayload locationidpayload = C1Packet.ByteArrayToPayload(payload.Payload, ref source_ix); /* LOWER PAYLOAD */
                     // isCopy leaves the location tree as it is. Its bytes were still parsed just
                     // above, so source_ix stays correct either way.

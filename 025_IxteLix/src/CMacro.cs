@@ -312,7 +312,7 @@ namespace IxteLix
         public virtual Boolean GetPayloadData(out C1Packet.SPayload payload)
         {
             bool ret = true;
-            C1Packet.InitPayload(out payload, (byte)C1Packet.EPayloadType.Macro, (byte)C1Packet.EPayloadVersion.Macro);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Macro, 3);
             try
             {
                 C1Packet.SPayload namepayload = C1Packet.CreateStringPayload(_Macro.Name, 0);
@@ -376,7 +376,7 @@ namespace IxteLix
         public virtual Boolean SetPayloadData(C1Packet.SPayload payload, Boolean isCopy = false, Boolean sendNotifications = true)
         {
             bool ret = true;
-            if (payload.Header.PayloadType == (byte)C1Packet.EPayloadType.Macro)
+            if (payload.Header.PayloadType == (byte)Constants.EPayloadType.Macro)
             {
                 try
                 {
@@ -449,7 +449,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (uint)C1Packet.ENodeType.Macro;
+                node.Type = (ushort)Constants.EObjects.Macro;
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++) { newnodes[i] = nodes[i]; }
                 newnodes[newnodes.Length - 1] = node;
@@ -543,9 +543,9 @@ namespace IxteLix
                 {
                     switch (propertyid)
                     {
-                        case (uint)C1Packet.EPropertyIDKey.Name: { ret = Name; break; }
-                        case (uint)C1Packet.EPropertyIDKey.ID: { ret = ID; break; }
-                        case (uint)C1Packet.EPropertyIDKey.Description: { ret = Description; break; }
+                        case 0: { ret = Name; break; }
+                        case 154: { ret = ID; break; }
+                        case 65813: { ret = Description; break; }
                     }
                 }
                 else if (localobject is CCommand)
@@ -574,9 +574,9 @@ namespace IxteLix
                 {
                     switch (propertyid)
                     {
-                        case (uint)C1Packet.EPropertyIDKey.Name: { Name = Convert.ToString(value); break; }
-                        case (uint)C1Packet.EPropertyIDKey.ID: { ID = Convert.ToUInt32(value); break; }
-                        case (uint)C1Packet.EPropertyIDKey.Description: { Description = Convert.ToString(value); break; }
+                        case 0: { Name = Convert.ToString(value); break; }
+                        case 154: { ID = Convert.ToUInt32(value); break; }
+                        case 65813: { Description = Convert.ToString(value); break; }
                     }
                     ret = true;
                 }

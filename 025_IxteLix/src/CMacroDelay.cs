@@ -127,9 +127,9 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)C1Packet.EPayloadType.MacroDelay, (byte)C1Packet.EPayloadVersion.MacroDelay);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.MacroDelay, 3);
             uint ptr = 0;
-            uint payloadlength = (UInt32)C1Packet.EMacroDelayPayloadBytes.Total;
+            uint payloadlength = (UInt32)(sizeof(decimal) + sizeof(Boolean) + sizeof(UInt32));
             packet.Payload.Payload = new byte[payloadlength];
 
             // The delay goes on the wire as a 4-byte float, but its slot is 16 bytes wide
@@ -150,7 +150,7 @@ namespace IxteLix
         public virtual Boolean SetPacketData(C1Packet.SPacket packet)
         {
             bool ret = true;
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.EPayloadType.MacroDelay)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.MacroDelay)
             {
                 try
                 {

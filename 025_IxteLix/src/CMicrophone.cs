@@ -491,7 +491,7 @@ namespace IxteLix
         }
         public static uint OffAttenuation_PropertyID
         {
-            get { return (uint)( ePropertyID.OffAttenuation ); }
+            get { return (uint)( 11 ); }
         }
         public static byte DecayRate_Max
         {
@@ -527,7 +527,7 @@ namespace IxteLix
         }
         public static uint DecayRate_PropertyID
         {
-            get { return (uint)( ePropertyID.DecayRate ); }
+            get { return (uint)( 12 ); }
         }
         public static byte MixerSelection_Max
         {
@@ -563,7 +563,7 @@ namespace IxteLix
         }
         public static uint MixerSelection_PropertyID
         {
-            get { return (uint)( ePropertyID.MixerSelection ); }
+            get { return (uint)( 13 ); }
         }
         public static decimal AmbientLevel_Max
         {
@@ -599,7 +599,7 @@ namespace IxteLix
         }
         public static uint AmbientLevel_PropertyID
         {
-            get { return (uint)( ePropertyID.AmbientLevel ); }
+            get { return (uint)( 14 ); }
         }
         public static byte ReferenceSelectionChannel_Max
         {
@@ -635,7 +635,7 @@ namespace IxteLix
         }
         public static uint ReferenceSelectionChannel_PropertyID
         {
-            get { return (uint)( ePropertyID.ReferenceSelectionChannel ); }
+            get { return (uint)( 15 ); }
         }
         public static byte ReferenceSelectionObject_Max
         {
@@ -671,7 +671,7 @@ namespace IxteLix
         }
         public static uint ReferenceSelectionObject_PropertyID
         {
-            get { return (uint)( ePropertyID.ReferenceSelectionObject ); }
+            get { return (uint)( 16 ); }
         }
         public static byte NonLinearProcessing_Max
         {
@@ -707,7 +707,7 @@ namespace IxteLix
         }
         public static uint NonLinearProcessing_PropertyID
         {
-            get { return (uint)( ePropertyID.NonLinearProcessing ); }
+            get { return (uint)( 17 ); }
         }
         public static byte AdaptiveAmbientEnable_Max
         {
@@ -743,7 +743,7 @@ namespace IxteLix
         }
         public static uint AdaptiveAmbientEnable_PropertyID
         {
-            get { return (uint)( ePropertyID.AdaptiveAmbientEnable ); }
+            get { return (uint)( 65542 ); }
         }
         public static byte ChairmanOverrideEnable_Max
         {
@@ -779,7 +779,7 @@ namespace IxteLix
         }
         public static uint ChairmanOverrideEnable_PropertyID
         {
-            get { return (uint)( ePropertyID.ChairmanOverrideEnable ); }
+            get { return (uint)( 65543 ); }
         }
         public static byte EchoCancelEnable_Max
         {
@@ -815,7 +815,7 @@ namespace IxteLix
         }
         public static uint EchoCancelEnable_PropertyID
         {
-            get { return (uint)( ePropertyID.EchoCancelEnable ); }
+            get { return (uint)( 65544 ); }
         }
         public static byte PowerAmpAdaptiveModeEnable_Max
         {
@@ -851,7 +851,7 @@ namespace IxteLix
         }
         public static uint PowerAmpAdaptiveModeEnable_PropertyID
         {
-            get { return (uint)( ePropertyID.PowerAmpAdaptiveModeEnable ); }
+            get { return (uint)( 65545 ); }
         }
         public static byte PushToTalkEnable_Max
         {
@@ -887,7 +887,7 @@ namespace IxteLix
         }
         public static uint PushToTalkEnable_PropertyID
         {
-            get { return (uint)( ePropertyID.PushToTalkEnable ); }
+            get { return (uint)( 65546 ); }
         }
         public static decimal PushToTalkThreshold_Max
         {
@@ -923,7 +923,7 @@ namespace IxteLix
         }
         public static uint PushToTalkThreshold_PropertyID
         {
-            get { return (uint)( ePropertyID.PushToTalkThreshold ); }
+            get { return (uint)( 65547 ); }
         }
 
         #endregion
@@ -1017,7 +1017,7 @@ namespace IxteLix
 
             // The payload is initialised before the try, so the out parameter is assigned even
             // when filling fails and false is returned.
-            C1Packet.InitPayload( out payload, ( byte ) ePayloadType.Microphone, 3 );
+            C1Packet.InitPayload( out payload, ( byte ) Constants.EPayloadType.Microphone, 3 );
             try
             {
                 C1Packet.SPayload tempPayload;
@@ -1095,7 +1095,7 @@ namespace IxteLix
             bool rValue = true;
 
             // Any other payload type returns false before anything is read or changed.
-            if( payload.Header.PayloadType == ( byte ) ePayloadType.Microphone )
+            if( payload.Header.PayloadType == ( byte ) Constants.EPayloadType.Microphone )
             {
                 try
                 {
@@ -1180,7 +1180,7 @@ namespace IxteLix
             {
                 CIDNode tempLocationNode = new CIDNode( );
                 tempLocationNode.ObjectID = ID;
-                tempLocationNode.Type = (byte)( eIDType.Microphone );
+                tempLocationNode.Type = (byte)( Constants.EObjects.Microphone );
                 // Builds a new array one node longer than the given path, with this microphone's
                 // node last. The caller's array is not modified.
                 CIDNode[] tempNodes = new CIDNode[ nodes.Length + 1 ];
@@ -1294,45 +1294,45 @@ namespace IxteLix
                 if( obj is CMicrophone )
                 {
                     // Ids that are not microphone settings fall through to the base lookup.
-                    switch( ( ePropertyID ) ( propertyid ) )
+                    switch( propertyid )
                     {
-                        case ePropertyID.OffAttenuation:
+                        case 11:
                             value = OffAttenuation;
                             break;
-                         case ePropertyID.DecayRate:
+                         case 12:
                             value = DecayRate;
                             break;
-                         case ePropertyID.MixerSelection:
+                         case 13:
                             value = MixerSelection;
                             break;
-                         case ePropertyID.AmbientLevel:
+                         case 14:
                             value = AmbientLevel;
                             break;
-                         case ePropertyID.ReferenceSelectionChannel:
+                         case 15:
                             value = ReferenceSelectionChannel;
                             break;
-                         case ePropertyID.ReferenceSelectionObject:
+                         case 16:
                             value = ReferenceSelectionObject;
                             break;
-                         case ePropertyID.NonLinearProcessing:
+                         case 17:
                             value = NonLinearProcessing;
                             break;
-                         case ePropertyID.AdaptiveAmbientEnable:
+                         case 65542:
                             value = AdaptiveAmbientEnable;
                             break;
-                         case ePropertyID.ChairmanOverrideEnable:
+                         case 65543:
                             value = ChairmanOverrideEnable;
                             break;
-                         case ePropertyID.EchoCancelEnable:
+                         case 65544:
                             value = EchoCancelEnable;
                             break;
-                         case ePropertyID.PowerAmpAdaptiveModeEnable:
+                         case 65545:
                             value = PowerAmpAdaptiveModeEnable;
                             break;
-                         case ePropertyID.PushToTalkEnable:
+                         case 65546:
                             value = PushToTalkEnable;
                             break;
-                         case ePropertyID.PushToTalkThreshold:
+                         case 65547:
                             value = PushToTalkThreshold;
                             break;
                         default:
@@ -1357,45 +1357,45 @@ namespace IxteLix
                     // Convert.ToByte throws OverflowException for numbers outside 0..255, such as
                     // 300, before the setter can clamp them. Convert.ToDecimal accepts any numeric
                     // IConvertible. Nothing in this method catches either exception.
-                    switch( ( ePropertyID ) ( propertyid ) )
+                    switch( propertyid )
                     {
-                        case ePropertyID.OffAttenuation:
+                        case 11:
                             OffAttenuation = Convert.ToDecimal( value ); 
                             break;
-                        case ePropertyID.DecayRate:
+                        case 12:
                             DecayRate = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.MixerSelection:
+                        case 13:
                             MixerSelection = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.AmbientLevel:
+                        case 14:
                             AmbientLevel = Convert.ToDecimal( value ); 
                             break;
-                        case ePropertyID.ReferenceSelectionChannel:
+                        case 15:
                             ReferenceSelectionChannel = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.ReferenceSelectionObject:
+                        case 16:
                             ReferenceSelectionObject = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.NonLinearProcessing:
+                        case 17:
                             NonLinearProcessing = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.AdaptiveAmbientEnable:
+                        case 65542:
                             AdaptiveAmbientEnable = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.ChairmanOverrideEnable:
+                        case 65543:
                             ChairmanOverrideEnable = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.EchoCancelEnable:
+                        case 65544:
                             EchoCancelEnable = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.PowerAmpAdaptiveModeEnable:
+                        case 65545:
                             PowerAmpAdaptiveModeEnable = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.PushToTalkEnable:
+                        case 65546:
                             PushToTalkEnable = Convert.ToByte( value ); 
                             break;
-                        case ePropertyID.PushToTalkThreshold:
+                        case 65547:
                             PushToTalkThreshold = Convert.ToDecimal( value ); 
                             break;
                         default:

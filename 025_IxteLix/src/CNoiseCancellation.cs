@@ -22,7 +22,7 @@ namespace IxteLix
 			this.ID = obj.ID;
 			// Builds a new V3 location from the older one, so this object never holds the
 			// old-version instance.
-			this.LocationID = new IxteLix.CLocationID(obj.LocationID);
+			this.LocationID = new CLocationID(obj.LocationID);
 			this.NoiseCancellationLevel = obj.NoiseCancellationLevel;
 		}
 
@@ -33,7 +33,7 @@ namespace IxteLix
 		{
 			this.Enable = obj.Enable;
 			this.ID = obj.ID;
-			this.LocationID = new IxteLix.CLocationID(obj.LocationID);
+			this.LocationID = new CLocationID(obj.LocationID);
 			this.NoiseCancellationLevel = obj.NoiseCancellationLevel;
 		}
 		/// <summary>
@@ -133,7 +133,7 @@ namespace IxteLix
 					// value one step up from Disable, and one step down from any other value.
 					if (value == 2)
 					{
-						if (_NoiseCancellation.Enable == (byte)EEnable.Disable) _NoiseCancellation.Enable += 1;
+						if (_NoiseCancellation.Enable == Enable_Min) _NoiseCancellation.Enable += 1;
 						else _NoiseCancellation.Enable -= 1;
 					}
 					else this._NoiseCancellation.Enable = value;
@@ -402,7 +402,7 @@ namespace IxteLix
 			Enable = noisecancellation.Enable;
 			// The location is taken from the source as a new instance. After this call the
 			// object's path equals the source's path.
-			LocationID = new IxteLix.CLocationID(noisecancellation.LocationID);
+			LocationID = new CLocationID(noisecancellation.LocationID);
 		}
 
 		#endregion
@@ -452,7 +452,7 @@ namespace IxteLix
 			bool ret = true;
 			// The header is initialised before the try block, so a failure returns false with the
 			// type already set and a partially filled payload.
-			C1Packet.InitPayload(out payload, (byte)EPayloadType.ePayloadType_NoiseCancellation, (byte)EPayloadOption.ePayloadOption_Member);
+			C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.NoiseCancellation, 3);
 
 			try
 			{
@@ -493,7 +493,7 @@ namespace IxteLix
 		{
 			bool ret = true;
 			// A payload of any other type is refused without changing any field.
-			if (payload.Header.PayloadType == (byte)IxteLix.EPayloadType.ePayloadType_NoiseCancellation)
+			if (payload.Header.PayloadType == (byte)Constants.EPayloadType.NoiseCancellation)
 			{
 
 				// Fields read before an exception keep their new values. The method then returns
@@ -560,7 +560,7 @@ namespace IxteLix
 				CIDNode _IDNode = new CIDNode();
 
 				_IDNode.ObjectID = ID;
-				_IDNode.Type = (byte)IxteLix.ELocationObjectIDType.LocationObjectIDType_NoiseCancellation;
+				_IDNode.Type = (byte)Constants.EObjects.NoiseCancellation;
 
 				// The parent path is copied and this object's node, made from its current ID, is
 				// appended as the last element. A null nodes array throws.
@@ -787,7 +787,7 @@ namespace IxteLix
 		/// Checks if the given locationid is equal to own's locationid.
 		/// </summary>
 		/// <param name="other">The locationid to compare this locationid to.</param>
-		public bool LocationIDEquals(IxteLix.CLocationID other)
+		public bool LocationIDEquals(CLocationID other)
 		{
 			bool ret = true;
 			ret = _LocationID.Equals(other);

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 
-using RmrReflection_V1;
 using RmrProtocol;
 
 

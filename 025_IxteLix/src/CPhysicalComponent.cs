@@ -1032,7 +1032,7 @@ namespace IxteLix {
         public virtual bool GetPayloadData(out C1Packet.SPayload payload) {
 			bool retVal = true;
 
-            C1Packet.InitPayload(out payload, (int)EPayloadType.Physicalcomponent, 3);
+            C1Packet.InitPayload(out payload, (int)Constants.EPayloadType.PhysicalComponent, 3);
             try {
                 C1Packet.SPayload pmdname_payload = C1Packet.CreateStringPayload(_PhysicalComponent.Name, 0);
                 C1Packet.SPayload pmdsecondaryname_payload = C1Packet.CreateStringPayload(_PhysicalComponent.SecondaryName, 0);
@@ -1117,7 +1117,7 @@ namespace IxteLix {
             bool retVal = true;
 
             // A payload of another type is rejected with false, and nothing is changed.
-            if (payload.Header.PayloadType == (int)EPayloadType.Physicalcomponent) {
+            if (payload.Header.PayloadType == (int)Constants.EPayloadType.PhysicalComponent) {
                 try {
                     // With sendNotifications false, the per-property events are held back. One
                     // "PhysicalComponent" event is raised after all fields are read.
@@ -1206,7 +1206,7 @@ namespace IxteLix {
                 CIDNode curnode = new CIDNode();
                 // ID is read now, so changing ID later does not update the node.
                 curnode.ObjectID = ID;
-                curnode.Type = (uint)EInstanceID.Physicalcomponent;
+                curnode.Type = (ushort)Constants.EObjects.PhysicalComponent;
                 CIDNode[] nn = new CIDNode[nodes.Length+1];
                 for (int i=0; i<nodes.Length; i++) {
                     nn[i] = nodes[i];
@@ -1298,55 +1298,55 @@ namespace IxteLix {
             if (localobj != null) {
                 if (localobj is CPhysicalComponent) {
                     switch (propertyid) {
-                    case (uint)EPropertyID.Name:
+                    case 0:
                         retVal = Name;
                         break;
-                    case (uint)EPropertyID.ID:
+                    case 154:
                         retVal = ID;
                         break;
-                    case (uint)EPropertyID.X:
+                    case 155:
                         retVal = X;
                         break;
-                    case (uint)EPropertyID.Y:
+                    case 156:
                         retVal = Y;
                         break;
-                    case (uint)EPropertyID.PropertyID:
+                    case 158:
                         retVal = PropertyID;
                         break;
-                    case (uint)EPropertyID.IsEnabled:
+                    case 184:
                         retVal = IsEnabled;
                         break;
-                    case (uint)EPropertyID.PLinkDeviceID:
+                    case 65743:
                         retVal = PLinkDeviceID;
                         break;
-                    case (uint)EPropertyID.DanteConnectorNumber:
+                    case 65744:
                         retVal = DanteConnectorNumber;
                         break;
-                    case (uint)EPropertyID.DanteIndex:
+                    case 65745:
                         retVal = DanteIndex;
                         break;
-                    case (uint)EPropertyID.PhysicalComponentType:
+                    case 65746:
                         retVal = PhysicalComponentType;
                         break;
-                    case (uint)EPropertyID.DeviceType:
+                    case 65849:
                         retVal = DeviceType;
                         break;
-                    case (uint)EPropertyID.DeviceDID:
+                    case 65850:
                         retVal = DeviceDID;
                         break;
-                    case (uint)EPropertyID.DeviceConnectorIndex:
+                    case 65854:
                         retVal = DeviceConnectorIndex;
                         break;
-                    case (uint)EPropertyID.DanteCard:
+                    case 65873:
                         retVal = DanteCard;
                         break;
-                    case (uint)EPropertyID.SecondaryName:
+                    case 65899:
                         retVal = SecondaryName;
                         break;
-                    case (uint)EPropertyID.CardID:
+                    case 65906:
                         retVal = CardID;
                         break;
-                    case (uint)EPropertyID.CardIndex:
+                    case 65907:
                         retVal = CardIndex;
                         break;
                     }
@@ -1368,58 +1368,58 @@ namespace IxteLix {
             if (localobj != null) {
                 if (localobj is CPhysicalComponent) {
                     switch (propertyid) {
-                    case (uint)EPropertyID.Name:
+                    case 0:
                         // Convert.ToString turns null into an empty string. The other Convert
                         // calls throw on values they cannot convert, such as 300 for DeviceDID,
                         // and the exception leaves this method.
                         Name = System.Convert.ToString(value);
                         break;
-                    case (uint)EPropertyID.ID:
+                    case 154:
                         ID = System.Convert.ToUInt32(value);
                         break;
-                    case (uint)EPropertyID.X:
+                    case 155:
                         X = System.Convert.ToDecimal(value);
                         break;
-                    case (uint)EPropertyID.Y:
+                    case 156:
                         Y = System.Convert.ToDecimal(value);
                         break;
-                    case (uint)EPropertyID.PropertyID:
+                    case 158:
                         PropertyID = System.Convert.ToUInt32(value);
                         break;
-                    case (uint)EPropertyID.IsEnabled:
+                    case 184:
                         IsEnabled = System.Convert.ToBoolean(value);
                         break;
-                    case (uint)EPropertyID.PLinkDeviceID:
+                    case 65743:
                         PLinkDeviceID = System.Convert.ToUInt32(value);
                         break;
-                    case (uint)EPropertyID.DanteConnectorNumber:
+                    case 65744:
                         DanteConnectorNumber = System.Convert.ToInt16(value);
                         break;
-                    case (uint)EPropertyID.DanteIndex:
+                    case 65745:
                         DanteIndex = System.Convert.ToUInt16(value);
                         break;
-                    case (uint)EPropertyID.PhysicalComponentType:
+                    case 65746:
                         PhysicalComponentType = System.Convert.ToUInt16(value);
                         break;
-                    case (uint)EPropertyID.DeviceType:
+                    case 65849:
                         DeviceType = System.Convert.ToUInt16(value);
                         break;
-                    case (uint)EPropertyID.DeviceDID:
+                    case 65850:
                         DeviceDID = System.Convert.ToByte(value);
                         break;
-                    case (uint)EPropertyID.DeviceConnectorIndex:
+                    case 65854:
                         DeviceConnectorIndex = System.Convert.ToUInt16(value);
                         break;
-                    case (uint)EPropertyID.DanteCard:
+                    case 65873:
                         DanteCard = System.Convert.ToBoolean(value);
                         break;
-                    case (uint)EPropertyID.SecondaryName:
+                    case 65899:
                         SecondaryName = System.Convert.ToString(value);
                         break;
-                    case (uint)EPropertyID.CardID:
+                    case 65906:
                         CardID = System.Convert.ToUInt32(value);
                         break;
-                    case (uint)EPropertyID.CardIndex:
+                    case 65907:
                         CardIndex = System.Convert.ToUInt16(value);
                         break;
                     }

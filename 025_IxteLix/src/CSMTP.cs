@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
-using static C1Packet;
+using static RmrProtocol.C1Packet;
 
 
 namespace IxteLix

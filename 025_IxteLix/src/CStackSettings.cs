@@ -683,7 +683,7 @@ namespace IxteLix
 
             // The payload type tells SetPayloadData this is a stack settings block. The byte order
             // written below must match the read order there.
-            C1Packet.InitPayload(out payload, (ushort)ERROR_CODES.PAYLOAD_TYPE_STACK_SETTINGS, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.StackSettings, 3);
 
             try
             {
@@ -767,7 +767,7 @@ namespace IxteLix
             bool ret_val = true;
 
             // A block of any other type is refused without touching a single field.
-            if (payload.Header.PayloadType == (ushort)ERROR_CODES.PAYLOAD_TYPE_STACK_SETTINGS)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.StackSettings)
             {
                 try
                 {
@@ -967,31 +967,31 @@ namespace IxteLix
                     // The values come from this instance's own properties.
                     switch (propertyid)
                     {
-                        case (UInt32)ePropertyID.ID:
+                        case 154:
                             obj = ID;
                             break;
-                        case (UInt32)ePropertyID.Password:
+                        case 65799:
                             obj = Password;
                             break;
-                        case (UInt32)ePropertyID.UseNetworkTime:
+                        case 65800:
                             obj = UseNetworkTime;
                             break;
-                        case (UInt32)ePropertyID.UseDaylightSavings:
+                        case 65801:
                             obj = UseDaylightSavings;
                             break;
-                        case (UInt32)ePropertyID.NTP_Server1:
+                        case 65802:
                             obj = NTP_Server1;
                             break;
-                        case (UInt32)ePropertyID.NTP_Server2:
+                        case 65803:
                             obj = NTP_Server2;
                             break;
-                        case (UInt32)ePropertyID.TimeZone:
+                        case 65804:
                             obj = TimeZone;
                             break;
-                        case (UInt32)ePropertyID.StackName:
+                        case 65840:
                             obj = StackName;
                             break;
-                        case (UInt32)ePropertyID.UserName:
+                        case 65857:
                             obj = UserName;
                             break;
                     }
@@ -1016,34 +1016,34 @@ namespace IxteLix
                     // handle throws, and the exception is not caught here.
                     switch (propertyid)
                     {
-                        case (UInt32)ePropertyID.ID:
+                        case 154:
                             // The result still goes through the setter, so it is clamped or
                             // rejected there. The method returns true even when the setter drops
                             // the value.
                             ID = Convert.ToUInt32(value);
                             break;
-                        case (UInt32)ePropertyID.Password:
+                        case 65799:
                             Password = Convert.ToString(value);
                             break;
-                        case (UInt32)ePropertyID.UseNetworkTime:
+                        case 65800:
                             UseNetworkTime = Convert.ToBoolean(value);
                             break;
-                        case (UInt32)ePropertyID.UseDaylightSavings:
+                        case 65801:
                             UseDaylightSavings = Convert.ToBoolean(value);
                             break;
-                        case (UInt32)ePropertyID.NTP_Server1:
+                        case 65802:
                             NTP_Server1 = Convert.ToString(value);
                             break;
-                        case (UInt32)ePropertyID.NTP_Server2:
+                        case 65803:
                             NTP_Server2 = Convert.ToString(value);
                             break;
-                        case (UInt32)ePropertyID.TimeZone:
+                        case 65804:
                             TimeZone = Convert.ToString(value);
                             break;
-                        case (UInt32)ePropertyID.StackName:
+                        case 65840:
                             StackName = Convert.ToString(value);
                             break;
-                        case (UInt32)ePropertyID.UserName:
+                        case 65857:
                             UserName = Convert.ToString(value);
                             break;
                     }

@@ -1067,7 +1067,7 @@ namespace IxteLix
             bool bStatus = true;
             // The header is set before the try, so the caller gets a typed payload even when
             // serialization fails and false is returned.
-            C1Packet.InitPayload(out payload, (ushort)C1PTypes.RmrSubroom, (byte)PayloadVersion.Version);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Subroom, 3);
             try
             {
                 //Serialize the types in this class
@@ -1177,7 +1177,7 @@ namespace IxteLix
             // must be read in exactly the order GetPayloadData writes them.
             bool bStatus = true;
             //Unpackage the rmr_subroom
-            if (payload.Header.PayloadType == (ushort)C1PTypes.RmrSubroom)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Subroom)
             {
                 try
                 {
@@ -1305,7 +1305,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = (ushort)RoomR_Types.Subroom;
+                node.Type = (ushort)Constants.EObjects.Subroom;
                 CIDNode[] tempnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {
@@ -1442,39 +1442,39 @@ namespace IxteLix
                     {
                         //List all the properties that this object contains
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Name:                          
+                        case 0x00000000:                          
                             returnobj = Name;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_ID:                          
+                        case 0x0000009A:                          
                             returnobj = ID;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Top:                          
+                        case 0x000100C8:                          
                             returnobj = Top;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Right:                          
+                        case 0x000100C9:                          
                             returnobj = Right;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Bottom:                          
+                        case 0x000100CA:                          
                             returnobj = Bottom;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Left:                          
+                        case 0x000100CB:                          
                             returnobj = Left;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_NextAudioConfigID:                          
+                        case 0x000100CC:                          
                             returnobj = NextAudioConfigID;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_NextPresetID:                          
+                        case 0x000100CD:                          
                             returnobj = NextPresetID;
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_IsBaseSubroom:                          
+                        case 0x000100CE:                          
                             returnobj = IsBaseSubroom;
                             break;
                     }
@@ -1518,39 +1518,39 @@ namespace IxteLix
                     {
                         //List all the properties that this object contains
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Name:                          
+                        case 0x00000000:                          
                             Name = Convert.ToString(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_ID:                          
+                        case 0x0000009A:                          
                             ID = Convert.ToUInt32(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Top:                          
+                        case 0x000100C8:                          
                             Top = Convert.ToDecimal(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Right:                          
+                        case 0x000100C9:                          
                             Right = Convert.ToDecimal(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Bottom:                          
+                        case 0x000100CA:                          
                             Bottom = Convert.ToDecimal(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_Left:                          
+                        case 0x000100CB:                          
                             Left = Convert.ToDecimal(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_NextAudioConfigID:                          
+                        case 0x000100CC:                          
                             NextAudioConfigID = Convert.ToUInt32(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_NextPresetID:                          
+                        case 0x000100CD:                          
                             NextPresetID = Convert.ToUInt32(value);
                             break;
                                                 
-                        case (uint)RoomR.PIDTypes.Subroom_IsBaseSubroom:                          
+                        case 0x000100CE:                          
                             IsBaseSubroom = Convert.ToBoolean(value);
                             break;
                     }

@@ -456,7 +456,7 @@ namespace IxteLix
         {
             bool success = true;
 
-            C1Packet.InitPayload(out payload, (uint)EPackets.E_SUNDANCEKERNEL, (ushort)EPayloadFormat.Format_3);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.SundanceKernel, 3);
 
             try
             {
@@ -579,7 +579,7 @@ namespace IxteLix
             bool success = true;
 
             // A payload of any other type is rejected without reading a byte.
-            if (payload.Header.PayloadType == (uint)EPackets.E_SUNDANCEKERNEL)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.SundanceKernel)
             {
                 try
                 {

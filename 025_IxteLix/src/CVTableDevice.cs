@@ -1587,7 +1587,7 @@ namespace IxteLix
             // The payload is initialised before the try, so the out parameter is always assigned
             // even when a later step fails. SetPayloadData accepts only the VTabledevice type set
             // here.
-            C1Packet.InitPayload(out payload, (byte)C1Packet.PayloadType.VTabledevice, 3);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.VTableDevice, 3);
 
            	try
 			{
@@ -1674,7 +1674,7 @@ namespace IxteLix
             
             // A payload of any other type is rejected before any field is touched, so this object
             // is left unchanged and false is returned.
-            if(payload.Header.PayloadType != (byte)C1Packet.PayloadType.VTabledevice)
+            if(payload.Header.PayloadType != (byte)Constants.EPayloadType.VTableDevice)
             {
                 return false;
             }

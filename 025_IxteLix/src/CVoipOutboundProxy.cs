@@ -4,9 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using RmrLocationID;
-using RmrProtocolConvert;
-using RmrProtocolPacket;
 
 namespace IxteLix
 {

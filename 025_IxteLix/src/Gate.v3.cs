@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using C1Packet = OblaLix.CPacket.V1;
 
 namespace IxteLix {
     public class CGate : IGate, INotifyPropertyChanged {

@@ -9,8 +9,8 @@ namespace IxteLix
         #region Properties
 
         uint ID { get; }
-        CSystemCommand[] CommandList { get; }
-        CSNMP SNMP { get; }
+        CCommand[] CommandList { get; }
+        CSNMPSettings SNMP { get; }
 
         string CountryString { get; }
         string StateString { get; }

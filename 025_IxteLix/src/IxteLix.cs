@@ -374,7 +374,7 @@ namespace IxteLix {
             C1Packet.SPacket	packet;
 			
 			// The payload type written here is the one SetPacketData checks before decoding.
-			C1Packet.InitPacket(out packet, (byte)C1Packet.EPayloadType.PassFilterCmd, 3);
+			C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.PassFilterCmd, 3);
             C1Packet.SPayload payload_payload = C1Packet.CreateStringPayload(_PassFilterCmd.Message, 0);
             C1Packet.SPayload payload_payload2 = C1Packet.CreateStringPayload(_PassFilterCmd.GroupName, 0);
             C1Packet.SPayload payload_payload3;
@@ -473,7 +473,7 @@ namespace IxteLix {
 
 
             // For any other payload type the method returns false and changes no field.
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.EPayloadType.PassFilterCmd) {
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.PassFilterCmd) {
                 try {
                     // Each decoded value goes through its property setter, so it is clamped and
                     // checked against the grid. An off-grid value is dropped without notice, the
@@ -1097,7 +1097,7 @@ namespace IxteLix {
         public virtual  C1Packet.SPacket GetPacketData() {
             C1Packet.SPacket	packet;
 			
-			C1Packet.InitPacket(out packet, (byte)C1Packet.EPayloadType.PEQFilterCmd, 3);
+			C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.PeqFilterCmd, 3);
             C1Packet.SPayload payload_payload = C1Packet.CreateStringPayload(_PeqFilterCmd.Message, 0);
             C1Packet.SPayload payload_payload2 = C1Packet.CreateStringPayload(_PeqFilterCmd.GroupName, 0);
             C1Packet.SPayload payload_payload3;
@@ -1197,7 +1197,7 @@ namespace IxteLix {
 
 
             // For any other payload type the method returns false and changes no field.
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.EPayloadType.PEQFilterCmd) {
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.PeqFilterCmd) {
                 try {
                     // Values pass through the setters as they are read. An off-grid value is
                     // dropped without notice, and the method still returns true.

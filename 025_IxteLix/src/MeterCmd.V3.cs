@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using static C1Packet;
+using static RmrProtocol.C1Packet;
 
 namespace IxteLix
 {

@@ -257,7 +257,7 @@ namespace IxteLix
             // Every object gets a one-node path: the device's ObjectID plus the model type, here
             // kGreenRiverModel.
             idNode.ObjectID = _GRDevice.ObjectID;
-            idNode.Type = (byte)RmrTypes.kGreenRiverModel;
+            idNode.Type = (byte)Constants.EDevices.GreenRiver;
             
             // the array of nodes
             CIDNode[] idNodes = new CIDNode[1];

@@ -124,7 +124,7 @@ namespace IxteLix
             CIDNode idNode = new CIDNode();
             idNode.ObjectID = _GRDevice.ObjectID;
             // The node type is kSundanceModel. Only the three types checked below receive nodes.
-            idNode.Type = (byte)RmrTypes.kSundanceModel;
+            idNode.Type = (byte)Constants.EDevices.Sundance;
             
             // the array of nodes
             CIDNode[] idNodes = new CIDNode[1];

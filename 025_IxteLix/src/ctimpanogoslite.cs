@@ -501,7 +501,7 @@ namespace IxteLix
             idNode.ObjectID = _GRDevice.ObjectID;
             // One-node path: the device's ObjectID plus kTimpanogosLiteModel. The type checks
             // below pick the first match. Objects of types not listed get no location.
-            idNode.Type = (byte)RmrTypes.kTimpanogosLiteModel;
+            idNode.Type = (byte)Constants.EDevices.TimpanogosLite;
             
             // the array of nodes
             CIDNode[] idNodes = new CIDNode[1];

@@ -715,7 +715,7 @@ namespace IxteLix
         {
             bool isSuccessful = true;
 
-            C1Packet.InitPayload(out payload, (uint)PayloadType.VirtualTable, 3);
+            C1Packet.InitPayload(out payload, (uint)Constants.EPayloadType.VTable, 3);
             try
             {
                 // Layout: name sub-payload, Status (4 bytes), Count (1), AuthenticationPort (2),
@@ -779,7 +779,7 @@ namespace IxteLix
 			bool isSuccessful = true;
 
             // Payloads of any other type are rejected and leave this table unchanged.
-            if (payload.Header.PayloadType == (UInt32)PayloadType.VirtualTable)
+            if (payload.Header.PayloadType == (UInt32)Constants.EPayloadType.VTable)
 			{
 				try
 				{

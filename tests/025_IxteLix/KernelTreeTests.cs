@@ -1,0 +1,84 @@
+using IxteLix;
+using C1Packet = RmrProtocol.C1Packet;
+using CIDNode = RmrProtocol.CIDNode;
+using Xunit;
+
+namespace Tests.IxteLix
+{
+    /// <summary>
+    /// The configuration tree of version 3 (kernel, room, subroom, configuration, channels and a
+    /// DSP block) to one payload and back, and one property read back by location path.
+    /// </summary>
+    public class KernelTreeTests
+    {
+        private static CKernel BuildKernel(out CInput input, out COutputGR output)
+        {
+            input = new CInput();
+            input.ID = 1;
+            input.Name = "Mic 1";
+            input.Gain = -6m;
+
+            output = new COutputGR();
+            output.ID = 2;
+            output.Name = "Line 2";
+            output.Limiter.Enable = 1;
+            output.Limiter.Threshold = -3m;
+
+            CAudioConfiguration config = new CAudioConfiguration();
+            config.ID = 1;
+            config.Inputs = new CInput[] { input };
+            config.OutputGRs = new COutputGR[] { output };
+
+            CSubroom subroom = new CSubroom();
+            subroom.ID = 1;
+            subroom.AudioConfigurations = new CAudioConfiguration[] { config };
+
+            CPhysicalRoom room = new CPhysicalRoom();
+            room.ID = 1;
+            room.Name = "Room A";
+            room.Width = 12;
+            room.Subrooms = new CSubroom[] { subroom };
+
+            CKernel kernel = new CKernel();
+            kernel.Name = "Kernel";
+            kernel.PhysicalRooms = new CPhysicalRoom[] { room };
+            kernel.SetLocationNodes(new CIDNode[0]);
+            return kernel;
+        }
+
+        [Fact]
+        public void KernelTreeSurvivesItsPayload()
+        {
+            CInput input;
+            COutputGR output;
+            CKernel kernel = BuildKernel(out input, out output);
+
+            C1Packet.SPayload payload;
+            Assert.True(kernel.GetPayloadData(out payload));
+            CKernel copy = new CKernel();
+            Assert.True(copy.SetPayloadData(payload, false, false));
+
+            Assert.Equal(kernel, copy);
+            CInput inputCopy = copy.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0].Inputs[0];
+            Assert.Equal("Mic 1", inputCopy.Name);
+            COutputGR outputCopy = copy.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0].OutputGRs[0];
+            Assert.Equal(-3m, outputCopy.Limiter.Threshold);
+        }
+
+        [Fact]
+        public void PropertyIsReadAndWrittenByLocationPath()
+        {
+            CInput input;
+            COutputGR output;
+            CKernel kernel = BuildKernel(out input, out output);
+            CPhysicalRoom room = kernel.PhysicalRooms[0];
+
+            Assert.Same(output.Limiter, kernel.GetLocalObject(output.Limiter.LocationID));
+            Assert.True(kernel.SetValue(room.LocationID, CPhysicalRoom.Width_PropertyID, 20));
+            Assert.Equal((ushort)20, room.Width);
+            Assert.Equal((ushort)20, kernel.GetValue(room.LocationID, CPhysicalRoom.Width_PropertyID));
+            Assert.True(output.SetValue(output.Limiter.LocationID, CLimiter.Threshold_PropertyID, -9m));
+            Assert.Equal(-9m, output.Limiter.Threshold);
+        }
+    }
+}
