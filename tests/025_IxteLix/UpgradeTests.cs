@@ -9,9 +9,9 @@ namespace Tests.IxteLix
     /// </summary>
     public class UpgradeTests
     {
-        private static RmrProtocol.CInput VersionOneInput(float gain)
+        private static global::RmrProtocol.CInput VersionOneInput(float gain)
         {
-            RmrProtocol.CInput v1 = new RmrProtocol.CInput();
+            global::RmrProtocol.CInput v1 = new global::RmrProtocol.CInput();
             v1.ID = 3;
             v1.Name = "Podium";
             v1.Gain = gain;
@@ -28,7 +28,7 @@ namespace Tests.IxteLix
         [Fact]
         public void VersionOneInputKeepsItsValues()
         {
-            RmrProtocol.CInput v1 = VersionOneInput(-6.5f);
+            global::RmrProtocol.CInput v1 = VersionOneInput(-6.5f);
 
             global::IxteLix.CInput v3 = new global::IxteLix.CInput(v1);
 
@@ -42,7 +42,7 @@ namespace Tests.IxteLix
         [Fact]
         public void VersionOneValueBeyondVersionThreeRangeIsClamped()
         {
-            RmrProtocol.CIDList v1 = new RmrProtocol.CIDList();
+            global::RmrProtocol.CIDList v1 = new global::RmrProtocol.CIDList();
             v1.ID = 0xFFFFFF00;
             Assert.Equal(0xFFFFFF00, v1.ID);
 
