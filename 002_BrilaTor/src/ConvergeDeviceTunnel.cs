@@ -206,7 +206,7 @@ namespace BrilaTor
                         // Copy out before re-arming the receive, since the next receive overwrites
                         // _Buffer.
                         byte[] bData = GetByteArrayData(nBytesRec);
-                        RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.CONVERGE,
+                        RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
                             DataTunnelCommon.EStatusValue.Success, DataTunnelCommon.EDataType.Command, bData);
 
                         // Re-armed before login handling, whose failure paths disconnect and

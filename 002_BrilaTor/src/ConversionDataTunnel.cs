@@ -81,7 +81,7 @@ namespace BrilaTor
         /// and DeviceID read from the connect packet are later used to convert incoming EPA data.
         /// The heartbeat timer starts even if conversion fails and nothing connects.
         /// </summary>
-        public DataTunnelCommon.EStatusValue ConnectToDevice_S(CalsaFen.C1LocatorCommon.EDeviceType devType, string connectionString, IxteLix.C1Packet.SPacket data, string userName="", string password="")
+        public DataTunnelCommon.EStatusValue ConnectToDevice_S(CalsaFen.C1LocatorCommon.EDeviceType devType, string connectionString, C1Packet.SPacket data, string userName="", string password="")
         {
             DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.ConnectionFailure;
             bool bSuccess = false;
@@ -103,7 +103,7 @@ namespace BrilaTor
             return status;
         }
 
-        public DataTunnelCommon.EStatusValue SendCommandToDevice_S(string connectionString, BrilaTor.DataTunnelCommon.EDataType dataType, IxteLix.C1Packet.SPacket data)
+        public DataTunnelCommon.EStatusValue SendCommandToDevice_S(string connectionString, BrilaTor.DataTunnelCommon.EDataType dataType, C1Packet.SPacket data)
         {
             DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.DataSendFailed;
             bool bSuccess = false;
@@ -138,7 +138,7 @@ namespace BrilaTor
         /// </summary>
         protected override void DeviceTunnel_DataReceived(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, DataTunnelCommon.EStatusValue status, BrilaTor.DataTunnelCommon.EDataType dataType, byte[] data)
         {
-            List<IxteLix.C1Packet.SPacket> packets;
+            List<C1Packet.SPacket> packets;
 
             if (ConvertDataToRoomR(data, out packets))
             {
@@ -149,7 +149,7 @@ namespace BrilaTor
                 }
                 else
                 {
-                    foreach (IxteLix.C1Packet.SPacket packet in packets)
+                    foreach (C1Packet.SPacket packet in packets)
                     {
                         DeviceTunnel_DataReceived_S(connectionString, devType, status, dataType, packet);
                     }
@@ -161,7 +161,7 @@ namespace BrilaTor
             }
             else
             {
-                DeviceTunnel_DataReceived_S(connectionString, devType, status, dataType, new IxteLix.C1Packet.SPacket());
+                DeviceTunnel_DataReceived_S(connectionString, devType, status, dataType, new C1Packet.SPacket());
             }
 
             // Runs after forwarding, so listeners see the failure before the device is dropped.
@@ -179,7 +179,7 @@ namespace BrilaTor
 
         #endregion
 
-        private void DeviceTunnel_DataReceived_S(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, DataTunnelCommon.EStatusValue status, DataTunnelCommon.EDataType dataType, IxteLix.C1Packet.SPacket data)
+        private void DeviceTunnel_DataReceived_S(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, DataTunnelCommon.EStatusValue status, DataTunnelCommon.EDataType dataType, C1Packet.SPacket data)
         {
             //if we received a DeviceDisconnected, then let's disconnect the device.
             if (status == DataTunnelCommon.EStatusValue.DeviceDisconnected)
@@ -206,9 +206,9 @@ namespace BrilaTor
          /// Outbound conversion by device language. UNKNOWN throws, and any language not listed
          /// returns false with newData null.
          /// </summary>
-         private bool ConvertDataFromRoomR(IxteLix.C1Packet.SPacket packet, out byte[] newData)
+         private bool ConvertDataFromRoomR(C1Packet.SPacket packet, out byte[] newData)
         {
-            if (DeviceLanguage == CalsaFen.ConversionLocator.EDeviceLanguage.UNKNOWN)
+            if (DeviceLanguage == CalsaFen.ConversionLocator.EDeviceLanguage.None)
             {
                 throw new Exception(string.Format("ConversionDataTunnel: Device Language not defined."));
             }
@@ -218,11 +218,11 @@ namespace BrilaTor
 
             switch (DeviceLanguage)
             {
-                case CalsaFen.ConversionLocator.EDeviceLanguage.ROOM_R:
-                    newData = IxteLix.C1Packet.PacketToByteArray(packet);
+                case CalsaFen.ConversionLocator.EDeviceLanguage.RoomR:
+                    newData = C1Packet.PacketToByteArray(packet);
                     bSuccess = true;
                     break;
-                case CalsaFen.ConversionLocator.EDeviceLanguage.EPA:
+                case CalsaFen.ConversionLocator.EDeviceLanguage.Epa:
                     if (Kernel != null)
                     {
                         QuaneTia.CommandConverter.Kernel = Kernel;
@@ -269,21 +269,21 @@ namespace BrilaTor
         }
 
         /// <summary>
-        /// HOME_AUTOMATION and any family not listed leave success false, so callers send nothing.
+        /// HomeAutomation and any family not listed leave success false, so callers send nothing.
         /// </summary>
-        private void ConvertDataFromRoomR(IxteLix.C1Packet.SPacket data, ref bool success, ref byte[] newData, bool saveDeviceTypeId = false)
+        private void ConvertDataFromRoomR(C1Packet.SPacket data, ref bool success, ref byte[] newData, bool saveDeviceTypeId = false)
         {
             switch (_DeviceFamily)
             {
-                case CalsaFen.C1LocatorCommon.EDeviceType.CONVERGE:
-                case CalsaFen.C1LocatorCommon.EDeviceType.CONVERSION:
-                case CalsaFen.C1LocatorCommon.EDeviceType.INTERACT:
-                    newData = IxteLix.C1Packet.PacketToByteArray(data);
+                case CalsaFen.C1LocatorCommon.EDeviceType.Converge:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Conversion:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Interact:
+                    newData = C1Packet.PacketToByteArray(data);
                     success = true;
                     break;
-                case CalsaFen.C1LocatorCommon.EDeviceType.HOME_AUTOMATION:
+                case CalsaFen.C1LocatorCommon.EDeviceType.HomeAutomation:
                     break;
-                case CalsaFen.C1LocatorCommon.EDeviceType.TIMPANOGOS:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos:
                     success = ConvertDataFromRoomR(data, out newData);
                     if (success)
                     {
@@ -298,11 +298,11 @@ namespace BrilaTor
         /// EPA detection takes priority over RoomR. For EPA input the return value reflects only
         /// the last sub-packet, while every successful one is still added to newData.
         /// </summary>
-        private bool ConvertDataToRoomR(byte[] data, out List<IxteLix.C1Packet.SPacket> newData)
+        private bool ConvertDataToRoomR(byte[] data, out List<C1Packet.SPacket> newData)
         {
             bool bSuccess = false;
-            IxteLix.C1Packet.SPacket packet = new IxteLix.C1Packet.SPacket();
-            newData = new List<IxteLix.C1Packet.SPacket>();
+            C1Packet.SPacket packet = new C1Packet.SPacket();
+            newData = new List<C1Packet.SPacket>();
 
             if (IsDataEPA(data))
             {
@@ -335,7 +335,7 @@ namespace BrilaTor
             else if (IsDataRoomR(data))
             {
                 uint len = 0;
-                newData.Add(IxteLix.C1Packet.ByteArrayToPacket(data, ref len));
+                newData.Add(C1Packet.ByteArrayToPacket(data, ref len));
                 bSuccess = true;
             }
 
@@ -394,7 +394,7 @@ namespace BrilaTor
             return newData;
         }
 
-        private void GetInfoFromConnectPacket(IxteLix.C1Packet.SPacket data)
+        private void GetInfoFromConnectPacket(C1Packet.SPacket data)
         {
             IxteLix.CConnect connectPacket = new IxteLix.CConnect();
 
@@ -425,7 +425,7 @@ namespace BrilaTor
             bool bIsRoomR = false;
             uint uNewCounter = 0;
 
-            IxteLix.C1Packet.SPacket data2 = IxteLix.C1Packet.ByteArrayToPacket(data, ref uNewCounter);
+            C1Packet.SPacket data2 = C1Packet.ByteArrayToPacket(data, ref uNewCounter);
             // Only a header with this exact signature counts as RoomR.
             if(data2.Header.PacketSignature == 18369618753251835629ul)
             {

@@ -144,7 +144,7 @@ namespace BrilaTor
         }
 
         /// <summary>
-        /// Types not listed here, including CONVERSION and HOME_AUTOMATION, return Success without
+        /// Types not listed here, including Conversion and HomeAutomation, return Success without
         /// creating a tunnel, so later sends report DeviceNotFound.
         /// </summary>
         public DataTunnelCommon.EStatusValue Connect(CalsaFen.C1LocatorCommon.EDeviceType devType, string connectionString, byte[] data, string userName, string password)
@@ -155,13 +155,13 @@ namespace BrilaTor
 
             switch(devType)
             {
-                case CalsaFen.C1LocatorCommon.EDeviceType.CONVERGE:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Converge:
                     status = ConnectConverge(connectionString, userName, password);
                     break;
-                case CalsaFen.C1LocatorCommon.EDeviceType.INTERACT:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Interact:
                     status = ConnectInteract(connectionString, userName, password);
                     break;
-                case CalsaFen.C1LocatorCommon.EDeviceType.TIMPANOGOS:
+                case CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos:
                     status = ConnectTimpanogos(connectionString, data);
                     break;
             }

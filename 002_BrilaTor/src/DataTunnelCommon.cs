@@ -53,7 +53,7 @@ namespace BrilaTor
         /// Same as DataReceivedDelegate, but carries a packet already converted out of the raw
         /// bytes.
         /// </summary>
-        public delegate void DataReceivedDelegate_S(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, EStatusValue status, EDataType dataType, IxteLix.C1Packet.SPacket packet);
+        public delegate void DataReceivedDelegate_S(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, EStatusValue status, EDataType dataType, C1Packet.SPacket packet);
         public delegate void DisconnectedDelegate(string message);
 
         /// <summary>

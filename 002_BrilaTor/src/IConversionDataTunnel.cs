@@ -1,10 +1,10 @@
 #region Using
 
 using System.Collections.Generic;
-using static IxteLix.Constants;
+using IxteLix.Constants;
 using CalsaFen;
 using IxteLix;
-using static IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 #endregion
 
 

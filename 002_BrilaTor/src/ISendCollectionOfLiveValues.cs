@@ -14,7 +14,7 @@ namespace BrilaTor
     /// </summary>
     public delegate void CollectionOfLiveData_Receive(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType,
                                                        DataTunnelCommon.EStatusValue status,
-                                                       DataTunnelCommon.EDataType dataType, IEnumerable<IxteLix.C1Packet.SPacket>liveValues, LiveValuesType liveValuesType);
+                                                       DataTunnelCommon.EDataType dataType, IEnumerable<C1Packet.SPacket>liveValues, LiveValuesType liveValuesType);
 
     public interface ISendCollectionOfLiveValues
     {

@@ -116,7 +116,7 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
-                    SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                    SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                     _Connected = false;
                 }
             }
@@ -132,7 +132,7 @@ namespace BrilaTor
                     if (bytesInread > 0)
                     {
                         _ZeroDataCount = 0;
-                        HandleData(CalsaFen.C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, bytesInread, DataTunnelCommon.EStatusValue.Success);
+                        HandleData(CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos, bytesInread, DataTunnelCommon.EStatusValue.Success);
                     }
                     else
                         _ZeroDataCount++;
@@ -143,7 +143,7 @@ namespace BrilaTor
                         _Client.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), _Client.GetStream());
                     else
                     {
-                        SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
+                        SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
                         DisconnectFromDevice();
                     }
                 }
@@ -152,7 +152,7 @@ namespace BrilaTor
                     // The client is closed before listeners are told, so they see Connected as
                     // false.
                     DisconnectFromDevice();
-                    SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                    SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                 }
             }
         }

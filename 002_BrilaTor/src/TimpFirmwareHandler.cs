@@ -115,7 +115,7 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
-                    SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                    SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                     _Connected = false;
                 }
             }
@@ -131,7 +131,7 @@ namespace BrilaTor
                     if (bytesInread > 0)
                     {
                         _ZeroDataCount = 0;
-                        HandleData(CalsaFen.C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, bytesInread, DataTunnelCommon.EStatusValue.Success);
+                        HandleData(CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos, bytesInread, DataTunnelCommon.EStatusValue.Success);
                     }
                     else
                         _ZeroDataCount++;
@@ -142,7 +142,7 @@ namespace BrilaTor
                         _Client.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), _Client.GetStream());
                     else
                     {
-                        SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
+                        SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
                         DisconnectFromDevice();
                     }
                 }
@@ -150,7 +150,7 @@ namespace BrilaTor
                 {
                     // The client is closed before listeners are told.
                     DisconnectFromDevice();
-                    SendMessageUp(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                    SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                 }
             }
         }

@@ -77,7 +77,7 @@ namespace BrilaTor
             {
                 // A parse or connect failure is reported as DeviceDisconnected with the exception
                 // text.
-                HandleData(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                 _Connected = false;
             }
         }
@@ -129,7 +129,7 @@ namespace BrilaTor
                     if (_Buffer.Length != 0)
                     {
                         _ZeroDataCount = 0;
-                        HandleData(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.Success, _Buffer);
+                        HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.Success, _Buffer);
                     }
                     else
                         _ZeroDataCount++;
@@ -140,7 +140,7 @@ namespace BrilaTor
                         _Client.BeginReceive(new AsyncCallback(OnReceiveData), (UdpState)(ar.AsyncState));
                     else
                     {
-                        HandleData(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
+                        HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
                         DisconnectFromDevice();
                     }
                 }
@@ -148,7 +148,7 @@ namespace BrilaTor
                 {
                     // The client is closed before listeners are told.
                     DisconnectFromDevice();
-                    HandleData(C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
+                    HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
                 }
             }
         }

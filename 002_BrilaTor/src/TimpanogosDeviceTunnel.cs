@@ -115,7 +115,7 @@ namespace BrilaTor
             {
                 // Failures while creating or starting the connection go to listeners instead of
                 // being thrown to the caller.
-                HandleDataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS,
+                HandleDataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos,
                   DataTunnelCommon.EStatusValue.ConnectionFailure,
                   DataTunnelCommon.EDataType.Connection,
                   Encoding.UTF8.GetBytes(ex.Message));
@@ -126,7 +126,7 @@ namespace BrilaTor
         }
 
         /// <summary>
-        /// Drops all pending outgoing messages, closes the socket and aborts both queue threads. It
+        /// Drops all pending outgoing messages, closes the socket and ends both queue threads. It
         /// always returns DeviceDisconnected.
         /// </summary>
         public DataTunnelCommon.EStatusValue Disconnect()
@@ -142,8 +142,8 @@ namespace BrilaTor
                 _TcpClient.Close();
                 _TcpClient = null;
             }
-            if (_SendQueueThread != null) _SendQueueThread.Abort();
-            if (_RecQueueThread != null) _RecQueueThread.Abort();
+            // Both queue threads leave their loops on _QuitThread; a blocked write ends with the
+            // closed client. Thread.Abort is not supported on this runtime.
             return DataTunnelCommon.EStatusValue.DeviceDisconnected;
         }
 
@@ -239,7 +239,7 @@ namespace BrilaTor
                 catch (Exception ex)
                 {
                     this._sendLogger.Warn(ex.Message);
-                    HandleDataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS,
+                    HandleDataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos,
                       DataTunnelCommon.EStatusValue.ConnectionFailure,
                       DataTunnelCommon.EDataType.Connection,
                       Encoding.UTF8.GetBytes(ex.Message));
@@ -318,7 +318,7 @@ namespace BrilaTor
                             this._recvLogger.Debug("[TDTrecv]");
                             this._recvLogger.Debug(Fast.ToHexString(returnedData));
                             // All received data is reported as EDataType.Command with Success.
-                            DataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.DEVICE_TIMPANOGOS,
+                            DataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos,
                     DataTunnelCommon.EStatusValue.Success,
                     DataTunnelCommon.EDataType.Command, returnedData);
                         }

@@ -15,7 +15,7 @@ namespace CalsaFen
         /// </summary>
         public static void PrintEpaPacket(bool incoming, byte[] data)
         {
-            QuaneTia.CommPacketStructure packet = new QuaneTia.CommPacketStructure();
+            ObveBex.CommPacketStructure packet = new ObveBex.CommPacketStructure();
             packet.SetDataFromStream(data);
 
             packet.OutputTranslatedString(incoming, false);
@@ -31,7 +31,9 @@ namespace CalsaFen
             Converge = 0x01,
             Interact = 0x02,
             NetStream = 0x04,
-            Timpanogos = 0x08
+            Timpanogos = 0x08,
+            Conversion = 0x10,
+            HomeAutomation = 0x20
         }
 
         internal const int DiscoverPollTimeInSeconds = 5;

@@ -107,7 +107,7 @@ namespace CalsaFen
                 case C1LocatorCommon.EDeviceType.Converge:
                 case C1LocatorCommon.EDeviceType.Interact:
                 case C1LocatorCommon.EDeviceType.NetStream:
-                    convertedData = IxteLix.C1Packet.PacketToByteArray(data);
+                    convertedData = C1Packet.PacketToByteArray(data);
                     break;
 
                 case C1LocatorCommon.EDeviceType.Timpanogos:
@@ -182,7 +182,7 @@ namespace CalsaFen
 
                 // The device is recorded with the packet re-serialized as RoomR and the current
                 // time in ticks, even when it arrived as EPA.
-                DiscoveryPackage newPackage = new DiscoveryPackage(C1LocatorCommon.EDeviceType.Timpanogos, IxteLix.C1Packet.PacketToByteArray(receivedPacket), DateTime.Now.Ticks);
+                DiscoveryPackage newPackage = new DiscoveryPackage(C1LocatorCommon.EDeviceType.Timpanogos, C1Packet.PacketToByteArray(receivedPacket), DateTime.Now.Ticks);
                 AddNewDevice(ipAddress, newPackage);
             }
         }
@@ -201,7 +201,7 @@ namespace CalsaFen
             switch (DeviceLanguage)
             {
                 case EDeviceLanguage.RoomR:
-                    newData = IxteLix.C1Packet.PacketToByteArray(packet);
+                    newData = C1Packet.PacketToByteArray(packet);
                     success = true;
                     break;
 

@@ -217,6 +217,27 @@ namespace CalsaFen
             return status;
         }
 
+        /// <summary>
+        /// Sends data from the watcher's own socket to one address on ListenPort, so the reply
+        /// arrives here like a reply to the broadcast. Returns false while no socket is open or
+        /// when the send fails.
+        /// </summary>
+        public bool SendData(IPAddress address, byte[] data)
+        {
+            bool status = false;
+
+            try
+            {
+                _Socket.SendTo(data, data.Length, SocketFlags.None, new IPEndPoint(address, _ListenPort));
+                status = true;
+            }
+            catch
+            {
+                // the socket is not open or the send failed
+            }
+            return status;
+        }
+
         public void StopLocating()
         {
             // The receive thread is not aborted. It leaves its loop within one 100 ms receive

@@ -536,16 +536,16 @@ namespace DorbeMex
 		/// </summary>
 		/// <param name="payload">Output as a loose mass of payload data for use by pending higher level protocol such as EPAP</param>
 		/// <returns>True if the parameters was saved, false otherwise</returns>
-		public virtual bool GetPayloadData( out DorbeMex.C1Packet.SPayload payload )
+		public virtual bool GetPayloadData( out C1Packet.SPayload payload )
 		{
 			bool returnValue = true;
 
 			// Type 14 is the type SetPayloadData requires, so both methods must keep the same
 			// number.
-			DorbeMex.C1Packet.InitPayload( out payload, 14, 1 );
+			C1Packet.InitPayload( out payload, 14, 1 );
 			try
 			{
-				DorbeMex.C1Packet.SPayload string_msg_payload = C1Packet.CreateStringPayload( _BOX.BOX_MSG,0 );
+				C1Packet.SPayload string_msg_payload = C1Packet.CreateStringPayload( _BOX.BOX_MSG,0 );
 												//Now we know the total size so we can allocate our data.
 				uint offset = 0;
 				// The layout is 4 floats of 4 bytes each (16 bytes), then the nested message
@@ -563,7 +563,7 @@ namespace DorbeMex
 												//Parameter Value Length
 				BitConverter.GetBytes( _BOX.BOX_MSGL ).CopyTo(payload.Payload,offset);	offset += 4;
 												//Parameter Value
-				DorbeMex.C1Packet.PayloadToByteArray( string_msg_payload ).CopyTo( payload.Payload, offset );
+				C1Packet.PayloadToByteArray( string_msg_payload ).CopyTo( payload.Payload, offset );
 				// The ID lands right after the message only if PayloadLength equals the length of
 				// the array PayloadToByteArray wrote.
 				offset += string_msg_payload.Header.PayloadLength;
@@ -571,7 +571,7 @@ namespace DorbeMex
 				BitConverter.GetBytes( _BOX.ID ).CopyTo(payload.Payload,offset);	offset += 4;
 
 				// This runs after the array is filled, so the header reflects the final size.
-				DorbeMex.C1Packet.CalculatePayloadLength( ref payload );
+				C1Packet.CalculatePayloadLength( ref payload );
 			}
 			catch//supress any processing exceptions
 			{
@@ -588,7 +588,7 @@ namespace DorbeMex
 		/// </summary>
 		/// <param name="payload">Input as a loose mass of payload data from higher level protocol such as EPAP</param>
 		/// <returns>True if the parameters was loaded, false otherwise</returns>
-		public virtual bool SetPayloadData( DorbeMex.C1Packet.SPayload payload, bool isCopy = false )
+		public virtual bool SetPayloadData( C1Packet.SPayload payload, bool isCopy = false )
 		{
 			bool returnValue = true;
 
@@ -615,7 +615,7 @@ namespace DorbeMex
 					{
 						// ByteArrayToPayload moves offset past the nested payload, so the ID is
 						// read from wherever the message ends.
-						DorbeMex.C1Packet.SPayload string_msg_payload = DorbeMex.C1Packet.ByteArrayToPayload( payload.Payload, ref offset );	
+						C1Packet.SPayload string_msg_payload = C1Packet.ByteArrayToPayload( payload.Payload, ref offset );	
 						// The message bytes are decoded as UTF-8. BOX_MSGL is kept as sent and is
 						// not compared with this length.
 						BOX_MSG = System.Text.Encoding.UTF8.GetString(string_msg_payload.Payload);
@@ -753,13 +753,13 @@ namespace DorbeMex
 		public virtual void GetEPACommandPayload( ref string payload )
 		{
 												//Box Number
-			payload += DorbeMex.C1Packet.ConvertNumberToString( BOX_BXN, BOX_BXN_MaxParameterSize, BOX_BXN.ToString().Length );
+			payload += C1Packet.ConvertNumberToString( BOX_BXN, BOX_BXN_MaxParameterSize, BOX_BXN.ToString().Length );
 												//Block Number
-			payload += DorbeMex.C1Packet.ConvertNumberToString( BOX_BN, BOX_BN_MaxParameterSize, BOX_BN.ToString().Length );
+			payload += C1Packet.ConvertNumberToString( BOX_BN, BOX_BN_MaxParameterSize, BOX_BN.ToString().Length );
 												//Parameter Number
-			payload += DorbeMex.C1Packet.ConvertNumberToString( BOX_PN, BOX_PN_MaxParameterSize, BOX_PN.ToString().Length );
+			payload += C1Packet.ConvertNumberToString( BOX_PN, BOX_PN_MaxParameterSize, BOX_PN.ToString().Length );
 												//Parameter Value Length
-			payload += DorbeMex.C1Packet.ConvertNumberToString( BOX_MSGL, BOX_MSGL_MaxParameterSize, BOX_MSGL.ToString().Length );
+			payload += C1Packet.ConvertNumberToString( BOX_MSGL, BOX_MSGL_MaxParameterSize, BOX_MSGL.ToString().Length );
 												//Parameter Value
 			payload += BOX_MSG;
 		}
@@ -775,13 +775,13 @@ namespace DorbeMex
 			// refuse its value.
 			int index = 0;
 												//Box Number
-			BOX_BXN = System.Convert.ToSingle(DorbeMex.C1Packet.ConvertStringToNumber( payload, ref index, BOX_BXN_MaxParameterSize ));
+			BOX_BXN = System.Convert.ToSingle(C1Packet.ConvertStringToNumber( payload, ref index, BOX_BXN_MaxParameterSize ));
 												//Block Number
-			BOX_BN = System.Convert.ToSingle(DorbeMex.C1Packet.ConvertStringToNumber( payload, ref index, BOX_BN_MaxParameterSize ));
+			BOX_BN = System.Convert.ToSingle(C1Packet.ConvertStringToNumber( payload, ref index, BOX_BN_MaxParameterSize ));
 												//Parameter Number
-			BOX_PN = System.Convert.ToSingle(DorbeMex.C1Packet.ConvertStringToNumber( payload, ref index, BOX_PN_MaxParameterSize ));
+			BOX_PN = System.Convert.ToSingle(C1Packet.ConvertStringToNumber( payload, ref index, BOX_PN_MaxParameterSize ));
 												//Parameter Value Length
-			BOX_MSGL = System.Convert.ToSingle(DorbeMex.C1Packet.ConvertStringToNumber( payload, ref index, BOX_MSGL_MaxParameterSize ));
+			BOX_MSGL = System.Convert.ToSingle(C1Packet.ConvertStringToNumber( payload, ref index, BOX_MSGL_MaxParameterSize ));
 												//Parameter Value
 			BOX_MSG = payload.Substring(index);	
 		}

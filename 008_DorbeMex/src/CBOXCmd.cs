@@ -130,13 +130,13 @@ namespace DorbeMex
 		/// Returns the protocol packet data portion of the object
 		/// </summary>
 		/// <returns>The packet containing the object data</returns>
-		public virtual DorbeMex.C1Packet.SPacket GetPacketData()
+		public virtual C1Packet.SPacket GetPacketData()
 		{
-			DorbeMex.C1Packet.SPacket packet;
+			C1Packet.SPacket packet;
 			// Packet type 7 wraps the box's type 14 payload. SetPacketData and
 			// GetEPACommandTypeString use the same 7.
-			DorbeMex.C1Packet.InitPacket( out packet, 7, 1);
-			DorbeMex.C1Packet.SPayload payload;
+			C1Packet.InitPacket( out packet, 7, 1);
+			C1Packet.SPayload payload;
 
 			BOX.GetPayloadData( out payload );
 			uint offset = 0;
@@ -145,10 +145,10 @@ namespace DorbeMex
 			uint totalSize = payload.Header.PayloadLength;
 			packet.Payload.Payload = new byte[totalSize];
 
-			DorbeMex.C1Packet.PayloadToByteArray( payload ).CopyTo( packet.Payload.Payload, offset );
+			C1Packet.PayloadToByteArray( payload ).CopyTo( packet.Payload.Payload, offset );
 			offset += payload.Header.PayloadLength;
 
-			DorbeMex.C1Packet.CalculatePacketLength( ref packet );
+			C1Packet.CalculatePacketLength( ref packet );
 			return packet;
 		}
 
@@ -157,7 +157,7 @@ namespace DorbeMex
 		/// </summary>
 		/// <param name="packet">The input packet to be loaded from</param>
 		/// <returns>True if the object was loaded from the packet, false otherwise</returns>
-		public virtual bool SetPacketData( DorbeMex.C1Packet.SPacket packet )
+		public virtual bool SetPacketData( C1Packet.SPacket packet )
 		{
 			bool returnValue = true;
 
@@ -167,7 +167,7 @@ namespace DorbeMex
 				{
 					uint offset = 0;
 					// The nested payload is read from the start of the packet data.
-					DorbeMex.C1Packet.SPayload payload = DorbeMex.C1Packet.ByteArrayToPayload( packet.Payload.Payload, ref offset );
+					C1Packet.SPayload payload = C1Packet.ByteArrayToPayload( packet.Payload.Payload, ref offset );
 					// isCopy is left false, so the ID carried in the packet replaces the box's ID.
 					BOX.SetPayloadData( payload );
 				}

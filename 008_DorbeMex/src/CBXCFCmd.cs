@@ -5,8 +5,7 @@ using System.ComponentModel;
 namespace DorbeMex
 {
 	/// <summary>
-	/// A command that carries one CBXCF, giving it packet type 30 and the set-parameter operation
-	/// code.
+	/// A command that carries one CBXCF, giving it packet type 30 and command type 30.
 	/// </summary>
 	public class CBXCFCmd : IBXCFCmd, INotifyPropertyChanged
 	{		
@@ -109,7 +108,7 @@ namespace DorbeMex
 		}
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
-			commandType = ((int)(OperationCodes.SOLRORA_SET_PARAMETER)).ToString();
+			commandType = 30.ToString();
 		}
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)
 		{

@@ -575,7 +575,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)C1Packet.EPayloadType.DEFAULTCMD_COMMANDS_DEFAULTCMD, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DEFAULTCMD, (UInt16)1);
 
 			try
 			{
@@ -587,9 +587,9 @@ namespace DorbeMex
                 byte[] byteArray;
                 // Each field takes 4 bytes. For example, a string payload of length 10 gives 4 + 4
                 // + 10 + 4 = 22 bytes.
-                UInt32 payloadDataLength = ((2 * (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE) +  // BXN,MSGL
+                UInt32 payloadDataLength = ((2 * (UInt32)4) +  // BXN,MSGL
                                             (UInt32)DEFAULTCMD_MSGPayload.Header.PayloadLength)
-                                            + (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;         // ID
+                                            + (UInt32)4;         // ID
 
 				// Create byte array to hold all parameters payloads
 				payload.Payload = new byte[payloadDataLength];
@@ -598,13 +598,13 @@ namespace DorbeMex
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.DEFAULTCMD_BXN);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE; // All integers and floats will use 4 bytes
+                Offset += (UInt32)4; // All integers and floats will use 4 bytes
 
                 //Add DEFAULTCMD_MSGL to payload
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.DEFAULTCMD_MSGL);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE; // All integers and floats will use 4 bytes
+                Offset += (UInt32)4; // All integers and floats will use 4 bytes
                                 
                 //Add DEFAULTCMD_MSG to payload
                 C1Packet.PayloadToByteArray(DEFAULTCMD_MSGPayload).CopyTo(payload.Payload, Offset);
@@ -614,7 +614,7 @@ namespace DorbeMex
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.ID);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+                Offset += (UInt32)4;
 	
                 // Calculate length of payload and return it as method output
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -632,7 +632,7 @@ namespace DorbeMex
 		{
 			bool Result = true;
 
-			if(payload.Header.PayloadType == (UInt16)C1Packet.EPayloadType.DEFAULTCMD_COMMANDS_DEFAULTCMD)
+			if(payload.Header.PayloadType == (UInt16)Constants.EDataType.DEFAULTCMD)
 			{
 				try
 				{
@@ -641,10 +641,10 @@ namespace DorbeMex
                     // BXN and MSGL are assigned whether or not isCopy is set. Only the ID depends
                     // on it.
                     DEFAULTCMD_BXN = BitConverter.ToSingle(payload.Payload, (int)Offset);
-                    Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+                    Offset += (UInt32)4;
 
                     DEFAULTCMD_MSGL = BitConverter.ToSingle(payload.Payload, (int)Offset);
-                    Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+                    Offset += (UInt32)4;
 
                     // Take remaining data and extract DEFAULTCMD_MSG payload
                     C1Packet.SPayload DEFAULTCMD_MSGPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref Offset);
@@ -660,7 +660,7 @@ namespace DorbeMex
 					    // because its offset depends on the message length.
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+					Offset += (UInt32)4;
 
 				}
 				catch
@@ -679,7 +679,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(ref string configString)
         {
             string configBeginning = string.Format("{0},{1},",
-                                                (UInt16)Enums.EPAConfigBlock.DefaultCmd,
+                                                Constants.DEFAULTCMD_BlockNumber,
                                                 this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -690,25 +690,25 @@ namespace DorbeMex
             // subBlock,parameter,value". Float values are formatted with the current culture.
             configString += string.Format ("{0}{1},{2},{3}\r\n",
                     configBeginning,
-                    (UInt16)Enums.EPASubBlockDefaultCmd.Bxn,
-                    (UInt16)Enums.EPAConfigParameterNumber.Zero,
+                    Constants.DEFAULTCMD_BlockNumber,
+                    Constants.DEFAULTCMD_BXN_ParameterNumber,
                     DEFAULTCMD_BXN);
               configString += string.Format ("{0}{1},{2},{3}\r\n",
                     configBeginning,
-                    (UInt16)Enums.EPASubBlockDefaultCmd.Bxn,
-                    (UInt16)Enums.EPAConfigParameterNumber.One,
+                    Constants.DEFAULTCMD_BlockNumber,
+                    Constants.DEFAULTCMD_MSGL_ParameterNumber,
                     DEFAULTCMD_MSGL);
               configString += string.Format ("{0}{1},{2},{3}\r\n",
                     configBeginning,
-                    (UInt16)Enums.EPASubBlockDefaultCmd.Bxn,
-                    (UInt16)Enums.EPAConfigParameterNumber.Two,
+                    Constants.DEFAULTCMD_BlockNumber,
+                    Constants.DEFAULTCMD_MSG_ParameterNumber,
                     DEFAULTCMD_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
         {
             configString = string.Format("{0},{1}",
-                        (UInt16)Enums.EPAConfigBlock.DefaultCmd,
+                        Constants.DEFAULTCMD_BlockNumber,
                         this.ID);
 		}
 
@@ -722,18 +722,18 @@ namespace DorbeMex
             
             // The parameter numbers Zero, One and Two select BXN, MSGL and MSG. Any other
             // sub-block or parameter leaves macrostring unchanged.
-            if ((Enums.EPASubBlockDefaultCmd)subBlockNumber == Enums.EPASubBlockDefaultCmd.Bxn)
+            if (subBlockNumber == Constants.DEFAULTCMD_BlockNumber)
             {
-                switch ((Enums.EPAConfigParameterNumber)parameterNumber)
+                switch (parameterNumber)
                 {
-                    case Enums.EPAConfigParameterNumber.Zero:
+                    case Constants.DEFAULTCMD_BXN_ParameterNumber:
                         // The result replaces macrostring as "prefix,value".
                         macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_BXN);
                         break;
-                    case Enums.EPAConfigParameterNumber.One:
+                    case Constants.DEFAULTCMD_MSGL_ParameterNumber:
                         macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_MSGL);
                         break;
-                    case Enums.EPAConfigParameterNumber.Two:
+                    case Constants.DEFAULTCMD_MSG_ParameterNumber:
                         macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_MSG);
                         break;
                     default:

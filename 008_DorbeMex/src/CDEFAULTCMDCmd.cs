@@ -92,7 +92,7 @@ namespace DorbeMex
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket Packet;
-            C1Packet.InitPacket(out Packet, (UInt16)C1Packet.ECommandType.DEFAULTCMD_COMMANDS, 1);
+            C1Packet.InitPacket(out Packet, (UInt16)Constants.EPayloadType.DEFAULTCMDCmd, 1);
 
             C1Packet.SPayload defaultCmdPayload;
             _DEFAULTCMD.GetPayloadData(out defaultCmdPayload);  // Get payload data
@@ -122,7 +122,7 @@ namespace DorbeMex
 			
 			// The packet's payload type is compared with the command type, not with a payload
 			// type.
-			if(packet.Payload.Header.PayloadType == (UInt16)C1Packet.ECommandType.DEFAULTCMD_COMMANDS)
+			if(packet.Payload.Header.PayloadType == (UInt16)Constants.EPayloadType.DEFAULTCMDCmd)
 			{
 				try
 				{
@@ -151,7 +151,7 @@ namespace DorbeMex
         // Method Get this command's type
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((UInt16)C1Packet.ECommandType.DEFAULTCMD_COMMANDS).ToString();
+            commandType = ((UInt16)Constants.EPayloadType.DEFAULTCMDCmd).ToString();
         }
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)

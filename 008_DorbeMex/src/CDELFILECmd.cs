@@ -137,7 +137,7 @@ namespace DorbeMex
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((UInt16)PayloadType.DELFILE).ToString();
+            commandType = ((UInt16)Constants.EPayloadType.DELFILECmd).ToString();
         }
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)
         {

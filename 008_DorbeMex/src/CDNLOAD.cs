@@ -206,7 +206,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool ret = true;
-			C1Packet.InitPayload(out payload, (ushort)See.EPA_MESSAGE_TYPES.DNLOAD, (byte)0x01);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DNLOAD, (byte)0x01);
 			try
 			{
 				C1Packet.SPayload statusMessagePayload = C1Packet.CreateStringPayload(_DNLOAD.DNLOAD_MSG, 0);
@@ -245,7 +245,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool ret = true;
-			if(payload.Header.PayloadType == (ushort)See.EPA_MESSAGE_TYPES.DNLOAD)
+			if(payload.Header.PayloadType == (ushort)Constants.EDataType.DNLOAD)
 			{
 				try
 				{

@@ -66,7 +66,7 @@ namespace DorbeMex
 		{
 			C1Packet.SPacket packet;
 			C1Packet.SPayload payload;
-			C1Packet.InitPacket(out packet, (ushort)See.EPA_MESSAGE_TYPES.DNLOAD_CMD, (byte)0x01);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DNLOADCmd, (byte)0x01);
 			DNLOAD.GetPayloadData(out payload);
 			uint uIndex = (uint)0;
 			// The packet payload holds exactly the nested message payload and nothing else.
@@ -83,7 +83,7 @@ namespace DorbeMex
 		public virtual bool SetPacketData(C1Packet.SPacket packet)
 		{
 			bool ret = true;
-			if (packet.Payload.Header.PayloadType == (ushort)See.EPA_MESSAGE_TYPES.DNLOAD_CMD)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DNLOADCmd)
 			{
 				try
 				{
@@ -105,7 +105,7 @@ namespace DorbeMex
 		}
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
-			commandType = ((ushort)See.EPA_MESSAGE_TYPES.DNLOAD_CMD).ToString();
+			commandType = ((ushort)Constants.EPayloadType.DNLOADCmd).ToString();
 		}
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)
 		{

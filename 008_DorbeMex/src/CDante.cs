@@ -233,7 +233,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)C1Packet.EPayloadType.DANTE_COMMANDS_DANTE, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.Dante, (UInt16)1);
 
 			try
 			{
@@ -243,7 +243,7 @@ namespace DorbeMex
 				UInt32 Offset = 0;
 
 				// Create byte array to hold all parameters payloads
-				UInt32 payloadDataLength = (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE + 
+				UInt32 payloadDataLength = (UInt32)4 + 
 										DANTELEVELpayload.Header.PayloadLength;
 				payload.Payload = new byte[payloadDataLength];
 				byte[] byteArray;
@@ -252,7 +252,7 @@ namespace DorbeMex
 				// Convert value to byte array
 				byteArray = System.BitConverter.GetBytes(this._Dante.ID);
 				byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-				Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+				Offset += (UInt32)4;
 
 				//Add DANTELEVEL to payload
 				C1Packet.PayloadToByteArray(DANTELEVELpayload).CopyTo(payload.Payload, Offset);
@@ -275,7 +275,7 @@ namespace DorbeMex
 			bool Result = true;
 
 			// A payload of any other type is rejected without changing any value.
-			if(payload.Header.PayloadType == (UInt16)C1Packet.EPayloadType.DANTE_COMMANDS_DANTE)
+			if(payload.Header.PayloadType == (UInt16)Constants.EDataType.Dante)
 			{
 				try
 				{
@@ -288,7 +288,7 @@ namespace DorbeMex
 					    // returns true.
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+					Offset += (UInt32)4;
 
 					// Take remaining data and extract DANTELEVEL payload
 					C1Packet.SPayload DANTELEVELPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref Offset);
@@ -315,7 +315,7 @@ namespace DorbeMex
             // This builds the prefix "block,ID,". Both overloads it is passed to are virtual and
             // empty here, so configString changes only if a subclass overrides them.
             string configBeginning = string.Format("{0},{1},",
-                                                (UInt16)Enums.EPAConfigBlock.Dante,
+                                                Constants.Dante_BlockNumber,
                                                 this.ID);
             GetEPAConfigString(configBeginning, ref configString);
 
@@ -331,7 +331,7 @@ namespace DorbeMex
         {
             // This overwrites configString rather than appending to it.
             configString = string.Format("{0},{1}",
-                        (UInt16)Enums.EPAConfigBlock.Dante,
+                        Constants.Dante_BlockNumber,
                         this.ID);
 		}
 
@@ -345,12 +345,12 @@ namespace DorbeMex
 											parameterNumber);
 			
             
-            if ((Enums.EPAConfigBlock)subBlockNumber == Enums.EPAConfigBlock.Dante)
+            if (subBlockNumber == Constants.Dante_BlockNumber)
             {
                 // No macros for subBlockNumber from Dante
             }
 
-			if ((Enums.EPAConfigBlock)subBlockNumber == Enums.EPAConfigBlock.Level)
+			if (subBlockNumber == Constants.DanteLEVEL_BlockNumber)
             {
 				_DanteLEVEL.GetEPAMacroString(macroBeginning, subBlockNumber, parameterNumber, ref macrostring);
 			}

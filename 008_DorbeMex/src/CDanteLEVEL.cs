@@ -202,7 +202,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)C1Packet.EPayloadType.DANTELEVEL_COMMANDS_DANTELEVEL, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DanteLEVEL, (UInt16)1);
 
 			try
 			{
@@ -218,7 +218,7 @@ namespace DorbeMex
 				// Convert value to byte array
 				byteArray = System.BitConverter.GetBytes(this._DanteLEVEL.ID);
 				byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-				Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+				Offset += (UInt32)4;
 	
 				// Calculate length of payload and return it as method output
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -237,7 +237,7 @@ namespace DorbeMex
 			bool Result = true;
 
 			// A payload of any other type returns false without touching the ID.
-			if(payload.Header.PayloadType == (UInt16)C1Packet.EPayloadType.DANTELEVEL_COMMANDS_DANTELEVEL)
+			if(payload.Header.PayloadType == (UInt16)Constants.EDataType.DanteLEVEL)
 			{
 				try
 				{
@@ -248,7 +248,7 @@ namespace DorbeMex
 					{
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)C1Packet.EPayloadProperty.INT_PARAMETER_PAYLOAD_SIZE;
+					Offset += (UInt32)4;
 
 				}
 				catch
@@ -269,7 +269,7 @@ namespace DorbeMex
             // The Level block number plus the ID form the prefix. The overload it is passed to is
             // empty unless overridden.
             string configBeginning = string.Format("{0},{1},",
-                                                (UInt16)Enums.EPAConfigBlock.Level,
+                                                Constants.DanteLEVEL_BlockNumber,
                                                 this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -282,7 +282,7 @@ namespace DorbeMex
         {
             // This overwrites configString with "block,ID".
             configString = string.Format("{0},{1}",
-                        (UInt16)Enums.EPAConfigBlock.Level,
+                        Constants.DanteLEVEL_BlockNumber,
                         this.ID);
 		}
 

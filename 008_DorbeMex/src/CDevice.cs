@@ -243,22 +243,22 @@ namespace DorbeMex
         /// Builds this device's path from the parent nodes plus one DEVICE node carrying ObjectID.
         /// The given array is copied, not changed. With addNode false, nothing happens.
         /// </summary>
-        public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
+        public virtual void SetLocationNodes(RmrProtocol.CIDNode[] nodes, bool addNode = true)
         {
             if (addNode)
             {
-                CIDNode node = new CIDNode();
+                RmrProtocol.CIDNode node = new RmrProtocol.CIDNode();
 
                 //------------------------------------------------------------------------------
                 // SET OBJECT ID AND TYPE
                 //------------------------------------------------------------------------------
                 node.ObjectID = ObjectID;
-                node.Type = (UInt16)ObjectType.DEVICE;
+                node.Type = (UInt16)Constants.EObjects.Device;
 
                 //------------------------------------------------------------------------------
                 // ADD NODE AND INCREASE COUNT
                 //------------------------------------------------------------------------------
-                CIDNode[] idNodeArray = new CIDNode[nodes.Length + 1];
+                RmrProtocol.CIDNode[] idNodeArray = new RmrProtocol.CIDNode[nodes.Length + 1];
 
                 //------------------------------------------------------------------------------
                 // ADD EXISTING NODES

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using LotControlScheduling;
-using RoomXmlViewer;
 
 namespace DorbeMex
 {

@@ -581,7 +581,7 @@ namespace DorbeMex
             bool returnValue = true;
 
             // Clear out payload data
-            C1Packet.InitPayload(out payload, (byte)C1Packet.PayloadType.EPR, (byte)1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.EPR, (byte)1);
 
             try
             {
@@ -637,7 +637,7 @@ namespace DorbeMex
             bool returnValue = true;
 
             // A payload of any other type changes nothing and returns false.
-            if (payload.Header.PayloadType == (byte)C1Packet.PayloadType.EPR)
+            if (payload.Header.PayloadType == (byte)Constants.EDataType.EPR)
             {
                 try
                 {

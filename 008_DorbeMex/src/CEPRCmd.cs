@@ -74,7 +74,7 @@ namespace DorbeMex
         {
             C1Packet.SPacket packet;
             // The packet is initialized as type EPRCmd, version 1.
-            C1Packet.InitPacket(out packet, (byte)C1Packet.PacketType.EPRCmd, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.EPRCmd, (byte)1);
 
             C1Packet.SPayload payload;
             _EPR.GetPayloadData(out payload);
@@ -92,7 +92,7 @@ namespace DorbeMex
         {
             bool returnValue = true;
 
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.PacketType.EPRCmd)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.EPRCmd)
             {
                 try
                 {
@@ -118,7 +118,7 @@ namespace DorbeMex
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((int)C1Packet.PacketType.EPRCmd).ToString();
+            commandType = ((int)Constants.EPayloadType.EPRCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

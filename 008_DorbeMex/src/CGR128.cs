@@ -113,10 +113,10 @@ namespace DorbeMex
 		{
 			/// Set the location ID of the device to this root device and
 			/// pass the location nodes on to the object if it is a device.
-			CIDNode idNode = new CIDNode();
+			RmrProtocol.CIDNode idNode = new RmrProtocol.CIDNode();
             idNode.ObjectID = _Device.ObjectID;
 			idNode.Type = GR128PropertyType;
-			CIDNode[] idNodes = new CIDNode[1];
+			RmrProtocol.CIDNode[] idNodes = new RmrProtocol.CIDNode[1];
 			idNodes[0] = idNode;
 			_Device.LocationID.VersionNumber = 1;
 			_Device.LocationID.Count = 1;

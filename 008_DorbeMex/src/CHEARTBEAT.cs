@@ -265,7 +265,7 @@ namespace DorbeMex {
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload) {
 			bool Result = true;
 
-			C1Packet.InitPayload(out payload, C1Packet.EPayload32Types.PAYLOAD_HEARTBEAT, C1Packet.EDataCh.DATACH_NONE);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.HEARTBEAT, 1);
 			try {
 				C1Packet.SPayload tempPayLoad = C1Packet.CreateStringPayload(_HEARTBEAT.HEARTBEAT_MSG, 0);
 
@@ -301,7 +301,7 @@ namespace DorbeMex {
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
 			bool Result = true;
 
-			if(payload.Header.PayloadType == (byte)C1Packet.EPayload32Types.PAYLOAD_HEARTBEAT) {
+			if(payload.Header.PayloadType == (byte)Constants.EDataType.HEARTBEAT) {
 				try {
 					uint i = 0;
 					HEARTBEAT_BXN = BitConverter.ToSingle(payload.Payload, (int)i);
@@ -331,7 +331,7 @@ namespace DorbeMex {
 		/// configString first. ID itself is not emitted as a parameter.
 		/// </summary>
 		public virtual void GetEPAConfigString(ref string configString) {
-			string configBeginning = string.Format("{0},{1},", (ushort)EObjectType.OT_HEARTBEAT, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.HEARTBEAT_BlockNumber, ID);
 
 			this.GetEPAConfigString(configBeginning, ref configString);
 		}
@@ -345,7 +345,7 @@ namespace DorbeMex {
 
 		public virtual void GetEPAGroupConfigString(ref string configString) {
 			// Overwrites configString rather than appending, unlike GetEPAConfigString.
-			configString = string.Format("{0},{1}", (ushort)EObjectType.OT_HEARTBEAT, ID);
+			configString = string.Format("{0},{1}", Constants.HEARTBEAT_BlockNumber, ID);
 		}
 
 		/// <summary>

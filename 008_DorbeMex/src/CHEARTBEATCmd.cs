@@ -60,7 +60,7 @@ namespace DorbeMex {
 		public virtual C1Packet.SPacket GetPacketData() {
 			C1Packet.SPacket Packet;
 
-			C1Packet.InitPacket(out Packet, C1Packet.EPayloadMedTypes.PAYLOAD_MED_ASCII, C1Packet.EDataCh.DATACH_NONE);
+			C1Packet.InitPacket(out Packet, (ushort)Constants.EPayloadType.HEARTBEATCmd, 1);
 			C1Packet.SPayload Payload;
 			_HEARTBEAT.GetPayloadData(out Payload);
 			uint i = 0;
@@ -81,7 +81,7 @@ namespace DorbeMex {
 		public virtual bool SetPacketData(C1Packet.SPacket packet) {
 			bool Result = true;
 
-			if(packet.Payload.Header.PayloadType == (byte)C1Packet.EPayloadMedTypes.PAYLOAD_MED_ASCII) {
+			if(packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.HEARTBEATCmd) {
 				try {
 					uint i = 0;
 					C1Packet.SPayload Payload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref i);
@@ -97,7 +97,7 @@ namespace DorbeMex {
 		}
 
 		public virtual void GetEPACommandTypeString(ref string commandType) {
-			commandType = ((byte)C1Packet.EPayloadMedTypes.PAYLOAD_MED_ASCII).ToString();
+			commandType = ((byte)Constants.EPayloadType.HEARTBEATCmd).ToString();
 		}
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength) {

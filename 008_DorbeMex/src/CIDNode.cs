@@ -151,7 +151,7 @@ namespace DorbeMex {
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload) {
 			bool Result = true;
 
-			C1Packet.InitPayload(out payload, C1Packet.EPayload32Types.PAYLOAD_IDNODE, C1Packet.EDataCh.DATACH_NONE);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.IDNode, 1);
 			try {
 
 				uint i = 0;
@@ -178,7 +178,7 @@ namespace DorbeMex {
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
 			bool Result = true;
 
-			if(payload.Header.PayloadType == (byte)C1Packet.EPayload32Types.PAYLOAD_IDNODE) {
+			if(payload.Header.PayloadType == (byte)Constants.EDataType.IDNode) {
 				try {
 					uint i = 0;
 					// An ObjectID above 4294967040 is rejected by the setter, so the previous

@@ -547,7 +547,7 @@ namespace DorbeMex
             C1Packet.SPayload pay;
             // Initialised before the try, so the out parameter is assigned even when serialising
             // fails.
-            C1Packet.InitPayload(out payload, C1Packet.PayloadType.CLRMATRIX,1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.CLRMATRIX,1);
 
             try
             {
@@ -583,7 +583,7 @@ namespace DorbeMex
         {
             bool success = true;
             // Any other payload type leaves every value untouched and returns false.
-            if (payload.Header.PayloadType == C1Packet.PayloadType.CLRMATRIX)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.CLRMATRIX)
             {
                 try
                 {

@@ -99,7 +99,7 @@ namespace DorbeMex
         {
             C1Packet.SPacket packet;
 		    C1Packet.SPayload payload;
-		    C1Packet.InitPacket(out packet, C1Packet.PacketCommandType.GenericCommand, 0x1);
+		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.CLRMATRIXCmd, 0x1);
 			
 			// The whole serialised inner payload becomes the packet's payload.
 			_CLRMATRIX.GetPayloadData(out payload);
@@ -120,7 +120,7 @@ namespace DorbeMex
             bool success = true;
             // Only the outer packet type is checked here. SetPayloadData checks the inner payload
             // type.
-            if (packet.Payload.Header.PayloadType == C1Packet.PayloadType.GenericCommand)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.CLRMATRIXCmd)
             {
                 try
                 {
@@ -144,7 +144,7 @@ namespace DorbeMex
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
             // Sent as the enum's numeric value.
-            commandType = ((int)(C1Packet.PacketCommandType.GenericCommand)).ToString();
+            commandType = ((int)(Constants.EPayloadType.CLRMATRIXCmd)).ToString();
         }
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)

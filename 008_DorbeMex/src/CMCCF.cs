@@ -153,7 +153,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool success = true;
-			C1Packet.InitPayload(out payload, (byte)C1Packet.EPayloadType.MCCF);
+			C1Packet.InitPayload(out payload, (byte)Constants.EDataType.MCCF);
 			try
 			{
 				C1Packet.SPayload pMCCF_MSG = C1Packet.CreateStringPayload(_MCCF.MCCF_MSG, 0);
@@ -187,7 +187,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool success = true;
-			if (payload.Header.PayloadType == (byte)C1Packet.EPayloadType.MCCF)
+			if (payload.Header.PayloadType == (byte)Constants.EDataType.MCCF)
 			{
 				try
 				{
@@ -224,7 +224,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// I didn't do subItems because I didn't want to append the sub item number some of the time.
-			string configBeginning = string.Format("{0},{1},", (UInt16)EPortInfo.EPortIDs.MCCF, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MCCF_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
@@ -233,13 +233,13 @@ namespace DorbeMex
 			// Both lines use the CFNAMELEN sub-block: parameter 0 carries the length and parameter
 			// 1 carries the name. Each line is "<port>,<id>,<subblock>,<param>,<value>" ending in
 			// CRLF.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EPortInfo.MCCFSubBlocks.CFNAMELEN, (UInt16)0, MCCF_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EPortInfo.MCCFSubBlocks.CFNAMELEN, (UInt16)1, MCCF_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, (UInt16)0, MCCF_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, (UInt16)1, MCCF_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)EPortInfo.EPortIDs.MCCF, ID);
+			configString = string.Format("{0},{1}", Constants.MCCF_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -247,7 +247,7 @@ namespace DorbeMex
 			string configBeginning = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 			// Only CFNAMELEN with parameter 0 or 1 sets macrostring. Any other input leaves it
 			// unchanged.
-			if (subBlockNumber == (UInt32)EPortInfo.MCCFSubBlocks.CFNAMELEN)
+			if (subBlockNumber == Constants.MCCF_BlockNumber)
 			{
 				switch (parameterNumber)
 				{

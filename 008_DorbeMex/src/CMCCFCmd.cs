@@ -122,7 +122,7 @@ namespace DorbeMex
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, (byte)C1Packet.EPayloadType.MCCF_CMD);
+			C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.MCCFCmd);
 
 			C1Packet.SPayload pMCCF;
 			_MCCF.GetPayloadData(out pMCCF);
@@ -150,7 +150,7 @@ namespace DorbeMex
 		{
 			bool success = true;
 
-			if (packet.Payload.Header.PayloadType == (byte)C1Packet.EPayloadType.MCCF_CMD)
+			if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.MCCFCmd)
 			{
 				try
 				{
@@ -180,7 +180,7 @@ namespace DorbeMex
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
 			// The command type is the numeric value of MCCF_CMD written as decimal text.
-			commandType = ((byte)C1Packet.EPayloadType.MCCF_CMD).ToString();
+			commandType = ((byte)Constants.EPayloadType.MCCFCmd).ToString();
 		}
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)

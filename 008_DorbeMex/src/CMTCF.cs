@@ -392,7 +392,7 @@ namespace DorbeMex
         {
             bool eql = true;
             // The outer payload is typed String, and SetPayloadData rejects any other type.
-            C1Packet.InitPayload(out payload, C1Packet.PayloadType.String, C1Packet.NumberFormat.Unsigned);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MTCF, 1);
 
             try
             {
@@ -433,7 +433,7 @@ namespace DorbeMex
             bool eql = true;
         
             // A payload of another type returns false and changes nothing.
-            if (payload.Header.PayloadType == (byte)C1Packet.PayloadType.String)
+            if (payload.Header.PayloadType == (byte)Constants.EDataType.MTCF)
             {
                 try
                 {

@@ -79,7 +79,7 @@ namespace DorbeMex
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, C1Packet.PacketType.Command, C1Packet.PacketFormat.String);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.MTCFCmd, 1);
             C1Packet.SPayload payload;
             _MTCF.GetPayloadData(out payload);
             uint payloadIndex = 0;
@@ -100,7 +100,7 @@ namespace DorbeMex
         {
             bool eql = true;
 
-            if (packet.Payload.Header.PayloadType == (byte)C1Packet.PacketType.Command)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.MTCFCmd)
             {
                 try
                 {
@@ -125,7 +125,7 @@ namespace DorbeMex
         #region GetEPACommandTypeString Helpers
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((byte)C1Packet.PacketType.Command).ToString();
+            commandType = ((byte)Constants.EPayloadType.MTCFCmd).ToString();
         }
         #endregion GetEPACommandTypeString Helpers
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using C1Data;
-using CViewModels;
 
 namespace DorbeMex {
 //*****************************************************************************
@@ -335,7 +333,7 @@ namespace DorbeMex {
 			bool isConversionOK = true;
 			// Initialised before the try so the out parameter is assigned even when conversion
 			// fails.
-			C1Packet.InitPayload (out payload, (Byte)(EType.eEPAConfig), 1);
+			C1Packet.InitPayload (out payload, (Byte)(Constants.EDataType.MTX), 1);
 			try {
 				// Built first because its length sizes the whole buffer.
 				C1Packet.SPayload payloadMTX_MSG = C1Packet.CreateStringPayload(_MTX.MTX_MSG, 0);
@@ -380,7 +378,7 @@ namespace DorbeMex {
 	   public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
 		    bool isConversionOK = true;
 		    // A payload of any other type is rejected without touching the fields.
-		    if (payload.Header.PayloadType == (Byte)(EType.eEPAConfig)) {
+		    if (payload.Header.PayloadType == (Byte)(Constants.EDataType.MTX)) {
 				try {
 					UInt32 payloadIndex = 0;
 					this.MTX_EPTI = BitConverter.ToSingle(payload.Payload, (int)payloadIndex);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using C1Data;
-using CViewModels;
 
 namespace DorbeMex {
 //*****************************************************************************
@@ -54,7 +52,7 @@ namespace DorbeMex {
 	   /// </summary>
 	   public virtual C1Packet.SPacket GetPacketData() {
 		   C1Packet.SPacket packet;
-		   C1Packet.InitPacket (out packet, (Byte)(C1Packet.EPacketType.eRoomReqCmd), 1);
+		   C1Packet.InitPacket (out packet, (Byte)(Constants.EPayloadType.MTXCmd), 1);
 		   C1Packet.SPayload payload;
 		   MTX.GetPayloadData(out payload);
 		   UInt32 payloadIndex = 0;
@@ -71,7 +69,7 @@ namespace DorbeMex {
 	   /// </summary>
 	   public virtual bool SetPacketData(C1Packet.SPacket packet) {
 		    bool isConversionOK = true;
-		    if (packet.Payload.Header.PayloadType == (Byte)(C1Packet.EPacketType.eRoomReqCmd)) {
+		    if (packet.Payload.Header.PayloadType == (Byte)(Constants.EPayloadType.MTXCmd)) {
 				try {
 					UInt32 payloadIndex = 0;
 					C1Packet.SPayload payload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref payloadIndex);
@@ -90,7 +88,7 @@ namespace DorbeMex {
 		#region Conversion Software Protocol EPA
 
 		public virtual void GetEPACommandTypeString(ref string commandType) {
-			commandType = C1Packet.EPacketType.eRoomReqCmd.ToString();
+			commandType = ((Byte)Constants.EPayloadType.MTXCmd).ToString();
 		}
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength) {

@@ -256,7 +256,7 @@ namespace DorbeMex
 
 			// Initialised before the try, so the out parameter is assigned even when building the
 			// body fails.
-			C1Packet.InitPayload(out payload, (byte)C1Packet.PayloadTypes.MicrophoneFILTER_1, 1);
+			C1Packet.InitPayload(out payload, (byte)Constants.EDataType.MicrophoneFILTER_1, 1);
 
 			// Any exception in here makes the method return false, with payload left partly
 			// filled.
@@ -299,7 +299,7 @@ namespace DorbeMex
 		{
 			bool success = true;
 
-			if (payload.Header.PayloadType == (byte)C1Packet.PayloadTypes.MicrophoneFILTER_1)
+			if (payload.Header.PayloadType == (byte)Constants.EDataType.MicrophoneFILTER_1)
 			{
 				try
 				{

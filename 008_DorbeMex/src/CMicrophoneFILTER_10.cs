@@ -111,7 +111,7 @@ namespace DorbeMex
 		{
 			bool success = true;
 
-			C1Packet.InitPayload(out payload, (byte)C1Packet.PayloadTypes.MicrophoneFILTER_10, 1);
+			C1Packet.InitPayload(out payload, (byte)Constants.EDataType.MicrophoneFILTER_10, 1);
 
 			try
 			{
@@ -138,7 +138,7 @@ namespace DorbeMex
 			bool success = true;
 
 			// Any other payload type returns false without touching ID.
-			if (payload.Header.PayloadType == (byte)C1Packet.PayloadTypes.MicrophoneFILTER_10)
+			if (payload.Header.PayloadType == (byte)Constants.EDataType.MicrophoneFILTER_10)
 			{
 				try
 				{

@@ -199,7 +199,7 @@ namespace DorbeMex
 			UInt32 payload_length;
 
 			// Runs before the try, so the payload is typed even when false is returned.
-			C1Packet.InitPayload(out payload, C1Packet.ePayloadType.PAYLOAD_OUTPUTLINEFILTER_16, C1Packet.ePayloadTransaction.WRITE);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_16, 1);
 
 			try
 			{
@@ -228,7 +228,7 @@ namespace DorbeMex
 			bool result = true;
 
 			// Other payload types are refused and the ID is left unchanged.
-			if (payload.Header.PayloadType == (byte)C1Packet.ePayloadType.PAYLOAD_OUTPUTLINEFILTER_16)
+			if (payload.Header.PayloadType == (byte)Constants.EDataType.OutputLineFILTER_16)
 			{
 				try
 				{

@@ -139,7 +139,7 @@ namespace DorbeMex
 		{
 			Boolean result = true;
 			
-			C1Packet.InitPayload(out payload, (int)EppPayloadTypes.FILTER_18, 1);
+			C1Packet.InitPayload(out payload, (int)Constants.EDataType.OutputLineFILTER_18, 1);
 
 			try
 			{
@@ -167,7 +167,7 @@ namespace DorbeMex
 		{
 			Boolean result = true;
 			
-			if (payload.Header.PayloadType == (int)EppPayloadTypes.FILTER_18)
+			if (payload.Header.PayloadType == (int)Constants.EDataType.OutputLineFILTER_18)
 			{
 				try
 				{
@@ -197,7 +197,7 @@ namespace DorbeMex
         {
             // The trailing comma lets the overload append fields. ID 7 gives the TokenMsgRouterIN
             // code followed by ",7,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)EPADataTypes.TokenMsgRouterIN, ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_18_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -207,7 +207,7 @@ namespace DorbeMex
 
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)EPADataTypes.TokenMsgRouterIN, (UInt32)ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_18_BlockNumber, (UInt32)ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)

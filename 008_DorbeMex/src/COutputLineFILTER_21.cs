@@ -138,7 +138,7 @@ namespace DorbeMex
 		{
 			Boolean result = true;
 			
-			C1Packet.InitPayload(out payload, (int)EppPayloadTypes.FILTER_21, 1);
+			C1Packet.InitPayload(out payload, (int)Constants.EDataType.OutputLineFILTER_21, 1);
 
 			try
 			{
@@ -166,7 +166,7 @@ namespace DorbeMex
 		{
 			Boolean result = true;
 			
-			if (payload.Header.PayloadType == (int)EppPayloadTypes.FILTER_21)
+			if (payload.Header.PayloadType == (int)Constants.EDataType.OutputLineFILTER_21)
 			{
 				try
 				{
@@ -196,7 +196,7 @@ namespace DorbeMex
         {
             // The trailing comma lets the overload append fields. ID 7 gives the
             // SLFTokenMicrophone code followed by ",7,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)EPADataTypes.SLFTokenMicrophone, ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_21_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -206,7 +206,7 @@ namespace DorbeMex
 
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)EPADataTypes.SLFTokenMicrophone, (UInt32)ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_21_BlockNumber, (UInt32)ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)

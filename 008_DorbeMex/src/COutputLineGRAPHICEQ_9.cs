@@ -315,7 +315,7 @@ namespace DorbeMex
         {
             bool setPayloadData = true;
 
-            C1Packet.InitPayload(out payload, SolroraPayloadTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_9, 1);
 
             try
             {
@@ -351,7 +351,7 @@ namespace DorbeMex
         {
             bool setValues = true;
 
-            if (payload.Header.PayloadType == SolroraPayloadTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_9)
             {
                 try
                 {
@@ -388,7 +388,7 @@ namespace DorbeMex
         {
             string configBeginning;
 
-            configBeginning = String.Format("{0},{1},", (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9, ID);
+            configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_9_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -397,8 +397,8 @@ namespace DorbeMex
         {
             // String.Format uses the current culture, so the gain's decimal separator follows the
             // thread culture.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_GRAPHICEQ_9_ACTION, (byte)GRAPHICEQ_9_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_GRAPHICEQ_9_GAIN, (float)GRAPHICEQ_9_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_ACTION_ParameterNumber, (byte)GRAPHICEQ_9_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_GAIN_ParameterNumber, (float)GRAPHICEQ_9_GAIN);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9, ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_9_BlockNumber, ID);
         }
 
         /// <summary>
@@ -417,15 +417,15 @@ namespace DorbeMex
         {
             string s = String.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
-            if (subBlockNumber == (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_GRAPHICEQ_9)
+            if (subBlockNumber == Constants.OutputLineGRAPHICEQ_9_BlockNumber)
             {
                 switch (parameterNumber)
                 {
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_GRAPHICEQ_9_ACTION:
+                    case Constants.GRAPHICEQ_9_ACTION_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_9_ACTION);
                         break;
 
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_GRAPHICEQ_9_GAIN:
+                    case Constants.GRAPHICEQ_9_GAIN_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_9_GAIN);
                         break;
                 }

@@ -455,7 +455,7 @@ namespace DorbeMex
         {
             bool setPayloadData = true;
 
-            C1Packet.InitPayload(out payload, SolroraPayloadTypes.RESOURCE_OUTPUTLINE_LEVEL, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineLEVEL, 1);
 
             try
             {
@@ -493,7 +493,7 @@ namespace DorbeMex
         {
             bool setValues = true;
 
-            if (payload.Header.PayloadType == SolroraPayloadTypes.RESOURCE_OUTPUTLINE_LEVEL)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineLEVEL)
             {
                 try
                 {
@@ -532,7 +532,7 @@ namespace DorbeMex
         {
             string configBeginning;
 
-            configBeginning = String.Format("{0},{1},", (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, ID);
+            configBeginning = String.Format("{0},{1},", Constants.OutputLineLEVEL_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -541,10 +541,10 @@ namespace DorbeMex
         {
             // String.Format uses the current culture, so the gain's decimal separator follows the
             // thread culture. The byte fields print as plain integers.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_GAIN, LEVEL_GAIN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_MUTE, LEVEL_MUTE);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_POLARITY, LEVEL_POLARITY);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_MICLINE, LEVEL_MICLINE);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_GAIN_ParameterNumber, LEVEL_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_MUTE_ParameterNumber, LEVEL_MUTE);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_POLARITY_ParameterNumber, LEVEL_POLARITY);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_MICLINE_ParameterNumber, LEVEL_MICLINE);
         }
 
         /// <summary>
@@ -552,7 +552,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL, ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineLEVEL_BlockNumber, ID);
         }
 
         /// <summary>
@@ -564,23 +564,23 @@ namespace DorbeMex
         {
             string s = String.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
-            if (subBlockNumber == (UInt16)SolroraSubsystemTypes.RESOURCE_OUTPUTLINE_LEVEL)
+            if (subBlockNumber == Constants.OutputLineLEVEL_BlockNumber)
             {
                 switch (parameterNumber)
                 {
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_GAIN:
+                    case Constants.LEVEL_GAIN_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, LEVEL_GAIN);
                         break;
 
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_MUTE:
+                    case Constants.LEVEL_MUTE_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, LEVEL_MUTE);
                         break;
 
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_POLARITY:
+                    case Constants.LEVEL_POLARITY_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, LEVEL_POLARITY);
                         break;
 
-                    case (UInt16)SolroraSubsystemParameterNumbers.RESOURCE_OUTPUTLINE_LEVEL_MICLINE:
+                    case Constants.LEVEL_MICLINE_ParameterNumber:
                         macrostring = String.Format("{0},{1}", prefix, LEVEL_MICLINE);
                         break;
                 }

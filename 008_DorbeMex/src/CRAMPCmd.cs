@@ -1,5 +1,3 @@
-using DorbeMex.SolroraV2;
-using DorbeMex.ParameterClasses;
 using System;
 using System.ComponentModel;
 

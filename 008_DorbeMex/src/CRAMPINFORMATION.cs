@@ -1,4 +1,3 @@
-using DorbeMex.SolroraV2;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -394,7 +393,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			String configSig = String.Format("{0},{1},", (UInt16)CCfgSignet.EPTConfigData, ID);
+			String configSig = String.Format("{0},{1},", Constants.RAMPINFORMATION_BlockNumber, ID);
 
 			GetEPAConfigString(configSig, ref configString);
 		}
@@ -414,7 +413,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// This replaces configString instead of appending, and has no trailing comma.
-			configString = String.Format("{0},{1}", (UInt16)CCfgSignet.EPTConfigData, ID);
+			configString = String.Format("{0},{1}", Constants.RAMPINFORMATION_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
 		{

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using RoomR;
-using Naming;
 
 namespace DorbeMex
 {
@@ -97,7 +95,7 @@ namespace DorbeMex
 
             // The packet type is the command code, and the nested payload keeps the parameter's
             // own type; SetPacketData checks the command code.
-            C1Packet.InitPacket(out packet, (ushort)SolroraCommandCode.RAMPINFORMATION_CMD, (ushort)SolroraClassCode.SOLRORA_COMMAND_CLASS);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RAMPINFORMATIONCmd, (ushort)1);
 
             C1Packet.SPayload payload;
 
@@ -125,7 +123,7 @@ namespace DorbeMex
 
             // A packet with any other command code is rejected without touching the current
             // values.
-            if (packet.Payload.Header.PayloadType == (ushort)SolroraCommandCode.RAMPINFORMATION_CMD)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.RAMPINFORMATIONCmd)
             {
                 try
                 {
@@ -154,7 +152,7 @@ namespace DorbeMex
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((int)SolroraCommandCode.RAMPINFORMATION_CMD).ToString();
+            commandType = ((int)Constants.EPayloadType.RAMPINFORMATIONCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

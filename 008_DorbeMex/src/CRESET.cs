@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using RoomR;
-using Naming;
 
 namespace DorbeMex
 {
@@ -414,7 +412,7 @@ namespace DorbeMex
         {
             bool fieldSuccess = true;
 
-            C1Packet.InitPayload(out payload, (ushort)SolroraParameterType.RESET, (ushort)SolroraClassCode.SOLRORA_PARAMETER_CLASS);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.RESET, (ushort)1);
 
             try
             {
@@ -459,7 +457,7 @@ namespace DorbeMex
             bool fieldSuccess = true;
 
             // Reads must follow exactly the order GetPayloadData wrote.
-            if (payload.Header.PayloadType == (ushort)SolroraParameterType.RESET)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.RESET)
             {
                 try
                 {

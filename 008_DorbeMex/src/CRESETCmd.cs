@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using RoomR;
-using Naming;
 
 namespace DorbeMex
 {
@@ -98,7 +96,7 @@ namespace DorbeMex
 
             // The packet type is the command code; the nested payload keeps the RESET parameter
             // type.
-            C1Packet.InitPacket(out packet, (ushort)SolroraCommandCode.RESET_CMD, (ushort)SolroraClassCode.SOLRORA_COMMAND_CLASS);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RESETCmd, (ushort)1);
 
             C1Packet.SPayload payload;
 
@@ -125,7 +123,7 @@ namespace DorbeMex
             bool fieldSuccess = true;
 
             // A packet with another command code is rejected without touching the current values.
-            if (packet.Payload.Header.PayloadType == (ushort)SolroraCommandCode.RESET_CMD)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.RESETCmd)
             {
                 try
                 {
@@ -152,7 +150,7 @@ namespace DorbeMex
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((int)SolroraCommandCode.RESET_CMD).ToString();
+            commandType = ((int)Constants.EPayloadType.RESETCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

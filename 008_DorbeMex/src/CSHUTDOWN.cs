@@ -592,7 +592,7 @@ namespace DorbeMex
       bool retVal = true;
 
       // Initialize payload
-      C1Packet.InitPayload(out payload, (byte)PayloadTypes.hgrpShutdown, 1);
+      C1Packet.InitPayload(out payload, (byte)Constants.EDataType.SHUTDOWN, 1);
 
       try
       {
@@ -647,7 +647,7 @@ namespace DorbeMex
     {
       bool retVal = true;
       // Any payload type other than the SHUTDOWN group is rejected before a byte is read.
-      if (payload.Header.PayloadType == (byte)PayloadTypes.hgrpShutdown)
+      if (payload.Header.PayloadType == (byte)Constants.EDataType.SHUTDOWN)
       {
         try
         {
@@ -698,7 +698,7 @@ namespace DorbeMex
     {
       // Produces a prefix of the form "block,ID,". Each line below then repeats the block number
       // before its sub-block number.
-      string configBeginning = string.Format("{0},{1},", (UInt16)BlockNumbers.bgSHUTDOWN, ID);
+      string configBeginning = string.Format("{0},{1},", Constants.SHUTDOWN_BlockNumber, ID);
       GetEPAConfigString(configBeginning, ref configString);
     }
 
@@ -711,9 +711,9 @@ namespace DorbeMex
     {
       // Each line reads prefix, block, sub-block, value, ending in CRLF. Floats are formatted with
       // the current culture.
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)BlockNumbers.bgSHUTDOWN, (UInt16)SHUTDOWN_SubBlockNumbers.SHUTDOWN_SBN_BXN, SHUTDOWN_BXN);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)BlockNumbers.bgSHUTDOWN, (UInt16)SHUTDOWN_SubBlockNumbers.SHUTDOWN_SBN_MSGL, SHUTDOWN_MSGL);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)BlockNumbers.bgSHUTDOWN, (UInt16)SHUTDOWN_SubBlockNumbers.SHUTDOWN_SBN_MSG, SHUTDOWN_MSG);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.SHUTDOWN_BlockNumber, Constants.SHUTDOWN_BXN_ParameterNumber, SHUTDOWN_BXN);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.SHUTDOWN_BlockNumber, Constants.SHUTDOWN_MSGL_ParameterNumber, SHUTDOWN_MSGL);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.SHUTDOWN_BlockNumber, Constants.SHUTDOWN_MSG_ParameterNumber, SHUTDOWN_MSG);
     } // End GetEPAConfigString(string, ref string)
 
     /// <summary>
@@ -723,7 +723,7 @@ namespace DorbeMex
     public virtual void GetEPAGroupConfigString(ref string configString)
     {
       // Replaces configString; GetEPAConfigString appends to it instead.
-      configString = string.Format("{0},{1}", (UInt16)BlockNumbers.bgSHUTDOWN, ID);
+      configString = string.Format("{0},{1}", Constants.SHUTDOWN_BlockNumber, ID);
     } // End GetEPAGroupConfigString(ref string)
 
     /// <summary>
@@ -738,20 +738,20 @@ namespace DorbeMex
       string retString = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
       // macrostring is written only for the BXN sub-block with one of the three parameter numbers.
       // Any other combination leaves the caller's string unchanged.
-      if (subBlockNumber == (UInt32)SHUTDOWN_SubBlockNumbers.SHUTDOWN_SBN_BXN)
+      if (subBlockNumber == Constants.SHUTDOWN_BlockNumber)
       {
         switch (parameterNumber)
         {
-          case (UInt32)SHUTDOWN_ParameterNumbers.SHUTDOWN_BXN:
+          case Constants.SHUTDOWN_BXN_ParameterNumber:
             // Output has the form "prefix,value".
             macrostring = string.Format("{0},{1}", prefix, SHUTDOWN_BXN);
             break;
                               
-          case (UInt32)SHUTDOWN_ParameterNumbers.SHUTDOWN_MSGL:
+          case Constants.SHUTDOWN_MSGL_ParameterNumber:
             macrostring = string.Format("{0},{1}", prefix, SHUTDOWN_MSGL);
             break;
                               
-          case (UInt32)SHUTDOWN_ParameterNumbers.SHUTDOWN_MSG:
+          case Constants.SHUTDOWN_MSG_ParameterNumber:
             macrostring = string.Format("{0},{1}", prefix, SHUTDOWN_MSG);
             break;
         } // End switch on property type

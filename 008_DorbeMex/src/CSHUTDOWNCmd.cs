@@ -122,7 +122,7 @@ namespace DorbeMex
       C1Packet.SPacket packet;
       // The packet type is the command type. The group payload built below, typed hgrpShutdown, is
       // nested inside it.
-      C1Packet.InitPacket(out packet, (byte)PayloadTypes.hcmdFldShutdown, 1);
+      C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.SHUTDOWNCmd, 1);
 
       // Initialize the payload
       C1Packet.SPayload payloadCmd;
@@ -153,7 +153,7 @@ namespace DorbeMex
     {
       bool retVal = true;
 
-      if (packet.Payload.Header.PayloadType == (byte)PayloadTypes.hcmdFldShutdown)
+      if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.SHUTDOWNCmd)
       {
         try
         {
@@ -185,7 +185,7 @@ namespace DorbeMex
     public virtual void GetEPACommandTypeString(ref string commandType)
     {
       // The command type byte, written as decimal text.
-      commandType = ((byte)PayloadTypes.hcmdFldShutdown).ToString();
+      commandType = ((byte)Constants.EPayloadType.SHUTDOWNCmd).ToString();
     }
 
     /// <summary>

@@ -577,7 +577,7 @@ namespace DorbeMex
             bool isSerialized = true;
             // The header is set up before the try, so on failure the caller still gets an
             // initialised payload along with a false result.
-            C1Packet.InitPayload(out payload, (uint)C1Packet.EPayloadType.E_COMET_VBOXTABLE, 1);
+            C1Packet.InitPayload(out payload, (uint)Constants.EDataType.VBOXTABLE, 1);
             try
             {
                 // Create a payload for the string member
@@ -649,7 +649,7 @@ namespace DorbeMex
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
             bool isSerialized = true;
             // A payload of any other type is rejected and every field stays unchanged.
-            if (payload.Header.PayloadType == (uint)C1Packet.EPayloadType.E_COMET_VBOXTABLE)
+            if (payload.Header.PayloadType == (uint)Constants.EDataType.VBOXTABLE)
             {
                 try
                 {

@@ -100,7 +100,7 @@ namespace DorbeMex
             // Allocate and initialize the serialized structure
             C1Packet.SPacket packet;
             C1Packet.InitPacket(out packet, 
-                (uint)C1Packet.EPacketType.E_COMET_VBOXTABLE_CMD, 1);
+                (uint)Constants.EPayloadType.VBOXTABLECmd, 1);
     
                 // Create a payloads for sub commands
                 // A payload needed for the following single object
@@ -134,7 +134,7 @@ namespace DorbeMex
             // Only packets whose payload type matches the command's packet type are decoded. Any
             // other packet returns false with the record untouched.
             if (packet.Payload.Header.PayloadType == 
-                (uint)C1Packet.EPacketType.E_COMET_VBOXTABLE_CMD)
+                (uint)Constants.EPayloadType.VBOXTABLECmd)
             {
                 try
                 {
@@ -162,7 +162,7 @@ namespace DorbeMex
         }
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((uint)(C1Packet.EPacketType.E_COMET_VBOXTABLE_CMD)).ToString();
+            commandType = ((uint)(Constants.EPayloadType.VBOXTABLECmd)).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

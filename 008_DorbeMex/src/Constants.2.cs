@@ -5,7 +5,7 @@ namespace DorbeMex
     /// explicitly pinned, so any reordering or insertion changes the numbers sent to and read from
     /// devices.
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         /// <summary>
         /// Command kinds numbered from 1, from EPCmd = 1 through TELNETCmd = 36. Every later member
@@ -772,6 +772,29 @@ namespace DorbeMex
             GR128,
             GR256,
             GR512
+        }
+
+        /// <summary>
+        /// Packet type of an EPA frame (CommPacketStructure.PacketType). The numbers follow what
+        /// ObveBex.CommandConverter writes: 1 for sets (SetValue, MatrixCmd, ClearMatrix), 2 for
+        /// gets and actions (GetValue, GetLog, VersionCmd), 3 for session requests (Connect,
+        /// Discovery); a frame coming back from a box is a response.
+        /// </summary>
+        public enum EPacketType
+        {
+            TypeWrite = 1,
+            TypeRead,
+            TypeRequest,
+            TypeResponse
+        }
+
+        /// <summary>
+        /// Status of an EPA frame; ObveBex.CommandConverter reads 1 as success.
+        /// </summary>
+        public enum EStatus
+        {
+            StatusFailure = 0,
+            StatusSuccess = 1
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DorbeMex
         /// <summary>
         /// A class type, so this property can be null.
         /// </summary>
-        DorbeMex.CLocationID LocationID { get; set; }
+        CLocationID LocationID { get; set; }
         bool IsValid();
         void SetDefaultValues();
         new bool Equals(object other);

@@ -1,6 +1,6 @@
 namespace DorbeMex
 {
-    using C1Packet;
+    using static RmrProtocol.C1Packet;
 
     /// <summary>
     /// Contract for the ping command wrapper, which holds one CINTERNALHANDLERPING and converts it

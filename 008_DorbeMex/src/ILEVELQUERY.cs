@@ -1,6 +1,6 @@
 namespace DorbeMex
 {
-    using C1Packet;
+    using static RmrProtocol.C1Packet;
 
     /// <summary>
     /// Payload contract for a level query. Each float or string field maps to one protocol value,

@@ -1,6 +1,6 @@
 namespace DorbeMex
 {
-    using C1Packet;
+    using static RmrProtocol.C1Packet;
 
     /// <summary>
     /// Command wrapper for a level query. It works on whole SPackets, while CLEVELQUERY works on

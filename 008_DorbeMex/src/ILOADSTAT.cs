@@ -1,6 +1,6 @@
 namespace DorbeMex
 {
-    using C1Packet;
+    using static RmrProtocol.C1Packet;
 
     /// <summary>
     /// Payload contract for load status: two float values, a float message length and a string

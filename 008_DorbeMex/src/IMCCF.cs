@@ -1,6 +1,6 @@
 namespace DorbeMex
 {
-    using C1Packet;
+    using static RmrProtocol.C1Packet;
 
     /// <summary>
     /// Payload contract holding only a message, its float length and an ID.

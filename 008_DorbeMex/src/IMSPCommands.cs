@@ -1,7 +1,4 @@
-using C1Packet;
-using CustomLogicComm;
-using CustomLogicFramework;
-using RoomR;
+using static RmrProtocol.C1Packet;
 
 namespace DorbeMex
 {

@@ -981,7 +981,7 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", (UInt16)EBlockID.MicrophoneFILTER_4, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_4_BlockNumber, ID);
            GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -989,12 +989,12 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
 		{	
             // Each line reads prefix, sub-block 10, parameter id, value and CRLF, for example
             // "B,5,10,P,1000\r\n". Values are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_TYPE, FILTER_4_TYPE);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_FCY, FILTER_4_FCY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_GAIN, FILTER_4_GAIN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_BW, FILTER_4_BW);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_BYPASS, FILTER_4_BYPASS);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)EParameterID.FILTER_4_ALL, FILTER_4_ALL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_TYPE_ParameterNumber, FILTER_4_TYPE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_FCY_ParameterNumber, FILTER_4_FCY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_GAIN_ParameterNumber, FILTER_4_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_BW_ParameterNumber, FILTER_4_BW);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_BYPASS_ParameterNumber, FILTER_4_BYPASS);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_ALL_ParameterNumber, FILTER_4_ALL);
         }
         
         /// <summary>
@@ -1002,7 +1002,7 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-            configString = string.Format("{0},{1}", (UInt16)EBlockID.MicrophoneFILTER_4, ID);	
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_4_BlockNumber, ID);	
 		}
 		
 		/// <summary>

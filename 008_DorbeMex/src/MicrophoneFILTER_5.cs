@@ -247,7 +247,7 @@ BitConverter.GetBytes(_MicrophoneFILTER_5.ID).CopyTo(payload.Payload, offset);
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", (UInt16)EBlockID.MicrophoneFILTER_5, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_5_BlockNumber, ID);
            GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -260,7 +260,7 @@ BitConverter.GetBytes(_MicrophoneFILTER_5.ID).CopyTo(payload.Payload, offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-            configString = string.Format("{0},{1}", (UInt16)EBlockID.MicrophoneFILTER_5, ID);	
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_5_BlockNumber, ID);	
 		}
 		
 		/// <summary>

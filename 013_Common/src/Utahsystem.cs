@@ -386,7 +386,40 @@ namespace Common
 
             OutputGR = 0x0008,
 
-            None = -1
+            None = -1,
+            // Members that callers use (issue 9); each value collides with no other member.
+            ANALOG_METER = 0x0009,
+            AUDIO_PRESENCE = 0x000A,
+            AudioOut = 0x000B,
+            AuxIn = 0x000C,
+            Consumer = 0x000D,
+            DANTE_IN = 0x000E,
+            DANTE_OUT = 0x000F,
+            DeviceComponent = 0x0010,
+            DeviceDante_rx = 0x0011,
+            DeviceDante_tx = 0x0012,
+            DeviceEPove = 0x0013,
+            DeviceHA = 0x0014,
+            DeviceMic = 0x0015,
+            DeviceUnknown = 0x0016,
+            GPIO = 0x0017,
+            Headphone = 0x0018,
+            InputMic = 0x0019,
+            Invalid = 0x001A,
+            LOGIC_CELL = 0x001B,
+            LocationHA = 0x001C,
+            LocationSvMsg = 0x001D,
+            MONO_SPKR_OUT = 0x001E,
+            NULL_TYPE = 0x001F,
+            OutputSpeaker = 0x0020,
+            STEREO_SPKR_OUT = 0x0021,
+            Sink = 0x0022,
+            SoundField = 0x0023,
+            Speaker = 0x0024,
+            TwistedPair = 0x0025,
+            USB_IN = 0x0026,
+            VideoConferencingOut = 0x0027,
+            VirtualOutput = 0x0028,
         }
 
         #endregion enum PhysicalComponentType
@@ -416,7 +449,84 @@ namespace Common
             DanteLineInput = 0x0080,
             DanteOutput = 0x0100,
 
-            OutputGR = 0x0200
+            OutputGR = 0x0200,
+            // Members that callers use (issue 9). Those that callers combine into masks or pass as a filter
+            // take the free single bits 0x0400 to 0x1000000; the names of the other product line, which
+            // its converters cast to ushort, take 0xFF01 up; the rest take multiples of 0x2000000, which
+            // share no bit with any single-bit member. No value equals another member's.
+            ForceInputSelector = 0x0400,
+            Switcher1 = 0x0800,
+            GraphicEqualizer = 0x1000,
+            Ducker = 0x2000,
+            GatingGroup = 0x4000,
+            Submix = 0x8000,
+            DanteCardInputs = 0x10000,
+            DanteCardOutputs = 0x20000,
+            AttachedOutput = 0x40000,
+            BasicMicLineInput = 0x80000,
+            LineLevel = 0x100000,
+            MicLineInput = 0x200000,
+            SoundConference = 0x400000,
+            Telco = 0x800000,
+            TelcoInterconnect = 0x1000000,
+            Audio = 0xFF01,
+            DANTE_IN = 0xFF02,
+            DANTE_OUT = 0xFF03,
+            DanteChannel = 0xFF04,
+            DanteChannelOut = 0xFF05,
+            Device = 0xFF06,
+            GPIO = 0xFF07,
+            ILC = 0xFF08,
+            Invalid = 0xFF09,
+            LogicalLcdDisplay = 0xFF0A,
+            LogicalMicgain = 0xFF0B,
+            LogicalMicgainHa = 0xFF0C,
+            LogicalMixgain = 0xFF0D,
+            LogicalMixgainHa = 0xFF0E,
+            LogicalRoomcmd = 0xFF0F,
+            LogicalRx = 0xFF10,
+            LogicalServermessage = 0xFF11,
+            LogicalTx = 0xFF12,
+            LogicalUnknown = 0xFF13,
+            LogicalVtable = 0xFF14,
+            METER = 0xFF15,
+            OUTPUT = 0xFF16,
+            PrimaryActivity = 0xFF17,
+            Sound = 0xFF18,
+            TwistedPair = 0xFF19,
+            USB_IN = 0xFF1A,
+            VirtualInput = 0xFF1B,
+            VirtualOutput = 0xFF1C,
+            AudioInput = 0x02000000,
+            AudioLevel = 0x04000000,
+            AudioOutput = 0x06000000,
+            Control = 0x08000000,
+            Dante = 0x0A000000,
+            Delay = 0x0C000000,
+            ELogicalEchoCanceler = 0x0E000000,
+            ELogicalExclusion = 0x10000000,
+            ELogicalFader = 0x12000000,
+            ELogicalTelco = 0x14000000,
+            EchoCanceller = 0x16000000,
+            GroupConnector = 0x18000000,
+            HeadphoneInput = 0x1A000000,
+            MASK_16_BUTTON = 0x1C000000,
+            MASK_8_BUTTON = 0x1E000000,
+            MASK_PROGRAM = 0x20000000,
+            MicrophoneOutput = 0x22000000,
+            Mixer = 0x24000000,
+            NotYetImplemented = 0x26000000,
+            OutputGpioRelay = 0x28000000,
+            PLinkDevice = 0x2A000000,
+            RS232 = 0x2C000000,
+            SpeakerInput = 0x2E000000,
+            Switcher = 0x30000000,
+            SwitcherAutomix = 0x32000000,
+            UNDEFINED = 0x34000000,
+            USB = 0x36000000,
+            USBRouterGroup = 0x38000000,
+            VideoInput = 0x3A000000,
+            VideoOutput = 0x3C000000,
         }
 
         #endregion enum LogicalComponentType
@@ -427,6 +537,8 @@ namespace Common
         {
             RoomInputChannel = 0,
             RoomOutputChannel = 1,
+            // Members that callers use (issue 9); each value collides with no other member.
+            RCtype_Telco = 2,
         }
 
         #endregion
@@ -439,7 +551,14 @@ namespace Common
         public enum DeviceResourceType
         {
             Submix = 1,
-            Fader = 2
+            Fader = 2,
+            // Members that callers use (issue 9); single bits, as GetDeviceResources matches by bit.
+            CameraPresetBase = 4,
+            CrossPointDestination = 8,
+            DisplayPowerBase = 16,
+            E_DEV_RESOURCE_TYPE_TX = 32,
+            InputOutputCard = 64,
+            SourceRouter = 128,
         }
 
         #endregion enum DeviceResourceType
@@ -459,7 +578,10 @@ namespace Common
             Submix,
             Fader,
             GatingGroup,
-            None = 0xFFFF
+            None = 0xFFFF,
+            // Members that callers use (issue 9); each value collides with no other member.
+            CrosspointDestination = 3,
+            SourceRouter = 4,
         };
 
         #endregion enum DevicePoolResourcType
@@ -483,7 +605,24 @@ namespace Common
             Fader = 9,
             BeamformingMic = 10,
             GatingGroup = 11,
-            None = 0
+            None = 0,
+            // Members that callers use (issue 9); each value collides with no other member.
+            ANR_Microphone = 12,
+            AddressableFarSpkAudioBlade = 13,
+            AddressableLineOut = 14,
+            AnalogOutput = 15,
+            AudioGain = 16,
+            BasicMicLineInput = 17,
+            Clock = 18,
+            CodecOutput = 19,
+            FaderProc = 20,
+            FarMic = 21,
+            MicLine = 22,
+            MicLineBasic = 23,
+            MicLineInput = 24,
+            Program = 25,
+            SubmixProc = 26,
+            XOutput = 27,
         };
 
         #endregion enum PropertyResourceType "
@@ -498,7 +637,11 @@ namespace Common
             LogicalComponent = 1,
             DeviceResource = 2,
             GatingGroup = 3,
-            None = 0
+            None = 0,
+            // Members that callers use (issue 9); each value collides with no other member.
+            Clock = 4,
+            Mixer = 5,
+            SignalProcessing = 6,
         };
 
         #endregion enum PropertyGroupType "
@@ -531,7 +674,80 @@ namespace Common
             RoomOutputChannel = 0x0400,
             DanteLineInput = 0x0800,
             DanteOutput = 0x1000,
-            OutputGR = 0x2000
+            OutputGR = 0x2000,
+            // Members that callers use (issue 9). RoutableType is compared whole, never masked, so these
+            // take consecutive values from 0x10000, above every other member.
+            Any = 0x10000,
+            Audio = 0x10001,
+            AudioCodecInput = 0x10002,
+            AudioCodecOutput = 0x10003,
+            AudioInput = 0x10004,
+            AudioOutput = 0x10005,
+            Audioblade = 0x10006,
+            Bypass = 0x10007,
+            CHANNEL_FADER = 0x10008,
+            DANTERx = 0x10009,
+            DANTETx = 0x1000A,
+            DANTE_IN = 0x1000B,
+            DANTE_OUT = 0x1000C,
+            DELETED = 0x1000D,
+            DanteInputCard = 0x1000E,
+            DanteOutputCard = 0x1000F,
+            Destination = 0x10010,
+            Device = 0x10011,
+            DeviceInput = 0x10012,
+            DeviceOutput = 0x10013,
+            EPOVEChannel = 0x10014,
+            EchoCanceler = 0x10015,
+            Exclusion = 0x10016,
+            FAXIOOutput = 0x10017,
+            GPIO = 0x10018,
+            ILC = 0x10019,
+            INVALID = 0x1001A,
+            Input = 0x1001B,
+            InputGatingGroup = 0x1001C,
+            Input_DCI = 0x1001D,
+            Invalid = 0x1001E,
+            LINE_IN = 0x1001F,
+            LINE_OUT = 0x10020,
+            MATRIX_MULTI_IN = 0x10021,
+            MATRIX_MULTI_OUT = 0x10022,
+            MATRIX_SINGLE_IN = 0x10023,
+            MATRIX_SINGLE_OUT = 0x10024,
+            METER = 0x10025,
+            MIC = 0x10026,
+            MIC_IN = 0x10027,
+            MIX = 0x10028,
+            MicChannel = 0x10029,
+            MicChannelHA = 0x1002A,
+            Null = 0x1002B,
+            OutputGpioRelay = 0x1002C,
+            OutputLine = 0x1002D,
+            OutputLineHA = 0x1002E,
+            Output_DCO = 0x1002F,
+            Plink = 0x10030,
+            ROUTER = 0x10031,
+            RS232 = 0x10032,
+            RT_LABEL_CH_MEMBER = 0x10033,
+            RT_LABEL_CH_OWNER = 0x10034,
+            RT_TELCO_CH_MEMBER = 0x10035,
+            RT_TELCO_CH_OWNER = 0x10036,
+            RoomCommand = 0x10037,
+            SPEAKER = 0x10038,
+            ServerMessage = 0x10039,
+            Source = 0x1003A,
+            Telco = 0x1003B,
+            TelcoHybrid = 0x1003C,
+            Tone = 0x1003D,
+            TwistedPair = 0x1003E,
+            USB = 0x1003F,
+            USB_IN = 0x10040,
+            VTable = 0x10041,
+            VTableHA = 0x10042,
+            VideoInput = 0x10043,
+            VideoOutput = 0x10044,
+            VirtualInput = 0x10045,
+            VirtualOutput = 0x10046,
         }
 
         #endregion  enum RoutableType
@@ -547,7 +763,10 @@ namespace Common
             GPIOHigh = 1,
             GPIOLow = 2,
             Timer = 3,
-            Logical = 4
+            Logical = 4,
+            // Members that callers use (issue 9); each value collides with no other member.
+            GPIOInputActivated = 5,
+            GPIOOutputActivated = 6,
         }
 
         #endregion enum EventType
@@ -559,7 +778,10 @@ namespace Common
             OneTime = 0,
             Daily = 1,
             Weekly = 2,
-            Monthly = 3
+            Monthly = 3,
+            // Members that callers use (issue 9); each value collides with no other member.
+            CUSTOM_BI_WEEKLY_RECURRENCE = 4,
+            CUSTOM_WEEKLY_RECURRENCE = 5,
         }
 
         public enum MonthlyRecurrenceType
@@ -573,7 +795,9 @@ namespace Common
             Third = 2,
             Fourth = 3,
             Last = 4,
-            Specific = 5
+            Specific = 5,
+            // Members that callers use (issue 9); each value collides with no other member.
+            None = 6,
         }
 
         #endregion ScheduleEvent Enums
@@ -601,7 +825,19 @@ namespace Common
         public enum GPIOPinType
         {
             Control = 0,
-            Status = 1
+            Status = 1,
+            // Members that callers use (issue 9); each value collides with no other member.
+            OutputPullDown = 2,
+        }
+
+        /// <summary>
+        /// Transition of a GPIO input pin, stored as a byte in an event action: closed is the
+        /// high transition and open the low one, the numbers of EventType.GPIOHigh and GPIOLow.
+        /// </summary>
+        public enum GPIOPinEvent
+        {
+            Switch_Closed = 1,
+            Switch_Open = 2
         }
 
         #endregion GPIODevice Enums
@@ -611,7 +847,9 @@ namespace Common
         public enum DividerType
         {
             GPIODivider = 0,
-            NonGPIODivider = 1
+            NonGPIODivider = 1,
+            // Members that callers use (issue 9); each value collides with no other member.
+            Function = 2,
         }
 
         public enum DividerOrientationType
@@ -629,7 +867,9 @@ namespace Common
         {
             Planning = 0,
             RunningValues = 1,
-            MacroRecorder = 2
+            MacroRecorder = 2,
+            // Members that callers use (issue 9); each value collides with no other member.
+            AUDIO_DSP = 3,
         }
 
         #endregion Solution Enums
@@ -657,7 +897,29 @@ namespace Common
             Gated,
             NonGated,
             PreAEC,
-            Clear
+            Clear,
+            // Members that callers use (issue 9); each value collides with no other member.
+            Audio = 6,
+            AudioUsb = 7,
+            CP_ATTENUATE = 8,
+            CP_GAIN = 9,
+            CP_INVERTPHASE = 10,
+            CP_MIX = 11,
+            CP_PATCH = 12,
+            CP_UNPATCH = 13,
+            CT_DistributionMtrx = 14,
+            ChannelInsert = 15,
+            ClearPreset = 16,
+            Disconnect = 17,
+            FailSafe = 18,
+            Fixed = 19,
+            MeterSource = 20,
+            Mute = 21,
+            NoInput = 22,
+            Normal = 23,
+            Off = 24,
+            RoutableReset = 25,
+            TIE_LINE = 26,
         }
 
         #endregion enum CrosspointType
@@ -669,7 +931,11 @@ namespace Common
             Macro = 0,
             Preset = 1,
             Configuration = 2,
-            Script = 3
+            Script = 3,
+            // Members that callers use (issue 9); each value collides with no other member.
+            Custom = 4,
+            File = 5,
+            Media = 6,
 
         }
 

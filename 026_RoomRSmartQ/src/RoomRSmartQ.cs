@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using IxteLix;
 using EPayloadType = IxteLix.Constants.EPayloadType;
+using C1Packet = RmrProtocol.C1Packet;
 
 namespace RoomRSmartQ
 {
@@ -49,6 +50,17 @@ namespace RoomRSmartQ
         public override int GetHashCode()
         {
  	         return CommandID;
+        }
+
+        /// <summary>
+        /// Two items are equal when they carry the same command ID and their commands are equal by
+        /// the command class's own Equals (CSetValue, for one, leaves the value bytes out, so two
+        /// settings of one property are equal).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            RoomRSmartQueueItem other = obj as RoomRSmartQueueItem;
+            return other != null && CommandID == other.CommandID && Command.Equals(other.Command);
         }
     }
 
@@ -148,7 +160,7 @@ namespace RoomRSmartQ
         /// the packet header's payload type. Returns false on any exception, including payload
         /// types that cannot be rebuilt.
         /// </summary>
-        public bool AddItem(IxteLix.C1Packet.SPacket packet, EPriority priority = EPriority.Medium)
+        public bool AddItem(C1Packet.SPacket packet, EPriority priority = EPriority.Medium)
         {
             bool rtn = true;
 
@@ -250,7 +262,7 @@ namespace RoomRSmartQ
             return count;
         }
 
-        public IxteLix.C1Packet.SPacket? GetNextItem()
+        public C1Packet.SPacket? GetNextItem()
         {
             return GetNextDictionaryItem();         
         }
@@ -378,12 +390,11 @@ namespace RoomRSmartQ
                 queue.Add(item);
             }
 
-            // The loop runs backwards from the count of recorded duplicates, and every pass adds
-            // one to RemoveCount. Two recorded duplicates mean two removals and RemoveCount rising
-            // by two.
+            // The recorded duplicates are removed from the last one back, so the indexes still to
+            // be removed stay valid, and every removal adds one to RemoveCount.
             for (int i = removeDupIndex.Count; i > 0; i--)
             {
-                queue.RemoveAt(i-1);
+                queue.RemoveAt(removeDupIndex[i-1]);
                 _RemoveCount++;
             }
 
@@ -441,43 +452,43 @@ namespace RoomRSmartQ
             //Determine the type of object and proper CommandID
             byte rtn = 0;   //Default to discovery
 
-            if (obj is CSetValue) { rtn = (byte)CSetValue.PayloadType; }
-            else if (obj is CMatrixCmd) { rtn = (byte)CMatrixCmd.PayloadType; }
-            else if (obj is CClearMatrix) { rtn = (byte)CClearMatrix.PayloadType; }
-            else if (obj is CRunCommand) { rtn = (byte)CRunCommand.PayloadType; }
-            else if (obj is CVersionCmd) { rtn = (byte)CVersionCmd.PayloadType; }
-            else if (obj is CGetLiveValues) { rtn = (byte)CGetLiveValues.PayloadType; }
-            else if (obj is CGetValue) { rtn = (byte)CGetValue.PayloadType; }
-            else if (obj is CSetSystemFileCmd) { rtn = (byte)CSetSystemFileCmd.PayloadType; }
+            if (obj is CSetValue) { rtn = (byte)EPayloadType.SetValue; }
+            else if (obj is CMatrixCmd) { rtn = (byte)EPayloadType.MatrixCmd; }
+            else if (obj is CClearMatrix) { rtn = (byte)EPayloadType.ClearMatrix; }
+            else if (obj is CRunCommand) { rtn = (byte)EPayloadType.RunCommand; }
+            else if (obj is CVersionCmd) { rtn = (byte)EPayloadType.VersionCmd; }
+            else if (obj is CGetLiveValues) { rtn = (byte)EPayloadType.GetLiveValues; }
+            else if (obj is CGetValue) { rtn = (byte)EPayloadType.GetValue; }
+            else if (obj is CSetSystemFileCmd) { rtn = (byte)EPayloadType.SetSystemFileCmd; }
 
-            else if (obj is CPassFilterCmd) { rtn = (byte)CPassFilterCmd.PayloadType; }
-            else if (obj is CShelvingFilterCmd) { rtn = (byte)CShelvingFilterCmd.PayloadType; }
-            else if (obj is CPeqFilterCmd) { rtn = (byte)CPeqFilterCmd.PayloadType; }
-            else if (obj is CHornFilterCmd) { rtn = (byte)CHornFilterCmd.PayloadType; }
-            else if (obj is CCrossoverFilterCmd) { rtn = (byte)CCrossoverFilterCmd.PayloadType; }
-            else if (obj is CNotchFilterCmd) { rtn = (byte)CNotchFilterCmd.PayloadType; }
-            else if (obj is CClearFilter) { rtn = (byte)CClearFilter.PayloadType; }
+            else if (obj is CPassFilterCmd) { rtn = (byte)EPayloadType.PassFilterCmd; }
+            else if (obj is CShelvingFilterCmd) { rtn = (byte)EPayloadType.ShelvingFilterCmd; }
+            else if (obj is CPeqFilterCmd) { rtn = (byte)EPayloadType.PeqFilterCmd; }
+            else if (obj is CHornFilterCmd) { rtn = (byte)EPayloadType.HornFilterCmd; }
+            else if (obj is CCrossoverFilterCmd) { rtn = (byte)EPayloadType.CrossoverFilterCmd; }
+            else if (obj is CNotchFilterCmd) { rtn = (byte)EPayloadType.NotchFilterCmd; }
+            else if (obj is CClearFilter) { rtn = (byte)EPayloadType.ClearFilter; }
 
                         
-            else if (obj is CConnect) { rtn = (byte)CConnect.PayloadType; }
-            else if (obj is CDanteGlobalPortCmd) { rtn = (byte)CDanteGlobalPortCmd.PayloadType; }
-            else if (obj is CDeleteFiles) { rtn = (byte)CDeleteFiles.PayloadType; }
-            else if (obj is CDisconnect) { rtn = (byte)CDisconnect.PayloadType; }
-            else if (obj is CDiscovery) { rtn = (byte)CDiscovery.PayloadType; }
-            else if (obj is CFirmwareUpgradeStatus) { rtn = (byte)CFirmwareUpgradeStatus.PayloadType; }
-            else if (obj is CFirmwareUpdate) { rtn = (byte)CFirmwareUpdate.PayloadType; }
-            else if (obj is CGetLog) { rtn = (byte)CGetLog.PayloadType; }
-            else if (obj is CGetSystemFileCmd) { rtn = (byte)CGetSystemFileCmd.PayloadType; }
-            else if (obj is CGpioOutputPinUpdate) { rtn = (byte)CGpioOutputPinUpdate.PayloadType; }
-            else if (obj is CMacroDelay) { rtn = (byte)CMacroDelay.PayloadType; }
-            else if (obj is CMeter) { rtn = (byte)CMeter.PayloadType; }
-            else if (obj is CSystemDefault) { rtn = (byte)CSystemDefault.PayloadType; }
-            else if (obj is CSystemReset) { rtn = (byte)CSystemReset.PayloadType; }
-            else if (obj is CSystemShutdown) { rtn = (byte)CSystemShutdown.PayloadType; }
-            else if (obj is CTransferFile) { rtn = (byte)CTransferFile.PayloadType; }
-            else if (obj is CVTable) { rtn = (byte)CVTable.PayloadType; }
-            else if (obj is CHeartBeat) { rtn = (byte)CHeartBeat.PayloadType; }
-            else if (obj is CFileContainer) { rtn = (byte)CFileContainer.PayloadType; }
+            else if (obj is CConnect) { rtn = (byte)EPayloadType.Connect; }
+            else if (obj is CDanteGlobalPortCmd) { rtn = (byte)EPayloadType.DanteGlobalPortCmd; }
+            else if (obj is CDeleteFiles) { rtn = (byte)EPayloadType.DeleteFiles; }
+            else if (obj is CDisconnect) { rtn = (byte)EPayloadType.Disconnect; }
+            else if (obj is CDiscovery) { rtn = (byte)EPayloadType.Discovery; }
+            else if (obj is CFirmwareUpgradeStatus) { rtn = (byte)EPayloadType.FirmwareUpgradeStatus; }
+            else if (obj is CFirmwareUpdate) { rtn = (byte)EPayloadType.FirmwareUpdate; }
+            else if (obj is CGetLog) { rtn = (byte)EPayloadType.GetLog; }
+            else if (obj is CGetSystemFileCmd) { rtn = (byte)EPayloadType.GetSystemFileCmd; }
+            else if (obj is CGpioOutputPinUpdate) { rtn = (byte)EPayloadType.GpioOutputPinUpdate; }
+            else if (obj is CMacroDelay) { rtn = (byte)EPayloadType.MacroDelay; }
+            else if (obj is CMeterCmd) { rtn = (byte)EPayloadType.MeterCmd; }
+            else if (obj is CSystemDefault) { rtn = (byte)EPayloadType.SystemDefault; }
+            else if (obj is CSystemReset) { rtn = (byte)EPayloadType.SystemReset; }
+            else if (obj is CSystemShutdown) { rtn = (byte)EPayloadType.SystemShutdown; }
+            else if (obj is CTransferFile) { rtn = (byte)EPayloadType.TransferFile; }
+            else if (obj is CVTableCmd) { rtn = (byte)EPayloadType.VTableCmd; }
+            else if (obj is CHeartBeat) { rtn = (byte)EPayloadType.HeartBeat; }
+            else if (obj is CFileContainer) { rtn = (byte)EPayloadType.FileContainer; }
             
             else
             { throw new NotImplementedException(string.Format("Command {0} not implemented.", obj.GetType().ToString())); }
@@ -491,9 +502,9 @@ namespace RoomRSmartQ
         /// moment it was checked. Each lock is held only while its own list is read, so a
         /// higher-priority add can arrive after that list has been passed over.
         /// </summary>
-        private IxteLix.C1Packet.SPacket? GetNextDictionaryItem()
+        private C1Packet.SPacket? GetNextDictionaryItem()
         {
-            IxteLix.C1Packet.SPacket? rtn = new IxteLix.C1Packet.SPacket?();
+            C1Packet.SPacket? rtn = new C1Packet.SPacket?();
             RoomRSmartQueueItem getCmd = null;
 
             lock (_HighestQueueSync)
@@ -576,216 +587,216 @@ namespace RoomRSmartQ
 
                 switch ((byte)packet.Payload.Header.PayloadType)
                 {
-                    case (byte)CClearMatrix.PayloadType:
+                    case (byte)EPayloadType.ClearMatrix:
                         {
                             rtn = new CClearMatrix();
                             ((CClearMatrix)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CConnect.PayloadType:
+                    case (byte)EPayloadType.Connect:
                         {
                             rtn = new CConnect();
                             ((CConnect)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CDanteGlobalPortCmd.PayloadType:
+                    case (byte)EPayloadType.DanteGlobalPortCmd:
                         {
                             rtn = new CDanteGlobalPortCmd();
                             ((CDanteGlobalPortCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CDeleteFiles.PayloadType:
+                    case (byte)EPayloadType.DeleteFiles:
                         {
                             rtn = new CDeleteFiles();
                             ((CDeleteFiles)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CDisconnect.PayloadType:
+                    case (byte)EPayloadType.Disconnect:
                         {
                             rtn = new CDisconnect();
                             ((CDisconnect)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CDiscovery.PayloadType:
+                    case (byte)EPayloadType.Discovery:
                         {
                             rtn = new CDiscovery();
                             ((CDiscovery)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CFirmwareUpgradeStatus.PayloadType:
+                    case (byte)EPayloadType.FirmwareUpgradeStatus:
                         {
                             rtn = new CFirmwareUpgradeStatus();
                             ((CFirmwareUpgradeStatus)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CFirmwareUpdate.PayloadType:
+                    case (byte)EPayloadType.FirmwareUpdate:
                         {
                             rtn = new CFirmwareUpdate();
                             ((CFirmwareUpdate)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CGetLiveValues.PayloadType:
+                    case (byte)EPayloadType.GetLiveValues:
                         {
                             rtn = new CGetLiveValues();
                             ((CGetLiveValues)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CGetLog.PayloadType:
+                    case (byte)EPayloadType.GetLog:
                         {
                             rtn = new CGetLog();
                             ((CGetLog)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CGetSystemFileCmd.PayloadType:
+                    case (byte)EPayloadType.GetSystemFileCmd:
                         {
                             rtn = new CGetSystemFileCmd();
                             ((CGetSystemFileCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CGetValue.PayloadType:
+                    case (byte)EPayloadType.GetValue:
                         {
                             rtn = new CGetValue();
                             ((CGetValue)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CGpioOutputPinUpdate.PayloadType:
+                    case (byte)EPayloadType.GpioOutputPinUpdate:
                         {
                             rtn = new CGpioOutputPinUpdate();
                             ((CGpioOutputPinUpdate)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CMacroDelay.PayloadType:
+                    case (byte)EPayloadType.MacroDelay:
                         {
                             rtn = new CMacroDelay();
                             ((CMacroDelay)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CMatrixCmd.PayloadType:
+                    case (byte)EPayloadType.MatrixCmd:
                         {
                             rtn = new CMatrixCmd();
                             ((CMatrixCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CMeter.PayloadType:
+                    case (byte)EPayloadType.MeterCmd:
                         {
-                            // The METER payload type is rebuilt as CMeterCmd. That is the same
-                            // class GetPacket casts to for METER_CMD.
+                            // The MeterCmd packet type is rebuilt as CMeterCmd, the class
+                            // GetPacket casts to for it.
                             rtn = new CMeterCmd();
                             ((CMeterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CRunCommand.PayloadType:
+                    case (byte)EPayloadType.RunCommand:
                         {
                             rtn = new CRunCommand();
                             ((CRunCommand)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CSetSystemFileCmd.PayloadType:
+                    case (byte)EPayloadType.SetSystemFileCmd:
                         {
                             rtn = new CSetSystemFileCmd();
                             ((CSetSystemFileCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CSetValue.PayloadType:
+                    case (byte)EPayloadType.SetValue:
                         {
                             rtn = new CSetValue();
                             ((CSetValue)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CSystemDefault.PayloadType:
+                    case (byte)EPayloadType.SystemDefault:
                         {
                             rtn = new CSystemDefault();
                             ((CSystemDefault)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CSystemReset.PayloadType:
+                    case (byte)EPayloadType.SystemReset:
                         {
                             rtn = new CSystemReset();
                             ((CSystemReset)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CSystemShutdown.PayloadType:
+                    case (byte)EPayloadType.SystemShutdown:
                         {
                             rtn = new CSystemShutdown();
                             ((CSystemShutdown)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CTransferFile.PayloadType:
+                    case (byte)EPayloadType.TransferFile:
                         {
                             rtn = new CTransferFile();
                             ((CTransferFile)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CVersionCmd.PayloadType:
+                    case (byte)EPayloadType.VersionCmd:
                         {
                             rtn = new CVersionCmd();
                             ((CVersionCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CVTable.PayloadType:
+                    case (byte)EPayloadType.VTableCmd:
                         {
-                            // The VTable payload type is rebuilt as CVTableCmd, matching the cast
+                            // The VTableCmd packet type is rebuilt as CVTableCmd, matching the cast
                             // used in GetPacket.
                             rtn = new CVTableCmd();
                             ((CVTableCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CCrossoverFilterCmd.PayloadType:
+                    case (byte)EPayloadType.CrossoverFilterCmd:
                         {
                             rtn = new CCrossoverFilterCmd();
                             ((CCrossoverFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CFileContainer.PayloadType:
+                    case (byte)EPayloadType.FileContainer:
                         {
                             rtn = new CFileContainer();
                             ((CFileContainer)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CHeartBeat.PayloadType:
+                    case (byte)EPayloadType.HeartBeat:
                         {
                             rtn = new CHeartBeat();
                             ((CHeartBeat)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CHornFilterCmd.PayloadType:
+                    case (byte)EPayloadType.HornFilterCmd:
                         {
                             rtn = new CHornFilterCmd();
                             ((CHornFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CNotchFilterCmd.PayloadType:
+                    case (byte)EPayloadType.NotchFilterCmd:
                         {
                             rtn = new CNotchFilterCmd();
                             ((CNotchFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
 
-                    case (byte)CPassFilterCmd.PayloadType:
+                    case (byte)EPayloadType.PassFilterCmd:
                         {
                             rtn = new CPassFilterCmd();
                             ((CPassFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CPeqFilterCmd.PayloadType:
+                    case (byte)EPayloadType.PeqFilterCmd:
                         {
                             rtn = new CPeqFilterCmd();
                             ((CPeqFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CShelvingFilterCmd.PayloadType:
+                    case (byte)EPayloadType.ShelvingFilterCmd:
                         {
                             rtn = new CShelvingFilterCmd();
                             ((CShelvingFilterCmd)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CClearFilter.PayloadType:
+                    case (byte)EPayloadType.ClearFilter:
                         {
                             rtn = new CClearFilter();
                             ((CClearFilter)rtn).SetPacketData(packet);
                         }
                         break;
-                    case (byte)CAudioPresenceCmd.PayloadType:
+                    case (byte)EPayloadType.AudioPresenceCmd:
                         {
                             rtn = new CAudioPresenceCmd();
                             ((CAudioPresenceCmd)rtn).SetPacketData(packet);
@@ -802,229 +813,191 @@ namespace RoomRSmartQ
         }
 
         /// <summary>
-        /// Builds a ready-to-send packet from the item's CommandID. The header gets the payload
-        /// type and its byte length cast to ushort, then the payload bytes follow. The cast on
-        /// Command has to match the ID, or an InvalidCastException is thrown. An ID with no case
-        /// here throws NotImplementedException.
+        /// Builds a ready-to-send packet from the item's CommandID through the command's own
+        /// GetPacketData. The cast on Command has to match the ID, or an InvalidCastException is
+        /// thrown. An ID with no case here throws NotImplementedException.
         /// </summary>
-        private IxteLix.C1Packet.SPacket? GetPacket(RoomRSmartQueueItem qItem)
+        private C1Packet.SPacket? GetPacket(RoomRSmartQueueItem qItem)
         {
-            IxteLix.C1Packet.SPacket? rtn = new IxteLix.C1Packet.SPacket?();
+            C1Packet.SPacket? rtn = new C1Packet.SPacket?();
 
             switch ((IxteLix.Constants.EPayloadType)qItem.CommandID)
             {
-                case EPayloadType.CLEAR_MATRIX_CMD:
+                case EPayloadType.ClearMatrix:
                     {
-                        CClearMatrix.SPayload payload = ((CClearMatrix)qItem.Command).GetPayload();
-                        // The byte length is cast to ushort, so a payload of 65536 bytes or more
-                        // wraps around. For example, 65540 becomes 4.
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CClearMatrix)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CClearMatrix)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.CONNECT_CMD:
+                case EPayloadType.Connect:
                     {
-                        CConnect.SPayload payload = ((CConnect)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CConnect)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CConnect)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.DANTE_GLOBAL_PORT:
+                case EPayloadType.DanteGlobalPortCmd:
                     {
-                        CDanteGlobalPortCmd.SPayload payload = ((CDanteGlobalPortCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CDanteGlobalPortCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CDanteGlobalPortCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.DELETE_FILES:
+                case EPayloadType.DeleteFiles:
                     {
-                        CDeleteFiles.SPayload payload = ((CDeleteFiles)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CDeleteFiles)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CDeleteFiles)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.DISCONNECT_CMD:
+                case EPayloadType.Disconnect:
                     {
-                        CDisconnect.SPayload payload = ((CDisconnect)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CDisconnect)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CDisconnect)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.DISCOVERY_CMD:
+                case EPayloadType.Discovery:
                     {
-                        CDiscovery.SPayload payload = ((CDiscovery)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CDiscovery)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CDiscovery)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.FIRMWARE_UPGRADE_STATUS:
+                case EPayloadType.FirmwareUpgradeStatus:
                     {
-                        CFirmwareUpgradeStatus.SPayload payload = ((CFirmwareUpgradeStatus)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CFirmwareUpgradeStatus)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CFirmwareUpgradeStatus)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.FIRMWARE_UPDATE_CMD:
+                case EPayloadType.FirmwareUpdate:
                     {
-                        CFirmwareUpdate.SPayload payload = ((CFirmwareUpdate)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CFirmwareUpdate)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CFirmwareUpdate)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.GET_LIVE_VALUES_CMD:
+                case EPayloadType.GetLiveValues:
                     {
-                        CGetLiveValues.SPayload payload = ((CGetLiveValues)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CGetLiveValues)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CGetLiveValues)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.GET_LOG_CMD:
+                case EPayloadType.GetLog:
                     {
-                        CGetLog.SPayload payload = ((CGetLog)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CGetLog)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CGetLog)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.GET_SYSTEM_FILE:
+                case EPayloadType.GetSystemFileCmd:
                     {
-                        CGetSystemFileCmd.SPayload payload = ((CGetSystemFileCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CGetSystemFileCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CGetSystemFileCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.GET_VALUE_CMD:
+                case EPayloadType.GetValue:
                     {
-                        CGetValue.SPayload payload = ((CGetValue)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CGetValue)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CGetValue)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.GPIO_OUTPUT_PIN_UPDATE:
+                case EPayloadType.GpioOutputPinUpdate:
                     {
-                        CGpioOutputPinUpdate.SPayload payload = ((CGpioOutputPinUpdate)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CGpioOutputPinUpdate)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CGpioOutputPinUpdate)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.MACRO_DELAY_CMD:
+                case EPayloadType.MacroDelay:
                     {
-                        CMacroDelay.SPayload payload = ((CMacroDelay)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CMacroDelay)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CMacroDelay)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.MATRIX_CMD:
+                case EPayloadType.MatrixCmd:
                     {
-                        CMatrixCmd.SPayload payload = ((CMatrixCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CMatrixCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CMatrixCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.METER_CMD:
+                case EPayloadType.MeterCmd:
                     {
-                        CMeterCmd.SPayload payload = ((CMeterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CMeterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CMeterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.RUN_COMMAND:
+                case EPayloadType.RunCommand:
                     {
-                        CRunCommand.SPayload payload = ((CRunCommand)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CRunCommand)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CRunCommand)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SET_SYSTEM_FILE:
+                case EPayloadType.SetSystemFileCmd:
                     {
-                        CSetSystemFileCmd.SPayload payload = ((CSetSystemFileCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CSetSystemFileCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CSetSystemFileCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SET_VALUE_CMD:
+                case EPayloadType.SetValue:
                     {
-                        CSetValue.SPayload payload = ((CSetValue)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CSetValue)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CSetValue)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SYSTEM_DEFAULT_CMD:
+                case EPayloadType.SystemDefault:
                     {
-                        CSystemDefault.SPayload payload = ((CSystemDefault)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CSystemDefault)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CSystemDefault)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SYSTEM_RESET_CMD:
+                case EPayloadType.SystemReset:
                     {
-                        CSystemReset.SPayload payload = ((CSystemReset)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CSystemReset)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CSystemReset)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SYSTEM_SHUTDOWN_CMD:
+                case EPayloadType.SystemShutdown:
                     {
-                        CSystemShutdown.SPayload payload = ((CSystemShutdown)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CSystemShutdown)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CSystemShutdown)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.TRANSFERFILE:
+                case EPayloadType.TransferFile:
                     {
-                        CTransferFile.SPayload payload = ((CTransferFile)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CTransferFile)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CTransferFile)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.VERSION_CMD:
+                case EPayloadType.VersionCmd:
                     {
-                        CVersionCmd.SPayload payload = ((CVersionCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CVersionCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CVersionCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.VTABLE_CMD:
+                case EPayloadType.VTableCmd:
                     {
-                        CVTableCmd.SPayload payload = ((CVTableCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CVTableCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CVTableCmd)qItem.Command).GetPacketData();
                     }
                     break;
                     
-                case EPayloadType.CROSSOVER_FILTER_CMD:
+                case EPayloadType.CrossoverFilterCmd:
                     {
-                        CCrossoverFilterCmd.SPayload payload = ((CCrossoverFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CCrossoverFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CCrossoverFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.FILE_CONTAINER:
+                case EPayloadType.FileContainer:
                     {
-                        CFileContainer.SPayload payload = ((CFileContainer)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CFileContainer)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CFileContainer)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.HEARTBEAT_CMD:
+                case EPayloadType.HeartBeat:
                     {
-                        CHeartBeat.SPayload payload = ((CHeartBeat)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CHeartBeat)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CHeartBeat)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.HORN_FILTER_CMD:
+                case EPayloadType.HornFilterCmd:
                     {
-                        CHornFilterCmd.SPayload payload = ((CHornFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CHornFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CHornFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.NOTCH_FILTER_CMD:
+                case EPayloadType.NotchFilterCmd:
                     {
-                        CNotchFilterCmd.SPayload payload = ((CNotchFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CNotchFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CNotchFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
 
-                case EPayloadType.PASS_FILTER_CMD:
+                case EPayloadType.PassFilterCmd:
                     {
-                        CPassFilterCmd.SPayload payload = ((CPassFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CPassFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CPassFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.PEQ_FILTER_CMD:
+                case EPayloadType.PeqFilterCmd:
                     {
-                        CPeqFilterCmd.SPayload payload = ((CPeqFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CPeqFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CPeqFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.SHELVING_FILTER_CMD:
+                case EPayloadType.ShelvingFilterCmd:
                     {
-                        CShelvingFilterCmd.SPayload payload = ((CShelvingFilterCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CShelvingFilterCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CShelvingFilterCmd)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.CLEAR_FILTER:
+                case EPayloadType.ClearFilter:
                     {
-                        CClearFilter.SPayload payload = ((CClearFilter)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CClearFilter)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CClearFilter)qItem.Command).GetPacketData();
                     }
                     break;
-                case EPayloadType.AUDIO_PRESENCE_CMD:
+                case EPayloadType.AudioPresenceCmd:
                     {
-                        CAudioPresenceCmd.SPayload payload = ((CAudioPresenceCmd)qItem.Command).GetPayload();
-                        rtn = new C1Packet.SPacket(new C1Packet.SPayload(C1Packet.SPayload.SPayloadHeader.InitDefaults(payload.PayloadType, (ushort)payload.ByteLength), ((CAudioPresenceCmd)qItem.Command).GetPayload().GetBytes()));
+                        rtn = ((CAudioPresenceCmd)qItem.Command).GetPacketData();
                     }
                     break;
                 default:

@@ -37,7 +37,7 @@ namespace Tests.IxteLix
             CSetValue command = new CSetValue();
             command.ID = 5;
             C1Packet.SPacket packet = command.GetPacketData();
-            packet.Payload.Header.PayloadType = (ushort)Constants.EPayloadType.GetValue;
+            packet.Payload.Header.PayloadType = (ushort)global::IxteLix.Constants.EPayloadType.GetValue;
 
             CSetValue parsed = new CSetValue();
             Assert.False(parsed.SetPacketData(packet));

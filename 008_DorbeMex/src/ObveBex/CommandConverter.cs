@@ -5,7 +5,7 @@ using System.Text;
 using DorbeMex;
 using RmrProtocol;
 using RmrProtocol.Constants;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace ObveBex
 {
@@ -47,82 +47,82 @@ namespace ObveBex
             epaPacket = null;
             switch ((EPayloadType)roomrPacket.Payload.Header.PayloadType)
             {
-                case EPayloadType.eDiscovery:
+                case EPayloadType.Discovery:
                     result = GetEPAForDiscovery(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eDisconnect:
+                case EPayloadType.Disconnect:
                     result = GetEPAForDisconnect(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eConnect:
+                case EPayloadType.Connect:
                     result = GetEPAForConnect(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eFirmwareUpdate:
+                case EPayloadType.FirmwareUpdate:
                     result = GetEPAForFirmwareUpdate(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eFirmwareUpgradeStatus:
+                case EPayloadType.FirmwareUpgradeStatus:
                     result = GetEPAForFirmwareUpgradeStatus(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eSystemReset:
+                case EPayloadType.SystemReset:
                     result = GetEPAForSystemReset(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eMeterCmd:
+                case EPayloadType.Meter:
                     result = GetEPAForMeterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eGetValue:
+                case EPayloadType.GetValue:
                     result = GetEPAForGetValue(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eSetValue:
+                case EPayloadType.SetValue:
                     result = GetEPAForSetValue(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eGetLog:
+                case EPayloadType.GetLog:
                     result = GetEPAForGetLog(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eGetSystemFileCmd:
+                case EPayloadType.GetSystemFileCmd:
                     result = GetEPAForGetSystemFileCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eSetSystemFileCmd:
+                case EPayloadType.SetSystemFileCmd:
                     result = GetEPAForSetSystemFile(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eVTableCmd:
+                case EPayloadType.VTableCmd:
                     result = GetEPAForVTableCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eSystemShutdown:
+                case EPayloadType.SystemShutdown:
                     result = GetEPAForSystemShutdown(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eSystemDefault:
+                case EPayloadType.SystemDefault:
                     result = GetEPAForSystemDefault(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eMatrixCmd:
+                case EPayloadType.MatrixCmd:
                     result = GetEPAForMatrixCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eVersionCmd:
+                case EPayloadType.VersionCmd:
                     result = GetEPAForVersionCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eMacroDelay:
+                case EPayloadType.MacroDelay:
                     result = GetEPAForMacroDelay(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eGetLiveValues:
+                case EPayloadType.GetLiveValues:
                     result = GetEPAForGetLiveValues(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eGpioOutputPinUpdate:
+                case EPayloadType.GpioOutputPinUpdate:
                     result = GetEPAForGpioOutputPinUpdate(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eRunCommand:
+                case EPayloadType.RunCommand:
                     result= GetEPAForRunCommand(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eDanteGlobalPortCmd:
+                case EPayloadType.DanteGlobalPortCmd:
                     result= GetEPAForDanteGlobalPortCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eDeleteFiles:
+                case EPayloadType.DeleteFiles:
                     result= GetEPAForDeleteFiles(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eClearMatrix:
+                case EPayloadType.ClearMatrix:
                     result = GetEPAForClearMatrix(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eTransferFile:
+                case EPayloadType.TransferFile:
                     result = GetEPAForTransferFile(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.eHeartBeat:
+                case EPayloadType.HeartBeat:
                     result = GetEPAForHeartBeat(roomrPacket, out epaPacket);
                     break;
                 default:
@@ -665,7 +665,7 @@ namespace ObveBex
                 DorbeMex.CAUTHENTICATIONCmd eobj = new DorbeMex.CAUTHENTICATIONCmd();
                 ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
-                DorbeMex.CommPacketStructure packet = new DorbeMex.CommPacketStructure();
+                CommPacketStructure packet = new CommPacketStructure();
                 packet.CommandType = 0x10;
                 packet.PacketType = 0x03;
                 packet.PayloadData = epaMessage;
@@ -749,7 +749,7 @@ namespace ObveBex
                 DorbeMex.CDISCOVERYCmd eobj = new DorbeMex.CDISCOVERYCmd();
                 ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
-                DorbeMex.CommPacketStructure packet = new DorbeMex.CommPacketStructure();
+                CommPacketStructure packet = new CommPacketStructure();
                 packet.CommandType = 0x0F;
                 packet.PacketType = 0x03;
                 packet.PayloadData = epaMessage;
@@ -775,7 +775,7 @@ namespace ObveBex
                 // The download target uses _Did from the last incoming packet.
                 ObveBexCommon.CopyRoomRCmdToEPACmd(_Did, robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
-                DorbeMex.CommPacketStructure packet = new DorbeMex.CommPacketStructure();
+                CommPacketStructure packet = new CommPacketStructure();
                 packet.CommandType = 0x09;
                 packet.PacketType = 0x02;
                 packet.PayloadData = epaMessage;
@@ -1342,7 +1342,7 @@ namespace ObveBex
                 DorbeMex.CVBOXTABLECmd eobj = new DorbeMex.CVBOXTABLECmd();
                 ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
-                DorbeMex.CommPacketStructure packet = new DorbeMex.CommPacketStructure();
+                CommPacketStructure packet = new CommPacketStructure();
                 packet.CommandType = 0x17;
                 packet.PacketType = 0x02;
                 packet.PayloadData = epaMessage;

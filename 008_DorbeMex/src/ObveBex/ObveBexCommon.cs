@@ -8,6 +8,8 @@ namespace ObveBex
     using RmrProtocol;
 
     using Constants = RmrProtocol.Constants;
+    // RoomR (version 1) ID nodes: the locations these helpers build are RoomR locations.
+    using CIDNode = RmrProtocol.CIDNode;
 
     /// <summary>
     /// Provides methods to translate EPA to R1 and R1 to EPA
@@ -15,6 +17,24 @@ namespace ObveBex
     public class ObveBexCommon
     {
         #region Enums
+
+        /// <summary>
+        /// EPA property kinds that the converters pass in place of an end point type (Box, the
+        /// box settings object) or a block number (Level, the channel's level block).
+        /// </summary>
+        internal enum EPropertyTypes
+        {
+            Level = DorbeMex.Constants.MicrophoneLEVEL_BlockNumber,
+            Box = (int)DorbeMex.Constants.EObjects.BoxDev
+        }
+
+        /// <summary>
+        /// RoomR router sample-rate values that an EPA BOX message names by rate.
+        /// </summary>
+        internal enum EAudioSamplingRate
+        {
+            rate_256 = 6
+        }
 
         /// <summary>
         /// The baud rate.
@@ -443,35 +463,35 @@ namespace ObveBex
             // string. Numbers are formatted with the current culture.
             switch ((Constants.EDataType)propertyTypeId)
             {
-                case Constants.EDataType.TYPE_RAW:
+                case Constants.EDataType.UTF8_String:
                     // Raw bytes become dash-separated hex, for example {1, 171} gives "01-AB".
                     ret = BitConverter.ToString(valueArray, 0);
                     break;
-                case Constants.EDataType.TYPE_UINT8: // byte
+                case Constants.EDataType.UInt_8: // byte
                     ret = valueArray[0].ToString();
                     break;
-                case Constants.EDataType.TYPE_UINT16: // ushort
+                case Constants.EDataType.UInt_16: // ushort
                     ret = BitConverter.ToUInt16(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_UINT32: // uint
+                case Constants.EDataType.UInt_32: // uint
                     ret = BitConverter.ToUInt32(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_UINT64: // ulong
+                case Constants.EDataType.UInt_64: // ulong
                     ret = BitConverter.ToUInt64(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_INT16: // short
+                case Constants.EDataType.Int_16: // short
                     ret = BitConverter.ToInt16(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_INT32: // int
+                case Constants.EDataType.Int_32: // int
                     ret = BitConverter.ToInt32(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_INT64: // long
+                case Constants.EDataType.Int_64: // long
                     ret = BitConverter.ToInt64(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_FLOAT: // float
+                case Constants.EDataType.Float: // float
                     ret = BitConverter.ToSingle(valueArray, 0).ToString();
                     break;
-                case Constants.EDataType.TYPE_BOOL: // boolean
+                case Constants.EDataType.Boolean: // boolean
                     ret = BitConverter.ToBoolean(valueArray, 0).ToString();
                     break;
             }
@@ -812,7 +832,7 @@ namespace ObveBex
                 case 65834:
                 case 65840:
                 case 65857:
-                    pt = (byte)Constants.EDataType.TYPE_RAW; // 0
+                    pt = (byte)Constants.EDataType.UTF8_String; // 0
                     break;
                 case 1:
                 case 8:
@@ -1005,17 +1025,17 @@ namespace ObveBex
                 case 65848:
                 case 65850:
                 case 65855:
-                    pt = (byte)Constants.EDataType.TYPE_UINT8; // 1
+                    pt = (byte)Constants.EDataType.UInt_8; // 1
                     break;
                 case 114:
                 case 65744:
                 case 65754:
-                    pt = (byte)Constants.EDataType.TYPE_INT16; // 2
+                    pt = (byte)Constants.EDataType.Int_16; // 2
                     break;
                 case 65601:
                 case 65661:
                 case 65682:
-                    pt = (byte)Constants.EDataType.TYPE_INT32; // 3
+                    pt = (byte)Constants.EDataType.Int_32; // 3
                     break;
                 case 2:
                 case 5:
@@ -1069,10 +1089,10 @@ namespace ObveBex
                 case 65750:
                 case 65817:
                 case 65818:
-                    pt = (byte)Constants.EDataType.TYPE_FLOAT; // 4
+                    pt = (byte)Constants.EDataType.Float; // 4
                     break;
                 case 65683:
-                    pt = (byte)Constants.EDataType.TYPE_INT64; // 5
+                    pt = (byte)Constants.EDataType.Int_64; // 5
                     break;
                 case 3:
                 case 7:
@@ -1126,7 +1146,7 @@ namespace ObveBex
                 case 65853:
                 case 65854:
                 case 65856:
-                    pt = (byte)Constants.EDataType.TYPE_UINT16; // 6
+                    pt = (byte)Constants.EDataType.UInt_16; // 6
                     break;
                 case 78:
                 case 102:
@@ -1172,7 +1192,7 @@ namespace ObveBex
                 case 65815:
                 case 65819:
                 case 65846:
-                    pt = (byte)Constants.EDataType.TYPE_UINT32; // 7
+                    pt = (byte)Constants.EDataType.UInt_32; // 7
                     break;
                 default:
                     // The exception names the property from EProperties, or else from
@@ -1736,38 +1756,38 @@ namespace ObveBex
             val = val.Replace("0x", string.Empty);
             switch ((Constants.EDataType)propertyTypeId)
             {
-                case Constants.EDataType.TYPE_RAW: // 0:
+                case Constants.EDataType.UTF8_String: // 0:
                     // Raw text is stored as UTF-8 after stripping leading and trailing NUL
                     // characters.
                     ret = System.Text.Encoding.UTF8.GetBytes(val.Trim(new[] { (char)0 }));
                     break;
-                case Constants.EDataType.TYPE_UINT8: // 1: // byte
+                case Constants.EDataType.UInt_8: // 1: // byte
                     // UINT8 is widened to a short, so "5" gives the two bytes {5, 0} in
                     // little-endian order. A value above 255 throws OverflowException.
                     ret = BitConverter.GetBytes((short)Convert.ToByte(val));
                     break;
-                case Constants.EDataType.TYPE_UINT16: // 6: // ushort
+                case Constants.EDataType.UInt_16: // 6: // ushort
                     ret = BitConverter.GetBytes(Convert.ToUInt16(val));
                     break;
-                case Constants.EDataType.TYPE_UINT32: // 7: // uint
+                case Constants.EDataType.UInt_32: // 7: // uint
                     ret = BitConverter.GetBytes(Convert.ToUInt32(val));
                     break;
-                case Constants.EDataType.TYPE_UINT64: // 8: // ulong
+                case Constants.EDataType.UInt_64: // 8: // ulong
                     ret = BitConverter.GetBytes(Convert.ToUInt64(val));
                     break;
-                case Constants.EDataType.TYPE_INT16: // 2: // short
+                case Constants.EDataType.Int_16: // 2: // short
                     ret = BitConverter.GetBytes(Convert.ToInt16(val));
                     break;
-                case Constants.EDataType.TYPE_INT32: // 3: // int
+                case Constants.EDataType.Int_32: // 3: // int
                     ret = BitConverter.GetBytes(Convert.ToInt32(val));
                     break;
-                case Constants.EDataType.TYPE_INT64: // 5: // long
+                case Constants.EDataType.Int_64: // 5: // long
                     ret = BitConverter.GetBytes(Convert.ToInt64(val));
                     break;
-                case Constants.EDataType.TYPE_FLOAT: // 4: // float
+                case Constants.EDataType.Float: // 4: // float
                     ret = BitConverter.GetBytes(Convert.ToSingle(val));
                     break;
-                case Constants.EDataType.TYPE_BOOL: // 10: // bool
+                case Constants.EDataType.Boolean: // 10: // bool
                     ret = BitConverter.GetBytes(Convert.ToBoolean(val));
                     break;
             }
@@ -2188,7 +2208,7 @@ namespace ObveBex
                             {
                                 // The connector index is zero-based and the protocol channel is
                                 // one-based, so index 0 gives 1.
-                                physicalId = cPhysicalComponent.DeviceConnectorIndex + 1;
+                                physicalId = (uint)(cPhysicalComponent.DeviceConnectorIndex + 1);
                             }
 
                             found = true;

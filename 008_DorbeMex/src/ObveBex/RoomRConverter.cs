@@ -6,10 +6,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using SLF;
 using RmrProtocol;
-using ErrorCodes;
-using ConvertRmr2Ept;
 
 namespace ObveBex
 {
@@ -3806,8 +3803,8 @@ namespace ObveBex
             CommPacketStructure ept = new CommPacketStructure()
             {
                 CommandType = (Byte)DorbeMex.Constants.EPayloadType.EPCmd,
-                PacketType = (Byte)DorbeMex.Constants.EPacketType.STORResult,
-                Status = (Byte)DorbeMex.Constants.EStatusType.SUCCESSStatus,
+                PacketType = (Byte)DorbeMex.Constants.EPacketType.TypeResponse,
+                Status = (Byte)DorbeMex.Constants.EStatus.StatusSuccess,
                 PayloadData = payload,
             };
 
@@ -3850,8 +3847,8 @@ namespace ObveBex
             CommPacketStructure ept = new CommPacketStructure()
             {
                 CommandType = (Byte)DorbeMex.Constants.EPayloadType.MTXCmd,
-                PacketType = (Byte)DorbeMex.Constants.EPacketType.STORResult,
-                Status = (Byte)DorbeMex.Constants.EStatusType.SUCCESSStatus,
+                PacketType = (Byte)DorbeMex.Constants.EPacketType.TypeResponse,
+                Status = (Byte)DorbeMex.Constants.EStatus.StatusSuccess,
                 PayloadData = payload,
             };
 
@@ -4014,7 +4011,7 @@ namespace ObveBex
             CommPacketStructure ept = new CommPacketStructure()
             {
                 CommandType = (Byte)DorbeMex.Constants.EPayloadType.EPCmd,
-                PacketType = (Byte)DorbeMex.Constants.EPacketType.STORResult,
+                PacketType = (Byte)DorbeMex.Constants.EPacketType.TypeResponse,
                 PayloadData = payload,
             };
 

@@ -1,6 +1,6 @@
 using IxteLix;
 
-using Utahsystem;
+using static Common.Utahsystem;
 
 namespace Common.Devices
 {

@@ -24,7 +24,9 @@ namespace Common.Devices
       TimpVOIP = 4,
       GreenRiver64 = 5,
       GreenRiver128 = 6,
-      GreenRiver256 = 7
+      GreenRiver256 = 7,
+      // Members that callers use (issue 9); each value collides with no other member.
+      AVB_BP16 = 8,
     }
 
     public enum MicrophoneType
@@ -97,6 +99,10 @@ namespace Common.Devices
       MaxPLinkDevices = 15,
       LineOutputGR = 16,
       DanteChannel = 17,
+      // Members that callers use (issue 9); each value collides with no other member.
+      CrossPointDestination = 18,
+      ExternalAudioSource = 19,
+      SourceRouter = 20,
 
     }
     public enum LocationIDDeviceType
@@ -119,6 +125,10 @@ namespace Common.Devices
       Dante = 4,
       Telco = 5,
       LineOutputGR = 6,
+      // Members that callers use (issue 9); each value collides with no other member.
+      Aux = 7,
+      VideoConferencing = 8,
+      VirtualOutput = 9,
     }
 
     #region Product Names

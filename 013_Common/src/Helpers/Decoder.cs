@@ -1,16 +1,17 @@
 using System;
 using IxteLix;
 using IxteLix.Constants;
+using C1Packet = RmrProtocol.C1Packet;
 
-namespace GRHandler.Helpers
+namespace Common.Helpers
     {
     /// <summary>
     /// Maps a received packet to a typed command object, keyed by the payload type in its header,
     /// so callers can switch on Item1 and cast Item2 to the matching class.
     /// </summary>
-    public static class Decoders
+    public static class Decoder
         {
-        public static Tuple<EPayloadType, object> CommandDecoder(IxteLix.C1Packet.SPacket cmdPacket)
+        public static Tuple<EPayloadType, object> CommandDecoder(C1Packet.SPacket cmdPacket)
             {
             Tuple<EPayloadType, object> rv = null;
             // Casting the header value to the enum never fails, even for a value with no named
@@ -23,7 +24,7 @@ namespace GRHandler.Helpers
                 {
                 // Each case builds a fresh command object, fills it from the whole packet with
                 // SetPacketData, and pairs it with the payload type that chose it.
-                case EPayloadType.eSetValue:
+                case EPayloadType.SetValue:
                     {
                     // Every case sits in its own braces so that decodedCmd can be declared again
                     // with a different type in each case.
@@ -32,147 +33,142 @@ namespace GRHandler.Helpers
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eGetValue:
+                case EPayloadType.GetValue:
                     {
                     IxteLix.CGetValue decodedCmd = new IxteLix.CGetValue();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eConnect:
+                case EPayloadType.Connect:
                     {
                     IxteLix.CConnect decodedCmd = new IxteLix.CConnect();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eDisconnect:
+                case EPayloadType.Disconnect:
                     {
                     IxteLix.CDisconnect decodedCmd = new IxteLix.CDisconnect();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eDiscovery:
+                case EPayloadType.Discovery:
                     {
                     IxteLix.CDiscovery decodedCmd = new IxteLix.CDiscovery();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                // eFirmwareUpgradeStatus and eFirmwareUpgrade are separate payloads with separate
+                // FirmwareUpgradeStatus and FirmwareUpdate are separate payloads with separate
                 // classes. Keep the two pairings distinct when editing.
-                case EPayloadType.eFirmwareUpgradeStatus:
+                case EPayloadType.FirmwareUpgradeStatus:
                     {
                     IxteLix.CFirmwareUpgradeStatus decodedCmd = new IxteLix.CFirmwareUpgradeStatus();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eFirmwareUpgrade:
+                case EPayloadType.FirmwareUpdate:
                     {
-                    // The enum says Upgrade and the class says Update. This pairing is the one the
-                    // decoder relies on.
                     IxteLix.CFirmwareUpdate decodedCmd = new IxteLix.CFirmwareUpdate();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eGetLiveValues:
+                case EPayloadType.GetLiveValues:
                     {
                     IxteLix.CGetLiveValues decodedCmd = new IxteLix.CGetLiveValues();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eGetLog:
+                case EPayloadType.GetLog:
                     {
                     IxteLix.CGetLog decodedCmd = new IxteLix.CGetLog();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eGetSystemFile:
+                case EPayloadType.GetSystemFileCmd:
                     {
-                    // The system file classes carry a Cmd suffix that the enum members lack. The
-                    // set variant pairs the same way.
                     IxteLix.CGetSystemFileCmd decodedCmd = new IxteLix.CGetSystemFileCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eGpioOutputPinUpdate:
+                case EPayloadType.GpioOutputPinUpdate:
                     {
                     IxteLix.CGpioOutputPinUpdate decodedCmd = new IxteLix.CGpioOutputPinUpdate();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eMacroDelayUpdate:
+                case EPayloadType.MacroDelay:
                     {
-                    // The enum member is eMacroDelayUpdate, but the class is CMacroDelay.
                     IxteLix.CMacroDelay decodedCmd = new IxteLix.CMacroDelay();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eMatrixCmd:
+                case EPayloadType.MatrixCmd:
                     {
                     IxteLix.CMatrixCmd decodedCmd = new IxteLix.CMatrixCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eMeterCmd:
+                case EPayloadType.MeterCmd:
                     {
                     IxteLix.CMeterCmd decodedCmd = new IxteLix.CMeterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eRunCommand:
+                case EPayloadType.RunCommand:
                     {
                     IxteLix.CRunCommand decodedCmd = new IxteLix.CRunCommand();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eSetSystemFile:
+                case EPayloadType.SetSystemFileCmd:
                     {
                     IxteLix.CSetSystemFileCmd decodedCmd = new IxteLix.CSetSystemFileCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eSystemDefault:
+                case EPayloadType.SystemDefault:
                     {
                     IxteLix.CSystemDefault decodedCmd = new IxteLix.CSystemDefault();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eSystemReset:
+                case EPayloadType.SystemReset:
                     {
                     IxteLix.CSystemReset decodedCmd = new IxteLix.CSystemReset();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eSystemShutdown:
+                case EPayloadType.SystemShutdown:
                     {
                     IxteLix.CSystemShutdown decodedCmd = new IxteLix.CSystemShutdown();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eVersionCmd:
+                case EPayloadType.VersionCmd:
                     {
                     IxteLix.CVersionCmd decodedCmd = new IxteLix.CVersionCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eVTableCmd:
+                case EPayloadType.VTableCmd:
                     {
                     IxteLix.CVTableCmd decodedCmd = new IxteLix.CVTableCmd();
                     decodedCmd.SetPacketData(cmdPacket);
@@ -181,77 +177,77 @@ namespace GRHandler.Helpers
                     break;
                 // Heartbeats decode like any other command. Callers that only want to confirm
                 // liveness still get a CHeartBeat object back.
-                case EPayloadType.eHeartBeat:
+                case EPayloadType.HeartBeat:
                     {
                     IxteLix.CHeartBeat decodedCmd = new IxteLix.CHeartBeat();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eDeleteFiles:
+                case EPayloadType.DeleteFiles:
                     {
                     IxteLix.CDeleteFiles decodedCmd = new IxteLix.CDeleteFiles();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eTransferFile:
+                case EPayloadType.TransferFile:
                     {
                     IxteLix.CTransferFile decodedCmd = new IxteLix.CTransferFile();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eDanteGlobalPortCmd:
+                case EPayloadType.DanteGlobalPortCmd:
                     {
                     IxteLix.CDanteGlobalPortCmd decodedCmd = new IxteLix.CDanteGlobalPortCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eClearMatrix:
+                case EPayloadType.ClearMatrix:
                     {
                     IxteLix.CClearMatrix decodedCmd = new IxteLix.CClearMatrix();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.ePassFilterCmd:
+                case EPayloadType.PassFilterCmd:
                     {
                     IxteLix.CPassFilterCmd decodedCmd = new IxteLix.CPassFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.ePeqFilterCmd:
+                case EPayloadType.PeqFilterCmd:
                     {
                     IxteLix.CPeqFilterCmd decodedCmd = new IxteLix.CPeqFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eShelvingFilterCmd:
+                case EPayloadType.ShelvingFilterCmd:
                     {
                     IxteLix.CShelvingFilterCmd decodedCmd = new IxteLix.CShelvingFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eCrossoverFilterCmd:
+                case EPayloadType.CrossoverFilterCmd:
                     {
                     IxteLix.CCrossoverFilterCmd decodedCmd = new IxteLix.CCrossoverFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eHornFilterCmd:
+                case EPayloadType.HornFilterCmd:
                     {
                     IxteLix.CHornFilterCmd decodedCmd = new IxteLix.CHornFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eNotchFilterCmd:
+                case EPayloadType.NotchFilterCmd:
                     {
                     IxteLix.CNotchFilterCmd decodedCmd = new IxteLix.CNotchFilterCmd();
                     decodedCmd.SetPacketData(cmdPacket);
@@ -260,28 +256,28 @@ namespace GRHandler.Helpers
                     break;
                 // A file container decodes as a single command here. Any files it holds are read
                 // later from the CFileContainer object by the caller.
-                case EPayloadType.eFileContainer:
+                case EPayloadType.FileContainer:
                     {
                     IxteLix.CFileContainer decodedCmd = new IxteLix.CFileContainer();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eClearFilter:
+                case EPayloadType.ClearFilter:
                     {
                     IxteLix.CClearFilter decodedCmd = new IxteLix.CClearFilter();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eStackDateTimeCmd:
+                case EPayloadType.StackDateTimeCmd:
                     {
                     IxteLix.CStackDateTimeCmd decodedCmd = new IxteLix.CStackDateTimeCmd();
                     decodedCmd.SetPacketData(cmdPacket);
                     rv = new Tuple<EPayloadType, object>(payloadType, decodedCmd);
                     }
                     break;
-                case EPayloadType.eAudioPresenceCmd:
+                case EPayloadType.AudioPresenceCmd:
                     {
                     IxteLix.CAudioPresenceCmd decodedCmd = new IxteLix.CAudioPresenceCmd();
                     decodedCmd.SetPacketData(cmdPacket);
@@ -306,7 +302,7 @@ namespace GRHandler.Helpers
             // Parsing starts at offset 0 of Cmd. The index is passed by ref, but its final value
             // is thrown away here.
             uint index = 0;
-            return CommandDecoder(IxteLix.C1Packet.ByteArrayToPacket(cmdEnvelope.Cmd, ref index));
+            return CommandDecoder(C1Packet.ByteArrayToPacket(cmdEnvelope.Cmd, ref index));
             }
         }
     }

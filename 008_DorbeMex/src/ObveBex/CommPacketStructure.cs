@@ -1,6 +1,6 @@
 using System;
 
-namespace QuaneTia
+namespace ObveBex
 {
     /// <summary>
     /// Holds one text-encoded command frame. Every numeric header field travels as a fixed-width
@@ -236,7 +236,7 @@ namespace QuaneTia
             }
             // The enum name is printed with its "Cmd" suffix removed. A value with no enum member
             // prints as its number.
-            result += String.Format("Command Type        = {0}{1}", ((GardeLor.Constants.EPayloadType)_CommandType).ToString().Replace("Cmd", ""), _Nl);
+            result += String.Format("Command Type        = {0}{1}", ((DorbeMex.Constants.EPayloadType)_CommandType).ToString().Replace("Cmd", ""), _Nl);
             result += String.Format("Packet Type         = {0}{1}", ConvertPacketType(), _Nl);
             result += String.Format("Status              = {0}{1}", ConvertStatus(), _Nl);
             result += String.Format("Response            = {0}{1}", ConvertResponse(), _Nl);
@@ -256,7 +256,7 @@ namespace QuaneTia
             // long enough for their fixed fields.
             string payload = ConvertPayloadData();
             payload += String.Format("End Of Frame        = 0x{0:X2}{1}{1}", _EndOfFrame, _Nl);
-            if (_CommandType != (byte)GardeLor.Constants.EPayloadType.TELNETCmd)
+            if (_CommandType != (byte)DorbeMex.Constants.EPayloadType.TELNETCmd)
             {
                 logger.Debug(result + payload);
             }
@@ -280,13 +280,13 @@ namespace QuaneTia
         {
             switch (_PacketType)
             {
-                 case (byte)GardeLor.Constants.EPacketType.TypeRead:
+                 case (byte)DorbeMex.Constants.EPacketType.TypeRead:
                     return "Read";
-                 case (byte)GardeLor.Constants.EPacketType.TypeRequest:
+                 case (byte)DorbeMex.Constants.EPacketType.TypeRequest:
                     return "Request";
-                 case (byte)GardeLor.Constants.EPacketType.TypeResponse:
+                 case (byte)DorbeMex.Constants.EPacketType.TypeResponse:
                     return "Response";
-                 case (byte)GardeLor.Constants.EPacketType.TypeWrite:
+                 case (byte)DorbeMex.Constants.EPacketType.TypeWrite:
                     return "Write";
                  default:
                     return "Unknown";
@@ -302,103 +302,99 @@ namespace QuaneTia
         private string ConvertPayloadData()
         {
             string message = string.Empty;
-            switch ((GardeLor.Constants.EPayloadType)_CommandType)
+            switch ((DorbeMex.Constants.EPayloadType)_CommandType)
             {
-                case GardeLor.Constants.EPayloadType.EPCmd:
+                case DorbeMex.Constants.EPayloadType.EPCmd:
                     message = OutputEPCmd();
                     break;
-                case GardeLor.Constants.EPayloadType.EPRCmd:
+                case DorbeMex.Constants.EPayloadType.EPRCmd:
                     message = OutputEPR();
                     break;
-                case GardeLor.Constants.EPayloadType.EPCFCmd:
+                case DorbeMex.Constants.EPayloadType.EPCFCmd:
                     message = OutputEPCF();
                     break;
-                 case GardeLor.Constants.EPayloadType.MTXCmd:
+                 case DorbeMex.Constants.EPayloadType.MTXCmd:
                     message = OutputMT();
                     break;
-                 case GardeLor.Constants.EPayloadType.MTCFCmd:
+                 case DorbeMex.Constants.EPayloadType.MTCFCmd:
                     message = OutputMTCF();
                     break;
-                 case GardeLor.Constants.EPayloadType.MCCFCmd:
+                 case DorbeMex.Constants.EPayloadType.MCCFCmd:
                     message = OutputMCCF();
                     break;
-                 case GardeLor.Constants.EPayloadType.BOXCmd:
+                 case DorbeMex.Constants.EPayloadType.BOXCmd:
                     message = OutputBOX();
                     break;
-                 case GardeLor.Constants.EPayloadType.UPLOADCmd:
+                 case DorbeMex.Constants.EPayloadType.UPLOADCmd:
                     message = OutputUPLOAD();
                     break;
-                 case GardeLor.Constants.EPayloadType.DNLOADCmd:
+                 case DorbeMex.Constants.EPayloadType.DNLOADCmd:
                     message = OutputDNLOAD();
                     break;
-                 case GardeLor.Constants.EPayloadType.LOADSTATCmd:
+                 case DorbeMex.Constants.EPayloadType.LOADSTATCmd:
                     message = OutputLOADSTAT();
                     break;
-                 case GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd:
+                 case DorbeMex.Constants.EPayloadType.FACTORYDEFAULTCmd:
                     message = OutputFACTORYDEFAULT();
                     break;
-                 case GardeLor.Constants.EPayloadType.RESETCmd:
+                 case DorbeMex.Constants.EPayloadType.RESETCmd:
                     message = OutputRESET();
                     break;
-                 case GardeLor.Constants.EPayloadType.VERSIONCmd:
+                 case DorbeMex.Constants.EPayloadType.VERSIONCmd:
                     message = OutputVERSION();
                     break;
-                 case GardeLor.Constants.EPayloadType.GPCmd:
+                 case DorbeMex.Constants.EPayloadType.GPCmd:
                     message = OutputGP();
                     break;
-                 case GardeLor.Constants.EPayloadType.DISCOVERYCmd:
+                 case DorbeMex.Constants.EPayloadType.DISCOVERYCmd:
                     message = OutputDISCOVERY();
                     break;
-                 case GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd:
+                 case DorbeMex.Constants.EPayloadType.AUTHENTICATIONCmd:
                     message = OutputAUTHENTICATION();
                     break;
-                 case GardeLor.Constants.EPayloadType.WAITCmd:
+                 case DorbeMex.Constants.EPayloadType.WAITCmd:
                     message = OutputWAIT();
                     break;
-                 case GardeLor.Constants.EPayloadType.BCEPCmd:
+                 case DorbeMex.Constants.EPayloadType.BCEPCmd:
                     message = OutputBCEP();
                     break;
-                 case GardeLor.Constants.EPayloadType.GPIOCmd:
+                 case DorbeMex.Constants.EPayloadType.GPIOCmd:
                     message = OutputGPIO();
                     break;
-                 case GardeLor.Constants.EPayloadType.SHUTDOWNCmd:
+                 case DorbeMex.Constants.EPayloadType.SHUTDOWNCmd:
                     message = OutputSHUTDOWN();
                     break;
-                 case GardeLor.Constants.EPayloadType.GPIOATUCmd:
+                 case DorbeMex.Constants.EPayloadType.GPIOATUCmd:
                     message = OutputGPIOATU();
                     break;
-                 case GardeLor.Constants.EPayloadType.ADVCMDTUCmd:
+                 case DorbeMex.Constants.EPayloadType.ADVCMDTUCmd:
                     // This command carries no payload, so nothing is decoded.
                     message += String.Format("                      No payload for this command.{0}", _Nl);
                     break;
-                 case GardeLor.Constants.EPayloadType.GPIOICmd:
+                 case DorbeMex.Constants.EPayloadType.GPIOICmd:
                     message = OutputGPIOI();
                     break;
-                 case GardeLor.Constants.EPayloadType.BXCFCmd:
+                 case DorbeMex.Constants.EPayloadType.BXCFCmd:
                     message = OutputBXCF();
                     break;
-                 case GardeLor.Constants.EPayloadType.DELFILECmd:
+                 case DorbeMex.Constants.EPayloadType.DELFILECmd:
                     message = OutputDELFILE();
                     break;
-                 case GardeLor.Constants.EPayloadType.FILTERCmd:
+                 case DorbeMex.Constants.EPayloadType.FILTERCmd:
                     message = OutputFILTER();
                     break;
-                 case GardeLor.Constants.EPayloadType.CLRMATRIXCmd:
+                 case DorbeMex.Constants.EPayloadType.CLRMATRIXCmd:
                     message = OutputCLRMATRIX();
                     break;
-                 case GardeLor.Constants.EPayloadType.INTERNALHANDLERPINGCmd:
-                 case GardeLor.Constants.EPayloadType.RAMPCmd:
-                 case GardeLor.Constants.EPayloadType.RAMPINFORMATIONCmd:
-                 case GardeLor.Constants.EPayloadType.VBOXTABLECmd:
-                 case GardeLor.Constants.EPayloadType.LEVELQUERYCmd:
-                 case GardeLor.Constants.EPayloadType.MFGCmd:
-                 case GardeLor.Constants.EPayloadType.DEFAULTCMDCmd:
-                 case GardeLor.Constants.EPayloadType.HEARTBEATCmd:
-                 case GardeLor.Constants.EPayloadType.TELNETCmd:
-                 case GardeLor.Constants.EPayloadType.METERCmd:
-                 case GardeLor.Constants.EPayloadType.LEVELCmd:
-                 case GardeLor.Constants.EPayloadType.METERTABLECmd:
-                 case GardeLor.Constants.EPayloadType.LEVELTABLECmd:
+                 case DorbeMex.Constants.EPayloadType.INTERNALHANDLERPINGCmd:
+                 case DorbeMex.Constants.EPayloadType.RAMPCmd:
+                 case DorbeMex.Constants.EPayloadType.RAMPINFORMATIONCmd:
+                 case DorbeMex.Constants.EPayloadType.VBOXTABLECmd:
+                 case DorbeMex.Constants.EPayloadType.LEVELQUERYCmd:
+                 case DorbeMex.Constants.EPayloadType.MFGCmd:
+                 case DorbeMex.Constants.EPayloadType.DEFAULTCMDCmd:
+                 case DorbeMex.Constants.EPayloadType.HEARTBEATCmd:
+                 case DorbeMex.Constants.EPayloadType.TELNETCmd:
                     message += String.Format("                      Command not being converted at this time.{0}", _Nl);
                     break;
                 default: break;
@@ -415,9 +411,9 @@ namespace QuaneTia
         {
             switch (_Status)
             {
-                case (byte)GardeLor.Constants.EStatus.StatusSuccess:
+                case (byte)DorbeMex.Constants.EStatus.StatusSuccess:
                     return "Success";
-                case (byte)GardeLor.Constants.EStatus.StatusFailure:   
+                case (byte)DorbeMex.Constants.EStatus.StatusFailure:   
                     return "Failure";
                 default:
                     return _Status.ToString();
@@ -470,7 +466,7 @@ namespace QuaneTia
         /// </summary>
         private void CopyToArray(ref byte[] destination, ref int index, ushort val, uint bytesPerField)
         {
-            char[] cAry = GardeLor.C1Packet.ConvertNumberToString(val, bytesPerField, val.ToString().Length).ToCharArray();
+            char[] cAry = C1Packet.ConvertNumberToString(val, bytesPerField, val.ToString().Length).ToCharArray();
             CopyToArray(ref destination, ref index, cAry);
         }
 
@@ -970,8 +966,8 @@ namespace QuaneTia
             _Revision                   = 3;
             // The addresses start as zero rendered at their full 12-character width, so that an
             // unset frame still fills its address slots.
-            _SourceAddresss             = GardeLor.C1Packet.ConvertNumberToString(0, _SourceAddresssBytesPerField, 1);
-            _DestinationAddress         = GardeLor.C1Packet.ConvertNumberToString(0, _DestinationAddressBytesPerField, 1);
+            _SourceAddresss             = C1Packet.ConvertNumberToString(0, _SourceAddresssBytesPerField, 1);
+            _DestinationAddress         = C1Packet.ConvertNumberToString(0, _DestinationAddressBytesPerField, 1);
             _CommandType                = 0;
             _PacketType                 = 0;
             _Status                     = 0;

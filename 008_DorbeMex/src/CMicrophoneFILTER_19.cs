@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace DorbeMex
+{
+	/// <summary>
+	/// Version-1 microphone block 25. It carries only its ID.
+	/// </summary>
+	public class CMicrophoneFILTER_19 : IMicrophoneFILTER_19, INotifyPropertyChanged
+	{
+		[StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+		private struct SMicrophoneFILTER_19
+		{
+			public UInt32 ID;
+		}
+
+		private SMicrophoneFILTER_19 _MicrophoneFILTER_19;
+
+		public CMicrophoneFILTER_19()
+		{
+			SetDefaultValues();
+		}
+
+		public UInt32 ID
+		{
+			get { return _MicrophoneFILTER_19.ID; }
+			set
+			{
+				if (IsValidID(value))
+				{
+					_MicrophoneFILTER_19.ID = value;
+					OnPropertyChanged("ID");
+				}
+			}
+		}
+
+		public virtual void SetDefaultValues()
+		{
+			ID = 0;
+		}
+
+		public void SetValues(CMicrophoneFILTER_19 microphonefilter_19)
+		{
+			ID = microphonefilter_19.ID;
+		}
+
+		public override bool Equals(object other)
+		{
+			return ((other is CMicrophoneFILTER_19)
+				&& (_MicrophoneFILTER_19.ID == ((CMicrophoneFILTER_19)other)._MicrophoneFILTER_19.ID));
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public virtual bool IsValid()
+		{
+			return (IsValidID(_MicrophoneFILTER_19.ID));
+		}
+
+		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+		{
+			bool rValue = true;
+			// Payload type 48 is Constants.EDataType.MicrophoneFILTER_19; SetPayloadData accepts only this type.
+			C1Packet.InitPayload(out payload, 48, 1);
+			try
+			{
+				UInt32 payloadOffSet = 0;
+				UInt32 payloadLength = 4;
+				payload.Payload = new byte[payloadLength];
+				BitConverter.GetBytes(_MicrophoneFILTER_19.ID).CopyTo(payload.Payload, payloadOffSet);
+				payloadOffSet += 4;
+				C1Packet.CalculatePayloadLength(ref payload);
+			}
+			catch
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+		{
+			bool rValue = true;
+			if (payload.Header.PayloadType == 48)
+			{
+				try
+				{
+					UInt32 payloadOffSet = 0;
+					// A copy keeps its own ID; the offset still moves past it.
+					if (!isCopy)
+					{
+						ID = BitConverter.ToUInt32(payload.Payload, (int)payloadOffSet);
+					}
+					payloadOffSet += 4;
+				}
+				catch
+				{
+					rValue = false;
+				}
+			}
+			else
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual void GetEPAConfigString(ref string configString)
+		{
+			string configBeginning = string.Format("{0},{1},", (UInt16)25, ID);
+			GetEPAConfigString(configBeginning, ref configString);
+		}
+
+		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+		{
+		}
+
+		public virtual void GetEPAGroupConfigString(ref string configString)
+		{
+			configString = string.Format("{0},{1}", (UInt16)25, ID);
+		}
+
+		protected bool IsValidID(UInt32 id)
+		{
+			bool rValue = true;
+			if (id < 0 || id > 4294967040)
+			{
+				rValue = false;
+			}
+			else if ((id - 0) % 1 != 0 && id != 4294967040)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void OnPropertyChanged(string name)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(name));
+			}
+		}
+	}
+}

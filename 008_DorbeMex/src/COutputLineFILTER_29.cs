@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace DorbeMex
+{
+	/// <summary>
+	/// Version-1 output line block 31. It carries only its ID.
+	/// </summary>
+	public class COutputLineFILTER_29 : IOutputLineFILTER_29, INotifyPropertyChanged
+	{
+		[StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+		private struct SOutputLineFILTER_29
+		{
+			public UInt32 ID;
+		}
+
+		private SOutputLineFILTER_29 _OutputLineFILTER_29;
+
+		public COutputLineFILTER_29()
+		{
+			SetDefaultValues();
+		}
+
+		public UInt32 ID
+		{
+			get { return _OutputLineFILTER_29.ID; }
+			set
+			{
+				if (IsValidID(value))
+				{
+					_OutputLineFILTER_29.ID = value;
+					OnPropertyChanged("ID");
+				}
+			}
+		}
+
+		public virtual void SetDefaultValues()
+		{
+			ID = 0;
+		}
+
+		public void SetValues(COutputLineFILTER_29 outputlinefilter_29)
+		{
+			ID = outputlinefilter_29.ID;
+		}
+
+		public override bool Equals(object other)
+		{
+			return ((other is COutputLineFILTER_29)
+				&& (_OutputLineFILTER_29.ID == ((COutputLineFILTER_29)other)._OutputLineFILTER_29.ID));
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public virtual bool IsValid()
+		{
+			return (IsValidID(_OutputLineFILTER_29.ID));
+		}
+
+		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+		{
+			bool rValue = true;
+			// Payload type 93 is Constants.EDataType.OutputLineFILTER_29; SetPayloadData accepts only this type.
+			C1Packet.InitPayload(out payload, 93, 1);
+			try
+			{
+				UInt32 payloadOffSet = 0;
+				UInt32 payloadLength = 4;
+				payload.Payload = new byte[payloadLength];
+				BitConverter.GetBytes(_OutputLineFILTER_29.ID).CopyTo(payload.Payload, payloadOffSet);
+				payloadOffSet += 4;
+				C1Packet.CalculatePayloadLength(ref payload);
+			}
+			catch
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+		{
+			bool rValue = true;
+			if (payload.Header.PayloadType == 93)
+			{
+				try
+				{
+					UInt32 payloadOffSet = 0;
+					// A copy keeps its own ID; the offset still moves past it.
+					if (!isCopy)
+					{
+						ID = BitConverter.ToUInt32(payload.Payload, (int)payloadOffSet);
+					}
+					payloadOffSet += 4;
+				}
+				catch
+				{
+					rValue = false;
+				}
+			}
+			else
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual void GetEPAConfigString(ref string configString)
+		{
+			string configBeginning = string.Format("{0},{1},", (UInt16)31, ID);
+			GetEPAConfigString(configBeginning, ref configString);
+		}
+
+		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+		{
+		}
+
+		public virtual void GetEPAGroupConfigString(ref string configString)
+		{
+			configString = string.Format("{0},{1}", (UInt16)31, ID);
+		}
+
+		protected bool IsValidID(UInt32 id)
+		{
+			bool rValue = true;
+			if (id < 0 || id > 4294967040)
+			{
+				rValue = false;
+			}
+			else if ((id - 0) % 1 != 0 && id != 4294967040)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void OnPropertyChanged(string name)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(name));
+			}
+		}
+	}
+}

@@ -1,0 +1,227 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace DorbeMex
+{
+	/// <summary>
+	/// Version-1 output line block 44: GRAPHICEQ_10_ACTION, GRAPHICEQ_10_GAIN and an ID, each
+	/// checked by its setter against the Constants.cs limits, and converted to and from a binary
+	/// payload and EPA config lines.
+	/// </summary>
+	public class COutputLineGRAPHICEQ_10 : IOutputLineGRAPHICEQ_10, INotifyPropertyChanged
+	{
+		[StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+		private struct SOutputLineGRAPHICEQ_10
+		{
+			public byte GRAPHICEQ_10_ACTION;
+			public float GRAPHICEQ_10_GAIN;
+			public UInt32 ID;
+		}
+
+		private SOutputLineGRAPHICEQ_10 _OutputLineGRAPHICEQ_10;
+
+		public COutputLineGRAPHICEQ_10()
+		{
+			SetDefaultValues();
+		}
+
+		public byte GRAPHICEQ_10_ACTION
+		{
+			get { return _OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION; }
+			set
+			{
+				if (IsValidGRAPHICEQ_10_ACTION(value))
+				{
+					_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION = value;
+					OnPropertyChanged("GRAPHICEQ_10_ACTION");
+				}
+			}
+		}
+
+		public float GRAPHICEQ_10_GAIN
+		{
+			get { return _OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN; }
+			set
+			{
+				if (IsValidGRAPHICEQ_10_GAIN(value))
+				{
+					_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN = value;
+					OnPropertyChanged("GRAPHICEQ_10_GAIN");
+				}
+			}
+		}
+
+		public UInt32 ID
+		{
+			get { return _OutputLineGRAPHICEQ_10.ID; }
+			set
+			{
+				if (IsValidID(value))
+				{
+					_OutputLineGRAPHICEQ_10.ID = value;
+					OnPropertyChanged("ID");
+				}
+			}
+		}
+
+		public virtual void SetDefaultValues()
+		{
+			GRAPHICEQ_10_ACTION = 0;
+			GRAPHICEQ_10_GAIN = 0;
+			ID = 0;
+		}
+
+		public void SetValues(COutputLineGRAPHICEQ_10 outputlinegraphiceq_10)
+		{
+			GRAPHICEQ_10_ACTION = outputlinegraphiceq_10.GRAPHICEQ_10_ACTION;
+			GRAPHICEQ_10_GAIN = outputlinegraphiceq_10.GRAPHICEQ_10_GAIN;
+			ID = outputlinegraphiceq_10.ID;
+		}
+
+		public override bool Equals(object other)
+		{
+			return ((other is COutputLineGRAPHICEQ_10)
+				&& (_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION == ((COutputLineGRAPHICEQ_10)other)._OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION)
+				&& (_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN == ((COutputLineGRAPHICEQ_10)other)._OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN)
+				&& (_OutputLineGRAPHICEQ_10.ID == ((COutputLineGRAPHICEQ_10)other)._OutputLineGRAPHICEQ_10.ID));
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public virtual bool IsValid()
+		{
+			return (IsValidGRAPHICEQ_10_ACTION(_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION)
+				&& IsValidGRAPHICEQ_10_GAIN(_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN)
+				&& IsValidID(_OutputLineGRAPHICEQ_10.ID));
+		}
+
+		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+		{
+			bool rValue = true;
+			// Payload type 106 is Constants.EDataType.OutputLineGRAPHICEQ_10; SetPayloadData accepts only this type.
+			C1Packet.InitPayload(out payload, 106, 1);
+			try
+			{
+				UInt32 payloadOffSet = 0;
+				UInt32 payloadLength = 1 + 4 + 4;
+				payload.Payload = new byte[payloadLength];
+				payload.Payload[payloadOffSet++] = _OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION;
+				BitConverter.GetBytes(_OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN).CopyTo(payload.Payload, payloadOffSet);
+				payloadOffSet += 4;
+				BitConverter.GetBytes(_OutputLineGRAPHICEQ_10.ID).CopyTo(payload.Payload, payloadOffSet);
+				payloadOffSet += 4;
+				C1Packet.CalculatePayloadLength(ref payload);
+			}
+			catch
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+		{
+			bool rValue = true;
+			if (payload.Header.PayloadType == 106)
+			{
+				try
+				{
+					UInt32 payloadOffSet = 0;
+					GRAPHICEQ_10_ACTION = payload.Payload[payloadOffSet++];
+					GRAPHICEQ_10_GAIN = BitConverter.ToSingle(payload.Payload, (int)payloadOffSet);
+					payloadOffSet += 4;
+					// A copy keeps its own ID; the offset still moves past it.
+					if (!isCopy)
+					{
+						ID = BitConverter.ToUInt32(payload.Payload, (int)payloadOffSet);
+					}
+					payloadOffSet += 4;
+				}
+				catch
+				{
+					rValue = false;
+				}
+			}
+			else
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual void GetEPAConfigString(ref string configString)
+		{
+			string configBeginning = string.Format("{0},{1},", (UInt16)44, ID);
+			GetEPAConfigString(configBeginning, ref configString);
+		}
+
+		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+		{
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)44, (UInt16)1, GRAPHICEQ_10_ACTION);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)44, (UInt16)2, GRAPHICEQ_10_GAIN);
+		}
+
+		public virtual void GetEPAGroupConfigString(ref string configString)
+		{
+			configString = string.Format("{0},{1}", (UInt16)44, ID);
+		}
+
+		protected bool IsValidGRAPHICEQ_10_ACTION(byte graphiceq_10_action)
+		{
+			bool rValue = true;
+			if (graphiceq_10_action < 0 || graphiceq_10_action > 3)
+			{
+				rValue = false;
+			}
+			else if ((graphiceq_10_action - 0) % 1 != 0 && graphiceq_10_action != 3)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		protected bool IsValidGRAPHICEQ_10_GAIN(float graphiceq_10_gain)
+		{
+			bool rValue = true;
+			// Compared in thousandths, as the sibling blocks do.
+			if (Convert.ToInt64(graphiceq_10_gain * 1000.0f) < Convert.ToInt64(-12f * 1000.0f) || Convert.ToInt64(graphiceq_10_gain * 1000.0f) > Convert.ToInt64(12f * 1000.0f))
+			{
+				rValue = false;
+			}
+			else if ((Convert.ToInt64(graphiceq_10_gain * 1000.0f) % Convert.ToInt64(0.5f * 1000.0f)) != 0 && graphiceq_10_gain != 12f)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		protected bool IsValidID(UInt32 id)
+		{
+			bool rValue = true;
+			if (id < 0 || id > 4294967040)
+			{
+				rValue = false;
+			}
+			else if ((id - 0) % 1 != 0 && id != 4294967040)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void OnPropertyChanged(string name)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(name));
+			}
+		}
+	}
+}

@@ -1,0 +1,4 @@
+// The one C1Packet is RmrProtocol's (023); this part's files name it bare.
+global using C1Packet = RmrProtocol.C1Packet;
+// The one CLocationID is RmrProtocol's (023); it moved there from this part.
+global using CLocationID = RmrProtocol.CLocationID;

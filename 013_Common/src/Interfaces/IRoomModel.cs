@@ -1,0 +1,9 @@
+namespace Common.Interfaces
+{
+    /// <summary>
+    /// Marks a physical room of the model.
+    /// </summary>
+    public interface IRoomModel
+    {
+    }
+}

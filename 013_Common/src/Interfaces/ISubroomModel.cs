@@ -1,0 +1,9 @@
+namespace Common.Interfaces
+{
+    /// <summary>
+    /// Marks a subroom of the model.
+    /// </summary>
+    public interface ISubroomModel
+    {
+    }
+}

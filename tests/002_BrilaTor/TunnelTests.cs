@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using BrilaTor;
+using CalsaFen;
+using DeviceStandIn;
+using Xunit;
+
+namespace Tests.BrilaTor
+{
+    /// <summary>
+    /// Device tunnels against the device stand-in on loopback.
+    /// </summary>
+    public class TunnelTests
+    {
+        private const int Timeout = 5000;
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static BlockingCollection<(C1LocatorCommon.EDeviceType Type, DataTunnelCommon.EStatusValue Status, byte[] Data)> Listen(DataTunnel tunnel)
+        {
+            var received = new BlockingCollection<(C1LocatorCommon.EDeviceType, DataTunnelCommon.EStatusValue, byte[])>();
+            tunnel.DataReceived += (connectionString, devType, status, dataType, data) => received.Add((devType, status, data));
+            return received;
+        }
+
+        [Fact]
+        public void TimpanogosTunnel_SendsTheConnectPacketThenAPacketAndGetsTheAnswer()
+        {
+            byte[] connectPacket = { 0xED, 0xFE, 0x02, 0x00 };
+            byte[] packet = { 0xED, 0xFE, 0x11, 0x07 };
+            byte[] answer = { 0xED, 0xFE, 0x11, 0x07, 0x01 };
+            int port = FreePort();
+            StandInSettings settings = new StandInSettings
+            {
+                Address = "127.0.0.1",
+                SessionPort = port,
+                Answer = chunk => chunk.SequenceEqual(packet) ? answer : null,
+            };
+            string connection = "127.0.0.1:" + port;
+
+            using (StandIn device = new StandIn(settings))
+            {
+                DataTunnel tunnel = new DataTunnel();
+                var received = Listen(tunnel);
+
+                Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionPending,
+                    tunnel.ConnectToDevice(C1LocatorCommon.EDeviceType.Timpanogos, connection, connectPacket));
+                Assert.True(device.SessionData.TryTake(out byte[] first, Timeout), "no connect packet");
+                Assert.Equal(connectPacket, first);
+
+                Assert.Equal(DataTunnelCommon.EStatusValue.MessagePending,
+                    tunnel.SendCommandToDevice(connection, DataTunnelCommon.EDataType.Command, packet));
+                Assert.True(received.TryTake(out var reply, Timeout), "no answer");
+                Assert.Equal(C1LocatorCommon.EDeviceType.Timpanogos, reply.Type);
+                Assert.Equal(DataTunnelCommon.EStatusValue.Success, reply.Status);
+                Assert.Equal(answer, reply.Data);
+
+                // Thread.Abort threw here before: the queue threads now end on their own.
+                Assert.Equal(DataTunnelCommon.EStatusValue.DeviceDisconnected, tunnel.DisconnectFromDevice(connection));
+                Assert.Equal(DataTunnelCommon.EStatusValue.DeviceNotFound,
+                    tunnel.SendCommandToDevice(connection, DataTunnelCommon.EDataType.Command, packet));
+            }
+        }
+    }
+}

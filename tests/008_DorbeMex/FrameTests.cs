@@ -1,0 +1,50 @@
+using DorbeMex;
+using ObveBex;
+using Xunit;
+
+namespace Tests.DorbeMex
+{
+    public class FrameTests
+    {
+        [Fact]
+        public void EpaFrameCarriesACommandAndItsPayload()
+        {
+            CEPCmd command = new CEPCmd();
+            command.EP.EP_EPT = 1;
+            command.EP.EP_EPN = 4;
+            command.EP.EP_BN = 1;
+            command.EP.EP_PN = 2;
+            command.EP.EP_PV = 1;
+            string text = string.Empty;
+            command.GetEPACommandPayload(ref text);
+            CommPacketStructure frame = new CommPacketStructure();
+            frame.CommandType = (byte)Constants.EPayloadType.EPCmd;
+            frame.PacketType = (byte)Constants.EPacketType.TypeWrite;
+            frame.Status = (byte)Constants.EStatus.StatusSuccess;
+            frame.PayloadData = text;
+
+            CommPacketStructure received = new CommPacketStructure();
+            Assert.True(received.SetDataFromStream(frame.GetDataStream()));
+            CEPCmd parsed = new CEPCmd();
+            parsed.SetEPACommandPayload(received.PayloadData);
+
+            Assert.Equal((byte)Constants.EPayloadType.EPCmd, received.CommandType);
+            Assert.Equal((byte)Constants.EPacketType.TypeWrite, received.PacketType);
+            Assert.Equal((byte)Constants.EStatus.StatusSuccess, received.Status);
+            Assert.Equal(text + "\0", received.PayloadData);
+            Assert.Equal(4f, parsed.EP.EP_EPN);
+            Assert.Equal(2f, parsed.EP.EP_PN);
+        }
+
+        [Fact]
+        public void StreamWithoutFrameBytesIsRefused()
+        {
+            CommPacketStructure frame = new CommPacketStructure();
+            frame.PayloadData = "ABC";
+            byte[] stream = frame.GetDataStream();
+            stream[0] = 0x02;
+
+            Assert.False(new CommPacketStructure().SetDataFromStream(stream));
+        }
+    }
+}
