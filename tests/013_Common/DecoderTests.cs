@@ -15,16 +15,16 @@ namespace Tests.Common
             sent.ValueArray = new byte[] { 7 };
             sent.ValueArrayLength = 1;
 
-            Tuple<IxteLix.Constants.EPayloadType, object> decoded = Decoder.CommandDecoder(sent.GetPacketData());
+            Tuple<global::IxteLix.Constants.EPayloadType, object> decoded = Decoder.CommandDecoder(sent.GetPacketData());
 
-            Assert.Equal(IxteLix.Constants.EPayloadType.SetValue, decoded.Item1);
+            Assert.Equal(global::IxteLix.Constants.EPayloadType.SetValue, decoded.Item1);
             Assert.Equal(42u, ((CSetValue)decoded.Item2).PropertyID);
         }
 
         [Fact]
         public void UnknownPayloadTypeDecodesToNull()
         {
-            RmrProtocol.C1Packet.SPacket packet = new CSetValue().GetPacketData();
+            global::RmrProtocol.C1Packet.SPacket packet = new CSetValue().GetPacketData();
             packet.Payload.Header.PayloadType = 0x7FFF;
 
             Assert.Null(Decoder.CommandDecoder(packet));
