@@ -1,5 +1,4 @@
-using C1Packet;
-
+using static RmrProtocol.C1Packet;
 namespace BrileNo
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Common;
 namespace BrileNo
 {
 	/// <summary>
@@ -275,7 +274,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Initialize the payload.
-			C1Packet.InitPayload(out payload, (ushort)PayloadDataTypes.ADVANCED_MODIFY_DTU, (ushort)2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.ADVCMDTU, (ushort)2);
 			
 			// Try to get the payload data.
 			try
@@ -324,7 +323,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Make sure the payload type matches.
-			if (payload.Header.PayloadType == (ushort)PayloadDataTypes.ADVANCED_MODIFY_DTU)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.ADVCMDTU)
 			{
 				// Try to set the payload data.
 				try

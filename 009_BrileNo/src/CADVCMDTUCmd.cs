@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Common;
 namespace BrileNo
 {
 	/// <summary>
@@ -148,7 +147,7 @@ namespace BrileNo
 			uint index = 0;
 			
 			// Initialize the packet.
-			C1Packet.InitPacket(out packet, (ushort)PayloadDataTypes.ADVANCED_MODIFY_DTU_CMD, (ushort)1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.ADVCMDTUCmd, (ushort)1);
 			
 			// Get the parameter data for each member of the structure.
 			_ADVCMDTU.GetPayloadData(out subpayload);
@@ -177,7 +176,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Insure the packet payload type is correct.
-			if (packet.Payload.Header.PayloadType == (ushort)PayloadDataTypes.ADVANCED_MODIFY_DTU_CMD)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.ADVCMDTUCmd)
 			{
 				// Only exceptions are reported as false. For example, a byte array that
 				// ByteArrayToPayload cannot parse returns false here.
@@ -218,7 +217,7 @@ namespace BrileNo
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
 			// The command type text is the enum's numeric value, not its name.
-			commandType = ((int)PayloadDataTypes.ADVANCED_MODIFY_DTU_CMD).ToString();
+			commandType = ((int)Constants.EPayloadType.ADVCMDTUCmd).ToString();
 		}
 
 		/// <summary>

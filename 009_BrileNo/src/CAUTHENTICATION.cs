@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Common;
 namespace BrileNo
 {
 	/// <summary>
@@ -579,7 +578,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Initialize the payload.
-			C1Packet.InitPayload(out payload, (ushort)PayloadDataTypes.AUTHENTICATION, (ushort)2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.AUTHENTICATION, (ushort)2);
 			
 			// Try to get the payload data.
 			try
@@ -643,7 +642,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Make sure the payload type matches.
-			if (payload.Header.PayloadType == (ushort)PayloadDataTypes.AUTHENTICATION)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.AUTHENTICATION)
 			{
 				// Try to set the payload data.
 				try
@@ -789,7 +788,7 @@ namespace BrileNo
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
 			// Concatenate the strings.
-			payload = payload + (string)C1Packet.ConvertNumberToString(AUTHENTICATION_MSGL, AUTHENTICATION_MSGL_MaxParameterSize, AUTHENTICATION_MSGL.ToString().Length);
+			payload = payload + (string)C1Packet.ConvertNumberToString((double)AUTHENTICATION_MSGL, AUTHENTICATION_MSGL_MaxParameterSize, AUTHENTICATION_MSGL.ToString().Length);
 			// The MSGL number text comes first, and the message follows with no separator.
 			// SetEPACommandPayload reads the number and then takes the rest as the message, so the
 			// message may contain commas and spaces.

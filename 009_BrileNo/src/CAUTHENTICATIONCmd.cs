@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Common;
 namespace BrileNo
 {
 	/// <summary>
@@ -146,7 +145,7 @@ namespace BrileNo
 			uint index = 0;
 			
 			// Initialize the packet.
-			C1Packet.InitPacket(out packet, (ushort)PayloadDataTypes.AUTHENTICATION_CMD, (ushort)1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AUTHENTICATIONCmd, (ushort)1);
 			
 			// Get the parameter data for each member of the structure.
 			_AUTHENTICATION.GetPayloadData(out subpayload);
@@ -175,7 +174,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Insure the packet payload type is correct.
-			if (packet.Payload.Header.PayloadType == (ushort)PayloadDataTypes.AUTHENTICATION_CMD)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.AUTHENTICATIONCmd)
 			{
 				// Only exceptions are reported as false. For example, a byte array
 				// ByteArrayToPayload cannot parse returns false here.
@@ -216,7 +215,7 @@ namespace BrileNo
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
 			// The command type text is the enum's numeric value, not its name.
-			commandType = ((int)PayloadDataTypes.AUTHENTICATION_CMD).ToString();
+			commandType = ((int)Constants.EPayloadType.AUTHENTICATIONCmd).ToString();
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using C1PortLib;
 
 namespace BrileNo
 {
@@ -1273,13 +1272,13 @@ namespace BrileNo
             // Each number is passed with its MaxParameterSize width. Fields are joined without
             // separators, in the order SetEPACommandPayload reads them. The message goes last with
             // no length of its own.
-            payload += C1Packet.ConvertNumberToString(this.BCEP_BXN, BCEP_BXN_MaxParameterSize, this.BCEP_BXN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_EPT, BCEP_EPT_MaxParameterSize, this.BCEP_EPT.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_EPN, BCEP_EPN_MaxParameterSize, this.BCEP_EPN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_BN, BCEP_BN_MaxParameterSize, this.BCEP_BN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_PN, BCEP_PN_MaxParameterSize, this.BCEP_PN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_PV, BCEP_PV_MaxParameterSize, this.BCEP_PV.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(this.BCEP_MSGL, BCEP_MSGL_MaxParameterSize, this.BCEP_MSGL.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_BXN, BCEP_BXN_MaxParameterSize, this.BCEP_BXN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_EPT, BCEP_EPT_MaxParameterSize, this.BCEP_EPT.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_EPN, BCEP_EPN_MaxParameterSize, this.BCEP_EPN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_BN, BCEP_BN_MaxParameterSize, this.BCEP_BN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_PN, BCEP_PN_MaxParameterSize, this.BCEP_PN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_PV, BCEP_PV_MaxParameterSize, this.BCEP_PV.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)this.BCEP_MSGL, BCEP_MSGL_MaxParameterSize, this.BCEP_MSGL.ToString().Length);
             payload += this.BCEP_MSG;
         }
 
@@ -1290,13 +1289,13 @@ namespace BrileNo
             // match GetEPACommandPayload.
             int i = 0;
 
-            this.BCEP_BXN = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_BXN_MaxParameterSize);
-            this.BCEP_EPT = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_EPT_MaxParameterSize);
-            this.BCEP_EPN = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_EPN_MaxParameterSize);
-            this.BCEP_BN = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_BN_MaxParameterSize);
-            this.BCEP_PN = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_PN_MaxParameterSize);
-            this.BCEP_PV = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_PV_MaxParameterSize);
-            this.BCEP_MSGL = C1Packet.ConvertStringToNumber(payload, ref i, BCEP_MSGL_MaxParameterSize);
+            this.BCEP_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_BXN_MaxParameterSize);
+            this.BCEP_EPT = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_EPT_MaxParameterSize);
+            this.BCEP_EPN = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_EPN_MaxParameterSize);
+            this.BCEP_BN = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_BN_MaxParameterSize);
+            this.BCEP_PN = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_PN_MaxParameterSize);
+            this.BCEP_PV = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_PV_MaxParameterSize);
+            this.BCEP_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, BCEP_MSGL_MaxParameterSize);
             // Everything after the numeric fields is the message. When i equals the payload
             // length, the message is empty.
             this.BCEP_MSG = payload.Substring(i);

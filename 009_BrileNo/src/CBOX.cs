@@ -1113,19 +1113,19 @@ switch ( subBlockNumber )
             // This appends to payload. The order BXN, BN, PN, MSGL, text must match
             // SetEPACommandPayload. The current length is passed as well, e.g. 5 for 12.50M and 4
             // for 0.00M.
-            payload += C1Packet.ConvertNumberToString(BOX_BXN, 
+            payload += C1Packet.ConvertNumberToString((double)BOX_BXN, 
                                                 BOX_BXN_MaxParameterSize, 
                                                 BOX_BXN.ToString().Length);
             
-            payload += C1Packet.ConvertNumberToString(BOX_BN, 
+            payload += C1Packet.ConvertNumberToString((double)BOX_BN, 
                                                 BOX_BN_MaxParameterSize, 
                                                 BOX_BN.ToString().Length);
             
-            payload += C1Packet.ConvertNumberToString(BOX_PN, 
+            payload += C1Packet.ConvertNumberToString((double)BOX_PN, 
                                                 BOX_PN_MaxParameterSize, 
                                                 BOX_PN.ToString().Length);
             
-            payload += C1Packet.ConvertNumberToString(BOX_MSGL, 
+            payload += C1Packet.ConvertNumberToString((double)BOX_MSGL, 
                                                 BOX_MSGL_MaxParameterSize, 
                                                 BOX_MSGL.ToString().Length);
             
@@ -1145,16 +1145,16 @@ switch ( subBlockNumber )
             // read in the order and widths used when writing.
             int  lenProcessed = 0;
             
-            BOX_BXN = C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_BXN_MaxParameterSize);
+            BOX_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_BXN_MaxParameterSize);
 
             
-            BOX_BN = C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_BN_MaxParameterSize);
+            BOX_BN = (decimal)C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_BN_MaxParameterSize);
 
             
-            BOX_PN = C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_PN_MaxParameterSize);
+            BOX_PN = (decimal)C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_PN_MaxParameterSize);
 
             
-            BOX_MSGL = C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_MSGL_MaxParameterSize);
+            BOX_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref lenProcessed, BOX_MSGL_MaxParameterSize);
 
             
             // Whatever remains becomes the text. If lenProcessed is past the end, Substring

@@ -550,7 +550,7 @@ namespace BrileNo
         {
             // The length is written at its fixed size of 4, then the message follows with no
             // separator. SetEPACommandPayload reads them back in this order.
-            payload += C1Packet.ConvertNumberToString(BXCF_MSGL, BXCF_MSGL_MaxParameterSize, BXCF_MSGL.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)BXCF_MSGL, BXCF_MSGL_MaxParameterSize, BXCF_MSGL.ToString().Length);
             payload += BXCF_MSG;
         }
 
@@ -558,7 +558,7 @@ namespace BrileNo
         {
             Int32 nextStart = 0;
             // nextStart is passed by ref, so everything after the number becomes the message.
-            BXCF_MSGL = C1Packet.ConvertStringToNumber(payload, ref nextStart, BXCF_MSGL_MaxParameterSize);
+            BXCF_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref nextStart, BXCF_MSGL_MaxParameterSize);
             BXCF_MSG = payload.Substring(nextStart);
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using System.ComponentModel;
 using System.Collections.Generic;
-using SLF;
-using GCL;
 
 namespace BrileNo
 {

@@ -912,7 +912,7 @@ namespace BrileNo
         {
             // The DHCP value is passed with the 3-character field size and its own digit count.
             // The strings that follow get no width handling here.
-            payload = payload + C1Packet.ConvertNumberToString((decimal)ETHERNET_PORT_DHCP_ENABLE, ETHERNET_PORT_DHCP_ENABLE_MaxParameterSize, ETHERNET_PORT_DHCP_ENABLE.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)(decimal)ETHERNET_PORT_DHCP_ENABLE, ETHERNET_PORT_DHCP_ENABLE_MaxParameterSize, ETHERNET_PORT_DHCP_ENABLE.ToString().Length);
             // SetEPACommandPayload reads each string back as a fixed slice of 20 characters (50
             // for the domain name), so the two only line up when each value already has exactly
             // that width.

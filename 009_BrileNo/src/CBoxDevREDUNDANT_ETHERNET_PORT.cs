@@ -676,7 +676,7 @@ namespace BrileNo
 			bool retVal = true;
 			// The payload is initialised before the try, so it is always assigned, even when false
 			// is returned.
-			C1Packet.InitPayload(out payload, boxdevicepayload, 2);	
+			C1Packet.InitPayload(out payload, (ushort)boxdevicepayload, 2);	
 			try
 			{
 			

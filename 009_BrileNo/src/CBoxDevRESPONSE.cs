@@ -4,7 +4,6 @@ namespace BrileNo
 	using System.Collections.Generic;
 	using System.Text;
 	using System.ComponentModel;
-	using RoomR_V2;
 
 	///<summary>
 	///Defines

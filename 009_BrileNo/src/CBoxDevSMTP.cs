@@ -235,7 +235,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool bRet = true;
-            C1Packet.InitPayload(out payload, (uint)C1Packet.EPayloadType.Solrora_PayloadType_BoxDevSMTP, 2);
+            C1Packet.InitPayload(out payload, (ushort)(uint)Constants.EDataType.BoxDevSMTP, 2);
             try
             {
                 C1Packet.SPayload payloadPayload_1 = C1Packet.CreateStringPayload(_BoxDevSMTP.SMTP_EMAIL_GROUP, 0);
@@ -243,7 +243,7 @@ namespace BrileNo
 
                 UInt32 offset = 0;
                 // For example, nested payloads of 10 and 12 bytes give 10 + 12 + 1 + 4 = 27 bytes.
-                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + OctetCounts.OctetCount_UInt8 + OctetCounts.OctetCount_UInt32;
+                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + (uint)sizeof(byte) + (uint)sizeof(UInt32);
                 payload.Payload = new byte[payloadLength];
                 C1Packet.PayloadToByteArray(payloadPayload_1).CopyTo(payload.Payload, offset);
                 // Offsets advance by the header length. Each serialized nested payload must
@@ -254,10 +254,10 @@ namespace BrileNo
                 offset += payloadPayload_2.Header.PayloadLength;
 
                 payload.Payload[offset] = _BoxDevSMTP.SMTP_ENABLE;
-                offset += OctetCounts.OctetCount_UInt8;
+                offset += (uint)sizeof(byte);
 
                 BitConverter.GetBytes(_BoxDevSMTP.ID).CopyTo(payload.Payload, offset);
-                offset += OctetCounts.OctetCount_UInt32;
+                offset += (uint)sizeof(UInt32);
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -277,7 +277,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool bRet = true;
-            if (payload.Header.PayloadType == (uint)C1Packet.EPayloadType.Solrora_PayloadType_BoxDevSMTP)
+            if (payload.Header.PayloadType == (uint)Constants.EDataType.BoxDevSMTP)
             {
                 try
                 {
@@ -299,7 +299,7 @@ namespace BrileNo
                     // BitConverter throws and the method returns false.
                     if (!isCopy)
                         ID = BitConverter.ToUInt32(payload.Payload, (Int32)iOffset);
-                    iOffset += OctetCounts.OctetCount_UInt32;
+                    iOffset += (uint)sizeof(UInt32);
                    }
                 catch
                 {
@@ -321,16 +321,16 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             string configBeginning = string.Format("{0},{1},",
-                                                   ((UInt16)EConfigObjects.Solrora_ConfigObject_RoomBoxDevSMTP),
+                                                   ((UInt16)Constants.BoxDev_BlockNumber),
                                                    ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBoxDevSMTP.Solrora_ConfigProp_RoomBoxDevSMTPEmail, (UInt16)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Email_Group, SMTP_EMAIL_GROUP);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBoxDevSMTP.Solrora_ConfigProp_RoomBoxDevSMTPEmail, (UInt16)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Email_Routing, SMTP_EMAIL_ROUTING);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBoxDevSMTP.Solrora_ConfigProp_RoomBoxDevSMTPEmail, (UInt16)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Enable, SMTP_ENABLE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_EMAIL_GROUP_ParameterNumber, SMTP_EMAIL_GROUP);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_EMAIL_ROUTING_ParameterNumber, SMTP_EMAIL_ROUTING);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_ENABLE_ParameterNumber, SMTP_ENABLE);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             configString = string.Format("{0},{1}",
-                                          ((UInt16)EConfigObjects.Solrora_ConfigObject_RoomBoxDevSMTP),
+                                          ((UInt16)Constants.BoxDev_BlockNumber),
                                           ID);
         }
 
@@ -353,16 +353,16 @@ namespace BrileNo
             string basestring = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
             switch (subBlockNumber)
             {
-                case ((UInt32)EBoxDevSMTP.Solrora_ConfigProp_RoomBoxDevSMTPEmail):      // Declaration of protocol block SMTP_EMAIL
+                case ((UInt32)Constants.BoxDevSMTP_BlockNumber):      // Declaration of protocol block SMTP_EMAIL
                     switch (parameterNumber)
                     {
-                        case ((UInt32)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Email_Group):     // Declaration of property SMTP_EMAIL_GROUP within SMTP_EMAIL
+                        case ((UInt32)Constants.SMTP_EMAIL_GROUP_ParameterNumber):     // Declaration of property SMTP_EMAIL_GROUP within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_EMAIL_GROUP);
                             break;
-                        case ((UInt32)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Email_Routing):     // Declaration of property SMTP_EMAIL_ROUTING within SMTP_EMAIL
+                        case ((UInt32)Constants.SMTP_EMAIL_ROUTING_ParameterNumber):     // Declaration of property SMTP_EMAIL_ROUTING within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_EMAIL_ROUTING);
                             break;
-                        case ((UInt32)Solrora_BoxDevSMTPEmailIndex.BoxDevSMTP_Enable):     // Declaration of property SMTP_ENABLE within SMTP_EMAIL
+                        case ((UInt32)Constants.SMTP_ENABLE_ParameterNumber):     // Declaration of property SMTP_ENABLE within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_ENABLE);
                             break;
                     }
@@ -385,7 +385,7 @@ namespace BrileNo
         {
             payload += SMTP_EMAIL_GROUP;
             payload += SMTP_EMAIL_ROUTING;
-            payload += C1Packet.ConvertNumberToString((decimal)SMTP_ENABLE, SMTP_ENABLE_MaxParameterSize, SMTP_ENABLE.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)(decimal)SMTP_ENABLE, SMTP_ENABLE_MaxParameterSize, SMTP_ENABLE.ToString().Length);
         }
 
         /// <summary>

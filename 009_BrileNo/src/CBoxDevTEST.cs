@@ -189,7 +189,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool bRet = true;
-            C1Packet.InitPayload(out payload, (uint)C1Packet.EPayloadType.Solrora_PayloadType_BoxDevTEST, 2);
+            C1Packet.InitPayload(out payload, (ushort)(uint)Constants.EDataType.BoxDevTEST, 2);
             try
             {
                 C1Packet.SPayload payloadPayload_1 = C1Packet.CreateStringPayload(_BoxDevTEST.TEST_FAILOVER, 0);
@@ -197,7 +197,7 @@ namespace BrileNo
 
                 UInt32 offset = 0;
                 // For example, nested payloads of 8 and 9 bytes give 8 + 9 + 4 = 21 bytes.
-                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + OctetCounts.OctetCount_UInt32;
+                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + (uint)sizeof(UInt32);
                 payload.Payload = new byte[payloadLength];
                 C1Packet.PayloadToByteArray(payloadPayload_1).CopyTo(payload.Payload, offset);
                 // Offsets advance by the header length, so each serialized nested payload must
@@ -207,7 +207,7 @@ namespace BrileNo
                 offset += payloadPayload_2.Header.PayloadLength;
 
                 BitConverter.GetBytes(_BoxDevTEST.ID).CopyTo(payload.Payload, offset);
-                offset += OctetCounts.OctetCount_UInt32;
+                offset += (uint)sizeof(UInt32);
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -226,7 +226,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool bRet = true;
-            if (payload.Header.PayloadType == (uint)C1Packet.EPayloadType.Solrora_PayloadType_BoxDevTEST)
+            if (payload.Header.PayloadType == (uint)Constants.EDataType.BoxDevTEST)
             {
                 try
                 {
@@ -245,7 +245,7 @@ namespace BrileNo
                     // false.
                     if (!isCopy)
                         ID = BitConverter.ToUInt32(payload.Payload, (Int32)iOffset);
-                    iOffset += OctetCounts.OctetCount_UInt32;
+                    iOffset += (uint)sizeof(UInt32);
                    }
                 catch
                 {
@@ -267,15 +267,15 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             string configBeginning = string.Format("{0},{1},",
-                                                   ((UInt16)EConfigObjects.Solrora_ConfigObject_RoomBoxDevTEST),
+                                                   ((UInt16)Constants.BoxDev_BlockNumber),
                                                    ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBoxDevTEST.Solrora_ConfigProp_RoomBoxDevTESTName, (UInt16)Solrora_BoxDevTESTNameIndex.BoxDevTEST_Name_Failover, TEST_FAILOVER);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBoxDevTEST.Solrora_ConfigProp_RoomBoxDevTESTName, (UInt16)Solrora_BoxDevTESTNameIndex.BoxDevTEST_Name_System, TEST_SYSTEM);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevTEST_BlockNumber, (UInt16)Constants.TEST_FAILOVER_ParameterNumber, TEST_FAILOVER);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevTEST_BlockNumber, (UInt16)Constants.TEST_SYSTEM_ParameterNumber, TEST_SYSTEM);
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             configString = string.Format("{0},{1}",
-                                          ((UInt16)EConfigObjects.Solrora_ConfigObject_RoomBoxDevTEST),
+                                          ((UInt16)Constants.BoxDev_BlockNumber),
                                           ID);
         }
 
@@ -297,13 +297,13 @@ namespace BrileNo
             string basestring = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
             switch (subBlockNumber)
             {
-                case ((UInt32)EBoxDevTEST.Solrora_ConfigProp_RoomBoxDevTESTName):      // Declaration of protocol block TEST_NAME
+                case ((UInt32)Constants.BoxDevTEST_BlockNumber):      // Declaration of protocol block TEST_NAME
                     switch (parameterNumber)
                     {
-                        case ((UInt32)Solrora_BoxDevTESTNameIndex.BoxDevTEST_Name_Failover):     // Declaration of property TEST_FAILOVER within TEST_NAME
+                        case ((UInt32)Constants.TEST_FAILOVER_ParameterNumber):     // Declaration of property TEST_FAILOVER within TEST_NAME
                             macrostring = string.Format("{0},{1}", prefix, TEST_FAILOVER);
                             break;
-                        case ((UInt32)Solrora_BoxDevTESTNameIndex.BoxDevTEST_Name_System):     // Declaration of property TEST_SYSTEM within TEST_NAME
+                        case ((UInt32)Constants.TEST_SYSTEM_ParameterNumber):     // Declaration of property TEST_SYSTEM within TEST_NAME
                             macrostring = string.Format("{0},{1}", prefix, TEST_SYSTEM);
                             break;
                     }

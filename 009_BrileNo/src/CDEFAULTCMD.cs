@@ -4,8 +4,6 @@ using System.Text;
 using System.ComponentModel;
 namespace BrileNo
 {
-	using SLF;
-	using Common;
 	
 	/// <summary>
 	/// Default command made of box number, message length, message text and an ID. The binary
@@ -470,7 +468,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD, ID);
+		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.DEFAULTCMD_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 		}
@@ -479,34 +477,34 @@ namespace BrileNo
 		{
 		    // Writes one line per parameter: the prefix (sub-block and ID), the sub-block again,
 		    // parameter number 0 to 2, then the value, each ended with CRLF.
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD, 0, this.DEFAULTCMD_BXN); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD, 1, this.DEFAULTCMD_MSGL); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD, 2, this.DEFAULTCMD_MSG); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 0, this.DEFAULTCMD_BXN); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 1, this.DEFAULTCMD_MSGL); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 2, this.DEFAULTCMD_MSG); 
 			
 		}
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD, ID);
+			configString = string.Format("{0},{1}", (ushort)Constants.DEFAULTCMD_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
 		{
 		    string parameterMacroString = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
-		    if (   subBlockNumber == (uint)CProtocol_V2.EEPAConfigurationSBN.DEFAULTCMD)
+		    if (   subBlockNumber == (uint)Constants.DEFAULTCMD_BlockNumber)
 		    {
 		    // The output is "prefix,value". An unknown parameter number or another sub-block
 		    // leaves macrostring as it was.
-		    switch((CProtocol_V2.EEPAConfigurationPID)parameterNumber)
+		    switch(parameterNumber)
 		    {
-		           case CProtocol_V2.EEPAConfigurationPID.DEFAULTCMD_BXN:
+		           case Constants.DEFAULTCMD_BXN_ParameterNumber:
 		                macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_BXN);
 		                break;
-		           case CProtocol_V2.EEPAConfigurationPID.DEFAULTCMD_MSGL:
+		           case Constants.DEFAULTCMD_MSGL_ParameterNumber:
 		                macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_MSGL);
 		                break;
-		           case CProtocol_V2.EEPAConfigurationPID.DEFAULTCMD_MSG:
+		           case Constants.DEFAULTCMD_MSG_ParameterNumber:
 		                macrostring = string.Format("{0},{1}", prefix, DEFAULTCMD_MSG);
 		                break;
 		           default: // no parameter found, do nothing
@@ -527,8 +525,8 @@ namespace BrileNo
 			// Field order BXN, MSGL, message must match SetEPACommandPayload. The message goes
 			// last because it has no fixed width and is read back as the rest of the string. The
 			// ID is not included.
-			payload += C1Packet.ConvertNumberToString(DEFAULTCMD_BXN, DEFAULTCMD_BXN_MaxParameterSize, DEFAULTCMD_BXN.ToString().Length );
-			payload += C1Packet.ConvertNumberToString(DEFAULTCMD_MSGL, DEFAULTCMD_MSGL_MaxParameterSize, DEFAULTCMD_MSGL.ToString().Length );
+			payload += C1Packet.ConvertNumberToString((double)DEFAULTCMD_BXN, DEFAULTCMD_BXN_MaxParameterSize, DEFAULTCMD_BXN.ToString().Length );
+			payload += C1Packet.ConvertNumberToString((double)DEFAULTCMD_MSGL, DEFAULTCMD_MSGL_MaxParameterSize, DEFAULTCMD_MSGL.ToString().Length );
 			payload += DEFAULTCMD_MSG;
 		}
 		
@@ -537,8 +535,8 @@ namespace BrileNo
 		    int index = 0;
 		    // Both numbers are read with the same max size used when writing. Whatever follows the
 		    // second number is taken as the message.
-		    DEFAULTCMD_BXN = C1Packet.ConvertStringToNumber(payload, ref index, DEFAULTCMD_BXN_MaxParameterSize);
-		    DEFAULTCMD_MSGL = C1Packet.ConvertStringToNumber(payload, ref index, DEFAULTCMD_MSGL_MaxParameterSize);
+		    DEFAULTCMD_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, DEFAULTCMD_BXN_MaxParameterSize);
+		    DEFAULTCMD_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, DEFAULTCMD_MSGL_MaxParameterSize);
 		    DEFAULTCMD_MSG = payload.Substring(index);
 		}
 		#endregion

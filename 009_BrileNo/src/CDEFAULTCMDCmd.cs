@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 namespace BrileNo
 {
-	using SLF;
-	using Common;
 	
 	/// <summary>
 	/// Wraps one CDEFAULTCMD as a packet of type 34 whose body is the command's type-173 payload.
@@ -133,7 +131,7 @@ namespace BrileNo
 
 		public virtual void GetEPACommandTypeString(ref string commandType)
 		{
-		    commandType = ((uint)CProtocol_V2.ECommandType.DEFAULTCMD).ToString();
+		    commandType = ((uint)Constants.EPayloadType.DEFAULTCMDCmd).ToString();
 		}
 		
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)

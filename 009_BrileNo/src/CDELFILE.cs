@@ -901,9 +901,9 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPACommandPayload(ref string payload)
         {
-            payload += C1Packet.ConvertNumberToString(DELFILE_BXN, DELFILE_BXN_MaxParameterSize, DELFILE_BXN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(DELFILE_FT, DELFILE_FT_MaxParameterSize, DELFILE_FT.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(DELFILE_MSGL, DELFILE_MSGL_MaxParameterSize, DELFILE_MSGL.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)DELFILE_BXN, DELFILE_BXN_MaxParameterSize, DELFILE_BXN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)DELFILE_FT, DELFILE_FT_MaxParameterSize, DELFILE_FT.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)DELFILE_MSGL, DELFILE_MSGL_MaxParameterSize, DELFILE_MSGL.ToString().Length);
             payload += DELFILE_MSG;
         }
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.ComponentModel;
 namespace BrileNo
 {
-	using SLF;
-	using Common;
 	
 	/// <summary>
 	/// Dante channel holding one ID and an owned nested level object. Both are encoded as one
@@ -244,7 +242,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)CProtocol_V2.EEPAConfigurationSBN.Dante, ID);
+		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.Dante_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 			// The prefix passed down is this Dante's sub-block and ID, so any level lines are
@@ -258,7 +256,7 @@ namespace BrileNo
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)CProtocol_V2.EEPAConfigurationSBN.Dante, ID);
+			configString = string.Format("{0},{1}", (ushort)Constants.Dante_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -267,11 +265,11 @@ namespace BrileNo
 
 		    // Only the DanteLEVEL sub-block is forwarded. A request for any other sub-block leaves
 		    // macrostring unchanged.
-		    if (   subBlockNumber == (uint)CProtocol_V2.EEPAConfigurationSBN.Dante)
+		    if (   subBlockNumber == (uint)Constants.Dante_BlockNumber)
 		    {
 		        
 		    }
-		    else if (   subBlockNumber == (uint)CProtocol_V2.EEPAConfigurationSBN.DanteLEVEL)
+		    else if (   subBlockNumber == (uint)Constants.DanteLEVEL_BlockNumber)
 		    {
 		        _DanteLEVEL.GetEPAMacroString(parameterMacroString, subBlockNumber, parameterNumber, ref macrostring);
 		    }

@@ -4,8 +4,6 @@ using System.Text;
 using System.ComponentModel;
 namespace BrileNo
 {
-	using SLF;
-	using Common;
 	
 	/// <summary>
 	/// Level target of a Dante channel: a single ID encoded as a 4-byte payload of type 132. CDante
@@ -219,7 +217,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)CProtocol_V2.EEPAConfigurationSBN.DanteLEVEL, ID);
+		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.DanteLEVEL_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 		}
@@ -230,7 +228,7 @@ namespace BrileNo
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)CProtocol_V2.EEPAConfigurationSBN.DanteLEVEL, ID);
+			configString = string.Format("{0},{1}", (ushort)Constants.DanteLEVEL_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

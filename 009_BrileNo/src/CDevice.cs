@@ -344,7 +344,7 @@ namespace BrileNo
                 // Create the node for the proxy or device
                 CIDNode Node = new CIDNode();
                 Node.ObjectID = 1;
-                Node.Type = (uint)CIDNode.ETYPE.OT_ECPDEVICE;
+                Node.Type = (ushort)CIDNode.ETYPE.OT_ECPDEVICE;
 
                 // Add node to nodes
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

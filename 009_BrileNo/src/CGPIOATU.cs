@@ -695,7 +695,7 @@ namespace BrileNo
         {
             // The number goes first, in a field of GPIOATU_MSGL_MaxParameterSize, and the message
             // follows as raw text. SetEPACommandPayload reads them in this order.
-            payload += C1Packet.ConvertNumberToString(GPIOATU_MSGL, GPIOATU_MSGL_MaxParameterSize, GPIOATU_MSGL.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)GPIOATU_MSGL, GPIOATU_MSGL_MaxParameterSize, GPIOATU_MSGL.ToString().Length);
             payload += GPIOATU_MSG;
         }
 
@@ -706,7 +706,7 @@ namespace BrileNo
         public virtual void SetEPACommandPayload(string payload)
         {
             int Index = 0;
-            GPIOATU_MSGL = C1Packet.ConvertStringToNumber(payload, ref Index, GPIOATU_MSGL_MaxParameterSize);
+            GPIOATU_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref Index, GPIOATU_MSGL_MaxParameterSize);
             // Everything after the number is the message, so the message must stay last. An index
             // past the end of the string throws.
             GPIOATU_MSG = payload.Substring(Index);

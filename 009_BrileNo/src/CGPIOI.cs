@@ -696,9 +696,9 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPACommandPayload(ref string payload)
         {
-            payload = payload + C1Packet.ConvertNumberToString(this.GPIOI_BXN, GPIOI_BXN_MaxParameterSize, (ushort) this.GPIOI_BXN.ToString().Length);
-            payload = payload + C1Packet.ConvertNumberToString(this.GPIOI_IC, GPIOI_IC_MaxParameterSize, (ushort) this.GPIOI_IC.ToString().Length);
-            payload = payload + C1Packet.ConvertNumberToString(this.GPIOI_MSGL, GPIOI_MSGL_MaxParameterSize, (ushort) this.GPIOI_MSGL.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)this.GPIOI_BXN, GPIOI_BXN_MaxParameterSize, (ushort) this.GPIOI_BXN.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)this.GPIOI_IC, GPIOI_IC_MaxParameterSize, (ushort) this.GPIOI_IC.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)this.GPIOI_MSGL, GPIOI_MSGL_MaxParameterSize, (ushort) this.GPIOI_MSGL.ToString().Length);
             // The message is appended unpadded and last, because the parser takes everything after
             // the numbers.
             payload = payload + this.GPIOI_MSG;
@@ -711,9 +711,9 @@ namespace BrileNo
         public virtual void SetEPACommandPayload(string payload)
         {
             int currentIndex = 0;
-            this.GPIOI_BXN = C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_BXN_MaxParameterSize);
-            this.GPIOI_IC = C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_IC_MaxParameterSize);
-            this.GPIOI_MSGL = C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_MSGL_MaxParameterSize);
+            this.GPIOI_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_BXN_MaxParameterSize);
+            this.GPIOI_IC = (decimal)C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_IC_MaxParameterSize);
+            this.GPIOI_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref currentIndex, GPIOI_MSGL_MaxParameterSize);
             this.GPIOI_MSG = payload.Substring(currentIndex);
         }
 

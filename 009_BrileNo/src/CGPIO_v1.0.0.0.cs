@@ -1,5 +1,5 @@
+using static RmrProtocol.C1Packet;
 using System;
-using C1Packet;
 
 namespace BrileNo
 {

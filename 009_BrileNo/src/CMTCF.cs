@@ -444,7 +444,7 @@ namespace BrileNo {
 		public virtual void GetEPACommandPayload( ref string payload ) {
 			// The length field is formatted to width MTCF_MSGL_MaxParameterSize (4), and the
 			// message follows with no separator.
-			payload = payload + C1Packet.ConvertNumberToString(MTCF_MSGL, MTCF_MSGL_MaxParameterSize, MTCF_MSGL.ToString().Length);
+			payload = payload + C1Packet.ConvertNumberToString((double)MTCF_MSGL, MTCF_MSGL_MaxParameterSize, MTCF_MSGL.ToString().Length);
 			payload = payload + MTCF_MSG;
 		}
 		
@@ -452,7 +452,7 @@ namespace BrileNo {
 			int i = 0;
 			// Reverses GetEPACommandPayload: the number is read from the start with width 4, and
 			// everything after index i is the message. Both methods must keep the same layout.
-			MTCF_MSGL = C1Packet.ConvertStringToNumber(payload, ref i, MTCF_MSGL_MaxParameterSize);
+			MTCF_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, MTCF_MSGL_MaxParameterSize);
 			MTCF_MSG = payload.Substring(i);
 		}
 		

@@ -71,7 +71,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
 
-            C1Packet.InitPacket(out packet, Convert.ToUInt16(EEppCmdType.CmdTypeMtx), Convert.ToUInt16(C1ppfConstants.EPPF_VER_1));
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.MTXCmd, 1);
 
             C1Packet.SPayload payload;
             _MTX.GetPayloadData(out payload);
@@ -94,7 +94,7 @@ namespace BrileNo
         {
             bool bResult = true;
             // Other payload types are rejected and MTX is left unchanged.
-            if (packet.Payload.Header.PayloadType == (int)EEppCmdType.CmdTypeMtx)
+            if (packet.Payload.Header.PayloadType == (int)Constants.EPayloadType.MTXCmd)
             {
                 try
                 {
@@ -117,7 +117,7 @@ namespace BrileNo
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((int)EEppCmdType.CmdTypeMtx).ToString();
+            commandType = ((int)Constants.EPayloadType.MTXCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

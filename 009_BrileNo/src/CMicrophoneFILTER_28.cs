@@ -222,7 +222,7 @@ namespace BrileNo
 
             // Initialized before the try so the out payload carries its type and priority header
             // even when false is returned.
-            C1Packet.InitPayload(out payload, (byte)(ePayloadType.MicrophoneFILTER_28), (byte)(ePayloadPriority.Low));
+            C1Packet.InitPayload(out payload, (byte)(Constants.EDataType.MicrophoneFILTER_28), 2);
 
             try
             {
@@ -263,7 +263,7 @@ namespace BrileNo
             bool bResult = true;
 
             // A payload of any other type returns false and leaves ID untouched.
-            if (payload.Header.PayloadType == (byte)(ePayloadType.MicrophoneFILTER_28))
+            if (payload.Header.PayloadType == (byte)(Constants.EDataType.MicrophoneFILTER_28))
             {
                 try
                 {

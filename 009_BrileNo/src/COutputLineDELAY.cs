@@ -222,7 +222,7 @@ namespace BrileNo
 		{
 			bool status = true;
 
-			C1Packet.InitPayload(out payload, (byte)C1Packet.EPacketPayloadType.ePayloadTypeDataVolume, 2);	// 130, 2
+			C1Packet.InitPayload(out payload, (byte)Constants.EDataType.OutputLineDELAY, 2);	// 130, 2
 
 			try
 			{
@@ -266,7 +266,7 @@ namespace BrileNo
 		{
 			bool status = true;
 
-	        if (payload.Header.PayloadType == (int)C1Packet.EPacketPayloadType.ePayloadTypeDataVolume)
+	        if (payload.Header.PayloadType == (int)Constants.EDataType.OutputLineDELAY)
 			{
 				try
 				{
@@ -308,14 +308,14 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16) EOutputLineParameters.eParamOutputLineDELAY, ID);
+			string configBeginning = string.Format("{0},{1},", (UInt16) Constants.OutputLineDELAY_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EOutputLineParameters.eParamOutputLineDELAY, (UInt16) 1, DELAY_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EOutputLineParameters.eParamOutputLineDELAY, (UInt16) 2, DELAY_VALUE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineDELAY_BlockNumber, (UInt16) 1, DELAY_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineDELAY_BlockNumber, (UInt16) 2, DELAY_VALUE);
 		}
 
 		/// <summary>
@@ -323,7 +323,7 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16) EOutputLineParameters.eParamOutputLineDELAY, ID);
+			configString = string.Format("{0},{1}", (UInt16) Constants.OutputLineDELAY_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -332,7 +332,7 @@ namespace BrileNo
 			string configBeginning = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
 			// macrostring is left unchanged for any other block or parameter number.
-			if (subBlockNumber == (UInt16) EOutputLineParameters.eParamOutputLineDELAY)
+			if (subBlockNumber == (UInt16) Constants.OutputLineDELAY_BlockNumber)
 			{
 				switch (parameterNumber)
 				{
@@ -361,7 +361,7 @@ namespace BrileNo
 		{
 			payload += C1Packet.ConvertNumberToString(DELAY_ENABLE, DELAY_ENABLE_MaxParameterSize, DELAY_ENABLE.ToString().Length);
 
-			payload += C1Packet.ConvertNumberToString(DELAY_VALUE, DELAY_VALUE_MaxParameterSize, DELAY_VALUE.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)DELAY_VALUE, DELAY_VALUE_MaxParameterSize, DELAY_VALUE.ToString().Length);
 
 		}
 
@@ -375,7 +375,7 @@ namespace BrileNo
 
 			DELAY_ENABLE = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref startIndex, DELAY_ENABLE_MaxParameterSize));
 
-			DELAY_VALUE = C1Packet.ConvertStringToNumber(payload, ref startIndex, DELAY_VALUE_MaxParameterSize);
+			DELAY_VALUE = (decimal)C1Packet.ConvertStringToNumber(payload, ref startIndex, DELAY_VALUE_MaxParameterSize);
 		}
 		#endregion // Member functions
 

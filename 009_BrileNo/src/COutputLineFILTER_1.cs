@@ -1118,9 +1118,9 @@ namespace BrileNo
             // uses its MaxParameterSize as its width. SetEPACommandPayload reads them back in this
             // same order.
             payload  +=  C1Packet.ConvertNumberToString(FILTER_1_TYPE, FILTER_1_TYPE_MaxParameterSize, FILTER_1_TYPE.ToString().Length);
-            payload  +=  C1Packet.ConvertNumberToString(FILTER_1_FCY,  FILTER_1_FCY_MaxParameterSize,   FILTER_1_FCY.ToString().Length);
-            payload  +=  C1Packet.ConvertNumberToString(FILTER_1_GAIN,  FILTER_1_GAIN_MaxParameterSize,   FILTER_1_GAIN.ToString().Length);
-            payload  +=  C1Packet.ConvertNumberToString(FILTER_1_BW,  FILTER_1_BW_MaxParameterSize,   FILTER_1_BW.ToString().Length);
+            payload  +=  C1Packet.ConvertNumberToString((double)FILTER_1_FCY,  FILTER_1_FCY_MaxParameterSize,   FILTER_1_FCY.ToString().Length);
+            payload  +=  C1Packet.ConvertNumberToString((double)FILTER_1_GAIN,  FILTER_1_GAIN_MaxParameterSize,   FILTER_1_GAIN.ToString().Length);
+            payload  +=  C1Packet.ConvertNumberToString((double)FILTER_1_BW,  FILTER_1_BW_MaxParameterSize,   FILTER_1_BW.ToString().Length);
             payload  +=  C1Packet.ConvertNumberToString(FILTER_1_BYPASS,      FILTER_1_BYPASS_MaxParameterSize,      FILTER_1_BYPASS.ToString().Length);
             payload  +=  FILTER_1_ALL;
         }
@@ -1142,9 +1142,9 @@ namespace BrileNo
             // Convert.ToByte throws OverflowException for a parsed value outside 0 to 255. Inside
             // that range the setter clamps, so 200 becomes 11.
             FILTER_1_TYPE = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_TYPE_MaxParameterSize));
-            FILTER_1_FCY = C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_FCY_MaxParameterSize);
-            FILTER_1_GAIN = C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_GAIN_MaxParameterSize);
-            FILTER_1_BW = C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_BW_MaxParameterSize);
+            FILTER_1_FCY = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_FCY_MaxParameterSize);
+            FILTER_1_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_GAIN_MaxParameterSize);
+            FILTER_1_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_BW_MaxParameterSize);
             FILTER_1_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_BYPASS_MaxParameterSize));
             // Takes exactly 3 characters. If fewer remain, Substring throws
             // ArgumentOutOfRangeException, and the fields already set keep their new values.

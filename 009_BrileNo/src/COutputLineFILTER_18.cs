@@ -158,7 +158,7 @@ namespace BrileNo
             bool ret = true;
             // This runs before the try block, so the out parameter holds an initialised command
             // payload even when the method returns false.
-            C1Packet.InitPayload(out payload, (byte)SolroraData.PayloadType.OutputLineFILTER_18, (byte)SolroraData.WriteType.Command);
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.OutputLineFILTER_18, 2);
             try
             {
                 UInt32 curIndex = 0;
@@ -186,7 +186,7 @@ namespace BrileNo
         {
             bool ret = true;
             // A payload of any other type is refused without touching ID.
-            if (payload.Header.PayloadType == (byte)SolroraData.PayloadType.OutputLineFILTER_18)
+            if (payload.Header.PayloadType == (byte)Constants.EDataType.OutputLineFILTER_18)
             {
                 try
                 {
@@ -219,7 +219,7 @@ namespace BrileNo
         {
             // With ID 5 the prefix reads "<command code>,5,", ending in a comma, and it is handed
             // to the overload below.
-            string configBeginning = string.Format("{0},{1},", ((UInt16)SolroraData.ECICommands.OutputLineFILTER_18), this.ID);
+            string configBeginning = string.Format("{0},{1},", ((UInt16)Constants.OutputLineFILTER_18_BlockNumber), this.ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -232,7 +232,7 @@ namespace BrileNo
         {
             // This holds the same two fields as the config prefix but without the trailing comma,
             // and it replaces configString entirely.
-            configString = string.Format("{0},{1}", ((UInt16)SolroraData.ECICommands.OutputLineFILTER_18), this.ID);
+            configString = string.Format("{0},{1}", ((UInt16)Constants.OutputLineFILTER_18_BlockNumber), this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

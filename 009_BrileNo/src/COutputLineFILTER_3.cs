@@ -543,17 +543,17 @@ namespace BrileNo
         /// </summary>
         /// <param name="payload">out parameter; The payload</param>
         /// <returns>Whether or not the data was converted into a payload object with no errors</returns>
-        public virtual bool GetPayloadData(out BrileNo.C1Packet.SPayload payload)
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
 
             // The payload is initialised before the try, so the out parameter is assigned even
             // when false is returned. On failure it may hold a partly filled array.
-            BrileNo.C1Packet.InitPayload(out payload, 67, 2);
+            C1Packet.InitPayload(out payload, 67, 2);
             try
             {
                 // Built first because its length sizes the buffer.
-                BrileNo.C1Packet.SPayload FILTER_3_ALLPayload = BrileNo.C1Packet.CreateStringPayload(_OutputLineFILTER_3.FILTER_3_ALL);
+                C1Packet.SPayload FILTER_3_ALLPayload = C1Packet.CreateStringPayload(_OutputLineFILTER_3.FILTER_3_ALL);
                 UInt32 byteCounter = 0;
                 byte[] arrayOfData;
                 // The buffer holds 54 bytes plus the string payload: 1 for TYPE, a 16-byte slot
@@ -581,7 +581,7 @@ namespace BrileNo
 
                 // If the serialized string needs more room than its PayloadLength reserved, CopyTo
                 // throws and the method returns false.
-                BrileNo.C1Packet.PayloadToByteArray(FILTER_3_ALLPayload).CopyTo(payload.Payload, byteCounter);
+                C1Packet.PayloadToByteArray(FILTER_3_ALLPayload).CopyTo(payload.Payload, byteCounter);
                 byteCounter += FILTER_3_ALLPayload.Header.PayloadLength;
 
                 // ID goes last, after the variable-length string, so its offset depends on that
@@ -592,7 +592,7 @@ namespace BrileNo
 
                 // Must run after the byte array is complete, because it sets the header length
                 // from that array.
-                BrileNo.C1Packet.CalculatePayloadLength(ref payload);
+                C1Packet.CalculatePayloadLength(ref payload);
             }
             catch
             {
@@ -606,7 +606,7 @@ namespace BrileNo
         /// <param name="payload">The payload object containing the information to be set to the current object</param>
         /// <param name="isCopy">Incase of OutputLine copy we wouldn't assign ID of the paylod. Useful function for buddy payload stuff.</param>
         /// <returns>Whether or not the payload object was read without any errors</returns>
-        public virtual bool SetPayloadData(BrileNo.C1Packet.SPayload payload, bool isCopy = false)
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool success = true;
             // Any other payload type returns false without touching a field.
@@ -635,7 +635,7 @@ namespace BrileNo
                     FILTER_3_BYPASS = payload.Payload[arrayOffset++];
                     // ByteArrayToPayload moves arrayOffset past the nested string, which leaves it
                     // at the ID.
-                    BrileNo.C1Packet.SPayload FILTER_3_ALLPayload = BrileNo.C1Packet.ByteArrayToPayload(payload.Payload, ref arrayOffset);
+                    C1Packet.SPayload FILTER_3_ALLPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref arrayOffset);
                     // A decoded string longer than 3 characters is refused by the setter, and the
                     // old value stays.
                     FILTER_3_ALL = System.Text.Encoding.UTF8.GetString(FILTER_3_ALLPayload.Payload);
@@ -755,11 +755,11 @@ namespace BrileNo
         {
             // Each number is written with its maximum parameter size and the length of its current
             // text. FILTER_3_ALL is appended last at its own length, without padding.
-            payload += BrileNo.C1Packet.ConvertNumberToString(FILTER_3_TYPE, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_MaxParameterSize, FILTER_3_TYPE.ToString().Length);
-            payload += BrileNo.C1Packet.ConvertNumberToString(FILTER_3_FCY, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_MaxParameterSize, FILTER_3_FCY.ToString().Length);
-            payload += BrileNo.C1Packet.ConvertNumberToString(FILTER_3_GAIN, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_MaxParameterSize, FILTER_3_GAIN.ToString().Length);
-            payload += BrileNo.C1Packet.ConvertNumberToString(FILTER_3_BW, BrileNo.COutputLineFILTER_3.FILTER_3_BW_MaxParameterSize, FILTER_3_BW.ToString().Length);
-            payload += BrileNo.C1Packet.ConvertNumberToString(FILTER_3_BYPASS, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_MaxParameterSize, FILTER_3_BYPASS.ToString().Length);
+            payload += C1Packet.ConvertNumberToString(FILTER_3_TYPE, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_MaxParameterSize, FILTER_3_TYPE.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)FILTER_3_FCY, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_MaxParameterSize, FILTER_3_FCY.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)FILTER_3_GAIN, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_MaxParameterSize, FILTER_3_GAIN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)FILTER_3_BW, BrileNo.COutputLineFILTER_3.FILTER_3_BW_MaxParameterSize, FILTER_3_BW.ToString().Length);
+            payload += C1Packet.ConvertNumberToString(FILTER_3_BYPASS, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_MaxParameterSize, FILTER_3_BYPASS.ToString().Length);
             payload += FILTER_3_ALL;
         }
         /// <summary>
@@ -773,11 +773,11 @@ namespace BrileNo
             // past each one. Convert.ToByte throws for a number outside 0..255 and rounds a
             // fraction before the setter clamps. Nothing here catches, so exceptions reach the
             // caller with earlier fields already changed.
-            FILTER_3_TYPE = Convert.ToByte(BrileNo.C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_MaxParameterSize));
-            FILTER_3_FCY = BrileNo.C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_MaxParameterSize);
-            FILTER_3_GAIN = BrileNo.C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_MaxParameterSize);
-            FILTER_3_BW = BrileNo.C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BW_MaxParameterSize);
-            FILTER_3_BYPASS = Convert.ToByte(BrileNo.C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_MaxParameterSize));
+            FILTER_3_TYPE = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_MaxParameterSize));
+            FILTER_3_FCY = (decimal)C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_MaxParameterSize);
+            FILTER_3_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_MaxParameterSize);
+            FILTER_3_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BW_MaxParameterSize);
+            FILTER_3_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_MaxParameterSize));
             // Takes exactly 3 characters, and a payload that ends sooner makes Substring throw.
             FILTER_3_ALL = payload.Substring(offset, (int)COutputLineFILTER_3.FILTER_3_ALL_MaxParameterSize);
             offset += (int)COutputLineFILTER_3.FILTER_3_ALL_MaxParameterSize;

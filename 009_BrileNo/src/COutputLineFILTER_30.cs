@@ -119,12 +119,12 @@ namespace BrileNo
         /// </summary>
         /// <param name="payload">out parameter; The payload</param>
         /// <returns>Whether or not the data was converted into a payload object with no errors</returns>
-        public virtual bool GetPayloadData(out BrileNo.C1Packet.SPayload payload)
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
 
             // Payload type 94 carries only the 4-byte ID.
-            BrileNo.C1Packet.InitPayload(out payload, 94, 2);
+            C1Packet.InitPayload(out payload, 94, 2);
             try
             {
                 UInt32 byteCounter = 0;
@@ -137,7 +137,7 @@ namespace BrileNo
                 arrayOfData.CopyTo(payload.Payload, byteCounter);
                 byteCounter += (uint)arrayOfData.Length;
 
-                BrileNo.C1Packet.CalculatePayloadLength(ref payload);
+                C1Packet.CalculatePayloadLength(ref payload);
             }
             catch
             {
@@ -151,7 +151,7 @@ namespace BrileNo
         /// <param name="payload">The payload object containing the information to be set to the current object</param>
         /// <param name="isCopy">Incase of OutputLine copy we wouldn't assign ID of the paylod. Useful function for buddy payload stuff.</param>
         /// <returns>Whether or not the payload object was read without any errors</returns>
-        public virtual bool SetPayloadData(BrileNo.C1Packet.SPayload payload, bool isCopy = false)
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool success = true;
             // Any other type returns false and leaves the ID alone.

@@ -632,22 +632,22 @@ namespace BrileNo
             {
             switch (parameterNumber)
             {
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_TYPE:
+                case (uint)Constants.FILTER_4_TYPE_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_TYPE);
                     break;
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_FCY:
+                case (uint)Constants.FILTER_4_FCY_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_FCY);
                     break;
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_GAIN:
+                case (uint)Constants.FILTER_4_GAIN_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_GAIN);
                     break;
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_BW:
+                case (uint)Constants.FILTER_4_BW_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_BW);
                     break;
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_BYPASS:
+                case (uint)Constants.FILTER_4_BYPASS_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_BYPASS);
                     break;
-                case (uint)EOutputLineFILTER_4_Param.FILTER_4_ALL:
+                case (uint)Constants.FILTER_4_ALL_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_ALL);
                     break;
                 default:
@@ -677,9 +677,9 @@ namespace BrileNo
            // SetEPACommandPayload reads with, so the two must change together. The text is
            // appended to payload, and FILTER_4_ALL is added as is after the numeric fields.
            payload += C1Packet.ConvertNumberToString(FILTER_4_TYPE, FILTER_4_TYPE_MaxParameterSize, FILTER_4_TYPE.ToString().Length);
-              payload += C1Packet.ConvertNumberToString(FILTER_4_FCY, FILTER_4_FCY_MaxParameterSize, FILTER_4_FCY.ToString().Length);
-              payload += C1Packet.ConvertNumberToString(FILTER_4_GAIN, FILTER_4_GAIN_MaxParameterSize, FILTER_4_GAIN.ToString().Length);
-              payload += C1Packet.ConvertNumberToString(FILTER_4_BW, FILTER_4_BW_MaxParameterSize, FILTER_4_BW.ToString().Length);
+              payload += C1Packet.ConvertNumberToString((double)FILTER_4_FCY, FILTER_4_FCY_MaxParameterSize, FILTER_4_FCY.ToString().Length);
+              payload += C1Packet.ConvertNumberToString((double)FILTER_4_GAIN, FILTER_4_GAIN_MaxParameterSize, FILTER_4_GAIN.ToString().Length);
+              payload += C1Packet.ConvertNumberToString((double)FILTER_4_BW, FILTER_4_BW_MaxParameterSize, FILTER_4_BW.ToString().Length);
               payload += C1Packet.ConvertNumberToString(FILTER_4_BYPASS, FILTER_4_BYPASS_MaxParameterSize, FILTER_4_BYPASS.ToString().Length);
               payload += FILTER_4_ALL;
         }
@@ -691,9 +691,9 @@ namespace BrileNo
             // one. Convert.ToByte throws OverflowException for values outside 0 to 255 before the
             // setter can clamp them, so 300 throws instead of becoming 11.
             FILTER_4_TYPE = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_TYPE_MaxParameterSize));
-            FILTER_4_FCY = C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_FCY_MaxParameterSize);
-            FILTER_4_GAIN = C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_GAIN_MaxParameterSize);
-            FILTER_4_BW = C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_BW_MaxParameterSize);
+            FILTER_4_FCY = (decimal)C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_FCY_MaxParameterSize);
+            FILTER_4_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_GAIN_MaxParameterSize);
+            FILTER_4_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_BW_MaxParameterSize);
             FILTER_4_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_BYPASS_MaxParameterSize));
             // FILTER_4_ALL is taken as exactly 3 characters. Substring throws
             // ArgumentOutOfRangeException if fewer remain.

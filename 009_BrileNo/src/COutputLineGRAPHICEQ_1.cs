@@ -540,7 +540,7 @@ namespace BrileNo
 			// SetEPACommandPayload reads them in the same order.
 			payload  += C1Packet.ConvertNumberToString(this.GRAPHICEQ_1_ACTION, COutputLineGRAPHICEQ_1.GRAPHICEQ_1_ACTION_MaxParameterSize, this.GRAPHICEQ_1_ACTION.ToString().Length);
 
-			payload  += C1Packet.ConvertNumberToString(this.GRAPHICEQ_1_GAIN, COutputLineGRAPHICEQ_1.GRAPHICEQ_1_GAIN_MaxParameterSize, this.GRAPHICEQ_1_GAIN.ToString().Length);
+			payload  += C1Packet.ConvertNumberToString((double)this.GRAPHICEQ_1_GAIN, COutputLineGRAPHICEQ_1.GRAPHICEQ_1_GAIN_MaxParameterSize, this.GRAPHICEQ_1_GAIN.ToString().Length);
 		}
 
 		public virtual void SetEPACommandPayload(string payload)

@@ -534,7 +534,7 @@ namespace BrileNo
 			// in SetEPACommandPayload.
 			payload  += C1Packet.ConvertNumberToString(this.GRAPHICEQ_10_ACTION, COutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION_MaxParameterSize, this.GRAPHICEQ_10_ACTION.ToString().Length);
 
-			payload  += C1Packet.ConvertNumberToString(this.GRAPHICEQ_10_GAIN, COutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN_MaxParameterSize, this.GRAPHICEQ_10_GAIN.ToString().Length);
+			payload  += C1Packet.ConvertNumberToString((double)this.GRAPHICEQ_10_GAIN, COutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN_MaxParameterSize, this.GRAPHICEQ_10_GAIN.ToString().Length);
 		}
 
 		public virtual void SetEPACommandPayload(string payload)

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Templates_V2;
 
 
 
@@ -192,7 +191,7 @@ namespace BrileNo
             Boolean result = true;
 
             // SetPayloadData requires this same payload type before it reads anything.
-            C1Packet.InitPayload(out payload, (UInt16)EServerPayloadType.OutputLineGRAPHICEQ_15, (UInt16)2);
+            C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.OutputLineGRAPHICEQ_15, (UInt16)2);
 
             try
             {
@@ -227,7 +226,7 @@ namespace BrileNo
             Boolean result = true;
 
             // A payload of another type is refused and ID is left untouched.
-            if (payload.Header.PayloadType == (UInt16)EServerPayloadType.OutputLineGRAPHICEQ_15)
+            if (payload.Header.PayloadType == (UInt16)Constants.EDataType.OutputLineGRAPHICEQ_15)
             {
                 try
                 {
@@ -254,7 +253,7 @@ namespace BrileNo
         // Gets the EPA config string for this instance.
         public virtual void GetEPAConfigString(ref String configString)
         {
-            UInt16 _command = (UInt16)EList.OUTPUTLINEGRAPHICEQ_15;
+            UInt16 _command = (UInt16)Constants.OutputLineGRAPHICEQ_15_BlockNumber;
 
             // The trailing comma lets the overload append further fields. With ID 5 the text is
             // the command number followed by ",5,".
@@ -271,7 +270,7 @@ namespace BrileNo
         // Gets the EPA group config string for this instance.
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            UInt16 _command = (UInt16)EList.OUTPUTLINEGRAPHICEQ_15;
+            UInt16 _command = (UInt16)Constants.OutputLineGRAPHICEQ_15_BlockNumber;
 
             // Unlike the config string, this has no trailing comma. With ID 5 it is the command
             // number followed by ",5".

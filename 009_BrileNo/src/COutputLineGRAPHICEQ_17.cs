@@ -193,7 +193,7 @@ namespace BrileNo
             bool bRet = true;
             // InitPayload runs outside the try, so an exception from it propagates instead of
             // producing false.
-            C1Packet.InitPayload( out payload, PropertyID.OUTPUT_LINE_GRAPHIC_EQ_17, 2 );
+            C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_17, 2 );
             try
             {
                 // Layout: bytes 0-3 hold the ID in BitConverter's host byte order, 4 bytes in all.
@@ -232,7 +232,7 @@ namespace BrileNo
             /* Initialize output */
             bool bRet = true;
             /* Verify the payload type is correct */
-            if ( payload.Header.PayloadType == PropertyID.OUTPUT_LINE_GRAPHIC_EQ_17 )
+            if ( payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_17 )
             {
                 // A null Payload array or one shorter than 4 bytes makes BitConverter throw, which
                 // is caught below and returned as false.
@@ -270,7 +270,7 @@ namespace BrileNo
         {
             // Builds the prefix "<group>,<ID>," for each config line. For example, ID 5 gives
             // "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_17, ID);
+            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
             // The overload called here appends nothing, so configString comes back unchanged for
             // this class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -288,7 +288,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString instead of appending to it, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_17, ID);
+            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

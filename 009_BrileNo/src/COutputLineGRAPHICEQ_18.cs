@@ -193,7 +193,7 @@ namespace BrileNo
             bool bRet = true;
             // InitPayload is outside the try, so its exceptions propagate rather than turning into
             // false.
-            C1Packet.InitPayload( out payload, PropertyID.OUTPUT_LINE_GRAPHIC_EQ_18, 2 );
+            C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_18, 2 );
             try
             {
                 // Layout: bytes 0-3 hold the ID in BitConverter's host byte order, 4 bytes total.
@@ -232,7 +232,7 @@ namespace BrileNo
             /* Initialize output */
             bool bRet = true;
             /* Verify the payload type is correct */
-            if ( payload.Header.PayloadType == PropertyID.OUTPUT_LINE_GRAPHIC_EQ_18 )
+            if ( payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_18 )
             {
                 // A null Payload or one shorter than 4 bytes makes BitConverter throw. That is
                 // caught below and returned as false.
@@ -269,7 +269,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString( ref string configString )
         {
             // Prefix "<group>,<ID>," for each config line. For example, ID 5 gives "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_18, ID);
+            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
             // The overload called here appends nothing, so configString is returned unchanged for
             // this class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -287,7 +287,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString instead of appending, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_18, ID);
+            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

@@ -192,7 +192,7 @@ namespace BrileNo
             bool bRet = true;
             // InitPayload is called outside the try, so an exception from it propagates instead of
             // producing false.
-            C1Packet.InitPayload( out payload, PropertyID.OUTPUT_LINE_GRAPHIC_EQ_19, 2 );
+            C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_19, 2 );
             try
             {
                 // Layout: bytes 0-3 carry the ID in BitConverter's host byte order, 4 bytes in
@@ -232,7 +232,7 @@ namespace BrileNo
             /* Initialize output */
             bool bRet = true;
             /* Verify the payload type is correct */
-            if ( payload.Header.PayloadType == PropertyID.OUTPUT_LINE_GRAPHIC_EQ_19 )
+            if ( payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_19 )
             {
                 // A null Payload or one under 4 bytes makes BitConverter throw. That is caught
                 // below and reported as false.
@@ -270,7 +270,7 @@ namespace BrileNo
         {
             // Builds "<group>,<ID>," as the start of each config line. For example, ID 5 gives
             // "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_19, ID);
+            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
             // The overload called here adds nothing, so configString comes back unchanged for this
             // class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -288,7 +288,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString rather than appending, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_19, ID);
+            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

@@ -306,7 +306,7 @@ namespace BrileNo
             bool bRet = true;
             // InitPayload runs outside the try, so its exceptions propagate rather than returning
             // false.
-            C1Packet.InitPayload( out payload, PropertyID.OUTPUT_LINE_GRAPHIC_EQ_2, 2 );
+            C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_2, 2 );
             // Every 0.5 gain step from -12 to 12 is exact as a float, so the (float) cast here and
             // the (decimal) cast in SetPayloadData give back the same value.
             try
@@ -356,7 +356,7 @@ namespace BrileNo
             /* Initialize output */
             bool bRet = true;
             /* Verify the payload type is correct */
-            if ( payload.Header.PayloadType == PropertyID.OUTPUT_LINE_GRAPHIC_EQ_2 )
+            if ( payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_2 )
             {
                 // Fields are applied in order through their setters, so a short payload leaves
                 // earlier fields changed. For example, a 10-byte payload updates the action and
@@ -402,7 +402,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString( ref string configString )
         {
             // Prefix "<group>,<ID>," shared by every config line below.
-            string configBeginning = string.Format("{0},{1},", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_2, ID);
+            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
             GetEPAConfigString( configBeginning, ref configString );
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
@@ -411,10 +411,10 @@ namespace BrileNo
         /// <returns><c>void</c></returns>
         public virtual void GetEPAConfigString( string configBeginning, ref string configString )
         {
-            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_2, (UInt16)EqOutputLineGradPar.GRAPHICEQ_2_ACTION, GRAPHICEQ_2_ACTION );
+            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, (UInt16)Constants.GRAPHICEQ_2_ACTION_ParameterNumber, GRAPHICEQ_2_ACTION );
             // The gain is formatted with the current culture, so its decimal separator follows the
             // thread's culture setting.
-            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_2, (UInt16)EqOutputLineGradPar.GRAPHICEQ_2_GAIN, GRAPHICEQ_2_GAIN );
+            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, (UInt16)Constants.GRAPHICEQ_2_GAIN_ParameterNumber, GRAPHICEQ_2_GAIN );
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <param name="configString">The group configurations for the specific parameters of this item</param>
@@ -422,7 +422,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString instead of appending.
-            configString = string.Format("{0},{1}", (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_2, ID);
+            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>
@@ -431,15 +431,15 @@ namespace BrileNo
             string subblockPrefix = String.Format( "{0},{1},{2},", prefix, subBlockNumber, parameterNumber );
             // macrostring is set only when both the sub-block and the parameter number match. Any
             // other pair leaves it as it was passed in.
-            if ( subBlockNumber == (UInt16)EPAMacroGroup.OUTPUT_LINE_GRAPHIC_EQ_2 )
+            if ( subBlockNumber == (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber )
             {
                 switch ( parameterNumber )
                 {
-                    case (UInt16)EqOutputLineGradPar.GRAPHICEQ_2_ACTION:
+                    case (UInt16)Constants.GRAPHICEQ_2_ACTION_ParameterNumber:
                         // The result has the form "<prefix>,<value>".
                         macrostring = String.Format( "{0},{1}",  prefix, GRAPHICEQ_2_ACTION  );
                         break;
-                    case (UInt16)EqOutputLineGradPar.GRAPHICEQ_2_GAIN:
+                    case (UInt16)Constants.GRAPHICEQ_2_GAIN_ParameterNumber:
                         macrostring = String.Format( "{0},{1}",  prefix, GRAPHICEQ_2_GAIN  );
                         break;
                 }
@@ -468,7 +468,7 @@ namespace BrileNo
             // Fields are fixed width: 3 characters for the action and 6 for the gain, 9 in total,
             // as GetEPAPayloadLength reports. SetEPACommandPayload reads them back in this same
             // order.
-            payload += C1Packet.ConvertNumberToString( GRAPHICEQ_2_GAIN, GRAPHICEQ_2_GAIN_MaxParameterSize, GRAPHICEQ_2_GAIN.ToString().Length );
+            payload += C1Packet.ConvertNumberToString( (double)GRAPHICEQ_2_GAIN, GRAPHICEQ_2_GAIN_MaxParameterSize, GRAPHICEQ_2_GAIN.ToString().Length );
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <param name="payload">A string containing the EPA string of the payload members for the object.</param>
@@ -483,7 +483,7 @@ namespace BrileNo
             GRAPHICEQ_2_ACTION = Convert.ToByte( C1Packet.ConvertStringToNumber( payload, ref charIndex, GRAPHICEQ_2_ACTION_MaxParameterSize ) );
             // The gain goes through its setter, so an off-step value from the string is ignored
             // and the previous gain is kept.
-            GRAPHICEQ_2_GAIN = C1Packet.ConvertStringToNumber( payload, ref charIndex, GRAPHICEQ_2_GAIN_MaxParameterSize );
+            GRAPHICEQ_2_GAIN = (decimal)C1Packet.ConvertStringToNumber( payload, ref charIndex, GRAPHICEQ_2_GAIN_MaxParameterSize );
         }
         /// <summary>
         /// Determines whether the specified graphiceq_2_action is valid.

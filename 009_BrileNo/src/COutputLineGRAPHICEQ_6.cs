@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using C1Packet;
-using DorneLinAudioLib;
 
 /* Generated Time: 9/10/2020 8:42:36 PM */
 
@@ -193,7 +191,7 @@ namespace BrileNo
 
             // InitPayload runs outside the try, so the out parameter is assigned even when filling
             // the bytes fails.
-            C1Packet.InitPayload(out payload, (uint)EPayloadType.kGRAPHICEQ_6, 2);
+            C1Packet.InitPayload(out payload, (ushort)(uint)Constants.EDataType.OutputLineGRAPHICEQ_6, 2);
 
             try
             {
@@ -226,7 +224,7 @@ namespace BrileNo
             bool result = true;
 
             // A payload of any other type returns false and leaves every field unchanged.
-            if (payload.Header.PayloadType == (UInt32)EPayloadType.kGRAPHICEQ_6)
+            if (payload.Header.PayloadType == (UInt32)Constants.EDataType.OutputLineGRAPHICEQ_6)
             {
                 try
                 {
@@ -258,7 +256,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)  
         {
-            string configBeginning = String.Format("{0},{1},", (UInt16)EBlockType.kGRAPHICEQ_6, ID);
+            string configBeginning = String.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -267,14 +265,14 @@ namespace BrileNo
         {
             // Appends two CRLF-terminated lines, one per parameter, each as beginning, block,
             // parameter, value. ID appears only inside configBeginning.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBlockType.kGRAPHICEQ_6, (UInt16)EParameter.kGRAPHICEQ_6_ACTION, GRAPHICEQ_6_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBlockType.kGRAPHICEQ_6, (UInt16)EParameter.kGRAPHICEQ_6_GAIN, GRAPHICEQ_6_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, (UInt16)Constants.GRAPHICEQ_6_ACTION_ParameterNumber, GRAPHICEQ_6_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, (UInt16)Constants.GRAPHICEQ_6_GAIN_ParameterNumber, GRAPHICEQ_6_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)  
         {
             // Unlike GetEPAConfigString, this replaces configString rather than appending to it.
-            configString = String.Format("{0},{1}", (UInt16)EBlockType.kGRAPHICEQ_6, ID);
+            configString = String.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)  
@@ -284,15 +282,15 @@ namespace BrileNo
             // neither case.
             switch (subBlockNumber)
             {
-                case (UInt32)EBlockType.kGRAPHICEQ_6: 
+                case (UInt32)Constants.OutputLineGRAPHICEQ_6_BlockNumber: 
                     switch (parameterNumber)
                     {
-                        case (UInt32)EParameter.kGRAPHICEQ_6_ACTION: 
+                        case (UInt32)Constants.GRAPHICEQ_6_ACTION_ParameterNumber: 
                             // The result holds only the prefix and the value; the block and
                             // parameter numbers are not repeated.
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_6_ACTION);
                             break;
-                        case (UInt32)EParameter.kGRAPHICEQ_6_GAIN: 
+                        case (UInt32)Constants.GRAPHICEQ_6_GAIN_ParameterNumber: 
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_6_GAIN);
                             break;
                     }
@@ -315,11 +313,11 @@ namespace BrileNo
         {
             // ACTION is written before GAIN with widths 3 and 6, which is the order
             // SetEPACommandPayload reads them in.
-            payload += C1Packet.ConvertNumberToString((decimal)GRAPHICEQ_6_ACTION,
+            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_6_ACTION,
                                                        COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_MaxParameterSize,
                                                        GRAPHICEQ_6_ACTION.ToString().Length);
 
-            payload += C1Packet.ConvertNumberToString((decimal)GRAPHICEQ_6_GAIN,
+            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_6_GAIN,
                                                        COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_MaxParameterSize,
                                                        GRAPHICEQ_6_GAIN.ToString().Length);
 
@@ -333,7 +331,7 @@ namespace BrileNo
             // shared index. The order and widths must match GetEPACommandPayload. Convert.ToByte
             // throws OverflowException outside 0–255, and nothing here catches it.
             GRAPHICEQ_6_ACTION = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_MaxParameterSize));
-            GRAPHICEQ_6_GAIN = C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_MaxParameterSize);
+            GRAPHICEQ_6_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_MaxParameterSize);
         }
 
         protected bool IsValidGRAPHICEQ_6_ACTION(Byte graphiceq_6_action)

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using C1Packet;
-using DorneLinAudioLib;
 
 /* Generated Time: 9/10/2020 8:42:36 PM */
 
@@ -190,7 +188,7 @@ namespace BrileNo
 
             // InitPayload is called before the try, so the payload is always initialised even if
             // the fill step fails.
-            C1Packet.InitPayload(out payload, (uint)EPayloadType.kGRAPHICEQ_7, 2);
+            C1Packet.InitPayload(out payload, (ushort)(uint)Constants.EDataType.OutputLineGRAPHICEQ_7, 2);
 
             try
             {
@@ -223,7 +221,7 @@ namespace BrileNo
             bool result = true;
 
             // A payload of any other type returns false without touching any field.
-            if (payload.Header.PayloadType == (UInt32)EPayloadType.kGRAPHICEQ_7)
+            if (payload.Header.PayloadType == (UInt32)Constants.EDataType.OutputLineGRAPHICEQ_7)
             {
                 try
                 {
@@ -254,7 +252,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)  
         {
-            string configBeginning = String.Format("{0},{1},", (UInt16)EBlockType.kGRAPHICEQ_7, ID);
+            string configBeginning = String.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -263,14 +261,14 @@ namespace BrileNo
         {
             // Appends one CRLF-terminated line per parameter as beginning, block, parameter,
             // value. ID is carried only in configBeginning.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBlockType.kGRAPHICEQ_7, (UInt16)EParameter.kGRAPHICEQ_7_ACTION, GRAPHICEQ_7_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)EBlockType.kGRAPHICEQ_7, (UInt16)EParameter.kGRAPHICEQ_7_GAIN, GRAPHICEQ_7_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)Constants.GRAPHICEQ_7_ACTION_ParameterNumber, GRAPHICEQ_7_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)Constants.GRAPHICEQ_7_GAIN_ParameterNumber, GRAPHICEQ_7_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)  
         {
             // This overwrites configString instead of appending, unlike GetEPAConfigString.
-            configString = String.Format("{0},{1}", (UInt16)EBlockType.kGRAPHICEQ_7, ID);
+            configString = String.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)  
@@ -279,15 +277,15 @@ namespace BrileNo
             // macrostring stays as it was if the block or parameter number matches no case.
             switch (subBlockNumber)
             {
-                case (UInt32)EBlockType.kGRAPHICEQ_7: 
+                case (UInt32)Constants.OutputLineGRAPHICEQ_7_BlockNumber: 
                     switch (parameterNumber)
                     {
-                        case (UInt32)EParameter.kGRAPHICEQ_7_ACTION: 
+                        case (UInt32)Constants.GRAPHICEQ_7_ACTION_ParameterNumber: 
                             // The output is only the prefix and the value; it does not repeat the
                             // block or parameter.
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_7_ACTION);
                             break;
-                        case (UInt32)EParameter.kGRAPHICEQ_7_GAIN: 
+                        case (UInt32)Constants.GRAPHICEQ_7_GAIN_ParameterNumber: 
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_7_GAIN);
                             break;
                     }
@@ -310,11 +308,11 @@ namespace BrileNo
         {
             // ACTION is written first at width 3, then GAIN at width 6, the order
             // SetEPACommandPayload expects.
-            payload += C1Packet.ConvertNumberToString((decimal)GRAPHICEQ_7_ACTION,
+            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_7_ACTION,
                                                        COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_MaxParameterSize,
                                                        GRAPHICEQ_7_ACTION.ToString().Length);
 
-            payload += C1Packet.ConvertNumberToString((decimal)GRAPHICEQ_7_GAIN,
+            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_7_GAIN,
                                                        COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_MaxParameterSize,
                                                        GRAPHICEQ_7_GAIN.ToString().Length);
 
@@ -328,7 +326,7 @@ namespace BrileNo
             // shared index. This must match GetEPACommandPayload. Convert.ToByte throws
             // OverflowException outside 0–255, and the exception propagates to the caller.
             GRAPHICEQ_7_ACTION = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_MaxParameterSize));
-            GRAPHICEQ_7_GAIN = C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_MaxParameterSize);
+            GRAPHICEQ_7_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_MaxParameterSize);
         }
 
         protected bool IsValidGRAPHICEQ_7_ACTION(Byte graphiceq_7_action)

@@ -332,7 +332,7 @@ namespace BrileNo
             // Fixed-width fields, action first and then gain. SetEPACommandPayload reads the same
             // order and widths, so the two must change together.
             payload += C1Packet.ConvertNumberToString(GRAPHICEQ_8_ACTION, GRAPHICEQ_8_ACTION_MaxParameterSize, GRAPHICEQ_8_ACTION.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(GRAPHICEQ_8_GAIN, GRAPHICEQ_8_GAIN_MaxParameterSize, GRAPHICEQ_8_GAIN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)GRAPHICEQ_8_GAIN, GRAPHICEQ_8_GAIN_MaxParameterSize, GRAPHICEQ_8_GAIN.ToString().Length);
         }
 
         public virtual void SetEPACommandPayload(string payload)
@@ -341,7 +341,7 @@ namespace BrileNo
             // index advances past each field, so the read order must match GetEPACommandPayload.
             // Convert.ToByte throws above 255, and an off-grid gain is ignored by its setter.
             GRAPHICEQ_8_ACTION = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_8_ACTION_MaxParameterSize));
-            GRAPHICEQ_8_GAIN = C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_8_GAIN_MaxParameterSize);
+            GRAPHICEQ_8_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_8_GAIN_MaxParameterSize);
         }
 
         #endregion

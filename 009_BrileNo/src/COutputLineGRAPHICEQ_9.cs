@@ -332,7 +332,7 @@ namespace BrileNo
             // Fixed-width fields, action first and then gain. SetEPACommandPayload reads the same
             // order and widths, so the two must change together.
             payload += C1Packet.ConvertNumberToString(GRAPHICEQ_9_ACTION, GRAPHICEQ_9_ACTION_MaxParameterSize, GRAPHICEQ_9_ACTION.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(GRAPHICEQ_9_GAIN, GRAPHICEQ_9_GAIN_MaxParameterSize, GRAPHICEQ_9_GAIN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)GRAPHICEQ_9_GAIN, GRAPHICEQ_9_GAIN_MaxParameterSize, GRAPHICEQ_9_GAIN.ToString().Length);
         }
 
         public virtual void SetEPACommandPayload(string payload)
@@ -341,7 +341,7 @@ namespace BrileNo
             // index advances past each field, so the read order must match GetEPACommandPayload.
             // Convert.ToByte throws above 255, and an off-grid gain is ignored by its setter.
             GRAPHICEQ_9_ACTION = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_9_ACTION_MaxParameterSize));
-            GRAPHICEQ_9_GAIN = C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_9_GAIN_MaxParameterSize);
+            GRAPHICEQ_9_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, GRAPHICEQ_9_GAIN_MaxParameterSize);
         }
 
         #endregion

@@ -1037,7 +1037,7 @@ namespace BrileNo
             // MaxParameterSize width. SetEPACommandPayload reads them back in the same order, so
             // the two must change together. The last argument is the length of the value's own
             // text, for example 5 for -3.50.
-            payload += C1Packet.ConvertNumberToString(LEVEL_GAIN, LEVEL_GAIN_MaxParameterSize, LEVEL_GAIN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)LEVEL_GAIN, LEVEL_GAIN_MaxParameterSize, LEVEL_GAIN.ToString().Length);
             payload += C1Packet.ConvertNumberToString(LEVEL_MUTE, LEVEL_MUTE_MaxParameterSize,LEVEL_MUTE.ToString().Length);
             payload += C1Packet.ConvertNumberToString(LEVEL_POLARITY, LEVEL_POLARITY_MaxParameterSize, LEVEL_POLARITY.ToString().Length);
             payload += C1Packet.ConvertNumberToString(LEVEL_MICLINE, LEVEL_MICLINE_MaxParameterSize, LEVEL_MICLINE.ToString().Length);
@@ -1048,7 +1048,7 @@ namespace BrileNo
             int stringPosition = 0;
             // One shared position moves through the string, so each read must use the same width
             // as the matching write.
-            LEVEL_GAIN = C1Packet.ConvertStringToNumber(payload, ref stringPosition, LEVEL_GAIN_MaxParameterSize); 
+            LEVEL_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref stringPosition, LEVEL_GAIN_MaxParameterSize); 
             // Convert.ToByte throws OverflowException for a number outside 0 to 255 before the
             // setter can clamp it, and nothing here catches it. A value inside that range, such as
             // 2, reaches the setter and is clamped to 1.

@@ -60,7 +60,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)EnumPacketType.RAMPINFORMATION, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RAMPINFORMATIONCmd, (byte)1);
 
             C1Packet.SPayload payload;
             _RAMPINFORMATION.GetPayloadData(out payload);
@@ -83,7 +83,7 @@ namespace BrileNo
 
             // Packets of another type are rejected with false, and the current values are left as
             // they were.
-            if (packet.Payload.Header.PayloadType == (byte)EnumPacketType.RAMPINFORMATION)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.RAMPINFORMATIONCmd)
             {
                 try
                 {
@@ -111,7 +111,7 @@ namespace BrileNo
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((byte)EnumPacketType.RAMPINFORMATION).ToString();
+            commandType = ((byte)Constants.EPayloadType.RAMPINFORMATIONCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

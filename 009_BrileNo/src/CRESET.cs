@@ -206,7 +206,7 @@ namespace BrileNo
         {
             bool isValid = true;
 
-            C1Packet.InitPayload(out payload, (byte)EnumPayloadType.RESET, (byte)0x02); 
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.RESET, (byte)0x02); 
 
             try
             {
@@ -254,7 +254,7 @@ namespace BrileNo
         {
             bool isValid = true;
 
-            if (payload.Header.PayloadType == (byte)EnumPayloadType.RESET)
+            if (payload.Header.PayloadType == (byte)Constants.EDataType.RESET)
             {
                 try
                 {
@@ -301,7 +301,7 @@ namespace BrileNo
         {
             string configBeginning = string.Format(
                 "{0},{1},",
-                (ushort)EnumSubBlockTypes.RESET,
+                (ushort)Constants.RESET_BlockNumber,
                 ID);
 
             GetEPAConfigString(configBeginning, ref configString);
@@ -315,22 +315,22 @@ namespace BrileNo
             configString += string.Format(
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
-                (ushort)EnumRESETParameterID.RESET_BXN,
-                (ushort)EnumRESETParameterIndex.RESET_BXN,
+                (ushort)Constants.EProperties.RESET_BXN,
+                (ushort)Constants.RESET_BXN_ParameterNumber,
                 RESET_BXN);
 
             configString += string.Format(
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
-                (ushort)EnumRESETParameterID.RESET_MSGL,
-                (ushort)EnumRESETParameterIndex.RESET_MSGL,
+                (ushort)Constants.EProperties.RESET_MSGL,
+                (ushort)Constants.RESET_MSGL_ParameterNumber,
                 RESET_MSGL);
 
             configString += string.Format(
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
-                (ushort)EnumRESETParameterID.RESET_MSG,
-                (ushort)EnumRESETParameterIndex.RESET_MSG,
+                (ushort)Constants.EProperties.RESET_MSG,
+                (ushort)Constants.RESET_MSG_ParameterNumber,
                 RESET_MSG);
         }
 
@@ -339,7 +339,7 @@ namespace BrileNo
             // Overwrites configString, unlike GetEPAConfigString, which appends.
             configString = string.Format(
                 "{0},{1}",
-                (ushort)EnumSubBlockTypes.RESET,
+                (ushort)Constants.RESET_BlockNumber,
                 ID);
         }
 
@@ -353,15 +353,15 @@ namespace BrileNo
             {
                 switch (parameterNumber)
                 {
-                    case ((uint)EnumRESETParameterIndex.RESET_BXN):
+                    case ((uint)Constants.RESET_BXN_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_BXN); 
                         break;
                 
-                    case ((uint)EnumRESETParameterIndex.RESET_MSGL):
+                    case ((uint)Constants.RESET_MSGL_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_MSGL); 
                         break;
                 
-                    case ((uint)EnumRESETParameterIndex.RESET_MSG):
+                    case ((uint)Constants.RESET_MSG_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_MSG); 
                         break;
                 
@@ -387,8 +387,8 @@ namespace BrileNo
         {
             // The order BXN, MSGL, MSG must match SetEPACommandPayload. Each number is written
             // with the width of its MaxParameterSize (4).
-            payload += C1Packet.ConvertNumberToString(RESET_BXN, RESET_BXN_MaxParameterSize, RESET_BXN.ToString().Length);
-            payload += C1Packet.ConvertNumberToString(RESET_MSGL, RESET_MSGL_MaxParameterSize, RESET_MSGL.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)RESET_BXN, RESET_BXN_MaxParameterSize, RESET_BXN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)RESET_MSGL, RESET_MSGL_MaxParameterSize, RESET_MSGL.ToString().Length);
             payload += RESET_MSG;
         }
 
@@ -396,8 +396,8 @@ namespace BrileNo
         {
             int i = 0;
 
-            RESET_BXN = C1Packet.ConvertStringToNumber(payload, ref i, RESET_BXN_MaxParameterSize);
-            RESET_MSGL = C1Packet.ConvertStringToNumber(payload, ref i, RESET_MSGL_MaxParameterSize);
+            RESET_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, RESET_BXN_MaxParameterSize);
+            RESET_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref i, RESET_MSGL_MaxParameterSize);
             // The message is everything after the two numbers, so it has to come last.
             RESET_MSG = payload.Substring(i);
         }

@@ -59,7 +59,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)EnumPacketType.RESET, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RESETCmd, (byte)1);
 
             C1Packet.SPayload payload;
             _RESET.GetPayloadData(out payload);
@@ -81,7 +81,7 @@ namespace BrileNo
             bool isValid = true;
 
             // Any other packet type returns false, and the current values are left as they were.
-            if (packet.Payload.Header.PayloadType == (byte)EnumPacketType.RESET)
+            if (packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.RESETCmd)
             {
                 try
                 {
@@ -108,7 +108,7 @@ namespace BrileNo
 
         public virtual void GetEPACommandTypeString(ref string commandType)
         {
-            commandType = ((byte)EnumPacketType.RESET).ToString();
+            commandType = ((byte)Constants.EPayloadType.RESETCmd).ToString();
         }
 
         public virtual void GetEPACommandPayloadLength(ref string payloadLength)

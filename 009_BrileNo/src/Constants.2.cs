@@ -1,4 +1,3 @@
-using RoomR_V2;
 
 namespace BrileNo {
 	public partial class Constants {

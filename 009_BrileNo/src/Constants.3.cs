@@ -1,7 +1,6 @@
 using System;
 
 
-using Common;
 
 
 namespace BrileNo
@@ -11,7 +10,7 @@ namespace BrileNo
 	/// Holds only nested enums. All values are fixed 32-bit codes, so renumbering a member changes
 	/// what is sent or matched on the other side.
 	/// </summary>
-	public class Constants
+	public partial class Constants
 	{
 		// Enum containing all device types supported by the SOLRORA
 		public enum EDevices : Int32
@@ -847,6 +846,24 @@ namespace BrileNo
 			Type = 288,
 			TotalSize = 289,
 			Number = 290,
+		}
+
+		/// <summary>
+		/// Packet type of an EPA frame (MeldaVik.CommPacketStructure.PacketType). A command frame is
+		/// type 1, as MeldaVik.CommandConverter writes it for a set; 2 and 3 are gets and requests.
+		/// </summary>
+		public enum EPacketType : Int32
+		{
+			CMD = 1
+		}
+
+		/// <summary>
+		/// Status of an EPA frame. A command going out has not been answered yet, so it carries 0,
+		/// the CommPacketStructure default; MeldaVik.CommandConverter reads 1 as success.
+		/// </summary>
+		public enum EMessagePacketStatus : Int32
+		{
+			CommandInProgress = 0
 		}
 	}
 

@@ -1,3 +1,4 @@
+using static RmrProtocol.C1Packet;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,5 +1,4 @@
 using System;
-using C1Packet;
 
 namespace BrileNo
 {

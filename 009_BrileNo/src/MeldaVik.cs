@@ -1,3 +1,4 @@
+using static RmrProtocol.C1Packet;
 namespace BrileNo
 {
     using System;
@@ -677,8 +678,8 @@ namespace BrileNo
         {
             // The order BXN, MSGL, message must match SetEPACommandPayload, which takes everything
             // after the two numbers as the message. The message therefore has to come last.
-            payload = payload + C1Packet.ConvertNumberToString(this.HEARTBEAT_BXN, HEARTBEAT_BXN_MaxParameterSize, this.HEARTBEAT_BXN.ToString().Length);
-            payload = payload + C1Packet.ConvertNumberToString(this.HEARTBEAT_MSGL, HEARTBEAT_MSGL_MaxParameterSize, this.HEARTBEAT_MSGL.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)this.HEARTBEAT_BXN, HEARTBEAT_BXN_MaxParameterSize, this.HEARTBEAT_BXN.ToString().Length);
+            payload = payload + C1Packet.ConvertNumberToString((double)this.HEARTBEAT_MSGL, HEARTBEAT_MSGL_MaxParameterSize, this.HEARTBEAT_MSGL.ToString().Length);
             payload = payload + this.HEARTBEAT_MSG;
         }
 
@@ -687,8 +688,8 @@ namespace BrileNo
             int currentIndex = 0;
             // currentIndex carries the read position from one number to the next and then marks
             // where the message begins.
-            this.HEARTBEAT_BXN = C1Packet.ConvertStringToNumber(payload, ref currentIndex, HEARTBEAT_BXN_MaxParameterSize);
-            this.HEARTBEAT_MSGL = C1Packet.ConvertStringToNumber(payload, ref currentIndex, HEARTBEAT_MSGL_MaxParameterSize);
+            this.HEARTBEAT_BXN = (decimal)C1Packet.ConvertStringToNumber(payload, ref currentIndex, HEARTBEAT_BXN_MaxParameterSize);
+            this.HEARTBEAT_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref currentIndex, HEARTBEAT_MSGL_MaxParameterSize);
             this.HEARTBEAT_MSG = payload.Substring(currentIndex);
         }
 
@@ -932,6 +933,15 @@ namespace BrileNo
     public class CIDNode : IIDNode, INotifyPropertyChanged
     {
         private CIDNode.SIDNode _IDNode;
+
+        /// <summary>
+        /// Node types. A device node is type 5, as CGR128/256/512 write it for the device's own
+        /// location.
+        /// </summary>
+        public enum ETYPE : ushort
+        {
+            OT_ECPDEVICE = 5
+        }
 
         public CIDNode()
         {

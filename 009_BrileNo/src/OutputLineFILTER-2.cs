@@ -6,20 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace BrileNo
 {
-	/// <summary>
-	/// Contract for one output-line filter band: type, centre frequency, gain, bandwidth, bypass, a
-	/// short text tag and an ID.
-	/// </summary>
-	public interface IOutputLineFILTER_2
-	{
-		byte FILTER_2_TYPE { get; set; }
-		decimal FILTER_2_FCY { get; set; }
-		decimal FILTER_2_GAIN { get; set; }
-		decimal FILTER_2_BW { get; set; }
-		byte FILTER_2_BYPASS { get; set; }
-		string FILTER_2_ALL { get; }
-		uint ID { get; set; }
-	}
 
 	/// <summary>
 	/// Property setters clamp to Min/Max and then validate. A value that still fails validation is
@@ -575,9 +561,9 @@ namespace BrileNo
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
 			payload += C1Packet.ConvertNumberToString(this.FILTER_2_TYPE, FILTER_2_TYPE_MaxParameterSize, FILTER_2_TYPE.ToString().Length);
-			payload += C1Packet.ConvertNumberToString(this.FILTER_2_FCY, FILTER_2_FCY_MaxParameterSize, FILTER_2_FCY.ToString().Length);
-			payload += C1Packet.ConvertNumberToString(this.FILTER_2_GAIN, FILTER_2_GAIN_MaxParameterSize, FILTER_2_GAIN.ToString().Length);
-			payload += C1Packet.ConvertNumberToString(this.FILTER_2_BW, FILTER_2_BW_MaxParameterSize, FILTER_2_BW.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)this.FILTER_2_FCY, FILTER_2_FCY_MaxParameterSize, FILTER_2_FCY.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)this.FILTER_2_GAIN, FILTER_2_GAIN_MaxParameterSize, FILTER_2_GAIN.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)this.FILTER_2_BW, FILTER_2_BW_MaxParameterSize, FILTER_2_BW.ToString().Length);
 			payload += C1Packet.ConvertNumberToString(this.FILTER_2_BYPASS, FILTER_2_BYPASS_MaxParameterSize, FILTER_2_BYPASS.ToString().Length);
 			payload += this.FILTER_2_ALL;
 		}
@@ -588,9 +574,9 @@ namespace BrileNo
 			// The widths and order here must match GetEPACommandPayload. Together the numeric
 			// fields take 32 characters before the text.
 			this.FILTER_2_TYPE = Convert.ToByte(C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_TYPE_MaxParameterSize));
-			this.FILTER_2_FCY = C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_FCY_MaxParameterSize);
-			this.FILTER_2_GAIN = C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_GAIN_MaxParameterSize);
-			this.FILTER_2_BW = C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_BW_MaxParameterSize);
+			this.FILTER_2_FCY = (decimal)C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_FCY_MaxParameterSize);
+			this.FILTER_2_GAIN = (decimal)C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_GAIN_MaxParameterSize);
+			this.FILTER_2_BW = (decimal)C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_BW_MaxParameterSize);
 			this.FILTER_2_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_BYPASS_MaxParameterSize));
 			// Takes exactly 3 characters. Substring throws if fewer than 3 characters remain after
 			// the numeric fields.

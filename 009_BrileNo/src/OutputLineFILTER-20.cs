@@ -6,12 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace BrileNo
 {
-	/// <summary>
-	/// Marker interface only. The class exposes no band parameters, just an ID.
-	/// </summary>
-	public interface IOutputLineFILTER_20
-	{
-	}
 
 	/// <summary>
 	/// Carries only an ID. It shares the payload, config, macro and command entry points of the

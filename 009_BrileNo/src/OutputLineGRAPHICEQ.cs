@@ -1,3 +1,4 @@
+using static RmrProtocol.C1Packet;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,34 +8,6 @@ using System.Text;
 
 namespace BrileNo
 {
-	/// <summary>
-	/// Each interface exposes only the port ID; the matching C class adds range checks, packet
-	/// conversion and config text.
-	/// </summary>
-	public interface IOutputLineGRAPHICEQ_20
-	{
-		uint ID { get; set; }
-	}
-	public interface IOutputLineGRAPHICEQ_21
-	{
-		uint ID { get; set; }
-	}
-	public interface IOutputLineGRAPHICEQ_22
-	{
-		uint ID { get; set; }
-	}
-	public interface IOutputLineGRAPHICEQ_23
-	{
-		uint ID { get; set; }
-	}
-	public interface IOutputLineGRAPHICEQ_24
-	{
-		uint ID { get; set; }
-	}
-	public interface IOutputLineGRAPHICEQ_25
-	{
-		uint ID { get; set; }
-	}
 	/// <summary>
 	/// Parameter block holding one port ID. It differs from the five sibling classes only in its
 	/// payload type, 116, and its config code, 54. ID_PropertyID is 286 in all six.

@@ -1,4 +1,4 @@
-using C1Packet;
+using static RmrProtocol.C1Packet;
 
 namespace GardeLor
 {

@@ -1,5 +1,5 @@
 using System;
-using C1Packet;
+using static RmrProtocol.C1Packet;
 using Common;
 
 namespace GardeLor

@@ -7,7 +7,6 @@ using Common;
 using ExtendedGrid.ExtendedGridControl;
 using Microsoft.Win32;
 using Syslog;
-using Syslog.Generator;
 using Syslog.Parser;
 using SyslogViewer.ViewModel;
 using ViewModelSupport;

@@ -1,5 +1,5 @@
+using C1Packet = RmrProtocol.C1Packet;
 using System;
-using MeldaVik;
 using BrileNo;
 using Constants = GardeLor.Constants;
 
@@ -23,165 +23,165 @@ namespace FileUpConvert
             // must check success rather than test for null.
             switch (payloadType)
             {
-                case Constants.EPayloadType.SET_ADVANCED_CMD_TUNER:
+                case Constants.EPayloadType.ADVCMDTUCmd:
                     // Every case here has the same shape. When a payload type is added, both this
                     // switch and the V3 switch below need a matching case, or that type falls to
                     // default and is reported as a failure.
                     epaV2Class = new CADVCMDTUCmd();
-                    success = ((CADVCMDTUCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CADVCMDTUCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.Authentication:
+                case Constants.EPayloadType.AUTHENTICATIONCmd:
                     epaV2Class = new CAUTHENTICATIONCmd();
-                    success = ((CAUTHENTICATIONCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CAUTHENTICATIONCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.bCECCommand:
+                case Constants.EPayloadType.BCEPCmd:
                     epaV2Class = new CBCEPCmd();
-                    success = ((CBCEPCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CBCEPCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.Bx_Bx1_Combiner:
+                case Constants.EPayloadType.BOXCmd:
                     epaV2Class = new CBOXCmd();
-                    ((CBOXCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    ((CBOXCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.BxCF:
+                case Constants.EPayloadType.BXCFCmd:
                     epaV2Class = new CBXCFCmd();
-                    success = ((CBXCFCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CBXCFCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.CLR_MATRIX:
+                case Constants.EPayloadType.CLRMATRIXCmd:
                     epaV2Class = new CCLRMATRIXCmd();
-                    success = ((CCLRMATRIXCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CCLRMATRIXCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.SET_DEFAULT_CMD:
+                case Constants.EPayloadType.DEFAULTCMDCmd:
                     epaV2Class = new CDEFAULTCMDCmd();
-                    success = ((CDEFAULTCMDCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CDEFAULTCMDCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.SetDeleteFile:
+                case Constants.EPayloadType.DELFILECmd:
                     epaV2Class = new CDELFILECmd();
-                    success = ((CDELFILECmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CDELFILECmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.NetDiscovery:
+                case Constants.EPayloadType.DISCOVERYCmd:
                     epaV2Class = new CDISCOVERYCmd();
-                    success = ((CDISCOVERYCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CDISCOVERYCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.CSetDownloadFileName:
+                case Constants.EPayloadType.DNLOADCmd:
                     epaV2Class = new CDNLOADCmd();
-                    success = ((CDNLOADCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CDNLOADCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.PkgEPCF:
+                case Constants.EPayloadType.EPCFCmd:
                     epaV2Class = new CEPCFCmd();
-                    success = ((CEPCFCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CEPCFCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.PkgEPC:
+                case Constants.EPayloadType.EPCmd:
                     epaV2Class = new CEPCmd();
-                    success = ((CEPCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CEPCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.PkgEPR:
+                case Constants.EPayloadType.EPRCmd:
                     epaV2Class = new CEPRCmd();
-                    success = ((CEPRCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CEPRCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
 
-                case Constants.EPayloadType.FactoryDefault:
+                case Constants.EPayloadType.FACTORYDEFAULTCmd:
                     epaV2Class = new CFACTORYDEFAULTCmd();
-                    success = ((CFACTORYDEFAULTCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CFACTORYDEFAULTCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GP_PASSFILTER:
+                case Constants.EPayloadType.FILTERCmd:
                     epaV2Class = new CFILTERCmd();
-                    success = ((CFILTERCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CFILTERCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GlobalParametersCmd:
+                case Constants.EPayloadType.GPCmd:
                     epaV2Class = new CGPCmd();
-                    success = ((CGPCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CGPCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.Version_ADV_GPIO_MGR:
+                case Constants.EPayloadType.GPIOATUCmd:
                     epaV2Class = new CGPIOATUCmd();
-                    success = ((CGPIOATUCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CGPIOATUCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GPIO_MGR:
+                case Constants.EPayloadType.GPIOCmd:
                     epaV2Class = new CGPIOCmd();
-                    success = ((CGPIOCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CGPIOCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GPIO_MGR_INFO_CMD:
+                case Constants.EPayloadType.GPIOICmd:
                     epaV2Class = new CGPIOICmd();
-                    success = ((CGPIOICmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CGPIOICmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GetHeartBeat:
+                case Constants.EPayloadType.HEARTBEATCmd:
                     epaV2Class = new CHEARTBEATCmd();
-                    success = ((CHEARTBEATCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CHEARTBEATCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.PING:
+                case Constants.EPayloadType.INTERNALHANDLERPINGCmd:
                     epaV2Class = new CINTERNALHANDLERPINGCmd();
-                    success = ((CINTERNALHANDLERPINGCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CINTERNALHANDLERPINGCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.LEVEL_QUERY:
+                case Constants.EPayloadType.LEVELQUERYCmd:
                     epaV2Class = new CLEVELQUERYCmd();
-                    success = ((CLEVELQUERYCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CLEVELQUERYCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.SetXmlFile:
+                case Constants.EPayloadType.LOADSTATCmd:
                     epaV2Class = new CLOADSTATCmd();
-                    success = ((CLOADSTATCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CLOADSTATCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.MCCF:
+                case Constants.EPayloadType.MCCFCmd:
                     epaV2Class = new CMCCFCmd();
-                    success = ((CMCCFCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CMCCFCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.Firmware_Update:
+                case Constants.EPayloadType.MFGCmd:
                     epaV2Class = new CMFGCmd();
-                    success = ((CMFGCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CMFGCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.Command_Combiner:
+                case Constants.EPayloadType.MTCFCmd:
                     epaV2Class = new CMTCFCmd();
-                    success = ((CMTCFCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CMTCFCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.Command_Block:
+                case Constants.EPayloadType.MTXCmd:
                     epaV2Class = new CMTXCmd();
-                    success = ((CMTXCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CMTXCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.RAMP_CMD:
+                case Constants.EPayloadType.RAMPCmd:
                     epaV2Class = new CRAMPCmd();
-                    success = ((CRAMPCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CRAMPCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.RAMP_INFO:
+                case Constants.EPayloadType.RAMPINFORMATIONCmd:
                     epaV2Class = new CRAMPINFORMATIONCmd();
-                    success = ((CRAMPINFORMATIONCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CRAMPINFORMATIONCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.SystemReset:
+                case Constants.EPayloadType.RESETCmd:
                     epaV2Class = new CRESETCmd();
-                    success = ((CRESETCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CRESETCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.EPPShutdown:
+                case Constants.EPayloadType.SHUTDOWNCmd:
                     epaV2Class = new CSHUTDOWNCmd();
-                    success = ((CSHUTDOWNCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CSHUTDOWNCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.TELNET:
+                case Constants.EPayloadType.TELNETCmd:
                     epaV2Class = new CTELNETCmd();
-                    success = ((CTELNETCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CTELNETCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GetUploadData:
+                case Constants.EPayloadType.UPLOADCmd:
                     epaV2Class = new CUPLOADCmd();
-                    success = ((CUPLOADCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CUPLOADCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.GetVboxTable:
+                case Constants.EPayloadType.VBOXTABLECmd:
                     epaV2Class = new CVBOXTABLECmd();
-                    success = ((CVBOXTABLECmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CVBOXTABLECmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.CheckVersions:
+                case Constants.EPayloadType.VERSIONCmd:
                     epaV2Class = new CVERSIONCmd();
-                    success = ((CVERSIONCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CVERSIONCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
-                case Constants.EPayloadType.WAIT_CMD:
+                case Constants.EPayloadType.WAITCmd:
                     epaV2Class = new CWAITCmd();
-                    success = ((CWAITCmd)epaV2Class).SetPacketData(((BrileNo.C1Packet.SPacket)packet));
+                    success = ((CWAITCmd)epaV2Class).SetPacketData(((C1Packet.SPacket)packet));
                     break;
                 // For an unknown payload type, null is returned and success is set to false. No
                 // exception is thrown.
@@ -206,222 +206,222 @@ namespace FileUpConvert
             // same command kind in both versions. Keep the two lists in step.
             switch (payloadType)
             {
-                case Constants.EPayloadType.SET_ADVANCED_CMD_TUNER:
+                case Constants.EPayloadType.ADVCMDTUCmd:
                     {
                         // Fully qualified V3 names are needed here because the BrileNo
                         // using brings unqualified classes of the same names into scope.
                         epaV3Class = new GardeLor.CADVCMDTUCmd();
-                        success = ((GardeLor.CADVCMDTUCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CADVCMDTUCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Authentication:
+                case Constants.EPayloadType.AUTHENTICATIONCmd:
                     {
                         epaV3Class = new GardeLor.CAUTHENTICATIONCmd();
-                        success = ((GardeLor.CAUTHENTICATIONCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CAUTHENTICATIONCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.bCECCommand:
+                case Constants.EPayloadType.BCEPCmd:
                     {
                         epaV3Class = new GardeLor.CBCEPCmd();
-                        success = ((GardeLor.CBCEPCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CBCEPCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Bx_Bx1_Combiner:
+                case Constants.EPayloadType.BOXCmd:
                     {
                         epaV3Class = new GardeLor.CBOXCmd();
-                        ((GardeLor.CBOXCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        ((GardeLor.CBOXCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.BxCF:
+                case Constants.EPayloadType.BXCFCmd:
                     {
                         epaV3Class = new GardeLor.CBXCFCmd();
-                        success = ((GardeLor.CBXCFCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CBXCFCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.CLR_MATRIX:
+                case Constants.EPayloadType.CLRMATRIXCmd:
                     {
                         epaV3Class = new GardeLor.CCLRMATRIXCmd();
-                        success = ((GardeLor.CCLRMATRIXCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CCLRMATRIXCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.SET_DEFAULT_CMD:
+                case Constants.EPayloadType.DEFAULTCMDCmd:
                     {
                         epaV3Class = new GardeLor.CDEFAULTCMDCmd();
-                        success = ((GardeLor.CDEFAULTCMDCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CDEFAULTCMDCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.SetDeleteFile:
+                case Constants.EPayloadType.DELFILECmd:
                     {
                         epaV3Class = new GardeLor.CDELFILECmd();
-                        success = ((GardeLor.CDELFILECmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CDELFILECmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.NetDiscovery:
+                case Constants.EPayloadType.DISCOVERYCmd:
                     {
                         epaV3Class = new GardeLor.CDISCOVERYCmd();
-                        success = ((GardeLor.CDISCOVERYCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CDISCOVERYCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.CSetDownloadFileName:
+                case Constants.EPayloadType.DNLOADCmd:
                     {
                         epaV3Class = new GardeLor.CDNLOADCmd();
-                        success = ((GardeLor.CDNLOADCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CDNLOADCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.PkgEPCF:
+                case Constants.EPayloadType.EPCFCmd:
                     {
                         epaV3Class = new GardeLor.CEPCFCmd();
-                        success = ((GardeLor.CEPCFCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CEPCFCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.PkgEPC:
+                case Constants.EPayloadType.EPCmd:
                     {
                         epaV3Class = new GardeLor.CEPCmd();
-                        success = ((GardeLor.CEPCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CEPCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.PkgEPR:
+                case Constants.EPayloadType.EPRCmd:
                     {
                         epaV3Class = new GardeLor.CEPRCmd();
-                        success = ((GardeLor.CEPRCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CEPRCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.FactoryDefault:
+                case Constants.EPayloadType.FACTORYDEFAULTCmd:
                     {
                         epaV3Class = new GardeLor.CFACTORYDEFAULTCmd();
-                        success = ((GardeLor.CFACTORYDEFAULTCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CFACTORYDEFAULTCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GP_PASSFILTER:
+                case Constants.EPayloadType.FILTERCmd:
                     {
                         epaV3Class = new GardeLor.CFILTERCmd();
-                        success = ((GardeLor.CFILTERCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CFILTERCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GlobalParametersCmd:
+                case Constants.EPayloadType.GPCmd:
                     {
                         epaV3Class = new GardeLor.CGPCmd();
-                        success = ((GardeLor.CGPCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CGPCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Version_ADV_GPIO_MGR:
+                case Constants.EPayloadType.GPIOATUCmd:
                     {
                         epaV3Class = new GardeLor.CGPIOATUCmd();
-                        success = ((GardeLor.CGPIOATUCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CGPIOATUCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GPIO_MGR:
+                case Constants.EPayloadType.GPIOCmd:
                     {
                         epaV3Class = new GardeLor.CGPIOCmd();
-                        success = ((GardeLor.CGPIOCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CGPIOCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GPIO_MGR_INFO_CMD:
+                case Constants.EPayloadType.GPIOICmd:
                     {
                         epaV3Class = new GardeLor.CGPIOICmd();
-                        success = ((GardeLor.CGPIOICmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CGPIOICmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GetHeartBeat:
+                case Constants.EPayloadType.HEARTBEATCmd:
                     {
                         epaV3Class = new GardeLor.CHEARTBEATCmd();
-                        success = ((GardeLor.CHEARTBEATCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CHEARTBEATCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.PING:
+                case Constants.EPayloadType.INTERNALHANDLERPINGCmd:
                     {
                         epaV3Class = new GardeLor.CINTERNALHANDLERPINGCmd();
-                        success = ((GardeLor.CINTERNALHANDLERPINGCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CINTERNALHANDLERPINGCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.LEVEL_QUERY:
+                case Constants.EPayloadType.LEVELQUERYCmd:
                     {
                         epaV3Class = new GardeLor.CLEVELQUERYCmd();
-                        success = ((GardeLor.CLEVELQUERYCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CLEVELQUERYCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.SetXmlFile:
+                case Constants.EPayloadType.LOADSTATCmd:
                     {
                         epaV3Class = new GardeLor.CLOADSTATCmd();
-                        success = ((GardeLor.CLOADSTATCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CLOADSTATCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.MCCF:
+                case Constants.EPayloadType.MCCFCmd:
                     {
                         epaV3Class = new GardeLor.CMCCFCmd();
-                        success = ((GardeLor.CMCCFCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CMCCFCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Firmware_Update:
+                case Constants.EPayloadType.MFGCmd:
                     {
                         epaV3Class = new GardeLor.CMFGCmd();
-                        success = ((GardeLor.CMFGCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CMFGCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Command_Combiner:
+                case Constants.EPayloadType.MTCFCmd:
                     {
                         epaV3Class = new GardeLor.CMTCFCmd();
-                        success = ((GardeLor.CMTCFCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CMTCFCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.Command_Block:
+                case Constants.EPayloadType.MTXCmd:
                     {
                         epaV3Class = new GardeLor.CMTXCmd();
-                        success = ((GardeLor.CMTXCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CMTXCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.RAMP_CMD:
+                case Constants.EPayloadType.RAMPCmd:
                     {
                         epaV3Class = new GardeLor.CRAMPCmd();
-                        success = ((GardeLor.CRAMPCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CRAMPCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.RAMP_INFO:
+                case Constants.EPayloadType.RAMPINFORMATIONCmd:
                     {
                         epaV3Class = new GardeLor.CRAMPINFORMATIONCmd();
-                        success = ((GardeLor.CRAMPINFORMATIONCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CRAMPINFORMATIONCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.SystemReset:
+                case Constants.EPayloadType.RESETCmd:
                     {
                         epaV3Class = new GardeLor.CRESETCmd();
-                        success = ((GardeLor.CRESETCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CRESETCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.EPPShutdown:
+                case Constants.EPayloadType.SHUTDOWNCmd:
                     {
                         epaV3Class = new GardeLor.CSHUTDOWNCmd();
-                        success = ((GardeLor.CSHUTDOWNCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CSHUTDOWNCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.TELNET:
+                case Constants.EPayloadType.TELNETCmd:
                     {
                         epaV3Class = new GardeLor.CTELNETCmd();
-                        success = ((GardeLor.CTELNETCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CTELNETCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GetUploadData:
+                case Constants.EPayloadType.UPLOADCmd:
                     {
                         epaV3Class = new GardeLor.CUPLOADCmd();
-                        success = ((GardeLor.CUPLOADCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CUPLOADCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.GetVboxTable:
+                case Constants.EPayloadType.VBOXTABLECmd:
                     {
                         epaV3Class = new GardeLor.CVBOXTABLECmd();
-                        success = ((GardeLor.CVBOXTABLECmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CVBOXTABLECmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.CheckVersions:
+                case Constants.EPayloadType.VERSIONCmd:
                     {
                         epaV3Class = new GardeLor.CVERSIONCmd();
-                        success = ((GardeLor.CVERSIONCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CVERSIONCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
-                case Constants.EPayloadType.WAIT_CMD:
+                case Constants.EPayloadType.WAITCmd:
                     {
                         epaV3Class = new GardeLor.CWAITCmd();
-                        success = ((GardeLor.CWAITCmd)epaV3Class).SetPacketData(((GardeLor.C1Packet.SPacket)packet));
+                        success = ((GardeLor.CWAITCmd)epaV3Class).SetPacketData(((C1Packet.SPacket)packet));
                         break;
                     }
                 // An unmatched type leaves epaV3Class null and sets success to false.
@@ -443,10 +443,9 @@ namespace FileUpConvert
             // This stays 0 only until the parsed revision replaces it. A 0 result therefore comes
             // from the data, not from a skipped parse.
             ushort version = 0;
-            // The MeldaVik header structure is used to read packets of every version. This
-            // relies on Revision and CommandType sitting at the same place in each version's
-            // header.
-            MeldaVik.CommPacketStructure packet = new MeldaVik.CommPacketStructure();
+            // The one CommPacketStructure reads packets of every version: Revision and
+            // CommandType sit at the same place in each version's header.
+            ObveBex.CommPacketStructure packet = new ObveBex.CommPacketStructure();
             // The whole saved byte array is handed to the parser. Its handling of short or
             // malformed input is decided inside SetDataFromStream.
             packet.SetDataFromStream(byteArray);
@@ -471,109 +470,109 @@ namespace FileUpConvert
             // set it, so the caller should start it as true.
             switch (payloadType)
             {
-                case IxteLix.Constants.EPayloadType.CLEAR_MATRIX:
+                case IxteLix.Constants.EPayloadType.ClearMatrix:
                     // Each case casts to the concrete class, takes its packet structure and
                     // converts it to a byte array. The result is returned as object.
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CClearMatrix)newClass).GetPacketData());
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CClearMatrix)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.CONNECT:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CConnect)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.Connect:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CConnect)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.DANTE_GLOBAL_PORT:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CDanteGlobalPortCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.DanteGlobalPortCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CDanteGlobalPortCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.DELETE_FILES:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CDeleteFiles)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.DeleteFiles:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CDeleteFiles)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.DISCONNECT:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CDisconnect)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.Disconnect:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CDisconnect)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.DISCOVERY:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CDiscovery)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.Discovery:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CDiscovery)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.FIRMWARE_UPGRADE_STATUS:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CFirmwareUpgradeStatus)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.FirmwareUpgradeStatus:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CFirmwareUpgradeStatus)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.FIRMWARE_UPGRADE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CFirmwareUpdate)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.FirmwareUpdate:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CFirmwareUpdate)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.GET_LIVE_VALUES:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CGetLiveValues)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.GetLiveValues:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CGetLiveValues)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.GET_LOG:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CGetLog)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.GetLog:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CGetLog)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.GET_SYSTEM_FILE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CGetSystemFileCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.GetSystemFileCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CGetSystemFileCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.GET_VALUE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CGetValue)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.GetValue:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CGetValue)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.GPIO_OUTPUT_PIN_UPDATE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CGpioOutputPinUpdate)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.GpioOutputPinUpdate:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CGpioOutputPinUpdate)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.HEARTBEAT:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CHeartBeat)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.HeartBeat:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CHeartBeat)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.MACRO_DELAY:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CMacroDelay)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.MacroDelay:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CMacroDelay)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.MATRIX_CMD_PAYLOAD:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CMatrixCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.MatrixCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CMatrixCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.METER_CMD:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CMeterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.MeterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CMeterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.RUN_CMD:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CRunCommand)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.RunCommand:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CRunCommand)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SET_SYSTEM_FILE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CSetSystemFileCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.SetSystemFileCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CSetSystemFileCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SET_VALUE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CSetValue)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.SetValue:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CSetValue)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SYSTEM_DEFAULT:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CSystemDefault)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.SystemDefault:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CSystemDefault)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SYSTEM_RESET:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CSystemReset)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.SystemReset:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CSystemReset)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SYSTEM_SHUTDOWN:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CSystemShutdown)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.SystemShutdown:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CSystemShutdown)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.TRANSFER_FILE:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CTransferFile)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.TransferFile:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CTransferFile)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.VERSION:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CVersionCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.VersionCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CVersionCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.VTABLE_CMD:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CVTableCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.VTableCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CVTableCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.PASS_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CPassFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.PassFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CPassFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.SHELVING_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CShelvingFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CShelvingFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.PEQ_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CPeqFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CPeqFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.HORN_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CHornFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.HornFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CHornFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.CROSSOVER_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CCrossoverFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CCrossoverFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.NOTCH_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CNotchFilterCmd)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CNotchFilterCmd)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.CLEAR_FILTER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CClearFilter)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.ClearFilter:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CClearFilter)newClass).GetPacketData());
                     break;
-                case IxteLix.Constants.EPayloadType.FILE_CONTAINER:
-                    packetData = IxteLix.C1Packet.PacketToByteArray(((IxteLix.CFileContainer)newClass).GetPacketData());
+                case IxteLix.Constants.EPayloadType.FileContainer:
+                    packetData = C1Packet.PacketToByteArray(((IxteLix.CFileContainer)newClass).GetPacketData());
                     break;
                 // An unknown payload type returns null with success set to false.
                 default:
@@ -586,10 +585,10 @@ namespace FileUpConvert
         }
 
         /// <summary>
-        /// This overload is chosen by EDataType rather than EPayloadType. It serialises only a
+        /// The payload form of GetRoomRByteArrayFromNewClass, chosen by the payload's data type. It serialises only a
         /// payload structure, not a full packet, for objects stored inside a payload.
         /// </summary>
-        private object GetRoomRByteArrayFromNewClass(object newClass, IxteLix.Constants.EDataType dataType, ref bool success)
+        private object GetRoomRPayloadByteArrayFromNewClass(object newClass, IxteLix.Constants.EPayloadType dataType, ref bool success)
         {
             // Element must be a C1Payload, which type depends upon the value of 
             // dataType. Create the appropriate payload and fill it in with the
@@ -597,7 +596,7 @@ namespace FileUpConvert
             object packetData = null;
 
             // Create the payload and convert it to a byte array.
-            IxteLix.C1Packet.SPayload payload = (IxteLix.C1Packet.SPayload)GetRoomRPayloadStructureFromNewClass(
+            C1Packet.SPayload payload = (C1Packet.SPayload)GetRoomRPayloadStructureFromNewClass(
                 newClass,
                 dataType,
                 ref success);
@@ -607,7 +606,7 @@ namespace FileUpConvert
             {
                 // PayloadToByteArray is used here, not PacketToByteArray, because the result is a
                 // bare payload without a packet header.
-                packetData = IxteLix.C1Packet.PayloadToByteArray(payload);
+                packetData = C1Packet.PayloadToByteArray(payload);
             }
             return packetData;
         }
@@ -648,7 +647,7 @@ namespace FileUpConvert
         /// This is the payload-level counterpart of GetRoomRClassFromPacket. objectType selects the
         /// class inside the builder for that version.
         /// </summary>
-        private object GetRoomRClassFromPayload(int version, object payload, IxteLix.Constants.EDataType objectType, ref bool success)
+        private object GetRoomRClassFromPayload(int version, object payload, IxteLix.Constants.EPayloadType objectType, ref bool success)
         {
             // Get the appropriate class, depending on the version of the Room R
             // structure and the payload type.

@@ -1,6 +1,9 @@
 namespace FileUpConvert
 {
     using IxteLix;
+    using Constants = IxteLix.Constants;
+    using CLocationID = RmrProtocol.CLocationID;
+    using CIDNode = RmrProtocol.CIDNode;
     using System;
     using System.IO.Compression;
     using System.Runtime.Serialization.Formatters.Binary;
@@ -17,7 +20,7 @@ namespace FileUpConvert
         /// name matches no case, newCommand, payloadType and dataType all keep whatever values the
         /// caller passed in, so those initial values act as the "not recognised" result.
         /// </summary>
-        private void GetRoomRInformationFromClass(object oldCommand, ref int version, ref object newCommand, ref Constants.EPayloadType payloadType, ref Constants.EDataType dataType)
+        private void GetRoomRInformationFromClass(object oldCommand, ref int version, ref object newCommand, ref Constants.EPayloadType payloadType, ref Constants.EPayloadType dataType)
         {
             // A null oldCommand throws NullReferenceException here, before any ref argument is
             // written.
@@ -55,341 +58,341 @@ namespace FileUpConvert
                 // only payloadType; dataType keeps its incoming value.
                 case "CDiscovery":
                     newCommand = new CDiscovery();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_DISCOVERY;
+                    payloadType = Constants.EPayloadType.Discovery;
                     break;
 
                 case "CDisconnect":
                     newCommand = new CDisconnect();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_DISCONNECT;
+                    payloadType = Constants.EPayloadType.Disconnect;
                     break;
 
                 case "CConnect":
                     newCommand = new CConnect();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_CONNECT;
+                    payloadType = Constants.EPayloadType.Connect;
                     break;
 
                 case "CFirmwareUpdate":
                     newCommand = new CFirmwareUpdate();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_FW_UPDATE;
+                    payloadType = Constants.EPayloadType.FirmwareUpdate;
                     break;
 
                 case "CFirmwareUpgradeStatus":
                     newCommand = new CFirmwareUpgradeStatus();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_FW_UPGRADE_STATUS;
+                    payloadType = Constants.EPayloadType.FirmwareUpgradeStatus;
                     break;
 
                 case "CSystemReset":
                     newCommand = new CSystemReset();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SYSTEM_RESET;
+                    payloadType = Constants.EPayloadType.SystemReset;
                     break;
 
                 case "CMeterCmd":
                     newCommand = new CMeterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_METER_CMD;
+                    payloadType = Constants.EPayloadType.MeterCmd;
                     break;
 
                 case "CGetValue":
                     newCommand = new CGetValue();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_GET_VALUE_CMD;
+                    payloadType = Constants.EPayloadType.GetValue;
                     break;
 
                 case "CSetValue":
                     newCommand = new CSetValue();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SET_VALUE_CMD;
+                    payloadType = Constants.EPayloadType.SetValue;
                     break;
 
                 case "CGetLog":
                     newCommand = new CGetLog();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_GET_LOG_CMD;
+                    payloadType = Constants.EPayloadType.GetLog;
                     break;
 
                 case "CGetSystemFileCmd":
                     newCommand = new CGetSystemFileCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_GET_SYSTEM_FILE_CMD;
+                    payloadType = Constants.EPayloadType.GetSystemFileCmd;
                     break;
 
                 case "CSetSystemFileCmd":
                     newCommand = new CSetSystemFileCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SET_SYSTEM_FILE_CMD;
+                    payloadType = Constants.EPayloadType.SetSystemFileCmd;
                     break;
 
                 case "CVTableCmd":
                     newCommand = new CVTableCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_VTABLE;
+                    payloadType = Constants.EPayloadType.VTableCmd;
                     break;
 
                 case "CSystemShutdown":
                     newCommand = new CSystemShutdown();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SYSTEM_SHUTDOWN;
+                    payloadType = Constants.EPayloadType.SystemShutdown;
                     break;
 
                 case "CSystemDefault":
                     newCommand = new CSystemDefault();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SYSTEM_DEFAULT;
+                    payloadType = Constants.EPayloadType.SystemDefault;
                     break;
 
                 case "CMatrixCmd":
                     newCommand = new CMatrixCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_MATRIX_CMD;
+                    payloadType = Constants.EPayloadType.MatrixCmd;
                     break;
 
                 case "CVersionCmd":
                     newCommand = new CVersionCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_VERSION;
+                    payloadType = Constants.EPayloadType.VersionCmd;
                     break;
 
                 case "CMacroDelay":
                     newCommand = new CMacroDelay();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_MACRO_DELAY;
+                    payloadType = Constants.EPayloadType.MacroDelay;
                     break;
 
                 case "CGetLiveValues":
                     newCommand = new CGetLiveValues();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_GET_LIVE_CMD;
+                    payloadType = Constants.EPayloadType.GetLiveValues;
                     break;
 
                 case "CGpioOutputPinUpdate":
                     newCommand = new CGpioOutputPinUpdate();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_GPIO_OUT_PIN_UPDATE;
+                    payloadType = Constants.EPayloadType.GpioOutputPinUpdate;
                     break;
 
                 case "CRunCommand":
                     newCommand = new CRunCommand();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_RUN_COMMAND;
+                    payloadType = Constants.EPayloadType.RunCommand;
                     break;
 
                 case "CDanteGlobalPortCmd":
                     newCommand = new CDanteGlobalPortCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_DANTE_GLOBAL_PORT_CMD;
+                    payloadType = Constants.EPayloadType.DanteGlobalPortCmd;
                     break;
 
                 case "CDeleteFiles":
                     newCommand = new CDeleteFiles();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_DELETE_FILES;
+                    payloadType = Constants.EPayloadType.DeleteFiles;
                     break;
 
                 case "CClearMatrix":
                     newCommand = new CClearMatrix();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_CLEAR_MATRIX;
+                    payloadType = Constants.EPayloadType.ClearMatrix;
                     break;
 
                 case "CTransferFile":
                     newCommand = new CTransferFile();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_TRANSFER_FILE;
+                    payloadType = Constants.EPayloadType.TransferFile;
                     break;
 
                 case "CHeartBeat":
                     newCommand = new CHeartBeat();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_HEARTBEAT;
+                    payloadType = Constants.EPayloadType.HeartBeat;
                     break;
 
                 case "CFileContainer":
                     newCommand = new CFileContainer();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_FILE_CONTAINER;
+                    payloadType = Constants.EPayloadType.FileContainer;
                     break;
 
                 case "CPassFilterCmd":
                     newCommand = new CPassFilterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_PASS_FILTER;
+                    payloadType = Constants.EPayloadType.PassFilterCmd;
                     break;
 
                 case "CShelvingFilterCmd":
                     newCommand = new CShelvingFilterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_SHELVING_FILTER;
+                    payloadType = Constants.EPayloadType.ShelvingFilterCmd;
                     break;
 
                 case "CPeqFilterCmd":
                     newCommand = new CPeqFilterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_PEQ_FILTER;
+                    payloadType = Constants.EPayloadType.PeqFilterCmd;
                     break;
 
                 case "CHornFilterCmd":
                     newCommand = new CHornFilterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_HORN_FILTER;
+                    payloadType = Constants.EPayloadType.HornFilterCmd;
                     break;
 
                 case "CCrossoverFilterCmd":
                     newCommand = new CCrossoverFilterCmd();
                     // The enum member is spelled CROSSVOER and has to be written that way here to
                     // compile.
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_CROSSVOER_FILTER;
+                    payloadType = Constants.EPayloadType.CrossoverFilterCmd;
                     break;
 
                 case "CNotchFilterCmd":
                     newCommand = new CNotchFilterCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_NOTCH_FILTER;
+                    payloadType = Constants.EPayloadType.NotchFilterCmd;
                     break;
 
                 case "CClearFilter":
                     newCommand = new CClearFilter();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_CLEAR_FILTER;
+                    payloadType = Constants.EPayloadType.ClearFilter;
                     break;
 
                 case "CStackDateTimeCmd":
                     newCommand = new CStackDateTimeCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_STACK_DATETIME;
+                    payloadType = Constants.EPayloadType.StackDateTimeCmd;
                     break;
 
                 case "CAudioPresenceCmd":
                     newCommand = new CAudioPresenceCmd();
-                    payloadType = Constants.EPayloadType.PAYLOAD_TYPE_AP_CMD;
+                    payloadType = Constants.EPayloadType.AudioPresenceCmd;
                     break;
 
                 // Every case from here to the end of the switch is a data object and sets only
                 // dataType; payloadType keeps its incoming value.
                 case "CChannel":
                     newCommand = new CChannel();
-                    dataType = Constants.EDataType.DATA_TYPE_CHANNEL;
+                    dataType = Constants.EPayloadType.Channel;
                     break;
 
                 case "CInput":
                     newCommand = new CInput();
-                    dataType = Constants.EDataType.DATA_TYPE_INPUT;
+                    dataType = Constants.EPayloadType.Input;
                     break;
 
                 case "CAutomaticGainControl":
                     newCommand = new CAutomaticGainControl();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_AGC_INFO;
+                    dataType = Constants.EPayloadType.AutomaticGainControl;
                     break;
 
                 case "CMicrophone":
                     newCommand = new CMicrophone();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_MIC_INFO;
+                    dataType = Constants.EPayloadType.Microphone;
                     break;
 
                 case "COutput":
                     newCommand = new COutput();
-                    dataType = Constants.EDataType.DATA_TYPE_OUTPUT;
+                    dataType = Constants.EPayloadType.Output;
                     break;
 
                 case "CTelcoReceive":
                     newCommand = new CTelcoReceive();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_TELCO_RECEIVE;
+                    dataType = Constants.EPayloadType.TelcoReceive;
                     break;
 
                 case "CTelcoTransmit":
                     newCommand = new CTelcoTransmit();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_TELCO_TRANSMIT;
+                    dataType = Constants.EPayloadType.TelcoTransmit;
                     break;
 
                 case "CVoipTransmit":
                     newCommand = new CVoipTransmit();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VOIP_TRANSMIT;
+                    dataType = Constants.EPayloadType.VoipTransmit;
                     break;
 
                 case "CUsbTransmit":
                     newCommand = new CUsbTransmit();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_USB_TRANSMIT;
+                    dataType = Constants.EPayloadType.UsbTransmit;
                     break;
 
                 case "CFilter":
                     newCommand = new CFilter();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_FILTER;
+                    dataType = Constants.EPayloadType.Filter;
                     break;
 
                 case "CCompressor":
                     newCommand = new CCompressor();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_COMPRESSOR;
+                    dataType = Constants.EPayloadType.Compressor;
                     break;
 
                 case "CSubmix":
                     newCommand = new CSubmix();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_SUBMIX;
+                    dataType = Constants.EPayloadType.Submix;
                     break;
 
                 case "CFader":
                     newCommand = new CFader();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_FADER;
+                    dataType = Constants.EPayloadType.Fader;
                     break;
 
                 case "CEthernetValues":
                     newCommand = new CEthernetValues();
-                    dataType = Constants.EDataType.DATA_TYPE_ETHERNET_VALUES;
+                    dataType = Constants.EPayloadType.EthernetValues;
                     break;
 
                 case "CUsbReceive":
                     newCommand = new CUsbReceive();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_USB_RECEIVE;
+                    dataType = Constants.EPayloadType.UsbReceive;
                     break;
 
                 case "CVoipReceive":
                     newCommand = new CVoipReceive();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VOIP_RECEIVE;
+                    dataType = Constants.EPayloadType.VoipReceive;
                     break;
 
                 case "CVoipCommon":
                     newCommand = new CVoipCommon();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VOIP_COMMON;
+                    dataType = Constants.EPayloadType.VoipCommon;
                     break;
 
                 case "CVoipProxy":
                     newCommand = new CVoipProxy();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VOIP_PROXY;
+                    dataType = Constants.EPayloadType.VoipProxy;
                     break;
 
                 case "CVoipDialPlan":
                     newCommand = new CVoipDialPlan();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VOIP_DIAL_PLAN;
+                    dataType = Constants.EPayloadType.VoipDialPlan;
                     break;
 
                 case "CSignalGenerator":
                     newCommand = new CSignalGenerator();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_SIG_GEN;
+                    dataType = Constants.EPayloadType.SignalGenerator;
                     break;
 
                 case "CAdaptiveVolume":
                     newCommand = new CAdaptiveVolume();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_AV_INFO;
+                    dataType = Constants.EPayloadType.AdaptiveVolume;
                     break;
 
                 case "CFeedbackElimination":
                     newCommand = new CFeedbackElimination();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_FE_INFO;
+                    dataType = Constants.EPayloadType.FeedbackElimination;
                     break;
 
                 case "CNoiseGate":
                     newCommand = new CNoiseGate();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_NG;
+                    dataType = Constants.EPayloadType.NoiseGate;
                     break;
 
                 case "CSoundMask":
                     newCommand = new CSoundMask();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_SOUND_MASK;
+                    dataType = Constants.EPayloadType.SoundMask;
                     break;
 
                 case "CDelay":
                     newCommand = new CDelay();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_DLY_INFO;
+                    dataType = Constants.EPayloadType.Delay;
                     break;
 
                 case "CGraphicEqualizer":
                     newCommand = new CGraphicEqualizer();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_GEQ_INFO;
+                    dataType = Constants.EPayloadType.GraphicEqualizer;
                     break;
 
                 case "CPowerAmp":
                     newCommand = new CPowerAmp();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_PWR_AMP;
+                    dataType = Constants.EPayloadType.PowerAmp;
                     break;
 
                 case "CLimiter":
                     newCommand = new CLimiter();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_LMTR;
+                    dataType = Constants.EPayloadType.Limiter;
                     break;
 
                 case "CBeamFormingMicrophone":
                     newCommand = new CBeamFormingMicrophone();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_BMF;
+                    dataType = Constants.EPayloadType.BeamFormingMicrophone;
                     break;
 
                 case "CVersion":
                     newCommand = new CVersion();
-                    dataType = Constants.EDataType.DATA_TYPE_VERSION;
+                    dataType = Constants.EPayloadType.Version;
                     break;
 
                 case "CTimedEvent":
                     newCommand = new CTimedEvent();
-                    dataType = Constants.EDataType.DATA_TYPE_METER_TIMED_EVENT;
+                    dataType = Constants.EPayloadType.TimedEvent;
                     break;
 
                 // Two old names lead to one current class. An object stored as CDevice in an older
@@ -398,361 +401,361 @@ namespace FileUpConvert
                 case "CGRDevice":
                 case "CDevice":
                     // CDevice itself has no current class of its own here; every device object,
-                    // whatever its old name, ends up as CGRDevice with DATA_TYPE_DEVICE.
+                    // whatever its old name, ends up as CGRDevice with GRDevice.
                     newCommand = new CGRDevice();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE;
+                    dataType = Constants.EPayloadType.GRDevice;
                     break;
 
                 case "CGlobalSystem":
                     newCommand = new CGlobalSystem();
-                    dataType = Constants.EDataType.DATA_TYPE_GLOBAL_SYSTEM;
+                    dataType = Constants.EPayloadType.GlobalSystem;
                     break;
 
                 case "CSNMPSettings":
                     newCommand = new CSNMPSettings();
-                    dataType = Constants.EDataType.DATA_TYPE_SNMP_SETTINGS;
+                    dataType = Constants.EPayloadType.SNMPSettings;
                     break;
 
                 case "CGate":
                     newCommand = new CGate();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_GATE;
+                    dataType = Constants.EPayloadType.Gate;
                     break;
 
                 case "CNoiseCancellation":
                     newCommand = new CNoiseCancellation();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_NC;
+                    dataType = Constants.EPayloadType.NoiseCancellation;
                     break;
 
                 case "CVoipTLS":
                     newCommand = new CVoipTLS();
-                    dataType = Constants.EDataType.DATA_TYPE_VOIP_TLS;
+                    dataType = Constants.EPayloadType.VoipTLS;
                     break;
 
                 case "CVoipOutboundProxy":
                     newCommand = new CVoipOutboundProxy();
-                    dataType = Constants.EDataType.DATA_TYPE_VOIP_OUTBOUND_PROXY;
+                    dataType = Constants.EPayloadType.VoipOutboundProxy;
                     break;
 
                 case "CPowerAmpCommon":
                     newCommand = new CPowerAmpCommon();
-                    dataType = Constants.EDataType.DATA_TYPE_PWR_AMP_COMMON;
+                    dataType = Constants.EPayloadType.PowerAmpCommon;
                     break;
 
                 case "CGLink":
                     newCommand = new CGLink();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_GLINK;
+                    dataType = Constants.EPayloadType.GLink;
                     break;
 
                 case "CGatingGroupProps":
                     newCommand = new CGatingGroupProps();
-                    dataType = Constants.EDataType.DATA_TYPE_GATING_GROUP_PROPS;
+                    dataType = Constants.EPayloadType.GatingGroupProps;
                     break;
 
                 case "CVirtualReference":
                     newCommand = new CVirtualReference();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_VIRTUAL_REFERENCE;
+                    dataType = Constants.EPayloadType.VirtualReference;
                     break;
 
                 case "CGPIOProps":
                     newCommand = new CGPIOProps();
-                    dataType = Constants.EDataType.DATA_TYPE_GPIO_PROPS;
+                    dataType = Constants.EPayloadType.GPIOProps;
                     break;
 
                 case "CCrosspoint":
                     newCommand = new CCrosspoint();
-                    dataType = Constants.EDataType.DATA_TYPE_SYSTEM_CROSSPOINT;
+                    dataType = Constants.EPayloadType.Crosspoint;
                     break;
 
                 case "CBasicMicrophone":
                     newCommand = new CBasicMicrophone();
-                    dataType = Constants.EDataType.DATA_TYPE_PROCESSING_OBJECT_BMIC_INFO;
+                    dataType = Constants.EPayloadType.BasicMicrophone;
                     break;
 
                 case "CCommand":
                     newCommand = new CCommand();
-                    dataType = Constants.EDataType.DATA_TYPE_SYSTEM_COMMAND;
+                    dataType = Constants.EPayloadType.Command;
                     break;
 
                 case "CAVB":
                     newCommand = new CAVB();
-                    dataType = Constants.EDataType.DATA_TYPE_AVB;
+                    dataType = Constants.EPayloadType.AVB;
                     break;
 
                 case "CClassDOutput":
                     newCommand = new CClassDOutput();
-                    dataType = Constants.EDataType.DATA_TYPE_PWR_OUTPUT;
+                    dataType = Constants.EPayloadType.ClassDOutput;
                     break;
 
                 case "CDucker":
                     newCommand = new CDucker();
-                    dataType = Constants.EDataType.DATA_TYPE_DUCKER;
+                    dataType = Constants.EPayloadType.Ducker;
                     break;
 
                 case "CCobraNet":
                     newCommand = new CCobraNet();
-                    dataType = Constants.EDataType.DATA_TYPE_COBRANET;
+                    dataType = Constants.EPayloadType.CobraNet;
                     break;
 
                 case "CAVBStream":
                     newCommand = new CAVBStream();
-                    dataType = Constants.EDataType.DATA_TYPE_AVB_STREAM;
+                    dataType = Constants.EPayloadType.AVBStream;
                     break;
 
                 case "CVTable":
                     newCommand = new CVTable();
-                    dataType = Constants.EDataType.DATA_TYPE_VTABLE;
+                    dataType = Constants.EPayloadType.VTable;
                     break;
 
                 case "CVTableDevice":
                     newCommand = new CVTableDevice();
-                    dataType = Constants.EDataType.DATA_TYPE_VTABLE_DEVICE;
+                    dataType = Constants.EPayloadType.VTableDevice;
                     break;
 
                 case "CPhoneBookEntry":
                     newCommand = new CPhoneBookEntry();
-                    dataType = Constants.EDataType.DATA_TYPE_PHONE_BOOK_ENTRY;
+                    dataType = Constants.EPayloadType.PhoneBookEntry;
                     break;
 
                 case "CPhoneBook":
                     newCommand = new CPhoneBook();
-                    dataType = Constants.EDataType.DATA_TYPE_PHONE_BOOK;
+                    dataType = Constants.EPayloadType.PhoneBook;
                     break;
 
                 case "CLocationID":
                     newCommand = new CLocationID();
-                    dataType = Constants.EDataType.DATA_TYPE_LOCATION_ID;
+                    dataType = Constants.EPayloadType.LocationID;
                     break;
 
                 case "CIDNode":
                     newCommand = new CIDNode();
-                    dataType = Constants.EDataType.DATA_TYPE_ID_NODE;
+                    dataType = Constants.EPayloadType.IDNode;
                     break;
 
                 case "CConnection":
                     newCommand = new CConnection();
-                    dataType = Constants.EDataType.DATA_TYPE_CONNECTION;
+                    dataType = Constants.EPayloadType.Connection;
                     break;
 
                 case "CTimedEvents":
                     newCommand = new CTimedEvents();
-                    dataType = Constants.EDataType.DATA_TYPE_METER_TIMED_EVENTS;
+                    dataType = Constants.EPayloadType.TimedEvents;
                     break;
 
                 case "CMeter":
                     newCommand = new CMeter();
-                    dataType = Constants.EDataType.DATA_TYPE_METER;
+                    dataType = Constants.EPayloadType.Meter;
                     break;
 
                 case "CPhysicalRoom":
                     newCommand = new CPhysicalRoom();
-                    dataType = Constants.EDataType.DATA_TYPE_PHYSICALROOM;
+                    dataType = Constants.EPayloadType.PhysicalRoom;
                     break;
 
                 case "CSubroom":
                     newCommand = new CSubroom();
-                    dataType = Constants.EDataType.DATA_TYPE_SUBROOM;
+                    dataType = Constants.EPayloadType.Subroom;
                     break;
 
                 case "CPhysicalComponent":
                     newCommand = new CPhysicalComponent();
-                    dataType = Constants.EDataType.DATA_TYPE_PHY_COMPONENT;
+                    dataType = Constants.EPayloadType.PhysicalComponent;
                     break;
 
                 case "CDivider":
                     newCommand = new CDivider();
-                    dataType = Constants.EDataType.DATA_TYPE_DIVIDER;
+                    dataType = Constants.EPayloadType.Divider;
                     break;
 
                 case "CComponentGroup":
                     newCommand = new CComponentGroup();
-                    dataType = Constants.EDataType.DATA_TYPE_COMPONENT_GROUP;
+                    dataType = Constants.EPayloadType.ComponentGroup;
                     break;
 
                 case "CLogicalComponent":
                     newCommand = new CLogicalComponent();
-                    dataType = Constants.EDataType.DATA_TYPE_LOG_COMPONENT;
+                    dataType = Constants.EPayloadType.LogicalComponent;
                     break;
 
                 case "CRoomChannel":
                     newCommand = new CRoomChannel();
-                    dataType = Constants.EDataType.DATA_TYPE_ROOMCHANNEL;
+                    dataType = Constants.EPayloadType.RoomChannel;
                     break;
 
                 case "CDeviceResource":
                     newCommand = new CDeviceResource();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_RESOURCE;
+                    dataType = Constants.EPayloadType.DeviceResource;
                     break;
 
                 case "CAudioConfiguration":
                     newCommand = new CAudioConfiguration();
-                    dataType = Constants.EDataType.DATA_TYPE_AUDIO_CONFIGURATION;
+                    dataType = Constants.EPayloadType.AudioConfiguration;
                     break;
 
                 case "CConfig":
                     newCommand = new CConfig();
-                    dataType = Constants.EDataType.DATA_TYPE_CONFIG;
+                    dataType = Constants.EPayloadType.Config;
                     break;
 
                 case "CPreset":
                     newCommand = new CPreset();
-                    dataType = Constants.EDataType.DATA_TYPE_PRESET;
+                    dataType = Constants.EPayloadType.Preset;
                     break;
 
                 case "CIDList":
                     newCommand = new CIDList();
-                    dataType = Constants.EDataType.DATA_TYPE_IDLIST;
+                    dataType = Constants.EPayloadType.IDList;
                     break;
 
                 // Same idea as the device case: the older name CDante becomes CDanteInput with the
                 // input data category. Output objects are not folded in here; CDanteOutput has its
-                // own case with DATA_TYPE_DANTE_OUTPUT.
+                // own case with DanteOutput.
                 case "CDante":
                 case "CDanteInput":
                     newCommand = new CDanteInput();
-                    dataType = Constants.EDataType.DATA_TYPE_DANTE_INPUT;
+                    dataType = Constants.EPayloadType.DanteInput;
                     break;
 
                 case "CKernel":
                     newCommand = new CKernel();
-                    dataType = Constants.EDataType.DATA_TYPE_KERNEL;
+                    dataType = Constants.EPayloadType.Kernel;
                     break;
 
                 case "CConnectorsInUse":
                     newCommand = new CConnectorsInUse();
-                    dataType = Constants.EDataType.DATA_TYPE_CONNECTORS_IN_USE;
+                    dataType = Constants.EPayloadType.ConnectorsInUse;
                     break;
 
                 case "CDevicePoolResource":
                     newCommand = new CDevicePoolResource();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_POOL_RESOURCE;
+                    dataType = Constants.EPayloadType.DevicePoolResource;
                     break;
 
                 case "CChannelConnector":
                     newCommand = new CChannelConnector();
-                    dataType = Constants.EDataType.DATA_TYPE_CHANNEL_CONNECTOR;
+                    dataType = Constants.EPayloadType.ChannelConnector;
                     break;
 
                 case "CPLinkDeviceAllocation":
                     newCommand = new CPLinkDeviceAllocation();
-                    dataType = Constants.EDataType.DATA_TYPE_PLINK_DEVICE_ALLOCATION;
+                    dataType = Constants.EPayloadType.PLinkDeviceAllocation;
                     break;
 
                 case "CGPIOPin":
                     newCommand = new CGPIOPin();
-                    dataType = Constants.EDataType.DATA_TYPE_GPIO_PIN;
+                    dataType = Constants.EPayloadType.GPIOPin;
                     break;
 
                 case "CKernelRoomChannel":
                     newCommand = new CKernelRoomChannel();
-                    dataType = Constants.EDataType.DATA_TYPE_KERNELROOMCHANNEL;
+                    dataType = Constants.EPayloadType.KernelRoomChannel;
                     break;
 
                 case "CStackSettings":
                     newCommand = new CStackSettings();
-                    dataType = Constants.EDataType.DATA_TYPE_STACK_SETTINGS;
+                    dataType = Constants.EPayloadType.StackSettings;
                     break;
 
                 case "CGatingGroup":
                     newCommand = new CGatingGroup();
-                    dataType = Constants.EDataType.DATA_TYPE_GATING_GROUP;
+                    dataType = Constants.EPayloadType.GatingGroup;
                     break;
 
                 case "CAECRef":
                     newCommand = new CAECRef();
-                    dataType = Constants.EDataType.DATA_TYPE_AEC_REF;
+                    dataType = Constants.EPayloadType.AECRef;
                     break;
 
                 case "CEventAction":
                     newCommand = new CEventAction();
-                    dataType = Constants.EDataType.DATA_TYPE_TIMEDEVENT_EVTACT;
+                    dataType = Constants.EPayloadType.EventAction;
                     break;
 
                 case "CMacro":
                     newCommand = new CMacro();
-                    dataType = Constants.EDataType.DATA_TYPE_MACRO;
+                    dataType = Constants.EPayloadType.Macro;
                     break;
 
                 case "CCommandString":
                     newCommand = new CCommandString();
-                    dataType = Constants.EDataType.DATA_TYPE_COMMAND_STRING;
+                    dataType = Constants.EPayloadType.CommandString;
                     break;
 
                 case "CController":
                     newCommand = new CController();
-                    dataType = Constants.EDataType.DATA_TYPE_CONTROLLER;
+                    dataType = Constants.EPayloadType.Controller;
                     break;
 
                 case "CControllerAllocationObj":
                     newCommand = new CControllerAllocationObj();
-                    dataType = Constants.EDataType.DATA_TYPE_CONTROLLER_ALLOCATION_OBJ;
+                    dataType = Constants.EPayloadType.ControllerAllocationObj;
                     break;
 
                 case "CDeviceCardPair":
                     newCommand = new CDeviceCardPair();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_CARD_PAIR;
+                    dataType = Constants.EPayloadType.DeviceCardPair;
                     break;
 
                 // COutputGR is a separate class and category from COutput; the two are never
                 // merged, so each keeps its own target type.
                 case "COutputGR":
                     newCommand = new COutputGR();
-                    dataType = Constants.EDataType.DATA_TYPE_OUTPUT_GR;
+                    dataType = Constants.EPayloadType.OutputGR;
                     break;
 
                 case "CConvergeMatrixEvent":
                     newCommand = new CConvergeMatrixEvent();
-                    dataType = Constants.EDataType.DATA_TYPE_CONVERGE_MATRIX_EVENT;
+                    dataType = Constants.EPayloadType.ConvergeMatrixEvent;
                     break;
 
                 case "CConvMatrixEvtCommand":
                     newCommand = new CConvMatrixEvtCommand();
-                    dataType = Constants.EDataType.DATA_TYPE_CONVERGE_MATRIX_EVENT_COMMAND;
+                    dataType = Constants.EPayloadType.ConvMatrixEvtCommand;
                     break;
 
                 case "CSerialPort":
                     newCommand = new CSerialPort();
-                    dataType = Constants.EDataType.DATA_TYPE_SERIAL_PORT;
+                    dataType = Constants.EPayloadType.SerialPort;
                     break;
 
                 case "CDanteCardInfo":
                     newCommand = new CDanteCardInfo();
-                    dataType = Constants.EDataType.DATA_TYPE_DANTE_CARD_INFO;
+                    dataType = Constants.EPayloadType.DanteCardInfo;
                     break;
 
                 case "CRedundantDevInfo":
                     newCommand = new CRedundantDevInfo();
-                    dataType = Constants.EDataType.DATA_TYPE_REDUNDANT_DEV_INFO;
+                    dataType = Constants.EPayloadType.RedundantDevInfo;
                     break;
 
                 case "CDanteOutput":
                     newCommand = new CDanteOutput();
-                    dataType = Constants.EDataType.DATA_TYPE_DANTE_OUTPUT;
+                    dataType = Constants.EPayloadType.DanteOutput;
                     break;
 
                 case "CSMTP":
                     newCommand = new CSMTP();
-                    dataType = Constants.EDataType.DATA_TYPE_SMTP;
+                    dataType = Constants.EPayloadType.SMTP;
                     break;
 
                 case "CEQBand":
                     newCommand = new CEQBand();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_EQ_BAND;
+                    dataType = Constants.EPayloadType.EQBand;
                     break;
 
                 // Kernel objects come in two separate classes, CKernel and CSundanceKernel, each
                 // with its own data category, so they are not interchangeable during conversion.
                 case "CSundanceKernel":
                     newCommand = new CSundanceKernel();
-                    dataType = Constants.EDataType.DATA_TYPE_SUNDANCE_KERNEL;
+                    dataType = Constants.EPayloadType.SundanceKernel;
                     break;
 
                 // Audio presence appears twice in the switch: CAudioPresenceCmd is treated as a
-                // command with PAYLOAD_TYPE_AP_CMD, and CAudioPresence is treated as data with
-                // DATA_TYPE_DEVICE_AP. Swapping the two would send a converted object under the
+                // command with AudioPresenceCmd, and CAudioPresence is treated as data with
+                // AudioPresence. Swapping the two would send a converted object under the
                 // wrong category.
                 case "CAudioPresence":
                     newCommand = new CAudioPresence();
-                    dataType = Constants.EDataType.DATA_TYPE_DEVICE_AP;
+                    dataType = Constants.EPayloadType.AudioPresence;
                     break;
 
                 // The expansion Dante classes are kept apart from CDanteInput and CDanteOutput and
@@ -760,12 +763,12 @@ namespace FileUpConvert
                 // Dante input.
                 case "CExpDanteInput":
                     newCommand = new CExpDanteInput();
-                    dataType = Constants.EDataType.DATA_TYPE_EXP_DANTE_INPUT;
+                    dataType = Constants.EPayloadType.ExpDanteInput;
                     break;
 
                 case "CExpDanteOutput":
                     newCommand = new CExpDanteOutput();
-                    dataType = Constants.EDataType.DATA_TYPE_EXP_DANTE_OUTPUT;
+                    dataType = Constants.EPayloadType.ExpDanteOutput;
                     break;
 
                 // Last case in the switch. A type name that appears in none of the cases falls
@@ -773,7 +776,7 @@ namespace FileUpConvert
                 // supplied, possibly null, and the caller has to check for that before using it.
                 case "CDevCard":
                     newCommand = new CDevCard();
-                    dataType = Constants.EDataType.DATA_TYPE_DEV_CARD;
+                    dataType = Constants.EPayloadType.DevCard;
                     break;
             }
         }

@@ -1,4 +1,7 @@
+using C1Packet = RmrProtocol.C1Packet;
 using IxteLix;
+using Constants = IxteLix.Constants;
+using CLocationID = RmrProtocol.CLocationID;
 using System;
 
 namespace FileUpConvert
@@ -31,13 +34,13 @@ namespace FileUpConvert
                 switch (version)
                 {
                     case 1:
-                        newCommand = RmrProtocol.C1Packet.ByteArrayToPacket(oldCommand, ref position);
+                        newCommand = C1Packet.ByteArrayToPacket(oldCommand, ref position);
                         break;
                     case 2:
-                        newCommand = RmrProtocol_V2.C1Packet.ByteArrayToPacket(oldCommand, ref position);
+                        newCommand = C1Packet.ByteArrayToPacket(oldCommand, ref position);
                         break;
                     case 3:
-                        newCommand = IxteLix.C1Packet.ByteArrayToPacket(oldCommand, ref position);
+                        newCommand = C1Packet.ByteArrayToPacket(oldCommand, ref position);
                         break;
                     // Versions outside 1 to 3 are rejected rather than guessed at; a new protocol
                     // version needs its own case here and in GetRoomRPayloadFromByteArray.
@@ -186,7 +189,7 @@ namespace FileUpConvert
         /// CChannel or CConfig so that the GetPayloadData of that type is the one called, rather
         /// than any other GetPayloadData the derived class has.
         /// </summary>
-        private Object GetRoomRPayloadStructureFromNewClass(Object newClass, Constants.EDataType dataType, ref bool success)
+        private Object GetRoomRPayloadStructureFromNewClass(Object newClass, Constants.EPayloadType dataType, ref bool success)
         {
             Object newPayloadBytes = null;
             // Initialised so the variable is definitely assigned even when no case runs; every
@@ -197,315 +200,315 @@ namespace FileUpConvert
                 // AudioConfiguration and Preset are written through CConfig, and channel-like
                 // types such as Input, Output, Microphone and the Voip and Telco channels through
                 // CChannel; keep these intermediate casts when adding similar derived types.
-                case Constants.EDataType.AdaptiveVolume:
+                case Constants.EPayloadType.AdaptiveVolume:
                     ((CAdaptiveVolume)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.AECRef:
+                case Constants.EPayloadType.AECRef:
                     ((CAECRef)newClass).GetPayloadData(out newPayload);
                     break;                
-                case Constants.EDataType.AudioConfiguration:
+                case Constants.EPayloadType.AudioConfiguration:
                     ((CConfig)(CAudioConfiguration)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.AutomaticGainControl:
+                case Constants.EPayloadType.AutomaticGainControl:
                     ((CAutomaticGainControl)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.AVB:
+                case Constants.EPayloadType.AVB:
                     ((CChannel)(CAVB)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.AVBStream:
+                case Constants.EPayloadType.AVBStream:
                     ((CAVBStream)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.BasicMicrophone:
+                case Constants.EPayloadType.BasicMicrophone:
                     ((CChannel)(CBasicMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.BeamFormingMicrophone:
+                case Constants.EPayloadType.BeamFormingMicrophone:
                     ((CChannel)(CBeamFormingMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Channel:
+                case Constants.EPayloadType.Channel:
                     ((CChannel)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ChannelConnector:
+                case Constants.EPayloadType.ChannelConnector:
                     ((CChannelConnector)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ClassDOutput:
+                case Constants.EPayloadType.ClassDOutput:
                     ((CChannel)(CClassDOutput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.CobraNet:
+                case Constants.EPayloadType.CobraNet:
                     ((CChannel)(CCobraNet)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Command:
+                case Constants.EPayloadType.Command:
                     ((CCommand)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.CommandString:
+                case Constants.EPayloadType.CommandString:
                     ((CCommandString)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ComponentGroup:
+                case Constants.EPayloadType.ComponentGroup:
                     ((CComponentGroup)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Compressor:
+                case Constants.EPayloadType.Compressor:
                     ((CCompressor)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Config:
+                case Constants.EPayloadType.Config:
                     ((CConfig)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Connection:
+                case Constants.EPayloadType.Connection:
                     ((CConnection)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ConnectorsInUse:
+                case Constants.EPayloadType.ConnectorsInUse:
                     ((CConnectorsInUse)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Controller:
+                case Constants.EPayloadType.Controller:
                     ((CController)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ControllerAllocationObj:
+                case Constants.EPayloadType.ControllerAllocationObj:
                     ((CControllerAllocationObj)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ConvergeMatrixEvent:
+                case Constants.EPayloadType.ConvergeMatrixEvent:
                     ((CConvergeMatrixEvent)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ConvMatrixEvtCommand:
+                case Constants.EPayloadType.ConvMatrixEvtCommand:
                     ((CConvMatrixEvtCommand)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Crosspoint:
+                case Constants.EPayloadType.Crosspoint:
                     ((CCrosspoint)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DanteCardInfo:
+                case Constants.EPayloadType.DanteCardInfo:
                     ((CDanteCardInfo)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DanteInput:
+                case Constants.EPayloadType.DanteInput:
                     ((CDanteInput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DanteOutput:
+                case Constants.EPayloadType.DanteOutput:
                     ((CDanteOutput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Delay:
+                case Constants.EPayloadType.Delay:
                     ((CDelay)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DevCard:
+                case Constants.EPayloadType.DevCard:
                     ((CDevCard)newClass).GetPayloadData(out newPayload);
                     break;
                 // The Device data type maps to the CGRDevice class, and Ethernet maps to
                 // CEthernetValues; the enum name and the class name differ here.
-                case Constants.EDataType.Device:
+                case Constants.EPayloadType.GRDevice:
                     ((CGRDevice)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DeviceCardPair:
+                case Constants.EPayloadType.DeviceCardPair:
                     ((CDeviceCardPair)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DevicePoolResource:
+                case Constants.EPayloadType.DevicePoolResource:
                     ((CDevicePoolResource)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.DeviceResource:
+                case Constants.EPayloadType.DeviceResource:
                     ((CDeviceResource)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Divider:
+                case Constants.EPayloadType.Divider:
                     ((CDivider)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Ducker:
+                case Constants.EPayloadType.Ducker:
                     ((CChannel)(CDucker)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Ethernet:
+                case Constants.EPayloadType.EthernetValues:
                     ((CEthernetValues)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.EventAction:
+                case Constants.EPayloadType.EventAction:
                     ((CEventAction)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Fader:
+                case Constants.EPayloadType.Fader:
                     ((CChannel)(CFader)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.FeedbackElimination:
+                case Constants.EPayloadType.FeedbackElimination:
                     ((CFeedbackElimination)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Filter:
+                case Constants.EPayloadType.Filter:
                     ((CFilter)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Gate:
+                case Constants.EPayloadType.Gate:
                     ((CGate)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GatingGroup:
+                case Constants.EPayloadType.GatingGroup:
                     ((CGatingGroup)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GatingGroupProps:
+                case Constants.EPayloadType.GatingGroupProps:
                     ((CGatingGroupProps)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GLink:
+                case Constants.EPayloadType.GLink:
                     ((CGLink)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GlobalSystem:
+                case Constants.EPayloadType.GlobalSystem:
                     ((CGlobalSystem)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GPIOPin:
+                case Constants.EPayloadType.GPIOPin:
                     ((CGPIOPin)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GPIOProps:
+                case Constants.EPayloadType.GPIOProps:
                     ((CGPIOProps)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.GraphicEqualizer:
+                case Constants.EPayloadType.GraphicEqualizer:
                     ((CGraphicEqualizer)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.IDList:
+                case Constants.EPayloadType.IDList:
                     ((CIDList)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.IDNode:
-                    ((CIDNode)newClass).GetPayloadData(out newPayload);
+                case Constants.EPayloadType.IDNode:
+                    ((RmrProtocol.CIDNode)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Input:
+                case Constants.EPayloadType.Input:
                     ((CChannel)(CInput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Kernel:
+                case Constants.EPayloadType.Kernel:
                     ((CKernel)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.KernelRoomChannel:
+                case Constants.EPayloadType.KernelRoomChannel:
                     ((CKernelRoomChannel)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Limiter:
+                case Constants.EPayloadType.Limiter:
                     ((CLimiter)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.LocationID:
+                case Constants.EPayloadType.LocationID:
                     ((CLocationID)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.LogicalComponent:
+                case Constants.EPayloadType.LogicalComponent:
                     ((CLogicalComponent)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Macro:
+                case Constants.EPayloadType.Macro:
                     ((CMacro)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Meter:
+                case Constants.EPayloadType.Meter:
                     ((CMeter)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Microphone:
+                case Constants.EPayloadType.Microphone:
                     ((CChannel)(CMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.NoiseCancellation:
+                case Constants.EPayloadType.NoiseCancellation:
                     ((CNoiseCancellation)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.NoiseGate:
+                case Constants.EPayloadType.NoiseGate:
                     ((CNoiseGate)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Output:
+                case Constants.EPayloadType.Output:
                     ((CChannel)(COutput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.OutputGR:
+                case Constants.EPayloadType.OutputGR:
                     ((CChannel)(COutputGR)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PhoneBook:
+                case Constants.EPayloadType.PhoneBook:
                     ((CPhoneBook)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PhoneBookEntry:
+                case Constants.EPayloadType.PhoneBookEntry:
                     ((CPhoneBookEntry)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PhysicalComponent:
+                case Constants.EPayloadType.PhysicalComponent:
                     ((CPhysicalComponent)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PhysicalRoom:
+                case Constants.EPayloadType.PhysicalRoom:
                     ((CPhysicalRoom)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PLinkDeviceAllocation:
+                case Constants.EPayloadType.PLinkDeviceAllocation:
                     ((CPLinkDeviceAllocation)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PowerAmp:
+                case Constants.EPayloadType.PowerAmp:
                     ((CChannel)(CPowerAmp)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.PowerAmpCommon:
+                case Constants.EPayloadType.PowerAmpCommon:
                     ((CPowerAmpCommon)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Preset:
+                case Constants.EPayloadType.Preset:
                     ((CConfig)(CPreset)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.RedundantDevInfo:
+                case Constants.EPayloadType.RedundantDevInfo:
                     ((CRedundantDevInfo)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.RoomChannel:
+                case Constants.EPayloadType.RoomChannel:
                     ((CRoomChannel)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SerialPort:
+                case Constants.EPayloadType.SerialPort:
                     ((CSerialPort)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SignalGenerator:
+                case Constants.EPayloadType.SignalGenerator:
                     ((CSignalGenerator)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SNMPSettings:
+                case Constants.EPayloadType.SNMPSettings:
                     ((CSNMPSettings)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SoundMask:
+                case Constants.EPayloadType.SoundMask:
                     ((CSoundMask)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SMTP:
+                case Constants.EPayloadType.SMTP:
                     ((CSMTP)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Submix:
+                case Constants.EPayloadType.Submix:
                     ((CChannel)(CSubmix)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.StackSettings:
+                case Constants.EPayloadType.StackSettings:
                     ((CStackSettings)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.SundanceKernel:
+                case Constants.EPayloadType.SundanceKernel:
                     ((CSundanceKernel)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Subroom:
+                case Constants.EPayloadType.Subroom:
                     ((CSubroom)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.TelcoReceive:
+                case Constants.EPayloadType.TelcoReceive:
                     ((CChannel)(CTelcoReceive)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.TelcoTransmit:
+                case Constants.EPayloadType.TelcoTransmit:
                     ((CChannel)(CTelcoTransmit)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.TimedEvent:
+                case Constants.EPayloadType.TimedEvent:
                     ((CTimedEvent)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.TimedEvents:
+                case Constants.EPayloadType.TimedEvents:
                     ((CTimedEvents)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.USBReceive:
+                case Constants.EPayloadType.UsbReceive:
                     ((CUsbReceive)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.USBTransmit:
+                case Constants.EPayloadType.UsbTransmit:
                     ((CUsbTransmit)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.Version:
+                case Constants.EPayloadType.Version:
                     ((CVersion)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VirtualReference:
+                case Constants.EPayloadType.VirtualReference:
                     ((CVirtualReference)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipCommon:
+                case Constants.EPayloadType.VoipCommon:
                     ((CVoipCommon)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipDialPlan:
+                case Constants.EPayloadType.VoipDialPlan:
                     ((CVoipDialPlan)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipOutboundProxy:
+                case Constants.EPayloadType.VoipOutboundProxy:
                     ((CVoipOutboundProxy)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipProxy:
+                case Constants.EPayloadType.VoipProxy:
                     ((CVoipProxy)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipReceive:
+                case Constants.EPayloadType.VoipReceive:
                     ((CChannel)(CVoipReceive)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipTLS:
+                case Constants.EPayloadType.VoipTLS:
                     ((CVoipTLS)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VoipTransmit:
+                case Constants.EPayloadType.VoipTransmit:
                     ((CChannel)(CVoipTransmit)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VTable:
+                case Constants.EPayloadType.VTable:
                     ((CVTable)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.VTableDevice:
+                case Constants.EPayloadType.VTableDevice:
                     ((CVTableDevice)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.AudioPresence:
+                case Constants.EPayloadType.AudioPresence:
                     ((CAudioPresence)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.EQBand:
+                case Constants.EPayloadType.EQBand:
                     ((CEQBand)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ExpDanteInput:
+                case Constants.EPayloadType.ExpDanteInput:
                     ((CExpDanteInput)newClass).GetPayloadData(out newPayload);
                     break;
-                case Constants.EDataType.ExpDanteOutput:
+                case Constants.EPayloadType.ExpDanteOutput:
                     ((CExpDanteOutput)newClass).GetPayloadData(out newPayload);
                     break;
                 // An unlisted data type marks failure; the default SPayload built above is then
@@ -544,13 +547,13 @@ namespace FileUpConvert
             switch(oldVersion)
             {
                 case 1:
-                    obj = RmrProtocol.C1Packet.ByteArrayToPayload(ary, ref position);
+                    obj = C1Packet.ByteArrayToPayload(ary, ref position);
                     break;
                 case 2:
-                    obj = RmrProtocol_V2.C1Packet.ByteArrayToPayload(ary, ref position);
+                    obj = C1Packet.ByteArrayToPayload(ary, ref position);
                     break;
                 case 3:
-                    obj = IxteLix.C1Packet.ByteArrayToPayload(ary, ref position);
+                    obj = C1Packet.ByteArrayToPayload(ary, ref position);
                     break;
                 // For an unknown version the result is null and success becomes false; any parse
                 // position advanced by a parser is discarded.

@@ -108,7 +108,7 @@ namespace FileUpConvert
         /// <param name="objectType">Type of the DataType.</param>
         /// <param name="success">if set to <c>true</c> [success].</param>
         /// <returns></returns>
-        private object GetRoomRV1ClassFromV1Payload(object payload, EDataType objectType, ref bool success)
+        private object GetRoomRV1ClassFromV1Payload(object payload, EPayloadType objectType, ref bool success)
             {
             // Stays null only for a data type with no case. Every known type returns its new
             // object even when the read fails.
@@ -126,224 +126,224 @@ namespace FileUpConvert
                 {
                 // A payload that is not a C1Packet.SPayload throws an InvalidCastException at the
                 // cast, instead of ending with success set to false.
-                case EDataType.AdaptiveVolume:        returnValue = new CAdaptiveVolume();
+                case EPayloadType.AdaptiveVolume:        returnValue = new CAdaptiveVolume();
                                                       success = ((CAdaptiveVolume)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);       break;
-                case EDataType.AECRef:                returnValue = new CAECRef();
+                case EPayloadType.AECRef:                returnValue = new CAECRef();
                                                       success = ((CAECRef)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.AudioConfiguration:    returnValue = new CAudioConfiguration();
+                case EPayloadType.AudioConfiguration:    returnValue = new CAudioConfiguration();
                                                       // The cast is to CConfig, not CAudioConfiguration,
                                                       // so this object is read through the SetPayloadData
                                                       // it gets from CConfig. If CAudioConfiguration did
                                                       // not derive from CConfig, this cast would throw.
                                                       success = ((CConfig)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.AutomaticGainControl:  returnValue = new CAutomaticGainControl();
+                case EPayloadType.AutomaticGainControl:  returnValue = new CAutomaticGainControl();
                                                       success = ((CAutomaticGainControl)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);  break;
-                case EDataType.AVB:                   returnValue = new CAVB();
+                case EPayloadType.AVB:                   returnValue = new CAVB();
                                                       // CAVB is cast to CChannel, and the same is done for
                                                       // every channel-like type below, such as
                                                       // microphones, outputs, amps, telco and VoIP
                                                       // streams. This works only while each of these
                                                       // classes derives from CChannel.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.AVBStream:             returnValue = new CAVBStream();
+                case EPayloadType.AVBStream:             returnValue = new CAVBStream();
                                                       success = ((CAVBStream)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.BasicMicrophone:       returnValue = new CBasicMicrophone();
+                case EPayloadType.BasicMicrophone:       returnValue = new CBasicMicrophone();
                                                       // Read through the CChannel cast like the other
                                                       // channel types. Changing the base class of
                                                       // CBasicMicrophone would make this cast throw at run
                                                       // time.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.BeamFormingMicrophone: returnValue = new CBeamFormingMicrophone();
+                case EPayloadType.BeamFormingMicrophone: returnValue = new CBeamFormingMicrophone();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.Channel:               returnValue = new CChannel();
+                case EPayloadType.Channel:               returnValue = new CChannel();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.ChannelConnector:      returnValue = new CChannelConnector();
+                case EPayloadType.ChannelConnector:      returnValue = new CChannelConnector();
                                                       success = ((CChannelConnector)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);      break;
-                case EDataType.ClassDOutput:          returnValue = new CClassDOutput();
+                case EPayloadType.ClassDOutput:          returnValue = new CClassDOutput();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.CobraNet:              returnValue = new CCobraNet();
+                case EPayloadType.CobraNet:              returnValue = new CCobraNet();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.Command:               returnValue = new CCommand();
+                case EPayloadType.Command:               returnValue = new CCommand();
                                                       success = ((CCommand)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.CommandString:         returnValue = new CCommandString();
+                case EPayloadType.CommandString:         returnValue = new CCommandString();
                                                       success = ((CCommandString)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);         break;
-                case EDataType.ComponentGroup:        returnValue = new CComponentGroup();
+                case EPayloadType.ComponentGroup:        returnValue = new CComponentGroup();
                                                       success = ((CComponentGroup)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.Compressor:            returnValue = new CCompressor();
+                case EPayloadType.Compressor:            returnValue = new CCompressor();
                                                       success = ((CCompressor)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.Config:                returnValue = new CConfig();
+                case EPayloadType.Config:                returnValue = new CConfig();
                                                       success = ((CConfig)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.Connection:            returnValue = new CConnection();
+                case EPayloadType.Connection:            returnValue = new CConnection();
                                                       success = ((CConnection)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.ConnectorsInUse:       returnValue = new CConnectorsInUse();
+                case EPayloadType.ConnectorsInUse:       returnValue = new CConnectorsInUse();
                                                       success = ((CConnectorsInUse)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);       break;
-                case EDataType.Controller:            returnValue = new CController();
+                case EPayloadType.Controller:            returnValue = new CController();
                                                       success = ((CController)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.ControllerAllocationObj: returnValue = new CControllerAllocationObj();
+                case EPayloadType.ControllerAllocationObj: returnValue = new CControllerAllocationObj();
                                                       success = ((CControllerAllocationObj)returnValue).SetPayloadData((C1Packet.SPayload)payload, false); break;
-                case EDataType.ConvergeMatrixEvent:   returnValue = new CConvergeMatrixEvent();
+                case EPayloadType.ConvergeMatrixEvent:   returnValue = new CConvergeMatrixEvent();
                                                       success = ((CConvergeMatrixEvent)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);   break;
-                case EDataType.ConvMatrixEvtCommand:  returnValue = new CConvMatrixEvtCommand();
+                case EPayloadType.ConvMatrixEvtCommand:  returnValue = new CConvMatrixEvtCommand();
                                                       success = ((CConvMatrixEvtCommand)returnValue).SetPayloadData((C1Packet.SPayload)payload, false); break;
-                case EDataType.Crosspoint:            returnValue = new CCrosspoint();
+                case EPayloadType.Crosspoint:            returnValue = new CCrosspoint();
                                                       success = ((CCrosspoint)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.Dante:                 returnValue = new CDante();
+                case EPayloadType.DanteInput:            returnValue = new CDante();
                                                       success = ((CDante)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                 break;
-                case EDataType.Delay:                 returnValue = new CDelay();
+                case EPayloadType.Delay:                 returnValue = new CDelay();
                                                       success = ((CDelay)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                 break;
-                case EDataType.Device:                returnValue = new CDevice();
+                case EPayloadType.GRDevice:                returnValue = new CDevice();
                                                       success = ((CDevice)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.DeviceCardPair:        returnValue = new CDeviceCardPair();
+                case EPayloadType.DeviceCardPair:        returnValue = new CDeviceCardPair();
                                                       success = ((CDeviceCardPair)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.DevicePoolResource:    returnValue = new CDevicePoolResource();
+                case EPayloadType.DevicePoolResource:    returnValue = new CDevicePoolResource();
                                                       success = ((CDevicePoolResource)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);    break;
-                case EDataType.DeviceResource:        returnValue = new CDeviceResource();
+                case EPayloadType.DeviceResource:        returnValue = new CDeviceResource();
                                                       success = ((CDeviceResource)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.Divider:               returnValue = new CDivider();
+                case EPayloadType.Divider:               returnValue = new CDivider();
                                                       success = ((CDivider)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.Ducker:                returnValue = new CDucker();
+                case EPayloadType.Ducker:                returnValue = new CDucker();
                                                       // CDucker is read as a CChannel, so its
                                                       // SetPayloadData has to be reachable through
                                                       // CChannel.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.EthernetValues:        returnValue = new CEthernetValues();
+                case EPayloadType.EthernetValues:        returnValue = new CEthernetValues();
                                                       success = ((CEthernetValues)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.EventAction:           returnValue = new CEventAction();
+                case EPayloadType.EventAction:           returnValue = new CEventAction();
                                                       success = ((CEventAction)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);           break;
-                case EDataType.Fader:                 returnValue = new CFader();
+                case EPayloadType.Fader:                 returnValue = new CFader();
                                                       // CFader is also read through the CChannel cast and
                                                       // depends on deriving from it.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);              break;
-                case EDataType.FeedbackElimination:   returnValue = new CFeedbackElimination();
+                case EPayloadType.FeedbackElimination:   returnValue = new CFeedbackElimination();
                                                       success = ((CFeedbackElimination)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);   break;
-                case EDataType.Filter:                returnValue = new CFilter();
+                case EPayloadType.Filter:                returnValue = new CFilter();
                                                       success = ((CFilter)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.Gate:                  returnValue = new CGate();
+                case EPayloadType.Gate:                  returnValue = new CGate();
                                                       success = ((CGate)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                  break;
-                case EDataType.GatingGroup:           returnValue = new CGatingGroup();
+                case EPayloadType.GatingGroup:           returnValue = new CGatingGroup();
                                                       success = ((CGatingGroup)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);           break;
-                case EDataType.GatingGroupProps:      returnValue = new CGatingGroupProps();
+                case EPayloadType.GatingGroupProps:      returnValue = new CGatingGroupProps();
                                                       success = ((CGatingGroupProps)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);      break;
-                case EDataType.GLink:                 returnValue = new CGLink();
+                case EPayloadType.GLink:                 returnValue = new CGLink();
                                                       success = ((CGLink)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                 break;
-                case EDataType.GlobalSystem:          returnValue = new CGlobalSystem();
+                case EPayloadType.GlobalSystem:          returnValue = new CGlobalSystem();
                                                       success = ((CGlobalSystem)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);          break;
-                case EDataType.GPIOPin:               returnValue = new CGPIOPin();
+                case EPayloadType.GPIOPin:               returnValue = new CGPIOPin();
                                                       success = ((CGPIOPin)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.GPIOProps:             returnValue = new CGPIOProps();
+                case EPayloadType.GPIOProps:             returnValue = new CGPIOProps();
                                                       success = ((CGPIOProps)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.GraphicEqualizer:      returnValue = new CGraphicEqualizer();
+                case EPayloadType.GraphicEqualizer:      returnValue = new CGraphicEqualizer();
                                                       success = ((CGraphicEqualizer)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);      break;
-                case EDataType.IDList:                returnValue = new CIDList();
+                case EPayloadType.IDList:                returnValue = new CIDList();
                                                       success = ((CIDList)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.IDNode:                returnValue = new CIDNode();
+                case EPayloadType.IDNode:                returnValue = new CIDNode();
                                                       success = ((CIDNode)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.Input:                 returnValue = new CInput();
+                case EPayloadType.Input:                 returnValue = new CInput();
                                                       // CInput is read as a CChannel like the other
                                                       // channel types.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);              break;
-                case EDataType.Kernel:                returnValue = new CKernel();
+                case EPayloadType.Kernel:                returnValue = new CKernel();
                                                       success = ((CKernel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.KernelRoomChannel:     returnValue = new CKernelRoomChannel();
+                case EPayloadType.KernelRoomChannel:     returnValue = new CKernelRoomChannel();
                                                       success = ((CKernelRoomChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);     break;
-                case EDataType.Limiter:               returnValue = new CLimiter();
+                case EPayloadType.Limiter:               returnValue = new CLimiter();
                                                       success = ((CLimiter)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.LocationID:            returnValue = new CLocationID();
+                case EPayloadType.LocationID:            returnValue = new CLocationID();
                                                       success = ((CLocationID)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.LogicalComponent:      returnValue = new CLogicalComponent();
+                case EPayloadType.LogicalComponent:      returnValue = new CLogicalComponent();
                                                       success = ((CLogicalComponent)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);      break;
-                case EDataType.Macro:                 returnValue = new CMacro();
+                case EPayloadType.Macro:                 returnValue = new CMacro();
                                                       success = ((CMacro)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                 break;
-                case EDataType.Meter:                 returnValue = new CMeter();
+                case EPayloadType.Meter:                 returnValue = new CMeter();
                                                       success = ((CMeter)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                 break;
-                case EDataType.Microphone:            returnValue = new CMicrophone();
+                case EPayloadType.Microphone:            returnValue = new CMicrophone();
                                                       // CMicrophone follows the same CChannel pattern as
                                                       // CBasicMicrophone and CBeamFormingMicrophone.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.NoiseCancellation:     returnValue = new CNoiseCancellation();
+                case EPayloadType.NoiseCancellation:     returnValue = new CNoiseCancellation();
                                                       success = ((CNoiseCancellation)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);     break;
-                case EDataType.NoiseGate:             returnValue = new CNoiseGate();
+                case EPayloadType.NoiseGate:             returnValue = new CNoiseGate();
                                                       success = ((CNoiseGate)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.Output:                returnValue = new COutput();
+                case EPayloadType.Output:                returnValue = new COutput();
                                                       // COutput and COutputGR are both read through the
                                                       // CChannel cast.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.OutputGR:              returnValue = new COutputGR();
+                case EPayloadType.OutputGR:              returnValue = new COutputGR();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.PhoneBook:             returnValue = new CPhoneBook();
+                case EPayloadType.PhoneBook:             returnValue = new CPhoneBook();
                                                       success = ((CPhoneBook)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.PhoneBookEntry:        returnValue = new CPhoneBookEntry();
+                case EPayloadType.PhoneBookEntry:        returnValue = new CPhoneBookEntry();
                                                       success = ((CPhoneBookEntry)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.PhysicalComponent:     returnValue = new CPhysicalComponent();
+                case EPayloadType.PhysicalComponent:     returnValue = new CPhysicalComponent();
                                                       success = ((CPhysicalComponent)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);     break;
-                case EDataType.PhysicalRoom:          returnValue = new CPhysicalRoom();
+                case EPayloadType.PhysicalRoom:          returnValue = new CPhysicalRoom();
                                                       success = ((CPhysicalRoom)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);          break;
-                case EDataType.PLinkDeviceAllocation: returnValue = new CPLinkDeviceAllocation();
+                case EPayloadType.PLinkDeviceAllocation: returnValue = new CPLinkDeviceAllocation();
                                                       success = ((CPLinkDeviceAllocation)returnValue).SetPayloadData((C1Packet.SPayload)payload, false); break;
-                case EDataType.PowerAmp:              returnValue = new CPowerAmp();
+                case EPayloadType.PowerAmp:              returnValue = new CPowerAmp();
                                                       // CPowerAmp is read as a CChannel, while
                                                       // CPowerAmpCommon below keeps its own cast.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.PowerAmpCommon:        returnValue = new CPowerAmpCommon();
+                case EPayloadType.PowerAmpCommon:        returnValue = new CPowerAmpCommon();
                                                       success = ((CPowerAmpCommon)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);        break;
-                case EDataType.Preset:                returnValue = new CPreset();
+                case EPayloadType.Preset:                returnValue = new CPreset();
                                                       // CPreset is cast to CConfig like
                                                       // CAudioConfiguration, so it relies on deriving from
                                                       // CConfig.
                                                       success = ((CConfig)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.RoomChannel:           returnValue = new CRoomChannel();
+                case EPayloadType.RoomChannel:           returnValue = new CRoomChannel();
                                                       success = ((CRoomChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);           break;
-                case EDataType.SignalGenerator:       returnValue = new CSignalGenerator();
+                case EPayloadType.SignalGenerator:       returnValue = new CSignalGenerator();
                                                       success = ((CSignalGenerator)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);       break;
-                case EDataType.SNMPSettings:          returnValue = new CSNMPSettings();
+                case EPayloadType.SNMPSettings:          returnValue = new CSNMPSettings();
                                                       success = ((CSNMPSettings)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);          break;
-                case EDataType.SoundMask:             returnValue = new CSoundMask();
+                case EPayloadType.SoundMask:             returnValue = new CSoundMask();
                                                       success = ((CSoundMask)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.StackSettings:         returnValue = new CStackSettings();
+                case EPayloadType.StackSettings:         returnValue = new CStackSettings();
                                                       success = ((CStackSettings)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);         break;
-                case EDataType.Submix:                returnValue = new CSubmix();
+                case EPayloadType.Submix:                returnValue = new CSubmix();
                                                       // CSubmix is read through the CChannel cast.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.Subroom:               returnValue = new CSubroom();
+                case EPayloadType.Subroom:               returnValue = new CSubroom();
                                                       success = ((CSubroom)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.TelcoReceive:          returnValue = new CTelcoReceive();
+                case EPayloadType.TelcoReceive:          returnValue = new CTelcoReceive();
                                                       // CTelcoReceive and CTelcoTransmit are both read
                                                       // through the CChannel cast.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.TelcoTransmit:         returnValue = new CTelcoTransmit();
+                case EPayloadType.TelcoTransmit:         returnValue = new CTelcoTransmit();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.TimedEvent:            returnValue = new CTimedEvent();
+                case EPayloadType.TimedEvent:            returnValue = new CTimedEvent();
                                                       success = ((CTimedEvent)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.TimedEvents:           returnValue = new CTimedEvents();
+                case EPayloadType.TimedEvents:           returnValue = new CTimedEvents();
                                                       success = ((CTimedEvents)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);           break;
-                case EDataType.UsbReceive:            returnValue = new CUsbReceive();
+                case EPayloadType.UsbReceive:            returnValue = new CUsbReceive();
                                                       success = ((CUsbReceive)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.UsbTransmit:           returnValue = new CUsbTransmit();
+                case EPayloadType.UsbTransmit:           returnValue = new CUsbTransmit();
                                                       success = ((CUsbTransmit)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);           break;
-                case EDataType.Version:               returnValue = new CVersion();
+                case EPayloadType.Version:               returnValue = new CVersion();
                                                       success = ((CVersion)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.VirtualReference:      returnValue = new CVirtualReference();
+                case EPayloadType.VirtualReference:      returnValue = new CVirtualReference();
                                                       success = ((CVirtualReference)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);       break;
-                case EDataType.VoipCommon:            returnValue = new CVoipCommon();
+                case EPayloadType.VoipCommon:            returnValue = new CVoipCommon();
                                                       success = ((CVoipCommon)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);            break;
-                case EDataType.VoipDialPlan:          returnValue = new CVoipDialPlan();
+                case EPayloadType.VoipDialPlan:          returnValue = new CVoipDialPlan();
                                                       success = ((CVoipDialPlan)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);          break;
-                case EDataType.VoipOutboundProxy:     returnValue = new CVoipOutboundProxy();
+                case EPayloadType.VoipOutboundProxy:     returnValue = new CVoipOutboundProxy();
                                                       success = ((CVoipOutboundProxy)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);     break;
-                case EDataType.VoipProxy:             returnValue = new CVoipProxy();
+                case EPayloadType.VoipProxy:             returnValue = new CVoipProxy();
                                                       success = ((CVoipProxy)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);             break;
-                case EDataType.VoipReceive:           returnValue = new CVoipReceive();
+                case EPayloadType.VoipReceive:           returnValue = new CVoipReceive();
                                                       // Only the receive and transmit VoIP types are read
                                                       // as CChannel. The other VoIP settings objects use
                                                       // their own class.
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.VoipTLS:               returnValue = new CVoipTLS();
+                case EPayloadType.VoipTLS:               returnValue = new CVoipTLS();
                                                       success = ((CVoipTLS)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.VoipTransmit:          returnValue = new CVoipTransmit();
+                case EPayloadType.VoipTransmit:          returnValue = new CVoipTransmit();
                                                       success = ((CChannel)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);               break;
-                case EDataType.VTable:                returnValue = new CVTable();
+                case EPayloadType.VTable:                returnValue = new CVTable();
                                                       success = ((CVTable)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);                break;
-                case EDataType.VTableDevice:          returnValue = new CVTableDevice();
+                case EPayloadType.VTableDevice:          returnValue = new CVTableDevice();
                                                       success = ((CVTableDevice)returnValue).SetPayloadData((C1Packet.SPayload)payload, false);          break;
                 // An unknown data type leaves the result null and clears success, so the caller
                 // can skip that record.

@@ -1,3 +1,4 @@
+using C1Packet = RmrProtocol.C1Packet;
 namespace FileUpConvert
 {
     using IxteLix.Constants;
@@ -24,151 +25,151 @@ namespace FileUpConvert
                 // so the caller must pass a packet from that protocol. A packet of any other
                 // runtime type throws InvalidCastException at the cast instead of returning
                 // failure.
-                case EPayloadType.EPayloadClearMatrix:
+                case EPayloadType.ClearMatrix:
                     packetObject = new RmrProtocol_V2.CClearMatrix();
                     // success takes SetPacketData's result, so it overwrites whatever value the
                     // caller passed in.
-                    success = ((RmrProtocol_V2.CClearMatrix)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);                   
+                    success = ((RmrProtocol_V2.CClearMatrix)packetObject).SetPacketData((C1Packet.SPacket)packet);                   
                     break;
-                case EPayloadType.EPayloadConnect:
+                case EPayloadType.Connect:
                     packetObject = new RmrProtocol_V2.CConnect();
-                    success = ((RmrProtocol_V2.CConnect)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CConnect)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDanteGlobalPortCmd:
+                case EPayloadType.DanteGlobalPortCmd:
                     packetObject = new RmrProtocol_V2.CDanteGlobalPortCmd();
-                    success = ((RmrProtocol_V2.CDanteGlobalPortCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);  
+                    success = ((RmrProtocol_V2.CDanteGlobalPortCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);  
                     break;
-                case EPayloadType.EPayloadDeleteFiles:
+                case EPayloadType.DeleteFiles:
                     packetObject = new RmrProtocol_V2.CDeleteFiles();
-                    ((RmrProtocol_V2.CDeleteFiles)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    ((RmrProtocol_V2.CDeleteFiles)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDisconnect:
+                case EPayloadType.Disconnect:
                     packetObject = new RmrProtocol_V2.CDisconnect();
-                    success = ((RmrProtocol_V2.CDisconnect)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CDisconnect)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDiscovery:
+                case EPayloadType.Discovery:
                     packetObject = new RmrProtocol_V2.CDiscovery();
-                    success = ((RmrProtocol_V2.CDiscovery)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CDiscovery)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // File container, transfer and system file payloads go through the same
                 // create-then-fill step as every other type. This method imposes no size limit of
                 // its own.
-                case EPayloadType.EPayloadFileContainer:
+                case EPayloadType.FileContainer:
                     packetObject = new RmrProtocol_V2.CFileContainer();
-                    success = ((RmrProtocol_V2.CFileContainer)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CFileContainer)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadFirmwareUpgradeStatus:
+                case EPayloadType.FirmwareUpgradeStatus:
                     packetObject = new RmrProtocol_V2.CFirmwareUpgradeStatus();
-                    success = ((RmrProtocol_V2.CFirmwareUpgradeStatus)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CFirmwareUpgradeStatus)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadFirmwareUpdate:
+                case EPayloadType.FirmwareUpdate:
                     packetObject = new RmrProtocol_V2.CFirmwareUpdate();
-                    success = ((RmrProtocol_V2.CFirmwareUpdate)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CFirmwareUpdate)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetLiveValues:
+                case EPayloadType.GetLiveValues:
                     packetObject = new RmrProtocol_V2.CGetLiveValues();
-                    success = ((RmrProtocol_V2.CGetLiveValues)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CGetLiveValues)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetLog:
+                case EPayloadType.GetLog:
                     packetObject = new RmrProtocol_V2.CGetLog();
-                    success = ((RmrProtocol_V2.CGetLog)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CGetLog)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetSystemFileCmd:
+                case EPayloadType.GetSystemFileCmd:
                     packetObject = new RmrProtocol_V2.CGetSystemFileCmd();
-                    success = ((RmrProtocol_V2.CGetSystemFileCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CGetSystemFileCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetValue:
+                case EPayloadType.GetValue:
                     packetObject = new RmrProtocol_V2.CGetValue();
-                    success = ((RmrProtocol_V2.CGetValue)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CGetValue)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGpioOutputPinUpdate:
+                case EPayloadType.GpioOutputPinUpdate:
                     packetObject = new RmrProtocol_V2.CGpioOutputPinUpdate();
-                    success = ((RmrProtocol_V2.CGpioOutputPinUpdate)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CGpioOutputPinUpdate)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadHeartBeat:
+                case EPayloadType.HeartBeat:
                     packetObject = new RmrProtocol_V2.CHeartBeat();
-                    success = ((RmrProtocol_V2.CHeartBeat)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CHeartBeat)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadMacroDelay:
+                case EPayloadType.MacroDelay:
                     packetObject = new RmrProtocol_V2.CMacroDelay();
-                    success = ((RmrProtocol_V2.CMacroDelay)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CMacroDelay)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadMatrixCmd:
+                case EPayloadType.MatrixCmd:
                     packetObject = new RmrProtocol_V2.CMatrixCmd();
-                    success = ((RmrProtocol_V2.CMatrixCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CMatrixCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadMeterCmd:
+                case EPayloadType.MeterCmd:
                     packetObject = new RmrProtocol_V2.CMeterCmd();
-                    success = ((RmrProtocol_V2.CMeterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CMeterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadRunCommand:
+                case EPayloadType.RunCommand:
                     packetObject = new RmrProtocol_V2.CRunCommand();
-                    success = ((RmrProtocol_V2.CRunCommand)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CRunCommand)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSetSystemFileCmd:
+                case EPayloadType.SetSystemFileCmd:
                     packetObject = new RmrProtocol_V2.CSetSystemFileCmd();
-                    success = ((RmrProtocol_V2.CSetSystemFileCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CSetSystemFileCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSetValue:
+                case EPayloadType.SetValue:
                     packetObject = new RmrProtocol_V2.CSetValue();
-                    success = ((RmrProtocol_V2.CSetValue)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CSetValue)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // System default, reset and shutdown are only rebuilt as message objects here.
                 // Nothing in this method sends them or acts on them.
-                case EPayloadType.EPayloadSystemDefault:
+                case EPayloadType.SystemDefault:
                     packetObject = new RmrProtocol_V2.CSystemDefault();
-                    success = ((RmrProtocol_V2.CSystemDefault)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CSystemDefault)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSystemReset:
+                case EPayloadType.SystemReset:
                     packetObject = new RmrProtocol_V2.CSystemReset();
-                    success = ((RmrProtocol_V2.CSystemReset)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CSystemReset)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSystemShutdown:
+                case EPayloadType.SystemShutdown:
                     packetObject = new RmrProtocol_V2.CSystemShutdown();
-                    success = ((RmrProtocol_V2.CSystemShutdown)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CSystemShutdown)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadTransferFile:
+                case EPayloadType.TransferFile:
                     packetObject = new RmrProtocol_V2.CTransferFile();
-                    success = ((RmrProtocol_V2.CTransferFile)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CTransferFile)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadVersionCmd:
+                case EPayloadType.VersionCmd:
                     packetObject = new RmrProtocol_V2.CVersionCmd();
-                    success = ((RmrProtocol_V2.CVersionCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CVersionCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadVTableCmd:
+                case EPayloadType.VTableCmd:
                     packetObject = new RmrProtocol_V2.CVTableCmd();
-                    success = ((RmrProtocol_V2.CVTableCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CVTableCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // From here down are the filter commands: pass, shelving, PEQ, horn, crossover and
                 // notch, plus clear filter. They have cases only in the protocol-2 map. The
                 // protocol-3 map below has none, so the same payload types fail there.
-                case EPayloadType.EPayloadPassFilterCmd:
+                case EPayloadType.PassFilterCmd:
                     packetObject = new RmrProtocol_V2.CPassFilterCmd();
-                    success = ((RmrProtocol_V2.CPassFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CPassFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadShelvingFilterCmd:
+                case EPayloadType.ShelvingFilterCmd:
                     packetObject = new RmrProtocol_V2.CShelvingFilterCmd();
-                    success = ((RmrProtocol_V2.CShelvingFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CShelvingFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadPeqFilterCmd:
+                case EPayloadType.PeqFilterCmd:
                     packetObject = new RmrProtocol_V2.CPeqFilterCmd();
-                    success = ((RmrProtocol_V2.CPeqFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CPeqFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadHornFilterCmd:
+                case EPayloadType.HornFilterCmd:
                     packetObject = new RmrProtocol_V2.CHornFilterCmd();
-                    success = ((RmrProtocol_V2.CHornFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CHornFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadCrossoverFilterCmd:
+                case EPayloadType.CrossoverFilterCmd:
                     packetObject = new RmrProtocol_V2.CCrossoverFilterCmd();
-                    success = ((RmrProtocol_V2.CCrossoverFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CCrossoverFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadNotchFilterCmd:
+                case EPayloadType.NotchFilterCmd:
                     packetObject = new RmrProtocol_V2.CNotchFilterCmd();
-                    success = ((RmrProtocol_V2.CNotchFilterCmd)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CNotchFilterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadClearFilter:
+                case EPayloadType.ClearFilter:
                     packetObject = new RmrProtocol_V2.CClearFilter();
-                    success = ((RmrProtocol_V2.CClearFilter)packetObject).SetPacketData((RmrProtocol_V2.C1Packet.SPacket)packet);
+                    success = ((RmrProtocol_V2.CClearFilter)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // An unmapped payload type is reported as a failure, and the returned object stays
                 // null. Here the caller gets both signals: success is false and the result is
@@ -200,122 +201,122 @@ namespace FileUpConvert
                 // Here packet must be the protocol-3 SPacket type. Passing a protocol-2 packet, or
                 // any other type, throws InvalidCastException at the cast instead of reaching the
                 // default branch.
-                case EPayloadType.EPayloadClearMatrix:
+                case EPayloadType.ClearMatrix:
                     packetObject = new IxteLix.CClearMatrix();
                     // success takes SetPacketData's result and replaces the caller's incoming
                     // value.
-                    success = ((IxteLix.CClearMatrix)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CClearMatrix)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadConnect:
+                case EPayloadType.Connect:
                     packetObject = new IxteLix.CConnect();
-                    success = ((IxteLix.CConnect)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CConnect)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDanteGlobalPortCmd:
+                case EPayloadType.DanteGlobalPortCmd:
                     packetObject = new IxteLix.CDanteGlobalPortCmd();
-                    success = ((IxteLix.CDanteGlobalPortCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CDanteGlobalPortCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDeleteFiles:
+                case EPayloadType.DeleteFiles:
                     packetObject = new IxteLix.CDeleteFiles();
-                    ((IxteLix.CDeleteFiles)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    ((IxteLix.CDeleteFiles)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDisconnect:
+                case EPayloadType.Disconnect:
                     packetObject = new IxteLix.CDisconnect();
-                    success = ((IxteLix.CDisconnect)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CDisconnect)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadDiscovery:
+                case EPayloadType.Discovery:
                     packetObject = new IxteLix.CDiscovery();
-                    success = ((IxteLix.CDiscovery)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CDiscovery)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // File container and file transfer payloads are filled from the packet exactly
                 // like the command types. This method adds no checks of its own.
-                case EPayloadType.EPayloadFileContainer:
+                case EPayloadType.FileContainer:
                     packetObject = new IxteLix.CFileContainer();
-                    success = ((IxteLix.CFileContainer)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CFileContainer)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadFirmwareUpgradeStatus:
+                case EPayloadType.FirmwareUpgradeStatus:
                     packetObject = new IxteLix.CFirmwareUpgradeStatus();
-                    success = ((IxteLix.CFirmwareUpgradeStatus)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CFirmwareUpgradeStatus)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadFirmwareUpdate:
+                case EPayloadType.FirmwareUpdate:
                     packetObject = new IxteLix.CFirmwareUpdate();
-                    success = ((IxteLix.CFirmwareUpdate)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CFirmwareUpdate)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetLiveValues:
+                case EPayloadType.GetLiveValues:
                     packetObject = new IxteLix.CGetLiveValues();
-                    success = ((IxteLix.CGetLiveValues)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CGetLiveValues)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetLog:
+                case EPayloadType.GetLog:
                     packetObject = new IxteLix.CGetLog();
-                    success = ((IxteLix.CGetLog)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CGetLog)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetSystemFileCmd:
+                case EPayloadType.GetSystemFileCmd:
                     packetObject = new IxteLix.CGetSystemFileCmd();
-                    success = ((IxteLix.CGetSystemFileCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CGetSystemFileCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGetValue:
+                case EPayloadType.GetValue:
                     packetObject = new IxteLix.CGetValue();
-                    success = ((IxteLix.CGetValue)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CGetValue)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadGpioOutputPinUpdate:
+                case EPayloadType.GpioOutputPinUpdate:
                     packetObject = new IxteLix.CGpioOutputPinUpdate();
-                    success = ((IxteLix.CGpioOutputPinUpdate)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CGpioOutputPinUpdate)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadHeartBeat:
+                case EPayloadType.HeartBeat:
                     packetObject = new IxteLix.CHeartBeat();
-                    success = ((IxteLix.CHeartBeat)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CHeartBeat)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadMacroDelay:
+                case EPayloadType.MacroDelay:
                     packetObject = new IxteLix.CMacroDelay();
-                    success = ((IxteLix.CMacroDelay)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CMacroDelay)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // Matrix and meter commands, together with the get, set and live value requests,
                 // use the same one-class-per-type pattern. A type's class name matches its payload
                 // name without the EPayload prefix.
-                case EPayloadType.EPayloadMatrixCmd:
+                case EPayloadType.MatrixCmd:
                     packetObject = new IxteLix.CMatrixCmd();
-                    success = ((IxteLix.CMatrixCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CMatrixCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadMeterCmd:
+                case EPayloadType.MeterCmd:
                     packetObject = new IxteLix.CMeterCmd();
-                    success = ((IxteLix.CMeterCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CMeterCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadRunCommand:
+                case EPayloadType.RunCommand:
                     packetObject = new IxteLix.CRunCommand();
-                    success = ((IxteLix.CRunCommand)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CRunCommand)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSetSystemFileCmd:
+                case EPayloadType.SetSystemFileCmd:
                     packetObject = new IxteLix.CSetSystemFileCmd();
-                    success = ((IxteLix.CSetSystemFileCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CSetSystemFileCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSetValue:
+                case EPayloadType.SetValue:
                     packetObject = new IxteLix.CSetValue();
-                    success = ((IxteLix.CSetValue)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CSetValue)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSystemDefault:
+                case EPayloadType.SystemDefault:
                     packetObject = new IxteLix.CSystemDefault();
-                    success = ((IxteLix.CSystemDefault)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CSystemDefault)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSystemReset:
+                case EPayloadType.SystemReset:
                     packetObject = new IxteLix.CSystemReset();
-                    success = ((IxteLix.CSystemReset)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CSystemReset)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadSystemShutdown:
+                case EPayloadType.SystemShutdown:
                     packetObject = new IxteLix.CSystemShutdown();
-                    success = ((IxteLix.CSystemShutdown)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CSystemShutdown)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadTransferFile:
+                case EPayloadType.TransferFile:
                     packetObject = new IxteLix.CTransferFile();
-                    success = ((IxteLix.CTransferFile)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CTransferFile)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case EPayloadType.EPayloadVersionCmd:
+                case EPayloadType.VersionCmd:
                     packetObject = new IxteLix.CVersionCmd();
-                    success = ((IxteLix.CVersionCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CVersionCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // The VTable command is the last mapped protocol-3 type. Any payload type after it
                 // in the enum, filters included, falls to default.
-                case EPayloadType.EPayloadVTableCmd:
+                case EPayloadType.VTableCmd:
                     packetObject = new IxteLix.CVTableCmd();
-                    success = ((IxteLix.CVTableCmd)packetObject).SetPacketData((IxteLix.C1Packet.SPacket)packet);
+                    success = ((IxteLix.CVTableCmd)packetObject).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // An unknown or unsupported payload type is reported as failure, and the returned
                 // object is null.

@@ -1,6 +1,6 @@
+using C1Packet = RmrProtocol.C1Packet;
 using System;
 
-using IxteLix.Packets;
 using IxteLix.Constants;
 
 namespace FileUpConvert
@@ -17,7 +17,7 @@ namespace FileUpConvert
         /// non-null while success is false, so callers must check success and not just whether the
         /// result is null.
         /// </summary>
-        private Object GetRoomRV2ClassFromV2Payload(Object payload, EDataType objectType, ref bool success)
+        private Object GetRoomRV2ClassFromV2Payload(Object payload, EPayloadType objectType, ref bool success)
         {
             // retVal stays null only when the default branch is taken. Every listed case assigns a
             // new object before loading data into it.
@@ -38,24 +38,24 @@ namespace FileUpConvert
                 // Each case sits in its own braces, so the same local pattern can be repeated
                 // without name clashes. Every case ends with break, because C# does not allow
                 // falling through into the next case.
-                case EDataType.eAdaptiveVolume:
+                case EPayloadType.AdaptiveVolume:
                 {
                     retVal = new RmrProtocol_V2.CAdaptiveVolume();
                     // The payload is cast on every call rather than once at the top. An object
                     // passed in that is not a V2 SPayload therefore throws InvalidCastException
                     // here, and not earlier. By then retVal has already been assigned.
-                    success = ((RmrProtocol_V2.CAdaptiveVolume)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CAdaptiveVolume)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eAECRef:
+                case EPayloadType.AECRef:
                 {
                     retVal = new RmrProtocol_V2.CAECRef();
-                    success = ((RmrProtocol_V2.CAECRef)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CAECRef)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eAudioConfiguration:
+                case EPayloadType.AudioConfiguration:
                 {
                     retVal = new RmrProtocol_V2.CAudioConfiguration();
                     // Here the new object is cast to CConfig, not to its own type, before
@@ -63,18 +63,18 @@ namespace FileUpConvert
                     // of the expression. If a derived class hides SetPayloadData with its own
                     // version, this cast decides which one runs. Changing the cast could therefore
                     // change which load logic is used.
-                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eAutomaticGainControl:
+                case EPayloadType.AutomaticGainControl:
                 {
                     retVal = new RmrProtocol_V2.CAutomaticGainControl();
-                    success = ((RmrProtocol_V2.CAutomaticGainControl)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CAutomaticGainControl)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eAVBReceive:
+                case EPayloadType.AVB:
                 {
                     retVal = new RmrProtocol_V2.CAVB();
                     // The object is cast to CChannel rather than CAVB, so the load goes through
@@ -83,675 +83,672 @@ namespace FileUpConvert
                     // telco, VoIP receive and transmit, submix, ducker, power amp and class D
                     // output. Keep the cast as it is when editing these cases, or the bound method
                     // may differ.
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eAVBStreaming:
+                case EPayloadType.AVBStream:
                 {
                     retVal = new RmrProtocol_V2.CAVBStream();
-                    success = ((RmrProtocol_V2.CAVBStream)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CAVBStream)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eBasicMicrophone:
+                case EPayloadType.BasicMicrophone:
                 {
                     retVal = new RmrProtocol_V2.CBasicMicrophone();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eBeamFormMic:
+                case EPayloadType.BeamFormingMicrophone:
                 {
                     retVal = new RmrProtocol_V2.CBeamFormingMicrophone();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eChannel:
+                case EPayloadType.Channel:
                 {
                     retVal = new RmrProtocol_V2.CChannel();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eConnector:
+                case EPayloadType.ChannelConnector:
                 {
                     retVal = new RmrProtocol_V2.CChannelConnector();
-                    success = ((RmrProtocol_V2.CChannelConnector)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannelConnector)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eClassDOutput:
+                case EPayloadType.ClassDOutput:
                 {
                     retVal = new RmrProtocol_V2.CClassDOutput();
                     // Cast to CChannel for the same reason as the other channel-like cases: the
                     // static type selects which SetPayloadData is called.
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eCobra:
+                case EPayloadType.CobraNet:
                 {
                     retVal = new RmrProtocol_V2.CCobraNet();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eCommand:
+                case EPayloadType.Command:
                 {
                     retVal = new RmrProtocol_V2.CCommand();
-                    success = ((RmrProtocol_V2.CCommand)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CCommand)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eCommandString:
+                case EPayloadType.CommandString:
                 {
                     retVal = new RmrProtocol_V2.CCommandString();
-                    success = ((RmrProtocol_V2.CCommandString)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CCommandString)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eComponentGroup:
+                case EPayloadType.ComponentGroup:
                 {
                     retVal = new RmrProtocol_V2.CComponentGroup();
-                    success = ((RmrProtocol_V2.CComponentGroup)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CComponentGroup)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eCompressor:
+                case EPayloadType.Compressor:
                 {
                     retVal = new RmrProtocol_V2.CCompressor();
-                    success = ((RmrProtocol_V2.CCompressor)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CCompressor)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eConfigData:
+                case EPayloadType.Config:
                 {
                     retVal = new RmrProtocol_V2.CConfig();
-                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eConnection:
+                case EPayloadType.Connection:
                 {
                     retVal = new RmrProtocol_V2.CConnection();
-                    success = ((RmrProtocol_V2.CConnection)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConnection)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eConnectorsInUse:
+                case EPayloadType.ConnectorsInUse:
                 {
                     retVal = new RmrProtocol_V2.CConnectorsInUse();
-                    success = ((RmrProtocol_V2.CConnectorsInUse)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConnectorsInUse)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eControllerGeneric:
+                case EPayloadType.Controller:
                 {
                     retVal = new RmrProtocol_V2.CController();
-                    success = ((RmrProtocol_V2.CController)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CController)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eControllerAllocationObj:
+                case EPayloadType.ControllerAllocationObj:
                 {
                     retVal = new RmrProtocol_V2.CControllerAllocationObj();
-                    success = ((RmrProtocol_V2.CControllerAllocationObj)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CControllerAllocationObj)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eEventMatrixEvent:
+                case EPayloadType.ConvergeMatrixEvent:
                 {
                     retVal = new RmrProtocol_V2.CConvergeMatrixEvent();
-                    success = ((RmrProtocol_V2.CConvergeMatrixEvent)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConvergeMatrixEvent)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.econvMatrixEventCmdObj:
+                case EPayloadType.ConvMatrixEvtCommand:
                 {
                     retVal = new RmrProtocol_V2.CConvMatrixEvtCommand();
-                    success = ((RmrProtocol_V2.CConvMatrixEvtCommand)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConvMatrixEvtCommand)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eCrosspointObj:
+                case EPayloadType.Crosspoint:
                 {
                     retVal = new RmrProtocol_V2.CCrosspoint();
-                    success = ((RmrProtocol_V2.CCrosspoint)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CCrosspoint)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
-                case EDataType.eDanteCardInfo:
+                case EPayloadType.DanteCardInfo:
                 {
                     retVal = new RmrProtocol_V2.CDanteCardInfo();
-                    success = ((RmrProtocol_V2.CDanteCardInfo)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDanteCardInfo)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDanteInput:
+                case EPayloadType.DanteInput:
                 {
                     retVal = new RmrProtocol_V2.CDanteInput();
-                    success = ((RmrProtocol_V2.CDanteInput)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDanteInput)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDanteOutput:
+                case EPayloadType.DanteOutput:
                 {
                     retVal = new RmrProtocol_V2.CDanteOutput();
-                    success = ((RmrProtocol_V2.CDanteOutput)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDanteOutput)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eTheDelay:
+                case EPayloadType.Delay:
                 {
                     retVal = new RmrProtocol_V2.CDelay();
-                    success = ((RmrProtocol_V2.CDelay)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDelay)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDevice:
+                case EPayloadType.GRDevice:
                 {
                     retVal = new RmrProtocol_V2.CDevice();
-                    success = ((RmrProtocol_V2.CDevice)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDevice)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDeviceCardPair:
+                case EPayloadType.DeviceCardPair:
                 {
                     retVal = new RmrProtocol_V2.CDeviceCardPair();
-                    success = ((RmrProtocol_V2.CDeviceCardPair)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDeviceCardPair)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDevicePoolResource:
+                case EPayloadType.DevicePoolResource:
                 {
                     retVal = new RmrProtocol_V2.CDevicePoolResource();
-                    success = ((RmrProtocol_V2.CDevicePoolResource)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDevicePoolResource)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDeviceResource:
+                case EPayloadType.DeviceResource:
                 {
                     retVal = new RmrProtocol_V2.CDeviceResource();
-                    success = ((RmrProtocol_V2.CDeviceResource)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDeviceResource)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDivider:
+                case EPayloadType.Divider:
                 {
                     retVal = new RmrProtocol_V2.CDivider();
-                    success = ((RmrProtocol_V2.CDivider)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CDivider)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eDucker:
+                case EPayloadType.Ducker:
                 {
                     retVal = new RmrProtocol_V2.CDucker();
                     // Cast to CChannel like the other channel-like cases, so the CChannel form of
                     // SetPayloadData handles the load.
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eEthernetPort:
+                case EPayloadType.EthernetValues:
                 {
                     retVal = new RmrProtocol_V2.CEthernetValues();
-                    success = ((RmrProtocol_V2.CEthernetValues)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CEthernetValues)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eEventAction:
+                case EPayloadType.EventAction:
                 {
                     retVal = new RmrProtocol_V2.CEventAction();
-                    success = ((RmrProtocol_V2.CEventAction)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CEventAction)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eFader:
+                case EPayloadType.Fader:
                 {
                     retVal = new RmrProtocol_V2.CFader();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eFeedbackElimination:
+                case EPayloadType.FeedbackElimination:
                 {
                     retVal = new RmrProtocol_V2.CFeedbackElimination();
-                    success = ((RmrProtocol_V2.CFeedbackElimination)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CFeedbackElimination)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eFilter:
+                case EPayloadType.Filter:
                 {
                     retVal = new RmrProtocol_V2.CFilter();
-                    success = ((RmrProtocol_V2.CFilter)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CFilter)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case  EDataType.eGatingGroup:
+                case  EPayloadType.Gate:
                 {
-                    // Note that this case builds a CGate for eGatingGroup, and the case below
-                    // builds a CGatingGroup for eGateGain. The enum value passed in, not the class
-                    // name, decides which object is created.
                     retVal = new RmrProtocol_V2.CGate();
-                    success = ((RmrProtocol_V2.CGate)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGate)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGateGain:
+                case EPayloadType.GatingGroup:
                 {
                     retVal = new RmrProtocol_V2.CGatingGroup();
-                    success = ((RmrProtocol_V2.CGatingGroup)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGatingGroup)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGatingProps:
+                case EPayloadType.GatingGroupProps:
                 {
                     retVal = new RmrProtocol_V2.CGatingGroupProps();
-                    success = ((RmrProtocol_V2.CGatingGroupProps)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGatingGroupProps)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGLink:
+                case EPayloadType.GLink:
                 {
                     retVal = new RmrProtocol_V2.CGLink();
-                    success = ((RmrProtocol_V2.CGLink)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGLink)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGlobalSystem:
+                case EPayloadType.GlobalSystem:
                 {
                     retVal = new RmrProtocol_V2.CGlobalSystem();
-                    success = ((RmrProtocol_V2.CGlobalSystem)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGlobalSystem)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGPIOPin:
+                case EPayloadType.GPIOPin:
                 {
                     retVal = new RmrProtocol_V2.CGPIOPin();
-                    success = ((RmrProtocol_V2.CGPIOPin)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGPIOPin)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGPIOProps:
+                case EPayloadType.GPIOProps:
                 {
                     retVal = new RmrProtocol_V2.CGPIOProps();
-                    success = ((RmrProtocol_V2.CGPIOProps)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGPIOProps)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eGraphicEQ:
+                case EPayloadType.GraphicEqualizer:
                 {
                     retVal = new RmrProtocol_V2.CGraphicEqualizer();
-                    success = ((RmrProtocol_V2.CGraphicEqualizer)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CGraphicEqualizer)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eIDList:
+                case EPayloadType.IDList:
                 {
                     retVal = new RmrProtocol_V2.CIDList();
-                    success = ((RmrProtocol_V2.CIDList)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CIDList)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eIDNode:
+                case EPayloadType.IDNode:
                 {
-                    retVal = new RmrProtocol_V2.CIDNode();
-                    success = ((RmrProtocol_V2.CIDNode)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    retVal = new RmrProtocol.CIDNode();
+                    success = ((RmrProtocol.CIDNode)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eInput:
+                case EPayloadType.Input:
                 {
                     retVal = new RmrProtocol_V2.CInput();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eKernel:
+                case EPayloadType.Kernel:
                 {
                     retVal = new RmrProtocol_V2.CKernel();
-                    success = ((RmrProtocol_V2.CKernel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CKernel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eKernelRoomChannel:
+                case EPayloadType.KernelRoomChannel:
                 {
                     retVal = new RmrProtocol_V2.CKernelRoomChannel();
-                    success = ((RmrProtocol_V2.CKernelRoomChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CKernelRoomChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eLimiter:
+                case EPayloadType.Limiter:
                 {
                     retVal = new RmrProtocol_V2.CLimiter();
-                    success = ((RmrProtocol_V2.CLimiter)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CLimiter)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eLocationID:
+                case EPayloadType.LocationID:
                 {
-                    retVal = new RmrProtocol_V2.CLocationID();
-                    success = ((RmrProtocol_V2.CLocationID)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    retVal = new RmrProtocol.CLocationID();
+                    success = ((RmrProtocol.CLocationID)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eLogicalComponent:
+                case EPayloadType.LogicalComponent:
                 {
                     retVal = new RmrProtocol_V2.CLogicalComponent();
-                    success = ((RmrProtocol_V2.CLogicalComponent)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CLogicalComponent)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eMacro:
+                case EPayloadType.Macro:
                 {
                     retVal = new RmrProtocol_V2.CMacro();
-                    success = ((RmrProtocol_V2.CMacro)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CMacro)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eMetering:
+                case EPayloadType.Meter:
                 {
                     retVal = new RmrProtocol_V2.CMeter();
-                    success = ((RmrProtocol_V2.CMeter)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CMeter)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eMicrophone:
+                case EPayloadType.Microphone:
                 {
                     retVal = new RmrProtocol_V2.CMicrophone();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eNoiseCancellation:
+                case EPayloadType.NoiseCancellation:
                 {
                     retVal = new RmrProtocol_V2.CNoiseCancellation();
-                    success = ((RmrProtocol_V2.CNoiseCancellation)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CNoiseCancellation)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eNoiseGate:
+                case EPayloadType.NoiseGate:
                 {
                     retVal = new RmrProtocol_V2.CNoiseGate();
-                    success = ((RmrProtocol_V2.CNoiseGate)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CNoiseGate)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
 
-                case EDataType.eOutput:
+                case EPayloadType.Output:
                 {
                     retVal = new RmrProtocol_V2.COutput();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eOutputGR:
+                case EPayloadType.OutputGR:
                 {
                     retVal = new RmrProtocol_V2.COutputGR();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePhoneBook:
+                case EPayloadType.PhoneBook:
                 {
                     retVal = new RmrProtocol_V2.CPhoneBook();
-                    success = ((RmrProtocol_V2.CPhoneBook)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPhoneBook)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePhonebookEntry:
+                case EPayloadType.PhoneBookEntry:
                 {
                     retVal = new RmrProtocol_V2.CPhoneBookEntry();
-                    success = ((RmrProtocol_V2.CPhoneBookEntry)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPhoneBookEntry)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePhysicalComponent:
+                case EPayloadType.PhysicalComponent:
                 {
                     retVal = new RmrProtocol_V2.CPhysicalComponent();
-                    success = ((RmrProtocol_V2.CPhysicalComponent)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPhysicalComponent)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePhysicalRoom:
+                case EPayloadType.PhysicalRoom:
                 {
                     retVal = new RmrProtocol_V2.CPhysicalRoom();
-                    success = ((RmrProtocol_V2.CPhysicalRoom)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPhysicalRoom)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePLinkDeviceAllocation:
+                case EPayloadType.PLinkDeviceAllocation:
                 {
                     retVal = new RmrProtocol_V2.CPLinkDeviceAllocation();
-                    success = ((RmrProtocol_V2.CPLinkDeviceAllocation)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPLinkDeviceAllocation)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePowerAmp:
+                case EPayloadType.PowerAmp:
                 {
                     retVal = new RmrProtocol_V2.CPowerAmp();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.ePowerAmpCommon:
+                case EPayloadType.PowerAmpCommon:
                 {
                     retVal = new RmrProtocol_V2.CPowerAmpCommon();
-                    success = ((RmrProtocol_V2.CPowerAmpCommon)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CPowerAmpCommon)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case  EDataType.ePreset:
+                case  EPayloadType.Preset:
                 {
                     retVal = new RmrProtocol_V2.CPreset();
                     // A CPreset is loaded through the CConfig form of SetPayloadData, in the same
                     // way as eAudioConfiguration above. Both cases depend on that static type to
                     // select the method.
-                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CConfig)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.RedundantDevInfo:
+                case EPayloadType.RedundantDevInfo:
                 {
                     retVal = new RmrProtocol_V2.CRedundantDevInfo();
-                    success = ((RmrProtocol_V2.CRedundantDevInfo)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CRedundantDevInfo)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eRoomChannel:
+                case EPayloadType.RoomChannel:
                 {
                     retVal = new RmrProtocol_V2.CRoomChannel();
-                    success = ((RmrProtocol_V2.CRoomChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CRoomChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSerialPort:
+                case EPayloadType.SerialPort:
                 {
                     retVal = new RmrProtocol_V2.CSerialPort();
-                    success = ((RmrProtocol_V2.CSerialPort)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSerialPort)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSignalGenerator:
+                case EPayloadType.SignalGenerator:
                 {
                     retVal = new RmrProtocol_V2.CSignalGenerator();
-                    success = ((RmrProtocol_V2.CSignalGenerator)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSignalGenerator)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSNMPSettings:
+                case EPayloadType.SNMPSettings:
                 {
                     retVal = new RmrProtocol_V2.CSNMPSettings();
-                    success = ((RmrProtocol_V2.CSNMPSettings)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSNMPSettings)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSoundMask:
+                case EPayloadType.SoundMask:
                 {
                     retVal = new RmrProtocol_V2.CSoundMask();
-                    success = ((RmrProtocol_V2.CSoundMask)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSoundMask)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eStackSettings:
+                case EPayloadType.StackSettings:
                 {
                     retVal = new RmrProtocol_V2.CStackSettings();
-                    success = ((RmrProtocol_V2.CStackSettings)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CStackSettings)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSubmix:
+                case EPayloadType.Submix:
                 {
                     retVal = new RmrProtocol_V2.CSubmix();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSubroom:
+                case EPayloadType.Subroom:
                 {
                     retVal = new RmrProtocol_V2.CSubroom();
-                    success = ((RmrProtocol_V2.CSubroom)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSubroom)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eTelcoReceive:
+                case EPayloadType.TelcoReceive:
                 {
                     retVal = new RmrProtocol_V2.CTelcoReceive();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eTelcoTransmit:
+                case EPayloadType.TelcoTransmit:
                 {
                     retVal = new RmrProtocol_V2.CTelcoTransmit();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eTimedEvent:
+                case EPayloadType.TimedEvent:
                 {
                     retVal = new RmrProtocol_V2.CTimedEvent();
-                    success = ((RmrProtocol_V2.CTimedEvent)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CTimedEvent)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eTimedEvents:
+                case EPayloadType.TimedEvents:
                 {
                     retVal = new RmrProtocol_V2.CTimedEvents();
-                    success = ((RmrProtocol_V2.CTimedEvents)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CTimedEvents)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eUsbReceive:
+                case EPayloadType.UsbReceive:
                 {
                     retVal = new RmrProtocol_V2.CUsbReceive();
-                    success = ((RmrProtocol_V2.CUsbReceive)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CUsbReceive)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eUsbTransmit:
+                case EPayloadType.UsbTransmit:
                 {
                     retVal = new RmrProtocol_V2.CUsbTransmit();
-                    success = ((RmrProtocol_V2.CUsbTransmit)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CUsbTransmit)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVersion:
+                case EPayloadType.Version:
                 {
                     retVal = new RmrProtocol_V2.CVersion();
-                    success = ((RmrProtocol_V2.CVersion)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVersion)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVirtualReference:
+                case EPayloadType.VirtualReference:
                 {
                     retVal = new RmrProtocol_V2.CVirtualReference();
-                    success = ((RmrProtocol_V2.CVirtualReference)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVirtualReference)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipCommon:
+                case EPayloadType.VoipCommon:
                 {
                     retVal = new RmrProtocol_V2.CVoipCommon();
-                    success = ((RmrProtocol_V2.CVoipCommon)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVoipCommon)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipDialPlan:
+                case EPayloadType.VoipDialPlan:
                 {
                     retVal = new RmrProtocol_V2.CVoipDialPlan();
-                    success = ((RmrProtocol_V2.CVoipDialPlan)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVoipDialPlan)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipOutboundProxy:
+                case EPayloadType.VoipOutboundProxy:
                 {
                     retVal = new RmrProtocol_V2.CVoipOutboundProxy();
-                    success = ((RmrProtocol_V2.CVoipOutboundProxy)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVoipOutboundProxy)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipProxy:
+                case EPayloadType.VoipProxy:
                 {
                     retVal = new RmrProtocol_V2.CVoipProxy();
-                    success = ((RmrProtocol_V2.CVoipProxy)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVoipProxy)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipReceive:
+                case EPayloadType.VoipReceive:
                 {
                     retVal = new RmrProtocol_V2.CVoipReceive();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipTls:
+                case EPayloadType.VoipTLS:
                 {
                     retVal = new RmrProtocol_V2.CVoipTLS();
-                    success = ((RmrProtocol_V2.CVoipTLS)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVoipTLS)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVoipTransmit:
+                case EPayloadType.VoipTransmit:
                 {
                     retVal = new RmrProtocol_V2.CVoipTransmit();
-                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CChannel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVTable:
+                case EPayloadType.VTable:
                 {
                     retVal = new RmrProtocol_V2.CVTable();
-                    success = ((RmrProtocol_V2.CVTable)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVTable)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eVTableDevice:
+                case EPayloadType.VTableDevice:
                 {
                     retVal = new RmrProtocol_V2.CVTableDevice();
-                    success = ((RmrProtocol_V2.CVTableDevice)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CVTableDevice)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSurvos_SMTP:
+                case EPayloadType.SMTP:
                 {
                     retVal = new RmrProtocol_V2.CSMTP();
-                    success = ((RmrProtocol_V2.CSMTP)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSMTP)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eEQBand:
+                case EPayloadType.EQBand:
                 {
                     retVal = new RmrProtocol_V2.CEQBand();
-                    success = ((RmrProtocol_V2.CEQBand)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CEQBand)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 
-                case EDataType.eSundanceKernel:
+                case EPayloadType.SundanceKernel:
                 {
                     retVal = new RmrProtocol_V2.CSundanceKernel();
-                    success = ((RmrProtocol_V2.CSundanceKernel)retVal).SetPayloadData((RmrProtocol_V2.C1Packet.SPayload)payload, false);
+                    success = ((RmrProtocol_V2.CSundanceKernel)retVal).SetPayloadData((C1Packet.SPayload)payload, false);
                     break;
                 }
 

@@ -4,10 +4,10 @@ using System;
 
 using IxteLix;
 using IxteLix.Constants;
-using IxteLix.Helpers;
-using C1Packet = IxteLix.C1Packet;
-using SPacket = IxteLix.C1Packet.SPacket;
-using SPayload = IxteLix.C1Packet.SPayload;
+using C1Packet = RmrProtocol.C1Packet;
+using CLocationID = RmrProtocol.CLocationID;
+using SPacket = RmrProtocol.C1Packet.SPacket;
+using SPayload = RmrProtocol.C1Packet.SPayload;
 
 #endregion
 
@@ -58,7 +58,7 @@ namespace FileUpConvert
         /// even if loading reports failure, so callers must check success and not rely on a
         /// non-null result.
         /// </summary>
-        private object GetRoomRV3ClassFromV3Payload(object payload, EDataType objectType, ref bool success)
+        private object GetRoomRV3ClassFromV3Payload(object payload, EPayloadType objectType, ref bool success)
         {
             object returnValue = null;
 
@@ -67,394 +67,394 @@ namespace FileUpConvert
             success = true;
             switch (objectType)
             {
-                case EDataType.eDataTypeAdaptiveVolume:
+                case EPayloadType.AdaptiveVolume:
                     returnValue = new CAdaptiveVolume();
                     success = ((CAdaptiveVolume)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeAECRef:
+                case EPayloadType.AECRef:
                     returnValue = new CAECRef();
                     success = ((CAECRef)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeAudioConfiguration:
+                case EPayloadType.AudioConfiguration:
                     returnValue = new CAudioConfiguration();
                     // The load goes through the CConfig form of the object, so the CConfig version
                     // of SetPayloadData runs for this type.
                     success = (((CConfig)(CAudioConfiguration)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeAutomaticGainControl:
+                case EPayloadType.AutomaticGainControl:
                     returnValue = new CAutomaticGainControl();
                     success = ((CAutomaticGainControl)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeAVB:
+                case EPayloadType.AVB:
                     returnValue = new CAVB();
                     // Channel-like types such as this one are loaded through their CChannel form,
                     // so the CChannel version of SetPayloadData runs. When adding a channel type,
                     // keep the same cast so it loads in the same way as its siblings.
                     success = (((CChannel)(CAVB)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeAVBStream:
+                case EPayloadType.AVBStream:
                     returnValue = new CAVBStream();
                     success = ((CAVBStream)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeBasicMicrophone:
+                case EPayloadType.BasicMicrophone:
                     returnValue = new CBasicMicrophone();
                     success = (((CChannel)(CBasicMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeBeamFormingMicrophone:
+                case EPayloadType.BeamFormingMicrophone:
                     returnValue = new CBeamFormingMicrophone();
                     success = (((CChannel)(CBeamFormingMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeChannel:
+                case EPayloadType.Channel:
                     returnValue = new CChannel();
                     success = ((CChannel)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeChannelConnector:
+                case EPayloadType.ChannelConnector:
                     returnValue = new CChannelConnector();
                     success = ((CChannelConnector)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeClassDOutput:
+                case EPayloadType.ClassDOutput:
                     returnValue = new CClassDOutput();
                     success = (((CChannel)(CClassDOutput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeCobraNet:
+                case EPayloadType.CobraNet:
                     returnValue = new CCobraNet();
                     success = (((CChannel)(CCobraNet)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeCommand:
+                case EPayloadType.Command:
                     returnValue = new CCommand();
                     success = ((CCommand)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeCommandString:
+                case EPayloadType.CommandString:
                     returnValue = new CCommandString();
                     success = ((CCommandString)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeComponentGroup:
+                case EPayloadType.ComponentGroup:
                     returnValue = new CComponentGroup();
                     success = ((CComponentGroup)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeCompressor:
+                case EPayloadType.Compressor:
                     returnValue = new CCompressor();
                     success = (((CCompressor)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeConfig:
+                case EPayloadType.Config:
                     returnValue = new CConfig();
                     success = ((CConfig)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeConnection:
+                case EPayloadType.Connection:
                     returnValue = new CConnection();
                     success = ((CConnection)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeConnectorsInUse:
+                case EPayloadType.ConnectorsInUse:
                     returnValue = new CConnectorsInUse();
                     success = ((CConnectorsInUse)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeController:
+                case EPayloadType.Controller:
                     returnValue = new CController();
                     success = ((CController)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeControllerAllocationObj:
+                case EPayloadType.ControllerAllocationObj:
                     returnValue = new CControllerAllocationObj();
                     success = ((CControllerAllocationObj)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeConvergeMatrixEvent:
+                case EPayloadType.ConvergeMatrixEvent:
                     returnValue = new CConvergeMatrixEvent();
                     success = ((CConvergeMatrixEvent)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeConvMatrixEvtCommand:
+                case EPayloadType.ConvMatrixEvtCommand:
                     returnValue = new CConvMatrixEvtCommand();
                     success = ((CConvMatrixEvtCommand)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeCrosspoint:
+                case EPayloadType.Crosspoint:
                     returnValue = new CCrosspoint();
                     success = ((CCrosspoint)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDanteCardInfo:
+                case EPayloadType.DanteCardInfo:
                     returnValue = new CDanteCardInfo();
                     success = ((CDanteCardInfo)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDanteInput:
+                case EPayloadType.DanteInput:
                     returnValue = new CDanteInput();
                     success = ((CDanteInput)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDanteOutput:
+                case EPayloadType.DanteOutput:
                     returnValue = new CDanteOutput();
                     success = ((CDanteOutput)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDelay:
+                case EPayloadType.Delay:
                     returnValue = new CDelay();
                     success = ((CDelay)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGRDevice:
+                case EPayloadType.GRDevice:
                     returnValue = new CGRDevice();
                     success = ((CGRDevice)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDeviceCardPair:
+                case EPayloadType.DeviceCardPair:
                     returnValue = new CDeviceCardPair();
                     success = ((CDeviceCardPair)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDevicePoolResource:
+                case EPayloadType.DevicePoolResource:
                     returnValue = new CDevicePoolResource();
                     success = ((CDevicePoolResource)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDeviceResource:
+                case EPayloadType.DeviceResource:
                     returnValue = new CDeviceResource();
                     success = ((CDeviceResource)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDivider:
+                case EPayloadType.Divider:
                     returnValue = new CDivider();
                     success = ((CDivider)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeDucker:
+                case EPayloadType.Ducker:
                     returnValue = new CDucker();
                     success = (((CChannel)(CDucker)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeEthernetValues:
+                case EPayloadType.EthernetValues:
                     returnValue = new CEthernetValues();
                     success = ((CEthernetValues)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeEventAction:
+                case EPayloadType.EventAction:
                     returnValue = new CEventAction();
                     success = ((CEventAction)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeFader:
+                case EPayloadType.Fader:
                     returnValue = new CFader();
                     success = (((CChannel)(CFader)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeFeedbackElimination:
+                case EPayloadType.FeedbackElimination:
                     returnValue = new CFeedbackElimination();
                     success = ((CFeedbackElimination)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeFilter:
+                case EPayloadType.Filter:
                     returnValue = new CFilter();
                     success = (((CFilter)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeGate:
+                case EPayloadType.Gate:
                     returnValue = new CGate();
                     success = ((CGate)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGatingGroup:
+                case EPayloadType.GatingGroup:
                     returnValue = new CGatingGroup();
                     success = ((CGatingGroup)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGatingGroupProps:
+                case EPayloadType.GatingGroupProps:
                     returnValue = new CGatingGroupProps();
                     success = ((CGatingGroupProps)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGLink:
+                case EPayloadType.GLink:
                     returnValue = new CGLink();
                     success = ((CGLink)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGlobalSystem:
+                case EPayloadType.GlobalSystem:
                     returnValue = new CGlobalSystem();
                     success = ((CGlobalSystem)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGPIOPin:
+                case EPayloadType.GPIOPin:
                     returnValue = new CGPIOPin();
                     success = ((CGPIOPin)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGPIOProps:
+                case EPayloadType.GPIOProps:
                     returnValue = new CGPIOProps();
                     success = ((CGPIOProps)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeGraphicEqualizer:
+                case EPayloadType.GraphicEqualizer:
                     returnValue = new CGraphicEqualizer();
                     success = ((CGraphicEqualizer)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeIDList:
+                case EPayloadType.IDList:
                     returnValue = new CIDList();
                     success = ((CIDList)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeIDNode:
-                    returnValue = new CIDNode();
-                    success = ((CIDNode)returnValue).SetPayloadData((SPayload)payload, false, true);
+                case EPayloadType.IDNode:
+                    returnValue = new RmrProtocol.CIDNode();
+                    success = ((RmrProtocol.CIDNode)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeInput:
+                case EPayloadType.Input:
                     returnValue = new CInput();
                     success = (((CChannel)(CInput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeKernel:
+                case EPayloadType.Kernel:
                     returnValue = new CKernel();
                     success = ((CKernel)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeKernelRoomChannel:
+                case EPayloadType.KernelRoomChannel:
                     returnValue = new CKernelRoomChannel();
                     success = ((CKernelRoomChannel)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeLimiter:
+                case EPayloadType.Limiter:
                     returnValue = new CLimiter();
                     success = ((CLimiter)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeLocationID:
+                case EPayloadType.LocationID:
                     returnValue = new CLocationID();
                     success = ((CLocationID)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeLogicalComponent:
+                case EPayloadType.LogicalComponent:
                     returnValue = new CLogicalComponent();
                     success = ((CLogicalComponent)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeMacro:
+                case EPayloadType.Macro:
                     returnValue = new CMacro();
                     success = ((CMacro)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeMeter:
+                case EPayloadType.Meter:
                     returnValue = new CMeter();
                     success = ((CMeter)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeMicrophone:
+                case EPayloadType.Microphone:
                     returnValue = new CMicrophone();
                     success = (((CChannel)(CMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeNoiseCancellation:
+                case EPayloadType.NoiseCancellation:
                     returnValue = new CNoiseCancellation();
                     success = ((CNoiseCancellation)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeNoiseGate:
+                case EPayloadType.NoiseGate:
                     returnValue = new CNoiseGate();
                     success = ((CNoiseGate)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeOutput:
+                case EPayloadType.Output:
                     returnValue = new COutput();
                     success = (((CChannel)(COutput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeOutputGR:
+                case EPayloadType.OutputGR:
                     returnValue = new COutputGR();
                     success = (((CChannel)(COutputGR)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypePhoneBook:
+                case EPayloadType.PhoneBook:
                     returnValue = new CPhoneBook();
                     success = ((CPhoneBook)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePhoneBookEntry:
+                case EPayloadType.PhoneBookEntry:
                     returnValue = new CPhoneBookEntry();
                     success = ((CPhoneBookEntry)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePhysicalComponent:
+                case EPayloadType.PhysicalComponent:
                     returnValue = new CPhysicalComponent();
                     success = ((CPhysicalComponent)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePhysicalRoom:
+                case EPayloadType.PhysicalRoom:
                     returnValue = new CPhysicalRoom();
                     success = ((CPhysicalRoom)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePLinkDeviceAllocation:
+                case EPayloadType.PLinkDeviceAllocation:
                     returnValue = new CPLinkDeviceAllocation();
                     success = ((CPLinkDeviceAllocation)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePowerAmp:
+                case EPayloadType.PowerAmp:
                     returnValue = new CPowerAmp();
                     success = (((CChannel)(CPowerAmp)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypePowerAmpCommon:
+                case EPayloadType.PowerAmpCommon:
                     returnValue = new CPowerAmpCommon();
                     success = ((CPowerAmpCommon)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypePreset:
+                case EPayloadType.Preset:
                     returnValue = new CPreset();
                     // A preset is loaded through its CConfig form, the same way as the audio
                     // configuration case.
                     success = (((CConfig)(CPreset)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeRedundantDevInfo:
+                case EPayloadType.RedundantDevInfo:
                     returnValue = new CRedundantDevInfo();
                     success = ((CRedundantDevInfo)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeRoomChannel:
+                case EPayloadType.RoomChannel:
                     returnValue = new CRoomChannel();
                     success = ((CRoomChannel)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeSerialPort:
+                case EPayloadType.SerialPort:
                     returnValue = new CSerialPort();
                     success = ((CSerialPort)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeSignalGenerator:
+                case EPayloadType.SignalGenerator:
                     returnValue = new CSignalGenerator();
                     success = ((CSignalGenerator)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeSNMPSettings:
+                case EPayloadType.SNMPSettings:
                     returnValue = new CSNMPSettings();
                     success = ((CSNMPSettings)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeSoundMask:
+                case EPayloadType.SoundMask:
                     returnValue = new CSoundMask();
                     success = ((CSoundMask)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeStackSettings:
+                case EPayloadType.StackSettings:
                     returnValue = new CStackSettings();
                     success = ((CStackSettings)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeSubmix:
+                case EPayloadType.Submix:
                     returnValue = new CSubmix();
                     success = (((CChannel)(CSubmix)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeSubroom:
+                case EPayloadType.Subroom:
                     returnValue = new CSubroom();
                     success = ((CSubroom)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeTelcoReceive:
+                case EPayloadType.TelcoReceive:
                     returnValue = new CTelcoReceive();
                     success = (((CChannel)(CTelcoReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeTelcoTransmit:
+                case EPayloadType.TelcoTransmit:
                     returnValue = new CTelcoTransmit();
                     success = (((CChannel)(CTelcoTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeTimedEvent:
+                case EPayloadType.TimedEvent:
                     returnValue = new CTimedEvent();
                     success = ((CTimedEvent)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeTimedEvents:
+                case EPayloadType.TimedEvents:
                     returnValue = new CTimedEvents();
                     success = ((CTimedEvents)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeUsbReceive:
+                case EPayloadType.UsbReceive:
                     returnValue = new CUsbReceive();
                     success = ((CUsbReceive)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeUsbTransmit:
+                case EPayloadType.UsbTransmit:
                     returnValue = new CUsbTransmit();
                     success = ((CUsbTransmit)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVersion:
+                case EPayloadType.Version:
                     returnValue = new CVersion();
                     success = ((CVersion)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVirtualReference:
+                case EPayloadType.VirtualReference:
                     returnValue = new CVirtualReference();
                     success = ((CVirtualReference)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipCommon:
+                case EPayloadType.VoipCommon:
                     returnValue = new CVoipCommon();
                     success = ((CVoipCommon)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipDialPlan:
+                case EPayloadType.VoipDialPlan:
                     returnValue = new CVoipDialPlan();
                     success = ((CVoipDialPlan)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipOutboundProxy:
+                case EPayloadType.VoipOutboundProxy:
                     returnValue = new CVoipOutboundProxy();
                     success = ((CVoipOutboundProxy)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipProxy:
+                case EPayloadType.VoipProxy:
                     returnValue = new CVoipProxy();
                     success = ((CVoipProxy)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipReceive:
+                case EPayloadType.VoipReceive:
                     returnValue = new CVoipReceive();
                     success = (((CChannel)(CVoipReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeVoipTLS:
+                case EPayloadType.VoipTLS:
                     returnValue = new CVoipTLS();
                     success = ((CVoipTLS)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVoipTransmit:
+                case EPayloadType.VoipTransmit:
                     returnValue = new CVoipTransmit();
                     success = (((CChannel)(CVoipTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
-                case EDataType.eDataTypeVTable:
+                case EPayloadType.VTable:
                     returnValue = new CVTable();
                     success = ((CVTable)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
-                case EDataType.eDataTypeVTableDevice:
+                case EPayloadType.VTableDevice:
                     returnValue = new CVTableDevice();
                     success = ((CVTableDevice)returnValue).SetPayloadData((SPayload)payload, false, true);
                     break;
@@ -481,7 +481,7 @@ namespace FileUpConvert
         /// </summary>
         private ushort GetRoomRVersionFromByteArray(byte[] byteArray
             , ref EPayloadType payloadType
-            , ref EDataType objectType)
+            , ref EPayloadType objectType)
         {
             // Stays 0 unless one of the two checks below recognises the data.
             ushort versionNo = 0;
@@ -498,8 +498,9 @@ namespace FileUpConvert
             // bare payload check below.
             if (packet.Header.PacketSignature == 18369618753251835629ul)
             {
-                // We found a Packet structure
-                versionNo = packet.Header.PacketVersion;
+                // We found a Packet structure. The one C1Packet writes packet version 1 for every
+                // protocol version; the command's version is its payload's.
+                versionNo = packet.Payload.Header.PayloadVersion;
                 // In the packet case only payloadType is written; objectType keeps whatever the
                 // caller passed in, so callers must not read it as a result when a packet was
                 // found.
@@ -516,7 +517,7 @@ namespace FileUpConvert
                 // A separate index starting at 0 is used so the payload is read from the start of
                 // the array, not from wherever the packet parse stopped.
                 UInt32 index2 = 0;
-                IxteLix.C1Packet.SPayload payload = IxteLix.C1Packet.ByteArrayToPayload(byteArray, ref index2);
+                C1Packet.SPayload payload = C1Packet.ByteArrayToPayload(byteArray, ref index2);
 
                 // Only payload versions 1, 2 and 3 are accepted; anything outside that range
                 // leaves versionNo at 0 so the caller sees an unknown format.
@@ -525,7 +526,7 @@ namespace FileUpConvert
                     versionNo = payload.Header.PayloadVersion;
                     // In the payload case only objectType is written and payloadType keeps the
                     // caller's value, the mirror of the packet case above.
-                    objectType = (EDataType)payload.Header.PayloadType;
+                    objectType = (EPayloadType)payload.Header.PayloadType;
                 }
             }
 

@@ -1,5 +1,5 @@
 using DorbeMex;
-using GardeLor.Constants;
+using static GardeLor.Constants;
 
 namespace FileUpConvert
 {
@@ -32,7 +32,7 @@ namespace FileUpConvert
                 // ADVCMDTU allows four pairs. It copies within 0/1, within 2 and within 3, and it
                 // upgrades 0/1 to 2. Every other pair, including any downgrade and any move into
                 // or out of 3, fails.
-                case EPayloadType.ADVCMDTU:
+                case EPayloadType.ADVCMDTUCmd:
                     switch (oldVersion)
                     {
                         // Versions 0 and 1 share one set of classes, so they are one source case.
@@ -127,7 +127,7 @@ namespace FileUpConvert
                 // AUTHENTICATION is one of the types with a full table around version 2. It
                 // upgrades 0/1 to 2, downgrades 2 to 0/1, and upgrades 2 to 3. A version 3 command
                 // still cannot be moved down, and a 0/1 command cannot reach 3 in one call.
-                case EPayloadType.AUTHENTICATION:
+                case EPayloadType.AUTHENTICATIONCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -205,7 +205,7 @@ namespace FileUpConvert
 
                 // BCEP keeps the basic table. It copies within each version family and upgrades
                 // 0/1 to 2. There is no downgrade and no way into version 3 except from version 3.
-                case EPayloadType.BCEP:
+                case EPayloadType.BCEPCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -280,7 +280,7 @@ namespace FileUpConvert
 
                 // BOX has the same full table as AUTHENTICATION: 0/1 up to 2, 2 down to 0/1, and 2
                 // up to 3. Version 3 is copy only.
-                case EPayloadType.BOX:
+                case EPayloadType.BOXCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -360,7 +360,7 @@ namespace FileUpConvert
 
                 // BXCF follows the basic table. The only conversion is the 0/1-to-2 upgrade, and
                 // all other cross-version pairs fail.
-                case EPayloadType.BXCF:
+                case EPayloadType.BXCFCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -436,7 +436,7 @@ namespace FileUpConvert
 
                 // CLRMATRIX follows the basic table. It copies within a family and upgrades 0/1 to
                 // 2, and nothing else converts.
-                case EPayloadType.CLRMATRIX:
+                case EPayloadType.CLRMATRIXCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -513,7 +513,7 @@ namespace FileUpConvert
 
                 // DEFAULTCMD upgrades 0/1 to 2 and otherwise only copies within a family. No
                 // converter is called for 2-to-0/1 or 2-to-3.
-                case EPayloadType.DEFAULTCMD:
+                case EPayloadType.DEFAULTCMDCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -588,7 +588,7 @@ namespace FileUpConvert
 
                 // DELFILE converts both ways between 1 and 2, but it has no route into version 3
                 // from any lower version.
-                case EPayloadType.DELFILE:
+                case EPayloadType.DELFILECmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -667,7 +667,7 @@ namespace FileUpConvert
 
                 // DISCOVERY has the full table around version 2. It goes 0/1 up to 2, 2 down to
                 // 0/1, and 2 up to 3, while version 3 stays copy only.
-                case EPayloadType.DISCOVERY:
+                case EPayloadType.DISCOVERYCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -746,7 +746,7 @@ namespace FileUpConvert
 
                 // DNLOAD has the full table around version 2, like DISCOVERY. It upgrades 0/1 to
                 // 2, downgrades 2 to 0/1, and upgrades 2 to 3.
-                case EPayloadType.DNLOAD:
+                case EPayloadType.DNLOADCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -828,7 +828,7 @@ namespace FileUpConvert
 
                 // EPCF follows the basic table. Only the 0/1-to-2 upgrade converts, and every
                 // other cross-version pair fails.
-                case EPayloadType.EPCF:
+                case EPayloadType.EPCFCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -905,7 +905,7 @@ namespace FileUpConvert
 
                 // EP follows the basic table: copy within a family and upgrade 0/1 to 2, with no
                 // further conversions.
-                case EPayloadType.EP:
+                case EPayloadType.EPCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -981,7 +981,7 @@ namespace FileUpConvert
                     break;
 
                 // EPR follows the basic table. It converts only from 0/1 to 2.
-                case EPayloadType.EPR:
+                case EPayloadType.EPRCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1057,7 +1057,7 @@ namespace FileUpConvert
 
                 // FACTORYDEFAULT follows the basic table. The 0/1-to-2 upgrade is its only
                 // conversion.
-                case EPayloadType.FACTORYDEFAULT:
+                case EPayloadType.FACTORYDEFAULTCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1135,7 +1135,7 @@ namespace FileUpConvert
                 // FILTER differs from the basic table only in how the 0/1 source is handled. The
                 // upgrade to 2 takes oldClass uncast, and the 0/1 same-version case builds no
                 // object here.
-                case EPayloadType.FILTER:
+                case EPayloadType.FILTERCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1213,7 +1213,7 @@ namespace FileUpConvert
                     break;
 
                 // GP follows the basic table. Only the 0/1-to-2 upgrade converts.
-                case EPayloadType.GP:
+                case EPayloadType.GPCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1288,7 +1288,7 @@ namespace FileUpConvert
 
                 // GPIOATU follows the basic table. It copies within a family and upgrades 0/1 to
                 // 2.
-                case EPayloadType.GPIOATU:
+                case EPayloadType.GPIOATUCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1364,7 +1364,7 @@ namespace FileUpConvert
                     break;
 
                 // GPIO follows the basic table. Its only conversion is 0/1 up to 2.
-                case EPayloadType.GPIO:
+                case EPayloadType.GPIOCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1440,7 +1440,7 @@ namespace FileUpConvert
                     break;
 
                 // GPIOI follows the basic table. It converts 0/1 to 2 and nothing else.
-                case EPayloadType.GPIOI:
+                case EPayloadType.GPIOICmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1517,7 +1517,7 @@ namespace FileUpConvert
 
                 // HEARTBEAT can move up through both steps, 0/1 to 2 and 2 to 3, but it has no
                 // downgrade at all.
-                case EPayloadType.HEARTBEAT:
+                case EPayloadType.HEARTBEATCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1596,7 +1596,7 @@ namespace FileUpConvert
 
                 // INTERNALHANDLERPING follows the basic table. The 0/1-to-2 upgrade is its only
                 // conversion.
-                case EPayloadType.INTERNALHANDLERPING:
+                case EPayloadType.INTERNALHANDLERPINGCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1673,7 +1673,7 @@ namespace FileUpConvert
 
                 // LEVELQUERY follows the basic table. It copies within each family and upgrades
                 // 0/1 to 2.
-                case EPayloadType.LEVELQUERY:
+                case EPayloadType.LEVELQUERYCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1749,7 +1749,7 @@ namespace FileUpConvert
                     break;
 
                 // LOADSTAT converts both ways between 1 and 2, but nothing below 3 can reach 3.
-                case EPayloadType.LOADSTAT:
+                case EPayloadType.LOADSTATCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1826,7 +1826,7 @@ namespace FileUpConvert
                     break;
 
                 // MCCF follows the basic table. It converts only from 0/1 to 2.
-                case EPayloadType.MCCF:
+                case EPayloadType.MCCFCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1901,7 +1901,7 @@ namespace FileUpConvert
                     break;
 
                 // MFG follows the basic table. The only conversion is 0/1 up to 2.
-                case EPayloadType.MFG:
+                case EPayloadType.MFGCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -1977,7 +1977,7 @@ namespace FileUpConvert
                     break;
 
                 // MTCF follows the basic table. It copies within a family and upgrades 0/1 to 2.
-                case EPayloadType.MTCF:
+                case EPayloadType.MTCFCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2052,7 +2052,7 @@ namespace FileUpConvert
                     break;
 
                 // MTX follows the basic table. Its only conversion is the 0/1-to-2 upgrade.
-                case EPayloadType.MTX:
+                case EPayloadType.MTXCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2128,7 +2128,7 @@ namespace FileUpConvert
                     break;
 
                 // RAMP follows the basic table. It converts 0/1 to 2 and nothing else.
-                case EPayloadType.RAMP:
+                case EPayloadType.RAMPCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2204,7 +2204,7 @@ namespace FileUpConvert
                     break;
 
                 // RAMPINFORMATION follows the basic table. Only the 0/1-to-2 upgrade converts.
-                case EPayloadType.RAMPINFORMATION:
+                case EPayloadType.RAMPINFORMATIONCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2281,7 +2281,7 @@ namespace FileUpConvert
 
                 // RESET converts both ways between 1 and 2, with no route into version 3 from
                 // below.
-                case EPayloadType.RESET:
+                case EPayloadType.RESETCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2358,7 +2358,7 @@ namespace FileUpConvert
                     break;
 
                 // SHUTDOWN follows the basic table. Its only conversion is 0/1 up to 2.
-                case EPayloadType.SHUTDOWN:
+                case EPayloadType.SHUTDOWNCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2435,7 +2435,7 @@ namespace FileUpConvert
 
                 // TELNET is handled like FILTER. The upgrade from 0/1 to 2 takes oldClass uncast,
                 // and the 0/1 same-version case builds no object here.
-                case EPayloadType.TELNET:
+                case EPayloadType.TELNETCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2514,7 +2514,7 @@ namespace FileUpConvert
 
                 // UPLOAD has the full table around version 2. It goes 0/1 up to 2, 2 down to 0/1,
                 // and 2 up to 3, while version 3 stays copy only.
-                case EPayloadType.UPLOAD:
+                case EPayloadType.UPLOADCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2594,7 +2594,7 @@ namespace FileUpConvert
 
                 // VBOXTABLE follows the basic table. It copies within a family and upgrades 0/1 to
                 // 2.
-                case EPayloadType.VBOXTABLE:
+                case EPayloadType.VBOXTABLECmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2671,7 +2671,7 @@ namespace FileUpConvert
 
                 // VERSION converts both ways between 1 and 2, but it has no path into version 3
                 // from a lower version.
-                case EPayloadType.VERSION:
+                case EPayloadType.VERSIONCmd:
                     switch (oldVersion)
                     {
                         case 0:
@@ -2748,7 +2748,7 @@ namespace FileUpConvert
                     break;
 
                 // WAIT follows the basic table. The 0/1-to-2 upgrade is its only conversion.
-                case EPayloadType.WAIT:
+                case EPayloadType.WAITCmd:
                     switch (oldVersion)
                     {
                         case 0:

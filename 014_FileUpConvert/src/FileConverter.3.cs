@@ -2,7 +2,6 @@ using RmrProtocol;
 using RmrProtocol_V2;
 using IxteLix;
 using ObveBex;
-using MeldaVik;
 using QuaneTia;
 
 namespace FileUpConvert
@@ -31,7 +30,7 @@ namespace FileUpConvert
             // namespace on every line if the new version becomes the target.
             switch (payloadType)
             {
-                case IxteLix.Constants.EPayloadType.eCLEAR_MATRIX:
+                case IxteLix.Constants.EPayloadType.ClearMatrix:
                     switch (oldVersion)
                     {
                         case 1:
@@ -55,7 +54,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eCONNECT:
+                case IxteLix.Constants.EPayloadType.Connect:
                     switch (oldVersion)
                     {
                         case 1:
@@ -73,7 +72,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eDANTE_GLOBAL_PORT_CMD:
+                case IxteLix.Constants.EPayloadType.DanteGlobalPortCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -91,7 +90,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eDELETE_FILES:
+                case IxteLix.Constants.EPayloadType.DeleteFiles:
                     switch (oldVersion)
                     {
                         case 1:
@@ -109,7 +108,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eDISCONNECT:
+                case IxteLix.Constants.EPayloadType.Disconnect:
                     switch (oldVersion)
                     {
                         case 1:
@@ -127,7 +126,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eDISCOVERY:
+                case IxteLix.Constants.EPayloadType.Discovery:
                     switch (oldVersion)
                     {
                         case 1:
@@ -145,7 +144,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eFIRMWARE_UPGRADE_STATUS:
+                case IxteLix.Constants.EPayloadType.FirmwareUpgradeStatus:
                     switch (oldVersion)
                     {
                         case 1:
@@ -163,7 +162,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eFIRMWARE_UPDATE:
+                case IxteLix.Constants.EPayloadType.FirmwareUpdate:
                     switch (oldVersion)
                     {
                         case 1:
@@ -181,7 +180,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eGET_LIVE_VALUES:
+                case IxteLix.Constants.EPayloadType.GetLiveValues:
                     switch (oldVersion)
                     {
                         case 1:
@@ -199,7 +198,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eGET_LOG:
+                case IxteLix.Constants.EPayloadType.GetLog:
                     switch (oldVersion)
                     {
                         case 1:
@@ -217,7 +216,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eGET_SYSTEM_FILE:
+                case IxteLix.Constants.EPayloadType.GetSystemFileCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -235,7 +234,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eGET_VALUE:
+                case IxteLix.Constants.EPayloadType.GetValue:
                     switch (oldVersion)
                     {
                         case 1:
@@ -253,7 +252,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eGPIO_OUTPUT_PIN_UPDATE:
+                case IxteLix.Constants.EPayloadType.GpioOutputPinUpdate:
                     switch (oldVersion)
                     {
                         case 1:
@@ -271,7 +270,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eHEART_BEAT:
+                case IxteLix.Constants.EPayloadType.HeartBeat:
                     switch (oldVersion)
                     {
                         case 1:
@@ -289,7 +288,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eMACRO_DELAY:
+                case IxteLix.Constants.EPayloadType.MacroDelay:
                     switch (oldVersion)
                     {
                         case 1:
@@ -307,7 +306,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eMATRIX_CMD:
+                case IxteLix.Constants.EPayloadType.MatrixCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -325,7 +324,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eMETER_CMD:
+                case IxteLix.Constants.EPayloadType.MeterCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -343,7 +342,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eRUN_COMMAND:
+                case IxteLix.Constants.EPayloadType.RunCommand:
                     switch (oldVersion)
                     {
                         case 1:
@@ -361,7 +360,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSET_SYSTEM_FILE:
+                case IxteLix.Constants.EPayloadType.SetSystemFileCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -379,7 +378,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSET_VALUE:
+                case IxteLix.Constants.EPayloadType.SetValue:
                     switch (oldVersion)
                     {
                         case 1:
@@ -397,7 +396,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSYSTEM_DEFAULT:
+                case IxteLix.Constants.EPayloadType.SystemDefault:
                     switch (oldVersion)
                     {
                         case 1:
@@ -415,7 +414,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSYSTEM_RESET:
+                case IxteLix.Constants.EPayloadType.SystemReset:
                     switch (oldVersion)
                     {
                         case 1:
@@ -433,7 +432,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSYSTEM_SHUTDOWN:
+                case IxteLix.Constants.EPayloadType.SystemShutdown:
                     switch (oldVersion)
                     {
                         case 1:
@@ -451,7 +450,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eTRANSFER_FILE:
+                case IxteLix.Constants.EPayloadType.TransferFile:
                     switch (oldVersion)
                     {
                         case 1:
@@ -469,7 +468,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eVERSION_CMD:
+                case IxteLix.Constants.EPayloadType.VersionCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -487,7 +486,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eVT_CMD:
+                case IxteLix.Constants.EPayloadType.VTableCmd:
                     switch (oldVersion)
                     {
                         case 1:
@@ -506,7 +505,7 @@ namespace FileUpConvert
                     break;
                 // Only version 3 is accepted for this type. A version 1 or 2 file that carries
                 // this payload type value is reported through success = false, not converted.
-                case IxteLix.Constants.EPayloadType.eAUDIO_PRESENCE:
+                case IxteLix.Constants.EPayloadType.AudioPresence:
 
                     // There is no case 1 or case 2 here, because the cast needs a matching class
                     // in the RmrProtocol or RmrProtocol_V2 namespace. A branch for an earlier
@@ -526,7 +525,7 @@ namespace FileUpConvert
                 // From here through ePEQ_FILTER_CMD and eSHELVING_FILTER_CMD, version 1 is not
                 // accepted. A version 1 packet of any of these types sets success to false and
                 // yields null.
-                case IxteLix.Constants.EPayloadType.eCLEAR_FILTER:
+                case IxteLix.Constants.EPayloadType.ClearFilter:
 
                     // Only versions 2 and 3 are handled, because the cast needs an RmrProtocol_V2
                     // class for the source object. The same limit applies to each filter and
@@ -545,7 +544,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eCROSSOVER_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -563,7 +562,7 @@ namespace FileUpConvert
 
                 // The same version 2 and 3 rule applies here. A version 1 file container fails
                 // through the default branch instead of throwing.
-                case IxteLix.Constants.EPayloadType.eFILE_CONTAINER:
+                case IxteLix.Constants.EPayloadType.FileContainer:
 
                     switch (oldVersion)
                     {
@@ -581,7 +580,7 @@ namespace FileUpConvert
 
 
 
-                case IxteLix.Constants.EPayloadType.eHORN_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.HornFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -597,7 +596,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eNOTCH_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -613,7 +612,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.ePASS_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.PassFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -629,7 +628,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.ePEQ_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -645,7 +644,7 @@ namespace FileUpConvert
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.eSHELVING_FILTER_CMD:
+                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
 
                     switch (oldVersion)
                     {
@@ -663,7 +662,7 @@ namespace FileUpConvert
 
                 // Only version 3 is accepted here, as with eAUDIO_PRESENCE. Older files carrying
                 // this type fail through the default branch.
-                case IxteLix.Constants.EPayloadType.eSTACK_DATE_TIME_CMD:
+                case IxteLix.Constants.EPayloadType.StackDateTimeCmd:
 
                     switch (oldVersion)
                     {

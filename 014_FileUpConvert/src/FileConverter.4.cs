@@ -20,7 +20,7 @@ namespace FileUpConvert
 		/// must match the class for that version. If oldClass was read under a different version
 		/// than oldVersion, the cast throws InvalidCastException instead of reporting failure.
 		/// </summary>
-		private object CopyRoomROldPayloadClassToNewClass(Int32 oldVersion, object oldClass, Rm3.Constants.EDataType dataType, ref bool success)
+		private object CopyRoomROldPayloadClassToNewClass(Int32 oldVersion, object oldClass, Rm3.Constants.EPayloadType dataType, ref bool success)
 		{
 			// This stays null in every branch that sets success to false, so callers can rely on
 			// either the flag or a null check.
@@ -28,7 +28,7 @@ namespace FileUpConvert
 
 			switch (dataType)
 			{
-				case Rm3.Constants.EDataType.AdaptiveVolume:
+				case Rm3.Constants.EPayloadType.AdaptiveVolume:
 					switch (oldVersion)
 					{
 						case 1:
@@ -47,7 +47,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AECRef:
+				case Rm3.Constants.EPayloadType.AECRef:
 					switch (oldVersion)
 					{
 						case 1:
@@ -61,7 +61,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AudioConfiguration:
+				case Rm3.Constants.EPayloadType.AudioConfiguration:
 					switch (oldVersion)
 					{
 						case 1:
@@ -75,7 +75,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AutomaticGainControl:
+				case Rm3.Constants.EPayloadType.AutomaticGainControl:
 					switch (oldVersion)
 					{
 						case 1:
@@ -89,7 +89,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AVB:
+				case Rm3.Constants.EPayloadType.AVB:
 					switch (oldVersion)
 					{
 						case 1:
@@ -103,7 +103,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AVBStream:
+				case Rm3.Constants.EPayloadType.AVBStream:
 					switch (oldVersion)
 					{
 						case 1:
@@ -117,7 +117,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.BasicMicrophone:
+				case Rm3.Constants.EPayloadType.BasicMicrophone:
 					switch (oldVersion)
 					{
 						case 1:
@@ -131,7 +131,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.BeamFormingMicrophone:
+				case Rm3.Constants.EPayloadType.BeamFormingMicrophone:
 					switch (oldVersion)
 					{
 						case 1:
@@ -145,7 +145,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Channel:
+				case Rm3.Constants.EPayloadType.Channel:
 					switch (oldVersion)
 					{
 						case 1:
@@ -159,7 +159,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ChannelConnector:
+				case Rm3.Constants.EPayloadType.ChannelConnector:
 					switch (oldVersion)
 					{
 						case 1:
@@ -173,7 +173,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ClassDOutput:
+				case Rm3.Constants.EPayloadType.ClassDOutput:
 					switch (oldVersion)
 					{
 						case 1:
@@ -187,7 +187,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.CobraNet:
+				case Rm3.Constants.EPayloadType.CobraNet:
 					switch (oldVersion)
 					{
 						case 1:
@@ -201,7 +201,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Command:
+				case Rm3.Constants.EPayloadType.Command:
 					switch (oldVersion)
 					{
 						case 1:
@@ -215,7 +215,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.CommandString:
+				case Rm3.Constants.EPayloadType.CommandString:
 					switch (oldVersion)
 					{
 						case 1:
@@ -229,7 +229,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ComponentGroup:
+				case Rm3.Constants.EPayloadType.ComponentGroup:
 					switch (oldVersion)
 					{
 						case 1:
@@ -243,7 +243,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Compressor:
+				case Rm3.Constants.EPayloadType.Compressor:
 					switch (oldVersion)
 					{
 						case 1:
@@ -257,7 +257,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.CONFIG:
+				case Rm3.Constants.EPayloadType.Config:
 					switch (oldVersion)
 					{
 						case 1:
@@ -271,7 +271,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.CONNECTION:
+				case Rm3.Constants.EPayloadType.Connection:
 					switch (oldVersion)
 					{
 						case 1:
@@ -285,7 +285,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ConnectorsInUse:
+				case Rm3.Constants.EPayloadType.ConnectorsInUse:
 					switch (oldVersion)
 					{
 						case 1:
@@ -299,7 +299,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Controller:
+				case Rm3.Constants.EPayloadType.Controller:
 					switch (oldVersion)
 					{
 						case 1:
@@ -313,7 +313,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ControllerAllocationObj:
+				case Rm3.Constants.EPayloadType.ControllerAllocationObj:
 					switch (oldVersion)
 					{
 						case 1:
@@ -327,7 +327,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ConvergeMatrixEvent:
+				case Rm3.Constants.EPayloadType.ConvergeMatrixEvent:
 					switch (oldVersion)
 					{
 						case 1:
@@ -341,7 +341,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ConvMatrixEvtCommand:
+				case Rm3.Constants.EPayloadType.ConvMatrixEvtCommand:
 					switch (oldVersion)
 					{
 						case 1:
@@ -355,7 +355,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Crosspoint:
+				case Rm3.Constants.EPayloadType.Crosspoint:
 					switch (oldVersion)
 					{
 						case 1:
@@ -369,7 +369,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DanteCardInfo:
+				case Rm3.Constants.EPayloadType.DanteCardInfo:
 					switch (oldVersion)
 					{
 						// DanteCardInfo has no version-1 class, so a version-1 object of this type
@@ -386,7 +386,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DanteInput:
+				case Rm3.Constants.EPayloadType.DanteInput:
 					switch (oldVersion)
 					{
 						case 1:
@@ -402,7 +402,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DanteOutput:
+				case Rm3.Constants.EPayloadType.DanteOutput:
 					switch (oldVersion)
 					{
 						case 1:
@@ -418,7 +418,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Delay:
+				case Rm3.Constants.EPayloadType.Delay:
 					switch (oldVersion)
 					{
 						case 1:
@@ -432,7 +432,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GRDevice:
+				case Rm3.Constants.EPayloadType.GRDevice:
 					switch (oldVersion)
 					{
 						case 1:
@@ -450,7 +450,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DeviceCardPair:
+				case Rm3.Constants.EPayloadType.DeviceCardPair:
 					switch (oldVersion)
 					{
 						case 1:
@@ -464,7 +464,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DevicePoolResource:
+				case Rm3.Constants.EPayloadType.DevicePoolResource:
 					switch (oldVersion)
 					{
 						case 1:
@@ -478,7 +478,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DeviceResource:
+				case Rm3.Constants.EPayloadType.DeviceResource:
 					switch (oldVersion)
 					{
 						case 1:
@@ -492,7 +492,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Divider:
+				case Rm3.Constants.EPayloadType.Divider:
 					switch (oldVersion)
 					{
 						case 1:
@@ -506,7 +506,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Ducker:
+				case Rm3.Constants.EPayloadType.Ducker:
 					switch (oldVersion)
 					{
 						case 1:
@@ -520,7 +520,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.EthernetValues:
+				case Rm3.Constants.EPayloadType.EthernetValues:
 					switch (oldVersion)
 					{
 						case 1:
@@ -534,7 +534,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.EventAction:
+				case Rm3.Constants.EPayloadType.EventAction:
 					switch (oldVersion)
 					{
 						case 1:
@@ -548,7 +548,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Fader:
+				case Rm3.Constants.EPayloadType.Fader:
 					switch (oldVersion)
 					{
 						case 1:
@@ -562,7 +562,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.FeedbackElimination:
+				case Rm3.Constants.EPayloadType.FeedbackElimination:
 					switch (oldVersion)
 					{
 						case 1:
@@ -576,7 +576,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Filter:
+				case Rm3.Constants.EPayloadType.Filter:
 					switch (oldVersion)
 					{
 						case 1:
@@ -590,7 +590,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Gate:
+				case Rm3.Constants.EPayloadType.Gate:
 					switch (oldVersion)
 					{
 						case 1:
@@ -604,7 +604,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GatingGroup:
+				case Rm3.Constants.EPayloadType.GatingGroup:
 					switch (oldVersion)
 					{
 						case 1:
@@ -618,7 +618,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GatingGroupProps:
+				case Rm3.Constants.EPayloadType.GatingGroupProps:
 					switch (oldVersion)
 					{
 						case 1:
@@ -632,7 +632,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GLink:
+				case Rm3.Constants.EPayloadType.GLink:
 					switch (oldVersion)
 					{
 						case 1:
@@ -646,7 +646,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GlobalSystem:
+				case Rm3.Constants.EPayloadType.GlobalSystem:
 					switch (oldVersion)
 					{
 						case 1:
@@ -660,7 +660,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GPIOPin:
+				case Rm3.Constants.EPayloadType.GPIOPin:
 					switch (oldVersion)
 					{
 						case 1:
@@ -674,7 +674,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GPIOProps:
+				case Rm3.Constants.EPayloadType.GPIOProps:
 					switch (oldVersion)
 					{
 						case 1:
@@ -688,7 +688,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.GraphicEqualizer:
+				case Rm3.Constants.EPayloadType.GraphicEqualizer:
 					switch (oldVersion)
 					{
 						case 1:
@@ -702,7 +702,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.IDList:
+				case Rm3.Constants.EPayloadType.IDList:
 					switch (oldVersion)
 					{
 						case 1:
@@ -716,21 +716,21 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.IDNode:
+				case Rm3.Constants.EPayloadType.IDNode:
 					switch (oldVersion)
 					{
 						case 1:
-							payloadObj = new Rm3.CIDNode((RoomR.CIDNode)(oldClass)); break;
+							payloadObj = new RoomR.CIDNode((RoomR.CIDNode)(oldClass)); break;
 						case 2:
-							payloadObj = new Rm3.CIDNode((Rm2.CIDNode)(oldClass)); break;
+							payloadObj = new RoomR.CIDNode((RoomR.CIDNode)(oldClass)); break;
 						case 3:
-							payloadObj = new Rm3.CIDNode((Rm3.CIDNode)(oldClass)); break;
+							payloadObj = new RoomR.CIDNode((RoomR.CIDNode)(oldClass)); break;
 						default:
 							success = false;
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Input:
+				case Rm3.Constants.EPayloadType.Input:
 					switch (oldVersion)
 					{
 						case 1:
@@ -744,7 +744,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Kernel:
+				case Rm3.Constants.EPayloadType.Kernel:
 					switch (oldVersion)
 					{
 						case 1:
@@ -784,7 +784,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.KernelRoomChannel:
+				case Rm3.Constants.EPayloadType.KernelRoomChannel:
 					switch (oldVersion)
 					{
 						case 1:
@@ -798,7 +798,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Limiter:
+				case Rm3.Constants.EPayloadType.Limiter:
 					switch (oldVersion)
 					{
 						case 1:
@@ -812,21 +812,21 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.LocationID:
+				case Rm3.Constants.EPayloadType.LocationID:
 					switch (oldVersion)
 					{
 						case 1:
-							payloadObj = new Rm3.CLocationID((RoomR.CLocationID)(oldClass)); break;
+							payloadObj = new RoomR.CLocationID((RoomR.CLocationID)(oldClass)); break;
 						case 2:
-							payloadObj = new Rm3.CLocationID((Rm2.CLocationID)(oldClass)); break;
+							payloadObj = new RoomR.CLocationID((RoomR.CLocationID)(oldClass)); break;
 						case 3:
-							payloadObj = new Rm3.CLocationID((Rm3.CLocationID)(oldClass)); break;
+							payloadObj = new RoomR.CLocationID((RoomR.CLocationID)(oldClass)); break;
 						default:
 							success = false;
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.LogicalComponent:
+				case Rm3.Constants.EPayloadType.LogicalComponent:
 					switch (oldVersion)
 					{
 						case 1:
@@ -840,7 +840,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Macro:
+				case Rm3.Constants.EPayloadType.Macro:
 					switch (oldVersion)
 					{
 						case 1:
@@ -854,7 +854,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Meter:
+				case Rm3.Constants.EPayloadType.Meter:
 					switch (oldVersion)
 					{
 						case 1:
@@ -868,7 +868,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Microphone:
+				case Rm3.Constants.EPayloadType.Microphone:
 					switch (oldVersion)
 					{
 						case 1:
@@ -882,7 +882,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.NoiseCancellation:
+				case Rm3.Constants.EPayloadType.NoiseCancellation:
 					switch (oldVersion)
 					{
 						case 1:
@@ -896,7 +896,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.NoiseGate:
+				case Rm3.Constants.EPayloadType.NoiseGate:
 					switch (oldVersion)
 					{
 						case 1:
@@ -910,7 +910,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Output:
+				case Rm3.Constants.EPayloadType.Output:
 					switch (oldVersion)
 					{
 						case 1:
@@ -924,7 +924,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.OutputGR:
+				case Rm3.Constants.EPayloadType.OutputGR:
 					switch (oldVersion)
 					{
 						case 1:
@@ -938,7 +938,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PhoneBook:
+				case Rm3.Constants.EPayloadType.PhoneBook:
 					switch (oldVersion)
 					{
 						case 1:
@@ -952,7 +952,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PhoneBookEntry:
+				case Rm3.Constants.EPayloadType.PhoneBookEntry:
 					switch (oldVersion)
 					{
 						case 1:
@@ -966,7 +966,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PhysicalComponent:
+				case Rm3.Constants.EPayloadType.PhysicalComponent:
 					switch (oldVersion)
 					{
 						case 1:
@@ -980,7 +980,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PhysicalRoom:
+				case Rm3.Constants.EPayloadType.PhysicalRoom:
 					switch (oldVersion)
 					{
 						case 1:
@@ -994,7 +994,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PLinkDeviceAllocation:
+				case Rm3.Constants.EPayloadType.PLinkDeviceAllocation:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1008,7 +1008,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PowerAmp:
+				case Rm3.Constants.EPayloadType.PowerAmp:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1022,7 +1022,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.PowerAmpCommon:
+				case Rm3.Constants.EPayloadType.PowerAmpCommon:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1036,7 +1036,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Preset:
+				case Rm3.Constants.EPayloadType.Preset:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1050,7 +1050,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.RedundantDevInfo:
+				case Rm3.Constants.EPayloadType.RedundantDevInfo:
 					switch (oldVersion)
 					{
 						// RedundantDevInfo first appears in version 2, so version-1 data of this
@@ -1067,7 +1067,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.RoomChannel:
+				case Rm3.Constants.EPayloadType.RoomChannel:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1081,7 +1081,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SerialPort:
+				case Rm3.Constants.EPayloadType.SerialPort:
 					switch (oldVersion)
 					{
 						// SerialPort first appears in version 2, so version-1 data of this type is
@@ -1098,7 +1098,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SignalGenerator:
+				case Rm3.Constants.EPayloadType.SignalGenerator:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1112,7 +1112,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SNMPSettings:
+				case Rm3.Constants.EPayloadType.SNMPSettings:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1126,7 +1126,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SoundMask:
+				case Rm3.Constants.EPayloadType.SoundMask:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1140,7 +1140,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.StackSettings:
+				case Rm3.Constants.EPayloadType.StackSettings:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1154,7 +1154,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Submix:
+				case Rm3.Constants.EPayloadType.Submix:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1168,7 +1168,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Subroom:
+				case Rm3.Constants.EPayloadType.Subroom:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1182,7 +1182,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.TelcoReceive:
+				case Rm3.Constants.EPayloadType.TelcoReceive:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1196,7 +1196,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.TelcoTransmit:
+				case Rm3.Constants.EPayloadType.TelcoTransmit:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1210,7 +1210,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.TimedEvent:
+				case Rm3.Constants.EPayloadType.TimedEvent:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1224,7 +1224,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.TimedEvents:
+				case Rm3.Constants.EPayloadType.TimedEvents:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1238,7 +1238,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.USBReceive:
+				case Rm3.Constants.EPayloadType.UsbReceive:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1252,7 +1252,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.USBTransmit:
+				case Rm3.Constants.EPayloadType.UsbTransmit:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1266,7 +1266,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.Version:
+				case Rm3.Constants.EPayloadType.Version:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1280,7 +1280,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VirtualReference:
+				case Rm3.Constants.EPayloadType.VirtualReference:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1294,7 +1294,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipCommon:
+				case Rm3.Constants.EPayloadType.VoipCommon:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1308,7 +1308,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipDialPlan:
+				case Rm3.Constants.EPayloadType.VoipDialPlan:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1322,7 +1322,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipOutboundProxy:
+				case Rm3.Constants.EPayloadType.VoipOutboundProxy:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1336,7 +1336,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipProxy:
+				case Rm3.Constants.EPayloadType.VoipProxy:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1350,7 +1350,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipReceive:
+				case Rm3.Constants.EPayloadType.VoipReceive:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1364,7 +1364,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipTLS:
+				case Rm3.Constants.EPayloadType.VoipTLS:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1378,7 +1378,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VoipTransmit:
+				case Rm3.Constants.EPayloadType.VoipTransmit:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1392,7 +1392,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VTable:
+				case Rm3.Constants.EPayloadType.VTable:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1406,7 +1406,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.VTableDevice:
+				case Rm3.Constants.EPayloadType.VTableDevice:
 					switch (oldVersion)
 					{
 						case 1:
@@ -1420,7 +1420,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.AudioPresence:
+				case Rm3.Constants.EPayloadType.AudioPresence:
 					switch (oldVersion)
 					{
 						// AudioPresence exists only in version 3, so only a same-version copy is
@@ -1434,7 +1434,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.DevCard:
+				case Rm3.Constants.EPayloadType.DevCard:
 					switch (oldVersion)
 					{
 						// DevCard exists only in version 3. Older versions fall through to
@@ -1448,7 +1448,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.EQBand:
+				case Rm3.Constants.EPayloadType.EQBand:
 					switch (oldVersion)
 					{
 						// EQBand first appears in version 2. Version 1 is grouped with the default
@@ -1463,7 +1463,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ExpDanteInput:
+				case Rm3.Constants.EPayloadType.ExpDanteInput:
 					switch (oldVersion)
 					{
 						// ExpDanteInput exists only in version 3. Older versions fail.
@@ -1476,7 +1476,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.ExpDanteOutput:
+				case Rm3.Constants.EPayloadType.ExpDanteOutput:
 					switch (oldVersion)
 					{
 						// ExpDanteOutput exists only in version 3. Older versions fail.
@@ -1489,7 +1489,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SMTP:
+				case Rm3.Constants.EPayloadType.SMTP:
 					switch (oldVersion)
 					{
 						// SMTP first appears in version 2. Version 1 fails.
@@ -1503,7 +1503,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				case Rm3.Constants.EDataType.SundanceKernel:
+				case Rm3.Constants.EPayloadType.SundanceKernel:
 					switch (oldVersion)
 					{
 						// SundanceKernel first appears in version 2. Version 1 fails.
@@ -1517,10 +1517,7 @@ namespace FileUpConvert
 							break;
 					}
 					break;
-				// Placeholder data types and any value not listed above cannot be rebuilt and
-				// always fail.
-				case Rm3.Constants.EDataType.UnDefined:
-				case Rm3.Constants.EDataType.UNSPECIFIED:
+				// Any value not listed above cannot be rebuilt and always fails.
 				default:
 					success = false;
 					break;

@@ -1,5 +1,4 @@
 using ObveBex;
-using MeldaVik;
 using QuaneTia;
 using DorbeMex;
 using BrileNo;
@@ -51,7 +50,7 @@ namespace FileUpConvert
             switch (payloadType)
             {
                 // CADVCMDTU is supported for every target from 0 to 3.
-                case GardeLor.Constants.EPayloadType.CADVCMDTU:
+                case GardeLor.Constants.EPayloadType.ADVCMDTUCmd:
                     switch (newVersion)
                     {
                         // Versions 0 and 1 share the unversioned namespaces DorbeMex and
@@ -62,8 +61,8 @@ namespace FileUpConvert
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CADVCMDTUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CADVCMDTU;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.ADVCMDTUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             // The stream is taken only after all three fields have been assigned,
                             // so it contains the command byte, the CMD packet type and the
@@ -76,20 +75,20 @@ namespace FileUpConvert
                         // version, or the cast fails or the command byte is wrong.
                         case 2:
                             ((BrileNo.CADVCMDTUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CADVCMDTU;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.ADVCMDTUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         // Version 3 is the only arm whose constants come from the same enum family
                         // as payloadType. Even so, CommandType is set from the constant name and
                         // not copied from payloadType.
                         case 3:
                             ((GardeLor.CADVCMDTUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CADVCMDTU;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.ADVCMDTUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         // newVersion is a ushort, so every value above 3 lands here and none can
                         // be negative. The command is marked failed and no packet is built.
@@ -104,31 +103,31 @@ namespace FileUpConvert
                     break;
                 // CAUTHENTICATION is handled for all four targets. newClass must be the
                 // CAUTHENTICATIONCmd of the target version's namespace.
-                case GardeLor.Constants.EPayloadType.CAUTHENTICATION:
+                case GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd:
                     switch (newVersion)
                     {
                         // Targets 0 and 1 both build an ObveBex packet for this command.
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CAUTHENTICATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CAUTHENTICATION;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.AUTHENTICATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CAUTHENTICATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CAUTHENTICATION;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.AUTHENTICATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CAUTHENTICATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CAUTHENTICATION;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -137,31 +136,31 @@ namespace FileUpConvert
                     break;
                 // CBCEP is converted for versions 0 to 3. Any other version fails through the
                 // inner default.
-                case GardeLor.Constants.EPayloadType.CBCEP:
+                case GardeLor.Constants.EPayloadType.BCEPCmd:
                     switch (newVersion)
                     {
                         // Versions 0 and 1 reuse the unversioned CBCEPCmd and structure.
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CBCEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CBCEP;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.BCEPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CBCEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CBCEP;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.BCEPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CBCEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CBCEP;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.BCEPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -169,30 +168,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CBOX follows the same four-step pattern for every target from 0 to 3.
-                case GardeLor.Constants.EPayloadType.CBOX:
+                case GardeLor.Constants.EPayloadType.BOXCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CBOXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CBOX;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.BOXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CBOXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CBOX;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.BOXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CBOXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CBOX;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -201,30 +200,30 @@ namespace FileUpConvert
                     break;
                 // CBXCF supports all four targets. Its command byte in each target comes from that
                 // version's EPayloadType.
-                case GardeLor.Constants.EPayloadType.CBXCF:
+                case GardeLor.Constants.EPayloadType.BXCFCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CBXCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CBXCF;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.BXCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CBXCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CBXCF;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.BXCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CBXCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CBXCF;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.BXCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -233,30 +232,30 @@ namespace FileUpConvert
                     break;
                 // CCLRMATRIX builds a packet for versions 0 to 3. Only a type mismatch in newClass
                 // or the structure can make an arm throw.
-                case GardeLor.Constants.EPayloadType.CCLRMATRIX:
+                case GardeLor.Constants.EPayloadType.CLRMATRIXCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CCLRMATRIXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CCLRMATRIX;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CLRMATRIXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CCLRMATRIXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CCLRMATRIX;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CLRMATRIXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CCLRMATRIXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CCLRMATRIX;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CLRMATRIXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -264,30 +263,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CDEFAULTCMD is handled for all four targets, like most payload types here.
-                case GardeLor.Constants.EPayloadType.CDEFAULTCMD:
+                case GardeLor.Constants.EPayloadType.DEFAULTCMDCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CDEFAULTCMDCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CDEFAULTCMD;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.DEFAULTCMDCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CDEFAULTCMDCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CDEFAULTCMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.DEFAULTCMDCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CDEFAULTCMDCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CDEFAULTCMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.DEFAULTCMDCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -296,30 +295,30 @@ namespace FileUpConvert
                     break;
                 // CDELFILE is converted for versions 0 to 3, each with its own namespace's command
                 // class.
-                case GardeLor.Constants.EPayloadType.CDELFILE:
+                case GardeLor.Constants.EPayloadType.DELFILECmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CDELFILECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CDELFILE;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.DELFILECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CDELFILECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CDELFILE;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.DELFILECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CDELFILECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CDELFILE;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.DELFILECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -328,30 +327,30 @@ namespace FileUpConvert
                     break;
                 // CDISCOVERY is converted for versions 0 to 3, and its packet is always marked as
                 // a CMD packet, whatever PacketType the old header held.
-                case GardeLor.Constants.EPayloadType.CDISCOVERY:
+                case GardeLor.Constants.EPayloadType.DISCOVERYCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CDISCOVERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CDISCOVERY;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.DISCOVERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CDISCOVERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CDISCOVERY;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.DISCOVERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CDISCOVERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CDISCOVERY;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.DISCOVERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -360,30 +359,30 @@ namespace FileUpConvert
                     break;
                 // CDNLOAD supports all four targets. PayloadData is whatever the target version's
                 // CDNLOADCmd writes into payloaddata.
-                case GardeLor.Constants.EPayloadType.CDNLOAD:
+                case GardeLor.Constants.EPayloadType.DNLOADCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CDNLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CDNLOAD;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.DNLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CDNLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CDNLOAD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.DNLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CDNLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CDNLOAD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.DNLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -391,30 +390,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CEPCF is handled for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CEPCF:
+                case GardeLor.Constants.EPayloadType.EPCFCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CEPCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CEPCF;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.EPCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CEPCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CEPCF;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.EPCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CEPCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CEPCF;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.EPCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -423,30 +422,30 @@ namespace FileUpConvert
                     break;
                 // CEP is kept separate from CEPCF and CEPR, and each has its own command class in
                 // every namespace. newClass must be the CEPCmd of the target version.
-                case GardeLor.Constants.EPayloadType.CEP:
+                case GardeLor.Constants.EPayloadType.EPCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CEP;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.EPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CEP;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.EPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CEPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CEP;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.EPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -455,30 +454,30 @@ namespace FileUpConvert
                     break;
                 // CEPR needs the CEPRCmd class of the target version, and a CEPCmd instance passed
                 // here would fail the cast.
-                case GardeLor.Constants.EPayloadType.CEPR:
+                case GardeLor.Constants.EPayloadType.EPRCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CEPRCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CEPR;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.EPRCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CEPRCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CEPR;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.EPRCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CEPRCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CEPR;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.EPRCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -486,30 +485,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CFACTORYDEFAULT is converted for all four targets.
-                case GardeLor.Constants.EPayloadType.CFACTORYDEFAULT:
+                case GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CFACTORYDEFAULTCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CFACTORYDEFAULT;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.FACTORYDEFAULTCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CFACTORYDEFAULTCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CFACTORYDEFAULT;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.FACTORYDEFAULTCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CFACTORYDEFAULTCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CFACTORYDEFAULT;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -519,7 +518,7 @@ namespace FileUpConvert
                 // CFILTER has no arm for versions 0 and 1, so only targets 2 and 3 produce a
                 // packet. Converting a saved CFILTER command down to version 0 or 1 always fails
                 // here, whatever the old file held.
-                case GardeLor.Constants.EPayloadType.CFILTER:
+                case GardeLor.Constants.EPayloadType.FILTERCmd:
                     switch (newVersion)
                     {
                         // Versions 0 and 1 fail before newClass is touched. newClass can therefore
@@ -533,18 +532,18 @@ namespace FileUpConvert
                         // BrileNo.CFILTERCmd.
                         case 2:
                             ((BrileNo.CFILTERCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CFILTER;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.FILTERCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             // The stream is taken after PayloadData is set, as in every other arm.
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CFILTERCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CFILTER;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -552,30 +551,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CGP is converted for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CGP:
+                case GardeLor.Constants.EPayloadType.GPCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CGPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CGP;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.GPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CGPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CGP;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.GPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CGPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CGP;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.GPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -584,30 +583,30 @@ namespace FileUpConvert
                     break;
                 // CGPIOATU, CGPIO and CGPIOI are three separate payload types with separate
                 // command classes. This arm requires CGPIOATUCmd.
-                case GardeLor.Constants.EPayloadType.CGPIOATU:
+                case GardeLor.Constants.EPayloadType.GPIOATUCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CGPIOATUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CGPIOATU;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.GPIOATUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CGPIOATUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CGPIOATU;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.GPIOATUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CGPIOATUCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CGPIOATU;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.GPIOATUCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -615,30 +614,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CGPIO requires the target version's CGPIOCmd and supports versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CGPIO:
+                case GardeLor.Constants.EPayloadType.GPIOCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CGPIOCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CGPIO;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.GPIOCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CGPIOCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CGPIO;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.GPIOCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CGPIOCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CGPIO;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.GPIOCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -646,30 +645,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CGPIOI supports all four targets, with CGPIOICmd of the matching namespace.
-                case GardeLor.Constants.EPayloadType.CGPIOI:
+                case GardeLor.Constants.EPayloadType.GPIOICmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CGPIOICmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CGPIOI;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.GPIOICmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CGPIOICmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CGPIOI;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.GPIOICmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CGPIOICmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CGPIOI;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.GPIOICmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -678,30 +677,30 @@ namespace FileUpConvert
                     break;
                 // CHEARTBEAT is converted for versions 0 to 3, each through its own namespace's
                 // command class.
-                case GardeLor.Constants.EPayloadType.CHEARTBEAT:
+                case GardeLor.Constants.EPayloadType.HEARTBEATCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CHEARTBEATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CHEARTBEAT;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.HEARTBEATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CHEARTBEATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CHEARTBEAT;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.HEARTBEATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CHEARTBEATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CHEARTBEAT;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.HEARTBEATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -709,30 +708,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CINTERNALHANDLERPING is handled for all four targets.
-                case GardeLor.Constants.EPayloadType.CINTERNALHANDLERPING:
+                case GardeLor.Constants.EPayloadType.INTERNALHANDLERPINGCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CINTERNALHANDLERPINGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CINTERNALHANDLERPING;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.INTERNALHANDLERPINGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CINTERNALHANDLERPINGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CINTERNALHANDLERPING;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.INTERNALHANDLERPINGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CINTERNALHANDLERPINGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CINTERNALHANDLERPING;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.INTERNALHANDLERPINGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -740,30 +739,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CLEVELQUERY is converted for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CLEVELQUERY:
+                case GardeLor.Constants.EPayloadType.LEVELQUERYCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CLEVELQUERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CLEVELQUERY;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.LEVELQUERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CLEVELQUERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CLEVELQUERY;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.LEVELQUERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CLEVELQUERYCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CLEVELQUERY;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.LEVELQUERYCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -771,30 +770,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CLOADSTAT supports every target from 0 to 3.
-                case GardeLor.Constants.EPayloadType.CLOADSTAT:
+                case GardeLor.Constants.EPayloadType.LOADSTATCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CLOADSTATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CLOADSTAT;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.LOADSTATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CLOADSTATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CLOADSTAT;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.LOADSTATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CLOADSTATCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CLOADSTAT;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.LOADSTATCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -802,30 +801,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CMCCF is converted for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CMCCF:
+                case GardeLor.Constants.EPayloadType.MCCFCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CMCCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CMCCF;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.MCCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CMCCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CMCCF;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.MCCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CMCCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CMCCF;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.MCCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -833,30 +832,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CMFG is handled for all four targets.
-                case GardeLor.Constants.EPayloadType.CMFG:
+                case GardeLor.Constants.EPayloadType.MFGCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CMFGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CMFG;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.MFGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CMFGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CMFG;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.MFGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CMFGCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CMFG;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.MFGCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -864,30 +863,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CMTCF supports versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CMTCF:
+                case GardeLor.Constants.EPayloadType.MTCFCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CMTCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CMTCF;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.MTCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CMTCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CMTCF;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.MTCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CMTCFCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CMTCF;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.MTCFCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -895,30 +894,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CMTX is converted for every target from 0 to 3.
-                case GardeLor.Constants.EPayloadType.CMTX:
+                case GardeLor.Constants.EPayloadType.MTXCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CMTXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CMTX;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.MTXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CMTXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CMTX;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.MTXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CMTXCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CMTX;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.MTXCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -927,30 +926,30 @@ namespace FileUpConvert
                     break;
                 // CRAMP and CRAMPINFORMATION are separate payload types, and this arm requires
                 // CRAMPCmd.
-                case GardeLor.Constants.EPayloadType.CRAMP:
+                case GardeLor.Constants.EPayloadType.RAMPCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CRAMPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CRAMP;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.RAMPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CRAMPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CRAMP;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.RAMPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CRAMPCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CRAMP;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.RAMPCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -959,30 +958,30 @@ namespace FileUpConvert
                     break;
                 // CRAMPINFORMATION needs CRAMPINFORMATIONCmd of the target version and supports
                 // versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CRAMPINFORMATION:
+                case GardeLor.Constants.EPayloadType.RAMPINFORMATIONCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CRAMPINFORMATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CRAMPINFORMATION;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.RAMPINFORMATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CRAMPINFORMATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CRAMPINFORMATION;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.RAMPINFORMATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CRAMPINFORMATIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CRAMPINFORMATION;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.RAMPINFORMATIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -990,30 +989,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CRESET is converted for all four targets.
-                case GardeLor.Constants.EPayloadType.CRESET:
+                case GardeLor.Constants.EPayloadType.RESETCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CRESETCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CRESET;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.RESETCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CRESETCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CRESET;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.RESETCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CRESETCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CRESET;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.RESETCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1021,30 +1020,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CSHUTDOWN is handled for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CSHUTDOWN:
+                case GardeLor.Constants.EPayloadType.SHUTDOWNCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CSHUTDOWNCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CSHUTDOWN;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.SHUTDOWNCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CSHUTDOWNCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CSHUTDOWN;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.SHUTDOWNCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CSHUTDOWNCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CSHUTDOWN;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.SHUTDOWNCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1053,7 +1052,7 @@ namespace FileUpConvert
                     break;
                 // CTELNET is, with CFILTER, the only payload type here with no unversioned command
                 // class. Only targets 2 and 3 reach a GetEPACommandPayload call.
-                case GardeLor.Constants.EPayloadType.CTELNET:
+                case GardeLor.Constants.EPayloadType.TELNETCmd:
                     switch (newVersion)
                     {
                         // Versions 0 and 1 report failure for CTELNET. No cast of newClass
@@ -1065,17 +1064,17 @@ namespace FileUpConvert
                         // For CTELNET, version 2 is the lowest target that builds a packet.
                         case 2:
                             ((BrileNo.CTELNETCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CTELNET;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.TELNETCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CTELNETCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CTELNET;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.TELNETCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1083,30 +1082,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CUPLOAD supports every target from 0 to 3.
-                case GardeLor.Constants.EPayloadType.CUPLOAD:
+                case GardeLor.Constants.EPayloadType.UPLOADCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CUPLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CUPLOAD;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.UPLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CUPLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CUPLOAD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.UPLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CUPLOADCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CUPLOAD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.UPLOADCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1114,30 +1113,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CVBOXTABLE is converted for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CVBOXTABLE:
+                case GardeLor.Constants.EPayloadType.VBOXTABLECmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CVBOXTABLECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CVBOXTABLE;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.VBOXTABLECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CVBOXTABLECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CVBOXTABLE;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.VBOXTABLECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CVBOXTABLECmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CVBOXTABLE;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.VBOXTABLECmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1146,30 +1145,30 @@ namespace FileUpConvert
                     break;
                 // CVERSION is handled for all four targets. The packet's own version comes from
                 // the structure built for newVersion, not from this command.
-                case GardeLor.Constants.EPayloadType.CVERSION:
+                case GardeLor.Constants.EPayloadType.VERSIONCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CVERSIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CVERSION;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.VERSIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CVERSIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CVERSION;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.VERSIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CVERSIONCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CVERSION;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.VERSIONCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;
@@ -1177,30 +1176,30 @@ namespace FileUpConvert
                     }
                     break;
                 // CWAIT is converted for versions 0 to 3.
-                case GardeLor.Constants.EPayloadType.CWAIT:
+                case GardeLor.Constants.EPayloadType.WAITCmd:
                     switch (newVersion)
                     {
                         case 0:
                         case 1: // no break
                             ((DorbeMex.CWAITCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.CWAIT;
-                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)DorbeMex.Constants.EPayloadType.WAITCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)DorbeMex.Constants.EPacketType.TypeWrite;
                             ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
                             obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 2:
                             ((BrileNo.CWAITCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.CWAIT;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
-                            ((MeldaVik.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((MeldaVik.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)BrileNo.Constants.EPayloadType.WAITCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)BrileNo.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         case 3:
                             ((GardeLor.CWAITCmd)newClass).GetEPACommandPayload(ref payloaddata);
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.CWAIT;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
-                            ((QuaneTia.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
-                            obj = ((QuaneTia.CommPacketStructure)newCommPacketStructure).GetDataStream();
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).CommandType = (byte)GardeLor.Constants.EPayloadType.WAITCmd;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
+                            ((ObveBex.CommPacketStructure)newCommPacketStructure).PayloadData = payloaddata;
+                            obj = ((ObveBex.CommPacketStructure)newCommPacketStructure).GetDataStream();
                             break;
                         default:
                             success = false;

@@ -24,17 +24,17 @@ namespace FileUpConvert
                     }
                     break;
                 case 2:
-                    cps = new MeldaVik.CommPacketStructure();
+                    cps = new ObveBex.CommPacketStructure();
                     if (originalCommand != null)
                     {
-                        ((MeldaVik.CommPacketStructure)cps).SetDataFromStream((byte[])originalCommand);
+                        ((ObveBex.CommPacketStructure)cps).SetDataFromStream((byte[])originalCommand);
                     }
                     break;
                 case 3:
-                    cps = new QuaneTia.CommPacketStructure();
+                    cps = new ObveBex.CommPacketStructure();
                     if (originalCommand != null)
                     {
-                        ((QuaneTia.CommPacketStructure)cps).SetDataFromStream((byte[])originalCommand);
+                        ((ObveBex.CommPacketStructure)cps).SetDataFromStream((byte[])originalCommand);
                     }
                     break;
             }
@@ -67,18 +67,18 @@ namespace FileUpConvert
                             ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 2:
-                            ((MeldaVik.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
-                            ((MeldaVik.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
-                            ((MeldaVik.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
-                            ((MeldaVik.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
-                            ((MeldaVik.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 3:
-                            ((QuaneTia.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
-                            ((QuaneTia.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
-                            ((QuaneTia.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
-                            ((QuaneTia.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
-                            ((QuaneTia.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         default:
                             success = false;
@@ -90,26 +90,26 @@ namespace FileUpConvert
                     {
                         case 0:
                         case 1:
-                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((MeldaVik.CommPacketStructure)oldCps).CommandType;
-                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((MeldaVik.CommPacketStructure)oldCps).PacketType;
-                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((MeldaVik.CommPacketStructure)oldCps).PayloadData;
-                            ((ObveBex.CommPacketStructure)newCps).Response = ((MeldaVik.CommPacketStructure)oldCps).Response;
-                            ((ObveBex.CommPacketStructure)newCps).Status = ((MeldaVik.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 2:
-                            ((MeldaVik.CommPacketStructure)newCps).CommandType = ((MeldaVik.CommPacketStructure)oldCps).CommandType;
-                            ((MeldaVik.CommPacketStructure)newCps).PacketType = ((MeldaVik.CommPacketStructure)oldCps).PacketType;
-                            ((MeldaVik.CommPacketStructure)newCps).PayloadData = ((MeldaVik.CommPacketStructure)oldCps).PayloadData;
-                            ((MeldaVik.CommPacketStructure)newCps).Response = ((MeldaVik.CommPacketStructure)oldCps).Response;
-                            ((MeldaVik.CommPacketStructure)newCps).Status = ((MeldaVik.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 3:
-                            ((QuaneTia.CommPacketStructure)newCps).CommandType = ((MeldaVik.CommPacketStructure)oldCps).CommandType;
-                            ((QuaneTia.CommPacketStructure)newCps).PacketType = ((MeldaVik.CommPacketStructure)oldCps).PacketType;
-                            ((QuaneTia.CommPacketStructure)newCps).PayloadData = ((MeldaVik.CommPacketStructure)oldCps).PayloadData;
-                            ((QuaneTia.CommPacketStructure)newCps).Response = ((MeldaVik.CommPacketStructure)oldCps).Response;
-                            ((QuaneTia.CommPacketStructure)newCps).Revision = ((MeldaVik.CommPacketStructure)oldCps).Revision;
-                            ((QuaneTia.CommPacketStructure)newCps).Status = ((MeldaVik.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Revision = ((ObveBex.CommPacketStructure)oldCps).Revision;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         default:
                             success = false;
@@ -123,26 +123,26 @@ namespace FileUpConvert
                     {
                         case 0:
                         case 1:
-                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((QuaneTia.CommPacketStructure)oldCps).CommandType;
-                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((QuaneTia.CommPacketStructure)oldCps).PacketType;
-                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((QuaneTia.CommPacketStructure)oldCps).PayloadData;
-                            ((ObveBex.CommPacketStructure)newCps).Response = ((QuaneTia.CommPacketStructure)oldCps).Response;
-                            ((ObveBex.CommPacketStructure)newCps).Status = ((QuaneTia.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 2:
-                            ((MeldaVik.CommPacketStructure)newCps).CommandType = ((QuaneTia.CommPacketStructure)oldCps).CommandType;
-                            ((MeldaVik.CommPacketStructure)newCps).PacketType = ((QuaneTia.CommPacketStructure)oldCps).PacketType;
-                            ((MeldaVik.CommPacketStructure)newCps).PayloadData = ((QuaneTia.CommPacketStructure)oldCps).PayloadData;
-                            ((MeldaVik.CommPacketStructure)newCps).Response = ((QuaneTia.CommPacketStructure)oldCps).Response;
-                            ((MeldaVik.CommPacketStructure)newCps).Status = ((QuaneTia.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 3:
-                            ((QuaneTia.CommPacketStructure)newCps).CommandType = ((QuaneTia.CommPacketStructure)oldCps).CommandType;
-                            ((QuaneTia.CommPacketStructure)newCps).PacketType = ((QuaneTia.CommPacketStructure)oldCps).PacketType;
-                            ((QuaneTia.CommPacketStructure)newCps).PayloadData = ((QuaneTia.CommPacketStructure)oldCps).PayloadData;
-                            ((QuaneTia.CommPacketStructure)newCps).Response = ((QuaneTia.CommPacketStructure)oldCps).Response;
-                            ((QuaneTia.CommPacketStructure)newCps).Revision = ((QuaneTia.CommPacketStructure)oldCps).Revision;
-                            ((QuaneTia.CommPacketStructure)newCps).Status = ((QuaneTia.CommPacketStructure)oldCps).Status;
+                            ((ObveBex.CommPacketStructure)newCps).CommandType = ((ObveBex.CommPacketStructure)oldCps).CommandType;
+                            ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
+                            ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
+                            ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Revision = ((ObveBex.CommPacketStructure)oldCps).Revision;
+                            ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         default:
                             success = false;

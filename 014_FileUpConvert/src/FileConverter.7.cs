@@ -1,10 +1,11 @@
+using C1Packet = RmrProtocol.C1Packet;
 using DorbeMex;
 using BrileNo;
 using GardeLor;
 
 namespace FileUpConvert
 {
-    public class FileConverter
+    public partial class FileConverter
     {
         /// <summary>
         /// Looks up the stored command's concrete type across the three protocol namespaces. It
@@ -18,9 +19,9 @@ namespace FileUpConvert
         {
             // Each protocol generation has its own SPacket type, so one local per generation is
             // needed. Only the local for the matched branch is ever assigned.
-            DorbeMex.C1Packet.SPacket epackletv1;
-            BrileNo.C1Packet.SPacket epackletv2;
-            GardeLor.C1Packet.SPacket epackletv3;
+            C1Packet.SPacket epackletv1;
+            C1Packet.SPacket epackletv2;
+            C1Packet.SPacket epackletv3;
 
             #region CADVCMDTUCmd
             // For the commands from here through CEPRCmd, and for CFACTORYDEFAULTCmd through

@@ -1,3 +1,4 @@
+using C1Packet = RmrProtocol.C1Packet;
 using System;
 
 namespace FileUpConvert
@@ -21,7 +22,7 @@ namespace FileUpConvert
             // and reports failure.
             switch (payloadType)
             {
-                case GardeLor.Constants.EPayloadType.ADVC_COMMAND_SENT_FROM_THE_PC_TO_TU:
+                case GardeLor.Constants.EPayloadType.ADVCMDTUCmd:
                     // Versions 0 and 1 share the classes in DorbeMex. Version 2 uses
                     // BrileNo and version 3 uses GardeLor. Any other UInt16 value,
                     // for example 4 or 65535, reports failure.
@@ -52,7 +53,7 @@ namespace FileUpConvert
                 // Authentication follows the same version-to-namespace mapping as every other
                 // type. The object passed in must have been built from the namespace that matches
                 // version.
-                case GardeLor.Constants.EPayloadType.AUTHENTICATION:
+                case GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd:
                     switch (version)
                     {
                         case 0:
@@ -70,7 +71,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.BCEP_COMMAND:
+                case GardeLor.Constants.EPayloadType.BCEPCmd:
                     switch (version)
                     {
                         case 0:
@@ -89,7 +90,7 @@ namespace FileUpConvert
                     }
                     break;
                 // BOX uses the same three-way mapping as the other command types.
-                case GardeLor.Constants.EPayloadType.BOX:
+                case GardeLor.Constants.EPayloadType.BOXCmd:
                     switch (version)
                     {
                         case 0:
@@ -107,7 +108,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.BXCF:
+                case GardeLor.Constants.EPayloadType.BXCFCmd:
                     switch (version)
                     {
                         case 0:
@@ -125,7 +126,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.CLRMATRIX:
+                case GardeLor.Constants.EPayloadType.CLRMATRIXCmd:
                     switch (version)
                     {
                         case 0:
@@ -143,7 +144,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.DEFAULTCMD:
+                case GardeLor.Constants.EPayloadType.DEFAULTCMDCmd:
                     switch (version)
                     {
                         case 0:
@@ -162,7 +163,7 @@ namespace FileUpConvert
                     }
                     break;
                 // DELETEFILE maps to the CDELFILECmd classes.
-                case GardeLor.Constants.EPayloadType.DELETEFILE:
+                case GardeLor.Constants.EPayloadType.DELFILECmd:
                     switch (version)
                     {
                         case 0:
@@ -180,7 +181,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.DISCOVERY:
+                case GardeLor.Constants.EPayloadType.DISCOVERYCmd:
                     switch (version)
                     {
                         case 0:
@@ -198,7 +199,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.DNLOAD:
+                case GardeLor.Constants.EPayloadType.DNLOADCmd:
                     switch (version)
                     {
                         case 0:
@@ -216,7 +217,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.EPCF:
+                case GardeLor.Constants.EPayloadType.EPCFCmd:
                     switch (version)
                     {
                         case 0:
@@ -236,7 +237,7 @@ namespace FileUpConvert
                     break;
                 // EPMR maps to the CEPCmd classes, so the payload name and the class name differ
                 // here.
-                case GardeLor.Constants.EPayloadType.EPMR:
+                case GardeLor.Constants.EPayloadType.EPCmd:
                     switch (version)
                     {
                         case 0:
@@ -255,7 +256,7 @@ namespace FileUpConvert
                     }
                     break;
                 // EP_RESPONSE_COMMAND maps to the CEPRCmd classes.
-                case GardeLor.Constants.EPayloadType.EP_RESPONSE_COMMAND:
+                case GardeLor.Constants.EPayloadType.EPRCmd:
                     switch (version)
                     {
                         case 0:
@@ -273,7 +274,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.FACTORY_DEFAULT:
+                case GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd:
                     switch (version)
                     {
                         case 0:
@@ -294,7 +295,7 @@ namespace FileUpConvert
                 // For versions 0 and 1 no class is cast and no packet is produced. Packet stays
                 // null and success is left as the caller set it, so only the null result shows
                 // that nothing was converted.
-                case GardeLor.Constants.EPayloadType.FILTER:
+                case GardeLor.Constants.EPayloadType.FILTERCmd:
                     switch (version)
                     {
                         // Falls through to the shared break with packet still null.
@@ -313,7 +314,7 @@ namespace FileUpConvert
                     }
                     break;
                 // GET_PARAMETER maps to the CGPCmd classes.
-                case GardeLor.Constants.EPayloadType.GET_PARAMETER:
+                case GardeLor.Constants.EPayloadType.GPCmd:
                     switch (version)
                     {
                         case 0:
@@ -331,7 +332,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.GPIOATU:
+                case GardeLor.Constants.EPayloadType.GPIOATUCmd:
                     switch (version)
                     {
                         case 0:
@@ -351,7 +352,7 @@ namespace FileUpConvert
                     break;
                 // GPIOCTRL maps to CGPIOCmd, and GPIOINT maps to CGPIOICmd. Mixing these two up
                 // produces an InvalidCastException.
-                case GardeLor.Constants.EPayloadType.GPIOCTRL:
+                case GardeLor.Constants.EPayloadType.GPIOCmd:
                     switch (version)
                     {
                         case 0:
@@ -369,7 +370,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.GPIOINT:
+                case GardeLor.Constants.EPayloadType.GPIOICmd:
                     switch (version)
                     {
                         case 0:
@@ -387,7 +388,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.HEARTBEAT:
+                case GardeLor.Constants.EPayloadType.HEARTBEATCmd:
                     switch (version)
                     {
                         case 0:
@@ -405,7 +406,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.INTERNALHANDLERPING:
+                case GardeLor.Constants.EPayloadType.INTERNALHANDLERPINGCmd:
                     switch (version)
                     {
                         case 0:
@@ -423,7 +424,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.LEVELQUERY:
+                case GardeLor.Constants.EPayloadType.LEVELQUERYCmd:
                     switch (version)
                     {
                         case 0:
@@ -441,7 +442,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.LOADSTAT:
+                case GardeLor.Constants.EPayloadType.LOADSTATCmd:
                     switch (version)
                     {
                         case 0:
@@ -459,7 +460,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.MCCF:
+                case GardeLor.Constants.EPayloadType.MCCFCmd:
                     switch (version)
                     {
                         case 0:
@@ -477,7 +478,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.MFG:
+                case GardeLor.Constants.EPayloadType.MFGCmd:
                     switch (version)
                     {
                         case 0:
@@ -495,7 +496,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.MTX:
+                case GardeLor.Constants.EPayloadType.MTXCmd:
                     switch (version)
                     {
                         case 0:
@@ -513,7 +514,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.RAMP:
+                case GardeLor.Constants.EPayloadType.RAMPCmd:
                     switch (version)
                     {
                         case 0:
@@ -531,7 +532,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.RAMPINFORMATION:
+                case GardeLor.Constants.EPayloadType.RAMPINFORMATIONCmd:
                     switch (version)
                     {
                         case 0:
@@ -550,7 +551,7 @@ namespace FileUpConvert
                     }
                     break;
                 // SOFTRESET maps to the CRESETCmd classes.
-                case GardeLor.Constants.EPayloadType.SOFTRESET:
+                case GardeLor.Constants.EPayloadType.RESETCmd:
                     switch (version)
                     {
                         case 0:
@@ -568,7 +569,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.SHUTDOWN:
+                case GardeLor.Constants.EPayloadType.SHUTDOWNCmd:
                     switch (version)
                     {
                         case 0:
@@ -587,7 +588,7 @@ namespace FileUpConvert
                     }
                     break;
                 // Like FILTER, TELNET returns null for versions 0 and 1 without changing success.
-                case GardeLor.Constants.EPayloadType.TELNET:
+                case GardeLor.Constants.EPayloadType.TELNETCmd:
                     switch (version)
                     {
                         // Falls through to the shared break with packet still null.
@@ -605,7 +606,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.UPLOAD:
+                case GardeLor.Constants.EPayloadType.UPLOADCmd:
                     switch (version)
                     {
                         case 0:
@@ -623,7 +624,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.VBOXTABLE:
+                case GardeLor.Constants.EPayloadType.VBOXTABLECmd:
                     switch (version)
                     {
                         case 0:
@@ -641,7 +642,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.VERSION:
+                case GardeLor.Constants.EPayloadType.VERSIONCmd:
                     switch (version)
                     {
                         case 0:
@@ -659,7 +660,7 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                case GardeLor.Constants.EPayloadType.WAIT:
+                case GardeLor.Constants.EPayloadType.WAITCmd:
                     switch (version)
                     {
                         case 0:
@@ -704,157 +705,157 @@ namespace FileUpConvert
             // of reporting failure.
             switch (payloadType)
             {
-                case GardeLor.Constants.EPayloadType.ADVC_COMMAND_SENT_FROM_THE_PC_TO_TU:
+                case GardeLor.Constants.EPayloadType.ADVCMDTUCmd:
                     // A new instance is created for each call, so no state carries over between
                     // conversions.
                     newClass = new DorbeMex.CADVCMDTUCmd();
                     // Here success is overwritten with the result of SetPacketData. A failure
                     // recorded before this call is lost if SetPacketData returns true.
-                    success = ((DorbeMex.CADVCMDTUCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CADVCMDTUCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.AUTHENTICATION:
+                case GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd:
                     newClass = new DorbeMex.CAUTHENTICATIONCmd();
-                    success = ((DorbeMex.CAUTHENTICATIONCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CAUTHENTICATIONCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.BCEP_COMMAND:
+                case GardeLor.Constants.EPayloadType.BCEPCmd:
                     newClass = new DorbeMex.CBCEPCmd();
-                    success = ((DorbeMex.CBCEPCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CBCEPCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.BOX:
+                case GardeLor.Constants.EPayloadType.BOXCmd:
                     // BOX builds its command the same way as the other types.
                     newClass = new DorbeMex.CBOXCmd();
-                    ((DorbeMex.CBOXCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    ((DorbeMex.CBOXCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.BXCF:
+                case GardeLor.Constants.EPayloadType.BXCFCmd:
                     newClass = new DorbeMex.CBXCFCmd();
-                    success = ((DorbeMex.CBXCFCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CBXCFCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.CLRMATRIX:
+                case GardeLor.Constants.EPayloadType.CLRMATRIXCmd:
                     newClass = new DorbeMex.CCLRMATRIXCmd();
-                    success = ((DorbeMex.CCLRMATRIXCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CCLRMATRIXCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.DEFAULTCMD:
+                case GardeLor.Constants.EPayloadType.DEFAULTCMDCmd:
                     newClass = new DorbeMex.CDEFAULTCMDCmd();
-                    success = ((DorbeMex.CDEFAULTCMDCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CDEFAULTCMDCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.DELETEFILE:
+                case GardeLor.Constants.EPayloadType.DELFILECmd:
                     newClass = new DorbeMex.CDELFILECmd();
-                    success = ((DorbeMex.CDELFILECmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CDELFILECmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.DISCOVERY:
+                case GardeLor.Constants.EPayloadType.DISCOVERYCmd:
                     newClass = new DorbeMex.CDISCOVERYCmd();
-                    success = ((DorbeMex.CDISCOVERYCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CDISCOVERYCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.DNLOAD:
+                case GardeLor.Constants.EPayloadType.DNLOADCmd:
                     newClass = new DorbeMex.CDNLOADCmd();
-                    success = ((DorbeMex.CDNLOADCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CDNLOADCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.EPCF:
+                case GardeLor.Constants.EPayloadType.EPCFCmd:
                     newClass = new DorbeMex.CEPCFCmd();
-                    success = ((DorbeMex.CEPCFCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CEPCFCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // EPMR is loaded into CEPCmd, matching the mapping used for packet creation.
-                case GardeLor.Constants.EPayloadType.EPMR:
+                case GardeLor.Constants.EPayloadType.EPCmd:
                     newClass = new DorbeMex.CEPCmd();
-                    success = ((DorbeMex.CEPCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CEPCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.EP_RESPONSE_COMMAND:
+                case GardeLor.Constants.EPayloadType.EPRCmd:
                     newClass = new DorbeMex.CEPRCmd();
-                    success = ((DorbeMex.CEPRCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CEPRCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.FACTORY_DEFAULT:
+                case GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd:
                     newClass = new DorbeMex.CFACTORYDEFAULTCmd();
-                    success = ((DorbeMex.CFACTORYDEFAULTCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CFACTORYDEFAULTCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.GET_PARAMETER:
+                case GardeLor.Constants.EPayloadType.GPCmd:
                     newClass = new DorbeMex.CGPCmd();
-                    success = ((DorbeMex.CGPCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CGPCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.GPIOATU:
+                case GardeLor.Constants.EPayloadType.GPIOATUCmd:
                     newClass = new DorbeMex.CGPIOATUCmd();
-                    success = ((DorbeMex.CGPIOATUCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CGPIOATUCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.GPIOCTRL:
+                case GardeLor.Constants.EPayloadType.GPIOCmd:
                     newClass = new DorbeMex.CGPIOCmd();
-                    success = ((DorbeMex.CGPIOCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CGPIOCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.GPIOINT:
+                case GardeLor.Constants.EPayloadType.GPIOICmd:
                     newClass = new DorbeMex.CGPIOICmd();
-                    success = ((DorbeMex.CGPIOICmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CGPIOICmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.HEARTBEAT:
+                case GardeLor.Constants.EPayloadType.HEARTBEATCmd:
                     newClass = new DorbeMex.CHEARTBEATCmd();
-                    success = ((DorbeMex.CHEARTBEATCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CHEARTBEATCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.INTERNALHANDLERPING:
+                case GardeLor.Constants.EPayloadType.INTERNALHANDLERPINGCmd:
                     newClass = new DorbeMex.CINTERNALHANDLERPINGCmd();
-                    success = ((DorbeMex.CINTERNALHANDLERPINGCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CINTERNALHANDLERPINGCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.LEVELQUERY:
+                case GardeLor.Constants.EPayloadType.LEVELQUERYCmd:
                     newClass = new DorbeMex.CLEVELQUERYCmd();
-                    success = ((DorbeMex.CLEVELQUERYCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CLEVELQUERYCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.LOADSTAT:
+                case GardeLor.Constants.EPayloadType.LOADSTATCmd:
                     newClass = new DorbeMex.CLOADSTATCmd();
-                    success = ((DorbeMex.CLOADSTATCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CLOADSTATCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.MCCF:
+                case GardeLor.Constants.EPayloadType.MCCFCmd:
                     newClass = new DorbeMex.CMCCFCmd();
-                    success = ((DorbeMex.CMCCFCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CMCCFCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.MFG:
+                case GardeLor.Constants.EPayloadType.MFGCmd:
                     newClass = new DorbeMex.CMFGCmd();
-                    success = ((DorbeMex.CMFGCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CMFGCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // MTCF has a V1 class here, but the packet-creation method has no MTCF case. An
                 // MTCF object therefore can be read from a V1 packet but cannot be turned back
                 // into a packet there.
-                case GardeLor.Constants.EPayloadType.MTCF:
+                case GardeLor.Constants.EPayloadType.MTCFCmd:
                     newClass = new DorbeMex.CMTCFCmd();
-                    success = ((DorbeMex.CMTCFCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CMTCFCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.MTX:
+                case GardeLor.Constants.EPayloadType.MTXCmd:
                     newClass = new DorbeMex.CMTXCmd();
-                    success = ((DorbeMex.CMTXCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CMTXCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.RAMP:
+                case GardeLor.Constants.EPayloadType.RAMPCmd:
                     newClass = new DorbeMex.CRAMPCmd();
-                    success = ((DorbeMex.CRAMPCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CRAMPCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.RAMPINFORMATION:
+                case GardeLor.Constants.EPayloadType.RAMPINFORMATIONCmd:
                     newClass = new DorbeMex.CRAMPINFORMATIONCmd();
-                    success = ((DorbeMex.CRAMPINFORMATIONCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CRAMPINFORMATIONCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // SOFTRESET is loaded into CRESETCmd, matching the mapping used for packet
                 // creation.
-                case GardeLor.Constants.EPayloadType.SOFTRESET:
+                case GardeLor.Constants.EPayloadType.RESETCmd:
                     newClass = new DorbeMex.CRESETCmd();
-                    success = ((DorbeMex.CRESETCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CRESETCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.SHUTDOWN:
+                case GardeLor.Constants.EPayloadType.SHUTDOWNCmd:
                     newClass = new DorbeMex.CSHUTDOWNCmd();
-                    success = ((DorbeMex.CSHUTDOWNCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CSHUTDOWNCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.UPLOAD:
+                case GardeLor.Constants.EPayloadType.UPLOADCmd:
                     newClass = new DorbeMex.CUPLOADCmd();
-                    success = ((DorbeMex.CUPLOADCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CUPLOADCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.VBOXTABLE:
+                case GardeLor.Constants.EPayloadType.VBOXTABLECmd:
                     newClass = new DorbeMex.CVBOXTABLECmd();
-                    success = ((DorbeMex.CVBOXTABLECmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CVBOXTABLECmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.VERSION:
+                case GardeLor.Constants.EPayloadType.VERSIONCmd:
                     newClass = new DorbeMex.CVERSIONCmd();
-                    success = ((DorbeMex.CVERSIONCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CVERSIONCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
-                case GardeLor.Constants.EPayloadType.WAIT:
+                case GardeLor.Constants.EPayloadType.WAITCmd:
                     newClass = new DorbeMex.CWAITCmd();
-                    success = ((DorbeMex.CWAITCmd)newClass).SetPacketData((DorbeMex.C1Packet.SPacket)packet);
+                    success = ((DorbeMex.CWAITCmd)newClass).SetPacketData((C1Packet.SPacket)packet);
                     break;
                 // FILTER and TELNET have no V1 class. They return null and leave success as the
                 // caller set it, unlike unknown types, which set it to false.
-                case GardeLor.Constants.EPayloadType.FILTER:
-                case GardeLor.Constants.EPayloadType.TELNET:
+                case GardeLor.Constants.EPayloadType.FILTERCmd:
+                case GardeLor.Constants.EPayloadType.TELNETCmd:
                     break;
                 // Payload types without a case set success to false and return null.
                 default:

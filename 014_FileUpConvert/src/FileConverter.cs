@@ -1,4 +1,3 @@
-using MeldaVik;
 using ObveBex;
 using QuaneTia;
 
@@ -6,9 +5,6 @@ using GardeLor;
 
 using IxteLix;
 
-using RoomR_V3;
-using RoomR_V2;
-using RoomR;
 
 namespace FileUpConvert {
 	public partial class FileConverter {
@@ -26,7 +22,7 @@ namespace FileUpConvert {
 			object newPacketClass = null;
 			EObjectType objectType = EObjectType.None;
 			IxteLix.Constants.EPayloadType payloadType = IxteLix.Constants.EPayloadType.Error;
-			IxteLix.Constants.EDataType dataType = IxteLix.Constants.EDataType.Error;
+			IxteLix.Constants.EPayloadType dataType = IxteLix.Constants.EPayloadType.Error;
 
 			int versionNumber = -1;
 			AnalyzeIncomingRoomRObject(originalCommand, out newCommand, out objectType, out versionNumber, out payloadType, out dataType);
@@ -64,29 +60,29 @@ namespace FileUpConvert {
 							// Each step runs only while every earlier step has succeeded, and its
 							// result feeds the next. The first failure leaves newCommand at
 							// whatever was last assigned to it.
-							oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, originalCommand as byte[], out success);
+							oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, originalCommand as byte[], ref success);
 							if (success) {
-								oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, out success);
+								oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, ref success);
 							}
 							if (success) {
-								newPacketClass = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, out success);
+								newPacketClass = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success);
 							}
 							if (success) {
 								// Byte array input is returned as a byte array, so the caller gets
 								// back the same kind of object it passed in.
-								newCommand = GetRoomRByteArrayFromNewClass(newPacketClass, payloadType, out success);
+								newCommand = GetRoomRByteArrayFromNewClass(newPacketClass, payloadType, ref success);
 							}
 						}
-						else if (dataType != IxteLix.Constants.EDataType.Error) {
-							oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, originalCommand as byte[], out success);
+						else if (dataType != IxteLix.Constants.EPayloadType.Error) {
+							oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, originalCommand as byte[], ref success);
 							if (success) {
-								oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, out success);
+								oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, ref success);
 							}
 							if (success) {
-								newPacketClass = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, out success);
+								newPacketClass = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 							}
 							if (success) {
-								newCommand = GetRoomRByteArrayFromNewClass(newPacketClass, dataType, out success);
+								newCommand = GetRoomRPayloadByteArrayFromNewClass(newPacketClass, dataType, ref success);
 							}
 						}
 						else {
@@ -99,22 +95,22 @@ namespace FileUpConvert {
 					// to get the major data type, then do a conversion
 					// on the major type to convert it.
 					case EObjectType.PacketStructure:
-						oldPacketClass = GetRoomRClassFromPacket(versionNumber, originalCommand, payloadType, out success);
+						oldPacketClass = GetRoomRClassFromPacket(versionNumber, originalCommand, payloadType, ref success);
 						if (success) {
-							newPacketClass = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, out success);
+							newPacketClass = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success);
 						}
 						if (success) {
-							newCommand = GetRoomRPacketStructureFromNewClass(newPacketClass, payloadType, out success);
+							newCommand = GetRoomRPacketStructureFromNewClass(newPacketClass, payloadType, ref success);
 						}
 						break;
 
 					case EObjectType.PayloadStructure:
-						oldPacketClass = GetRoomRClassFromPayload(versionNumber, originalCommand, dataType, out success);
+						oldPacketClass = GetRoomRClassFromPayload(versionNumber, originalCommand, dataType, ref success);
 						if (success) {
-							newPacketClass = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, out success);
+							newPacketClass = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 						}
 						if (success) {
-							newCommand = GetRoomRPayloadStructureFromNewClass(newPacketClass, dataType, out success);
+							newCommand = GetRoomRPayloadStructureFromNewClass(newPacketClass, dataType, ref success);
 						}
 						break;
 					
@@ -126,10 +122,10 @@ namespace FileUpConvert {
 						if (payloadType != IxteLix.Constants.EPayloadType.Error) {
 							// A class is already decoded, so it goes straight to the copy step and
 							// the result stays a class.
-							newCommand = CopyRoomROldPacketClassToNewClass(versionNumber, originalCommand, payloadType, out success);
+							newCommand = CopyRoomROldPacketClassToNewClass(versionNumber, originalCommand, payloadType, ref success);
 						}
-						else if (dataType != IxteLix.Constants.EDataType.Error) {
-							newCommand = CopyRoomROldPayloadClassToNewClass(versionNumber, originalCommand, dataType, out success);
+						else if (dataType != IxteLix.Constants.EPayloadType.Error) {
+							newCommand = CopyRoomROldPayloadClassToNewClass(versionNumber, originalCommand, dataType, ref success);
 						}
 						else {
 							success = false;
@@ -190,15 +186,15 @@ namespace FileUpConvert {
 					// into a byte array.
 					case EObjectType.ByteArray:
 
-						oldPacketClass = GetEPAClassFromCPSByteArray(versionNumber, originalCommand, out success);
+						oldPacketClass = GetEPAClassFromCPSByteArray(versionNumber, originalCommand, ref success);
 						if (success) {
-							newPacketClass = CopyEPAOldClassToNewClass(versionNumber, oldPacketClass, payloadType, out success, targetVersion);
+							newPacketClass = CopyEPAOldClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success, targetVersion);
 						}
 						if (success) {
 							// The original bytes and their version are passed on along with the
 							// new class, so the rebuilt byte array can draw on the source command
 							// as well.
-							newCommand = GetEPAByteArrayFromNewClass(newPacketClass, payloadType, out success, targetVersion, originalCommand, versionNumber);
+							newCommand = GetEPAByteArrayFromNewClass(newPacketClass, payloadType, ref success, targetVersion, originalCommand, versionNumber);
 						}
 						
 						break;
@@ -208,12 +204,12 @@ namespace FileUpConvert {
 					// to get the major data type, then do a conversion
 					// on the major type to convert it.
 					case EObjectType.PacketStructure:
-						oldPacketClass = GetEPAClassFromPacket(versionNumber, originalCommand, payloadType, out success);
+						oldPacketClass = GetEPAClassFromPacket(versionNumber, originalCommand, payloadType, ref success);
 						if (success) {
-							newPacketClass = CopyEPAOldClassToNewClass(versionNumber, oldPacketClass, payloadType, out success, targetVersion);
+							newPacketClass = CopyEPAOldClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success, targetVersion);
 						}
 						if (success) {
-							newCommand = GetEPAPacketStructureFromNewClass(newPacketClass, payloadType, out success, targetVersion);
+							newCommand = GetEPAPacketStructureFromNewClass(newPacketClass, payloadType, ref success, targetVersion);
 						}
 						break;
 					
@@ -221,7 +217,7 @@ namespace FileUpConvert {
 					// old class structure into the new class version.
 					case EObjectType.Class:
 
-						newCommand = CopyEPAOldClassToNewClass(versionNumber, originalCommand, payloadType, out success, targetVersion);
+						newCommand = CopyEPAOldClassToNewClass(versionNumber, originalCommand, payloadType, ref success, targetVersion);
 						break;
 
 					case EObjectType.None:
@@ -256,7 +252,7 @@ namespace FileUpConvert {
 			// an unknown version.
 			int versionNumber = 0;
 			IxteLix.Constants.EPayloadType payloadType = IxteLix.Constants.EPayloadType.Error;
-			IxteLix.Constants.EDataType dataType = IxteLix.Constants.EDataType.Error;
+			IxteLix.Constants.EPayloadType dataType = IxteLix.Constants.EPayloadType.Error;
 
 			// first, find out what kind of object and which
 			// version the incoming kernel is.
@@ -276,21 +272,21 @@ namespace FileUpConvert {
 					if (success) {
 
 						if (payloadType != IxteLix.Constants.EPayloadType.Error) {
-							oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, originalKernel as byte[], out success);
+							oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, originalKernel as byte[], ref success);
 							if (success) {
-								oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, out success);
+								oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, ref success);
 							}
 							if (success) {
-								newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, out success);
+								newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success);
 							}
 						}
-						else if (dataType != IxteLix.Constants.EDataType.Error) {
-							oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, originalKernel as byte[], out success);
+						else if (dataType != IxteLix.Constants.EPayloadType.Error) {
+							oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, originalKernel as byte[], ref success);
 							if (success) {
-								oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, out success);
+								oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, ref success);
 							}
 							if (success) {
-								newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, out success);
+								newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 							}
 						}
 					}
@@ -301,10 +297,10 @@ namespace FileUpConvert {
 				case EObjectType.Class:
 
 					if (payloadType != IxteLix.Constants.EPayloadType.Error) {
-						newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, originalKernel, payloadType, out success);
+						newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, originalKernel, payloadType, ref success);
 					}
-					else if (dataType != IxteLix.Constants.EDataType.Error) {
-						newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, originalKernel, dataType, out success);
+					else if (dataType != IxteLix.Constants.EPayloadType.Error) {
+						newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, originalKernel, dataType, ref success);
 					}
 					break;
 
@@ -320,21 +316,21 @@ namespace FileUpConvert {
 					// The packet type is tested first here as well, so packet handling wins when
 					// both types are reported.
 					if (payloadType != IxteLix.Constants.EPayloadType.Error) {
-						oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, fileBytes, out success);
+						oldPayloadOrPacket = GetRoomRPacketFromByteArray(versionNumber, fileBytes, ref success);
 						if (success) {
-							oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, out success);
+							oldPacketClass = GetRoomRClassFromPacket(versionNumber, oldPayloadOrPacket, payloadType, ref success);
 						}
 						if (success) {
-							newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, out success);
+							newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success);
 						}
 					}
-					else if (dataType != IxteLix.Constants.EDataType.Error) {
-						oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, fileBytes, out success);
+					else if (dataType != IxteLix.Constants.EPayloadType.Error) {
+						oldPayloadOrPacket = GetRoomRPayloadFromByteArray(versionNumber, fileBytes, ref success);
 						if (success) {
-							oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, out success);
+							oldPacketClass = GetRoomRClassFromPayload(versionNumber, oldPayloadOrPacket, dataType, ref success);
 						}
 						if (success) {
-							newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, out success);
+							newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 						}
 					}
 					break;
@@ -346,20 +342,20 @@ namespace FileUpConvert {
 				case EObjectType.PacketStructure:
 
 					if (success) {
-						oldPacketClass = GetRoomRClassFromPacket(versionNumber, originalKernel, payloadType, out success);
+						oldPacketClass = GetRoomRClassFromPacket(versionNumber, originalKernel, payloadType, ref success);
 					}
 					if (success) {
-						newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, out success);
+						newKernel = CopyRoomROldPacketClassToNewClass(versionNumber, oldPacketClass, payloadType, ref success);
 					}
 					break;
 
 				case EObjectType.PayloadStructure:
 
 					if (success) {
-						oldPacketClass = GetRoomRClassFromPayload(versionNumber, originalKernel, dataType, out success);
+						oldPacketClass = GetRoomRClassFromPayload(versionNumber, originalKernel, dataType, ref success);
 					}
 					if (success) {
-						newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, out success);
+						newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 					}
 					break;
 
@@ -384,7 +380,7 @@ namespace FileUpConvert {
 			EObjectType objectType = EObjectType.None;
 			int versionNumber = 0;
 			IxteLix.Constants.EPayloadType payloadType = IxteLix.Constants.EPayloadType.Error;
-			IxteLix.Constants.EDataType dataType = IxteLix.Constants.EDataType.Error;
+			IxteLix.Constants.EPayloadType dataType = IxteLix.Constants.EPayloadType.Error;
 
 			// first, get the version number of the incoming kernel.
 			AnalyzeIncomingRoomRObject(originalKernel, out newIncomingObject, out objectType, out versionNumber, out payloadType, out dataType);

@@ -1130,14 +1130,14 @@ namespace FileUpConvert
         /// <summary>
         /// Copies one node of a location path: an object ID and its type.
         /// </summary>
-        public RmrProtocol_V2.CIDNode CopyIDNodeV1ToIDNodeV2(RmrProtocol.CIDNode oldClass, ref bool success)
+        public RmrProtocol.CIDNode CopyIDNodeV1ToIDNodeV2(RmrProtocol.CIDNode oldClass, ref bool success)
         {
-            RmrProtocol_V2.CIDNode newClass = null;
+            RmrProtocol.CIDNode newClass = null;
             success = true;
 
             try
             {
-                newClass = new RmrProtocol_V2.CIDNode();
+                newClass = new RmrProtocol.CIDNode();
 
                 newClass.ObjectID = oldClass.ObjectID;
                 newClass.Type = oldClass.Type;
@@ -1153,7 +1153,7 @@ namespace FileUpConvert
         /// <summary>
         /// Reverse of CopyIDNodeV1ToIDNodeV2.
         /// </summary>
-        RmrProtocol.CIDNode CopyIDNodeV2ToIDNodeV1(RmrProtocol_V2.CIDNode oldClass, ref bool success)
+        RmrProtocol.CIDNode CopyIDNodeV2ToIDNodeV1(RmrProtocol.CIDNode oldClass, ref bool success)
         {
             RmrProtocol.CIDNode newClass = null;
             success = true;
@@ -1177,19 +1177,19 @@ namespace FileUpConvert
         /// Copies a location path, which holds a count, a size, a version and an array of ID nodes.
         /// The new array always matches the old array's length, not Count.
         /// </summary>
-        public RmrProtocol_V2.CLocationID CopyLocationIDV1ToLocationIDV2(RmrProtocol.CLocationID oldClass, ref bool success)
+        public RmrProtocol.CLocationID CopyLocationIDV1ToLocationIDV2(RmrProtocol.CLocationID oldClass, ref bool success)
         {
-            RmrProtocol_V2.CLocationID newClass = null;
+            RmrProtocol.CLocationID newClass = null;
             success = true;
 
             try
             {
-                newClass = new RmrProtocol_V2.CLocationID();
+                newClass = new RmrProtocol.CLocationID();
 
                 newClass.Count = oldClass.Count;
                 // A null IDNode array throws here and is reported as failure. An empty array
                 // yields an empty path with success still true.
-                newClass.IDNode = new RmrProtocol_V2.CIDNode[oldClass.IDNode.Length];
+                newClass.IDNode = new RmrProtocol.CIDNode[oldClass.IDNode.Length];
                 newClass.TotalSize = oldClass.TotalSize;
                 newClass.VersionNumber = oldClass.VersionNumber;
                 // Stops at the first node that fails. Later slots stay null.
@@ -1210,7 +1210,7 @@ namespace FileUpConvert
         /// Copies a location path back to the older protocol. The array is sized from the V2
         /// object's array length.
         /// </summary>
-        public RmrProtocol.CLocationID CopyLocationIDV2ToLocationIDV1(RmrProtocol_V2.CLocationID oldClass, ref bool success)
+        public RmrProtocol.CLocationID CopyLocationIDV2ToLocationIDV1(RmrProtocol.CLocationID oldClass, ref bool success)
         {
             RmrProtocol.CLocationID newClass = null;
             success = true;

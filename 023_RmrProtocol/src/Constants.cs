@@ -57,7 +57,8 @@ namespace RmrProtocol.Constants
 		// Payloads inside packets and objects
 		VariableLengthByteArray = 9,
 		LocationID = 81,
-		IDNode = 83,
+		// No file gives it: 83 is DanteInput's (CDanteInput checks 83), so the node payload takes a free number.
+		IDNode = 90,
 
 		Channel = EObjects.Channel + 10,
 		Input = EObjects.Input + 10,
@@ -266,6 +267,11 @@ namespace RmrProtocol.Constants
 		GreenRiver64 = 5,
 		GreenRiver256 = 6,
 		GreenRiver512 = 7,
+		// The interface devices whose card channel counts the file converter (FileUpConvert) sets
+		// (CobraNet 64, Dante 256). No file gives their numbers: numbered on after the last device
+		// of any version (version 3's TimpanogosLite, 9).
+		CobranetInterface = 10,
+		DanteInterface = 11,
 	}
 
 	/// <summary>

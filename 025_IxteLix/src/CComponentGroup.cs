@@ -33,6 +33,19 @@ namespace IxteLix
         }
 
         /// <summary>
+        /// Upgrades a version-2 object; the values go through this version's setters.
+        /// </summary>
+        public CComponentGroup(RmrProtocol_V2.CComponentGroup obj) : this()
+        {
+            ID = obj.ID;
+            LocationID = new CLocationID(obj.LocationID);
+            Name = obj.Name;
+            LogicalComponentGrpType = obj.LogicalComponentGrpType;
+            MemberIDs = new CIDList[obj.MemberIDs.Length];
+            for (int i = 0; i < MemberIDs.Length; i++) MemberIDs[i] = new CIDList(obj.MemberIDs[i]);
+        }
+
+        /// <summary>
         /// Upgrades a version-1 object; the values go through this version's setters.
         /// </summary>
         public CComponentGroup(RmrProtocol.CComponentGroup obj) : this()

@@ -34,6 +34,18 @@ namespace IxteLix
         }
 
         /// <summary>
+        /// Upgrades a version-2 object; the values go through this version's setters.
+        /// </summary>
+        public CController(RmrProtocol_V2.CController obj) : this()
+        {
+            LocationID = new CLocationID(obj.LocationID);
+            DeviceID = obj.DeviceID;
+            DevicePortIndex = obj.DevicePortIndex;
+            X = Convert.ToSingle(obj.X);
+            Y = Convert.ToSingle(obj.Y);
+        }
+
+        /// <summary>
         /// Upgrades a version-1 object; the values go through this version's setters.
         /// </summary>
         public CController(RmrProtocol.CController obj) : this()

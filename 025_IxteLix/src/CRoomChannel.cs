@@ -33,6 +33,18 @@ namespace IxteLix
         }
 
         /// <summary>
+        /// Upgrades a version-2 object; the values go through this version's setters.
+        /// </summary>
+        public CRoomChannel(RmrProtocol_V2.CRoomChannel obj) : this()
+        {
+            ID = obj.ID;
+            LocationID = new CLocationID(obj.LocationID);
+            IsChannelOwner = obj.IsChannelOwner;
+            KernelChannelID = obj.KernelChannelID;
+            RoomChannelType = obj.RoomChannelType;
+        }
+
+        /// <summary>
         /// Upgrades a version-1 object; the values go through this version's setters.
         /// </summary>
         public CRoomChannel(RmrProtocol.CRoomChannel obj) : this()

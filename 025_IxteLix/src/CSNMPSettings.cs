@@ -38,6 +38,23 @@ namespace IxteLix
         }
 
         /// <summary>
+        /// Upgrades a version-2 object; the values go through this version's setters.
+        /// </summary>
+        public CSNMPSettings(RmrProtocol_V2.CSNMPSettings obj) : this()
+        {
+            ID = obj.ID;
+            LocationID = new CLocationID(obj.LocationID);
+            Context = obj.Context;
+            PrivateCommunity = obj.PrivateCommunity;
+            PublicCommunity = obj.PublicCommunity;
+            UserName = obj.UserName;
+            AuthenticationEnable = obj.AuthenticationEnable;
+            PrivacyEnable = obj.PrivacyEnable;
+            ManagerPort = obj.ManagerPort;
+            ManagerIP = obj.ManagerIP;
+        }
+
+        /// <summary>
         /// Upgrades a version-1 object; the values go through this version's setters.
         /// </summary>
         public CSNMPSettings(RmrProtocol.CSNMPSettings obj) : this()

@@ -118,6 +118,21 @@ namespace IxteLix.Constants
             SystemCommand = 125,
             SNMP = 126,
             Preset = 127,
+            // Objects the file converter (FileUpConvert) carries over from versions 1 and 2: version 1's numbers.
+            VoipTransmit = 8,
+            VoipProxy = 18,
+            PowerAmp = 27,
+            PowerAmpCommon = 39,
+            GPIOProps = 43,
+            ClassDOutput = 48,
+            Ducker = 49,
+            PhoneBookEntry = 54,
+            PhoneBook = 55,
+            Connection = 58,
+            VoipCommon = 130,
+            VoipDialPlan = 131,
+            VoipReceive = 132,
+            VoipTLS = 133,
         }
 
         /// <summary>
@@ -183,7 +198,8 @@ namespace IxteLix.Constants
             // Payloads inside packets and objects
             VariableLengthByteArray = 9,
             LocationID = 81,
-            IDNode = 83,
+            // No file gives it: 83 is DanteInput's (CDanteInput checks 83), so the node payload takes a free number.
+            IDNode = 90,
 
             Channel = EObjects.Channel + 10,
             Input = EObjects.Input + 10,
@@ -274,5 +290,19 @@ namespace IxteLix.Constants
             SystemCommand = EObjects.SystemCommand + 10,
             SNMP = EObjects.SNMP + 10,
             Preset = EObjects.Preset + 10,
+            VoipTransmit = EObjects.VoipTransmit + 10,
+            VoipProxy = EObjects.VoipProxy + 10,
+            PowerAmp = EObjects.PowerAmp + 10,
+            PowerAmpCommon = EObjects.PowerAmpCommon + 10,
+            GPIOProps = EObjects.GPIOProps + 10,
+            ClassDOutput = EObjects.ClassDOutput + 10,
+            Ducker = EObjects.Ducker + 10,
+            PhoneBookEntry = EObjects.PhoneBookEntry + 10,
+            PhoneBook = EObjects.PhoneBook + 10,
+            Connection = EObjects.Connection + 10,
+            VoipCommon = EObjects.VoipCommon + 10,
+            VoipDialPlan = EObjects.VoipDialPlan + 10,
+            VoipReceive = EObjects.VoipReceive + 10,
+            VoipTLS = EObjects.VoipTLS + 10,
         }
     }

@@ -1,8 +1,9 @@
 using System;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using System.Collections.Generic;
 using RmrProtocol_V2;
 using BrileNo;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace MeldaVik
 {

@@ -82,7 +82,7 @@ namespace MeldaVik
         /// parameter number, returned through out. Combinations that are not listed give 0 and 0.
         /// Filters above index 3 throw, and Dante cards throw.
         /// </summary>
-        internal static decimal GetEPABlockNumberParameterNumberFromRoomrPropertyId(RmrProtocol_V2.CIDNode node, uint propertyId, out decimal parameterNumber, bool query)
+        internal static decimal GetEPABlockNumberParameterNumberFromRoomrPropertyId(RmrProtocol.CIDNode node, uint propertyId, out decimal parameterNumber, bool query)
         {
             decimal blockNumber = 0;
             parameterNumber = 0;
@@ -1158,9 +1158,9 @@ namespace MeldaVik
         /// the given box type and taking the location of the addressed child. An unsupported box
         /// type or object returns an empty CLocationID.
         /// </summary>
-        internal static RmrProtocol_V2.CLocationID GetRoomrLocationIdFromEPA(decimal bxn, decimal ept, decimal epn, decimal bn, byte boxType, bool isInput, bool isFilter)
+        internal static RmrProtocol.CLocationID GetRoomrLocationIdFromEPA(decimal bxn, decimal ept, decimal epn, decimal bn, byte boxType, bool isInput = true, bool isFilter = false)
         {
-            RmrProtocol_V2.CLocationID locationId = new RmrProtocol_V2.CLocationID();
+            RmrProtocol.CLocationID locationId = new RmrProtocol.CLocationID();
             int index = 0;
 
 
@@ -1922,7 +1922,7 @@ namespace MeldaVik
                 case Common.Utahsystem.PhysicalComponentType.OutputSpeaker:
                     ept = (ushort)RmrProtocol_V2.Constants.EObjects.OutputSpeaker;
                     break;
-                case Common.Utahsystem.PhysicalComponentType.DanteInput:
+                case Common.Utahsystem.PhysicalComponentType.DanteLineInput:
                     ept = (ushort)RmrProtocol_V2.Constants.EObjects.DanteInputCard;
                     break;
                 case Common.Utahsystem.PhysicalComponentType.DanteOutput:
@@ -2003,7 +2003,7 @@ namespace MeldaVik
                     componentType = (ushort)Common.Utahsystem.PhysicalComponentType.OutputSpeaker;
                     break;
                 case Common.Utahsystem.RoutableType.DanteInputCard:
-                    componentType = (ushort)Common.Utahsystem.PhysicalComponentType.DanteInput;
+                    componentType = (ushort)Common.Utahsystem.PhysicalComponentType.DanteLineInput;
                     break;
                 case Common.Utahsystem.RoutableType.DanteOutputCard:
                     componentType = (ushort)Common.Utahsystem.PhysicalComponentType.DanteOutput;
@@ -2341,7 +2341,7 @@ namespace MeldaVik
                                 physicalId = (uint)(pc.DanteIndex + 64 * (pc.DanteConnectorNumber - 1));
                             }
                             else
-                                physicalId = pc.DeviceConnectorIndex + 1;
+                                physicalId = (uint)(pc.DeviceConnectorIndex + 1);
                             found = true;
                             break;
                         }
@@ -2359,8 +2359,8 @@ namespace MeldaVik
             // channel is the node just before it. Otherwise the last node is itself the channel. A
             // location with only one node of Filter or BasicMic type makes Count - 2 equal -1, and
             // the index fails.
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2404,8 +2404,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CCrossoverFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2430,8 +2430,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CCrossoverFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2522,7 +2522,7 @@ namespace MeldaVik
             // The last node decides the block and parameter. An Axia node sitting under a
             // GreenRiverVDI node is replaced by that parent, so the redundant device's values map
             // to block 14 and not block 6.
-            RmrProtocol_V2.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1]; //red vs. non red box dev object
+            RmrProtocol.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1]; //red vs. non red box dev object
             int index = robj.LocationID.Count - 2;
             // The check index > 0 keeps the lookup from ever reaching IDNode[0], which is the box
             // itself and supplies BOX_BXN.
@@ -2556,8 +2556,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CHornFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2579,8 +2579,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CHornFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2609,8 +2609,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CGetValue robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (node.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || node.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2662,8 +2662,8 @@ namespace MeldaVik
             eobj.LEVELQUERY.LEVELQUERY_NLQ = robj.Count;
             for (int i = 0; i < robj.Count; i++)
             {
-                RmrProtocol_V2.CIDNode bxn = robj.Meter[i].LocationID.IDNode[0];
-                RmrProtocol_V2.CIDNode ept = robj.Meter[i].LocationID.IDNode[robj.Meter[i].LocationID.Count - 1];
+                RmrProtocol.CIDNode bxn = robj.Meter[i].LocationID.IDNode[0];
+                RmrProtocol.CIDNode ept = robj.Meter[i].LocationID.IDNode[robj.Meter[i].LocationID.Count - 1];
 
                 eobj.LEVELQUERY.LEVELQUERY_BXN = bxn.ObjectID;
                 eobj.LEVELQUERY.LEVELQUERY_EPT = GetEPAEndPointTypeFromRoomr(ept.Type);
@@ -2678,8 +2678,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CNotchFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2700,8 +2700,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CNotchFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2723,8 +2723,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CPassFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2744,8 +2744,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CPassFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2767,8 +2767,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CPeqFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2789,8 +2789,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CPeqFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2836,7 +2836,7 @@ namespace MeldaVik
         {
             eobj.BOX.BOX_BXN = robj.LocationID.IDNode[0].ObjectID;
             decimal parameterNumber;
-            RmrProtocol_V2.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1]; //red vs. non red box dev object
+            RmrProtocol.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1]; //red vs. non red box dev object
             int index = robj.LocationID.Count - 2;
             if (node.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Axia && index > 0)
                 if (robj.LocationID.IDNode[index].Type == (ushort)RmrProtocol_V2.Constants.EObjects.GreenRiverVDI)
@@ -2860,8 +2860,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CSetValue robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode node = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (node.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || node.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2875,8 +2875,8 @@ namespace MeldaVik
                 eobj.EP.EP_PV = GetCoarseGainFromRoomR(robj.ValueArray[0]);
             else if (robj.ValueArray.Length > 1) //if it has multiple values the value is float
             {
-                float value = Convert.ToSingle(RmrProtocol_V2.C1Packet.BytesToObject((RmrProtocol_V2.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
-                eobj.EP.EP_PV = Convert.ToDecimal(RmrProtocol_V2.C1Packet.BytesToObject((RmrProtocol_V2.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
+                float value = Convert.ToSingle(RmrProtocol.C1Packet.BytesToObject((uint)(RmrProtocol_V2.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
+                eobj.EP.EP_PV = Convert.ToDecimal(RmrProtocol.C1Packet.BytesToObject((uint)(RmrProtocol_V2.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
             }
             else 
                 eobj.EP.EP_PV = robj.ValueArray[0];
@@ -2898,8 +2898,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CShelvingFilterCmd robj, ref BrileNo.CEPCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -2920,8 +2920,8 @@ namespace MeldaVik
 
         internal static void CopyRoomRCmdToEPACmd(RmrProtocol_V2.CShelvingFilterCmd robj, ref BrileNo.CFILTERCmd eobj)
         {
-            RmrProtocol_V2.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
-            RmrProtocol_V2.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode filterNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
+            RmrProtocol.CIDNode channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.Filter || filterNode.Type == (ushort)RmrProtocol_V2.Constants.EObjects.BasicMic)
                 channelNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
 
@@ -3009,7 +3009,7 @@ namespace MeldaVik
         /// This sets only EP_BN. Object types that are not listed leave the existing block
         /// untouched. For filters it relies on EP_EPT having been set already.
         /// </summary>
-        private static void GetEpaBlockNumberFromRoomR(uint propertyID, ref BrileNo.CEPCmd eobj, RmrProtocol_V2.CIDNode originalNode)
+        private static void GetEpaBlockNumberFromRoomR(uint propertyID, ref BrileNo.CEPCmd eobj, RmrProtocol.CIDNode originalNode)
         {
             switch ((RmrProtocol_V2.Constants.EObjects)originalNode.Type)
             {
@@ -3054,7 +3054,7 @@ namespace MeldaVik
             {
                 if (pc.PhysicalComponentType == componentType)
                 {
-                    if (componentType == (ushort)Common.Utahsystem.PhysicalComponentType.DanteInput ||
+                    if (componentType == (ushort)Common.Utahsystem.PhysicalComponentType.DanteLineInput ||
                         componentType == (ushort)Common.Utahsystem.PhysicalComponentType.DanteOutput)
                     {
                         // Dante channels are matched by index within the connector plus 256 for
@@ -3147,7 +3147,7 @@ namespace MeldaVik
                     physicalId = Common.Utahsystem.PhysicalComponentType.OutputSpeaker;
                     break;
                 case RmrProtocol_V2.Constants.EObjects.DanteInputCard:
-                    physicalId = Common.Utahsystem.PhysicalComponentType.DanteInput;
+                    physicalId = Common.Utahsystem.PhysicalComponentType.DanteLineInput;
                     break;
                 case RmrProtocol_V2.Constants.EObjects.DanteOutputCard:
                     physicalId = Common.Utahsystem.PhysicalComponentType.DanteOutput;

@@ -1,7 +1,8 @@
 using System;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using BrileNo;
 using RmrProtocol_V2;
-using BrileNo.Constants;
+using static BrileNo.Constants;
 
 
 namespace MeldaVik

@@ -1,11 +1,9 @@
 using System;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using System.Linq;
 using BrileNo;
 using RmrProtocol_V2;
-using BrileNo.Constants;
-using BrileNo.ClosedCaptioning;
-using SLF;
-using MeldaVik.Extensions;
+using static BrileNo.Constants;
 
 namespace MeldaVik
 {

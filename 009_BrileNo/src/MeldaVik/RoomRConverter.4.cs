@@ -1,4 +1,7 @@
 using System;
+using Constants = BrileNo.Constants;
+using CMicrophone = BrileNo.CMicrophone;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -16,7 +19,7 @@ namespace MeldaVik
         /// and the command type found in that packet decides the result. This overload never
         /// assigns macrostring, so on success the caller's string comes back as it was passed in.
         /// </summary>
-        private static bool GetMacroString(CFirmwareUpgradeStatus robj, RmrProtocol_V2.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
+        private static bool GetMacroString(CFirmwareUpgradeStatus robj, RmrProtocol.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
         {
             bool success = true;
 
@@ -30,7 +33,7 @@ namespace MeldaVik
                 // The command type is only known after the EPA bytes are parsed, so the decision
                 // depends on the converted packet, not on robj.
                 cps.SetDataFromStream(data);
-                switch (cps.CommandType)
+                switch ((UInt32)cps.CommandType)
                 {
                     // ADVCMDTU gets MacroCommandTranslationNotImplemented rather than
                     // CommandCannotBeMacro. Callers can use this to tell a missing translation
@@ -101,7 +104,7 @@ namespace MeldaVik
         /// <summary>
         /// For CDiscovery, every listed type except ADVCMDTU returns CommandCannotBeMacro.
         /// </summary>
-        private static bool GetMacroString(CDiscovery robj, RmrProtocol_V2.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
+        private static bool GetMacroString(CDiscovery robj, RmrProtocol.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
         {
             bool success = true;
 
@@ -111,7 +114,7 @@ namespace MeldaVik
             {
                 CommPacketStructure cps = new CommPacketStructure();
                 cps.SetDataFromStream(data);
-                switch (cps.CommandType)
+                switch ((UInt32)cps.CommandType)
                 {
                     // ADVCMDTU is the one type here that reports not-implemented instead of
                     // cannot-be-macro.
@@ -173,7 +176,7 @@ namespace MeldaVik
         /// For CDisconnect, every listed type except ADVCMDTU is refused as CommandCannotBeMacro,
         /// including the action types that CFirmwareUpgradeStatus reports as not implemented.
         /// </summary>
-        private static bool GetMacroString(CDisconnect robj, RmrProtocol_V2.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
+        private static bool GetMacroString(CDisconnect robj, RmrProtocol.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
         {
             bool success = true;
 
@@ -183,7 +186,7 @@ namespace MeldaVik
             {
                 CommPacketStructure cps = new CommPacketStructure();
                 cps.SetDataFromStream(data);
-                switch (cps.CommandType)
+                switch ((UInt32)cps.CommandType)
                 {
                     case (UInt32)Constants.EPayloadType.ADVCMDTUCmd:
                     {
@@ -246,7 +249,7 @@ namespace MeldaVik
         /// <summary>
         /// CConnect follows the same mapping as CDisconnect. Only ADVCMDTU reports not-implemented.
         /// </summary>
-        private static bool GetMacroString(CConnect robj, RmrProtocol_V2.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
+        private static bool GetMacroString(CConnect robj, RmrProtocol.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
         {
             bool success = true;
 
@@ -256,7 +259,7 @@ namespace MeldaVik
             {
                 CommPacketStructure cps = new CommPacketStructure();
                 cps.SetDataFromStream(data);
-                switch (cps.CommandType)
+                switch ((UInt32)cps.CommandType)
                 {
                     case (UInt32)Constants.EPayloadType.ADVCMDTUCmd:
                     {
@@ -320,7 +323,7 @@ namespace MeldaVik
         /// CSetValue is the only overload shown that actually builds a macro line, and only for EP,
         /// BOX and WAIT. Every other listed type is refused.
         /// </summary>
-        private static bool GetMacroString(CSetValue robj, RmrProtocol_V2.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
+        private static bool GetMacroString(CSetValue robj, RmrProtocol.C1Packet.SPacket packet, ref string macrostring, ref EErrorCodes error, byte did)
         {
             bool success = true;
 
@@ -330,7 +333,7 @@ namespace MeldaVik
             {
                 CommPacketStructure cps = new CommPacketStructure();
                 cps.SetDataFromStream(data);
-                switch (cps.CommandType)
+                switch ((UInt32)cps.CommandType)
                 {
                     case (UInt32)Constants.EPayloadType.ADVCMDTUCmd:
                     {
@@ -415,7 +418,7 @@ namespace MeldaVik
                         // The leading string passed in is the device prefix and box number joined
                         // by a comma. The block, parameter and macro formatting are left to the
                         // BOX object.
-                        boxCmd.BOX.GetEPAMacroString(string.Format("{0},{1}", _DevicePrefix, boxCmd.BOX.BOX_BXN), boxCmd.BOX.BOX_BN, boxCmd.BOX.BOX_PN, ref macrostring);
+                        boxCmd.BOX.GetEPAMacroString(string.Format("{0},{1}", _DevicePrefix, boxCmd.BOX.BOX_BXN), (uint)boxCmd.BOX.BOX_BN, (uint)boxCmd.BOX.BOX_PN, ref macrostring);
                         break;
                     }
                     case (UInt32)Constants.EPayloadType.WAITCmd:

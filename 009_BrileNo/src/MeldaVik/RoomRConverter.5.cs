@@ -1,8 +1,8 @@
 using BrileNo;
-using RmrMacroEngine_V2;
 using RmrProtocol_V2;
-using SLF;
 using System;
+using CMicrophone = BrileNo.CMicrophone;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -394,7 +394,7 @@ namespace MeldaVik
             string payload = String.Empty;
             epCmd.GetEPACommandPayload(ref payload);
 
-            var pstruct = new CommPacketStructure() { CommandType = (byte)ECommandType.I2PCmd, PacketType = (byte)EPacketType.intendedMessagePacket, Status = (byte)EMessagePacketStatus.CommandInProgress, PayloadData = payload };
+            var pstruct = new CommPacketStructure() { CommandType = (byte)BrileNo.Constants.EPayloadType.EPCmd, PacketType = (byte)BrileNo.Constants.EPacketType.CMD, Status = (byte)BrileNo.Constants.EMessagePacketStatus.CommandInProgress, PayloadData = payload };
 
             C1Packet.SPacket spacket;
             retval = CommandConverter.ConvertFromEpa(boxType, did, pstruct.GetDataStream(), out spacket);
@@ -437,9 +437,9 @@ namespace MeldaVik
             mtxCmd.GetEPACommandPayload(ref payload);
 
             var pstruct = new CommPacketStructure() {
-                CommandType = (int) ECommandType.MTXCmd,
-                PacketType = (byte)EPacketType.intendedMessagePacket,
-                Status = (byte)EMessagePacketStatus.CommandInProgress,
+                CommandType = (int) BrileNo.Constants.EPayloadType.MTXCmd,
+                PacketType = (byte)BrileNo.Constants.EPacketType.CMD,
+                Status = (byte)BrileNo.Constants.EMessagePacketStatus.CommandInProgress,
                 PayloadData = payload
             };
 
@@ -630,8 +630,8 @@ namespace MeldaVik
 
             var pstruct = new CommPacketStructure()
             {
-                CommandType = (int)ECommandType.LABOXCmd,
-                PacketType = (byte)EPacketType.intendedMessagePacket,
+                CommandType = (int)BrileNo.Constants.EPayloadType.BOXCmd,
+                PacketType = (byte)BrileNo.Constants.EPacketType.CMD,
                 PayloadData = payload
             };
 
@@ -827,7 +827,7 @@ namespace MeldaVik
                     break;
                 case "DANTE_MAIN_PRIMARY_LINK":
                     // Index 0 holds the main Dante card and index 1 the expansion card.
-                    device.DanteCardInfo[0].LinkStatus = Convert.ToUInt16(data);
+                    device.DanteCardInfo[0].LinkStatus = Convert.ToByte(data);
                     break;
                 case "DANTE_MAIN_PRIMARY_MAC":
                     device.DanteCardInfo[0].MacAddress = data;
@@ -836,7 +836,7 @@ namespace MeldaVik
                     device.DanteCardInfo[0].IPAddress = data;
                     break;
                 case "DANTE_MAIN_SECONDARY_LINK":
-                    device.DanteCardInfo[0].SecondaryLinkStatus = Convert.ToUInt16(data);
+                    device.DanteCardInfo[0].SecondaryLinkStatus = Convert.ToByte(data);
                     break;
                 case "DANTE_MAIN_SECONDARY_MAC":
                     device.DanteCardInfo[0].SecondaryMacAddress = data;
@@ -845,7 +845,7 @@ namespace MeldaVik
                     device.DanteCardInfo[0].SecondaryIPAddress = data;
                     break;
                 case "DANTE_EXP_PRIMARY_LINK":
-                    device.DanteCardInfo[1].LinkStatus = Convert.ToUInt16(data);
+                    device.DanteCardInfo[1].LinkStatus = Convert.ToByte(data);
                     break;
                 case "DANTE_EXP_PRIMARY_MAC":
                     device.DanteCardInfo[1].MacAddress = data;
@@ -854,7 +854,7 @@ namespace MeldaVik
                     device.DanteCardInfo[1].IPAddress = data;
                     break;
                 case "DANTE_EXP_SECONDARY_LINK":
-                    device.DanteCardInfo[1].SecondaryLinkStatus = Convert.ToUInt16(data);
+                    device.DanteCardInfo[1].SecondaryLinkStatus = Convert.ToByte(data);
                     break;
                 case "DANTE_EXP_SECONDARY_MAC":
                     device.DanteCardInfo[1].SecondaryMacAddress = data;

@@ -1,15 +1,16 @@
 using System;
+using CMicrophone = RmrProtocol_V2.CMicrophone;
+using CDevice = RmrProtocol_V2.CDevice;
 using System.Collections.Generic;
 using System.IO;
 
 using Common;
-using Common.EPIExtensions;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 using BrileNo;
 
 using RmrProtocol_V2;
-using RmrProtocol_V2.Constants;
+using static RmrProtocol_V2.Constants;
 
 namespace MeldaVik
     {
@@ -946,7 +947,7 @@ namespace MeldaVik
 
             switch ( objType )
                 {
-                case EObjects.eMicChannel:
+                case EObjects.Microphone:
                     foreach (CBasicMicrophone basicMic in _MainObject.SystemRoom.Subrooms[0].AudioConfigurations[0].BasicMicrophones)
                         {
                         if (basicMic.ID == index)
@@ -959,7 +960,7 @@ namespace MeldaVik
                         }
                     break;
 
-                case EObjects.eOutput:
+                case EObjects.OutputLine:
                     foreach (COutputGR outputGR in _MainObject.SystemRoom.Subrooms[0].AudioConfigurations[0].OutputGRs)
                         {
                         if (outputGR.ID == index)
@@ -972,7 +973,7 @@ namespace MeldaVik
                         }
                     break;
 
-                case EObjects.eDanteInput:
+                case EObjects.DanteInputCard:
                     foreach ( CDanteInput danteInput in _MainObject.SystemRoom.Subrooms[0].AudioConfigurations[0].DanteInput )
                         {
                         if ( danteInput.ID == index )
@@ -985,7 +986,7 @@ namespace MeldaVik
                         }
                     break;
 
-                case EObjects.eDanteOutput:
+                case EObjects.DanteOutputCard:
                     foreach (CDanteOutput danteOutput in _MainObject.SystemRoom.Subrooms[0].AudioConfigurations[0].DanteOutput)
                         {
                         if (danteOutput.ID == index)

@@ -1,9 +1,12 @@
 using System;
+using CMicrophone = BrileNo.CMicrophone;
+using CDevice = RmrProtocol_V2.CDevice;
+using CommPacketStructure = ObveBex.CommPacketStructure;
+using Constants = RmrProtocol_V2.Constants;
 using System.Collections.Generic;
 using RmrProtocol_V2;
 using System.Security.Cryptography;
 using BrileNo;
-using Lanterex.Common;
 namespace MeldaVik
 {
     //----------------------------------------------------------------------------
@@ -261,7 +264,7 @@ namespace MeldaVik
                     robj8.SetPacketData(packet);
                     rtn = GetMacroString(robj8, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.GET_SYSTEM_FILE:
+                case Constants.EPayloadType.GET_SYSTEM_BINARY_FILE:
                     RmrProtocol_V2.CGetSystemFileCmd robj9 = new RmrProtocol_V2.CGetSystemFileCmd();
                     robj9.SetPacketData(packet);
                     rtn = GetMacroString(robj9, packet, ref macrostring, ref error,did);
@@ -281,12 +284,12 @@ namespace MeldaVik
                     robj12.SetPacketData(packet);
                     rtn = GetMacroString(robj12, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.MATRIX_CMD:
+                case Constants.EPayloadType.MATRIX:
                     RmrProtocol_V2.CMatrixCmd robj13 = new RmrProtocol_V2.CMatrixCmd();
                     robj13.SetPacketData(packet);
                     rtn = GetMacroString(robj13, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.METER_CMD:
+                case Constants.EPayloadType.METER:
                     RmrProtocol_V2.CMeterCmd robj14 = new RmrProtocol_V2.CMeterCmd();
                     robj14.SetPacketData(packet);
                     rtn = GetMacroString(robj14, packet, ref macrostring, ref error,did);
@@ -296,7 +299,7 @@ namespace MeldaVik
                     robj15.SetPacketData(packet);
                     rtn = GetMacroString(robj15, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.SET_SYSTEM_FILE:
+                case Constants.EPayloadType.SET_SYSTEM_BINARY_FILE:
                     RmrProtocol_V2.CSetSystemFileCmd robj16 = new RmrProtocol_V2.CSetSystemFileCmd();
                     robj16.SetPacketData(packet);
                     rtn = GetMacroString(robj16, packet, ref macrostring, ref error,did);
@@ -321,42 +324,42 @@ namespace MeldaVik
                     robj20.SetPacketData(packet);
                     rtn = GetMacroString(robj20, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.VERSION_CMD:
+                case Constants.EPayloadType.VERSION:
                     RmrProtocol_V2.CVersionCmd robj21 = new RmrProtocol_V2.CVersionCmd();
                     robj21.SetPacketData(packet);
                     rtn = GetMacroString(robj21, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.VTABLE_CMD:
+                case Constants.EPayloadType.VBOX_TABLE:
                     RmrProtocol_V2.CVTableCmd robj22 = new RmrProtocol_V2.CVTableCmd();
                     robj22.SetPacketData(packet);
                     rtn = GetMacroString(robj22, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.CROSSOVER_FILTER_CMD:
+                case Constants.EPayloadType.CROSSOVER_FILTER:
                     RmrProtocol_V2.CCrossoverFilterCmd robj23 = new RmrProtocol_V2.CCrossoverFilterCmd();
                     robj23.SetPacketData(packet);
                     rtn = GetMacroString(robj23, packet, ref macrostring, ref error,did);
                     break;
-                                case Constants.EPayloadType.HORN_FILTER_CMD:
+                                case Constants.EPayloadType.HORN_FILTER:
                     RmrProtocol_V2.CHornFilterCmd robj24 = new RmrProtocol_V2.CHornFilterCmd();
                     robj24.SetPacketData(packet);
                     rtn = GetMacroString(robj24, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.NOTCH_FILTER_CMD:
+                case Constants.EPayloadType.NOTCH_FILTER:
                     RmrProtocol_V2.CNotchFilterCmd robj25 = new RmrProtocol_V2.CNotchFilterCmd();
                     robj25.SetPacketData(packet);
                     rtn = GetMacroString(robj25, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.PASS_FILTER_CMD:
+                case Constants.EPayloadType.PASS_FILTER:
                     RmrProtocol_V2.CPassFilterCmd robj26 = new RmrProtocol_V2.CPassFilterCmd();
                     robj26.SetPacketData(packet);
                     rtn = GetMacroString(robj26, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.PEQ_FILTER_CMD:
+                case Constants.EPayloadType.PEQ_FILTER:
                     RmrProtocol_V2.CPeqFilterCmd robj27 = new RmrProtocol_V2.CPeqFilterCmd();
                     robj27.SetPacketData(packet);
                     rtn = GetMacroString(robj27, packet, ref macrostring, ref error,did);
                     break;
-                case Constants.EPayloadType.SHELVING_FILTER_CMD:
+                case Constants.EPayloadType.SHELVING_FILTER:
                     RmrProtocol_V2.CShelvingFilterCmd robj28 = new RmrProtocol_V2.CShelvingFilterCmd();
                     robj28.SetPacketData(packet);
                     rtn = GetMacroString(robj28, packet, ref macrostring, ref error,did);

@@ -1,7 +1,10 @@
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using GardeLor;
 using IxteLix;
 using IxteLix.Constants;
+using Constants = IxteLix.Constants;
+using EPointTypes = GardeLor.Constants.EPointTypes;
+using CommPacketStructure = ObveBex.CommPacketStructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,49 +42,49 @@ namespace QuaneTia
 
             switch ((EPayloadType)roomrPacket.Payload.Header.PayloadType)
             {
-                case EPayloadType.DISCOVERYCmd:
+                case EPayloadType.Discovery:
                     rc = GetEPAForDiscovery(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.DISCONNECTCmd:
+                case EPayloadType.Disconnect:
                     rc = GetEPAForDisconnect(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.CONNECTCmd:
+                case EPayloadType.Connect:
                     rc = GetEPAForConnect(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.FIRMWAREUPDATECmd:
+                case EPayloadType.FirmwareUpdate:
                     rc = GetEPAForFirmwareUpdate(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.FIRMWAREUPGRADESTATUSCmd:
+                case EPayloadType.FirmwareUpgradeStatus:
                     rc = GetEPAForFirmwareUpgradeStatus(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.SYSTEMRESETCmd:
+                case EPayloadType.SystemReset:
                     rc = GetEPAForSystemReset(roomrPacket, out epaPacket);
                     break;
                 case EPayloadType.MeterCmd:
                     rc = GetEPAForMeterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.GETVALUECmd:
+                case EPayloadType.GetValue:
                     rc = GetEPAForGetValue(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.SETVALUECmd:
+                case EPayloadType.SetValue:
                     rc = GetEPAForSetValue(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.GETSYSLOGCmd:
+                case EPayloadType.GetLog:
                     rc = GetEPAForGetLog(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.GETSYSTEMFILECmd:
+                case EPayloadType.GetSystemFileCmd:
                     rc = GetEPAForGetSystemFileCmd(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.SETSYSTEMFILECmd:
+                case EPayloadType.SetSystemFileCmd:
                     rc = GetEPAForSetSystemFile(roomrPacket, out epaPacket, did);
                     break;
                 case EPayloadType.VTableCmd:
                     rc = GetEPAForVTableCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.SYSTEMSHUTDOWNCmd:
+                case EPayloadType.SystemShutdown:
                     rc = GetEPAForSystemShutdown(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.SYSTEMDEFAULTCmd:
+                case EPayloadType.SystemDefault:
                     rc = GetEPAForSystemDefault(roomrPacket, out epaPacket);
                     break;
                 case EPayloadType.MatrixCmd:
@@ -90,31 +93,31 @@ namespace QuaneTia
                 case EPayloadType.VersionCmd:
                     rc = GetEPAForVersionCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.MacroDelayCmd:
+                case EPayloadType.MacroDelay:
                     rc = GetEPAForMacroDelay(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.GETLIVEVALUESCmd:
+                case EPayloadType.GetLiveValues:
                     rc = GetEPAForGetLiveValues(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.GPIOUPDATECmd:
+                case EPayloadType.GpioOutputPinUpdate:
                     rc = GetEPAForGpioOutputPinUpdate(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.RUNCOMMANDCmd:
+                case EPayloadType.RunCommand:
                     rc = GetEPAForRunCommand(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.DANTEGLOBALPORTCmd:
+                case EPayloadType.DanteGlobalPortCmd:
                     rc = GetEPAForDanteGlobalPortCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.DELETEFILESCmd:
+                case EPayloadType.DeleteFiles:
                     rc = GetEPAForDeleteFiles(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.CLEARMATRIXCmd:
+                case EPayloadType.ClearMatrix:
                     rc = GetEPAForClearMatrix(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.TRANSFERFILECmd:
+                case EPayloadType.TransferFile:
                     rc = GetEPAForTransferFile(roomrPacket, out epaPacket, did);
                     break;
-                case EPayloadType.HEARTBEATCmd:
+                case EPayloadType.HeartBeat:
                     rc = GetEPAForHeartBeat(roomrPacket, out epaPacket);
                     break;
                 case EPayloadType.STACKERRORSTATECmd:
@@ -122,25 +125,25 @@ namespace QuaneTia
                     // unknown type.
                     rc = false;
                     break;
-                case EPayloadType.PASSFILTERCmd:
+                case EPayloadType.PassFilterCmd:
                     rc = GetEPAForPassFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.SHELVINGFILTERCmd:
+                case EPayloadType.ShelvingFilterCmd:
                     rc = GetEPAForShelvingFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.PEQFILTERCmd:
+                case EPayloadType.PeqFilterCmd:
                     rc = GetEPAForPeqFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.HORNFILTERCmd:
+                case EPayloadType.HornFilterCmd:
                     rc = GetEPAForHornFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.CROSSOVERFILTERCmd:
+                case EPayloadType.CrossoverFilterCmd:
                     rc = GetEPAForCrossoverFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.NOTCHFILTERCmd:
+                case EPayloadType.NotchFilterCmd:
                     rc = GetEPAForNotchFilterCmd(roomrPacket, out epaPacket);
                     break;
-                case EPayloadType.CLEARFILTERCmd:
+                case EPayloadType.ClearFilter:
                     rc = GetEPAForClearFilter(roomrPacket, out epaPacket);
                     break;
                 case EPayloadType.StackDateTimeCmd:
@@ -1231,7 +1234,7 @@ namespace QuaneTia
             robj.Meter[0].LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.LEVEL.LEVEL_EPT, eobj.LEVEL.LEVEL_EPN, 0, boxType, isSwitch, toIgnore, 0);
 
             robj.Meter[0].MeterType = Convert.ToByte(eobj.LEVEL.LEVEL_MT);
-            robj.Meter[0].Level = Convert.ToDecimal(eobj.LEVEL.LEVEL_LV);
+            robj.Meter[0].Gain = Convert.ToDecimal(eobj.LEVEL.LEVEL_LV);
         }
         /// <summary>
         /// LEVELQUERY_NLQ sets the meter count, but every entry is filled from the same single
@@ -1252,7 +1255,7 @@ namespace QuaneTia
             {
                 meter[i].LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(eobj.LEVELQUERY.LEVELQUERY_BXN, eobj.LEVELQUERY.LEVELQUERY_EPT, eobj.LEVELQUERY.LEVELQUERY_EPN, 0, boxType, isSwitch, false, 0);
                 meter[i].MeterType = Convert.ToByte(eobj.LEVELQUERY.LEVELQUERY_MT);
-                meter[i].Level = Convert.ToDecimal(eobj.LEVELQUERY.LEVELQUERY_MV);
+                meter[i].Gain = Convert.ToDecimal(eobj.LEVELQUERY.LEVELQUERY_MV);
             }
             robj.Meter = meter;
         }
@@ -1322,7 +1325,7 @@ namespace QuaneTia
                 robj.Meter[i].MeterType = (byte)result.Item4;
                 string tempValue = temp[1].Substring(index, 2);
                 // Each byte is read as a signed value, so "F6" becomes -10, not 246.
-                robj.Meter[i].Level = (decimal)sbyte.Parse(tempValue, System.Globalization.NumberStyles.HexNumber);
+                robj.Meter[i].Gain = (decimal)sbyte.Parse(tempValue, System.Globalization.NumberStyles.HexNumber);
 
                 index += 2;
             }
@@ -1489,7 +1492,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.METERPRESENTCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1513,7 +1516,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1537,7 +1540,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.CLRMATRIXCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1563,7 +1566,7 @@ namespace QuaneTia
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.AUTHENTICATIONCmd;
                 // Authentication and discovery are sent as CommandStatus packets. Most writes are
                 // Command and most reads or transfers are DirectAccess.
-                epaPacketData.PacketType = (byte)PacketType.CommandStatus;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CommandStatus;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1587,7 +1590,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1611,7 +1614,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.GPCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1635,7 +1638,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.DELFILECmd;
-                epaPacketData.PacketType = (byte)PacketType.CommandStatus;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CommandStatus;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1668,7 +1671,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.DISCOVERYCmd;
-                epaPacketData.PacketType = (byte)PacketType.CommandStatus;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CommandStatus;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1692,7 +1695,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.DNLOADCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1716,7 +1719,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.LOADSTATCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1740,7 +1743,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.UPLOADCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1764,7 +1767,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.UPLOADCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1790,7 +1793,7 @@ namespace QuaneTia
                 cmdPayload = GetGetValuePayloadFomPacket(robj, ref commandType);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = commandType;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
 
@@ -1815,7 +1818,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.GPIOCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1839,7 +1842,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.HEARTBEATCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1863,7 +1866,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1887,7 +1890,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.WAITCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1923,11 +1926,11 @@ namespace QuaneTia
                 // A query goes out as DirectAccess, and a change as Command.
                 if (robj.Query)
                 {
-                    epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                    epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 }
                 else
                 {
-                    epaPacketData.PacketType = (byte)PacketType.Command;
+                    epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 }
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
@@ -1952,7 +1955,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.METERTABLECmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -1976,7 +1979,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2000,7 +2003,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2024,7 +2027,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2055,7 +2058,7 @@ namespace QuaneTia
                             ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                             eobj.GetEPACommandPayload(ref cmdPayload);
                             epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.MCCFCmd;
-                            epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                            epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                             epaPacketData.PayloadData = cmdPayload;
                             epaPacket = epaPacketData.GetDataStream();
                         }
@@ -2131,7 +2134,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.DNLOADCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2156,7 +2159,7 @@ namespace QuaneTia
                 cmdPayload = GetSetValuePayloadFomPacket(robj, ref commandType);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = commandType;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
 
                 // An empty payload means the target object type is not handled here, or the set
@@ -2191,7 +2194,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FILTERCmd;
-                epaPacketData.PacketType = (byte)PacketType.Command;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.CMD;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2217,7 +2220,7 @@ namespace QuaneTia
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
                 // The room-control object's direction flag picks the packet type: Command when
                 // sending to the device, DirectAccess otherwise.
-                epaPacketData.PacketType = (robj.ToDevice ? (byte)PacketType.Command : (byte)PacketType.DirectAccess);
+                epaPacketData.PacketType = (robj.ToDevice ? (byte)GardeLor.Constants.EPacketType.CMD : (byte)GardeLor.Constants.EPacketType.DirectAccess);
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2241,7 +2244,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.FACTORYDEFAULTCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2265,7 +2268,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.UPLOADCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2289,7 +2292,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.RESETCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2313,7 +2316,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.SHUTDOWNCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2351,7 +2354,7 @@ namespace QuaneTia
                     epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.UPLOADCmd;
                 }
 
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2375,7 +2378,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.VERSIONCmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -2399,7 +2402,7 @@ namespace QuaneTia
                 eobj.GetEPACommandPayload(ref cmdPayload);
                 CommPacketStructure epaPacketData = new CommPacketStructure();
                 epaPacketData.CommandType = (byte)GardeLor.Constants.EPayloadType.VBOXTABLECmd;
-                epaPacketData.PacketType = (byte)PacketType.DirectAccess;
+                epaPacketData.PacketType = (byte)GardeLor.Constants.EPacketType.DirectAccess;
                 epaPacketData.PayloadData = cmdPayload;
                 epaPacket = epaPacketData.GetDataStream();
             }
@@ -3405,7 +3408,7 @@ namespace QuaneTia
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);
-                        commandType = (byte)EepCommandTypes.EP;
+                        commandType = (byte)GardeLor.Constants.EPayloadType.EPCmd;
                         break;
                     case EObjects.Subsystem:
                     case EObjects.LAN:
@@ -3415,7 +3418,7 @@ namespace QuaneTia
                         var eobjAdvanced = new CBOXCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobjAdvanced);
                         eobjAdvanced.GetEPACommandPayload(ref cmdPayload);
-                        commandType = (byte)EepCommandTypes.BOX;
+                        commandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
                         break;
                 }
             }
@@ -3471,7 +3474,7 @@ namespace QuaneTia
                             cmdPayload = string.Empty;
                         }
 
-                        commandType = (byte)EepCommandTypes.EP;
+                        commandType = (byte)GardeLor.Constants.EPayloadType.EPCmd;
                     }
                     break;
                 case EObjects.DeviceAudioSource:
@@ -3482,7 +3485,7 @@ namespace QuaneTia
                         var eobj = new CBOXCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);
-                        commandType = (byte)EepCommandTypes.BOX;
+                        commandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
                     }
                     break;
             }
@@ -3506,7 +3509,7 @@ namespace QuaneTia
         /// </summary>
         private static ushort GetCrosspointType(ushort crosspointType)
         {
-            var rc = (ushort)ECrosspointTypes.ATTENUATE;
+            var rc = (ushort)CrosspointType.CP_ATTENUATE;
             switch ((CrosspointType)crosspointType)
             {
                 case CrosspointType.CP_ATTENUATE:

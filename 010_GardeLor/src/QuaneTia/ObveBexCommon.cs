@@ -4,7 +4,8 @@ using System.Text;
 using System.ComponentModel;
 using IxteLix;
 using GardeLor;
-using Common.Utahsystem;
+using static Common.Utahsystem;
+using Constants = IxteLix.Constants;
 
 namespace QuaneTia
 {
@@ -3349,7 +3350,7 @@ namespace QuaneTia
                             else
                             {
                                 //For some reason at the emberplus level the physical ids are stored starting with 1.
-                                physicalId = pc.DeviceConnectorIndex + 1;
+                                physicalId = (uint)(pc.DeviceConnectorIndex + 1);
                             }
                             found = true;
                             break;
@@ -3705,7 +3706,7 @@ namespace QuaneTia
                 eobj.LEVELQUERY.LEVELQUERY_EPT = GetEPAEndPointTypeFromRoomr(outPointFix.Type);
                 eobj.LEVELQUERY.LEVELQUERY_EPN = outPointFix.ObjectID;
                 eobj.LEVELQUERY.LEVELQUERY_MT = robj.Meter[i].MeterType;
-                eobj.LEVELQUERY.LEVELQUERY_MV = Convert.ToDecimal(robj.Meter[i].Level);
+                eobj.LEVELQUERY.LEVELQUERY_MV = Convert.ToDecimal(robj.Meter[i].Gain);
 
             }
             eobj.LEVELQUERY.LEVELQUERY_MSG = "";
@@ -3986,8 +3987,8 @@ namespace QuaneTia
             }
             else if (robj.ValueArray.Length > 1)
             {
-                float value = Convert.ToSingle(C1Packet.BytesToObject((Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
-                eobj.EP.EP_PV = Convert.ToDecimal((C1Packet.BytesToObject((Constants.EDataType)robj.PropertyTypeID, robj.ValueArray)));
+                float value = Convert.ToSingle(C1Packet.BytesToObject((RmrProtocol.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray));
+                eobj.EP.EP_PV = Convert.ToDecimal((C1Packet.BytesToObject((RmrProtocol.Constants.EDataType)robj.PropertyTypeID, robj.ValueArray)));
             }
             else
             {
@@ -4472,7 +4473,7 @@ namespace QuaneTia
 
             switch ((CrosspointType)cpType)
             {
-                case CrosspointType.NORMAL:
+                case CrosspointType.Normal:
                     cp = Convert.ToDecimal("0");
                     break;
 
@@ -4482,7 +4483,7 @@ namespace QuaneTia
 
                 // Muted crosspoints are sent with the same code as normal ones. Any other
                 // crosspoint type throws.
-                case CrosspointType.MUTED:
+                case CrosspointType.Mute:
                     cp = Convert.ToDecimal("0");
                     break;
 

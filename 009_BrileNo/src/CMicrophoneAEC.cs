@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace BrileNo
+{
+	/// <summary>
+	/// Version-1 microphone block 2. It carries only its ID.
+	/// </summary>
+	public class CMicrophoneAEC : IMicrophoneAEC, INotifyPropertyChanged
+	{
+		[StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+		private struct SMicrophoneAEC
+		{
+			public UInt32 ID;
+		}
+
+		private SMicrophoneAEC _MicrophoneAEC;
+
+		public CMicrophoneAEC()
+		{
+			SetDefaultValues();
+		}
+
+		public UInt32 ID
+		{
+			get { return _MicrophoneAEC.ID; }
+			set
+			{
+				if (IsValidID(value))
+				{
+					_MicrophoneAEC.ID = value;
+					OnPropertyChanged("ID");
+				}
+			}
+		}
+
+		public virtual void SetDefaultValues()
+		{
+			ID = 0;
+		}
+
+		public void SetValues(CMicrophoneAEC microphoneaec)
+		{
+			ID = microphoneaec.ID;
+		}
+
+		public override bool Equals(object other)
+		{
+			return ((other is CMicrophoneAEC)
+				&& (_MicrophoneAEC.ID == ((CMicrophoneAEC)other)._MicrophoneAEC.ID));
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public virtual bool IsValid()
+		{
+			return (IsValidID(_MicrophoneAEC.ID));
+		}
+
+		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+		{
+			bool rValue = true;
+			// Payload type 25 is Constants.EDataType.MicrophoneAEC; SetPayloadData accepts only this type.
+			C1Packet.InitPayload(out payload, 25, 2);
+			try
+			{
+				UInt32 payloadOffSet = 0;
+				UInt32 payloadLength = 4;
+				payload.Payload = new byte[payloadLength];
+				BitConverter.GetBytes(_MicrophoneAEC.ID).CopyTo(payload.Payload, payloadOffSet);
+				payloadOffSet += 4;
+				C1Packet.CalculatePayloadLength(ref payload);
+			}
+			catch
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
+		{
+			bool rValue = true;
+			if (payload.Header.PayloadType == 25)
+			{
+				try
+				{
+					UInt32 payloadOffSet = 0;
+					// A copy keeps its own ID; the offset still moves past it.
+					if (!isCopy)
+					{
+						ID = BitConverter.ToUInt32(payload.Payload, (int)payloadOffSet);
+					}
+					payloadOffSet += 4;
+				}
+				catch
+				{
+					rValue = false;
+				}
+			}
+			else
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public virtual void GetEPAConfigString(ref string configString)
+		{
+			string configBeginning = string.Format("{0},{1},", (UInt16)2, ID);
+			GetEPAConfigString(configBeginning, ref configString);
+		}
+
+		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
+		{
+		}
+
+		public virtual void GetEPAGroupConfigString(ref string configString)
+		{
+			configString = string.Format("{0},{1}", (UInt16)2, ID);
+		}
+
+		protected bool IsValidID(UInt32 id)
+		{
+			bool rValue = true;
+			if (id < 0 || id > 4294967040)
+			{
+				rValue = false;
+			}
+			else if ((id - 0) % 1 != 0 && id != 4294967040)
+			{
+				rValue = false;
+			}
+			return rValue;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void OnPropertyChanged(string name)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(name));
+			}
+		}
+	}
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Text;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Version-3 BXCF payload (IBXCF). In a command frame the numbers travel as fixed-width text
+    /// (MSGL 4), then the message to the end; in a
+    /// packet payload each number is a 4-byte float, the message a nested string payload, then the ID.
+    /// </summary>
+    public class CBXCF
+    {
+        public CBXCF()
+        {
+            SetDefaultValues();
+        }
+
+        public CBXCF(CBXCF bxcf) : this()
+        {
+            SetValues(bxcf);
+        }
+
+        public decimal BXCF_MSGL { get; set; }
+        public string BXCF_MSG { get; set; }
+        public uint ID { get; set; }
+
+        public void SetDefaultValues()
+        {
+            BXCF_MSGL = 0m;
+            BXCF_MSG = string.Empty;
+            ID = 0;
+        }
+
+        public void SetValues(CBXCF bxcf)
+        {
+            BXCF_MSGL = bxcf.BXCF_MSGL;
+            BXCF_MSG = bxcf.BXCF_MSG;
+            ID = bxcf.ID;
+        }
+
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool success = true;
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.BXCF, (ushort)3);
+            try
+            {
+                var data = new System.Collections.Generic.List<byte>();
+                data.AddRange(BitConverter.GetBytes((float)BXCF_MSGL));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(BXCF_MSG, 0)));
+                data.AddRange(BitConverter.GetBytes(ID));
+                payload.Payload = data.ToArray();
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Reads the fields in the order GetPayloadData writes them; with isCopy the ID stays.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+        {
+            if (payload.Header.PayloadType != (ushort)Constants.EObjects.BXCF)
+            {
+                return false;
+            }
+            bool success = true;
+            try
+            {
+                uint index = 0;
+                BXCF_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
+                index += 4;
+                BXCF_MSG = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(payload.Payload, ref index).Payload);
+                if (!isCopy)
+                {
+                    ID = BitConverter.ToUInt32(payload.Payload, (int)index);
+                }
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Appends the fields to payload in their fixed widths; the ID is not sent.
+        /// </summary>
+        public virtual void GetEPACommandPayload(ref string payload)
+        {
+            payload += C1Packet.ConvertNumberToString((double)BXCF_MSGL, 4u, BXCF_MSGL.ToString().Length);
+            payload += BXCF_MSG;
+        }
+
+        /// <summary>
+        /// Reads the fields back in the widths GetEPACommandPayload writes; the message takes the rest.
+        /// </summary>
+        public virtual void SetEPACommandPayload(string payload)
+        {
+            int index = 0;
+            BXCF_MSGL = Convert.ToDecimal(C1Packet.ConvertStringToNumber(payload, ref index, 4u));
+            BXCF_MSG = payload.Substring(index);
+        }
+    }
+}

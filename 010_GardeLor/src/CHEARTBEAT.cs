@@ -1,0 +1,116 @@
+using System;
+using System.Text;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Version-3 HEARTBEAT payload (IHEARTBEAT). In a command frame the numbers travel as fixed-width text
+    /// (BXN 4, MSGL 4), then the message to the end; in a
+    /// packet payload each number is a 4-byte float, the message a nested string payload, then the ID.
+    /// </summary>
+    public class CHEARTBEAT
+    {
+        public CHEARTBEAT()
+        {
+            SetDefaultValues();
+        }
+
+        public CHEARTBEAT(CHEARTBEAT heartbeat) : this()
+        {
+            SetValues(heartbeat);
+        }
+
+        public decimal HEARTBEAT_BXN { get; set; }
+        public decimal HEARTBEAT_MSGL { get; set; }
+        public string HEARTBEAT_MSG { get; set; }
+        public uint ID { get; set; }
+
+        public void SetDefaultValues()
+        {
+            HEARTBEAT_BXN = 0m;
+            HEARTBEAT_MSGL = 0m;
+            HEARTBEAT_MSG = string.Empty;
+            ID = 0;
+        }
+
+        public void SetValues(CHEARTBEAT heartbeat)
+        {
+            HEARTBEAT_BXN = heartbeat.HEARTBEAT_BXN;
+            HEARTBEAT_MSGL = heartbeat.HEARTBEAT_MSGL;
+            HEARTBEAT_MSG = heartbeat.HEARTBEAT_MSG;
+            ID = heartbeat.ID;
+        }
+
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool success = true;
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.HEARTBEAT, (ushort)3);
+            try
+            {
+                var data = new System.Collections.Generic.List<byte>();
+                data.AddRange(BitConverter.GetBytes((float)HEARTBEAT_BXN));
+                data.AddRange(BitConverter.GetBytes((float)HEARTBEAT_MSGL));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(HEARTBEAT_MSG, 0)));
+                data.AddRange(BitConverter.GetBytes(ID));
+                payload.Payload = data.ToArray();
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Reads the fields in the order GetPayloadData writes them; with isCopy the ID stays.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+        {
+            if (payload.Header.PayloadType != (ushort)Constants.EObjects.HEARTBEAT)
+            {
+                return false;
+            }
+            bool success = true;
+            try
+            {
+                uint index = 0;
+                HEARTBEAT_BXN = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
+                index += 4;
+                HEARTBEAT_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
+                index += 4;
+                HEARTBEAT_MSG = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(payload.Payload, ref index).Payload);
+                if (!isCopy)
+                {
+                    ID = BitConverter.ToUInt32(payload.Payload, (int)index);
+                }
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Appends the fields to payload in their fixed widths; the ID is not sent.
+        /// </summary>
+        public virtual void GetEPACommandPayload(ref string payload)
+        {
+            payload += C1Packet.ConvertNumberToString((double)HEARTBEAT_BXN, 4u, HEARTBEAT_BXN.ToString().Length);
+            payload += C1Packet.ConvertNumberToString((double)HEARTBEAT_MSGL, 4u, HEARTBEAT_MSGL.ToString().Length);
+            payload += HEARTBEAT_MSG;
+        }
+
+        /// <summary>
+        /// Reads the fields back in the widths GetEPACommandPayload writes; the message takes the rest.
+        /// </summary>
+        public virtual void SetEPACommandPayload(string payload)
+        {
+            int index = 0;
+            HEARTBEAT_BXN = Convert.ToDecimal(C1Packet.ConvertStringToNumber(payload, ref index, 4u));
+            HEARTBEAT_MSGL = Convert.ToDecimal(C1Packet.ConvertStringToNumber(payload, ref index, 4u));
+            HEARTBEAT_MSG = payload.Substring(index);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Text;
+
+namespace GardeLor
+{
+    /// <summary>
+    /// Version-3 MCCF payload (IMCCF). In a command frame the numbers travel as fixed-width text
+    /// (MSGL 4), then the message to the end; in a
+    /// packet payload each number is a 4-byte float, the message a nested string payload, then the ID.
+    /// </summary>
+    public class CMCCF
+    {
+        public CMCCF()
+        {
+            SetDefaultValues();
+        }
+
+        public CMCCF(CMCCF mccf) : this()
+        {
+            SetValues(mccf);
+        }
+
+        public decimal MCCF_MSGL { get; set; }
+        public string MCCF_MSG { get; set; }
+        public uint ID { get; set; }
+
+        public void SetDefaultValues()
+        {
+            MCCF_MSGL = 0m;
+            MCCF_MSG = string.Empty;
+            ID = 0;
+        }
+
+        public void SetValues(CMCCF mccf)
+        {
+            MCCF_MSGL = mccf.MCCF_MSGL;
+            MCCF_MSG = mccf.MCCF_MSG;
+            ID = mccf.ID;
+        }
+
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool success = true;
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.MCCF, (ushort)3);
+            try
+            {
+                var data = new System.Collections.Generic.List<byte>();
+                data.AddRange(BitConverter.GetBytes((float)MCCF_MSGL));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(MCCF_MSG, 0)));
+                data.AddRange(BitConverter.GetBytes(ID));
+                payload.Payload = data.ToArray();
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Reads the fields in the order GetPayloadData writes them; with isCopy the ID stays.
+        /// </summary>
+        public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
+        {
+            if (payload.Header.PayloadType != (ushort)Constants.EObjects.MCCF)
+            {
+                return false;
+            }
+            bool success = true;
+            try
+            {
+                uint index = 0;
+                MCCF_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
+                index += 4;
+                MCCF_MSG = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(payload.Payload, ref index).Payload);
+                if (!isCopy)
+                {
+                    ID = BitConverter.ToUInt32(payload.Payload, (int)index);
+                }
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Appends the fields to payload in their fixed widths; the ID is not sent.
+        /// </summary>
+        public virtual void GetEPACommandPayload(ref string payload)
+        {
+            payload += C1Packet.ConvertNumberToString((double)MCCF_MSGL, 4u, MCCF_MSGL.ToString().Length);
+            payload += MCCF_MSG;
+        }
+
+        /// <summary>
+        /// Reads the fields back in the widths GetEPACommandPayload writes; the message takes the rest.
+        /// </summary>
+        public virtual void SetEPACommandPayload(string payload)
+        {
+            int index = 0;
+            MCCF_MSGL = Convert.ToDecimal(C1Packet.ConvertStringToNumber(payload, ref index, 4u));
+            MCCF_MSG = payload.Substring(index);
+        }
+    }
+}
