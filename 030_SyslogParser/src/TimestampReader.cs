@@ -134,6 +134,7 @@ namespace Syslog.Parser
         {
             if (context.ZEE() != null)
             {
+                useOffset = true;
                 return;
             }
 

@@ -12,6 +12,7 @@ namespace Tests.Syslog.Parser
         [Theory]
         [InlineData("2003-10-11T22:14:15.003-07:00", 3, -420)]
         [InlineData("2003-10-11T22:14:15-07:30", 0, -450)]
+        [InlineData("2003-10-11T22:14:15Z", 0, 0)]
         public void ParseTimeStampReadsRfc3339WithOffset(string text, int milliseconds, int offsetMinutes)
         {
             DateTimeOffset stamp = TimestampReader.ParseTimeStamp(text);
