@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Common.Helpers;
-using Common.Selterel;
+using static Common.Utahsystem;
 using Matrix.ViewModel;
 using System.Collections.Generic;
 using System;
@@ -531,14 +531,14 @@ namespace Matrix.View
             if (KeyUpEvt != null)
             {
 
-                ModifierKeyType modKey = ModifierKeyType.NONE;
+                ModifierKeyType modKey = ModifierKeyType.None;
                 // Only one modifier is reported, with Shift ahead of Ctrl and Ctrl ahead of Alt.
                 if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightShift))
-                    modKey = ModifierKeyType.SHIFT;
+                    modKey = ModifierKeyType.Shift;
                 else if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl))
-                    modKey = ModifierKeyType.CTRL;
+                    modKey = ModifierKeyType.Control;
                 else if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftAlt) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightAlt))
-                    modKey = ModifierKeyType.ALT;
+                    modKey = ModifierKeyType.Alt;
                 KeyUpEvt(e.Key, modKey);
                 // The key is marked handled only when an owner has subscribed.
                 e.Handled = true;
