@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace RmrProtocol_V2
@@ -21,6 +22,36 @@ namespace RmrProtocol_V2
         public ushort FilterSubType { get; set; }
         public CLocationID LocationID { get; set; } = new CLocationID();
         public byte Bypass { get; set; }
+
+        /// <summary>
+        /// Builds the packet, values in declaration order. A decimal goes out as a float at the start of
+        /// a 16-byte slot, as in the other version-2 commands.
+        /// </summary>
+        public virtual C1Packet.SPacket GetPacketData()
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.CROSSOVER_FILTER, 2);
+            List<byte> data = new List<byte>();
+            data.AddRange(BitConverter.GetBytes(Decimal.ToSingle(Frequency)));
+            data.AddRange(new byte[12]);
+            data.AddRange(BitConverter.GetBytes(Type));
+            data.AddRange(BitConverter.GetBytes(SuccessStatus));
+            data.AddRange(BitConverter.GetBytes(ID));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Message ?? string.Empty, 0)));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(GroupName ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(GroupID));
+            data.AddRange(BitConverter.GetBytes(GroupType));
+            data.AddRange(BitConverter.GetBytes(Decimal.ToSingle(Slope)));
+            data.AddRange(new byte[12]);
+            data.AddRange(BitConverter.GetBytes(FilterSubType));
+            C1Packet.SPayload locationidPayload;
+            LocationID.GetPayloadData(out locationidPayload);
+            data.AddRange(C1Packet.PayloadToByteArray(locationidPayload));
+            data.Add(Bypass);
+            packet.Payload.Payload = data.ToArray();
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
 
         /// <summary>
         /// Fills this command from a CROSSOVER_FILTER packet, values in declaration order (a decimal is a float

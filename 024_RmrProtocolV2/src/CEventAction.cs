@@ -9,6 +9,15 @@ namespace RmrProtocol_V2
     /// </summary>
     public class CEventAction
     {
+        /// <summary>
+        /// When a GPIO event's action runs (EventType): as the button is pressed or as it is released.
+        /// </summary>
+        public enum ActionType
+        {
+            PressAction,
+            ReleaseAction,
+        }
+
         public uint EventID { get; set; }
         public ushort EventType { get; set; }
         public string Cmd { get; set; } = string.Empty;

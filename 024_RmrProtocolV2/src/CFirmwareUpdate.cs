@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace RmrProtocol_V2
@@ -16,6 +17,30 @@ namespace RmrProtocol_V2
         public string Message { get; set; } = string.Empty;
         public ushort FirmwareType { get; set; }
         public CTimedEvent TimedEvent { get; set; } = new CTimedEvent();
+
+        /// <summary>
+        /// Builds the packet, values in declaration order. A decimal goes out as a float at the start of
+        /// a 16-byte slot, as in the other version-2 commands.
+        /// </summary>
+        public virtual C1Packet.SPacket GetPacketData()
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FIRMWARE_UPDATE, 2);
+            List<byte> data = new List<byte>();
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Name ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(SuccessStatus));
+            data.AddRange(BitConverter.GetBytes((uint)Firmware.Length));
+            data.AddRange(Firmware);
+            data.AddRange(BitConverter.GetBytes(FirmwareLength));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Message ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(FirmwareType));
+            C1Packet.SPayload timedeventPayload;
+            TimedEvent.GetPayloadData(out timedeventPayload);
+            data.AddRange(C1Packet.PayloadToByteArray(timedeventPayload));
+            packet.Payload.Payload = data.ToArray();
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
 
         /// <summary>
         /// Fills this command from a FIRMWARE_UPDATE packet, values in declaration order (a decimal is a float

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace RmrProtocol_V2
@@ -12,6 +13,23 @@ namespace RmrProtocol_V2
         public string Name { get; set; } = string.Empty;
         public bool SuccessStatus { get; set; }
         public uint ID { get; set; }
+
+        /// <summary>
+        /// Builds the packet, values in declaration order. A decimal goes out as a float at the start of
+        /// a 16-byte slot, as in the other version-2 commands.
+        /// </summary>
+        public virtual C1Packet.SPacket GetPacketData()
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GET_LIVE_VALUES, 2);
+            List<byte> data = new List<byte>();
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Name ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(SuccessStatus));
+            data.AddRange(BitConverter.GetBytes(ID));
+            packet.Payload.Payload = data.ToArray();
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
 
         /// <summary>
         /// Fills this command from a GET_LIVE_VALUES packet, values in declaration order (a decimal is a float

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace RmrProtocol_V2
@@ -14,6 +15,26 @@ namespace RmrProtocol_V2
         public uint SystemFileLength { get; set; }
         public byte[] SystemFile { get; set; } = new byte[0];
         public string Message { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Builds the packet, values in declaration order. A decimal goes out as a float at the start of
+        /// a 16-byte slot, as in the other version-2 commands.
+        /// </summary>
+        public virtual C1Packet.SPacket GetPacketData()
+        {
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GET_SYSTEM_BINARY_FILE, 2);
+            List<byte> data = new List<byte>();
+            data.AddRange(BitConverter.GetBytes(SuccessStatus));
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(BinaryFilename ?? string.Empty, 0)));
+            data.AddRange(BitConverter.GetBytes(SystemFileLength));
+            data.AddRange(BitConverter.GetBytes((uint)SystemFile.Length));
+            data.AddRange(SystemFile);
+            data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Message ?? string.Empty, 0)));
+            packet.Payload.Payload = data.ToArray();
+            C1Packet.CalculatePacketLength(ref packet);
+            return packet;
+        }
 
         /// <summary>
         /// Fills this command from a GET_SYSTEM_BINARY_FILE packet, values in declaration order (a decimal is a float

@@ -9,6 +9,48 @@ namespace RmrProtocol_V2
     /// </summary>
     public class CKernel
     {
+        public CKernel()
+        {
+        }
+
+        /// <summary>
+        /// Copy constructor, as in version 1: the values are copied, the arrays and nested objects
+        /// are shared with the source, not cloned.
+        /// </summary>
+        public CKernel(CKernel kernel)
+        {
+            Name = kernel.Name;
+            ID = kernel.ID;
+            StackName = kernel.StackName;
+            SolutionName = kernel.SolutionName;
+            Description = kernel.Description;
+            Author = kernel.Author;
+            MajorVersion = kernel.MajorVersion;
+            MinorVersion = kernel.MinorVersion;
+            NextPhysRoomID = kernel.NextPhysRoomID;
+            NextDeviceID = kernel.NextDeviceID;
+            NextKernelRoomChannelID = kernel.NextKernelRoomChannelID;
+            NextPLinkDeviceID = kernel.NextPLinkDeviceID;
+            NextGPIOPinID = kernel.NextGPIOPinID;
+            NextDevicePoolResourceID = kernel.NextDevicePoolResourceID;
+            BeamFormingMicrophones = kernel.BeamFormingMicrophones;
+            Devices = kernel.Devices;
+            CobraNets = kernel.CobraNets;
+            LocationID = kernel.LocationID;
+            PhysicalRooms = kernel.PhysicalRooms;
+            SystemRoom = kernel.SystemRoom;
+            DanteBoxes = kernel.DanteBoxes;
+            ConnectorsInUseArray = kernel.ConnectorsInUseArray;
+            DevicePoolResources = kernel.DevicePoolResources;
+            AllocatedConnectors = kernel.AllocatedConnectors;
+            PLinkDeviceAllocations = kernel.PLinkDeviceAllocations;
+            GPIOPins = kernel.GPIOPins;
+            KernelRoomChannels = kernel.KernelRoomChannels;
+            StackSettingsObj = kernel.StackSettingsObj;
+            ControllerAllocationObjArray = kernel.ControllerAllocationObjArray;
+            DeviceCardPairArray = kernel.DeviceCardPairArray;
+        }
+
         public string Name { get; set; } = string.Empty;
         public uint ID { get; set; }
         public string StackName { get; set; } = string.Empty;

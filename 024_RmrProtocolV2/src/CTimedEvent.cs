@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace RmrProtocol_V2
@@ -25,6 +26,44 @@ namespace RmrProtocol_V2
         public string StartTime { get; set; } = string.Empty;
         public byte WeekdayRecurrence { get; set; }
         public byte WeeklyRecurrence { get; set; }
+
+        /// <summary>
+        /// Writes the values in declaration order (CFirmwareUpdate carries this payload in its packet).
+        /// </summary>
+        public virtual bool GetPayloadData(out C1Packet.SPayload payload)
+        {
+            bool result = true;
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.TimedEvent, 2);
+            try
+            {
+                List<byte> data = new List<byte>();
+                data.AddRange(BitConverter.GetBytes(ID));
+                C1Packet.SPayload locationidPayload;
+                LocationID.GetPayloadData(out locationidPayload);
+                data.AddRange(C1Packet.PayloadToByteArray(locationidPayload));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Description ?? string.Empty, 0)));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(EndDate ?? string.Empty, 0)));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(EndTime ?? string.Empty, 0)));
+                data.Add(EventType);
+                data.Add(HasExpirationTime);
+                data.Add(HasValidData);
+                data.Add(MonthlyRecurrenceType);
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Name ?? string.Empty, 0)));
+                data.AddRange(BitConverter.GetBytes(NumberOccurrences));
+                data.AddRange(BitConverter.GetBytes(RepeatCount));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(StartDate ?? string.Empty, 0)));
+                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(StartTime ?? string.Empty, 0)));
+                data.Add(WeekdayRecurrence);
+                data.Add(WeeklyRecurrence);
+                payload.Payload = data.ToArray();
+                C1Packet.CalculatePayloadLength(ref payload);
+            }
+            catch
+            {
+                result = false;
+            }
+            return result;
+        }
 
         /// <summary>
         /// Reads the values in declaration order (base class first); a decimal is a float at the start

@@ -19,6 +19,28 @@ namespace RmrProtocol_V2
             }
         }
 
+        /// <summary>
+        /// Copy constructor, as in version 1: the values are copied; the ID node, the Dante card
+        /// entries and the location are shared with the source.
+        /// </summary>
+        public CVTableDevice(CVTableDevice vtabledevice)
+        {
+            Name = vtabledevice.Name;
+            IPAddress = vtabledevice.IPAddress;
+            MacAddress = vtabledevice.MacAddress;
+            GLinkOrder = vtabledevice.GLinkOrder;
+            DeviceType = vtabledevice.DeviceType;
+            NumberBeamFormers = vtabledevice.NumberBeamFormers;
+            NumberCobraNets = vtabledevice.NumberCobraNets;
+            NumberAVBs = vtabledevice.NumberAVBs;
+            IDNode = vtabledevice.IDNode;
+            SerialNumber = vtabledevice.SerialNumber;
+            VirtualDID = vtabledevice.VirtualDID;
+            DanteCardInfo = vtabledevice.DanteCardInfo;
+            ID = vtabledevice.ID;
+            LocationID = vtabledevice.LocationID;
+        }
+
         public string Name { get; set; } = string.Empty;
         public string IPAddress { get; set; } = string.Empty;
         public string MacAddress { get; set; } = string.Empty;

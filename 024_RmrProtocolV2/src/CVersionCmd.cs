@@ -10,6 +10,22 @@ namespace RmrProtocol_V2
     /// </summary>
     public class CVersionCmd
     {
+        /// <summary>
+        /// What a version reply describes (DeviceType): the software, the CSV files, the kernel,
+        /// the boot loader, the FPGA, the DSP, the Dante card and the Dante expansion card.
+        /// </summary>
+        public enum EDeviceType
+        {
+            etSoftware,
+            etCSV,
+            etKernel,
+            etUboot,
+            etFPGA,
+            etDSP,
+            etDante,
+            etDanteExp,
+        }
+
         public bool SuccessStatus { get; set; }
         public uint DeviceID { get; set; }
         public ushort DeviceType { get; set; }
