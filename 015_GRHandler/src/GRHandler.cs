@@ -22,19 +22,22 @@ using System.Security.Cryptography;
 using System.Timers;
 using Tftp.Net;
 using QuaneTia;
-using CalsaFen.C1LocatorCommon;
-using CalsaFen.ConversionLocator;
+using static QuaneTia.ObveBexCommon;
+using CalsaFen;
+using static CalsaFen.C1LocatorCommon;
+using static CalsaFen.ConversionLocator;
 using BrilaTor;
-using BrilaTor.DataTunnelCommon;
+using static BrilaTor.DataTunnelCommon;
 using GRHandler.FileTransfer;
 using IxteLix;
+using Constants = IxteLix.Constants;
+using static RmrProtocol.C1Packet;
 using Slf;
 using Common.Helpers;
 using Common.Dialogs;
 using GRHandler.Helpers;
 using GRHandler.Properties;
-using Common.Utahsystem;
-using Common.MVVM;
+using static Common.Utahsystem;
 
 namespace GRHandler
 {
@@ -184,7 +187,7 @@ namespace GRHandler
 				}
 				else
 				{
-					return ConversionLocator.EDeviceLanguage.EDeviceLanguageNone;
+					return ConversionLocator.EDeviceLanguage.None;
 				}
 			}
 			set
@@ -322,7 +325,7 @@ namespace GRHandler
 
 		public DataTunnelCommon.EStatusValue SendCommandToDevice_S(string connectionString, DataTunnelCommon.EDataType dataType, C1Packet.SPacket data)
 		{
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.DataSendFailed;
 			bool haveHandled = false;
 			_logger.Warn("[GRHandler] Enter SendCommandToDevice_S {0} msg to the device.", (Constants.EPayloadType) data.Payload.Header.PayloadType);
 			// Only GR-language connections are intercepted. For any other language every command
@@ -337,15 +340,15 @@ namespace GRHandler
 					// Cases that set haveHandled are not passed on to the tunnel. Disconnect,
 					// RunCommand, MeterCmd and AudioPresence do local work and are then still sent
 					// through below.
-					case Constants.EPayloadType.EGetLiveValues:
+					case Constants.EPayloadType.GetLiveValues:
 						status = SendLiveValuesRequest(connectionString, true);
 						haveHandled = true;
 						break;
 
-					case Constants.EPayloadType.EGetLog:
+					case Constants.EPayloadType.GetLog:
 						if(SendGetLogCommand(connectionString, data) == true)
 						{
-							status = DataTunnelCommon.EStatusValue.EStatusValueOk;
+							status = DataTunnelCommon.EStatusValue.Success;
 						}
 
 						haveHandled = true;
@@ -354,12 +357,12 @@ namespace GRHandler
 						_progressDlg = ProgressDlg.Execute(System.Windows.Application.Current.MainWindow, Resources.RetreivingSystemLogs, this.WaitForRelease);
 						break;
 
-					case Constants.EPayloadType.EGetSystemFile:
+					case Constants.EPayloadType.GetSystemFileCmd:
 						status = SendGetSystemFileRequest(connectionString, data);
 						haveHandled = true;
 						break;
 
-					case Constants.EPayloadType.ESetSystemFile:
+					case Constants.EPayloadType.SetSystemFileCmd:
 						// The push runs on a background worker. The returned status is whatever
 						// the completion callback has written by the time this method returns, and
 						// BadSend until then.
@@ -373,17 +376,17 @@ namespace GRHandler
 						_progressDlg = ProgressDlg.Execute(System.Windows.Application.Current.MainWindow, Resources.PushingSolution, this.WaitForRelease, new ProgressDialogSettings(false, false, true));
 						break;
 
-					case Constants.EPayloadType.EFirmwareUpdate:
+					case Constants.EPayloadType.FirmwareUpdate:
 						_currentWorker = RunAsync<string, C1Packet.SPacket, bool>(this.SendFirmwareUpdateCmd, connectionString, data,
 						  (success) =>
 						  {
 							  if(success)
 							  {
-								  status = DataTunnelCommon.EStatusValue.EStatusValueOk;
+								  status = DataTunnelCommon.EStatusValue.Success;
 							  }
 							  else
 							  {
-								  status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+								  status = DataTunnelCommon.EStatusValue.DataSendFailed;
 							  }
 						  });
 
@@ -391,24 +394,24 @@ namespace GRHandler
 						_progressDlg = ProgressDlg.Execute(System.Windows.Application.Current.MainWindow, Resources.PerformingFirmwareUpdate, this.WaitForRelease, new ProgressDialogSettings(false, false, true));
 						break;
 
-					case Constants.EPayloadType.EDisconnect:
+					case Constants.EPayloadType.Disconnect:
 						_meterManager.StopAll();
 						_logger.Info("[GRHandler] Sending Disconnect Command message to data tunnel -- passing through");
 						break;
 
-					case Constants.EPayloadType.ERunCommand:
+					case Constants.EPayloadType.RunCommand:
 						CRunCommand cmd = new CRunCommand();
 						cmd.SetPacketData(data);
 						_logger.Info("[GRHandler] Sending Run Command message to device to run {0} and type {1}", cmd.CommandName, cmd.CommandType);
 						break;
 
-					case Constants.EPayloadType.EMeterCmd:
+					case Constants.EPayloadType.MeterCmd:
 						CMeterCmd meterCmd = new CMeterCmd();
 						meterCmd.SetPacketData(data);
 						_meterManager.MeterRequest(connectionString, meterCmd);
 						break;
 
-					case Constants.EPayloadType.EAudioPresence:
+					case Constants.EPayloadType.AudioPresenceCmd:
 						CAudioPresenceCmd audioPresence = new CAudioPresenceCmd();
 						audioPresence.SetPacketData(data);
 						_meterManager.AudioPresenceRequest(connectionString, audioPresence);
@@ -436,7 +439,7 @@ namespace GRHandler
 			else
 			{
 				_logger.Error("[GRHandler] No conversion data tunnel handling by return send failure.");
-				status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+				status = DataTunnelCommon.EStatusValue.DataSendFailed;
 			}
 			return status;
 		}
@@ -530,7 +533,7 @@ namespace GRHandler
 			// whether the device's packet is passed on unchanged.
 			SPacket? replySPacket = null;
 			bool forwardOn = true;
-			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.DataSendFailed;
 
 			Tuple<IxteLix.Constants.EPayloadType, object> decodeTuple = Common.Helpers.Decoder.CommandDecoder(packet);
 			if(decodeTuple == null)
@@ -548,7 +551,7 @@ namespace GRHandler
 				//A and B libs see #CM-3348 for details.
 				//because of the exchange lib does not understand this packet and will throw an exception
 				//we intercept this packet and drop it here
-				if(packet.Payload.Header.PayloadType == (byte) Constants.EPayloadType.EDispatchTableRequest)
+				if(packet.Payload.Header.PayloadType == (byte) Constants.EPayloadType.DispatchTableRequest)
 				{
 					return;
 				}
@@ -558,7 +561,7 @@ namespace GRHandler
 				Constants.EPayloadType payloadType = decodeTuple.Item1;
 				switch(payloadType)
 				{
-					case Constants.EPayloadType.EGetLiveValues:
+					case Constants.EPayloadType.GetLiveValues:
 						CGetLiveValues cGetLiveValues = decodeTuple.Item2 as CGetLiveValues;
 						forwardOn = false;
 						SPacket? tempReply = HandleLiveValuesReply(connectionString, ref sendStatus, cGetLiveValues);
@@ -570,7 +573,7 @@ namespace GRHandler
 						}
 						break;
 
-					case Constants.EPayloadType.EGetLog:
+					case Constants.EPayloadType.GetLog:
 						CGetLog cGetLog = decodeTuple.Item2 as CGetLog;
 						if(cGetLog.SuccessStatus)
 						{
@@ -652,7 +655,7 @@ namespace GRHandler
 						}
 						break;
 
-					case Constants.EPayloadType.EGetSystemFile:
+					case Constants.EPayloadType.GetSystemFileCmd:
 						CGetSystemFileCmd cmdSysFile = decodeTuple.Item2 as CGetSystemFileCmd;
 						if(cmdSysFile.SuccessStatus)
 						{
@@ -718,7 +721,7 @@ namespace GRHandler
 
 						break;
 
-					case Constants.EPayloadType.ESetSystemFile:
+					case Constants.EPayloadType.SetSystemFileCmd:
 						CSetSystemFileCmd cmdSetSysFile = decodeTuple.Item2 as CSetSystemFileCmd;
 
 						if(cmdSetSysFile.SuccessStatus)
@@ -758,7 +761,7 @@ namespace GRHandler
 
 						break;
 
-					case Constants.EPayloadType.EFirmwareUpdate:
+					case Constants.EPayloadType.FirmwareUpdate:
 						bool localForward = true;
 						// The firmware reply may be replaced, and forwardOn is taken from the
 						// reply handler rather than from the default above.
@@ -766,12 +769,12 @@ namespace GRHandler
 						forwardOn = localForward;
 						break;
 
-					case Constants.EPayloadType.EDeleteFiles:
+					case Constants.EPayloadType.DeleteFiles:
 						_logger.Warn("[GRHandler] Delete Files response handled and not forwarding.");
 						replySPacket = HandleDeleteFileReply(decodeTuple.Item2 as CDeleteFiles);
 						break;
 
-					case Constants.EPayloadType.ETransferFile:
+					case Constants.EPayloadType.TransferFile:
 						forwardOn = false;
 						CTransferFile transferFile = decodeTuple.Item2 as CTransferFile;
 						if(transferFile.SuccessStatus)
@@ -839,7 +842,7 @@ namespace GRHandler
 							forwardOn = true;
 						}
 						break;
-					case Constants.EPayloadType.ESetValue:
+					case Constants.EPayloadType.SetValue:
 						CSetValue setValue = decodeTuple.Item2 as CSetValue;
 						if(setValue == null) break;
 
@@ -861,7 +864,7 @@ namespace GRHandler
 							}
 						}
 						break;
-					case Constants.EPayloadType.ERunCommand:
+					case Constants.EPayloadType.RunCommand:
 						CRunCommand runCmd = decodeTuple.Item2 as CRunCommand;
 						replySPacket = HandleRunCommandReply(connectionString, runCmd);
 						// A null reply means the run-command reply was consumed here and must not
@@ -869,12 +872,12 @@ namespace GRHandler
 						if(!replySPacket.HasValue) forwardOn = false;
 						break;
 
-					case Constants.EPayloadType.EDispatchTableRequest:
+					case Constants.EPayloadType.DispatchTableRequest:
 						forwardOn = false;
 						break;
-					case Constants.EPayloadType.EVTableCmd:
+					case Constants.EPayloadType.VTableCmd:
 						break;
-					case Constants.EPayloadType.EConnect:
+					case Constants.EPayloadType.Connect:
 						_logger.Warn("[GRHandler] Received a connection reply sending VTable request.");
                         //#CMRP184 - Handling failure from the stack where no box is attached.  Doing this
                         //will allow us to put up a dialog letting the end user know there is no payload
@@ -919,7 +922,7 @@ namespace GRHandler
 		private SPacket? HandleLiveValuesReply(string connectionString, ref EStatusValue sendStatus, CGetLiveValues getLiveValues)
 		{
 			SPacket? retVal = null;
-			DataTunnelCommon.EStatusValue liveStatus = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue liveStatus = DataTunnelCommon.EStatusValue.Success;
 
 			// If the status value indicates failure early out
 			if(getLiveValues == null || getLiveValues.SuccessStatus == false)
@@ -951,8 +954,8 @@ namespace GRHandler
 							// Pending counts as sent. Only files whose request went out are
 							// recorded on the context, so a failed send does not leave the context
 							// waiting for that file.
-							if(sendStatus != EStatusValue.EStatusValueOk
-							&& (byte) sendStatus != (byte) EStatusValue.EStatusValuePending)
+							if(sendStatus != EStatusValue.Success
+							&& (byte) sendStatus != (byte) EStatusValue.MessagePending)
 							{
 
 								_logger.Error("[GRHandler] LiveValues Step 2 -- Failed to send request for file for {0}", Path.GetFileName(liveValuesFile));
@@ -1219,8 +1222,8 @@ namespace GRHandler
 			DataTunnelCommon.EStatusValue sendStatus = SendToConversionDT(connectionString, EDataType.Command, data);
 			switch(sendStatus)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					break;
 
 				default:
@@ -1243,7 +1246,7 @@ namespace GRHandler
 
 		private DataTunnelCommon.EStatusValue SendLiveValuesRequest(string connectionString)
 		{
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.DataSendFailed;
 			CGetLiveValues getLiveValues = new CGetLiveValues();
 			getLiveValues.Name = LIVE_DIR;
 			C1Packet.SPacket data = getLiveValues.GetPacketData();
@@ -1251,8 +1254,8 @@ namespace GRHandler
 			status = SendToConversionDT(connectionString, EDataType.Command, data);
 			switch(status)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					break;
 
 				default:
@@ -1265,7 +1268,7 @@ namespace GRHandler
 
 		public void RequestDanteNameSpace(string connectionString)
 		{
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.DataSendFailed;
 			var transferFileCmd = new CTransferFile();
 			// The vbox-table file type is used on purpose. The reply then takes the vboxtable
 			// branch of the receive handler, which fetches the file by its name and translates it.
@@ -1278,8 +1281,8 @@ namespace GRHandler
 			status = SendToConversionDT(connectionString, EDataType.Command, data);
 			switch(status)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					break;
 
 				default:
@@ -1294,7 +1297,7 @@ namespace GRHandler
 			//to the device machine name
 			string tftpServerHostName = connectionString.Split(':')[0];
 
-			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.DataSendFailed;
 
 			CFirmwareUpdate cmd = new CFirmwareUpdate();
 			if(cmd.SetPacketData(data))
@@ -1343,8 +1346,8 @@ namespace GRHandler
 
 					switch(sendStatus)
 					{
-						case DataTunnelCommon.EStatusValue.EStatusValueOk:
-						case DataTunnelCommon.EStatusValue.EStatusValuePending:
+						case DataTunnelCommon.EStatusValue.Success:
+						case DataTunnelCommon.EStatusValue.MessagePending:
 							break;
 
 						default:
@@ -1361,7 +1364,7 @@ namespace GRHandler
 
 		private bool SendGetLogCommand(string connectionString, C1Packet.SPacket data)
 		{
-			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.DataSendFailed;
 
 			CGetLog cmdLog = new CGetLog();
 			if(cmdLog.SetPacketData(data))
@@ -1380,8 +1383,8 @@ namespace GRHandler
 			sendStatus = SendToConversionDT(connectionString, EDataType.Command, data);
 			switch(sendStatus)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					return true;
 
 				default:
@@ -1465,27 +1468,27 @@ namespace GRHandler
             if(valuesFileName.Contains("matrix"))
             {
                 matrixFile = valuesFileName;
-                valname = LiveValuesType.Matrix;
+                valname = LiveValuesType.MatrixValues;
             }
             else if(valuesFileName.Contains("endpoint"))
             {
                 endpointFile = valuesFileName;
-                valname = LiveValuesType.Endpoint;
+                valname = LiveValuesType.ChannelPropertiesValues;
             }
             else if(valuesFileName.Contains("vboxtable.txt"))
             {
                 vboxTableFile = valuesFileName;
-                valname = LiveValuesType.VBoxTable;
+                valname = LiveValuesType.VTableValues;
             }
             else if(valuesFileName.Contains("boxLV"))
             {
                 boxLvFile = valuesFileName;
-                valname = LiveValuesType.BoxLiveValues;
+                valname = LiveValuesType.DeviceValues;
             }
             else if(valuesFileName.Contains("DanteLabels.txt"))
             {
                 danteLabelsFile = valuesFileName;
-                valname = LiveValuesType.DanteLabels;
+                valname = LiveValuesType.DanteNameLabels;
             }
 
             try
@@ -1581,7 +1584,7 @@ namespace GRHandler
 			}
 			else
 			{
-				return DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+				return DataTunnelCommon.EStatusValue.DataSendFailed;
 			}
 		}
 
@@ -1936,8 +1939,8 @@ namespace GRHandler
 			status = SendToConversionDT(connectionString, EDataType.Command, packet);
 			switch(status)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					break;
 
 				default:
@@ -1946,7 +1949,7 @@ namespace GRHandler
 			}
 
 			// Ok, tested by its byte value, and Pending both count as delivered.
-			return (byte) status == 0 || status == EStatusValue.EStatusValuePending;
+			return (byte) status == 0 || status == EStatusValue.MessagePending;
 		}
 
 		#endregion
@@ -1971,7 +1974,7 @@ namespace GRHandler
 			_pushDataContext = null;
 			// Any earlier push context is dropped here. Replies that still arrive for an older
 			// push then find no context, or the new one, and cannot resume the old push's steps.
-			DataTunnelCommon.EStatusValue retVal = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue retVal = DataTunnelCommon.EStatusValue.Success;
 
 			//@CMRPVAM-735 - #1
 			string tempDirName = CreateTempDirectory();
@@ -2001,8 +2004,8 @@ namespace GRHandler
 						{
 							_logger.Error("[GRHandler][PushSDF] FAILED to send commands to clean device directories.", eRoomRConverter.ToString());
 							SPacket? failure = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), remoteDirCleanupChk.ToString());
-							DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.EStatusValueBadSend, EDataType.Command, failure.Value);
-							return DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+							DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, failure.Value);
+							return DataTunnelCommon.EStatusValue.DataSendFailed;
 						}
 					}
 					else
@@ -2010,8 +2013,8 @@ namespace GRHandler
 						//@CMSS-187 Error handling for conversion
 						_logger.Error("[GRHandler][PushSDF] FAILED to convert solution file to CSV. Cause: {0}", eRoomRConverter.ToString());
 						SPacket? eTranslationFailed = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), eRoomRConverter.ToString());
-						DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.EStatusValueBadSend, EDataType.Command, eTranslationFailed.Value);
-						retVal = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+						DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
+						retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 						StopWaiting();
 					}
 				}
@@ -2019,8 +2022,8 @@ namespace GRHandler
 				{
 					_logger.Error("[GRHandler][PushSDF] FAILED to convert solution file to CSV. Cause: no solution file to translate.");
 					SPacket? eTranslationFailed = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), "No solution file to translate.");
-					DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.EStatusValueBadSend, EDataType.Command, eTranslationFailed.Value);
-					retVal = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+					DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
+					retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 					StopWaiting();
 				}
 			}
@@ -2028,8 +2031,8 @@ namespace GRHandler
 			{
 				_logger.Error("[GRHandler][PushSDF] error getting the solution file extracted from the command status is {0}", retVal);
 				SPacket? eNoData = PushSDF_Failure(string.Empty, "No data in command");
-				DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.EStatusValueBadSend, EDataType.Command, eNoData.Value);
-				retVal = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+				DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eNoData.Value);
+				retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 			}
 
 			_logger.Debug("[GRHandler][PushSDF] returning from PUSHSDF status is {0}", retVal);
@@ -2040,7 +2043,7 @@ namespace GRHandler
 		{
 			_logger.Debug("[GRHandler] Entering PushSDF_Step2");
 
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.Success;
 
 			if(_pushDataContext != null)
 			{
@@ -2053,7 +2056,7 @@ namespace GRHandler
 					{
 						//@CMRPDEV-289 - allow tightfloat on the tgz file before sending
 						_logger.Error("[GRHandler][PushSDF] FAILED to TFTP transfer {0} to {1}", _pushDataContext.CsvArchiveName, _pushDataContext.ConnectString);
-						status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 					}
 					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.CsvArchiveName), ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE))
 					{
@@ -2069,7 +2072,7 @@ namespace GRHandler
 		{
 			_logger.Debug("[GRHandler] Entering PushSDF_Step3");
 
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.Success;
 			if(_pushDataContext != null)
 			{
 				if(_pushDataContext.HaveNotEntered(3))
@@ -2077,7 +2080,7 @@ namespace GRHandler
 					if(!TFTPSingleFile(_pushDataContext.ConnectString, _pushDataContext.SolutionName))
 					{
 						_logger.Error("[GRHandler][PushSDF] FAILED to TFTP transfer {0} to {1}", _pushDataContext.SolutionName, _pushDataContext.ConnectString);
-						status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 					}
 					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.SolutionName), ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE))
 					{
@@ -2096,7 +2099,7 @@ namespace GRHandler
 			//#CMRP450 -- We need some form of timeout here to allow us to drop out of the transaction with a failure message
 			//being delivered to comms manager to finish the whole thing and finish up the transation caused by a failure to activate
 			//CMRPRO-832 used this as part of it's solution.  Token alert this s the true proper approach to things.
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.Success;
 			if(_pushDataContext != null)
 			{
 				if(_pushDataContext.HaveNotEntered(4))
@@ -2139,7 +2142,7 @@ namespace GRHandler
 				// it. It lands in the failed SetSystemFile branch there, so listeners get the same
 				// kind of failure reply as a device rejection. The connection string is copied
 				// first because CleanupPushContext sets the context to null.
-				DataTunnelDataReceivedHandler(connectionString, EDeviceType.EDeviceTypeTCP, EStatusValue.EStatusValueOk, EDataType.Command, eNoData.Value);
+				DataTunnelDataReceivedHandler(connectionString, EDeviceType.EDeviceTypeTCP, EStatusValue.Success, EDataType.Command, eNoData.Value);
 			}
 		}
 
@@ -2265,7 +2268,7 @@ namespace GRHandler
 
 		private DataTunnelCommon.EStatusValue ActivateConfiguration(string connectionString, string deviceName)
 		{
-			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueBadSend;
+			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.DataSendFailed;
 			List<string> cmdList = new List<string>();
 			// The commands are sent in order: the macro name with "_Run" appended, then the device
 			// name. If the first send fails, the second is never sent, and the failed status is
@@ -2283,8 +2286,8 @@ namespace GRHandler
 				status = SendToConversionDT(connectionString, EDataType.Command, data);
 				switch(status)
 				{
-					case EStatusValue.EStatusValueOk:
-					case EStatusValue.EStatusValuePending:
+					case EStatusValue.Success:
+					case EStatusValue.MessagePending:
 						//just continue on this isn't the failure we are looking for move along
 						break;
 
@@ -2492,7 +2495,7 @@ namespace GRHandler
 		{
 			_logger.Debug("[GRHandler][PushSDF_Step1][CleanDeviceDirectories] Send DeleteFile commands");
 
-			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.EStatusValueOk;
+			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.Success;
 
 			// The order is Dante config, then SDF files, then config files. Each type is recorded
 			// on the context only after its send returned Ok or Pending. The first send that fails
@@ -2501,20 +2504,20 @@ namespace GRHandler
 
 			switch(sendStatus)
 			{
-				case DataTunnelCommon.EStatusValue.EStatusValueOk:
-				case DataTunnelCommon.EStatusValue.EStatusValuePending:
+				case DataTunnelCommon.EStatusValue.Success:
+				case DataTunnelCommon.EStatusValue.MessagePending:
 					_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_FTD_DANTECONFIG);
 					sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE);
 					switch(sendStatus)
 					{
-						case DataTunnelCommon.EStatusValue.EStatusValueOk:
-						case DataTunnelCommon.EStatusValue.EStatusValuePending:
+						case DataTunnelCommon.EStatusValue.Success:
+						case DataTunnelCommon.EStatusValue.MessagePending:
 							_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE);
 							sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE);
 							switch(sendStatus)
 							{
-								case DataTunnelCommon.EStatusValue.EStatusValueOk:
-								case DataTunnelCommon.EStatusValue.EStatusValuePending:
+								case DataTunnelCommon.EStatusValue.Success:
+								case DataTunnelCommon.EStatusValue.MessagePending:
 									_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE);
 									return GRHandlerReturnCodes.NoError;
 							}
@@ -2533,7 +2536,7 @@ namespace GRHandler
 
 		private DataTunnelCommon.EStatusValue DeleteFiles(string connectionString, ObveBexCommon.EUploadDownloadFileTypes filetype)
 		{
-			EStatusValue retVal = EStatusValue.EStatusValueBadSend;
+			EStatusValue retVal = EStatusValue.DataSendFailed;
 			CDeleteFiles delFile = new CDeleteFiles();
 			delFile.CommandType = (byte) filetype;
 
@@ -2542,8 +2545,8 @@ namespace GRHandler
 			retVal = SendToConversionDT(connectionString, EDataType.Command, data);
 			switch(retVal)
 			{
-				case EStatusValue.EStatusValueOk:
-				case EStatusValue.EStatusValuePending:
+				case EStatusValue.Success:
+				case EStatusValue.MessagePending:
 					//just continue on this isn't the failure we are looking for move along
 					break;
 

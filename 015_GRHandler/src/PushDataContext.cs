@@ -1,6 +1,6 @@
 namespace GRHandler
 {
-    using QuaneTia.ObveBexCommon;
+    using static QuaneTia.ObveBexCommon;
     using IxteLix;
     using System.Collections.Generic;
     using System.Linq;

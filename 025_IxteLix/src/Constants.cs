@@ -145,6 +145,21 @@ namespace IxteLix.Constants
             GreenRiver = 5,
             Sundance = 8,
             TimpanogosLite = 9,
+            // The Dante module and the expansion card a GreenRiver reports versions for (004
+            // SessionInfo); no file gives their numbers: numbered on after version 1's last
+            // device types (DanteInterface, 11).
+            DeviceType_DanteBridgerDante = 12,
+            DeviceType_DanteExpansionBridger = 13,
+        }
+
+        /// <summary>
+        /// What kind of client logs in (CConnection.DeviceType). No file gives a number: the control
+        /// software, the only client that sets it (004 CommunicationManager.Connect), sends
+        /// CConnection's default, 0.
+        /// </summary>
+        public enum EDeviceType : ushort
+        {
+            Control = 0,
         }
 
         /// <summary>
@@ -191,6 +206,22 @@ namespace IxteLix.Constants
             StackDateTimeCmd = 34,
             // No file gives the audio-presence command's number: numbered on from the last one.
             AudioPresenceCmd = 35,
+            // The matrix and left/right commands the communication manager (004) queues and fans
+            // out; no file gives their numbers: numbered on from the last one.
+            PanelMatrixSelect = 36,
+            SetValueLeftRightDBAmount = 37,
+            SetValueLeftRightDBAmountAudioPath = 38,
+            SetValueLeftRightDBAmountZone = 39,
+            SetValueLeftRightDBGain = 40,
+            SetValueLeftRightDBGainZone = 41,
+            SetValueSignalRouterAudioSource = 42,
+            SetValueSignalRouterVideoSource = 43,
+            GetSignalRouterAudioSource = 44,
+            GetSignalRouterVideoSource = 45,
+            GetDualChannelMeters = 46,
+            // The GR device's dispatch-table switch notice (GRHandler drops it): no file gives its
+            // number either.
+            DispatchTableRequest = 36,
 
             // What the file converter holds while a packet's type is not known yet.
             Error = 0xFFFF,

@@ -1,6 +1,6 @@
 namespace GRHandler.Helpers
 {
-	using IxteLix.C1Packet;
+	using static RmrProtocol.C1Packet;
 
 	/// <summary>
 	/// Interface to implement sending of a command.

@@ -27,7 +27,7 @@ namespace GRHandler.Helpers
 
             // ValueArrayLength is taken from the serialized bytes, so the declared length always
             // matches the array sent.
-            var valueArray = C1Packet.ObjectToBytes(dataType, value);
+            var valueArray = C1Packet.ObjectToBytes((byte)dataType, value);
             setValue.ValueArrayLength = (uint)valueArray.Length;
             setValue.ValueArray = valueArray;
 
