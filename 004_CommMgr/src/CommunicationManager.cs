@@ -18,6 +18,7 @@ using CalsaFen;
 using RoomRSmartQ;
 using IxteLix;
 using C1Networking = IxteLix;
+using Constants = IxteLix.Constants;
 
 namespace CommMgr
 {
@@ -115,10 +116,10 @@ namespace CommMgr
         public delegate void ConnectionWithoutSDF();
         public event ConnectionWithoutSDF ConnectionWithoutSDFEvent;
 
-        public delegate void LiveValuesFileArrival(IEnumerable<C1Networking.C1Packet.SPacket> liveValue, BrilaTor.LiveValuesType liveValuesType);
+        public delegate void LiveValuesFileArrival(IEnumerable<C1Packet.SPacket> liveValue, BrilaTor.LiveValuesType liveValuesType);
         public event LiveValuesFileArrival LiveValuesFileEvent;
 
-        public delegate void DanteNameLabelsFileArrival(IEnumerable<C1Networking.C1Packet.SPacket> liveValue, BrilaTor.LiveValuesType liveValuesType);
+        public delegate void DanteNameLabelsFileArrival(IEnumerable<C1Packet.SPacket> liveValue, BrilaTor.LiveValuesType liveValuesType);
         public event DanteNameLabelsFileArrival DanteNameLabelsEvent;
 
         public delegate void RunCommandArrived(IxteLix.CRunCommand cRunCommand);
@@ -164,7 +165,7 @@ namespace CommMgr
             // them are marshalled there with Dispatcher.Invoke as well.
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() => 
             {
-                _convLocator.DevicesToLocate = CalsaFen.C1LocatorCommon.EDeviceType.or8;
+                _convLocator.DevicesToLocate = CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos;
 
                 // The /EMULATOR switch selects JSON; otherwise binary is used. Locator and tunnel
                 // are always given the same language.
@@ -183,10 +184,10 @@ namespace CommMgr
                 _convLocator.DeviceRemoval += Locator_DeviceRemoval;
 
                 IxteLix.CDiscovery cDiscovery = new IxteLix.CDiscovery();
-                IxteLix.C1Packet.SPacket sPacket = cDiscovery.GetPacketData();
+                C1Packet.SPacket sPacket = cDiscovery.GetPacketData();
                 // The discovery payload must be registered before StartLocating so the first
                 // broadcast carries it.
-                _convLocator.SetDiscoveryData_S(CalsaFen.C1LocatorCommon.EDeviceType.or8, sPacket);
+                _convLocator.SetDiscoveryData_S(CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos, sPacket);
 
                 _convDataTunnel.DataReceived_S += DataTunnelDataReceivedHandler;
                 _convDataTunnel.DeviceDisconnected_S += HandleDisconnectEvent;
@@ -249,13 +250,13 @@ namespace CommMgr
             get { return _meterMgr; }
         }
 
-        public bool SendCommand(C1Networking.C1Packet.SPacket commandByteArray)
+        public bool SendCommand(C1Packet.SPacket commandByteArray)
         {
             return this.SendCommandToStack(commandByteArray);
         }
 
 
-        public bool SendCommandToStack(C1Networking.C1Packet.SPacket commandByteArray)
+        public bool SendCommandToStack(C1Packet.SPacket commandByteArray)
         {
             switch ((IxteLix.Constants.EPayloadType) commandByteArray.Payload.Header.PayloadType)
             {
@@ -274,7 +275,7 @@ namespace CommMgr
                     return true;
                 default:
                     {
-                        BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.Failure;
+                        BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
 
                         // Sending a command whose payload type is 5 sets _rebooting, which
                         // HandleDisconnectEvent reads and then clears.
@@ -298,15 +299,15 @@ namespace CommMgr
 
                         Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                             {
-                                statusValue = this._convDataTunnel.SendCommandToDevice_S(connectedDeviceIP, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, commandByteArray);
+                                statusValue = this._convDataTunnel.SendCommandToDevice_S(connectedDeviceIP, BrilaTor.DataTunnelCommon.EDataType.Command, commandByteArray);
                             })
                         );
 
 
-                        // ProgressReport counts as success because large transfers report progress
+                        // MessagePending counts as success because large transfers report progress
                         // before they complete.
                         return (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.Success) ||
-                               (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport);
+                               (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.MessagePending);
                     }
             }
         }
@@ -370,11 +371,11 @@ namespace CommMgr
                 if (userInitiated)
                 {
                     IxteLix.CDisconnect disconnectCommand = new IxteLix.CDisconnect();
-                    IxteLix.C1Packet.SPacket sPacket = disconnectCommand.GetPacketData();
+                    C1Packet.SPacket sPacket = disconnectCommand.GetPacketData();
 
                     Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                         {
-                            this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.C1ControlCommand, sPacket);
+                            this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.Connection, sPacket);
                             // The disconnect command is given 200 ms to leave before the tunnel is
                             // closed. This runs inside Invoke, so the UI thread waits too.
                             Thread.Sleep(200);
@@ -456,9 +457,9 @@ namespace CommMgr
             cSetSystemFile.SDFValueArrayLength = (uint)cKernelByteArray.Length;
             cSetSystemFile.SDFValueArray = cKernelByteArray;
 
-            C1Networking.C1Packet.SPacket sPacket = cSetSystemFile.GetPacketData();
+            C1Packet.SPacket sPacket = cSetSystemFile.GetPacketData();
 
-            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.Failure;
+            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
 
             // Kept until the CSetSystemFileCmd reply, which hands it to FileUploadStatus and then
             // clears it.
@@ -470,12 +471,12 @@ namespace CommMgr
 
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                         {
-                            statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, sPacket);
+                            statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.Command, sPacket);
                         })
                     );
 
             return (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.Success) ||
-                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport);
+                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.MessagePending);
 
         }
 
@@ -487,10 +488,10 @@ namespace CommMgr
 
             //create a getSystemFile command
             C1Networking.CGetSystemFileCmd cGetSystemFile = new C1Networking.CGetSystemFileCmd();
-            C1Networking.C1Packet.SPacket sPacket = cGetSystemFile.GetPacketData();
+            C1Packet.SPacket sPacket = cGetSystemFile.GetPacketData();
 
             string connectString = string.Empty;
-            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.Failure;
+            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
             if (this._activeDevDescriptor == null)
             {
                 return false;
@@ -500,12 +501,12 @@ namespace CommMgr
 
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                             {
-                                statusValue = this._convDataTunnel.SendCommandToDevice_S(connectString, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, sPacket);
+                                statusValue = this._convDataTunnel.SendCommandToDevice_S(connectString, BrilaTor.DataTunnelCommon.EDataType.Command, sPacket);
                             })
                         );
 
             return (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.Success) ||
-                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport);
+                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.MessagePending);
         }
 
         public StagedFileStatus GetSDFStatus()
@@ -538,10 +539,10 @@ namespace CommMgr
                     }
                 }
                 cRunCommand.CommandType = 0;
-                C1Networking.C1Packet.SPacket sPacket = cRunCommand.GetPacketData();
+                C1Packet.SPacket sPacket = cRunCommand.GetPacketData();
                 // Sent straight to the tunnel, not through the dispatcher, in array order: the
                 // audio config first, then the device.
-                this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, sPacket);
+                this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.Command, sPacket);
             }
         }
 
@@ -556,7 +557,7 @@ namespace CommMgr
             {
                 UInt32 indexVar = 0;
 
-                C1Networking.C1Packet.SPacket packetData = C1Networking.C1Packet.ByteArrayToPacket(sdfData, ref indexVar);
+                C1Packet.SPacket packetData = C1Packet.ByteArrayToPacket(sdfData, ref indexVar);
                 
                 C1Networking.CFileContainer fileContainer = new C1Networking.CFileContainer();
 
@@ -589,17 +590,17 @@ namespace CommMgr
             cFirmwareUpdate.Name = Path.GetFileName(firmwarePath);
             cFirmwareUpdate.Firmware = new byte[16];
             cFirmwareUpdate.FirmwareLength = (uint)16;
-            C1Networking.C1Packet.SPacket sPacket = cFirmwareUpdate.GetPacketData();
+            C1Packet.SPacket sPacket = cFirmwareUpdate.GetPacketData();
 
-            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.Failure;
+            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                         {
-                            statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, sPacket);
+                            statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.Command, sPacket);
                         })
                     );
 
             return (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.Success) ||
-                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport);
+                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.MessagePending);
         }
 
         public bool GetStackTime()
@@ -694,7 +695,7 @@ namespace CommMgr
         }
 
         public enum CommandSubscriptionType { SetValue_Matrix, GetlogFile, FirmwareUpdate, GetStackDateTime };
-        public delegate void IncomingCmdDelegate(C1Networking.C1Packet.SPacket sPacket);
+        public delegate void IncomingCmdDelegate(C1Packet.SPacket sPacket);
 
         public bool SubscribeToIncomingCommands(CommandSubscriptionType commandType, IncomingCmdDelegate incomingCmdHandler, out uint subscriptionID)
         {
@@ -842,7 +843,7 @@ namespace CommMgr
             RemoveSubscription(this._audioConfigActivSubDictionary, subscriptionID);
         }
 
-        public delegate void IncomingFileHandlerDelegate(C1Networking.C1Packet.SPacket packetData, string fileName, bool pullToLoad);
+        public delegate void IncomingFileHandlerDelegate(C1Packet.SPacket packetData, string fileName, bool pullToLoad);
 
         public void SubscribeIncomingFileEvent(IncomingFileHandlerDelegate incomingFileHandlerDelegate, out uint subscriptionID)
         {
@@ -933,7 +934,7 @@ namespace CommMgr
             this._rebooting = false;
         }
 
-        private void DataTunnelDataReceivedHandler(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, BrilaTor.DataTunnelCommon.EStatusValue status, BrilaTor.DataTunnelCommon.EDataType dataType, IxteLix.C1Packet.SPacket sPacket)
+        private void DataTunnelDataReceivedHandler(string connectionString, CalsaFen.C1LocatorCommon.EDeviceType devType, BrilaTor.DataTunnelCommon.EStatusValue status, BrilaTor.DataTunnelCommon.EDataType dataType, C1Packet.SPacket sPacket)
         {
             if (status != BrilaTor.DataTunnelCommon.EStatusValue.Success)
             {
@@ -962,7 +963,7 @@ namespace CommMgr
             return;
         }
 
-        private void DataTunnelDataReceivedHandlerProcessor(IxteLix.C1Packet.SPacket sPacket)
+        private void DataTunnelDataReceivedHandlerProcessor(C1Packet.SPacket sPacket)
         {
             var log = Slf.LoggerService.GetLogger();
             switch ((IxteLix.Constants.EPayloadType)sPacket.Payload.Header.PayloadType)
@@ -991,7 +992,7 @@ namespace CommMgr
                         }
                     }
                     break;
-                case IxteLix.Constants.EPayloadType.CConnect:
+                case IxteLix.Constants.EPayloadType.Connect:
                     {
                         // if a connect is pending, handle the result
                         if (this._connectionPending)
@@ -1056,7 +1057,7 @@ namespace CommMgr
                         this._connectionPending = false;
                     }
                     break;
-                case IxteLix.Constants.EPayloadType.CGetSystemFileCmd:
+                case IxteLix.Constants.EPayloadType.GetSystemFileCmd:
                     {
                         IxteLix.CGetSystemFileCmd fr = new IxteLix.CGetSystemFileCmd();
                         fr.SetPacketData(sPacket);
@@ -1078,9 +1079,9 @@ namespace CommMgr
                         {
                             // Round-trip through bytes so the subscribers, which run later on the
                             // dispatcher, get their own packet built from the received data.
-                            byte[] sPacketByteArray = C1Networking.C1Packet.PacketToByteArray(sPacket);
+                            byte[] sPacketByteArray = C1Packet.PacketToByteArray(sPacket);
                             uint indexVar = 0;
-                            C1Networking.C1Packet.SPacket newSPacket = C1Networking.C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
+                            C1Packet.SPacket newSPacket = C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
 
                             var md5Hasher = MD5.Create();
                             // The MD5 is computed only for this debug line; nothing compares it.
@@ -1126,7 +1127,7 @@ namespace CommMgr
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.CSetSystemFileCmd:
+                case IxteLix.Constants.EPayloadType.SetSystemFileCmd:
                     {
                         IxteLix.CSetSystemFileCmd pushSDFResult = new IxteLix.CSetSystemFileCmd();
                         pushSDFResult.SetPacketData(sPacket);
@@ -1188,7 +1189,7 @@ namespace CommMgr
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.CGetLogFile:
+                case IxteLix.Constants.EPayloadType.GetLog:
                     {
                         IxteLix.CGetLog cGetLogFile = new IxteLix.CGetLog();
                         cGetLogFile.SetPacketData(sPacket);
@@ -1202,7 +1203,7 @@ namespace CommMgr
                         {
                             // Subscribers run later on the dispatcher, so each gets the copy
                             // rather than sPacket.
-                            IxteLix.C1Packet.SPacket newSPacket = DupeSPacket(ref sPacket);
+                            C1Packet.SPacket newSPacket = DupeSPacket(ref sPacket);
 
                             var md5Hasher = MD5.Create();
                             log.Debug("Communication manager getLogFile handler The SystemLog file has a md5sum of {0}", BitConverter.ToString(md5Hasher.ComputeHash(cGetLogFile.SystemLog)));
@@ -1222,9 +1223,9 @@ namespace CommMgr
                     }
                     break;
 
-                case IxteLix.Constants.EPayloadType.CFirmwareUpdate:
+                case IxteLix.Constants.EPayloadType.FirmwareUpdate:
                     {
-                        IxteLix.C1Packet.SPacket dupePacket = DupeSPacket(ref sPacket);
+                        C1Packet.SPacket dupePacket = DupeSPacket(ref sPacket);
                         this._firmwareSubList.ForEach
                         (
                             delegate(Subscription sub)
@@ -1238,7 +1239,7 @@ namespace CommMgr
                         );
                     }
                     break;
-                case Constants.EPayloadType.CRunCommand:
+                case Constants.EPayloadType.RunCommand:
                     {
                         if(this.RunCommandArrivedEvent == null)
                         {
@@ -1258,7 +1259,7 @@ namespace CommMgr
                                     }));
                     }
                     break;
-                case Constants.EPayloadType.CStackDateTimeCmd:
+                case Constants.EPayloadType.StackDateTimeCmd:
                 {
                     IxteLix.CStackDateTimeCmd stackDateTime = new IxteLix.CStackDateTimeCmd();
                     stackDateTime.SetPacketData(sPacket);
@@ -1291,18 +1292,18 @@ namespace CommMgr
         /// Copies a packet by serialising it to bytes and parsing it back from offset 0, so
         /// handlers queued with BeginInvoke do not share the caller's packet.
         /// </summary>
-        private static C1Networking.C1Packet.SPacket DupeSPacket(ref C1Networking.C1Packet.SPacket sPacket)
+        private static C1Packet.SPacket DupeSPacket(ref C1Packet.SPacket sPacket)
         {
-            byte[] sPacketByteArray = C1Networking.C1Packet.PacketToByteArray(sPacket);
+            byte[] sPacketByteArray = C1Packet.PacketToByteArray(sPacket);
             uint indexVar = 0;
-            C1Networking.C1Packet.SPacket newSPacket = C1Networking.C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
+            C1Packet.SPacket newSPacket = C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
             return newSPacket;
         }
 
         private void ProcessSystemUpdateMessage(BrilaTor.DataTunnelCommon.EStatusValue status)
         {
-            // Only Failure is acted on. Other non-success statuses are dropped without any event.
-            if (status == BrilaTor.DataTunnelCommon.EStatusValue.Failure)
+            // Only ConnectionFailure is acted on. Other non-success statuses are dropped without any event.
+            if (status == BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure)
             {
                 if (this.StackConnectEvt != null)
                 {
@@ -1369,20 +1370,20 @@ namespace CommMgr
             connection.DeviceID = 0;
             cConnectCmd.Connection = connection;
 
-            IxteLix.C1Packet.SPacket sPacketData = cConnectCmd.GetPacketData();
+            C1Packet.SPacket sPacketData = cConnectCmd.GetPacketData();
 
-            BrilaTor.DataTunnelCommon.EStatusValue returnStatus = BrilaTor.DataTunnelCommon.EStatusValue.Failure; 
+            BrilaTor.DataTunnelCommon.EStatusValue returnStatus = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure; 
 
             //Send the packet
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
             {
-                returnStatus = this._convDataTunnel.ConnectToDevice_S(CalsaFen.C1LocatorCommon.EDeviceType.or8, _activeDevDescriptor.ConnectionString, sPacketData, userName, password);
+                returnStatus = this._convDataTunnel.ConnectToDevice_S(CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos, _activeDevDescriptor.ConnectionString, sPacketData, userName, password);
             })
             );
 
-            // Pending is the only accepted outcome. The real result arrives later as a CConnect
+            // ConnectionPending is the only accepted outcome. The real result arrives later as a CConnect
             // reply, handled only while _connectionPending is true.
-            if (returnStatus == BrilaTor.DataTunnelCommon.EStatusValue.Pending)
+            if (returnStatus == BrilaTor.DataTunnelCommon.EStatusValue.ConnectionPending)
             {
                 this._connectionPending = true;
                 UIServices.SetBusyState();
@@ -1396,23 +1397,19 @@ namespace CommMgr
                 switch (returnStatus)
                 {
 
-                    case BrilaTor.DataTunnelCommon.EStatusValue.Failure:
+                    case BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure:
                         break;
 
-                    case BrilaTor.DataTunnelCommon.EStatusValue.Disconnect:
+                    case BrilaTor.DataTunnelCommon.EStatusValue.DeviceDisconnected:
                         break;
 
                     case BrilaTor.DataTunnelCommon.EStatusValue.Success:
                         break;
 
-                    case BrilaTor.DataTunnelCommon.EStatusValue.Connected:
-                        break;
-
-                    case BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport:
+                    case BrilaTor.DataTunnelCommon.EStatusValue.MessagePending:
                         break;
 
                     default:
-                    case BrilaTor.DataTunnelCommon.EStatusValue.Error:
                         break;
 
                 }
@@ -1447,7 +1444,7 @@ namespace CommMgr
             }
         }
 
-        public void Locator_DeviceArrival(C1LocatorCommon.EDeviceType deviceType, string connectionString, IxteLix.C1Packet.SPacket data)
+        public void Locator_DeviceArrival(C1LocatorCommon.EDeviceType deviceType, string connectionString, C1Packet.SPacket data)
         {
             IxteLix.CDiscovery cDiscovery = new IxteLix.CDiscovery();
             cDiscovery.SetPacketData(data);
@@ -1506,7 +1503,7 @@ namespace CommMgr
             CalsaFen.C1LocatorCommon.EDeviceType devType,
             BrilaTor.DataTunnelCommon.EStatusValue status,
             BrilaTor.DataTunnelCommon.EDataType dataType,
-           IEnumerable<C1Networking.C1Packet.SPacket> liveValue,
+           IEnumerable<C1Packet.SPacket> liveValue,
             BrilaTor.LiveValuesType liveValuesType)
         {
             // Dante name labels have their own event; every other live-values type goes to
@@ -1553,7 +1550,7 @@ namespace CommMgr
                 // queue is polled every 5 ms until _quitThreads is set.
                 if (this._outgoingQueue.GetCount(RoomRSmartQueue.EPriority.Low) > 0)
                 {
-                    IxteLix.C1Packet.SPacket? sPacket = this._outgoingQueue.GetNextItem();
+                    C1Packet.SPacket? sPacket = this._outgoingQueue.GetNextItem();
 
                     if (sPacket.HasValue)
                     {
@@ -1578,19 +1575,19 @@ namespace CommMgr
             }
         }
 
-        private bool SendCommandToDataTunnel(C1Networking.C1Packet.SPacket commandByteArray)
+        private bool SendCommandToDataTunnel(C1Packet.SPacket commandByteArray)
         {
-            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.Failure;
+            BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
             // Already on the UI thread when called from OutgoingQueue. Dispatcher.Invoke from the
             // dispatcher's own thread runs the action directly.
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
             {
-                statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.C1NetCommand, commandByteArray);
+                statusValue = this._convDataTunnel.SendCommandToDevice_S(this._activeDevDescriptor.ConnectionString, BrilaTor.DataTunnelCommon.EDataType.Command, commandByteArray);
             })
             );
 
             return (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.Success) ||
-                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.ProgressReport);
+                   (statusValue == BrilaTor.DataTunnelCommon.EStatusValue.MessagePending);
 
         }
 
@@ -1604,7 +1601,7 @@ namespace CommMgr
             {
                 if (this._incomingQueue.GetCount(RoomRSmartQueue.EPriority.Low) > 0)
                 {
-                    IxteLix.C1Packet.SPacket? sPacket = this._incomingQueue.GetNextItem();
+                    C1Packet.SPacket? sPacket = this._incomingQueue.GetNextItem();
 
                     if (sPacket.HasValue)
                     {

@@ -1,10 +1,7 @@
 using System;
 
-using ClearOneRmrDevice;
 using Common;
-using Common.Events;
 using Common.Interfaces;
-using Common.Entities;
 using Common.Helpers;
 using IxteLix;
 using GRHandler;

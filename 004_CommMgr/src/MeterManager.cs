@@ -1,20 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Auth;
 using IxteLix;
 using Common;
-using Common.Entities;
-using Common.Events;
 using Common.Helpers;
 using Common.Interfaces;
-using Discovery;
 using GRHandler;
-using Logging;
-using SLF.Events;
-using SLFAudioData;
-using SLFDeviceImplementation;
-using SLF.State;
 
 namespace CommMgr
 {

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using Common;
 using Common.Devices;
-using CommMgr.Helpers;
+using Common.Helpers;
+using GRHandler.Helpers;
 using IxteLix;
+using Constants = IxteLix.Constants;
 using System.ComponentModel;
 
 
@@ -120,21 +122,21 @@ namespace CommMgr
                 // DeviceType is derived, not stored. Only the DanteBridger family with 64, 128 or
                 // 256 main-board channels maps to a product. A count of 96, a count of 0, or any
                 // other family all read as None.
-                if (FamilyDeviceType == Constants.EDevices.DeviceType_DanteBridger)
+                if (FamilyDeviceType == Constants.EDevices.GreenRiver)
                 {
                     switch (DanteMainBoardChannelCount)
                     {
                         case 64:
-                            return DeviceInfo.ProductID.RoomR64;
+                            return DeviceInfo.ProductID.GreenRiver64;
                         case 128:
-                            return DeviceInfo.ProductID.RoomR128;
+                            return DeviceInfo.ProductID.GreenRiver128;
                         case 256:
-                            return DeviceInfo.ProductID.RoomR256;
+                            return DeviceInfo.ProductID.GreenRiver256;
                         default:
-                            return DeviceInfo.ProductID.None;
+                            return DeviceInfo.ProductID.Unknown;
                     }
                 }
-                return DeviceInfo.ProductID.None;
+                return DeviceInfo.ProductID.Unknown;
             }
         }
 
@@ -299,13 +301,13 @@ namespace CommMgr
                 switch (ExpansionCardCount)
                 {
                     case 64:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR64;
+                        return DeviceCardInfo.DeviceCardType.DanteCard64;
                     case 128:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR128;
+                        return DeviceCardInfo.DeviceCardType.DanteCard128;
                     case 256:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR256;
+                        return DeviceCardInfo.DeviceCardType.DanteCard256;
                     default:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_None;
+                        return DeviceCardInfo.DeviceCardType.None;
                 }
             }
         }
@@ -488,21 +490,21 @@ namespace CommMgr
             get
             {
                 // Same mapping as DeviceType, applied to the twin's family and channel count.
-                if (RFamilyDeviceType == Constants.EDevices.DeviceType_DanteBridger)
+                if (RFamilyDeviceType == Constants.EDevices.GreenRiver)
                 {
                     switch (RDanteMainBoardChannelCount)
                     {
                         case 64:
-                            return DeviceInfo.ProductID.RoomR64;
+                            return DeviceInfo.ProductID.GreenRiver64;
                         case 128:
-                            return DeviceInfo.ProductID.RoomR128;
+                            return DeviceInfo.ProductID.GreenRiver128;
                         case 256:
-                            return DeviceInfo.ProductID.RoomR256;
+                            return DeviceInfo.ProductID.GreenRiver256;
                         default:
-                            return DeviceInfo.ProductID.None;
+                            return DeviceInfo.ProductID.Unknown;
                     }
                 }
-                return DeviceInfo.ProductID.None;
+                return DeviceInfo.ProductID.Unknown;
             }
         }
 
@@ -665,13 +667,13 @@ namespace CommMgr
                 switch (RExpansionCardCount)
                 {
                     case 64:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR64;
+                        return DeviceCardInfo.DeviceCardType.DanteCard64;
                     case 128:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR128;
+                        return DeviceCardInfo.DeviceCardType.DanteCard128;
                     case 256:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_RoomR256;
+                        return DeviceCardInfo.DeviceCardType.DanteCard256;
                     default:
-                        return DeviceCardInfo.DeviceCardType.DeviceCard_None;
+                        return DeviceCardInfo.DeviceCardType.None;
                 }
             }
         }
@@ -900,7 +902,7 @@ namespace CommMgr
             // The family is reset to DanteBridger rather than to a neutral value. Because the
             // channel count was zeroed just above, DeviceType still reads None until a VTable
             // supplies 64, 128 or 256.
-            FamilyDeviceType = Constants.EDevices.DeviceType_DanteBridger;
+            FamilyDeviceType = Constants.EDevices.GreenRiver;
             DeviceName = string.Empty;
             DeviceID = 0;
             SerialNumber = string.Empty;
@@ -930,7 +932,7 @@ namespace CommMgr
             IsRedundantActive = false;
 
             RDanteMainBoardChannelCount = 0;
-            RFamilyDeviceType = Constants.EDevices.DeviceType_DanteBridger;
+            RFamilyDeviceType = Constants.EDevices.GreenRiver;
             RDeviceName = string.Empty;
             RDeviceID = 0;
             RSerialNumber = string.Empty;
@@ -958,7 +960,7 @@ namespace CommMgr
             // Only a 256-channel expansion card triggers these requests. For a 64 or 128 card, or
             // no card, nothing is sent.
             if (CommunicationManager.Instance.IsConnected() && 
-                cardType == DeviceCardInfo.DeviceCardType.DeviceCard_RoomR256)
+                cardType == DeviceCardInfo.DeviceCardType.DanteCard256)
             {
                 //request dante expansion card updates
 
@@ -1006,7 +1008,7 @@ namespace CommMgr
         private void IncomingCmdHandler(C1Packet.SPacket sPacket)
         {
             //decode command
-            Tuple<Constants.EPayloadType, object> ret = Decoders.CommandDecoder(sPacket);
+            Tuple<Constants.EPayloadType, object> ret = Decoder.CommandDecoder(sPacket);
             // Packets the decoder returns null for are ignored. Payload types other than SetValue,
             // VTable and Version fall through the switch and change nothing.
             if (ret == null)
@@ -1015,7 +1017,7 @@ namespace CommMgr
             //switch to decoded command
             switch (ret.Item1)
             {
-                case Constants.EPayloadType.PayloadType_SetValue:   //handle set messages (i.e. change of data)
+                case Constants.EPayloadType.SetValue:   //handle set messages (i.e. change of data)
                     {
                         CSetValue cmd = ret.Item2 as CSetValue;
                         // Failed replies are dropped, so the property keeps its old value rather
@@ -1029,11 +1031,11 @@ namespace CommMgr
                         if (cmd.PropertyID == CDanteCardInfo.Name_PropertyID) //need to handle differnet cards
                         {
                             //device name
-                            if (string.Compare(cmd.LocationID, _dev.GRDevice.DanteCardInfo[0].LocationID) == 0)
+                            if (cmd.LocationID.Equals(_dev.GRDevice.DanteCardInfo[0].LocationID))
                             {
                                 DanteMainBoardDeviceName = (string)C1Packet.BytesToObject(cmd.PropertyTypeID, cmd.ValueArray);
                             }
-                            else if (string.Compare(cmd.LocationID, _dev.GRDevice.DanteCardInfo[1].LocationID) == 0)
+                            else if (cmd.LocationID.Equals(_dev.GRDevice.DanteCardInfo[1].LocationID))
                             {
                                 DanteExpCardDeviceName = (string)C1Packet.BytesToObject(cmd.PropertyTypeID, cmd.ValueArray);
                             }
@@ -1052,7 +1054,7 @@ namespace CommMgr
                         break;
                     }
                 //handling VTable as get to initilize stream names for different devices
-                case Constants.EPayloadType.PayloadType_VTable:
+                case Constants.EPayloadType.VTableCmd:
                     {
                         CVTableCmd cmd = ret.Item2 as CVTableCmd;
                         // A failed VTable reply leaves every main and twin property as it was.
@@ -1143,7 +1145,7 @@ namespace CommMgr
                         }
                         break;
                     }
-                case Constants.EPayloadType.PayloadType_Version:
+                case Constants.EPayloadType.VersionCmd:
                     {
                         CVersionCmd cmd = ret.Item2 as CVersionCmd;
                         if (cmd == null || cmd.SuccessStatus == false)
@@ -1157,7 +1159,7 @@ namespace CommMgr
                         {
                             // Only DeviceTypeNumber 1 is accepted for each component type. Replies
                             // with any other number, or any other device type, change nothing.
-                            if (cmd.DeviceType == (ushort)Constants.EDevices.DeviceType_DanteBridger && cmd.DeviceTypeNumber == 1)
+                            if (cmd.DeviceType == (ushort)Constants.EDevices.GreenRiver && cmd.DeviceTypeNumber == 1)
                             {
                                 // Trim removes leading and trailing whitespace from the version
                                 // text before it is shown.
@@ -1174,7 +1176,7 @@ namespace CommMgr
                         }
                         else if (HasRedundant && cmd.DeviceID == RDeviceID)
                         {
-                            if (cmd.DeviceType == (ushort)Constants.EDevices.DeviceType_DanteBridger && cmd.DeviceTypeNumber == 1)
+                            if (cmd.DeviceType == (ushort)Constants.EDevices.GreenRiver && cmd.DeviceTypeNumber == 1)
                             {
                                 RFirmwareVersion = cmd.VersionString.Trim();
                             }

@@ -221,7 +221,7 @@ namespace IxteLix.Constants
             GetDualChannelMeters = 46,
             // The GR device's dispatch-table switch notice (GRHandler drops it): no file gives its
             // number either.
-            DispatchTableRequest = 36,
+            DispatchTableRequest = 47,
 
             // What the file converter holds while a packet's type is not known yet.
             Error = 0xFFFF,
