@@ -87,6 +87,15 @@ namespace IxteLix
         public static decimal Gain_Default { get { return 0m; } }
         public static UInt32 Gain_PropertyID { get { return 65584; } }
 
+        /// <summary>
+        /// The meter's reading as the channel wrappers name it: the Gain value, announced as Level.
+        /// </summary>
+        public decimal Level
+        {
+            get { return Gain; }
+            set { Gain = value; OnPropertyChanged("Level"); }
+        }
+
         public byte MeterGranularity
         {
             get { return _Meter.MeterGranularity; }

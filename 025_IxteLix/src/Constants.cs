@@ -19,6 +19,19 @@ namespace IxteLix.Constants
             UInt_64,
             BinaryBlob,
             Boolean,
+            // Kinds of channel whose settings a wrapper holds (RoomRWrappers' IWChannel.DSObjectType).
+            MICROPHONE_PROP_DATA,
+            BASIC_MICROPHONE_PROP_DATA,
+            INPUT_PROP_DATA,
+            OUTPUT_PROP_DATA,
+            OUTPUT_GPIO_RELAY_PROP_DATA,
+            SUBMIX_PROP_DATA,
+            FADER_PROP_DATA,
+            TELCO_RX_PROP_DATA,
+            TELCO_TX_PROP_DATA,
+            BEAM_FORMING_MICROPHONE_PROP_DATA,
+            DANTE_INPUT_PROP_DATA,
+            DANTE_OUTPUT_PROP_DATA,
             // What the file converter holds while a value's kind is not known yet.
             Error = -1,
         }

@@ -8,7 +8,7 @@ using Common.Attributes;
 using Common.Helpers;
 
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using IxteLix.Constants;
 
 using CommMgr.Interfaces;
@@ -167,32 +167,32 @@ namespace RoomRWrappers
             switch (e.PropertyName)
             {
                 case "Gain":
-                    // Gain is sent as a decimal. Mute, phantom power and coarse gain are sent as
+                    // Gain is sent as a float. Mute, phantom power and coarse gain are sent as
                     // bytes.
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CChannel.Gain_PropertyID, EDataType.T_decimal, sndObj.Gain);
+                        CChannel.Gain_PropertyID, EDataType.Float, sndObj.Gain);
                     CommandConsumer.SendCommand(pkt.Value);
                     break;
 
                 case "Mute":
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CChannel.Mute_PropertyID, EDataType.T_byte, sndObj.Mute);
+                        CChannel.Mute_PropertyID, EDataType.UInt_8, sndObj.Mute);
                     CommandConsumer.SendCommand(pkt.Value);
                     break;
 
                 case "PhantomPowerEnable":
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CBasicMicrophone.PhantomPowerEnable_PropertyID, EDataType.T_byte, sndObj.PhantomPowerEnable);
+                        CBasicMicrophone.PhantomPowerEnable_PropertyID, EDataType.UInt_8, sndObj.PhantomPowerEnable);
                     CommandConsumer.SendCommand(pkt.Value);
                     break;
 
                 case "CoarseGain":
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CBasicMicrophone.CoarseGain_PropertyID, EDataType.T_byte, sndObj.CoarseGain);
+                        CBasicMicrophone.CoarseGain_PropertyID, EDataType.UInt_8, sndObj.CoarseGain);
                     CommandConsumer.SendCommand(pkt.Value);
                     break;
 
@@ -202,22 +202,22 @@ namespace RoomRWrappers
                 case "BasicMicrophone":
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CChannel.Gain_PropertyID, EDataType.T_decimal, sndObj.Gain);
+                        CChannel.Gain_PropertyID, EDataType.Float, sndObj.Gain);
                     CommandConsumer.SendCommand(pkt.Value);
 
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CChannel.Mute_PropertyID, EDataType.T_byte, sndObj.Mute);
+                        CChannel.Mute_PropertyID, EDataType.UInt_8, sndObj.Mute);
                     CommandConsumer.SendCommand(pkt.Value);
 
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CBasicMicrophone.PhantomPowerEnable_PropertyID, EDataType.T_byte, sndObj.PhantomPowerEnable);
+                        CBasicMicrophone.PhantomPowerEnable_PropertyID, EDataType.UInt_8, sndObj.PhantomPowerEnable);
                     CommandConsumer.SendCommand(pkt.Value);
 
                     pkt = SPacketHelpers.PropertyToSPacket(
                         GroupID, GroupName, sndObj.LocationID,
-                        CBasicMicrophone.CoarseGain_PropertyID, EDataType.T_byte, sndObj.CoarseGain);
+                        CBasicMicrophone.CoarseGain_PropertyID, EDataType.UInt_8, sndObj.CoarseGain);
                     CommandConsumer.SendCommand(pkt.Value);
 
                     break;
@@ -650,7 +650,7 @@ namespace RoomRWrappers
 
         public EDataType DSObjectType()
         {
-            return EDataType.T_CBasicMicrophone;
+            return EDataType.BASIC_MICROPHONE_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

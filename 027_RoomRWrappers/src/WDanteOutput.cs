@@ -123,7 +123,7 @@ namespace RoomRWrappers
 
         public EDataType DSObjectType()
         {
-            return EDataType.RmrDanteOutput;
+            return EDataType.DANTE_OUTPUT_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

@@ -258,7 +258,7 @@ namespace RoomRWrappers
         }
         public EDataType DSObjectType()
         {
-            return EDataType.RmrRLINEL;
+            return EDataType.FADER_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using CommMgr.Interfaces;
 using Common.Interfaces;
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using IxteLix.Constants;
 using RoomRWrappers.Enumerations;
 using RoomRWrappers.Helper;
@@ -103,7 +103,7 @@ namespace RoomRWrappers
                             {
                                 case "EqAction":
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CGraphicEqualizer.EqAction_PropertyID, EDataType.SBYTE, dsSender.EqAction);
+                                        CGraphicEqualizer.EqAction_PropertyID, EDataType.UInt_8, dsSender.EqAction);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
 
@@ -112,7 +112,7 @@ namespace RoomRWrappers
                                     {
                                         sPacket = SPacketHelpers.PropertyToSPacket(
                                             GroupID, GroupName, dsSender.LocationID,
-                                            CGraphicEqualizer.EqAction_PropertyID, EDataType.SBYTE,
+                                            CGraphicEqualizer.EqAction_PropertyID, EDataType.UInt_8,
                                             dsSender.EqAction);
                                         CommandConsumer.SendCommand(sPacket.Value);
                                         

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using CommMgr.Interfaces;
 using Common.Interfaces;
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using IxteLix.Constants;
 using RoomRWrappers.Helper;
 using RoomRWrappers.Enumerations;
@@ -73,7 +73,7 @@ namespace RoomRWrappers
         {
             // The model type is taken from the element's ObjectType attribute, which Serialize
             // writes as typeof(CInput).FullName.
-            _dsChannel = SerializeHelper.XElementToCChannelHelper<CInput>(
+            _dsChannel = (CInput)SerializeHelper.XElementToCChannelHelper(
                                         wInputElement,
                                         (string)wInputElement.Attribute("ObjectType"));
 
@@ -339,11 +339,11 @@ namespace RoomRWrappers
         }
 
         /// <summary>
-        /// Inputs report themselves as the CHANNEL data type.
+        /// Inputs report themselves as the INPUT_PROP_DATA data type.
         /// </summary>
         public EDataType DSObjectType()
         {
-            return EDataType.CHANNEL;
+            return EDataType.INPUT_PROP_DATA;
         }
         
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

@@ -4,7 +4,7 @@ using CommMgr.Interfaces;
 using IxteLix;
 using Common.Attributes;
 using Common.Interfaces;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using RoomRWrappers.Enumerations;
 using IxteLix.Constants;
 using System.Windows;
@@ -70,25 +70,25 @@ namespace RoomRWrappers
                             SPacket? sPacket = null;
                             switch (e.PropertyName)
                             {
-                                // Enable and EnableSoftClip go as signed bytes. Threshold goes as
+                                // Enable and EnableSoftClip go as bytes. Threshold goes as
                                 // a signed 32-bit value.
                                 case "Enable":
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Enable_PropertyID, EDataType.SBYTE, dsSender.Enable);
+                                        CLimiter.Enable_PropertyID, EDataType.UInt_8, dsSender.Enable);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
 
                                 case "EnableSoftClip":
                                     sPacket = SPacketHelpers.PropertyToSPacket(
                                         GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.EnableSoftClip_PropertyID, EDataType.SBYTE,
+                                        CLimiter.EnableSoftClip_PropertyID, EDataType.UInt_8,
                                         dsSender.EnableSoftClip);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
 
                                 case "Threshold":
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Threshold_PropertyID, EDataType.SDWORD, dsSender.Threshold);
+                                        CLimiter.Threshold_PropertyID, EDataType.Int_32, dsSender.Threshold);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
 
@@ -97,16 +97,16 @@ namespace RoomRWrappers
                                 {
                                     sPacket = SPacketHelpers.PropertyToSPacket(
                                         GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Enable_PropertyID, EDataType.SBYTE,
+                                        CLimiter.Enable_PropertyID, EDataType.UInt_8,
                                         dsSender.Enable);
                                     CommandConsumer.SendCommand(sPacket.Value);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.EnableSoftClip_PropertyID, EDataType.SBYTE, dsSender.EnableSoftClip);
+                                        CLimiter.EnableSoftClip_PropertyID, EDataType.UInt_8, dsSender.EnableSoftClip);
                                     CommandConsumer.SendCommand(sPacket.Value);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Threshold_PropertyID, EDataType.SDWORD, dsSender.Threshold);
+                                        CLimiter.Threshold_PropertyID, EDataType.Int_32, dsSender.Threshold);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
                                 }

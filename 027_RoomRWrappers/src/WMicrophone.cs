@@ -5,10 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Windows;
 using Common.Attributes;
-using Common.Extensions;
 using Common.Interfaces;
-using Common.Events;
-using Common.Enumerations;
 using IxteLix;
 using IxteLix.Constants;
 using RoomRWrappers.Interfaces;
@@ -525,8 +522,8 @@ namespace RoomRWrappers
 
         public EDataType DSObjectType()
         {
-            // This must match the wrapped type; WOutput returns EDT_COutput.
-            return EDataType.EDT_CMicrophone;
+            // This must match the wrapped type; WOutput returns OUTPUT_PROP_DATA.
+            return EDataType.MICROPHONE_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

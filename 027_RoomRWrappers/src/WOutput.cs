@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using System.Windows;
 using System.ComponentModel;
 using Common.Attributes;
-using Common.Extensions;
 using Common.Interfaces;
 using RoomRWrappers.Interfaces;
 using RoomRWrappers.Helper;
@@ -12,8 +11,6 @@ using RoomRWrappers.Enumerations;
 using RoomRWrappers.Properties;
 using IxteLix;
 using IxteLix.Constants;
-using Common.Events;
-using Common.Enumerations;
 
 namespace RoomRWrappers
 {
@@ -303,8 +300,8 @@ namespace RoomRWrappers
         }
         public EDataType DSObjectType()
         {
-            // This must match the wrapped type; WMicrophone returns EDT_CMicrophone.
-            return EDataType.EDT_COutput;
+            // This must match the wrapped type; WMicrophone returns MICROPHONE_PROP_DATA.
+            return EDataType.OUTPUT_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

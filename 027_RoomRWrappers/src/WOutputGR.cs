@@ -2,22 +2,18 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Common.Attributes;
-using Common.EventArguments;
-using Common.EventArgumentsForSignals;
 using Common.Helpers;
 using Common.Interfaces;
 using CommMgr.Interfaces;
 using IxteLix;
 using IxteLix.Constants;
-using RoomRWrappers.DynamicFilterTypes;
 using RoomRWrappers.Enumerations;
-using RoomRWrappers.Exceptions;
 using RoomRWrappers.Helper;
 using RoomRWrappers.Interfaces;
 using System.Xml.Linq;
 using System.Windows;
 using RoomRWrappers.Properties;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 
 namespace RoomRWrappers
 {
@@ -198,50 +194,50 @@ namespace RoomRWrappers
                                 case "Gain":
                                 {
                                     var sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName,channelModel.LocationID,
-                                        CChannel.Gain_PropertyID, EDataType.D_Type_4, channelModel.Gain);
+                                        CChannel.Gain_PropertyID, EDataType.Float, channelModel.Gain);
                                     CommandConsumer.SendCommand(sPacket);
                                     break;
                                 }
                                 case "Mute":
                                 {
                                     var sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        CChannel.Mute_PropertyID, EDataType.D_Type_1, channelModel.Mute);
+                                        CChannel.Mute_PropertyID, EDataType.UInt_8, channelModel.Mute);
                                     CommandConsumer.SendCommand(sPacket);
                                     break;
                                 }
                                 case "MicLineSwitch":
                                 {
                                     var sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        COutputGR.MicLineSwitch_PropertyID, EDataType.D_Type_1, channelModel.MicLineSwitch);
+                                        COutputGR.MicLineSwitch_PropertyID, EDataType.UInt_8, channelModel.MicLineSwitch);
                                     CommandConsumer.SendCommand(sPacket);
                                     break;
                                 }
                                 case "Polarity":
                                 {
                                     var sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        COutputGR.Polarity_PropertyID, EDataType.D_Type_1, channelModel.Polarity);
+                                        COutputGR.Polarity_PropertyID, EDataType.UInt_8, channelModel.Polarity);
                                     CommandConsumer.SendCommand(sPacket);
                                     break;
                                 }
                                 // An "OutputGR" notification stands for the whole channel. All
-                                // four settings are resent in a fixed order: Gain as D_Type_4,
-                                // then Mute, MicLineSwitch and Polarity as D_Type_1.
+                                // four settings are resent in a fixed order: Gain as Float,
+                                // then Mute, MicLineSwitch and Polarity as UInt_8.
                                 case "OutputGR":
                                 {
                                     var sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        CChannel.Gain_PropertyID, EDataType.D_Type_4, channelModel.Gain);
+                                        CChannel.Gain_PropertyID, EDataType.Float, channelModel.Gain);
                                     CommandConsumer.SendCommand(sPacket);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        CChannel.Mute_PropertyID, EDataType.D_Type_1, channelModel.Mute);
+                                        CChannel.Mute_PropertyID, EDataType.UInt_8, channelModel.Mute);
                                     CommandConsumer.SendCommand(sPacket);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        COutputGR.MicLineSwitch_PropertyID, EDataType.D_Type_1, channelModel.MicLineSwitch);
+                                        COutputGR.MicLineSwitch_PropertyID, EDataType.UInt_8, channelModel.MicLineSwitch);
                                     CommandConsumer.SendCommand(sPacket);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, channelModel.LocationID,
-                                        COutputGR.Polarity_PropertyID, EDataType.D_Type_1, channelModel.Polarity);
+                                        COutputGR.Polarity_PropertyID, EDataType.UInt_8, channelModel.Polarity);
                                     CommandConsumer.SendCommand(sPacket);
                                     break;
                                 }
@@ -651,7 +647,7 @@ namespace RoomRWrappers
 
         public EDataType DSObjectType()
         {
-            return EDataType.D_Type_100;
+            return EDataType.OUTPUT_GPIO_RELAY_PROP_DATA;
         }
 
         public bool SetValue(CLocationID locationid, uint propertyid, object value)

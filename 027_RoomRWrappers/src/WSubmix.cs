@@ -86,12 +86,12 @@ namespace RoomRWrappers
 
         #region PayloadProperty
 
-        public CChannel.SPayload Payload
+        public C1Packet.SPayload Payload
         {
             get
             {
                 
-                CChannel.SPayload payload = new CChannel.SPayload();
+                C1Packet.SPayload payload = new C1Packet.SPayload();
                 // SPayload is a value type, so this returns a snapshot. Changes to the returned
                 // copy reach the channel only when it is assigned back through the setter.
                 _dsChannel.GetPayloadData(out payload);
@@ -195,7 +195,7 @@ namespace RoomRWrappers
         #region copy paste
         public void CopyToClipboard()
 		{
-            CChannel.SPayload payload = new CChannel.SPayload();
+            C1Packet.SPayload payload = new C1Packet.SPayload();
             this._dsChannel.GetPayloadData(out payload);
             Clipboard.SetData(this.ClipboardFormatString,payload);
 		}
@@ -207,7 +207,7 @@ namespace RoomRWrappers
             // current name is saved here and put back after the paste.
             string name = this._dsChannel.Name;
 
-            CChannel.SPayload? temp = Clipboard.GetData(this.ClipboardFormatString) as CChannel.SPayload?;
+            C1Packet.SPayload? temp = Clipboard.GetData(this.ClipboardFormatString) as C1Packet.SPayload?;
 
             // Precondition: the clipboard must hold a payload in this channel's format. Value
             // throws InvalidOperationException when GetData returns nothing or another type, so
@@ -252,7 +252,7 @@ namespace RoomRWrappers
 
         public IxteLix.Constants.EDataType DSObjectType()
         {
-            return IxteLix.Constants.EDataType.WSubMix;
+            return IxteLix.Constants.EDataType.SUBMIX_PROP_DATA;
         }
 
         #endregion
@@ -262,7 +262,7 @@ namespace RoomRWrappers
             return this._dsChannel.SetValue(locationid, propertyid, value);
         }
 
-        public bool SetPayloadData(CChannel.SPayload payload, bool isCopy = false)
+        public bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             return _dsChannel.SetPayloadData(payload, isCopy, false);
         }

@@ -1,5 +1,5 @@
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using RoomRWrappers.Helper;
 using System;
 using System.ComponentModel;
@@ -316,7 +316,7 @@ namespace RoomRWrappers
 
         public IxteLix.Constants.EDataType DSObjectType()
         {
-            return IxteLix.Constants.EDataType.CTelcoReceive;
+            return IxteLix.Constants.EDataType.TELCO_RX_PROP_DATA;
         }
 
         /// <summary>

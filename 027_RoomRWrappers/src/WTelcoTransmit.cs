@@ -1,5 +1,5 @@
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using RoomRWrappers.Helper;
 using System;
 using System.ComponentModel;
@@ -304,8 +304,8 @@ namespace RoomRWrappers
         public void DefaultChannel()
         {
             // Defaults go to the runtime object only when runtime editing is allowed and the edit
-            // mode is not Database. Otherwise the stored channel is reset.
-            if (CanEditRuntime && (EditMode != EEditMode.Database))
+            // mode is not Normal. Otherwise the stored channel is reset.
+            if (CanEditRuntime && (EditMode != EEditMode.Normal))
             {
                 // In each branch the name is saved and written back, so a reset keeps the
                 // channel's name.
@@ -329,7 +329,7 @@ namespace RoomRWrappers
 
         public IxteLix.Constants.EDataType DSObjectType()
         {
-            return IxteLix.Constants.EDataType.CTelcoTransmit;
+            return IxteLix.Constants.EDataType.TELCO_TX_PROP_DATA;
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace RoomRWrappers.Helper
     {
 		#region Public Methods
 
-		public static decimal RoundDecimalToIncrement(decimal value, decimal inc)
+		public static decimal RoundDecimalToIncrement(this decimal value, decimal inc)
 		{
 			// Rounds to the nearest multiple of inc, then keeps two decimal places through an int,
 			// so inc must be non-zero and the result is truncated past 0.01; e.g. 1.37 with inc

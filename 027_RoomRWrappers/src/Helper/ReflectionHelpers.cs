@@ -162,11 +162,15 @@ namespace RoomRWrappers.Helper
 			return tdd.GetProperty(propertyName);
 		}
 
+#if IXTELIX_CONSTANTS_CLASS
+		// IxteLix.Constants is a namespace of enums in this version, not a class of constant fields;
+		// nothing calls this overload (the C* classes hold the constants: use the Type overload).
 		public static IDictionary<string, FieldInfo> GetLorneDexConstantsFromType(string constantName)
 		{
 			string[] suffixes = new string[] { "Max", "Min", "Increment", "Default", "Precision", "PropertyID", "Description" };
 			return GetFieldInfoFromType(typeof(Constants), constantName, suffixes);
 		}
+#endif
 
 		public static IDictionary<string, FieldInfo> GetLorneDexConstantsFromType(Type parentType, string constantBaseName)
 		{

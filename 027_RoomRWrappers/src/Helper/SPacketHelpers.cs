@@ -18,7 +18,10 @@ namespace RoomRWrappers.Helper
 				GroupID = groupID,
 				GroupName = groupName,
 			};
-			byte[] valueArray = C1Packet.ObjectToBytes(dataType, value);
+			// ObjectToBytes unboxes to exactly the type the data type names, so the value is converted
+			// to it first (a decimal gain sent as Float, a byte flag sent as Boolean).
+			byte[] valueArray = C1Packet.ObjectToBytes((byte)dataType,
+				Convert.ChangeType(value, C1Packet.RoomRTypeIDToCLRType[(RmrProtocol.Constants.EDataType)dataType]));
 			// The length field must match the encoded value array.
 			theSet.ValueArrayLength = (uint)valueArray.Length;
 			theSet.ValueArray = valueArray;
@@ -26,6 +29,8 @@ namespace RoomRWrappers.Helper
 			return theSet.GetPacketData();
 		}
 
+#if COMMAND_DECODER_REPEAT
+		// Repeat of Common.Helpers.Decoder.CommandDecoder (both overloads), the one copy callers use.
 		public static Tuple<Constants.EPayloadType, object> CommandDecoder(C1Packet.SPacket cmdPacket)
 		{
 			Tuple<Constants.EPayloadType, object> retVal = null;
@@ -292,6 +297,8 @@ namespace RoomRWrappers.Helper
 			}
 			return null;
 		}
+
+#endif
 
 		public static C1Packet.SPacket CCommandToSPacket(CCommand cmdEnvelope)
 		{

@@ -3,9 +3,9 @@ using System.Xml.Linq;
 
 namespace RoomRWrappers.Helper
 {
-	public class SerializeHelper
+	public static class SerializeHelper
 	{
-		public static XElement ClrObjToXElementHelper(CChannel inCh)
+		public static XElement ClrObjToXElementHelper(this CChannel inCh)
 		{
 			C1Packet.SPayload payload;
 			payload = new C1Packet.SPayload();
@@ -55,7 +55,7 @@ namespace RoomRWrappers.Helper
 			return C1Packet.BinaryToXElement(C1Packet.PayloadToByteArray(payload));
 		}
 
-		public static CChannel XElementToCChannelHelper(XElement inElement, string objectType)
+		public static CChannel XElementToCChannelHelper(this XElement inElement, string objectType)
 		{
 			// The element must hold a BinaryData child produced by ClrObjToXElementHelper.
 			byte[] contents = C1Packet.XElementToBinary(inElement.Element("BinaryData"));
