@@ -124,7 +124,7 @@ namespace Tests.RoomRWrappers
             channel.Name = "Lectern";
             XElement saved = new WInput(channel).Serialize();
 
-            Assert.Equal("global::IxteLix.CInput", (string)saved.Attribute("ObjectType"));
+            Assert.Equal("IxteLix.CInput", (string)saved.Attribute("ObjectType"));
             WInput restored = new WInput(saved);
             Assert.Equal(-3m, restored.Gain);
             Assert.Equal("Lectern", restored.Name);
