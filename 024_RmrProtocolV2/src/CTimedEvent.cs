@@ -14,16 +14,16 @@ namespace RmrProtocol_V2
         public CLocationID LocationID { get; set; } = new CLocationID();
         public string Description { get; set; } = string.Empty;
         public string EndDate { get; set; } = string.Empty;
-        public string EndTime { get; set; } = string.Empty;
-        public byte EventType { get; set; }
-        public byte HasExpirationTime { get; set; }
-        public byte HasValidData { get; set; }
-        public byte MonthlyRecurrenceType { get; set; }
+        public ushort EndTime { get; set; }
+        public ushort EventType { get; set; }
+        public bool HasExpirationTime { get; set; }
+        public bool HasValidData { get; set; }
+        public ushort MonthlyRecurrenceType { get; set; }
         public string Name { get; set; } = string.Empty;
-        public ushort NumberOccurrences { get; set; }
-        public ushort RepeatCount { get; set; }
+        public byte NumberOccurrences { get; set; }
+        public byte RepeatCount { get; set; }
         public string StartDate { get; set; } = string.Empty;
-        public string StartTime { get; set; } = string.Empty;
+        public ushort StartTime { get; set; }
         public byte WeekdayRecurrence { get; set; }
         public byte WeeklyRecurrence { get; set; }
 
@@ -43,16 +43,16 @@ namespace RmrProtocol_V2
                 data.AddRange(C1Packet.PayloadToByteArray(locationidPayload));
                 data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Description ?? string.Empty, 0)));
                 data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(EndDate ?? string.Empty, 0)));
-                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(EndTime ?? string.Empty, 0)));
-                data.Add(EventType);
-                data.Add(HasExpirationTime);
-                data.Add(HasValidData);
-                data.Add(MonthlyRecurrenceType);
+                data.AddRange(BitConverter.GetBytes(EndTime));
+                data.AddRange(BitConverter.GetBytes(EventType));
+                data.AddRange(BitConverter.GetBytes(HasExpirationTime));
+                data.AddRange(BitConverter.GetBytes(HasValidData));
+                data.AddRange(BitConverter.GetBytes(MonthlyRecurrenceType));
                 data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(Name ?? string.Empty, 0)));
-                data.AddRange(BitConverter.GetBytes(NumberOccurrences));
-                data.AddRange(BitConverter.GetBytes(RepeatCount));
+                data.Add(NumberOccurrences);
+                data.Add(RepeatCount);
                 data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(StartDate ?? string.Empty, 0)));
-                data.AddRange(C1Packet.PayloadToByteArray(C1Packet.CreateStringPayload(StartTime ?? string.Empty, 0)));
+                data.AddRange(BitConverter.GetBytes(StartTime));
                 data.Add(WeekdayRecurrence);
                 data.Add(WeeklyRecurrence);
                 payload.Payload = data.ToArray();
@@ -92,18 +92,20 @@ namespace RmrProtocol_V2
                     }
                     Description = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
                     EndDate = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
-                    EndTime = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
-                    EventType = bytes[index++];
-                    HasExpirationTime = bytes[index++];
-                    HasValidData = bytes[index++];
-                    MonthlyRecurrenceType = bytes[index++];
+                    EndTime = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    EventType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
+                    HasExpirationTime = BitConverter.ToBoolean(bytes, (int)index++);
+                    HasValidData = BitConverter.ToBoolean(bytes, (int)index++);
+                    MonthlyRecurrenceType = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
                     Name = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
-                    NumberOccurrences = BitConverter.ToUInt16(bytes, (int)index);
-                    index += 2;
-                    RepeatCount = BitConverter.ToUInt16(bytes, (int)index);
-                    index += 2;
+                    NumberOccurrences = bytes[index++];
+                    RepeatCount = bytes[index++];
                     StartDate = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
-                    StartTime = Encoding.UTF8.GetString(C1Packet.ByteArrayToPayload(bytes, ref index).Payload);
+                    StartTime = BitConverter.ToUInt16(bytes, (int)index);
+                    index += 2;
                     WeekdayRecurrence = bytes[index++];
                     WeeklyRecurrence = bytes[index++];
                 }

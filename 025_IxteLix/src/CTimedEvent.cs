@@ -51,9 +51,7 @@ namespace IxteLix
             Description = obj.Description;
             EventType = Convert.ToByte(obj.EventType);
             StartDate = obj.StartDate;
-            StartTime = obj.StartTime;
             EndDate = obj.EndDate;
-            EndTime = obj.EndTime;
             HasExpirationTime = Convert.ToByte(obj.HasExpirationTime);
             MonthlyRecurrenceType = Convert.ToByte(obj.MonthlyRecurrenceType);
             WeekdayRecurrence = Convert.ToByte(obj.WeekdayRecurrence);
