@@ -251,6 +251,14 @@ namespace RmrProtocol.Constants
 		VoipDialPlan = 131,
 		VoipReceive = 132,
 		VoipTLS = 133,
+		// The node types that the version-1 command converter (ObveBex) sends as an EPA end point
+		// command (Box, Processor, Port, Group) or a box command (Router). No file gives their
+		// numbers: numbered on after the last object.
+		Box = 134,
+		Processor = 135,
+		Port = 136,
+		Group = 137,
+		Router = 138,
 	}
 
 	/// <summary>
@@ -320,6 +328,13 @@ namespace RmrProtocol.Constants
 		RouterSampleRate = 80124,
 		ProcessBInSync = 80125,
 		NetworkChecksum = 80126,
+	}
+
+	/// <summary>
+	/// Property ids that a device reports under its own name; none is defined in version 1.
+	/// </summary>
+	public enum EOverriddenProperties : uint
+	{
 	}
 
 	/// <summary>

@@ -173,10 +173,10 @@ namespace ObveBex
             // objects throw. The query flag changes the result only for Microphone property 36.
             switch ((Constants.EObjects)node.Type)
             {
-                case Constants.EObjects.BoxDev:
+                case Constants.EObjects.Device:
                     switch (propertyId)
                     {
-                        // BoxDev properties are spread across blocks 1, 2, 5 and 7, so each case
+                        // Device properties are spread across blocks 1, 2, 5 and 7, so each case
                         // sets both numbers.
                         case 0:
                             parameterNumber = 6;
@@ -286,7 +286,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.BmpSoundCore:
+                case Constants.EObjects.GlobalSystem:
                     switch (propertyId)
                     {
                         case 65667:
@@ -316,7 +316,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.GPIO:
+                case Constants.EObjects.StackSettings:
                     switch (propertyId)
                     {
                         case 65799:
@@ -372,7 +372,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.BasicAgc:
+                case Constants.EObjects.AutomaticGainControl:
                     // The block is set before the property switch, so an unlisted AGC property
                     // still gets block 4 with parameter 0.
                     bn = 4f;
@@ -420,7 +420,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.OutputLine:
+                case Constants.EObjects.Output:
                     switch (propertyId)
                     {
                         case 65536:
@@ -569,12 +569,12 @@ namespace ObveBex
         internal static float GetEPAEndPointTypeFromRoomr(ushort channelType)
         {
             float ret = 0;
-            // Both OutputGR and OutputLine map to the protocol's OutputLine. Unlisted types give
+            // Both OutputGR and Output map to the protocol's OutputLine. Unlisted types give
             // 0.
             switch ((Constants.EObjects)channelType)
             {
                 case Constants.EObjects.OutputGR:
-                case Constants.EObjects.OutputLine:
+                case Constants.EObjects.Output:
                     ret = Convert.ToSingle(DorbeMex.Constants.EObjects.OutputLine);
                     break;
                 case Constants.EObjects.BasicMicrophone:
@@ -608,8 +608,8 @@ namespace ObveBex
             Constants.EObjects type = (Constants.EObjects)objectType;
             switch (type)
             {
-                case Constants.EObjects.Log:
-                    // For Log objects, property 2 is parameter 1 and property 65537 is parameter
+                case Constants.EObjects.Channel:
+                    // For Channel objects, property 2 is parameter 1 and property 65537 is parameter
                     // 2. Any other property gives 0.
                     if (propertyId == 2)
                     {
@@ -624,9 +624,9 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.BasicLog:
-                    // BasicLog is handled exactly like Log.
-                    ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.Log, propertyId);
+                case Constants.EObjects.Input:
+                    // Input is handled exactly like Channel.
+                    ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.Channel, propertyId);
                     break;
                 case Constants.EObjects.BasicMicrophone:
                     switch (propertyId)
@@ -640,9 +640,9 @@ namespace ObveBex
                             ret = 5;
                             break;
                         default:
-                            // Other microphone properties fall back through BasicLog to Log, so 2
+                            // Other microphone properties fall back through Input to Channel, so 2
                             // gives 1, 65537 gives 2, and anything else gives 0.
-                            ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.BasicLog, propertyId);
+                            ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.Input, propertyId);
                             break;
                     }
 
@@ -674,7 +674,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.BasicAgc:
+                case Constants.EObjects.AutomaticGainControl:
                     switch (propertyId)
                     {
                         case 5:
@@ -701,7 +701,7 @@ namespace ObveBex
                     }
 
                     break;
-                case Constants.EObjects.OutputLine:
+                case Constants.EObjects.Output:
                     switch (propertyId)
                     {
                         // 65548 is carried by the block number (block 2), not by a parameter, so
@@ -718,9 +718,9 @@ namespace ObveBex
                             ret = 4;
                             break;
                         default:
-                            // Falls back to the Log mapping: 2 gives 1, 65537 gives 2, and
+                            // Falls back to the Channel mapping: 2 gives 1, 65537 gives 2, and
                             // anything else gives 0.
-                            ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.Log, propertyId);
+                            ret = GetEPAParameterNumberFromRoomr((int)Constants.EObjects.Channel, propertyId);
                             break;
                     }
 
@@ -1195,12 +1195,12 @@ namespace ObveBex
                     pt = (byte)Constants.EDataType.UInt_32; // 7
                     break;
                 default:
-                    // The exception names the property from EProperties, or else from
+                    // The exception names the property from EPropertyId, or else from
                     // EOverriddenProperties. If neither defines the id, the name is empty.
                     var s = string.Empty;
-                    if (Enum.IsDefined(typeof(Constants.EProperties), propertyId))
+                    if (Enum.IsDefined(typeof(Constants.EPropertyId), propertyId))
                     {
-                        s = ((Constants.EProperties)propertyId).ToString();
+                        s = ((Constants.EPropertyId)propertyId).ToString();
                     }
                     else
                     {
@@ -1235,13 +1235,13 @@ namespace ObveBex
                     type = Constants.EObjects.BasicMicrophone;
                     break;
                 case DorbeMex.Constants.EObjects.OutputLine:
-                    type = Constants.EObjects.OutputLine;
+                    type = Constants.EObjects.Output;
                     break;
                 case DorbeMex.Constants.EObjects.Dante:
                     type = Constants.EObjects.Dante;
                     break;
                 case DorbeMex.Constants.EObjects.BoxDev:
-                    type = Constants.EObjects.BoxDev;
+                    type = Constants.EObjects.Device;
                     break;
             }
 
@@ -1289,7 +1289,7 @@ namespace ObveBex
                             // makes Convert.ToUInt16 throw OverflowException.
                             ret = box.GetDante(Convert.ToUInt16(epn - 1)).LocationID;
                             break;
-                        case Constants.EObjects.OutputLine:
+                        case Constants.EObjects.Output:
                             ret = box.GetOutputGR(Convert.ToUInt16(epn - 1)).LocationID;
                             break;
                         case Constants.EObjects.BasicMicrophone:
@@ -1299,7 +1299,7 @@ namespace ObveBex
                             type = GetRoomrSubObjectFromBlockNumber(ept, bn, out index);
                             switch (type)
                             {
-                                case Constants.EObjects.BasicAgc:
+                                case Constants.EObjects.AutomaticGainControl:
                                     // Microphone channels are always taken as one-based, on every
                                     // box type.
                                     ret = box.GetBasicMicrophone(Convert.ToUInt16(epn - 1)).AGC.LocationID;
@@ -1317,7 +1317,7 @@ namespace ObveBex
                                     break;
                             }
                             break;
-                        case Constants.EObjects.BoxDev:
+                        case Constants.EObjects.Device:
                             ret = box.Device.LocationID;
                             break;
 
@@ -1334,14 +1334,14 @@ namespace ObveBex
                         case Constants.EObjects.Dante:
                             ret = box2.GetDante(Convert.ToUInt16(epn)).LocationID;
                             break;
-                        case Constants.EObjects.OutputLine:
+                        case Constants.EObjects.Output:
                             ret = box2.GetOutputGR(Convert.ToUInt16(epn)).LocationID;
                             break;
                         case Constants.EObjects.BasicMicrophone:
                             type2 = GetRoomrSubObjectFromBlockNumber(ept, bn, out index2);
                             switch (type2)
                             {
-                                case Constants.EObjects.BasicAgc:
+                                case Constants.EObjects.AutomaticGainControl:
                                     ret = box2.GetBasicMicrophone(Convert.ToUInt16(epn - 1)).AGC.LocationID;
                                     break;
                                 case Constants.EObjects.Filter:
@@ -1355,7 +1355,7 @@ namespace ObveBex
                                     break;
                             }
                             break;
-                        case Constants.EObjects.BoxDev:
+                        case Constants.EObjects.Device:
                             ret = box2.Device.LocationID;
                             break;
                     }
@@ -1371,14 +1371,14 @@ namespace ObveBex
                         case Constants.EObjects.Dante:
                             ret = box3.GetDante(Convert.ToUInt16(epn)).LocationID;
                             break;
-                        case Constants.EObjects.OutputLine:
+                        case Constants.EObjects.Output:
                             ret = box3.GetOutputGR(Convert.ToUInt16(epn)).LocationID;
                             break;
                         case Constants.EObjects.BasicMicrophone:
                             type3 = GetRoomrSubObjectFromBlockNumber(ept, bn, out index3);
                             switch (type3)
                             {
-                                case Constants.EObjects.BasicAgc:
+                                case Constants.EObjects.AutomaticGainControl:
                                     ret = box3.GetBasicMicrophone(Convert.ToUInt16(epn - 1)).AGC.LocationID;
                                     break;
                                 case Constants.EObjects.Filter:
@@ -1392,7 +1392,7 @@ namespace ObveBex
                                     break;
                             }
                             break;
-                        case Constants.EObjects.BoxDev:
+                        case Constants.EObjects.Device:
                             ret = box3.Device.LocationID;
                             break;
                     }
@@ -1433,7 +1433,7 @@ namespace ObveBex
                             type = Constants.EObjects.BasicMicrophone;
                             break;
                         case 4:
-                            type = Constants.EObjects.BasicAgc;
+                            type = Constants.EObjects.AutomaticGainControl;
                             break;
                         case 7:
                             type = Constants.EObjects.Filter;
@@ -1455,13 +1455,13 @@ namespace ObveBex
 
                     break;
                 case DorbeMex.Constants.EObjects.OutputLine:
-                    type = Constants.EObjects.OutputLine;
+                    type = Constants.EObjects.Output;
                     break;
                 case DorbeMex.Constants.EObjects.Dante:
                     type = Constants.EObjects.Dante;
                     break;
                 case DorbeMex.Constants.EObjects.BoxDev:
-                    type = Constants.EObjects.BoxDev;
+                    type = Constants.EObjects.Device;
                     break;
             }
 
@@ -1836,14 +1836,14 @@ namespace ObveBex
                     // Several unrelated-looking pairs are mapped here. Each must match
                     // ConvertEObjectToPhysicalType and ConvertRoutableTypeToEObject so that
                     // lookups round-trip.
-                    returnVal = (ushort)Constants.EObjects.GP;
+                    returnVal = (ushort)Constants.EObjects.Microphone;
                     break;
                 case Common.Utahsystem.PhysicalComponentType.DeviceDante_rx: // same as dante_tx
                 case Common.Utahsystem.PhysicalComponentType.DeviceDante_tx:
                     returnVal = (ushort)Constants.EObjects.Dante;
                     break;
                 case Common.Utahsystem.PhysicalComponentType.DeviceEPove:
-                    returnVal = (ushort)Constants.EObjects.BasicLog;
+                    returnVal = (ushort)Constants.EObjects.Input;
                     break;
                 case Common.Utahsystem.PhysicalComponentType.DeviceUnknown:
                     returnVal = (ushort)Constants.EObjects.BasicMicrophone;
@@ -1852,7 +1852,7 @@ namespace ObveBex
                     returnVal = (ushort)Constants.EObjects.OutputGR;
                     break;
                 case Common.Utahsystem.PhysicalComponentType.LocationSvMsg:
-                    returnVal = (ushort)Constants.EObjects.OutputLine;
+                    returnVal = (ushort)Constants.EObjects.Output;
                     break;
             }
             return returnVal;
@@ -1860,7 +1860,7 @@ namespace ObveBex
 
         internal static Constants.EObjects ConvertRoutableTypeToEObject(ushort routeType)
         {
-            // (EObjects)0xffff marks an unmapped routable type; Unknown keeps this value.
+            // (EObjects)0xffff marks an unmapped routable type; None keeps this value.
             Constants.EObjects returnVal = ((Constants.EObjects)0xffff);
             switch ((Common.Utahsystem.RoutableType)routeType)
             {
@@ -1868,17 +1868,17 @@ namespace ObveBex
                     returnVal = Constants.EObjects.BasicMicrophone;
                     break;
                 case Common.Utahsystem.RoutableType.MicChannelHA:
-                    returnVal = Constants.EObjects.GP;
+                    returnVal = Constants.EObjects.Microphone;
                     break;
                 case Common.Utahsystem.RoutableType.DANTERx:
                 case Common.Utahsystem.RoutableType.DANTETx:
                     returnVal = Constants.EObjects.Dante;
                     break;
                 case Common.Utahsystem.RoutableType.FAXIOOutput:
-                    returnVal = Constants.EObjects.EchoCanceler;
+                    returnVal = Constants.EObjects.AECRef;
                     break;
                 case Common.Utahsystem.RoutableType.RoomCommand:
-                    returnVal = Constants.EObjects.BasicLog;
+                    returnVal = Constants.EObjects.Input;
                     break;
                 case Common.Utahsystem.RoutableType.OutputLine:
                     returnVal = Constants.EObjects.BasicMicrophone;
@@ -1887,18 +1887,18 @@ namespace ObveBex
                     returnVal = Constants.EObjects.OutputGR;
                     break;
                 case Common.Utahsystem.RoutableType.OutputLineHA:
-                    returnVal = Constants.EObjects.OutputLine;
+                    returnVal = Constants.EObjects.Output;
                     break;
                 case Common.Utahsystem.RoutableType.EPOVEChannel:
-                    returnVal = Constants.EObjects.SoundField;
+                    returnVal = Constants.EObjects.SoundMask;
                     break;
                 case Common.Utahsystem.RoutableType.VTable:
-                    returnVal = Constants.EObjects.BasicNetworkVTable;
+                    returnVal = Constants.EObjects.VTable;
                     break;
                 case Common.Utahsystem.RoutableType.VTableHA:
-                    returnVal = Constants.EObjects.VBox;
+                    returnVal = Constants.EObjects.VTableDevice;
                     break;
-                case Common.Utahsystem.RoutableType.Unknown:
+                case Common.Utahsystem.RoutableType.None:
                     break;
             }
             return returnVal;
@@ -1906,7 +1906,7 @@ namespace ObveBex
 
         internal static ushort ConvertRoutableTypeToPhysicalComponentType(ushort routeType)
         {
-            // 0xffff is returned for Unknown and any unlisted type. GetRoomrLogicalChannelFromEPA
+            // 0xffff is returned for None and any unlisted type. GetRoomrLogicalChannelFromEPA
             // then matches no component.
             ushort returnVal = 0xffff;
             switch ((Common.Utahsystem.RoutableType)routeType)
@@ -1939,7 +1939,7 @@ namespace ObveBex
                 case Common.Utahsystem.RoutableType.VTableHA:
                     returnVal = (ushort)Common.Utahsystem.PhysicalComponentType.LocationHA;
                     break;
-                case Common.Utahsystem.RoutableType.Unknown:
+                case Common.Utahsystem.RoutableType.None:
                     break;
             }
             return returnVal;
@@ -1956,14 +1956,14 @@ namespace ObveBex
                     returnVal = Constants.EObjects.BasicMicrophone;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalMicgainHa:
-                    returnVal = Constants.EObjects.GP;
+                    returnVal = Constants.EObjects.Microphone;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalRx:
                 case Common.Utahsystem.LogicalComponentType.LogicalTx:
                     returnVal = Constants.EObjects.Dante;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalRoomcmd:
-                    returnVal = Constants.EObjects.BasicLog;
+                    returnVal = Constants.EObjects.Input;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalMixgain:
                     returnVal = Constants.EObjects.BasicMicrophone;
@@ -1972,13 +1972,13 @@ namespace ObveBex
                     returnVal = Constants.EObjects.OutputGR;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalLcdDisplay:
-                    returnVal = Constants.EObjects.OutputLine;
+                    returnVal = Constants.EObjects.Output;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalVtable:
-                    returnVal = Constants.EObjects.BasicNetworkVTable;
+                    returnVal = Constants.EObjects.VTable;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalMixgainHa:
-                    returnVal = Constants.EObjects.VBox;
+                    returnVal = Constants.EObjects.VTableDevice;
                     break;
                 case Common.Utahsystem.LogicalComponentType.LogicalUnknown:
                     break;
@@ -1988,7 +1988,7 @@ namespace ObveBex
 
         internal static ushort ConvertRoutableTypeToLogicalComponentType(ushort componentType)
         {
-            // Unlisted routable types give 0, while Unknown gives LogicalUnknown explicitly.
+            // Unlisted routable types give 0, while None gives LogicalUnknown explicitly.
             ushort returnVal = 0;
             switch ((Common.Utahsystem.RoutableType)componentType)
             {
@@ -2010,7 +2010,7 @@ namespace ObveBex
                 case Common.Utahsystem.RoutableType.OutputLine:
                     returnVal = (ushort)Common.Utahsystem.LogicalComponentType.LogicalMixgain;
                     break;
-                case Common.Utahsystem.RoutableType.Unknown:
+                case Common.Utahsystem.RoutableType.None:
                     returnVal = (ushort)Common.Utahsystem.LogicalComponentType.LogicalUnknown;
                     break;
                 case Common.Utahsystem.RoutableType.ServerMessage:
@@ -2069,16 +2069,16 @@ namespace ObveBex
             uint inGraph = 0;
             uint outGraph = 0;
             var found = false;
-            // EchoCanceler and SoundField endpoints are not looked up, so their channel becomes 0.
+            // AECRef and SoundMask endpoints are not looked up, so their channel becomes 0.
             // An ID that is not found also becomes 0.
-            if (inType != Constants.EObjects.EchoCanceler && inType != Constants.EObjects.SoundField)
+            if (inType != Constants.EObjects.AECRef && inType != Constants.EObjects.SoundMask)
             {
                 GetPhysicalIdFromLogicalId(room, cp.InputChannelID, ref inGraph, inType, ref found);
             }
             // found must be cleared here. Otherwise the output lookup would stop after its first
             // logical component and match nothing.
             found = false;
-            if (outType != Constants.EObjects.EchoCanceler && outType != Constants.EObjects.SoundField)
+            if (outType != Constants.EObjects.AECRef && outType != Constants.EObjects.SoundMask)
             {
                 GetPhysicalIdFromLogicalId(room, cp.OutputChannelID, ref outGraph, outType, ref found);
             }
@@ -2350,7 +2350,7 @@ namespace ObveBex
             // location must then hold at least two nodes. The last node still drives the block and
             // parameter lookup.
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.Filter ||
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.BasicAgc)
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.AutomaticGainControl)
             {
                 outputIDNode = robj.LocationID.IDNode[robj.LocationID.Count - 2]; // we're dealing with a filter or an AGC property
             }
@@ -2477,7 +2477,7 @@ namespace ObveBex
             var ID = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             var outputIDNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.Filter ||
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.BasicAgc)
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (int)Constants.EObjects.AutomaticGainControl)
             {
                 outputIDNode = robj.LocationID.IDNode[robj.LocationID.Count - 2]; // we're dealing with a filter or an AGC property
             }
@@ -2587,7 +2587,7 @@ namespace ObveBex
                 case Constants.EObjects.BasicMicrophone:
                     eobj.EP.EP_BN = 1;
                     break;
-                case Constants.EObjects.BasicAgc:
+                case Constants.EObjects.AutomaticGainControl:
                     eobj.EP.EP_BN = 4;
                     break;
                 case Constants.EObjects.Filter:
@@ -2595,8 +2595,8 @@ namespace ObveBex
                     // GetBlockNumberForFilter.
                     eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, originalNode.ObjectID);
                     break;
-                case Constants.EObjects.OutputLine:
-                    // Property 65548 lives in block 2; every other OutputLine property lives in
+                case Constants.EObjects.Output:
+                    // Property 65548 lives in block 2; every other Output property lives in
                     // block 1.
                     if (propertyID == 65548)
                     {
@@ -2699,7 +2699,7 @@ namespace ObveBex
                 case Constants.EObjects.BasicMicrophone:
                     routeType = Common.Utahsystem.RoutableType.MicChannel;
                     break;
-                case Constants.EObjects.GP:
+                case Constants.EObjects.Microphone:
                     routeType = Common.Utahsystem.RoutableType.MicChannelHA;
                     break;
                 case Constants.EObjects.Dante:
@@ -2714,25 +2714,25 @@ namespace ObveBex
                         routeType = Common.Utahsystem.RoutableType.DANTETx;
                     }
                     break;
-                case Constants.EObjects.EchoCanceler:
+                case Constants.EObjects.AECRef:
                     routeType = Common.Utahsystem.RoutableType.FAXIOOutput;
                     break;
-                case Constants.EObjects.BasicLog:
+                case Constants.EObjects.Input:
                     routeType = Common.Utahsystem.RoutableType.RoomCommand;
                     break;
                 case Constants.EObjects.OutputGR:
                     routeType = Common.Utahsystem.RoutableType.ServerMessage;
                     break;
-                case Constants.EObjects.OutputLine:
+                case Constants.EObjects.Output:
                     routeType = Common.Utahsystem.RoutableType.OutputLineHA;
                     break;
-                case Constants.EObjects.SoundField:
+                case Constants.EObjects.SoundMask:
                     routeType = Common.Utahsystem.RoutableType.EPOVEChannel;
                     break;
-                case Constants.EObjects.BasicNetworkVTable:
+                case Constants.EObjects.VTable:
                     routeType = Common.Utahsystem.RoutableType.VTable;
                     break;
-                case Constants.EObjects.VBox:
+                case Constants.EObjects.VTableDevice:
                     routeType = Common.Utahsystem.RoutableType.VTableHA;
                     break;
             }             
@@ -2742,14 +2742,14 @@ namespace ObveBex
 
         internal static ushort ConvertEObjectToPhysicalType(Constants.EObjects eObjects, bool input)
         {
-            // Unlisted objects give physical type 0. BasicNetworkVTable and VBox share LocationHA.
+            // Unlisted objects give physical type 0. VTable and VTableDevice share LocationHA.
             var pcTyp = (Common.Utahsystem.PhysicalComponentType)0;
             switch (eObjects)
             {
                 case Constants.EObjects.BasicMicrophone:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.DeviceMic;
                     break;
-                case Constants.EObjects.GP:
+                case Constants.EObjects.Microphone:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.DeviceHA;
                     break;
                 case Constants.EObjects.Dante:
@@ -2762,19 +2762,19 @@ namespace ObveBex
                         pcTyp = Common.Utahsystem.PhysicalComponentType.DeviceDante_tx;
                     }
                     break;
-                case Constants.EObjects.BasicLog:
+                case Constants.EObjects.Input:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.DeviceEPove;
                     break;
                 case Constants.EObjects.OutputGR:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.DeviceComponent;
                     break;
-                case Constants.EObjects.OutputLine:
+                case Constants.EObjects.Output:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.LocationSvMsg;
                     break;
-                case Constants.EObjects.BasicNetworkVTable:
+                case Constants.EObjects.VTable:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.LocationHA;
                     break;
-                case Constants.EObjects.VBox:
+                case Constants.EObjects.VTableDevice:
                     pcTyp = Common.Utahsystem.PhysicalComponentType.LocationHA;
                     break;
             }
@@ -2785,14 +2785,14 @@ namespace ObveBex
         internal static float ConvertCrosspointTypeToEPACrosspointType(ushort cpType)
         {
             float ret = 0;
-            // CP_NORMAL gives 1. CP_NONE and CP_INVERTPHASE both give 0, and any other type throws
+            // Normal gives 1. None and CP_INVERTPHASE both give 0, and any other type throws
             // NotImplementedException.
             switch ((Common.Utahsystem.CrosspointType)cpType)
             {
-                case Common.Utahsystem.CrosspointType.CP_NORMAL:
+                case Common.Utahsystem.CrosspointType.Normal:
                     ret = 1;
                     break;
-                case Common.Utahsystem.CrosspointType.CP_NONE:
+                case Common.Utahsystem.CrosspointType.None:
                 case Common.Utahsystem.CrosspointType.CP_INVERTPHASE:
                     break;
                 default:

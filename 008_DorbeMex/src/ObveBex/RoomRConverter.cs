@@ -374,12 +374,12 @@ namespace ObveBex
                 // Pins of any other type are dropped from both tables.
                 switch (gpio.GPIOPinType)
                 {
-                    case (byte)Common.Utahsystem.GPIOPinType.Input:
+                    case (byte)Common.Utahsystem.GPIOPinType.Status:
                         // Dictionary.Add throws on a repeated pin number, so two input pins with
                         // the same number abort the conversion with an exception.
                         RoomRComponents.GpioControl.Add((UInt32)gpio.PinNumber, eptGpio);
                         break;
-                    case (byte)Common.Utahsystem.GPIOPinType.Output:
+                    case (byte)Common.Utahsystem.GPIOPinType.Control:
                         // Output pins are keyed by pin number in a separate dictionary from
                         // inputs, so an input and an output may share a number.
                         RoomRComponents.GpioStatus.Add((UInt32)gpio.PinNumber, eptGpio);
@@ -1017,7 +1017,7 @@ namespace ObveBex
 
             switch (objType)
             {
-                case RmrProtocol.Constants.EObjects.EObject_AUD_GR_MIC:
+                case RmrProtocol.Constants.EObjects.BasicMicrophone:
 
                     // Looks only in the first subroom's first audio configuration, so group
                     // members defined elsewhere are not found and give null.
@@ -1033,7 +1033,7 @@ namespace ObveBex
                     }
                     break;
 
-                case RmrProtocol.Constants.EObjects.EObject_AUDIO_OUT_GROUP_LINE:
+                case RmrProtocol.Constants.EObjects.OutputGR:
 
                     foreach (RmrProtocol.COutputGR line in RoomRComponents.MainObject.SystemRoom.Subrooms[0].AudioConfigurations[0].OutputGRs)
                     {
@@ -1046,7 +1046,7 @@ namespace ObveBex
                     }
                     break;
 
-                case RmrProtocol.Constants.EObjects.EObject_AUDIO_IN_DANTE_1:
+                case RmrProtocol.Constants.EObjects.Dante:
 
                     // The physical index is taken as 1-based and turned into a 0-based index for
                     // GetDante.

@@ -1,0 +1,64 @@
+using ObveBex;
+using Xunit;
+using C1Packet = RmrProtocol.C1Packet;
+using CMacroDelay = RmrProtocol.CMacroDelay;
+using CSetValue = RmrProtocol.CSetValue;
+using CEPCmd = DorbeMex.CEPCmd;
+using EObjects = RmrProtocol.Constants.EObjects;
+using EpaConstants = DorbeMex.Constants;
+
+namespace Tests.DorbeMex
+{
+    public class CommandConverterTests
+    {
+        [Fact]
+        public void MacroDelayGoesToAnEpaWaitFrameAndBack()
+        {
+            CMacroDelay delay = new CMacroDelay();
+            delay.DelayTime = 250;
+
+            Assert.True(CommandConverter.ConvertToEPA(delay.GetPacketData(), out byte[] frame));
+            CommPacketStructure parsed = new CommPacketStructure();
+            Assert.True(parsed.SetDataFromStream(frame));
+            Assert.Equal((byte)EpaConstants.EPayloadType.WAITCmd, parsed.CommandType);
+
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::RmrProtocol.Constants.EDevices.GreenRiver256, 1, frame, out C1Packet.SPacket packet));
+            CMacroDelay back = new CMacroDelay();
+            Assert.True(back.SetPacketData(packet));
+            Assert.Equal(250, back.DelayTime);
+        }
+
+        [Fact]
+        public void EndPointFrameForAMicrophoneAgcSetsThatAgcsValue()
+        {
+            // End point 1 (microphone) number 2, block 4 (AGC), parameter 1.
+            CEPCmd command = new CEPCmd();
+            command.EP.EP_EPT = 1;
+            command.EP.EP_EPN = 2;
+            command.EP.EP_BN = 4;
+            command.EP.EP_PN = 1;
+            command.EP.EP_PV = 3;
+            string text = string.Empty;
+            command.GetEPACommandPayload(ref text);
+            CommPacketStructure frame = new CommPacketStructure();
+            frame.CommandType = (byte)EpaConstants.EPayloadType.EPCmd;
+            frame.Status = 1;
+            frame.PayloadData = text;
+
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::RmrProtocol.Constants.EDevices.GreenRiver256, 1, frame.GetDataStream(), out C1Packet.SPacket packet));
+            CSetValue set = new CSetValue();
+            Assert.True(set.SetPacketData(packet));
+            int last = (int)set.LocationID.Count - 1;
+            Assert.Equal((ushort)EObjects.AutomaticGainControl, set.LocationID.IDNode[last].Type);
+            Assert.Equal((ushort)EObjects.BasicMicrophone, set.LocationID.IDNode[last - 1].Type);
+            Assert.Equal(1u, set.LocationID.IDNode[last - 1].ObjectID);
+            Assert.Equal(65540u, set.PropertyID);
+        }
+
+        [Fact]
+        public void FrameThatDoesNotParseGivesNoPacket()
+        {
+            Assert.False(CommandConverter.ConvertFromEpa(0, 1, new byte[] { 1, 2, 3 }, out C1Packet.SPacket packet));
+        }
+    }
+}
