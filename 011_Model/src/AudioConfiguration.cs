@@ -58,40 +58,40 @@ namespace Model {
 
             // Properties
             Array propArray;
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.ELogicalMicrophone);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.MICROPHONE_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.Microphones = (CMicrophone[])propArray;
 
             // Properties
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.EBasicMicrophone);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.BASIC_MICROPHONE_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.BasicMicrophones = (CBasicMicrophone[])propArray;
 
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.EInput);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.INPUT_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.Inputs = (CInput[])propArray;
             
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.EOutput);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.OUTPUT_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.Outputs = (COutput[])propArray;
             
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.ESubMixer);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.SUBMIX_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.Submixes = (CSubmix[])propArray;
             
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.EFader);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.FADER_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.Faders = (CFader[])propArray;
             
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.ETelcoInput);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.TELCO_RX_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.TelcoReceives = (CTelcoReceive[])propArray;
             
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.ETelcoOutput);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.TELCO_TX_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.TelcoTransmits = (CTelcoTransmit[])propArray;
 
-            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.EOutputGR);
+            propArray = GetChannelPropertyObjectsArray(Constants.EDataType.OUTPUT_GPIO_RELAY_PROP_DATA);
             if (propArray != null)
                 cAudioConfig.OutputGRs = (COutputGR[])propArray;                                          
             

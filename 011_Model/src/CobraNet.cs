@@ -3,7 +3,7 @@ using System.Xml.Linq;
 
 using Common;
 using Common.Devices;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Interfaces;
 
 namespace Model
@@ -81,7 +81,7 @@ namespace Model
         {
             get
             {
-                return PlinkDeviceInfo.PlinkDeviceType.PLINK_COBRANET_DEVICE;
+                return PlinkDeviceInfo.PlinkDeviceType.CobraNet;
             }
         }        
 

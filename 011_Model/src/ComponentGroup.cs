@@ -8,12 +8,12 @@ using Common;
 using Model;
 using IxteLix;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {
     using Common.Interfaces;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
 
     // Component group class
     public class ComponentGroup : ModelNotifyChanged, IRoutable, ISerialize
@@ -126,11 +126,11 @@ namespace Model
             {
                 switch (_logicalCompGroupType)
                 {
-                    case LogicalComponentType.ELogicalInput:
+                    case LogicalComponentType.LineInput:
                         return RoutableType.Input;
-                    case LogicalComponentType.ELogicalOutput:
+                    case LogicalComponentType.Output:
                         return RoutableType.Output;
-                    case LogicalComponentType.ELogicalMicrophone:
+                    case LogicalComponentType.Microphone:
                         return RoutableType.Microphone;
                     case LogicalComponentType.ELogicalEchoCanceler:
                         return RoutableType.EchoCanceler;

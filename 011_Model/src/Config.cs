@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using IxteLix;
 using System.Xml.Linq;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Interfaces;
 using Common.Converters;
 using RoomRWrappers;
@@ -125,11 +125,11 @@ namespace Model
 						_propertyObjs.Add(lc.ID, new WMicrophone(new CMicrophone(micPropObject)));
 						break;
 
-					case LogicalComponentType.BeamFormingMicrophone:
+					case LogicalComponentType.BeamformingMic:
 
 						var beamMicPropObject = (CBeamFormingMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(
 							DeviceInfo.ProductID.AVB_BP16,
-							RoutableType.BeamFormingMicrophone);
+							RoutableType.BeamformingMic);
 
 						_propertyObjs.Add(lc.ID, new WBeamFormingMicrophone(new CBeamFormingMicrophone(beamMicPropObject)));
 						break;
@@ -996,7 +996,7 @@ namespace Model
 		{
 			if (this.MultipleCrosspointsChanged != null)
 			{
-				this.MultipleCrosspointsChanged(Config.CrosspointChangeType.DeleteAll, 0, 0, RoutableType.Unset, 0, 0, RoutableType.Unset, 0.0M, 0);
+				this.MultipleCrosspointsChanged(Config.CrosspointChangeType.DeleteAll, 0, 0, RoutableType.None, 0, 0, RoutableType.None, 0.0M, 0);
 			}
 		}
 		if (!raiseEvent)
@@ -1054,7 +1054,7 @@ namespace Model
 		if (!_propertyObjs.ContainsKey(logicalComponent.ID))
 		{
 			if (logicalComponent.LogicalComponentType == LogicalComponentType.Microphone ||
-				 logicalComponent.LogicalComponentType == LogicalComponentType.BeamFormingMicrophone)
+				 logicalComponent.LogicalComponentType == LogicalComponentType.BeamformingMic)
 			{
 				this.AddAECRefObject(logicalComponent.ID);
 			}
@@ -1154,10 +1154,10 @@ namespace Model
 					propertyObject = new WBasicMicrophone(new CBasicMicrophone(basPropObject));
 					break;
 
-				case RoutableType.BeamFormingMicrophone:
+				case RoutableType.BeamformingMic:
 
 					var bfPropOject = (CBeamFormingMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.BeamFormingMicrophone);
+						RoutableType.BeamformingMic);
 
 					propertyObject = new WBeamFormingMicrophone(new CBeamFormingMicrophone(bfPropOject));
 					break;
@@ -1186,18 +1186,18 @@ namespace Model
 					propertyObject = new WOutputGR(new COutputGR(opgrPropObject));
 					break;
 
-				case RoutableType.TelcoReceive:
+				case RoutableType.TelcoRx:
 
 					var telcoRXPropObject = (CTelcoReceive)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.TelcoReceive, (ushort)logicalComponent.DeviceConnectorIndex);
+						RoutableType.TelcoRx, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WTelcoReceive(new CTelcoReceive(telcoRXPropObject));
 					break;
 
-				case RoutableType.TelcoTransmit:
+				case RoutableType.TelcoTx:
 
 					var telcoTXPropObject = (CTelcoTransmit)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.TelcoTransmit, (ushort)logicalComponent.DeviceConnectorIndex);
+						RoutableType.TelcoTx, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WTelcoTransmit(new CTelcoTransmit(telcoTXPropObject));
 					break;
@@ -1218,7 +1218,7 @@ namespace Model
 					propertyObject = new WFader(new CFader(faderPropObject));
 					break;
 
-				case RoutableType.DanteInput:
+				case RoutableType.DanteLineInput:
 					CDanteInput dInput = DeviceChannelPropertyObjectFactory.GetDanteInputPropObject(
 						DeviceInfo.ProductID.AVB_BP16, DeviceCardInfo.DeviceCardType.DANTE_96X32, (ushort)(logicalComponent.DanteIndex - 1));
 					dInput.Name = logicalComponent.Name;
@@ -1769,16 +1769,16 @@ namespace Model
 	{
 		switch ((Constants.EObjects)node.Type)
 		{
-			case Constants.EObjects.MICROPHONE:
-			case Constants.EObjects.BASIC_MICROPHONE:
-			case Constants.EObjects.INPUT:
-			case Constants.EObjects.OUTPUT:
-			case Constants.EObjects.OUTPUT_GPIO_RELAY:
-			case Constants.EObjects.AEC_DEVICE:
-			case Constants.EObjects.TELCO_TX:
-			case Constants.EObjects.TELCO_RX:
-			case Constants.EObjects.DANTE_INPUT:
-			case Constants.EObjects.DANTE_OUTPUT:
+			case Constants.EObjects.Microphone:
+			case Constants.EObjects.BasicMicrophone:
+			case Constants.EObjects.Input:
+			case Constants.EObjects.Output:
+			case Constants.EObjects.OutputGR:
+			case Constants.EObjects.BeamFormingMicrophone:
+			case Constants.EObjects.TelcoTransmit:
+			case Constants.EObjects.TelcoReceive:
+			case Constants.EObjects.DanteInput:
+			case Constants.EObjects.DanteOutput:
 
 				return true;
 		}

@@ -32,8 +32,8 @@ namespace Model
         public Controller(CController cController) 
         {
             _deviceID = cController.DeviceID;
-			_xOffset = cController.X;
-			_yOffset = cController.Y;
+			_xOffset = (decimal)cController.X;
+			_yOffset = (decimal)cController.Y;
             _devicePortIndex = cController.DevicePortIndex;
             
 		}
@@ -98,8 +98,8 @@ namespace Model
             controller.DeviceID = _deviceID;
             // The port index is narrowed to a byte. Values above 255 wrap, so 256 goes out as 0.
             controller.DevicePortIndex = (byte)_devicePortIndex;
-            controller.X = _xOffset;
-            controller.Y = _yOffset;
+            controller.X = (float)_xOffset;
+            controller.Y = (float)_yOffset;
 
             return controller;
         }

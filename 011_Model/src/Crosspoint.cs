@@ -3,7 +3,7 @@ using System.Xml.Linq;
 using Common.Interfaces;
 using IxteLix;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {

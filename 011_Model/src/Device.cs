@@ -7,6 +7,7 @@ using System.Net;
 using Common.Devices;
 using System.Text.RegularExpressions;
 using IxteLix;
+using IxteLix.Constants;
 
 
 namespace Model
@@ -219,9 +220,9 @@ namespace Model
                 // Double check that the productID is GR256, GR128, GR64 and only then set GRDevice.ObjectID property
                 switch (_productId)
                 {
-                    case DeviceInfo.ProductID.GR256:
-                    case DeviceInfo.ProductID.GR128:
-                    case DeviceInfo.ProductID.GR64:
+                    case DeviceInfo.ProductID.GreenRiver256:
+                    case DeviceInfo.ProductID.GreenRiver128:
+                    case DeviceInfo.ProductID.GreenRiver64:
                         _greenRiverLocIDDevice.GRDevice.ObjectID = _dsDevice.ID;
                         break;
                 }            
@@ -283,19 +284,19 @@ namespace Model
                 // Initialize the Dante-related fields
                 switch (value)
                 {
-                case DeviceInfo.ProductID.GR64:
+                case DeviceInfo.ProductID.GreenRiver64:
                     CDanteCardInfo cardInfo64 = new CDanteCardInfo();
                     cardInfo64.ChannelCount = DANTECHANNELS64;
                     _dsDevice.SetDanteCardInfo(0, cardInfo64);
                     _dsDevice.DeviceType = (ushort)ObjectType.Device;
                     break;
-                case DeviceInfo.ProductID.GR128:
+                case DeviceInfo.ProductID.GreenRiver128:
                     CDanteCardInfo cardinfo128 = new CDanteCardInfo();
                     cardinfo128.ChannelCount = DANTECHANNELS128;
                     _dsDevice.SetDanteCardInfo(0, cardinfo128);
                     _dsDevice.DeviceType = (ushort)ObjectType.Device;
                     break;
-                case DeviceInfo.ProductID.GR256:
+                case DeviceInfo.ProductID.GreenRiver256:
                     CDanteCardInfo cardinfo256 = new CDanteCardInfo();
                     cardinfo256.ChannelCount = DANTECHANNELS256;
                     _dsDevice.SetDanteCardInfo(0, cardinfo256);

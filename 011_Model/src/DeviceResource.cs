@@ -2,7 +2,7 @@ using System.Xml.Linq;
 using Common;
 using Common.Interfaces;
 using IxteLix;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {

@@ -3,7 +3,7 @@ using Common.Interfaces;
 using System.Windows;
 using IxteLix;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {

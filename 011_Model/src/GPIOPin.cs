@@ -1,7 +1,7 @@
 using System.Xml.Linq;
 using Common;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using IxteLix;
 
 namespace Model

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using System.Linq;
 using Common;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using IxteLix;
 
 namespace Model
@@ -161,7 +161,7 @@ namespace Model
         {
             return new CGatingGroupProps
             {
-                GatingGroupID = _gatingGroupID
+                ID = _gatingGroupID
             };
         }
 

@@ -361,9 +361,9 @@ namespace Model
 
         Dictionary<ushort, ProductID> _channelCountToDeviceTypeMap = new Dictionary<ushort, ProductID>()
         {
-            {64, ProductID.GreenRiver_64},
-            {128, ProductID.GreenRiver_128},
-            {256, ProductID.GreenRiver_256}
+            {64, ProductID.GreenRiver64},
+            {128, ProductID.GreenRiver128},
+            {256, ProductID.GreenRiver256}
         };
 
         #region Serialize / Deserialize
@@ -912,7 +912,7 @@ namespace Model
                                     return SuccessReturnCode;
                                 }
                                 AllocateChannel(PhysicalComponentType.SoundField,
-                                                Common.Devices.DeviceInfo.ConnectorType.InputMic,
+                                                Common.Devices.DeviceInfo.ConnectorType.Microphone,
                                                 physRoom.ID,
                                                 listOfAvailableSFChans[0].ID,
                                                 listOfAvailableSFChans[0].ConnectorIndex,
@@ -929,7 +929,7 @@ namespace Model
                                 }
 
                                 AllocateChannel(PhysicalComponentType.Microphone,
-                                                Common.Devices.DeviceInfo.ConnectorType.InputMic,
+                                                Common.Devices.DeviceInfo.ConnectorType.Microphone,
                                                 physRoom.ID,
                                                 listOfAvailableMicChans[0].ID,
                                                 listOfAvailableMicChans[0].ConnectorIndex,
@@ -938,8 +938,8 @@ namespace Model
                                                 0,
                                                 pc.ID);
                                 break;
-                            case PhysicalComponentType.BeamFormingMic:
-                                var listOfAvailablePLinkDevices = GetAvailablePLinkDevices(PlinkDeviceType.BeamFormingMic);
+                            case PhysicalComponentType.BeamformingMic:
+                                var listOfAvailablePLinkDevices = GetAvailablePLinkDevices(PlinkDeviceType.BeamformingMic);
                                 if (listOfAvailablePLinkDevices == null || listOfAvailablePLinkDevices.Count == 0)
                                 {
                                     return SuccessReturnCode;
@@ -971,7 +971,7 @@ namespace Model
                                     return SuccessReturnCode;
                                 }
                                 AllocateChannel(PhysicalComponentType.Output,
-                                                Common.Devices.DeviceInfo.ConnectorType.Output,
+                                                Common.Devices.DeviceInfo.ConnectorType.LineOutput,
                                                 physRoom.ID,
                                                 listOfAvailableOutputChans[0].ID,
                                                 listOfAvailableOutputChans[0].ConnectorIndex,
@@ -1035,7 +1035,7 @@ namespace Model
                     AllocateDevicePoolResources(DevicePoolResourceType.GatingGroup, numGatingGroups, physRoom.ID, 0);
                 }
                 // Kernel Room Channels
-                List<RoomChannel> inputRoomChannels = physRoom.GetRoomChannels(RoomChannelType.Input, false);
+                List<RoomChannel> inputRoomChannels = physRoom.GetRoomChannels(RoomChannelType.RoomInputChannel, false);
                 if (inputRoomChannels != null && inputRoomChannels.Count > 0)
                 {
                     foreach (var roomChannel in inputRoomChannels)
@@ -1043,16 +1043,16 @@ namespace Model
                         // The true flag keeps AddRoomChannel from adding the channel to the room a
                         // second time. The room already holds it, and it only gets its kernel ID
                         // here.
-                        roomChannel.KernelRoomChannelID = AddRoomChannel(RoomChannelType.Input, roomChannel.ChannelTemplateName, physRoom.ID, true);
+                        roomChannel.KernelRoomChannelID = AddRoomChannel(RoomChannelType.RoomInputChannel, roomChannel.ChannelTemplateName, physRoom.ID, true);
                     }
                 }
 
-                List<RoomChannel> outputRoomChannels = physRoom.GetRoomChannels(RoomChannelType.Output, false);
+                List<RoomChannel> outputRoomChannels = physRoom.GetRoomChannels(RoomChannelType.RoomOutputChannel, false);
                 if (outputRoomChannels != null && outputRoomChannels.Count > 0)
                 {
                     foreach (var roomChannel in outputRoomChannels)
                     {
-                        roomChannel.KernelRoomChannelID = AddRoomChannel(RoomChannelType.Output, roomChannel.ChannelTemplateName, physRoom.ID, true);
+                        roomChannel.KernelRoomChannelID = AddRoomChannel(RoomChannelType.RoomOutputChannel, roomChannel.ChannelTemplateName, physRoom.ID, true);
                     }
                 }
                 List<uint> dividerIDs = physRoom.GetDividerIDs();
@@ -1169,8 +1169,8 @@ namespace Model
             if (_physRooms.ContainsKey(deletedRoomID))
             {
                 // Remove any KernelRoomChannels that may exist for this room (MAY NOT WANT TO DELETE HERE)
-                List<RoomChannel> roomChannels = new List<RoomChannel>(_physRooms[deletedRoomID].GetRoomChannels(RoomChannelType.Input));
-                roomChannels.AddRange(_physRooms[deletedRoomID].GetRoomChannels(RoomChannelType.Output));
+                List<RoomChannel> roomChannels = new List<RoomChannel>(_physRooms[deletedRoomID].GetRoomChannels(RoomChannelType.RoomInputChannel));
+                roomChannels.AddRange(_physRooms[deletedRoomID].GetRoomChannels(RoomChannelType.RoomOutputChannel));
                 foreach (var roomChannel in roomChannels)
                 {
                     DeleteRoomChannel(roomChannel.KernelRoomChannelID);
@@ -1277,14 +1277,14 @@ namespace Model
 
             // Every kernel room channel is mirrored into the system room as well as into its own
             // room.
-            _systemRoom.AddRoomChannel(roomChannelType, GetRoomChannelNames, kernelRoomChannelID);
+            _systemRoom.AddRoomChannel(roomChannelType, GetRoomChannelNames, kernelRoomChannelID, false);
 
             // If this call is coming from add room, it is NOT a custom room channel
             if (roomChannelAlreadyExists == false)
             {
                 // _physRooms[physRoomID] throws unless the room was added first, which is the
                 // precondition in the summary. The system room cannot be passed here.
-                _physRooms[physRoomID].AddRoomChannel(roomChannelType, GetRoomChannelNames, kernelRoomChannelID, isCustom: true);
+                _physRooms[physRoomID].AddRoomChannel(roomChannelType, GetRoomChannelNames, kernelRoomChannelID, isChannelOwner: true);
             }
             
             return kernelRoomChannelID;
@@ -1323,8 +1323,8 @@ namespace Model
 
             foreach(var room in physRooms)
             {
-                var inputs = room.GetRoomChannels(RoomChannelType.Input);
-                var outputs = room.GetRoomChannels(RoomChannelType.Output);
+                var inputs = room.GetRoomChannels(RoomChannelType.RoomInputChannel);
+                var outputs = room.GetRoomChannels(RoomChannelType.RoomOutputChannel);
                 if(inputs.Any() || outputs.Any())
                 {
                     return true;
@@ -1541,7 +1541,7 @@ namespace Model
 
                 if (_utahMode == UtahMode.GreenRiver && devInfo.GetMicrophoneTypeCount(device.ProductID,out micType,out numMics))
                 {
-                    if (micType == Common.Devices.DeviceInfo.MicrophoneType.Basic)
+                    if (micType == Common.Devices.DeviceInfo.MicrophoneType.BasicMicrophone)
                     {
                         int numAux = devInfo.GetDeviceObjectCount(device.ProductID, DeviceInfo.DeviceObject.ExternalAudioSource);
                         // Green River mode holds a single device, so First() is the device just
@@ -1551,7 +1551,7 @@ namespace Model
                         {
                             // Each built-in mic is wired to the system room at connector index i,
                             // with a display number of i + 1.
-                            AllocateChannel(PhysicalComponentType.Microphone, Common.Devices.DeviceInfo.ConnectorType.InputMic, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.Microphone] + (i + 1).ToString(), 1, 1);
+                            AllocateChannel(PhysicalComponentType.Microphone, Common.Devices.DeviceInfo.ConnectorType.Microphone, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.Microphone] + (i + 1).ToString(), 1, 1);
                         }
 
                         
@@ -1570,7 +1570,7 @@ namespace Model
                         }
 
                         // Add Dante Channels as Room Channels for Green River System Room
-                        _systemRoom.AllocateDanteChannels(devInfo.GetDanteChannelCount(deviceType), Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteInputSlot_Grn] + "1", Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutputSlot_Grn] + "1", device, 1, 0);
+                        _systemRoom.AllocateDanteChannels(devInfo.GetDanteChannelCount(deviceType), Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteLineInput] + "1", Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutput] + "1", device, 1, 0);
                     }
                 }
             }
@@ -1674,19 +1674,19 @@ namespace Model
             if (devCards.Count > 0)
             {
                 _systemRoom.AddRemoveDanteChannels(dev, deviceType, (netChannelVirtualComponentChange < 0), numMicsToAddOrRemove, Math.Abs(netChannelVirtualComponentChange),
-                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteInputSlot_Grn] + "1",
-                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutputSlot_Grn] + "1",
+                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteLineInput] + "1",
+                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutput] + "1",
                                                                     newCardInputs,
-                                                                    oldCardInputs, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteInputSlot_Grn] + "2",
-                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutputSlot_Grn] + "2",
+                                                                    oldCardInputs, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteLineInput] + "2",
+                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutput] + "2",
                                                                     devCards[0].ID,
                                                                     0);
             }
             else
             {
                 _systemRoom.AddRemoveDanteChannels(dev, deviceType, (netChannelVirtualComponentChange < 0), numMicsToAddOrRemove, Math.Abs(netChannelVirtualComponentChange),
-                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteInputSlot_Grn] + "1",
-                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutputSlot_Grn] + "1",
+                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteLineInput] + "1",
+                                                                    Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutput] + "1",
                                                                     0, //no device card, so 0 comp to add
                                                                     0, //no device card, so 0 comp to remove
                                                                     "",
@@ -1887,7 +1887,7 @@ namespace Model
             _devCards.Add(id, devCard);
 
             // Allocate system room dante for the added device card
-            _systemRoom.AllocateDanteChannels(DeviceCardInfo.GetDanteChannelCount(deviceCardType), Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteInputSlot_Grn] + "2", Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutputSlot_Grn] + "2", _devices[deviceID], 1, id);
+            _systemRoom.AllocateDanteChannels(DeviceCardInfo.GetDanteChannelCount(deviceCardType), Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteLineInput] + "2", Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.DanteOutput] + "2", _devices[deviceID], 1, id);
         }
 
         /// <summary>
@@ -1923,7 +1923,7 @@ namespace Model
                 return devCard.DevCardType;
             }
 
-            return DeviceCardType.GR_card_none;
+            return DeviceCardType.None;
         }
 
         /// <summary>
@@ -2299,7 +2299,7 @@ namespace Model
             int index = 0;
             foreach (var plinkDevice in plinkDevices)
             {
-                if (plinkDevice.PLinkDevType == PlinkDeviceType.BeamFormingMic)
+                if (plinkDevice.PLinkDevType == PlinkDeviceType.BeamformingMic)
                 {
                     PLinkDevInfoObj newPLinkDevInfo = new PLinkDevInfoObj();
                     newPLinkDevInfo.ID = plinkDevice.ID;
@@ -2338,7 +2338,7 @@ namespace Model
             {
                 case PhysicalComponentType.Microphone:
                 case PhysicalComponentType.SoundField:
-                    connType = ConnectorType.InputMic;
+                    connType = ConnectorType.Microphone;
                     break;
                 case PhysicalComponentType.AuxIn:
                     connType = ConnectorType.Aux;
@@ -2347,7 +2347,7 @@ namespace Model
                     connType = ConnectorType.VideoConferencing;
                     break;
                 case PhysicalComponentType.Output:
-                    connType = ConnectorType.Output;
+                    connType = ConnectorType.LineOutput;
                     break;
                 case PhysicalComponentType.VirtualOutput:
                     connType = ConnectorType.VirtualOutput;
@@ -2442,7 +2442,7 @@ namespace Model
                             return;
                     }
                     
-                    physCompID = room.AddPhysicalComponent(channelType, channelName, null, pctFromLeft, pctFromTop, _devices[deviceID].ProductID, _devices[deviceID].DID, deviceConnectorIndex, commandChanCore, inputCoreChan);
+                    physCompID = room.AddPhysicalComponent(channelType, channelName, null, pctFromLeft, pctFromTop, _devices[deviceID].ProductID, _devices[deviceID].DID, deviceConnectorIndex, commandChanCore, inputCoreChan, true);
                 }
                 
 

@@ -1,6 +1,6 @@
 using Common;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using IxteLix;
 using System.Xml.Linq;
 using Common.Devices;
@@ -185,8 +185,8 @@ namespace Model
                         return RoutableType.AudioOutput;
                     case LogicalComponentType.PLinkDevice:
                         return RoutableType.Plink;
-                    case LogicalComponentType.DanteInput:
-                        return RoutableType.DanteInput;
+                    case LogicalComponentType.DanteLineInput:
+                        return RoutableType.DanteLineInput;
                     case LogicalComponentType.DanteOutput:
                         return RoutableType.DanteOutput;
                     case LogicalComponentType.USB:

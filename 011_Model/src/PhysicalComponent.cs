@@ -1,7 +1,7 @@
 using Common;
 using Common.Devices;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using IxteLix;
 using System.Xml.Linq;
 

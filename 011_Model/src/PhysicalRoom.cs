@@ -6,12 +6,9 @@ using Common.Devices;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using Common.Devices.Audio;
-using Common.Devices.Videoswitching;
 using Common.Interfaces;
 using Common;
-using Common.ExceptionLogging;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Model.Interfaces;
 using Model.Properties;
 using IxteLix;
@@ -425,8 +422,8 @@ namespace Model
                     cDivider.Name,
                     0,
                     0,
-                    new Point(cDivider.Left, cDivider.Top),
-                    new Point(cDivider.Right, cDivider.Bottom),
+                    new Point((double)cDivider.Left, (double)cDivider.Top),
+                    new Point((double)cDivider.Right, (double)cDivider.Bottom),
                     cDivider.GPIOPinID);
                 if (div != null)
                 {
@@ -850,7 +847,7 @@ namespace Model
         {
             return _physicalComponents
                 .Where(pair => pair.Value.PhysicalComponentType != PhysicalComponentType.DanteOutput &&
-                    pair.Value.PhysicalComponentType != PhysicalComponentType.DanteInput)
+                    pair.Value.PhysicalComponentType != PhysicalComponentType.DanteLineInput)
                 .Select(pair => pair.Value.Name).ToList();
          }
 
@@ -932,12 +929,12 @@ namespace Model
                                 baseName = Resources.PhysRoomDefaultBasicMicNameStr;
                                 break;
                             }
-                        case PhysicalComponentType.LineIn:
+                        case PhysicalComponentType.LineInput:
                             {
                                 baseName = Resources.PhysRoomDefaultLineNameStr;
                                 break;
                             }
-                        case PhysicalComponentType.LineOut:
+                        case PhysicalComponentType.Output:
                             {
                                 baseName = Resources.PhysRoomDefaultOutputNameStr;
                                 break;
@@ -947,7 +944,7 @@ namespace Model
                                 baseName = Resources.PhysRoomDefaultOutputNameStr;
                                 break;
                             }
-                        case PhysicalComponentType.PhoneLine:
+                        case PhysicalComponentType.Telco:
                             {
                                 baseName = Resources.PhysRoomDefaultTelcoNameStr;
                                 break;
@@ -2063,7 +2060,7 @@ namespace Model
 
                         break;
                     }
-                case DevicePoolResourceType.SubmixGroup:
+                case DevicePoolResourceType.Submix:
                     {
                         newDevResourceID = _nextIRoutableID++;
                         existingNames = _deviceResources
@@ -2076,7 +2073,7 @@ namespace Model
 
                         break;
                     }
-                case DevicePoolResourceType.FaderGroup:
+                case DevicePoolResourceType.Fader:
                     {
                         newDevResourceID = _nextIRoutableID++;
                         existingNames = _deviceResources
@@ -2123,8 +2120,8 @@ namespace Model
                         }
                         break;
                     }
-                case DevicePoolResourceType.SubmixGroup:
-                case DevicePoolResourceType.FaderGroup:
+                case DevicePoolResourceType.Submix:
+                case DevicePoolResourceType.Fader:
                     {
                         DeviceResource devRes = _deviceResources
                             .Where(pair => pair.Value.DevResPoolID == devPoolResID)
@@ -2498,7 +2495,7 @@ namespace Model
                 // Each channel is named from its own counter, so start 1 and base "Dev" give
                 // "Dev_RX_1", "Dev_RX_2", and so on. The physical position is (0, 0), so the
                 // channel lands in whichever subroom contains the origin.
-                AddPhysicalComponent(PhysicalComponentType.DanteInput, baseInputName + "_RX_" + counter, null, 0, 0, dev.ProductID, dev.DID, -1, null, null, enabled, 0, 1, i, cardID, (UInt16)i);
+                AddPhysicalComponent(PhysicalComponentType.DanteLineInput, baseInputName + "_RX_" + counter, null, 0, 0, dev.ProductID, dev.DID, -1, null, null, enabled, 0, 1, i, cardID, (UInt16)i);
                 counter++;
             }
 
@@ -2529,7 +2526,7 @@ namespace Model
                 // above the start, because the card ID is not checked here. The card-only path
                 // checks just the card ID, not the component type.
                 danteComponents = _physicalComponents
-                    .Where(pair => (pair.Value.PhysicalComponentType == PhysicalComponentType.DanteInput ||
+                    .Where(pair => (pair.Value.PhysicalComponentType == PhysicalComponentType.DanteLineInput ||
                              pair.Value.PhysicalComponentType == PhysicalComponentType.DanteOutput) &&
                              pair.Value.DanteIndex >= startingIndexForRemoval)
                     .Select(pair => pair.Value).ToList();
@@ -2552,7 +2549,7 @@ namespace Model
             // Indices start and end are both inclusive. Disabling does not remove the components;
             // their logical counterparts are disabled too, so routing data is kept.
             List<PhysicalComponent> components = _physicalComponents.Values
-                .Where(physComp => (physComp.PhysicalComponentType == PhysicalComponentType.DanteInput || physComp.PhysicalComponentType == PhysicalComponentType.DanteOutput) 
+                .Where(physComp => (physComp.PhysicalComponentType == PhysicalComponentType.DanteLineInput || physComp.PhysicalComponentType == PhysicalComponentType.DanteOutput) 
                                 && physComp.DanteIndex >= start 
                                 && physComp.DanteIndex <= end 
                                 && (physComp.CardID != 0) == areCardChannels).ToList();
@@ -2988,25 +2985,25 @@ namespace Model
                 // A phone line creates two logical components, an input and an output, on two
                 // consecutive routable IDs. Only the second one, the output, is passed to the
                 // subroom notification below.
-                case PhysicalComponentType.PhoneLine:
+                case PhysicalComponentType.Telco:
                     {
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
-                            LogicalComponentType.TelcoInput, physComp.ID, physComp.DeviceType,
+                            LogicalComponentType.TelcoRx, physComp.ID, physComp.DeviceType,
                             physComp.DeviceDID, physComp.DeviceConnectorIndex, 0, 0, true, 0, 0);
                         _logicalComponents.Add(newRoutableID, logComp);
 
 
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
-                            LogicalComponentType.TelcoOutput, physComp.ID, physComp.DeviceType,
+                            LogicalComponentType.TelcoTx, physComp.ID, physComp.DeviceType,
                             physComp.DeviceDID, physComp.DeviceConnectorIndex, 0, 0, true, 0, 0);
                         _logicalComponents.Add(newRoutableID, logComp);
 
                         break;
                     }
 
-                case PhysicalComponentType.LineIn:
+                case PhysicalComponentType.LineInput:
                     {
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
@@ -3015,11 +3012,11 @@ namespace Model
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;
                     }
-                case PhysicalComponentType.LineOut:
+                case PhysicalComponentType.Output:
                     {
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
-                            LogicalComponentType.LineOutput, physComp.ID, physComp.DeviceType,
+                            LogicalComponentType.Output, physComp.ID, physComp.DeviceType,
                             physComp.DeviceDID, physComp.DeviceConnectorIndex, 0, 0, true, 0, 0);
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;
@@ -3027,11 +3024,11 @@ namespace Model
                 // Dante entries carry the card, enabled state, connector number and index through
                 // from the physical component. All other types are always created enabled with
                 // zero card data.
-                case PhysicalComponentType.DanteInput:
+                case PhysicalComponentType.DanteLineInput:
                     {
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
-                            LogicalComponentType.DanteInput, physComp.ID, physComp.DeviceType,
+                            LogicalComponentType.DanteLineInput, physComp.ID, physComp.DeviceType,
                             physComp.DeviceDID, physComp.DeviceConnectorIndex, physComp.CardID, (ushort)physComp.CardIndex, physComp.IsEnabled, physComp.DanteConnectorNum, physComp.DanteIndex);
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 using IxteLix;
 using IxteLix.Constants;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {
@@ -282,7 +282,7 @@ namespace Model
                     if (_timerIDs.Contains<uint>(ID))
                     {
                         _timerIDs.Remove(ID);
-                        DeleteEventAction(EventType.TimerExpired, ID);
+                        DeleteEventAction(EventType.Timer, ID);
                     }
                     break;
                 case PresetIncludeType.GatingGroup:
@@ -408,39 +408,39 @@ namespace Model
             // A null array means there are no channels of that data type, and the preset field is
             // left unset. The cast assumes the array's element type matches the EDataType
             // requested.
-            Array properties = GetChannelPropertyObjectsArray(EDataType.DT_MIC);
+            Array properties = GetChannelPropertyObjectsArray(EDataType.MICROPHONE_PROP_DATA);
             if (properties != null)
                 preset.Microphones = (CMicrophone[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_BASIC_MIC);
+            properties = GetChannelPropertyObjectsArray(EDataType.BASIC_MICROPHONE_PROP_DATA);
             if (properties != null)
                 preset.BasicMicrophones = (CBasicMicrophone[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_INPUT);
+            properties = GetChannelPropertyObjectsArray(EDataType.INPUT_PROP_DATA);
             if (properties != null)
                 preset.Inputs = (CInput[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_OUTPUT);
+            properties = GetChannelPropertyObjectsArray(EDataType.OUTPUT_PROP_DATA);
             if (properties != null)
                 preset.Outputs = (COutput[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_OUTPUT_GR);
+            properties = GetChannelPropertyObjectsArray(EDataType.OUTPUT_GPIO_RELAY_PROP_DATA);
             if (properties != null)
                 preset.OutputGRs = (COutputGR[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_SUBMIX);
+            properties = GetChannelPropertyObjectsArray(EDataType.SUBMIX_PROP_DATA);
             if (properties != null)
                 preset.Submixes = (CSubmix[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_FADER);
+            properties = GetChannelPropertyObjectsArray(EDataType.FADER_PROP_DATA);
             if (properties != null)
                 preset.Faders = (CFader[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_TELCO_RX);
+            properties = GetChannelPropertyObjectsArray(EDataType.TELCO_RX_PROP_DATA);
             if (properties != null)
                 preset.TelcoReceives = (CTelcoReceive[])properties;
 
-            properties = GetChannelPropertyObjectsArray(EDataType.DT_TELCO_TX);
+            properties = GetChannelPropertyObjectsArray(EDataType.TELCO_TX_PROP_DATA);
             if (properties != null)
                 preset.TelcoTransmits = (CTelcoTransmit[])properties;
 
@@ -515,7 +515,7 @@ namespace Model
             preset.ID = _ID;
             preset.Name = _name;
             preset.Crosspoints = GetCrosspointObjectArray();
-            CMicrophone[] micProperties = (CMicrophone[])GetChannelPropertyObjectsArray(EDataType.DT_MIC);
+            CMicrophone[] micProperties = (CMicrophone[])GetChannelPropertyObjectsArray(EDataType.MICROPHONE_PROP_DATA);
             if (micProperties != null)
             {
                 // Replacing elements in place assumes GetChannelPropertyObjectsArray returns a new
@@ -527,7 +527,7 @@ namespace Model
                 preset.Microphones = micProperties;
             }
 
-            CBasicMicrophone[] basicMicProperties = (CBasicMicrophone[])GetChannelPropertyObjectsArray(EDataType.DT_BASIC_MIC);
+            CBasicMicrophone[] basicMicProperties = (CBasicMicrophone[])GetChannelPropertyObjectsArray(EDataType.BASIC_MICROPHONE_PROP_DATA);
             if (basicMicProperties != null)
             {
                 for (int i = 0; i < basicMicProperties.Length; i++)
@@ -537,7 +537,7 @@ namespace Model
                 preset.BasicMicrophones = basicMicProperties;
             }
 
-            CInput[] inputProperties = (CInput[])GetChannelPropertyObjectsArray(EDataType.DT_INPUT);
+            CInput[] inputProperties = (CInput[])GetChannelPropertyObjectsArray(EDataType.INPUT_PROP_DATA);
             if (inputProperties != null)
             {
                 for (int i = 0; i < inputProperties.Length; i++)
@@ -546,7 +546,7 @@ namespace Model
                 }
                 preset.Inputs = inputProperties;
             }
-            COutput[] outputProperties = (COutput[])GetChannelPropertyObjectsArray(EDataType.DT_OUTPUT);
+            COutput[] outputProperties = (COutput[])GetChannelPropertyObjectsArray(EDataType.OUTPUT_PROP_DATA);
             if (outputProperties != null)
             {
                 for (int i = 0; i < outputProperties.Length; i++)
@@ -556,7 +556,7 @@ namespace Model
 
                 preset.Outputs = outputProperties;
             }
-            COutputGR[] gainReductionOutputProperties = (COutputGR[])GetChannelPropertyObjectsArray(EDataType.DT_OUTPUT_GR);
+            COutputGR[] gainReductionOutputProperties = (COutputGR[])GetChannelPropertyObjectsArray(EDataType.OUTPUT_GPIO_RELAY_PROP_DATA);
             if (gainReductionOutputProperties != null)
             {
                 for (int i = 0; i < gainReductionOutputProperties.Length; i++)
@@ -566,7 +566,7 @@ namespace Model
 
                 preset.OutputGRs = gainReductionOutputProperties;
             }
-            CSubmix[] submixProperties = (CSubmix[])GetChannelPropertyObjectsArray(EDataType.DT_SUBMIX);
+            CSubmix[] submixProperties = (CSubmix[])GetChannelPropertyObjectsArray(EDataType.SUBMIX_PROP_DATA);
             if (submixProperties != null)
             {
                 for (int i = 0; i < submixProperties.Length; i++)
@@ -576,7 +576,7 @@ namespace Model
                 preset.Submixes = submixProperties;
             }
 
-            CFader[] faderProperties = (CFader[])GetChannelPropertyObjectsArray(EDataType.DT_FADER);
+            CFader[] faderProperties = (CFader[])GetChannelPropertyObjectsArray(EDataType.FADER_PROP_DATA);
             if (faderProperties != null)
             {
                 for (int i = 0; i < faderProperties.Length; i++)
@@ -585,7 +585,7 @@ namespace Model
                 }
                 preset.Faders = faderProperties;
             }
-            CTelcoReceive[] telcoRxProperties = (CTelcoReceive[])GetChannelPropertyObjectsArray(EDataType.DT_TELCO_RX);
+            CTelcoReceive[] telcoRxProperties = (CTelcoReceive[])GetChannelPropertyObjectsArray(EDataType.TELCO_RX_PROP_DATA);
             if (telcoRxProperties != null)
             {
                 for (int i = 0; i < telcoRxProperties.Length; i++)
@@ -595,7 +595,7 @@ namespace Model
                 preset.TelcoReceives = telcoRxProperties;
             }
 
-            CTelcoTransmit[] telcoTxProperties = (CTelcoTransmit[])GetChannelPropertyObjectsArray(EDataType.DT_TELCO_TX);
+            CTelcoTransmit[] telcoTxProperties = (CTelcoTransmit[])GetChannelPropertyObjectsArray(EDataType.TELCO_TX_PROP_DATA);
             if (telcoTxProperties != null)
             {
                 for (int i = 0; i < telcoTxProperties.Length; i++)

@@ -6,7 +6,7 @@ using IxteLix;
 using IxteLix.Constants;
 using Common;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {

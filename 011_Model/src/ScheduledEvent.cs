@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using IxteLix;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Interfaces;
 using System.Collections.Generic;
 using System.Resources;
@@ -33,7 +33,7 @@ namespace Model
 		/// protected constructor. The end time is stored only when hasEndTime is true; otherwise it
 		/// keeps the default DateTime.
 		/// </summary>
-		public ScheduledEvent(string name, string description, DateTime startDateTime, DateTime endDateTime, bool hasEndTime, ScheduledEventType evtType, int weeklyRecurrence = 0, List<bool> weekDayRecurrence = null, MonthlyRecurrenceType monthlyRecurrence = MonthlyRecurrenceType.DayOfMonth, uint ID = 0 ) : this()
+		public ScheduledEvent(string name, string description, DateTime startDateTime, DateTime endDateTime, bool hasEndTime, ScheduledEventType evtType, int weeklyRecurrence = 0, List<bool> weekDayRecurrence = null, MonthlyRecurrenceType monthlyRecurrence = MonthlyRecurrenceType.Specific, uint ID = 0 ) : this()
 		{
 			_name = name;
 			if (!string.IsNullOrWhiteSpace( description ))
@@ -108,7 +108,7 @@ namespace Model
 			_eventType = (ScheduledEventType)( cTimedEvt.EventType ); 
 			_weeklyRecurrence = cTimedEvt.WeeklyRecurrence;
 			_monthlyRecurrence = (MonthlyRecurrenceType)(cTimedEvt.MonthlyRecurrenceType);
-			_hasExpirationTime = cTimedEvt.HasExpirationTime;
+			_hasExpirationTime = 0 != cTimedEvt.HasExpirationTime;
 			_weekDayRecurrence = new List<bool>();
 			string mo = string.Empty;
 			string dy = string.Empty;
@@ -135,8 +135,9 @@ namespace Model
 		
 			// The first group becomes the month argument and the second the day, matching the
 			// en-US short date written by GetRmrObject. For example, "3/7/2024" gives 7 March.
-			// StartTime packs the hour in the high byte and the minute in the low byte.
-			_startDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( cTimedEvt.StartTime >> 8 ), ( cTimedEvt.StartTime & 0x00ff ), 0 );
+			// StartTime is the decimal text of a number that packs the hour in the high byte and the
+			// minute in the low byte.
+			_startDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.StartTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.StartTime ) & 0x00ff ), 0 );
 			if ( _hasExpirationTime )
 			{
 				mo = yr = dy = string.Empty;
@@ -157,7 +158,7 @@ namespace Model
 				{
 					yr = yr + theDate[i++].ToString();
 				}
-				_endDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( cTimedEvt.EndTime >> 8 ), ( cTimedEvt.EndTime & 0x00ff ), 0 );
+				_endDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.EndTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.EndTime ) & 0x00ff ), 0 );
 			}
 			else
 			{
@@ -297,15 +298,15 @@ namespace Model
 			// (3614). Seconds are dropped.
 			hourMinutePacked = (uint)(_startDateTime.Hour << 8);
 			hourMinutePacked |= (uint)(_startDateTime.Minute);
-			evt.StartTime = (ushort)hourMinutePacked;
-			// Without an expiration both EndTime and EndDate are sent empty: 0 and "".
+			evt.StartTime = ((ushort)hourMinutePacked).ToString();
+			// Without an expiration both EndTime and EndDate are sent empty: "0" and "".
 			hourMinutePacked = 0;
 			if ( _hasExpirationTime )
 			{
 				hourMinutePacked = (uint)(_endDateTime.Hour << 8);
 				hourMinutePacked |= (uint)(_endDateTime.Minute);
 			}
-			evt.EndTime = (ushort)hourMinutePacked;
+			evt.EndTime = ((ushort)hourMinutePacked).ToString();
 			// The culture is fixed to en-US so the date is always month/day/year, whatever the
 			// machine culture. The constructor's parser assumes this order.
 			System.IFormatProvider culture = new System.Globalization.CultureInfo( "en-US", true );
@@ -320,10 +321,10 @@ namespace Model
 			{
 				evt.EndDate = "";
 			}
-			evt.EventType = (ushort)_eventType;
+			evt.EventType = (byte)_eventType;
 			evt.WeeklyRecurrence = (byte)_weeklyRecurrence;
-			evt.MonthlyRecurrenceType = (ushort)_monthlyRecurrence;
-			evt.HasExpirationTime = _hasExpirationTime;
+			evt.MonthlyRecurrenceType = (byte)_monthlyRecurrence;
+			evt.HasExpirationTime = (byte)(_hasExpirationTime ? 1 : 0);
 			int wkday = 0;
 			// The first list entry, Monday, goes to bit 6. Any entries beyond seven shift to
 			// negative bit positions.

@@ -6,7 +6,7 @@ using Common.Interfaces;
 using System.Resources;
 using Common.Devices;
 using System.Linq;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model
 {

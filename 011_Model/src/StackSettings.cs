@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using System.Xml;
 using Common;
 using Common.Interfaces;
-using Common.Exceptions;
 using System.Collections.Generic;
 
 namespace Model

@@ -4,12 +4,12 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Linq;
 using Common;
-using Config;
+using static Model.Config;
 using System.Windows;
 using Common.Interfaces;
 using IxteLix;
 using Model.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Devices;
 using RoomRWrappers;
 
@@ -30,7 +30,7 @@ namespace Model
 
         // rooms
         public delegate IEnumerable<GatingGroup> GetGatingGroupsDelegate(uint subroomID);
-        public delegate IEnumerable<LogicalComponent> GetLogicalComponentsDelegate(uint subroomID, LogicalComponentType logType = LogicalComponentType.All);
+        public delegate IEnumerable<LogicalComponent> GetLogicalComponentsDelegate(uint subroomID, LogicalComponentType logType = (LogicalComponentType)0xFFFF);
 
         // subroom
 
@@ -51,8 +51,8 @@ namespace Model
 
         string _name;
         uint _ID;
-        System.Windows.Point _topLeft;
-        System.Windows.Point _bottomRight;
+        Point _topLeft;
+        Point _bottomRight;
         bool _IsBaseSubroom;
         uint _nextAudioConfigID;
         uint _nextPresetID;
@@ -63,7 +63,7 @@ namespace Model
 
         #region Construction/Destruction
 
-        public Subroom(uint ID, string name, System.Windows.Point topLeft, System.Windows.Point bottomRight, bool isBaseSubroom, PhysicalRoom containingRoom)
+        public Subroom(uint ID, string name, Point topLeft, Point bottomRight, bool isBaseSubroom, PhysicalRoom containingRoom)
         {
             _ID = ID;
             _name = name;
@@ -88,8 +88,8 @@ namespace Model
             // written by Serialize must be present when loading.
             _ID = (uint)subroomElement.Attribute("ID");
             _name = (string)subroomElement.Attribute("Name");
-            _topLeft = new System.Windows.Point((double)subroomElement.Attribute("Left"), (double)subroomElement.Attribute("Top"));
-            _bottomRight = new System.Windows.Point((double)subroomElement.Attribute("Right"), (double)subroomElement.Attribute("Bottom"));
+            _topLeft = new Point((double)subroomElement.Attribute("Left"), (double)subroomElement.Attribute("Top"));
+            _bottomRight = new Point((double)subroomElement.Attribute("Right"), (double)subroomElement.Attribute("Bottom"));
             _IsBaseSubroom = (bool)subroomElement.Attribute("IsBaseSubroom");
             // The ID counters are restored as saved, not worked out again from the loaded items,
             // so IDs freed by earlier deletions stay unused.
@@ -122,8 +122,8 @@ namespace Model
 
             _ID = cSubroom.ID;
             _name = cSubroom.Name;
-            _topLeft = new System.Windows.Point((double)cSubroom.Left, (double)cSubroom.Top);
-            _bottomRight = new System.Windows.Point((double)cSubroom.Right, (double)cSubroom.Bottom);
+            _topLeft = new Point((double)cSubroom.Left, (double)cSubroom.Top);
+            _bottomRight = new Point((double)cSubroom.Right, (double)cSubroom.Bottom);
             _IsBaseSubroom = cSubroom.IsBaseSubroom;
             // The counters come from the protocol object unchanged, so they must already be past
             // every ID in its lists.
@@ -208,12 +208,12 @@ namespace Model
             set { _ID = value; }
         }
 
-        public System.Windows.Point TopLeft
+        public Point TopLeft
         {
             get { return _topLeft; }
         }
 
-        public System.Windows.Point BottomRight
+        public Point BottomRight
         {
             get { return _bottomRight; }
         }

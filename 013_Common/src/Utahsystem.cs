@@ -146,7 +146,9 @@ namespace Common
                                                                               Resources.UtahSysDefaultNameOutput,
                                                                               Resources.UtahSysDefaultNameDanteLineInput,
                                                                               Resources.UtahSysDefaultNameDanteOutput,
-                                                                              Resources.UtahSysDefaultNameOutputGR
+                                                                              Resources.UtahSysDefaultNameOutputGR,
+                                                                              // VirtualOutput (9): the external audio source, USB audio.
+                                                                              Resources.UtahSysDefaultNameUSB
                                                                           };
 
         /// <summary>
@@ -388,7 +390,9 @@ namespace Common
 
             None = -1,
             // Members that callers use (issue 9); each value collides with no other member.
-            ANALOG_METER = 0x0009,
+            // VirtualOutput is 9, after OutputGR, so it indexes PhysicalComponentDefaultBaseName as 011's Kernel does.
+            VirtualOutput = 0x0009,
+            ANALOG_METER = 0x0028,
             AUDIO_PRESENCE = 0x000A,
             AudioOut = 0x000B,
             AuxIn = 0x000C,
@@ -419,7 +423,6 @@ namespace Common
             TwistedPair = 0x0025,
             USB_IN = 0x0026,
             VideoConferencingOut = 0x0027,
-            VirtualOutput = 0x0028,
         }
 
         #endregion enum PhysicalComponentType

@@ -166,6 +166,15 @@ namespace IxteLix.Constants
         }
 
         /// <summary>
+        /// What a device object is (CGRDevice.DeviceType, 011 Device). Device is 1, the value 011's
+        /// DeviceFactory and 013's DeviceChannelPropertyObjectFactory write there for the same device.
+        /// </summary>
+        public enum ObjectType : ushort
+        {
+            Device = 1,
+        }
+
+        /// <summary>
         /// What kind of client logs in (CConnection.DeviceType). No file gives a number: the control
         /// software, the only client that sets it (004 CommunicationManager.Connect), sends
         /// CConnection's default, 0.

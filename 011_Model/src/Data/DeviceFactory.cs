@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Common.Devices;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using System.IO;
 
 namespace Model.Data
@@ -55,7 +55,7 @@ namespace Model.Data
             Device.Name = deviceName;
             Device.OrderIndex = -1;
             Device.DHCPEnable = true;
-            Device.SerialEchoEnable = DeviceInfo.ESerialEchoEnable.Enable;
+            Device.SerialEchoEnable = DeviceInfo.ESerialEchoEnable.On;
             Device.FlowControl = DeviceInfo.EFlowControl.None;
             
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -82,11 +82,11 @@ namespace Model.Data
                         // becomes a switch pin.
                         if ((string)pinDescElement.Attribute("type") == "control")
                         {
-                            type = GPIOPinType.CONTROL;
+                            type = GPIOPinType.Control;
                         }
                         else
                         {
-                            type = GPIOPinType.SWITCH;
+                            type = GPIOPinType.Status;
                         }
 
                         // Next create the pin availability type

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Common.Devices;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Interfaces;
 
 namespace Model.Data

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Common.Devices;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace Model.Data
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Common.Interfaces;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Devices;
 
 namespace Model.Interfaces

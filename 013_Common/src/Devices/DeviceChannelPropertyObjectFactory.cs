@@ -22,7 +22,7 @@ namespace Common.Devices
 
         //gets routabletype property objects
         static public CChannel GetPropertyObject(DeviceInfo.ProductID devType, RoutableType routableType, 
-            ushort connectorIndex)
+            ushort connectorIndex = 0)
         {
             // Only the three GreenRiver models are handled. Other models, and routable types other
             // than BasicMicrophone and OutputGR, return null.

@@ -10,7 +10,7 @@ namespace Common.Interfaces
         uint ID { get; }
         string Name { get; set; }
         int DID { get; set; }
-        int PLinkOrderIndex { get; }
+        int PLinkOrderIndex { get; set; }
         PlinkDeviceInfo.PlinkDeviceType PLinkDevType { get; }
     }
 }
