@@ -137,7 +137,7 @@ namespace IxteLix
             Limiter.SetDefaultValues();
             Gate.SetDefaultValues();
             NoiseCancellation.SetDefaultValues();
-            Filter = new CFilter[0];
+            Filter = new CFilter[] { new CFilter() { ID = 0 }, new CFilter() { ID = 1 }, new CFilter() { ID = 2 }, new CFilter() { ID = 3 } };
         }
 
         public void SetValues(CBasicMicrophone basicMicrophone)

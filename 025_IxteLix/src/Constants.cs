@@ -146,6 +146,79 @@ namespace IxteLix.Constants
             VoipDialPlan = 131,
             VoipReceive = 132,
             VoipTLS = 133,
+            // Objects the EPA converter (010 QuaneTia) names and no file numbers: numbered on
+            // from the last one above; INVALID is the 0 that its lookups return for no object.
+            INVALID = 0,
+            AnalogMeter = 134,
+            BOX = 135,
+            BoxInput = 136,
+            BoxOutput = 137,
+            ChannelFader = 138,
+            ChannelGroup = 139,
+            ChannelInput = 140,
+            ChannelOutput = 141,
+            Csp_HostCip = 142,
+            CueData = 143,
+            CueList = 144,
+            CuePoint = 145,
+            DIRECTORY_GLOBAL_INFO = 146,
+            DSPFilter = 147,
+            DSPGeneratorPreset = 148,
+            Dante = 149,
+            DeviceAudioSource = 150,
+            DeviceFilter = 151,
+            DeviceIO = 152,
+            DeviceName = 153,
+            DeviceSettings = 154,
+            DeviceVideoSource = 155,
+            DigitalGain = 156,
+            DigitalInternalGeneratorPreset = 157,
+            DigitalMeter = 158,
+            DigitalObject = 159,
+            Directory = 160,
+            DspDevice = 161,
+            DspLogicRouter = 162,
+            DspSummerFader = 163,
+            DynamicsProcessor = 164,
+            FaderInfo = 165,
+            GroupBoxInputs = 166,
+            GroupBoxOutputs = 167,
+            GroupChannelInputs = 168,
+            GroupChannelOutputs = 169,
+            GroupMyInputs = 170,
+            InputLevelControl = 171,
+            InternalGeneratorPreset = 172,
+            LAN = 173,
+            LineIn = 174,
+            LogicCell = 175,
+            LogicalAudio = 176,
+            MTC = 177,
+            MTX = 178,
+            MatrixIO = 179,
+            MatrixInput = 180,
+            MatrixMixOutput = 181,
+            MatrixOutput = 182,
+            MeterBridge = 183,
+            MeterInfo = 184,
+            Metering = 185,
+            Mix = 186,
+            MixCell = 187,
+            MuteLogicCell = 188,
+            ParameterEqManage = 189,
+            ProxyVnPort = 190,
+            RXOutputMapping = 191,
+            Redundant = 192,
+            RoomConfig = 193,
+            RoomSettings = 194,
+            RoomStereoLink = 195,
+            Router = 196,
+            RouterCell = 197,
+            Subsystem = 198,
+            SystemSettings = 199,
+            Tag = 200,
+            TonePreset = 201,
+            TonePresetGenerator = 202,
+            TonePresetTable = 203,
         }
 
         /// <summary>
@@ -244,6 +317,8 @@ namespace IxteLix.Constants
             // The GR device's dispatch-table switch notice (GRHandler drops it): no file gives its
             // number either.
             DispatchTableRequest = 47,
+            // The stack error state the EPA converter (010) turns away: no file gives its number.
+            STACKERRORSTATECmd = 48,
 
             // What the file converter holds while a packet's type is not known yet.
             Error = 0xFFFF,
@@ -357,5 +432,131 @@ namespace IxteLix.Constants
             VoipDialPlan = EObjects.VoipDialPlan + 10,
             VoipReceive = EObjects.VoipReceive + 10,
             VoipTLS = EObjects.VoipTLS + 10,
+        }
+
+        /// <summary>
+        /// Property ids that GetValue/SetValue commands carry, as the EPA converter (010 QuaneTia)
+        /// names them; no file gives their numbers. Numbered as version 2's (70001 on, above the
+        /// block, parameter and property numbers the converter switches over next to them).
+        /// </summary>
+        public enum EProperties : uint
+        {
+            ActiveEQ = 70001,
+            AmbienceLevel = 70002,
+            AnnounceLevel = 70003,
+            AttackTime = 70004,
+            AutoCycle = 70005,
+            Brand = 70006,
+            Bypass = 70007,
+            CompAttackTime = 70008,
+            CompEnable = 70009,
+            CompGain = 70010,
+            CompKneeThreshold = 70011,
+            CompMute = 70012,
+            CompRatio = 70013,
+            CompReleaseTime = 70014,
+            CompThreshold = 70015,
+            DecayTime = 70016,
+            DelayAmount = 70017,
+            DelayEnable = 70018,
+            DelayGain = 70019,
+            DelayMute = 70020,
+            Duration = 70021,
+            Enable = 70022,
+            EnableBypass = 70023,
+            Frequency = 70024,
+            FrequencyOverride = 70025,
+            Gain = 70026,
+            HardwareVersion = 70027,
+            IpAddress = 70028,
+            MacAddress = 70029,
+            MeterLevel = 70030,
+            MeterType = 70031,
+            MuteAll = 70032,
+            Name = 70033,
+            NoisesLevel = 70034,
+            PostInfluence = 70035,
+            PreInfluence = 70036,
+            ReferenceLevel = 70037,
+            RouterAddress = 70038,
+            SecondaryRouterGateway = 70039,
+            SecondaryRouterIpAddress = 70040,
+            SecondaryRouterSubnetMask = 70041,
+            SoftwareVersion = 70042,
+            State = 70043,
+            SubnetMask = 70044,
+            Table = 70045,
+            TargetLevel = 70046,
+            Threshold = 70047,
+            Type = 70048,
+            Units = 70049,
+            Volume = 70050,
+        }
+
+        /// <summary>
+        /// Property ids that a device reports under its own name; the converter switches over them
+        /// together with EProperties, so they are numbered clear of those (71001 on).
+        /// </summary>
+        public enum EOverriddenProperties : uint
+        {
+            AGCCeilingGain = 71001,
+            AGCHoldTime = 71002,
+            AGCMaxGain = 71003,
+            AGCTargetUnity = 71004,
+            CoarseGain = 71005,
+            CompressorObjectID = 71006,
+            MaxAtten = 71007,
+            MeterBridgeEnable = 71008,
+            NoiseLevel = 71009,
+            NumberOfMeterPoints = 71010,
+            ThresholdWidth = 71011,
+        }
+
+        /// <summary>
+        /// Property ids of the box settings the converter sends as BOX commands; numbered clear of
+        /// the two enums above.
+        /// </summary>
+        public enum ERoomrPropertyIds : uint
+        {
+            IDEVICEIO0_0 = 72001,
+            IDEVICEIO1_0 = 72002,
+            IMFPK = 72003,
+            ISYSTEMOUTPUT_17 = 72004,
+        }
+
+        /// <summary>Where a RunCommand's string goes (CRunCommand.CommandType).</summary>
+        public enum ERunCommandTypes : byte
+        {
+            CLocal,
+            CRCerial,
+            IRLearning,
+        }
+
+        /// <summary>Channel-count codes of a Dante card, in the order the converter reads them.</summary>
+        public enum EDanteCardChannelType
+        {
+            NONE,
+            CH1,
+            CH2,
+            CH4,
+            CH8,
+            CH16,
+            CH32,
+            CH64,
+            CH128,
+            CH256,
+        }
+
+        /// <summary>What a firmware update carries (CFirmwareUpdate.FirmwareType).</summary>
+        public enum EFirmwareType : ushort
+        {
+            FIRMWARETYPE_APPLICATION,
+            FIRMWARETYPE_KERNEL,
+        }
+
+        /// <summary>Values of a device I/O setting the converter sends.</summary>
+        public enum EDeviceIOSettingValues : ushort
+        {
+            OUTPUTENABLE = 1,
         }
     }

@@ -575,7 +575,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(eobj.BCEP.BCEP_MSG, out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -621,7 +621,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -651,7 +651,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -685,7 +685,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -716,7 +716,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -748,7 +748,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -780,7 +780,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -813,7 +813,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -924,7 +924,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(eobj.EPR.EPR_MSG, out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -961,7 +961,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -999,7 +999,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -1035,7 +1035,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -1069,7 +1069,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -1103,7 +1103,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -1136,7 +1136,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -1171,7 +1171,7 @@ namespace QuaneTia
             {
                 EObjects eo;
                 GroupTypes.TryGetValue(temp[0], out eo);
-                if ((eo == EObjects.PRESET) || (eo == EObjects.DEVICE))
+                if ((eo == EObjects.Preset) || (eo == EObjects.GRDevice))
                 {
                     isSwitch = false;
                 }
@@ -3403,8 +3403,8 @@ namespace QuaneTia
                     case EObjects.GroupBoxInputs:
                     case EObjects.GroupBoxOutputs:
                     case EObjects.GroupMyInputs:
-                    case EObjects.PRESET:
-                    case EObjects.CROSSPOINT:
+                    case EObjects.Preset:
+                    case EObjects.Crosspoint:
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);

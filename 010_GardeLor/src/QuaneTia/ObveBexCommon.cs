@@ -157,7 +157,7 @@ namespace QuaneTia
                 case Constants.EObjects.Mix:
                 case Constants.EObjects.MixCell:
                 case Constants.EObjects.Router:
-                case Constants.EObjects.ChannelInfo:
+                case Constants.EObjects.Channel:
                 case Constants.EObjects.RouterCell:
                 case Constants.EObjects.LogicCell:
                 case Constants.EObjects.AnalogMeter:
@@ -176,7 +176,7 @@ namespace QuaneTia
 
                 // AGC properties are spread over two blocks, 6 and 3. The block therefore depends
                 // on the property, and there is no single block for the object.
-                case Constants.EObjects.AGC:
+                case Constants.EObjects.AutomaticGainControl:
                     switch (propertyId)
                     {
                         // Property id 0 is the object-level value. It maps to parameter 2 in most
@@ -275,7 +275,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.DelayUnit:
+                case Constants.EObjects.Delay:
                     bn = 3;
                     switch (propertyId)
                     {
@@ -465,7 +465,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.ParameterEq:
+                case Constants.EObjects.GraphicEqualizer:
                 case Constants.EObjects.ParameterEqManage:
                     // Even object ids start at block 15 and odd ids at block 19, and the halved id
                     // is added as an offset. For example, id 0 gives 15, id 1 gives 19, id 2 gives
@@ -547,7 +547,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.GlobalPort:
+                case Constants.EObjects.GRDevice:
                     // This duplicates the block 35 to 44 table of DSPGeneratorPreset above. Keep
                     // the two tables in step.
                     switch (node.ObjectID)
@@ -643,7 +643,7 @@ namespace QuaneTia
                             throw new System.NotImplementedException(String.Format("Parameter number {0} has not been implemented for {1}.", propertyId, node.Type));
                     }
                     break;
-                case Constants.EObjects.Csp_RedundantDev:
+                case Constants.EObjects.RedundantDevInfo:
                     switch (propertyId)
                     {
                         case 0:
@@ -657,7 +657,7 @@ namespace QuaneTia
                             throw new System.NotImplementedException(String.Format("Parameter number {0} has not been implemented for {1}.", propertyId, node.Type));
                     }
                     break;
-                case Constants.EObjects.Csp_DanteCardInfo:
+                case Constants.EObjects.DanteCardInfo:
                     switch (propertyId)
                     {
                         case 0:
@@ -687,7 +687,7 @@ namespace QuaneTia
 
             switch ((Constants.EDataType)propertyTypeId)
             {
-                case Constants.EDataType.CP_DATA_TYPE_STRING:
+                case Constants.EDataType.UTF8_String:
                     // This produces hex pairs separated by dashes. It does not decode the bytes as
                     // text.
                     value = BitConverter.ToString(valueArray, 0);
@@ -696,41 +696,41 @@ namespace QuaneTia
                 // The numeric cases below read from offset 0 and throw if the array is shorter
                 // than the type's width. BitConverter uses the machine's byte order, which is
                 // little-endian on .NET Framework on x86.
-                case Constants.EDataType.CP_DATA_TYPE_BYTE:
+                case Constants.EDataType.UInt_8:
                     value = valueArray[0].ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT16:
+                case Constants.EDataType.UInt_16:
                     value = BitConverter.ToUInt16(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT32:
+                case Constants.EDataType.UInt_32:
                     value = BitConverter.ToUInt32(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT64:
+                case Constants.EDataType.UInt_64:
                     value = BitConverter.ToUInt64(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER16:
+                case Constants.EDataType.Int_16:
                     value = BitConverter.ToInt16(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER32:
+                case Constants.EDataType.Int_32:
                     value = BitConverter.ToInt32(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER64:
+                case Constants.EDataType.Int_64:
                     value = BitConverter.ToInt64(valueArray, 0).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_FLOATING:
+                case Constants.EDataType.Float:
                     // Routing the value through decimal keeps the string free of float exponent
                     // notation. It throws for NaN and Infinity.
                     value = Convert.ToDecimal(BitConverter.ToSingle(valueArray, 0)).ToString();
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_BOOLEAN:
+                case Constants.EDataType.Boolean:
                     value = BitConverter.ToBoolean(valueArray, 0).ToString();
                     break;
             }
@@ -741,11 +741,11 @@ namespace QuaneTia
 
         internal static float GetDeviceTypeFromRoomR(ushort deviceType)
         {
-            // Only Gr50 is recognised. Every other device type returns 0.
+            // Only the GreenRiver is recognised. Every other device type returns 0.
             float rt = 0;
             switch((Constants.EDevices)deviceType)
             {
-                case Constants.EDevices.Gr50:
+                case Constants.EDevices.GreenRiver:
                     rt = (float)1.0; 
                     break;
                 default:
@@ -761,7 +761,8 @@ namespace QuaneTia
         /// <returns></returns>
         internal static decimal GetEPAEndPointTypeFromRoomr(ushort channelType)
         {
-            // The result is an EObjects value used as the endpoint type code. Types not listed
+            // The result is the endpoint type code GetRoomrChannelTypeFromEPA reads back (1 channel,
+            // 2 global port, 12 Dante), else an EObjects value. Types not listed
             // return 0, which is also the value the group-command paths use for "no endpoint".
             decimal roomrEndPointType = 0;
 
@@ -769,7 +770,7 @@ namespace QuaneTia
             {
                 case Constants.EObjects.Output:
                 case Constants.EObjects.InputLevelControl:
-                case Constants.EObjects.Mic:
+                case Constants.EObjects.BasicMicrophone:
                 case Constants.EObjects.ChannelFader:
                 case Constants.EObjects.FaderInfo:
                 case Constants.EObjects.LineIn:
@@ -777,18 +778,18 @@ namespace QuaneTia
                 case Constants.EObjects.MatrixIO:
                 case Constants.EObjects.MatrixMixOutput:
                 case Constants.EObjects.MatrixOutput:
-                case Constants.EObjects.MicIn:
+                case Constants.EObjects.Microphone:
                 case Constants.EObjects.Mix:
                 case Constants.EObjects.MixCell:
                 case Constants.EObjects.Router:
                 case Constants.EObjects.SignalGenerator:
-                case Constants.EObjects.ChannelInfo:
+                case Constants.EObjects.Channel:
                 case Constants.EObjects.DigitalObject:
                 case Constants.EObjects.DigitalGain:
                 case Constants.EObjects.DigitalMeter:
                 case Constants.EObjects.AudioPresence:
-                    // Every channel-like object collapses to the ChannelInfo endpoint type.
-                    roomrEndPointType = Convert.ToDecimal(Constants.EObjects.ChannelInfo);
+                    // Every channel-like object collapses to the channel endpoint type.
+                    roomrEndPointType = Convert.ToDecimal(Constants.EObjects.Channel);
                     break;
 
                 case Constants.EObjects.ChannelGroup:
@@ -796,18 +797,18 @@ namespace QuaneTia
                     roomrEndPointType = Convert.ToDecimal(Constants.EObjects.Compressor);
                     break;
 
-                case Constants.EObjects.GlobalPort:
-                    roomrEndPointType = Convert.ToDecimal(Constants.EObjects.GlobalPort);
+                case Constants.EObjects.GRDevice:
+                    roomrEndPointType = 2;
                     break;
 
-                case Constants.EObjects.Csp_RedundantDev:
+                case Constants.EObjects.RedundantDevInfo:
                 case Constants.EObjects.DspDevice:
                     roomrEndPointType = Convert.ToDecimal(Constants.EObjects.DspDevice);
                     break;
 
                 case Constants.EObjects.Dante:
                 case Constants.EObjects.DanteOutput:
-                    roomrEndPointType = Convert.ToDecimal(Constants.EObjects.DanteOutput);
+                    roomrEndPointType = 12;
                     break;
 
                 default:
@@ -832,7 +833,7 @@ namespace QuaneTia
 
             switch ((Constants.EObjects)objectType)
             {
-                case Constants.EObjects.AGC:
+                case Constants.EObjects.AutomaticGainControl:
                     switch (propertyId)
                     {
                         case (uint)Constants.EProperties.Enable:
@@ -920,7 +921,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.DelayUnit:
+                case Constants.EObjects.Delay:
                     switch (propertyId)
                     {
                         case (uint)Constants.EProperties.DelayEnable:
@@ -1041,7 +1042,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.ParameterEq:
+                case Constants.EObjects.GraphicEqualizer:
                     switch (propertyId)
                     {
                         case 0:
@@ -1130,7 +1131,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.GlobalPort:
+                case Constants.EObjects.GRDevice:
                     switch (propertyId)
                     {
                         case 0:
@@ -1189,7 +1190,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.Csp_RedundantDev:
+                case Constants.EObjects.RedundantDevInfo:
                     switch (propertyId)
                     {
                         case (uint)Constants.EProperties.State:
@@ -1210,7 +1211,7 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.Csp_DanteCardInfo:
+                case Constants.EObjects.DanteCardInfo:
                     switch (propertyId)
                     {
                         case (uint)Constants.EProperties.MacAddress:
@@ -1328,7 +1329,7 @@ namespace QuaneTia
                 case 65904:
                 case 65905:
                     // These ids travel as strings.
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_STRING;
+                    ret = (byte)Constants.EDataType.UTF8_String;
                     break;
 
                 case 1:
@@ -1529,19 +1530,19 @@ namespace QuaneTia
                 case 65855:
                 case 65893:
                     // These ids travel as bytes.
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_BYTE;
+                    ret = (byte)Constants.EDataType.UInt_8;
                     break;
 
                 case 114:
                 case 65744:
                 case 65754:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_NUMBER16;
+                    ret = (byte)Constants.EDataType.Int_16;
                     break;
 
                 case 65601:
                 case 65661:
                 case 65682:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_NUMBER32;
+                    ret = (byte)Constants.EDataType.Int_32;
                     break;
 
                 case 2:
@@ -1598,11 +1599,11 @@ namespace QuaneTia
                 case 65818:
                 case 65891:
                     // These ids travel as 32-bit floats.
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_FLOATING; 
+                    ret = (byte)Constants.EDataType.Float; 
                     break;
 
                 case 65683:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_NUMBER64;
+                    ret = (byte)Constants.EDataType.Int_64;
                     break;
 
                 case 3:
@@ -1661,7 +1662,7 @@ namespace QuaneTia
                 case 65856:
                 case 65872:
                 case 65888:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_UINT16;
+                    ret = (byte)Constants.EDataType.UInt_16;
                     break;
 
                 case 78:
@@ -1708,12 +1709,12 @@ namespace QuaneTia
                 case 65815:
                 case 65819:
                 case 65846:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_UINT32;
+                    ret = (byte)Constants.EDataType.UInt_32;
                     break;
 
                 case 184:
                 case 65887:
-                    ret = (byte)Constants.EDataType.CP_DATA_TYPE_BOOLEAN;
+                    ret = (byte)Constants.EDataType.Boolean;
                     break;
 
                 default:
@@ -1745,7 +1746,7 @@ namespace QuaneTia
             switch (Convert.ToUInt16(ept))
             {
                 case 1:
-                    ct = Constants.EObjects.ChannelInfo;
+                    ct = Constants.EObjects.Channel;
                     break;
 
                 case 7:
@@ -1757,7 +1758,7 @@ namespace QuaneTia
                     break;
 
                 case 2:
-                    ct = Constants.EObjects.GlobalPort;
+                    ct = Constants.EObjects.GRDevice;
                     break;
             }
 
@@ -1810,11 +1811,11 @@ namespace QuaneTia
                                 lid = gr.GetOutputGR(Convert.ToUInt16(epn - 1)).Compressor.LocationID;
                                 break;
 
-                            case Constants.EObjects.DelayUnit:
+                            case Constants.EObjects.Delay:
                                 lid = gr.GetOutputGR(Convert.ToUInt16(epn - 1)).Delay.LocationID;
                                 break;
 
-                            case Constants.EObjects.ParameterEq:
+                            case Constants.EObjects.GraphicEqualizer:
                                 lid = gr.GetOutputGR(Convert.ToUInt16(epn - 1)).GraphicEqualizer.LocationID;
                                 break;
 
@@ -1842,11 +1843,11 @@ namespace QuaneTia
                         }
                         break;
 
-                    case Constants.EObjects.ChannelInfo:
+                    case Constants.EObjects.Channel:
                         type = GetRoomrSubObjectFromBlockNumber(ept, bn, out filterIndex, isFilter);
                         switch (type)
                         {
-                            case Constants.EObjects.AGC:
+                            case Constants.EObjects.AutomaticGainControl:
                                 lid = gr.GetBasicMicrophone(Convert.ToUInt16(epn - 1)).AGC.LocationID;
                                 break;
 
@@ -1872,23 +1873,23 @@ namespace QuaneTia
                         }
                         break;
 
-                    case Constants.EObjects.GlobalPort:
+                    case Constants.EObjects.GRDevice:
                         type = GetRoomrSubObjectFromBlockNumber(ept, bn, out filterIndex, isFilter);
                         switch (type)
                         {
-                            case Constants.EObjects.GlobalPort:
+                            case Constants.EObjects.GRDevice:
                                 lid = gr.GRDevice.LocationID;
                                 break;
 
-                            case Constants.EObjects.Ethernet:
+                            case Constants.EObjects.EthernetValues:
                                 lid = gr.GRDevice.EthernetValuesObject.LocationID;
                                 break;
 
-                            case Constants.EObjects.Serial:
+                            case Constants.EObjects.SerialPort:
                                 lid = gr.GRDevice.SerialPort.LocationID;
                                 break;
 
-                            case Constants.EObjects.DanteCip:
+                            case Constants.EObjects.DanteCardInfo:
                                 lid = gr.GRDevice.DanteCardInfo[filterIndex].LocationID;
                                 break;
 
@@ -1938,7 +1939,7 @@ namespace QuaneTia
                         switch ((ushort)bn)
                         {
                             case 4:
-                                type = Constants.EObjects.AGC;
+                                type = Constants.EObjects.AutomaticGainControl;
                                 break;
 
                             case 7:
@@ -1962,7 +1963,7 @@ namespace QuaneTia
                                 break;
 
                             case 1:
-                                type = Constants.EObjects.ChannelInfo;
+                                type = Constants.EObjects.Channel;
                                 break;
                         }
                         break;
@@ -1982,7 +1983,7 @@ namespace QuaneTia
                                 break;
 
                             case 68:
-                                type = Constants.EObjects.DelayUnit;
+                                type = Constants.EObjects.Delay;
                                 break;
 
                             case 3:
@@ -2083,7 +2084,7 @@ namespace QuaneTia
                             case 15:
                             case 16:
                                 // Set type to GlobalPort for these cases
-                                type = Constants.EObjects.GlobalPort;
+                                type = Constants.EObjects.GRDevice;
                                 break;
 
                             case 4:
@@ -2092,21 +2093,21 @@ namespace QuaneTia
                                 break;
 
                             case 5:
-                                type = Constants.EObjects.Serial;
+                                type = Constants.EObjects.SerialPort;
                                 break;
 
                             case 6:
-                                type = Constants.EObjects.Ethernet;
+                                type = Constants.EObjects.EthernetValues;
                                 break;
 
                             // Blocks 11 and 12 select Dante card info entries 0 and 1.
                             case 11:
-                                type = Constants.EObjects.DanteCip;
+                                type = Constants.EObjects.DanteCardInfo;
                                 index = 0;
                                 break;
 
                             case 12:
-                                type = Constants.EObjects.DanteCip;
+                                type = Constants.EObjects.DanteCardInfo;
                                 index = 1;
                                 break;
 
@@ -2804,46 +2805,46 @@ namespace QuaneTia
 
             switch ((Constants.EDataType)propertyTypeId)
             {
-                case Constants.EDataType.CP_DATA_TYPE_STRING:
+                case Constants.EDataType.UTF8_String:
                     // Trailing and leading NUL characters are stripped before the string is
                     // encoded as UTF-8.
                     array = Encoding.UTF8.GetBytes(val.Trim('\0'));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_BYTE:
+                case Constants.EDataType.UInt_8:
                     // Byte values are widened to short, so the array holds 2 bytes, not 1.
                     array = BitConverter.GetBytes((short)Convert.ToByte(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT16:
+                case Constants.EDataType.UInt_16:
                     array = BitConverter.GetBytes(Convert.ToUInt16(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT32:
+                case Constants.EDataType.UInt_32:
                     array = BitConverter.GetBytes(Convert.ToUInt32(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_UINT64:
+                case Constants.EDataType.UInt_64:
                     array = BitConverter.GetBytes(Convert.ToUInt64(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER16:
+                case Constants.EDataType.Int_16:
                     array = BitConverter.GetBytes(Convert.ToInt16(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER32:
+                case Constants.EDataType.Int_32:
                     array = BitConverter.GetBytes(Convert.ToInt32(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_NUMBER64:
+                case Constants.EDataType.Int_64:
                     array = BitConverter.GetBytes(Convert.ToInt64(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_FLOATING:
+                case Constants.EDataType.Float:
                     array = BitConverter.GetBytes(Convert.ToSingle(val));
                     break;
 
-                case Constants.EDataType.CP_DATA_TYPE_BOOLEAN:
+                case Constants.EDataType.Boolean:
                     // The value must parse as a byte, so "1" is accepted but "true" throws. Any
                     // non-zero value becomes true.
                     array = BitConverter.GetBytes(Convert.ToBoolean(Convert.ToByte(val)));
@@ -2928,7 +2929,7 @@ namespace QuaneTia
                     break;
 
                 case PhysicalComponentType.USB_IN:
-                    eObject = (UInt16)Constants.EObjects.Mic;
+                    eObject = (UInt16)Constants.EObjects.BasicMicrophone;
                     break;
 
                 case PhysicalComponentType.NULL_TYPE:
@@ -2962,7 +2963,7 @@ namespace QuaneTia
             switch ((RoutableType)routeType)
             {
                 case RoutableType.MIC:
-                    eType = Constants.EObjects.Mic;
+                    eType = Constants.EObjects.BasicMicrophone;
                     break;
 
                 case RoutableType.ILC:
@@ -2998,7 +2999,7 @@ namespace QuaneTia
                     break;
 
                 case RoutableType.USB_IN:
-                    eType = Constants.EObjects.MicIn;
+                    eType = Constants.EObjects.Microphone;
                     break;
 
                 case RoutableType.CHANNEL_FADER:
@@ -3116,7 +3117,7 @@ namespace QuaneTia
 
                 // USB IN
                 case LogicalComponentType.USB_IN:
-                    eObject = Constants.EObjects.MicIn;
+                    eObject = Constants.EObjects.Microphone;
                     break;
 
                 // MAC Calls this DSP_BOARD. Eventually call the Dante. Dante in the Logical component type is correct
@@ -3556,7 +3557,7 @@ namespace QuaneTia
                 if (robj.LocationID.IDNode[temp].Type == (ushort)Constants.EObjects.AnalogMeter)//that are connected to a meter
                     node = robj.LocationID.IDNode[temp];//the parent should be the meter
             }
-            bool isInput = node.Type == (Int32)Constants.EObjects.ChannelInfo;
+            bool isInput = node.Type == (Int32)Constants.EObjects.Channel;
 
             // The out argument receives the parameter number, even though the variable is named
             // blockNumber. The return value is the block.
@@ -3648,7 +3649,7 @@ namespace QuaneTia
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DSPGeneratorPreset || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.AudioPresence||
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DelayUnit || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.NoiseCancellation||
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Delay || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.NoiseCancellation||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Csp_HostCip)
             {
                 lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
@@ -3932,7 +3933,7 @@ namespace QuaneTia
                 if (robj.LocationID.IDNode[temp].Type == (ushort)Constants.EObjects.AnalogMeter)//that are connected to a meter
                     node = robj.LocationID.IDNode[temp];//the parent should be the meter
             }
-            bool isInput = node.Type == (Int32)Constants.EObjects.ChannelInfo;
+            bool isInput = node.Type == (Int32)Constants.EObjects.Channel;
 
             eobj.BOX.BOX_BN = ObveBexCommon.GetEPABlockNumberParameterNumberFromRoomrPropertyId(node, robj.PropertyID, out blockNumber, false, isInput);
             eobj.BOX.BOX_PN = blockNumber;
@@ -3955,9 +3956,9 @@ namespace QuaneTia
           
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router || 
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.NoiseCancellation || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DelayUnit ||
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.NoiseCancellation || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Delay ||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Limiter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DynamicsProcessor||
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.GlobalPort || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.ParameterEq ||
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.GRDevice || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.GraphicEqualizer ||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DSPGeneratorPreset)
             {
                 lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
@@ -3967,12 +3968,12 @@ namespace QuaneTia
             // This needs at least three nodes.
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.ParameterEqManage ||
                 (robj.LocationID.IDNode[robj.LocationID.Count - 2].Type == (Int32)Constants.EObjects.MeterBridge &&
-                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DelayUnit))
+                robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Delay))
             {
                 lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 3];
             }
 
-            bool isInput = lastButKentNode.Type == (Int32)Constants.EObjects.ChannelInfo;
+            bool isInput = lastButKentNode.Type == (Int32)Constants.EObjects.Channel;
 
             eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
             eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
@@ -4147,7 +4148,7 @@ namespace QuaneTia
         {
             switch ((Constants.EObjects)originalNode.Type)
             {
-                case Constants.EObjects.ChannelInfo:
+                case Constants.EObjects.Channel:
                     eobj.EP.EP_BN = new decimal(4);
                     break;
 
@@ -4155,7 +4156,7 @@ namespace QuaneTia
                     eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, originalNode.ObjectID, false);
                     break;
 
-                case Constants.EObjects.DelayUnit:
+                case Constants.EObjects.Delay:
                     eobj.EP.EP_BN = new decimal(68);
                     break;
 
@@ -4163,7 +4164,7 @@ namespace QuaneTia
                     eobj.EP.EP_BN = new decimal(69);
                     break;
 
-                case Constants.EObjects.AGC:
+                case Constants.EObjects.AutomaticGainControl:
                     eobj.EP.EP_BN = new decimal(6);
                     break;
 
@@ -4198,13 +4199,13 @@ namespace QuaneTia
                     }
                     break;
 
-                case Constants.EObjects.GlobalPort:
+                case Constants.EObjects.GRDevice:
                     eobj.EP.EP_BN = GetBlockNumberForGEQ(eobj.EP.EP_EPT, originalNode.ObjectID);
                     break;
 
                 case Constants.EObjects.DspDevice:
-                case Constants.EObjects.Csp_RedundantDev:
-                case Constants.EObjects.Csp_DanteCardInfo:
+                case Constants.EObjects.RedundantDevInfo:
+                case Constants.EObjects.DanteCardInfo:
                     eobj.EP.EP_BN = new decimal(1);
                     break;
 
@@ -4368,7 +4369,7 @@ namespace QuaneTia
                     eObject = RoutableType.MIX;
                     break;
 
-                case Constants.EObjects.Mic:
+                case Constants.EObjects.BasicMicrophone:
                     eObject = RoutableType.MIC;
                     break;
 
@@ -4392,7 +4393,7 @@ namespace QuaneTia
                     eObject = RoutableType.LINE_OUT;
                     break;
 
-                case Constants.EObjects.MicIn:
+                case Constants.EObjects.Microphone:
                     eObject = RoutableType.USB_IN;
                     break;
 
@@ -4442,7 +4443,7 @@ namespace QuaneTia
                     eObject = PhysicalComponentType.DANTE_OUT;
                     break;
 
-                case Constants.EObjects.Mic:
+                case Constants.EObjects.BasicMicrophone:
                     eObject = PhysicalComponentType.USB_IN;
                     break;
 
@@ -4454,7 +4455,7 @@ namespace QuaneTia
                     eObject = PhysicalComponentType.MONO_SPKR_OUT;
                     break;
 
-                case Constants.EObjects.MicIn:
+                case Constants.EObjects.Microphone:
                     eObject = PhysicalComponentType.MONO_SPKR_OUT;
                     break;
             }
