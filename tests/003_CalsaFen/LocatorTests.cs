@@ -13,6 +13,7 @@ namespace Tests.CalsaFen
     /// The locator against the device stand-in on loopback. The locator binds to 127.0.0.1, so
     /// even its broadcasts stay on the loopback interface.
     /// </summary>
+    [Collection("Discovery ports")]
     public class LocatorTests
     {
         private static bool WaitFor(Func<bool> condition)
