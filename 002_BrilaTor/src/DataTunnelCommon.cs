@@ -36,7 +36,10 @@ namespace BrilaTor
             DeviceDisconnected,
             DataSendFailed,
             UnsolicitedMessage,
-            InvalidUserPass
+            InvalidUserPass,
+            // GRHandler's: a status not yet set by the tunnel, and no tunnel to talk through.
+            EStatusValueUnexpected,
+            EStatusValueComError
         }
 
         public enum EDataType : byte

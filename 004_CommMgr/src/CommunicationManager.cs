@@ -167,17 +167,17 @@ namespace CommMgr
             {
                 _convLocator.DevicesToLocate = CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos;
 
-                // The /EMULATOR switch selects JSON; otherwise binary is used. Locator and tunnel
-                // are always given the same language.
+                // The /EMULATOR switch selects RoomR packets as they stand (the emulator's language);
+                // otherwise a GR device's EPA frames. Locator and tunnel always get the same one.
                 if(CommandLineHelper.DoCommandLineArgsContain("/EMULATOR"))
                 {
-                    _convLocator.DeviceLanguage = ConversionLocator.EDeviceLanguage.JSON;
-                    _convDataTunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.JSON;
+                    _convLocator.DeviceLanguage = ConversionLocator.EDeviceLanguage.RoomR;
+                    _convDataTunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.RoomR;
                 }
                 else
                 {
-                    _convLocator.DeviceLanguage = ConversionLocator.EDeviceLanguage.Binary;
-                    _convDataTunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.Binary;
+                    _convLocator.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
+                    _convDataTunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
                 }
 
                 _convLocator.DeviceArrival_S += Locator_DeviceArrival;

@@ -154,14 +154,15 @@ namespace GardeLor
         /// <summary>
         /// Block numbers (BN) of the filter blocks of a switch and of a subswitch patch. For a
         /// subswitch patch only the high byte names the block, so each SP_ value has its own high
-        /// byte. No file gives the numbers.
+        /// byte. No file gives the SP_ numbers. The four switch filter blocks are a channel's
+        /// filter blocks 7 to 10 (ObveBexCommon.GetBlockNumberForFilter), not block 1, its level.
         /// </summary>
         public enum SubswitchPatchEndpointEnums : int
         {
-            SUBSWITCH_PATCH_BIQUADA = 1,
-            SUBSWITCH_PATCH_BIQUADB = 2,
-            SUBSWITCH_PATCH_FIRFILTERA = 3,
-            SUBSWITCH_PATCH_FIRFILTERB = 4,
+            SUBSWITCH_PATCH_BIQUADA = 7,
+            SUBSWITCH_PATCH_BIQUADB = 8,
+            SUBSWITCH_PATCH_FIRFILTERA = 9,
+            SUBSWITCH_PATCH_FIRFILTERB = 10,
             SP_LOWPASS_FILTERCUTOFF_EN = 0x0101,
             SP_LOWPASS_FILTERCUTOFF_MANUAL_EN = 0x0201,
             SP_HIGHPASS_FILTERCUTOFF_EN = 0x0301,

@@ -222,7 +222,7 @@ namespace GRHandler
 
 					// Clearing the kernel on a GR connection also clears the stored device id and
 					// type. Live values cannot be translated until they are received again.
-					if(DeviceLanguage == ConversionLocator.EDeviceLanguage.EDeviceLanguageGR)
+					if(DeviceLanguage == ConversionLocator.EDeviceLanguage.Epa)
 					{
 						if(value != null)
 						{
@@ -306,7 +306,7 @@ namespace GRHandler
 		{
 			// For GR, meters are stopped and the stored id and type cleared before the tunnel
 			// disconnects, so later replies are not translated with this device's values.
-			if(_deviceLang == ConversionLocator.EDeviceLanguage.EDeviceLanguageGR)
+			if(_deviceLang == ConversionLocator.EDeviceLanguage.Epa)
 			{
 				_meterManager.StopAll();
 				ClearDeviceIDandType();
@@ -330,7 +330,7 @@ namespace GRHandler
 			_logger.Warn("[GRHandler] Enter SendCommandToDevice_S {0} msg to the device.", (Constants.EPayloadType) data.Payload.Header.PayloadType);
 			// Only GR-language connections are intercepted. For any other language every command
 			// goes straight through to the tunnel.
-			if(_deviceLang == ConversionLocator.EDeviceLanguage.EDeviceLanguageGR)
+			if(_deviceLang == ConversionLocator.EDeviceLanguage.Epa)
 			{
 				_logger.Info("[GRHandler] Sending a {0} language message of {1} from DataRecievedHandler attempting to handle message.", DeviceLanguage, (Constants.EPayloadType) data.Payload.Header.PayloadType);
 
@@ -545,7 +545,7 @@ namespace GRHandler
 
 			_logger.Info("[GRHandler][DataTunnelDataReceivedHandler] Received a {0} message from network", decodeTuple.Item1);
 
-			if(DeviceLanguage == EDeviceLanguage.EDeviceLanguageGR)
+			if(DeviceLanguage == EDeviceLanguage.Epa)
 			{
 				//gr hands us this packet as a indicator of internal switching of exchange between
 				//A and B libs see #CM-3348 for details.
@@ -779,7 +779,7 @@ namespace GRHandler
 						CTransferFile transferFile = decodeTuple.Item2 as CTransferFile;
 						if(transferFile.SuccessStatus)
 						{
-							if(transferFile.FileType == (byte)  EUploadDownloadFileTypes.UD_vboxtable_txt)
+							if(transferFile.FileType == (byte)  EUploadDownloadFileTypes.VBOX)
 							{
 								_logger.Debug("[GRHandler] Received a response to upload vboxtable.txt");
                                 //#CMRPRO-940 - Handler crashes when virtualbox created & input block
@@ -816,7 +816,7 @@ namespace GRHandler
 									_logger.Info("[GRHandler]  Connection received vbox table. There were NO live values in the file {0}", rawVBoxTable);
 								}
 							}
-							else if(transferFile.FileType == (byte)EUploadDownloadFileTypes.UD_SDFFILE)
+							else if(transferFile.FileType == (byte)EUploadDownloadFileTypes.Config)
 							{
 								_logger.Debug("[GRHandler] Successfully transferred file {0} of type {1} to the stack.",
 									  transferFile.Name, (ObveBexCommon.EUploadDownloadFileTypes) transferFile.FileType);
@@ -1013,13 +1013,13 @@ namespace GRHandler
 							_logger.Info("[GRHandler] LiveValues Step 3 -- processed {0} and resulted in {1} values.", danglesFile, liveValuesTuple.Item2.Count());
 							if(LiveDataReceive != null)
 							{
-								LiveDataReceive(connectionString, EDeviceType.EDeviceTypeGR, liveStatus, EDataType.Command, liveValuesTuple.Item2, liveValuesTuple.Item1);
+								LiveDataReceive(connectionString, EDeviceType.Timpanogos, liveStatus, EDataType.Command, liveValuesTuple.Item2, liveValuesTuple.Item1);
 							}
 							else
 							{
 								foreach(var item in liveValuesTuple.Item2)
 								{
-									DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, liveStatus, EDataType.Command, item);
+									DataReceived_S(connectionString, EDeviceType.Timpanogos, liveStatus, EDataType.Command, item);
 								}
 							}
 						}
@@ -1273,7 +1273,7 @@ namespace GRHandler
 			// The vbox-table file type is used on purpose. The reply then takes the vboxtable
 			// branch of the receive handler, which fetches the file by its name and translates it.
 			// There it is recognised as Dante labels by name.
-			transferFileCmd.FileType = (byte)EUploadDownloadFileTypes.UD_vboxtable_txt;
+			transferFileCmd.FileType = (byte)EUploadDownloadFileTypes.VBOX;
 			transferFileCmd.ToDevice = false;
 			transferFileCmd.Name = "DanteLabels.txt";
 			C1Packet.SPacket data = transferFileCmd.GetPacketData();
@@ -1550,7 +1550,7 @@ namespace GRHandler
 
 			CTransferFile vTableTx = new CTransferFile();
 			vTableTx.ToDevice = false;
-			vTableTx.FileType = (byte) EUploadDownloadFileTypes.UD_vboxtable_txt;
+			vTableTx.FileType = (byte) EUploadDownloadFileTypes.VBOX;
 			vTableTx.Name = "vboxtable.txt";
 
 			// This goes through SendCommandToDevice_S rather than straight to the tunnel. A
@@ -1598,7 +1598,7 @@ namespace GRHandler
 				PushSDF_Step5();
 			}
 
-			if(_deviceLang == ConversionLocator.EDeviceLanguage.EDeviceLanguageGR)
+			if(_deviceLang == ConversionLocator.EDeviceLanguage.Epa)
 			{
 				ClearDeviceIDandType();
 				if(_meterManager != null)
@@ -2004,7 +2004,7 @@ namespace GRHandler
 						{
 							_logger.Error("[GRHandler][PushSDF] FAILED to send commands to clean device directories.", eRoomRConverter.ToString());
 							SPacket? failure = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), remoteDirCleanupChk.ToString());
-							DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, failure.Value);
+							DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, failure.Value);
 							return DataTunnelCommon.EStatusValue.DataSendFailed;
 						}
 					}
@@ -2013,7 +2013,7 @@ namespace GRHandler
 						//@CMSS-187 Error handling for conversion
 						_logger.Error("[GRHandler][PushSDF] FAILED to convert solution file to CSV. Cause: {0}", eRoomRConverter.ToString());
 						SPacket? eTranslationFailed = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), eRoomRConverter.ToString());
-						DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
+						DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
 						retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 						StopWaiting();
 					}
@@ -2022,7 +2022,7 @@ namespace GRHandler
 				{
 					_logger.Error("[GRHandler][PushSDF] FAILED to convert solution file to CSV. Cause: no solution file to translate.");
 					SPacket? eTranslationFailed = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), "No solution file to translate.");
-					DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
+					DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
 					retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 					StopWaiting();
 				}
@@ -2031,7 +2031,7 @@ namespace GRHandler
 			{
 				_logger.Error("[GRHandler][PushSDF] error getting the solution file extracted from the command status is {0}", retVal);
 				SPacket? eNoData = PushSDF_Failure(string.Empty, "No data in command");
-				DataReceived_S(connectionString, EDeviceType.EDeviceTypeGR, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eNoData.Value);
+				DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eNoData.Value);
 				retVal = DataTunnelCommon.EStatusValue.DataSendFailed;
 			}
 
@@ -2058,7 +2058,7 @@ namespace GRHandler
 						_logger.Error("[GRHandler][PushSDF] FAILED to TFTP transfer {0} to {1}", _pushDataContext.CsvArchiveName, _pushDataContext.ConnectString);
 						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 					}
-					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.CsvArchiveName), ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE))
+					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.CsvArchiveName), ObveBexCommon.EUploadDownloadFileTypes.Config))
 					{
 						_logger.Error("[GRHandler][PushSDF] FAILED to send SetSystemFileCmd to {0} with error of {1}", _pushDataContext.ConnectString, status.ToString());
 					}
@@ -2082,7 +2082,7 @@ namespace GRHandler
 						_logger.Error("[GRHandler][PushSDF] FAILED to TFTP transfer {0} to {1}", _pushDataContext.SolutionName, _pushDataContext.ConnectString);
 						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 					}
-					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.SolutionName), ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE))
+					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.SolutionName), ObveBexCommon.EUploadDownloadFileTypes.Software))
 					{
 						_logger.Error("[GRHandler][PushSDF] FAILED to send {0} to {01} with error of {2}", _pushDataContext.SolutionName, _pushDataContext.ConnectString, status.ToString());
 					}
@@ -2142,7 +2142,7 @@ namespace GRHandler
 				// it. It lands in the failed SetSystemFile branch there, so listeners get the same
 				// kind of failure reply as a device rejection. The connection string is copied
 				// first because CleanupPushContext sets the context to null.
-				DataTunnelDataReceivedHandler(connectionString, EDeviceType.EDeviceTypeTCP, EStatusValue.Success, EDataType.Command, eNoData.Value);
+				DataTunnelDataReceivedHandler(connectionString, EDeviceType.Timpanogos, EStatusValue.Success, EDataType.Command, eNoData.Value);
 			}
 		}
 
@@ -2497,28 +2497,29 @@ namespace GRHandler
 
 			DataTunnelCommon.EStatusValue sendStatus = DataTunnelCommon.EStatusValue.Success;
 
-			// The order is Dante config, then SDF files, then config files. Each type is recorded
+			// The order is Dante config (TFTP), then the translated tables (Config), then the
+			// solution file (Software), the types the failure logs below name. Each type is recorded
 			// on the context only after its send returned Ok or Pending. The first send that fails
 			// stops the chain and reports RemoteDirectoryCleanupFailure.
-			sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.UD_FTD_DANTECONFIG);
+			sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.TFTP);
 
 			switch(sendStatus)
 			{
 				case DataTunnelCommon.EStatusValue.Success:
 				case DataTunnelCommon.EStatusValue.MessagePending:
-					_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_FTD_DANTECONFIG);
-					sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE);
+					_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.TFTP);
+					sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.Config);
 					switch(sendStatus)
 					{
 						case DataTunnelCommon.EStatusValue.Success:
 						case DataTunnelCommon.EStatusValue.MessagePending:
-							_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_SDFFILE);
-							sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE);
+							_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.Config);
+							sendStatus = DeleteFiles(connectionString, ObveBexCommon.EUploadDownloadFileTypes.Software);
 							switch(sendStatus)
 							{
 								case DataTunnelCommon.EStatusValue.Success:
 								case DataTunnelCommon.EStatusValue.MessagePending:
-									_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.UD_CONFIGFILE);
+									_pushDataContext.AddDeleteRequest(ObveBexCommon.EUploadDownloadFileTypes.Software);
 									return GRHandlerReturnCodes.NoError;
 							}
 

@@ -3,7 +3,7 @@ using IxteLix.Constants;
 
 namespace GRHandler.Helpers
     {
-    internal static class SPacketHelpers
+    public static class SPacketHelpers
         {
         /// <summary>
         /// Takes a location ID, propertyId and a value and returns a C1Packet.SPacket
