@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 namespace PresetProperties.ViewModel
 {
     /// <summary>
@@ -62,7 +62,7 @@ namespace PresetProperties.ViewModel
                 case RoutableType.LineInput: return 2;
                 case RoutableType.Telco: return 3;
                 case RoutableType.Submix: return 4;
-                case RoutableType.LineOutput: return 50;
+                case RoutableType.Output: return 50;
                 case RoutableType.Audioblade: return 51;
                 case RoutableType.TelcoHybrid: return 52;
                 case RoutableType.Fader: return 100;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Model;
 using PropertyChannels.Enumerations;
 using PropertyChannels.Interfaces;
@@ -99,16 +99,16 @@ namespace PresetProperties.ViewModel
                     {
                         // Rows whose type maps to no group type, for example Program, change only
                         // the row. The preset is left unchanged.
-                        if (groupType == PropertyGroupType.LogicalComponentGroup)
+                        if (groupType == PropertyGroupType.LogicalComponent)
                             _preset.AddLogicalComponent(_subroom.GetLogicalComponent(resource.ID), Config.ComponentType.LogicalComponent);
-                        else if (groupType == PropertyGroupType.DeviceResourceGroup)
+                        else if (groupType == PropertyGroupType.DeviceResource)
                             _preset.AddLogicalComponent(_subroom.GetLogicalComponent(resource.ID), Config.ComponentType.DeviceResource);
                     }
                     else
                     {
-                        if (groupType == PropertyGroupType.LogicalComponentGroup)
+                        if (groupType == PropertyGroupType.LogicalComponent)
                             _preset.DeleteLogicalComponent(resource.ID, Config.ComponentType.LogicalComponent);
-                        else if (groupType == PropertyGroupType.DeviceResourceGroup)
+                        else if (groupType == PropertyGroupType.DeviceResource)
                             _preset.DeleteLogicalComponent(resource.ID, Config.ComponentType.DeviceResource);
                     }
                     break;
@@ -254,19 +254,19 @@ namespace PresetProperties.ViewModel
             var tempResources = new List<PresetResourceVM>();
             foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.Microphone))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.MicLineInput, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.LineLevel))
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.BasicMicrophone))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.BasicMicLineInput, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.BeamMic))
-                tempResources.Add(new PresetResourceVM(PropertyResourceType.BFMicInput, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.SoundConference))
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.BeamformingMic))
+                tempResources.Add(new PresetResourceVM(PropertyResourceType.BeamformingMic, lc.ID, lc.Name, false, false));
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.LineInput))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.LineInput, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.Telco))
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.TelcoRx))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.TelcoRx, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.TelcoInterconnect))
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.TelcoTx))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.TelcoTx, lc.ID, lc.Name, false, false));
             foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.Output))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.Output, lc.ID, lc.Name, false, false));
-            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.AttachedOutput))
+            foreach (var lc in _subroom.GetLogicalComponents(LogicalComponentType.OutputGR))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.OutputGR, lc.ID, lc.Name, false, false));
             foreach (var devres in _subroom.GetDeviceResources(DeviceResourceType.Submix))
                 tempResources.Add(new PresetResourceVM(PropertyResourceType.Submix, devres.ID, devres.Name, false, false));
@@ -283,23 +283,23 @@ namespace PresetProperties.ViewModel
             // calls back into the preset while they are being walked.
             foreach (var lcID in _preset.LogicalCompIDs.ToList()) {
                 long id = lcID;
-                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.LogicalComponentGroup, id);
+                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.LogicalComponent, id);
                 if (prvm != null)
                     prvm.IncludedInPreset = true;
             }
 
             foreach (var devResID in _preset.DevResourceIDs.ToList()) {
                 long id = devResID;
-                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.DeviceResourceGroup, id);
+                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.DeviceResource, id);
                 if (prvm != null)
                     prvm.IncludedInPreset = true;
             }
 
-            // Only rows typed Program map to GatingComponentGroup, and none are created above, so
+            // Only rows typed Program map to GatingGroup, and none are created above, so
             // these lookups find nothing.
             foreach (var gatingID in _preset.GatingGroupIDs.ToList()) {
                 long id = gatingID;
-                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.GatingComponentGroup, id);
+                prvm = GetPresetResourceByTypeAndID(PropertyGroupType.GatingGroup, id);
                 if (prvm != null)
                     prvm.IncludedInPreset = true;
             }
@@ -371,7 +371,7 @@ namespace PresetProperties.ViewModel
                         {
                             switch (selectedItem.PropertyResourceType)
                             {
-                                case PropertyResourceType.BFMicInput:
+                                case PropertyResourceType.BeamformingMic:
                                     BeamFormingMicrophoneVM ivmBFM = null;
                                     if (selectedItem.IsGroup)
                                     {
@@ -515,7 +515,7 @@ namespace PresetProperties.ViewModel
                     UpdateCombinedSelectedItems(PropertyResourceType.LineInput, typeof(LineInputVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.Output, typeof(OutputVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.OutputGR, typeof(OutputGRVM));
-                    UpdateCombinedSelectedItems(PropertyResourceType.BFMicInput, typeof(BeamFormingMicrophoneVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.BeamformingMic, typeof(BeamFormingMicrophoneVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.Fader, typeof(FaderVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.Submix, typeof(SubmixVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.TelcoRx, typeof(TelcoRxVM));
@@ -610,7 +610,7 @@ namespace PresetProperties.ViewModel
                 switch ((PropertyResourceType)item.PropertyResourceType)
                 {
 
-                    case PropertyResourceType.BFMicInput:
+                    case PropertyResourceType.BeamformingMic:
                         BeamFormingMicrophoneVM BFMIvm = new BeamFormingMicrophoneVM(viewModel, viewModel.Channel, EExtendedPropertiesLayoutType.Vertical);
                         SelectedChannelContent = BFMIvm.ViewChannel;
                         break;
@@ -706,13 +706,13 @@ namespace PresetProperties.ViewModel
                 case PropertyResourceType.OutputGR:
                 case PropertyResourceType.TelcoRx:
                 case PropertyResourceType.TelcoTx:
-                case PropertyResourceType.BFMicInput:
-                    return PropertyGroupType.LogicalComponentGroup;
+                case PropertyResourceType.BeamformingMic:
+                    return PropertyGroupType.LogicalComponent;
                 case PropertyResourceType.Submix:
                 case PropertyResourceType.Fader:
-                    return PropertyGroupType.DeviceResourceGroup;
+                    return PropertyGroupType.DeviceResource;
                 case PropertyResourceType.Program:
-                    return PropertyGroupType.GatingComponentGroup;
+                    return PropertyGroupType.GatingGroup;
                 default:
                     return PropertyGroupType.None;
             }

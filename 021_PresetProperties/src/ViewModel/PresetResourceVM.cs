@@ -1,6 +1,6 @@
 using System;
 using ViewModelSupport;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using PresetProperties.Properties;
 namespace PresetProperties.ViewModel
 {
@@ -42,17 +42,17 @@ namespace PresetProperties.ViewModel
             {
                 switch (_propertyResourceType)
                 {
-                    case PropertyResourceType.FarMic: return Resources.GroupHeader_Microphone;
-                    case PropertyResourceType.Mic: return Resources.GroupHeader_Microphone;
+                    case PropertyResourceType.BasicMicLineInput: return Resources.GroupHeader_Microphone;
+                    case PropertyResourceType.MicLineInput: return Resources.GroupHeader_Microphone;
                     case PropertyResourceType.LineInput: return Resources.GroupHeader_LineInput;
-                    case PropertyResourceType.BeamFormer: return Resources.GroupHeader_BeamformingMic;                    
-                    case PropertyResourceType.AddressableFarSpkAudioBlade: return Resources.GroupHeader_LineOutput; 
-                    case PropertyResourceType.AddressableLineOut: return Resources.GroupHeader_LineOutput;                    
-                    case PropertyResourceType.TelcoRxChannel: return Resources.GroupHeader_TelcoRx; 
-                    case PropertyResourceType.TelcoTxChannel: return Resources.GroupHeader_TelcoTx; 
+                    case PropertyResourceType.BeamformingMic: return Resources.GroupHeader_BeamformingMic;                    
+                    case PropertyResourceType.Output: return Resources.GroupHeader_LineOutput; 
+                    case PropertyResourceType.OutputGR: return Resources.GroupHeader_LineOutput;                    
+                    case PropertyResourceType.TelcoRx: return Resources.GroupHeader_TelcoRx; 
+                    case PropertyResourceType.TelcoTx: return Resources.GroupHeader_TelcoTx; 
                     case PropertyResourceType.Submix: return Resources.GroupHeader_Submix;       
                     case PropertyResourceType.Fader: return Resources.GroupHeader_Fader;         
-                    case PropertyResourceType.InputGatingGroup: return Resources.GroupHeader_GatingGroup;         
+                    case PropertyResourceType.Program: return Resources.GroupHeader_GatingGroup;         
                     // Every kind without a header gets this same empty name, so they all fall into
                     // one group.
                     default: return "";
@@ -131,17 +131,17 @@ namespace PresetProperties.ViewModel
         {
             switch (propertyResourceType)
             {
-                case PropertyResourceType.BeamFormer: return RoutableType.BeamformingMic;
+                case PropertyResourceType.BeamformingMic: return RoutableType.BeamformingMic;
                 case PropertyResourceType.Fader: return RoutableType.InputGatingGroup;
                 case PropertyResourceType.LineInput: return RoutableType.LineInput;
-                case PropertyResourceType.Mic: return RoutableType.Microphone;
-                case PropertyResourceType.FarMic: return RoutableType.Telco;
-                case PropertyResourceType.AddressableFarSpkAudioBlade: return RoutableType.LineOutput;
+                case PropertyResourceType.MicLineInput: return RoutableType.Microphone;
+                case PropertyResourceType.BasicMicLineInput: return RoutableType.Telco;
+                case PropertyResourceType.Output: return RoutableType.Output;
                 case PropertyResourceType.Submix: return RoutableType.Fader;
-                case PropertyResourceType.TelcoRxChannel: return RoutableType.Submix;
-                case PropertyResourceType.TelcoTxChannel: return RoutableType.TelcoHybrid;
+                case PropertyResourceType.TelcoRx: return RoutableType.Submix;
+                case PropertyResourceType.TelcoTx: return RoutableType.TelcoHybrid;
 
-                // Kinds not listed here, such as AddressableLineOut and InputGatingGroup, map to
+                // Kinds not listed here, such as OutputGR and Program, map to
                 // Null and sort last.
                 default: return RoutableType.Null;
             }

@@ -1,13 +1,15 @@
 namespace PropertyChannels.Enumerations
 {
     /// <summary>
-    /// How extended properties are shown: not at all, over the control in an adorner, or in a
-    /// separate dialog.
+    /// How extended properties are shown: not at all, over the control in an adorner, in a
+    /// separate dialog, on the main layout, or as a vertical strip in the property screens.
     /// </summary>
     public enum EExtendedPropertiesLayoutType
     {
         None,
         Adorner,
-        Dialog
+        Dialog,
+        Main,
+        Vertical
     }
 }

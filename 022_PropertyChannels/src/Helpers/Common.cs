@@ -2,14 +2,14 @@ namespace PropertyChannels.Helpers
 {
     using System;
     using System.Collections.Generic;
-    using C1_WPFControlsLibrary.ControlsCommon;
+    using static C1_WPFControlsLibrary.ControlsCommon;
 
-    public class Common
+    public static class Common
     {
         /// <summary>
         /// Any value other than Inactive or Active maps to 0x00, the same byte as Inactive.
         /// </summary>
-        public static byte ActiveStateToByte(EActiveState value)
+        public static byte ActiveStateToByte(this EActiveState value)
         {
             switch (value)
             {
@@ -30,7 +30,7 @@ namespace PropertyChannels.Helpers
         /// Only 0x01 counts as Active; every other byte, for example 0x02 or 0xFF, reads as
         /// Inactive.
         /// </summary>
-        public static EActiveState ByteToIsCheckedState(byte value)
+        public static EActiveState ByteToIsCheckedState(this byte value)
         {
             if (value == 0x01)
             {
@@ -44,7 +44,7 @@ namespace PropertyChannels.Helpers
         /// Returns null for any byte other than 0x00 or 0x01, so out-of-range device values stay
         /// distinguishable from off.
         /// </summary>
-        public static bool? ByteToBool(byte value)
+        public static bool? ByteToBool(this byte value)
         {
             switch (value)
             {
@@ -64,7 +64,7 @@ namespace PropertyChannels.Helpers
         /// <summary>
         /// Null and false both give 0x00, so a round trip through ByteToBool turns null into false.
         /// </summary>
-        public static byte BoolToByte(bool? value)
+        public static byte BoolToByte(this bool? value)
         {
             if (value.HasValue == false)
             {

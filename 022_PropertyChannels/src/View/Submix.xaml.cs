@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using PropertyChannels.Model;
 using PropertyChannels.ViewModel;
 using C1_WPFControlsLibrary;
-using Globals;
 
 namespace PropertyChannels.View
 {

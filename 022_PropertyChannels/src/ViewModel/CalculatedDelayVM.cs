@@ -3,7 +3,6 @@ namespace PropertyChannels.ViewModel
     using PropertyChannels.Enumerations;
     using PropertyChannels.Helpers;
     using PropertyChannels.Interfaces;
-    using PropertyChannels.Model;
     using PropertyChannels.View;
     using RoomRWrappers;
     using RoomRWrappers.Interfaces;
@@ -217,7 +216,7 @@ namespace PropertyChannels.ViewModel
                 {
                     // Group mode takes priority over auto-apply. In Listen mode, group properties
                     // fall through to the auto-apply or reference-only path.
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Listen) // sanity check
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) // sanity check
                     {
                         SetGroupEnable(value);
                     }
@@ -323,7 +322,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Listen) // sanity check
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) // sanity check
                     {
                         SetGroupDelayTiming(value);
                     }

@@ -13,6 +13,7 @@ using PropertyChannels.Interfaces;
 using PropertyChannels.View;
 
 using RoomRWrappers;
+using RoomRWrappers.Enumerations;
 using RoomRWrappers.Interfaces;
 
 namespace PropertyChannels.ViewModel
@@ -316,7 +317,7 @@ namespace PropertyChannels.ViewModel
                     // reference with the group tag. With auto-apply every compressor gets the
                     // value. Otherwise only the reference channel changes and the others keep
                     // their own values.
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupGain(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupGain(value);
                     else if (IsAutoApply) SetCommonGain(value);
                     else SetReferenceGain(value);
                 }
@@ -423,7 +424,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupEnable(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupEnable(value);
                     else if (IsAutoApply) SetCommonEnable(value);
                     else SetReferenceEnable(value);
 
@@ -506,7 +507,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupCompressorRatio(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupCompressorRatio(value);
                     else if (IsAutoApply) SetCommonCompressorRatio(value);
                     else SetReferenceCompressorRatio(value);
                 }
@@ -605,7 +606,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupRelease(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupRelease(value);
                     else if (IsAutoApply) SetCommonRelease(value);
                     else SetReferenceRelease(value);
                 }
@@ -703,7 +704,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupThreshold(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupThreshold(value);
                     else if (IsAutoApply) SetCommonThreshold(value);
                     else SetReferenceThreshold(value);
                 }
@@ -799,7 +800,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupAttack(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupAttack(value);
                     else if (IsAutoApply) SetCommonAttack(value);
                     else SetReferenceAttack(value);
                 }
@@ -896,7 +897,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupDelayEnable(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupDelayEnable(value);
                     else if (IsAutoApply) SetCommonDelayEnable(value);
                     else SetReferenceDelayEnable(value);
 
@@ -965,7 +966,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupDelayTiming(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupDelayTiming(value);
                     else if (IsAutoApply) SetCommonDelayTiming(value);
                     else SetReferenceDelayTiming(value);
                 }
@@ -1054,7 +1055,7 @@ namespace PropertyChannels.ViewModel
             {
                 if (!_remoteChange)
                 {
-                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Live) SetGroupCompressorGroup(value);
+                    if (_propertyType == EPropertyType.Group && EditMode != EEditMode.Runtime) SetGroupCompressorGroup(value);
                     else if (IsAutoApply) SetCommonCompressorGroup(value);
                     else SetReferenceCompressorGroup(value);
                 }
@@ -1066,13 +1067,13 @@ namespace PropertyChannels.ViewModel
         }
         private byte RefCompressorGroup()
         {
-            return ((Reference as IHaveWCompressor).WCompressor.CompressorGroup);
+            return (byte)((Reference as IHaveWCompressor).WCompressor.CompressorGroup);
         }
         private void SetCommonCompressorGroup(byte value)
         {
             foreach (WCompressor compressor in _compressors)
             {
-                compressor.CompressorGroup = value;
+                compressor.CompressorGroup = (ECompressorGroup)value;
             }
         }
 
@@ -1081,7 +1082,7 @@ namespace PropertyChannels.ViewModel
             (Reference as IHaveWCompressor).WCompressor.GroupID = this.GroupID;
             (Reference as IHaveWCompressor).WCompressor.GroupName = this.Name;
 
-            (Reference as IHaveWCompressor).WCompressor.CompressorGroup = value;
+            (Reference as IHaveWCompressor).WCompressor.CompressorGroup = (ECompressorGroup)value;
 
             (Reference as IHaveWCompressor).WCompressor.GroupName = string.Empty;
             (Reference as IHaveWCompressor).WCompressor.GroupID = 0;
@@ -1089,7 +1090,7 @@ namespace PropertyChannels.ViewModel
         
         private void SetReferenceCompressorGroup(byte value)
         {
-            (Reference as IHaveWCompressor).WCompressor.CompressorGroup = value;
+            (Reference as IHaveWCompressor).WCompressor.CompressorGroup = (ECompressorGroup)value;
         }
 
         /// <summary>
@@ -1174,11 +1175,11 @@ namespace PropertyChannels.ViewModel
 
                 if (first)
                 {
-                    value = cChannel.WCompressor.CompressorGroup;
+                    value = (byte)cChannel.WCompressor.CompressorGroup;
                     first = false;
                 }
 
-                if (cChannel.WCompressor.CompressorGroup!= value) return true;
+                if ((byte)cChannel.WCompressor.CompressorGroup!= value) return true;
             }
 
             return false;

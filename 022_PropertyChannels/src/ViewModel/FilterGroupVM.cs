@@ -250,9 +250,9 @@ namespace PropertyChannels.ViewModel {
 					for(double x = 0.0f; x <= _graph.chartWidth; x++) {
 						Complex gain = null;
 						for(int i = 0; i < this.Filters.Count; i++) {
-							// GPass filters never contribute to the curve. They only clear
+							// None filters never contribute to the curve. They only clear
 							// allGPassFilter when some other type is present.
-							if(this.Filters[i].FilterType != EFilterType.GPass) {
+							if(this.Filters[i].FilterType != EFilterType.None) {
 								allGPassFilter = false;
 								if(this.Filters[i].Enable) {
 									// A null gain means no enabled filter has contributed yet at
@@ -284,7 +284,7 @@ namespace PropertyChannels.ViewModel {
 						}
 					}
 					// When nothing was plotted, for example because every filter is disabled, a
-					// flat 0 dB line is drawn across the chart. When every filter is GPass, the
+					// flat 0 dB line is drawn across the chart. When every filter is None, the
 					// figure keeps only its start point.
 					if(pf.Segments.Count == 0 && !allGPassFilter)
 						pf.Segments.Add(new LineSegment(new Point(_graph.chartWidth , _graph.getY(0.0f)) , true));
@@ -310,9 +310,9 @@ namespace PropertyChannels.ViewModel {
 					for(double x = 0.0f; x <= _graph.chartWidth; x++) {
 						Complex gain = null;
 						for(int i = 0; i < this.Filters.Count; i++) {
-							// Unlike the magnitude path, disabled and GPass filters are filtered
-							// in a single test, and there is no all-GPass exception.
-							if(this.Filters[i].FilterType != EFilterType.GPass && this.
+							// Unlike the magnitude path, disabled and None filters are filtered
+							// in a single test, and there is no all-None exception.
+							if(this.Filters[i].FilterType != EFilterType.None && this.
 Filters[i].Enable) {
 								if(gain == null) {
 									gain = ComplexGain(_graph.getFrequency(x) , this.Filters[i].Node);
@@ -477,9 +477,9 @@ Filters[i].Enable) {
 
 			int filter_count = 0;
 			switch(filter.FilterType) {
-			case EFilterType.Bessel:
-			case EFilterType.Butterworth:
-			case EFilterType.Linkwitz:
+			case EFilterType.BesselCrossover:
+			case EFilterType.ButterworthCrossover:
+			case EFilterType.LinkwitzRileyCrossover:
 				filter_count = 1;
 				break;
 			default:
@@ -525,19 +525,19 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 		/// </summary>
 		/// <param name="filterNode">Specifies a FilterNode</param>
 		private void UpdateMatrix(RoomRWrappers.WFilter filterNode) {
-			// Types without a case, such as GPass, leave the matrix unchanged. GPass is never
+			// Types without a case, such as None, leave the matrix unchanged. None is never
 			// drawn anyway.
 			switch(filterNode.FilterType) {
 			case EFilterType.AllPass:
 				UpdateAllPassMatrix(filterNode);
 				break;
-			case EFilterType.Bessel:
+			case EFilterType.BesselCrossover:
 				UpdateBesselMatrix(filterNode);
 				break;
-			case EFilterType.Butterworth:
+			case EFilterType.ButterworthCrossover:
 				UpdateButterworthMatrix(filterNode);
 				break;
-			case EFilterType.CD_Horn:
+			case EFilterType.CDHorn:
 				UpdateCDHornMatrix(filterNode);
 				break;
 			case EFilterType.HighPass:
@@ -546,7 +546,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 			case EFilterType.HighShelving:
 				UpdateHighShelvingMatrix(filterNode);
 				break;
-			case EFilterType.Linkwitz:
+			case EFilterType.LinkwitzRileyCrossover:
 				UpdateLinkwitzMatrix(filterNode);
 				break;
 			case EFilterType.LowPass:
@@ -671,7 +671,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 		private double Omega(RoomRWrappers.WFilter filter) {
 			// CD_Horn ignores the filter's Frequency and uses a fixed 23000 Hz corner:
 			// 2π·23000/48000 ≈ 3.011 rad.
-			if(filter.FilterType == EFilterType.CD_Horn)
+			if(filter.FilterType == EFilterType.CDHorn)
 				return 2 * Math.PI * CDHornSampleRate / SampleRate;
 			else
 				return 2 * Math.PI * ((double)filter.Frequency / SampleRate);
@@ -697,7 +697,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 			// For CD_Horn, the gain comes from the Frequency setting and not from FilterGain. For
 			// example, 1000 Hz gives -19.827·3 + 84.535 ≈ 25.05 dB, which is a linear gain of
 			// about 17.9.
-			if(filter.FilterType == EFilterType.CD_Horn)
+			if(filter.FilterType == EFilterType.CDHorn)
 				Gain = -19.827 * Math.Log10((double)filter.Frequency) + 84.535;
 			// Converts dB to a linear amplitude. For example, 6 dB gives about 2.0 and -6 dB gives
 			// about 0.5.
@@ -897,10 +897,10 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 			// Butterworth made from two second-order sections.
 			double ButterVal = Math.Sqrt(2.0f) / 2.6131259298; double alpha = 0;
 			double aMatrix = 0;
-			if(filter.FilterSlope == ENode_Slope.slope12) {
+			if(filter.FilterSlope == ENode_Slope.dB12) {
 				alpha = this.Alpha(Math.Sqrt(2) / 2 , filter);
 				aMatrix = 1 / (1 + alpha);
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					this.Matrices[filter][0 , 0] = ((1 - cosOmega) / 2) * aMatrix;
 					this.Matrices[filter][1 , 0] = (1 - cosOmega) * aMatrix;
 					this.Matrices[filter][2 , 0] = ((1 - cosOmega) / 2) * aMatrix;
@@ -915,7 +915,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = 1;
 					this.Matrices[filter][1 , 3] = 0;
 					this.Matrices[filter][2 , 3] = 0;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					this.Matrices[filter][0 , 0] = ((1 + cosOmega) / 2) * aMatrix;
 					this.Matrices[filter][1 , 0] = -(1 + cosOmega) * aMatrix;
 					this.Matrices[filter][2 , 0] = ((1 + cosOmega) / 2) * aMatrix;
@@ -929,7 +929,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][1 , 3] = 0;
 					this.Matrices[filter][2 , 3] = 0;
 				}
-			} else if(filter.FilterSlope == ENode_Slope.slope18) {
+			} else if(filter.FilterSlope == ENode_Slope.dB18) {
 				// The 18 dB/oct second-order section uses Q = 1. Together with the first-order
 				// section it forms a third-order Butterworth.
 				alpha = this.Alpha(1 , filter);
@@ -937,7 +937,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 				// This is cot(ω/2), the bilinear-transform factor. At 18 dB/oct, the second
 				// section is a first-order low-pass or high-pass with b2 = a2 = 0.
 				double tan = 1 / (Math.Tan(Omega(filter) / 2.0f));
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					this.Matrices[filter][0 , 0] = ((1 - cosOmega) / 2) * aMatrix;
 					this.Matrices[filter][1 , 0] = (1 - cosOmega) * aMatrix;
 					this.Matrices[filter][2 , 0] = ((1 - cosOmega) / 2) * aMatrix;
@@ -950,7 +950,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = 1;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					this.Matrices[filter][0 , 0] = ((1 + cosOmega) / 2) * aMatrix;
 					this.Matrices[filter][1 , 0] = -(1 + cosOmega) * aMatrix;
 					this.Matrices[filter][2 , 0] = ((1 + cosOmega) / 2) * aMatrix;
@@ -964,8 +964,8 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
 				}
-			} else if(filter.FilterSlope == ENode_Slope.slope24) {
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+			} else if(filter.FilterSlope == ENode_Slope.dB24) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					alpha = this.Alpha(1.30656296490 , filter);
 					aMatrix = 1 / (1 + alpha);
 					this.Matrices[filter][0 , 0] = ((1 - cosOmega) / 2) * aMatrix;
@@ -982,7 +982,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = (1 + alpha) * aMatrix;
 					this.Matrices[filter][1 , 3] = -2 * cosOmega * aMatrix;
 					this.Matrices[filter][2 , 3] = (1 - alpha) * aMatrix;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					alpha = this.Alpha(1.30656296490 , filter);
 					aMatrix = 1 / (1 + alpha);
 					this.Matrices[filter][0 , 0] = ((1 + cosOmega) / 2) * aMatrix;
@@ -1016,8 +1016,8 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 			double tan = 1/(Math.Tan(Omega(filter) / 2.0f));
 			// At 12 dB/oct, the Linkwitz response is two identical first-order sections in
 			// cascade. At 24 dB/oct, it is two identical Q = 0.707 Butterworth sections.
-			if(filter.FilterSlope == ENode_Slope.slope12) {
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+			if(filter.FilterSlope == ENode_Slope.dB12) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					this.Matrices[filter][0 , 0] = 1 / (1 + tan);
 					this.Matrices[filter][1 , 0] = 1 / (1 + tan);
 					this.Matrices[filter][2 , 0] = 0;
@@ -1030,7 +1030,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = 1;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					this.Matrices[filter][0 , 0] = (tan) / (1 + tan);
 					this.Matrices[filter][1 , 0] = -(tan) / (1 + tan);
 					this.Matrices[filter][2 , 0] = 0;
@@ -1044,11 +1044,11 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
 				}
-			} else if(filter.FilterSlope == ENode_Slope.slope24) {
+			} else if(filter.FilterSlope == ENode_Slope.dB24) {
 				double Q = Math.Sqrt(2) / 2;
 				double alpha = this.Alpha(Q , filter);
 				valMatrix = 1 / (1 + alpha);
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					this.Matrices[filter][0 , 0] = ((1 - cosOmega) / 2) * valMatrix;
 					this.Matrices[filter][1 , 0] = (1 - cosOmega) * valMatrix;
 					this.Matrices[filter][2 , 0] = ((1 - cosOmega) / 2) * valMatrix;
@@ -1061,7 +1061,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = (1 + alpha) * valMatrix;
 					this.Matrices[filter][1 , 3] = -2 * cosOmega * valMatrix;
 					this.Matrices[filter][2 , 3] = (1 - alpha) * valMatrix;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					this.Matrices[filter][0 , 0] = ((1 + cosOmega) / 2) * valMatrix;
 					this.Matrices[filter][1 , 0] = -(1 + cosOmega) * valMatrix;
 					this.Matrices[filter][2 , 0] = ((1 + cosOmega) / 2) * valMatrix;
@@ -1086,8 +1086,8 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 		private void UpdateBesselMatrix(RoomRWrappers.WFilter filter) {
 			double v1 = 0;
 			double valMatrix = 0; double tan = 0;
-			if(filter.FilterSlope == ENode_Slope.slope12) {
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+			if(filter.FilterSlope == ENode_Slope.dB12) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					// The Bessel low-pass moves its corner up by a fixed factor per section. For
 					// example, 1000 Hz uses an effective corner of 1274 Hz.
 					v1 = (this.Omega(filter) * 1.274);
@@ -1112,7 +1112,7 @@ Matrices[filter][2 , (i * 2)] * sin2Wfs;
 					this.Matrices[filter][0 , 3] = 1;
 					this.Matrices[filter][1 , 3] = 0;
 					this.Matrices[filter][2 , 3] = 0;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					// The high-pass divides ω by the same factor, so its corner moves down instead
 					// of up. No cap is needed, because the result only gets smaller.
 					valMatrix = 1 / (1 + (Math.Sin(this.Omega(filter) / 1.274) / 1.1547344110854503));
@@ -1134,8 +1134,8 @@ Omega(filter) / 1.274)) / 2.0f) * valMatrix;
 					this.Matrices[filter][1 , 3] = 0;
 					this.Matrices[filter][2 , 3] = 0;
 				}
-			} else if(filter.FilterSlope == ENode_Slope.slope18) {
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+			} else if(filter.FilterSlope == ENode_Slope.dB18) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					v1 = (this.Omega(filter) * 1.454);
 					if(v1 > 0.99 * Math.PI) {
 						v1 = 0.99 * Math.PI;
@@ -1160,7 +1160,7 @@ Omega(filter) / 1.274)) / 2.0f) * valMatrix;
 					this.Matrices[filter][0 , 3] = 1;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					valMatrix = 1 / (1 + (Math.Sin(this.Omega(filter) / 1.454) / 1.38217000691085));
 					this.Matrices[filter][0 , 0] = ((1.0f + Math.Cos(this.
 Omega(filter) / 1.454)) / 2.0f) * valMatrix;
@@ -1181,8 +1181,8 @@ Omega(filter) / 1.454)) / 2.0f) * valMatrix;
 					this.Matrices[filter][1 , 3] = (1 - tan) / (1 + tan);
 					this.Matrices[filter][2 , 3] = 0;
 				}
-			} else if(filter.FilterSlope == ENode_Slope.slope24) {
-				if(filter.FilterSubType == EHighOrLowPassType.LowType) {
+			} else if(filter.FilterSlope == ENode_Slope.dB24) {
+				if(filter.FilterSubType == EHighOrLowPassType.LowPass) {
 					v1 = (this.Omega(filter) * 1.436);
 					if(v1 > 0.99 * Math.PI) {
 						v1 = 0.99 * Math.PI;
@@ -1209,7 +1209,7 @@ Cos(v1)) * valMatrix;
 					this.Matrices[filter][0 , 3] = (1.0f + (Math.Sin(v1) / 1.6116035455278)) * valMatrix;
 					this.Matrices[filter][1 , 3] = (-2.0f * Math.Cos(v1)) * valMatrix;
 					this.Matrices[filter][2 , 3] = (1.0f - (Math.Sin(v1) / 1.6116035455278)) * valMatrix;
-				} else if(filter.FilterSubType == EHighOrLowPassType.High) {
+				} else if(filter.FilterSubType == EHighOrLowPassType.HighPass) {
 					valMatrix = 1 / (1 + (Math.Sin(this.Omega(filter) / 1.436) / 1.0438413361169103));
 					this.Matrices[filter][0 , 0] = ((1.0f + Math.Cos(this.
 Omega(filter) / 1.436)) / 2.0f) * valMatrix;

@@ -38,12 +38,12 @@ namespace PropertyChannels.ViewModel
             {
                 switch (filterVM.FilterSlope)
                 {
-                    case ENode_Slope.Twelve:
-                        return EnumDescription.GetDescription(ENode_Slope.Twelve);
-                    case ENode_Slope.Eighteen:
-                        return EnumDescription.GetDescription(ENode_Slope.Eighteen);
-                    case ENode_Slope.TwentyFour:
-                        return EnumDescription.GetDescription(ENode_Slope.TwentyFour);
+                    case ENode_Slope.dB12:
+                        return EnumDescription.GetDescription(ENode_Slope.dB12);
+                    case ENode_Slope.dB18:
+                        return EnumDescription.GetDescription(ENode_Slope.dB18);
+                    case ENode_Slope.dB24:
+                        return EnumDescription.GetDescription(ENode_Slope.dB24);
                     default:
                         return string.Empty;
                 }
@@ -67,9 +67,9 @@ namespace PropertyChannels.ViewModel
                 _filterSlopes = new ObservableCollection<string>();
                 foreach (ENode_Slope slope in Enum.GetValues(typeof(ENode_Slope)))
                 {
-                    // The Eighteen slope is left out only for High_Pass_w_Delay_Short; every other
+                    // The 18 dB slope is left out only for Linkwitz-Riley (12 or 24 dB); every other
                     // type gets all slopes.
-                    if (slope != ENode_Slope.Eighteen || filterVM.FilterType != EFilterType.High_Pass_w_Delay_Short)
+                    if (slope != ENode_Slope.dB18 || filterVM.FilterType != EFilterType.LinkwitzRileyCrossover)
                         _filterSlopes.Add(EnumDescription.GetDescription(slope));
                 }
 

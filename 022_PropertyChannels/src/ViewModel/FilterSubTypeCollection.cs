@@ -38,10 +38,10 @@ namespace PropertyChannels.ViewModel
                 // Values other than the two listed show as an empty string.
                 switch (filterVM.FilterSubType)
                 {
-                    case EHighOrLowPassType.Buttorworth:
-                        return EnumDescription.GetDescription(EHighOrLowPassType.Buttorworth);
-                    case EHighOrLowPassType.LinkwitzRiley:
-                        return EnumDescription.GetDescription(EHighOrLowPassType.LinkwitzRiley);
+                    case EHighOrLowPassType.LowPass:
+                        return EnumDescription.GetDescription(EHighOrLowPassType.LowPass);
+                    case EHighOrLowPassType.HighPass:
+                        return EnumDescription.GetDescription(EHighOrLowPassType.HighPass);
                     default:
                         return string.Empty;
                 }

@@ -46,30 +46,30 @@ namespace PropertyChannels.ViewModel
                 // shows as an empty string, which matches no item in FilterTypes.
                 switch (filterVM.FilterType)
                 {
-                    case EFilterType.Assisted_Listening:
-                        return EnumDescription.GetDescription(EFilterType.Assisted_Listening);
-                    case EFilterType.Delay:
-                        return EnumDescription.GetDescription(EFilterType.Delay);
-                    case EFilterType.Delay_Long:
-                        return EnumDescription.GetDescription(EFilterType.Delay_Long);
-                    case EFilterType.Delay_Short:
-                        return EnumDescription.GetDescription(EFilterType.Delay_Short);
+                    case EFilterType.AllPass:
+                        return EnumDescription.GetDescription(EFilterType.AllPass);
+                    case EFilterType.BesselCrossover:
+                        return EnumDescription.GetDescription(EFilterType.BesselCrossover);
+                    case EFilterType.ButterworthCrossover:
+                        return EnumDescription.GetDescription(EFilterType.ButterworthCrossover);
+                    case EFilterType.CDHorn:
+                        return EnumDescription.GetDescription(EFilterType.CDHorn);
                     case EFilterType.HighPass:
                         return EnumDescription.GetDescription(EFilterType.HighPass);
-                    case EFilterType.HighShelf:
-                        return EnumDescription.GetDescription(EFilterType.HighShelf);
-                    case EFilterType.High_Pass_w_Delay_Short:
-                        return EnumDescription.GetDescription(EFilterType.High_Pass_w_Delay_Short);
+                    case EFilterType.HighShelving:
+                        return EnumDescription.GetDescription(EFilterType.HighShelving);
+                    case EFilterType.LinkwitzRileyCrossover:
+                        return EnumDescription.GetDescription(EFilterType.LinkwitzRileyCrossover);
                     case EFilterType.LowPass:
                         return EnumDescription.GetDescription(EFilterType.LowPass);
-                    case EFilterType.LowShelf:
-                        return EnumDescription.GetDescription(EFilterType.LowShelf);
+                    case EFilterType.LowShelving:
+                        return EnumDescription.GetDescription(EFilterType.LowShelving);
                     case EFilterType.None:
                         return EnumDescription.GetDescription(EFilterType.None);
-                    case EFilterType.Null:
-                        return EnumDescription.GetDescription(EFilterType.Null);
-                    case EFilterType.Parametric:
-                        return EnumDescription.GetDescription(EFilterType.Parametric);
+                    case EFilterType.Notch:
+                        return EnumDescription.GetDescription(EFilterType.Notch);
+                    case EFilterType.PEQ:
+                        return EnumDescription.GetDescription(EFilterType.PEQ);
                     default:
                         return string.Empty;
                 }

@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Threading;
 using System.Collections.Specialized;
 
-using RoomR_V3;
 using RoomRWrappers;
 using RoomRWrappers.Interfaces;
 using RoomRWrappers.Enumerations;
@@ -330,7 +329,7 @@ namespace PropertyChannels.ViewModel
                 }
 
                 if (gate.GateMode != firstValue)
-                    return (byte)EGateMode.Null;
+                    return byte.MaxValue; // no gate mode: the gates differ
             }
             return firstValue;
         }
@@ -346,7 +345,7 @@ namespace PropertyChannels.ViewModel
         /// <summary>
         /// Used for EGateMode combo box.
         /// </summary>
-        public List<string> GateModeList { get { return Common.EnumToStringList(typeof(EGateMode)); } }
+        public List<string> GateModeList { get { return Helpers.Common.EnumToStringList(typeof(EGateMode)); } }
 
         /// <summary>
         /// Used for EGateMode combo box.
@@ -357,14 +356,14 @@ namespace PropertyChannels.ViewModel
             {
                 switch (GateMode)
                 {
-                    case (byte)EGateMode.Manual:
-                        return EGateMode.Manual.ToString();
+                    case (byte)EGateMode.Auto:
+                        return EGateMode.Auto.ToString();
 
-                    case (byte)EGateMode.On:
-                        return EGateMode.On.ToString();
+                    case (byte)EGateMode.ManualOn:
+                        return EGateMode.ManualOn.ToString();
 
-                    case (byte)EGateMode.Off:
-                        return EGateMode.Off.ToString();
+                    case (byte)EGateMode.ManualOff:
+                        return EGateMode.ManualOff.ToString();
                 }
                 return string.Empty;
             }
@@ -397,14 +396,14 @@ namespace PropertyChannels.ViewModel
 
         public bool IsGateModeManual { get { return GetIsGateModeManual(); } }
         /// <summary>
-        /// Despite the name, this returns true only when no gate is in Manual mode, so a single
-        /// manual gate makes it false. IsGateModeAuto is its negation.
+        /// True only when no gate is in Auto mode, so a single auto gate makes it false.
+        /// IsGateModeAuto is its negation.
         /// </summary>
         private bool GetIsGateModeManual()
         {
             foreach (WGate gate in _gates)
             {
-                if ((EGateMode)gate.GateMode == EGateMode.Manual)
+                if ((EGateMode)gate.GateMode == EGateMode.Auto)
                     return false;
             }
             return true;
@@ -568,7 +567,7 @@ namespace PropertyChannels.ViewModel
         }
 
         /// <summary>
-        /// When the channels' DecayRate values disagree, the method returns EDecayRate.Null, which
+        /// When the channels' DecayRate values disagree, the method returns a byte that is no EDecayRate, which
         /// the combo box shows as no selection.
         /// </summary>
         private byte GetCommonDecayRate()
@@ -584,7 +583,7 @@ namespace PropertyChannels.ViewModel
                     isFirst = false;
                 }
                 if (wMic.DecayRate != firstValue)
-                    return (byte)EDecayRate.Null;
+                    return byte.MaxValue; // no decay rate: the microphones differ
             }
             return firstValue;
         }
@@ -601,7 +600,7 @@ namespace PropertyChannels.ViewModel
         /// <summary>
         /// Used for EDecayRate combo box.
         /// </summary>
-        public List<string> DecayRateList { get { return Common.EnumToStringList(typeof(EDecayRate)); } }
+        public List<string> DecayRateList { get { return Helpers.Common.EnumToStringList(typeof(EDecayRate)); } }
 
         /// <summary>
         /// Used for EDecayRate combo box.
@@ -612,14 +611,14 @@ namespace PropertyChannels.ViewModel
             {
                 switch (DecayRate)
                 {
-                    case (byte)EDecayRate.Short:
-                        return EDecayRate.Short.ToString();
+                    case (byte)EDecayRate.Fast:
+                        return EDecayRate.Fast.ToString();
 
                     case (byte)EDecayRate.Medium:
                         return EDecayRate.Medium.ToString();
 
-                    case (byte)EDecayRate.Long:
-                        return EDecayRate.Long.ToString();
+                    case (byte)EDecayRate.Slow:
+                        return EDecayRate.Slow.ToString();
                 }
                 return string.Empty;
             }
@@ -753,12 +752,12 @@ namespace PropertyChannels.ViewModel
             }
             // Channels that disagree yield null, which the tri-state checkbox shows as mixed.
             // Otherwise the stored byte is converted to bool.
-            return Common.ByteToBool(firstValue);
+            return Helpers.Common.ByteToBool(firstValue);
         }
 
         private void SetCommonAdaptiveAmbientEnable(bool? value)
         {
-            byte byteValue = Common.BoolToByte(value);
+            byte byteValue = Helpers.Common.BoolToByte(value);
             foreach (IWChannel wChannel in _channels)
             {
                 WMicrophone wMic = (WMicrophone)wChannel;
@@ -855,12 +854,12 @@ namespace PropertyChannels.ViewModel
                 if (wMic.ChairmanOverrideEnable != firstValue)
                     return null;
             }
-            return Common.ByteToBool(firstValue);
+            return Helpers.Common.ByteToBool(firstValue);
         }
 
         private void SetCommonChairmanOverrideEnable(bool? value)
         {
-            byte byteValue = Common.BoolToByte(value);
+            byte byteValue = Helpers.Common.BoolToByte(value);
             foreach (IWChannel wChannel in _channels)
             {
                 WMicrophone wMic = (WMicrophone)wChannel;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
-using C1_WPFControlsLibrary.ControlsCommon;
+using static C1_WPFControlsLibrary.ControlsCommon;
 using Common;
 using PropertyChannels.Enumerations;
 using PropertyChannels.Helpers;

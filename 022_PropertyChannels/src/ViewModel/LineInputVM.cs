@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using C1_WPFControlsLibrary.ControlsCommon;
+using static C1_WPFControlsLibrary.ControlsCommon;
 using Common;
 using PropertyChannels.Enumerations;
 using PropertyChannels.Helpers;
@@ -452,7 +452,7 @@ namespace PropertyChannels.ViewModel
 			byte common = 0;
 			Decimal commonMaximumGain = 0;
 			Decimal commonTarget = 0;
-            UInt16 commonAttack = 0;
+            decimal commonAttack = 0;
 			Decimal commonThreshold = 0;
 
             foreach (IWChannel item in _channels)

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using C1_WPFControlsLibrary.ControlsCommon;
+using static C1_WPFControlsLibrary.ControlsCommon;
 
 using PropertyChannels.Interfaces;
 using RoomRWrappers.Interfaces;
@@ -824,11 +824,11 @@ namespace PropertyChannels.ViewModel
                     {
                         if (filter.Enable)
                         {
-                            return EActiveState.EActive;
+                            return EActiveState.Active;
                         }
                     }
                 }
-                return EActiveState.EInactive;
+                return EActiveState.Inactive;
             }
         }
 
@@ -888,7 +888,7 @@ namespace PropertyChannels.ViewModel
                 Byte lastEnable = 0;
                 decimal lastThreshold = 0;
                 decimal lastTarget = 0;
-                UInt16 lastAttack = 0;
+                decimal lastAttack = 0;
                 decimal lastMaxGain = 0;
 
                 foreach (IWChannel channel in _channels)
@@ -985,10 +985,10 @@ namespace PropertyChannels.ViewModel
                 // Turning level control on always switches automatic gain control off first on
                 // each channel. The two are kept from being active together. Turning level control
                 // off leaves gain control as it is.
-                if (value == EActiveState.EActive)
+                if (value == EActiveState.Active)
                 {
                     wMic.WAutomaticGainControl.Enable =
-                        Helpers.Common.ActiveStateToByte(EActiveState.EInactive);
+                        Helpers.Common.ActiveStateToByte(EActiveState.Inactive);
                 }
                 wMic.SpeechLevelEnable = state;
 
@@ -1001,10 +1001,10 @@ namespace PropertyChannels.ViewModel
             // When level control is switched on, automatic gain control on the reference is
             // switched off before SpeechLevelEnable is written. Switching level control off does
             // not re-enable gain control.
-            if (value == EActiveState.EActive)
+            if (value == EActiveState.Active)
             {
                 source.WAutomaticGainControl.Enable =
-                    Helpers.Common.ActiveStateToByte(EActiveState.EInactive);   
+                    Helpers.Common.ActiveStateToByte(EActiveState.Inactive);   
             }
         
             source.SpeechLevelEnable = Helpers.Common.ActiveStateToByte(value);
@@ -1027,7 +1027,7 @@ namespace PropertyChannels.ViewModel
 
         private EActiveState ReferenceGateStatus()
         {
-            return EActiveState.EInactive;
+            return EActiveState.Inactive;
         }
 
         /// <summary>
@@ -1330,9 +1330,9 @@ namespace PropertyChannels.ViewModel
                 // target before gain control is copied. This keeps the two from being active
                 // together on any channel.
                 if (((WBasicMicrophone)this.Reference).WAutomaticGainControl.Enable
-                    == (byte)EActiveState.EActive)
+                    == (byte)EActiveState.Active)
                 {
-                    wMic.SpeechLevelEnable = (byte)EActiveState.EInactive;
+                    wMic.SpeechLevelEnable = (byte)EActiveState.Inactive;
                 }
                 // Enable is copied together with maximum gain, target, attack and threshold, which
                 // are the fields compared in AutomaticGainControlIndeterminate.
@@ -1384,9 +1384,9 @@ namespace PropertyChannels.ViewModel
                 // If level control is active on the reference, automatic gain control is switched
                 // off on each target first. Otherwise gain control on the targets is left as it
                 // is.
-                if (((WBasicMicrophone)this.Reference).SpeechLevelEnable == (byte)EActiveState.EActive)
+                if (((WBasicMicrophone)this.Reference).SpeechLevelEnable == (byte)EActiveState.Active)
                 {                   
-                    wMic.WAutomaticGainControl.Enable = (byte)EActiveState.EInactive;                    
+                    wMic.WAutomaticGainControl.Enable = (byte)EActiveState.Inactive;                    
                 }
 
                 wMic.SpeechLevelEnable = ((WBasicMicrophone)this.Reference).SpeechLevelEnable;

@@ -303,7 +303,7 @@ namespace PropertyChannels.ViewModel
 
             // With no channels the loop does not run and the starting value 0 is converted, so the
             // value does not come from any channel.
-            return Common.ByteToBool(lastValue);
+            return Helpers.Common.ByteToBool(lastValue);
         }
         /// <summary>
         /// Set noise canceler enable for all microphones.
@@ -311,7 +311,7 @@ namespace PropertyChannels.ViewModel
         private void SetCommonNoiseCancelerEnable(Nullable<bool> value)
         {
             // Convert to bool to byte.
-            byte newConvertValue = Common.BoolToByte(value);
+            byte newConvertValue = Helpers.Common.BoolToByte(value);
 
             // Set enable to all wChannels.
             foreach (WNoiseCancellation wChannel in _noiseCancelers)

@@ -304,7 +304,7 @@ namespace PropertyChannels.ViewModel
         {
             get
             {
-                return (_editMode == EEditMode.Run);
+                return (_editMode == EEditMode.Runtime);
             }
         }
 
@@ -429,7 +429,7 @@ namespace PropertyChannels.ViewModel
             // A run-mode group pastes through its first channel alone, tagged with the group name,
             // and that channel carries the change to the rest. The name is cleared afterwards so
             // the channel stops acting for the group.
-            if (_propertyType == EPropertyType.Group && (EditMode != EEditMode.Config))
+            if (_propertyType == EPropertyType.Group && (EditMode != EEditMode.Normal))
             {
                 // Handle Paste for Run-mode groups.
                 if (_channels.Count > 0)
@@ -510,7 +510,7 @@ namespace PropertyChannels.ViewModel
             // Shows the busy cursor because applying to many channels can take a while.
             UIServices.SetBusyState();
             // Apply to all channels.
-            if ((_propertyType == EPropertyType.Group) && (EditMode != EEditMode.Config))
+            if ((_propertyType == EPropertyType.Group) && (EditMode != EEditMode.Normal))
             {
                 // Apply to a group channel. This will automatically apply to all channels after.
                 if (_channels.Count > 0)

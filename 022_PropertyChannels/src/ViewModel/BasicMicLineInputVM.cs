@@ -1,0 +1,21 @@
+using PropertyChannels.Enumerations;
+using PropertyChannels.Interfaces;
+using PropertyChannels.View;
+using RoomRWrappers.Interfaces;
+
+namespace PropertyChannels.ViewModel
+{
+    /// <summary>
+    /// Panel of a basic microphone / line input channel: builds the BasicMicLineInput view with this view model as its data context.
+    /// </summary>
+    public class BasicMicLineInputVM : PropertyBaseVM
+    {
+        public BasicMicLineInputVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context = EExtendedPropertiesLayoutType.Adorner)
+            : base(propertyBase, reference)
+        {
+            Context = context;
+            _vChannel = new BasicMicLineInput();
+            ViewChannel.DataContext = this;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using PropertyChannels.Enumerations;
+using PropertyChannels.Interfaces;
+using PropertyChannels.View;
+using RoomRWrappers.Interfaces;
+
+namespace PropertyChannels.ViewModel
+{
+    /// <summary>
+    /// Panel of a beamforming microphone channel: builds the BeamFormerMicrophone view with this view model as its data context.
+    /// </summary>
+    public class BeamFormingMicrophoneVM : PropertyBaseVM
+    {
+        public BeamFormingMicrophoneVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context = EExtendedPropertiesLayoutType.Adorner)
+            : base(propertyBase, reference)
+        {
+            Context = context;
+            _vChannel = new BeamFormerMicrophone();
+            ViewChannel.DataContext = this;
+        }
+    }
+}

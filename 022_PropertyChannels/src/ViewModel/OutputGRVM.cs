@@ -1,0 +1,21 @@
+using PropertyChannels.Enumerations;
+using PropertyChannels.Interfaces;
+using PropertyChannels.View;
+using RoomRWrappers.Interfaces;
+
+namespace PropertyChannels.ViewModel
+{
+    /// <summary>
+    /// Panel of an output channel with its own filters and gain control: builds the OutputGR view with this view model as its data context.
+    /// </summary>
+    public class OutputGRVM : PropertyBaseVM
+    {
+        public OutputGRVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context = EExtendedPropertiesLayoutType.Adorner)
+            : base(propertyBase, reference)
+        {
+            Context = context;
+            _vChannel = new OutputGR();
+            ViewChannel.DataContext = this;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using PropertyChannels.Enumerations;
+using PropertyChannels.Interfaces;
+using PropertyChannels.View;
+using RoomRWrappers.Interfaces;
+
+namespace PropertyChannels.ViewModel
+{
+    /// <summary>
+    /// Panel of a submix channel: builds the Submix view with this view model as its data context.
+    /// </summary>
+    public class SubmixVM : PropertyBaseVM
+    {
+        public SubmixVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context = EExtendedPropertiesLayoutType.Adorner)
+            : base(propertyBase, reference)
+        {
+            Context = context;
+            _vChannel = new Submix();
+            ViewChannel.DataContext = this;
+        }
+    }
+}
