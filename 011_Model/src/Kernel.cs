@@ -219,7 +219,10 @@ namespace Model
         public enum UtahMode
         {
             Timpanogos,
-            GreenRiver
+            GreenRiver,
+            // A kernel of no device line (a new document) and the macro recorder's copy (KernelMgr).
+            OFF,
+            MacroRecorder
         }
 
         /// <summary>

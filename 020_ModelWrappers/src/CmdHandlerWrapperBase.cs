@@ -1,6 +1,6 @@
-using CommMgr.Helpers;
+using Common.Helpers;
 using IxteLix;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using IxteLix.Constants;
 using RoomRWrappers.Interfaces;
 using System.Collections.Generic;
@@ -60,7 +60,7 @@ namespace ModelWrappers
         {
             // Packets the decoder cannot turn into a payload are dropped. Payload types not listed
             // below are ignored.
-            var payload = Decoders.CommandDecoder(sPacket);
+            var payload = Decoder.CommandDecoder(sPacket);
 
             if (payload == null)
                 return;
@@ -69,20 +69,20 @@ namespace ModelWrappers
             {
                 // All channel-level payloads go to ApplyChannelFilterCmd, which handles success
                 // status per type.
-                case EPayloadType.D6:
-                case EPayloadType.CClearFilter:
-                case EPayloadType.D8:
-                case EPayloadType.CShelvingFilterCmd:
-                case EPayloadType.CPeqFilterCmd:
-                case EPayloadType.CHornFilterCmd:
-                case EPayloadType.CCrossoverFilterCmd:
-                case EPayloadType.CNotchFilterCmd:
-                case EPayloadType.CPassFilterCmd:
-                case EPayloadType.CAudioPresenceCmd:
+                case EPayloadType.MeterCmd:
+                case EPayloadType.ClearFilter:
+                case EPayloadType.SetValue:
+                case EPayloadType.ShelvingFilterCmd:
+                case EPayloadType.PeqFilterCmd:
+                case EPayloadType.HornFilterCmd:
+                case EPayloadType.CrossoverFilterCmd:
+                case EPayloadType.NotchFilterCmd:
+                case EPayloadType.PassFilterCmd:
+                case EPayloadType.AudioPresenceCmd:
                     ApplyChannelFilterCmd(payload.Item1, payload.Item2, ignoreSuccessStatus);
                     break;
 
-                case EPayloadType.CClearMatrix:
+                case EPayloadType.ClearMatrix:
                     // A clear-matrix reply removes every crosspoint. It is applied without any
                     // SuccessStatus check.
                     var clearMatrix = payload.Item2 as CClearMatrix;
@@ -90,7 +90,7 @@ namespace ModelWrappers
                         _audioConfig.DeleteAllCrosspoints(false);
                     break;
 
-                case EPayloadType.D19:
+                case EPayloadType.MatrixCmd:
                     var td19Cmd = payload.Item2 as CMatrixCmd;
                     var data = td19Cmd.Crosspoint;
 
@@ -232,7 +232,7 @@ namespace ModelWrappers
 
             switch (payloadType)
             {
-                case EPayloadType.D6:
+                case EPayloadType.MeterCmd:
                     var meter = commandObject as CMeterCmd;
                     // Meter replies are applied only when SuccessStatus is true.
                     // ignoreSuccessStatus has no effect here.
@@ -247,7 +247,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CAudioPresenceCmd:
+                case EPayloadType.AudioPresenceCmd:
                     var presence = commandObject as CAudioPresenceCmd;
                     // Presence, like meters, always requires SuccessStatus.
                     if (presence != null && presence.SuccessStatus)
@@ -260,7 +260,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.D8:
+                case EPayloadType.SetValue:
 
                     var setValueCmd = commandObject as CSetValue;
                     if (setValueCmd != null && (setValueCmd.SuccessStatus || ignoreSuccessStatus))
@@ -279,7 +279,7 @@ namespace ModelWrappers
                             chPlugin.AllowSendingCommands = false;
                             // The raw value bytes are converted to a typed object according to
                             // PropertyTypeID before they are applied.
-                            chPlugin.SetValue(setValueCmd.LocationID, setValueCmd.PropertyID, setValueCmd.PropertyTypeID.BytesToObject(setValueCmd.ValueArray));
+                            chPlugin.SetValue(setValueCmd.LocationID, setValueCmd.PropertyID, C1Packet.BytesToObject(setValueCmd.PropertyTypeID, setValueCmd.ValueArray));
                             chPlugin.AllowSendingCommands = true;
                             break;
                         }
@@ -295,13 +295,13 @@ namespace ModelWrappers
                             if (chPlugin != null)
                             {
                                 chPlugin.AllowSendingCommands = false;
-                                chPlugin.SetValue(SetChannelId(setValueCmd.LocationID, chPlugin.LocationID), setValueCmd.PropertyID, setValueCmd.PropertyTypeID.BytesToObject(setValueCmd.ValueArray));
+                                chPlugin.SetValue(SetChannelId(setValueCmd.LocationID, chPlugin.LocationID), setValueCmd.PropertyID, C1Packet.BytesToObject(setValueCmd.PropertyTypeID, setValueCmd.ValueArray));
                                 chPlugin.AllowSendingCommands = true;
                             }
                         }
                     }
                     break;
-                case EPayloadType.CClearFilter:
+                case EPayloadType.ClearFilter:
                     var cClearFilter = commandObject as CClearFilter;
 
                     // Clear-filter replies need SuccessStatus even when ignoreSuccessStatus is
@@ -343,7 +343,7 @@ namespace ModelWrappers
                     break;
                 // Crossover replies set five properties in a fixed order, starting with the type
                 // and ending with enable.
-                case EPayloadType.CCrossoverFilterCmd:
+                case EPayloadType.CrossoverFilterCmd:
                     var crossover = commandObject as CCrossoverFilterCmd;
 
                     if (crossover != null && (crossover.SuccessStatus || ignoreSuccessStatus))
@@ -388,7 +388,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CHornFilterCmd:
+                case EPayloadType.HornFilterCmd:
                     var horn = commandObject as CHornFilterCmd;
 
                     if (horn != null && (horn.SuccessStatus || ignoreSuccessStatus))
@@ -426,7 +426,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CNotchFilterCmd:
+                case EPayloadType.NotchFilterCmd:
                     var notch = commandObject as CNotchFilterCmd;
 
                     if (notch != null && (notch.SuccessStatus || ignoreSuccessStatus))
@@ -466,7 +466,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CPassFilterCmd:
+                case EPayloadType.PassFilterCmd:
                     var passFilter = commandObject as CPassFilterCmd;
 
                     if (passFilter != null && (passFilter.SuccessStatus || ignoreSuccessStatus))
@@ -504,7 +504,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CPeqFilterCmd:
+                case EPayloadType.PeqFilterCmd:
                     var peqFilter = commandObject as CPeqFilterCmd;
 
                     if (peqFilter != null && (peqFilter.SuccessStatus || ignoreSuccessStatus))
@@ -546,7 +546,7 @@ namespace ModelWrappers
                         }
                     }
                     break;
-                case EPayloadType.CShelvingFilterCmd:
+                case EPayloadType.ShelvingFilterCmd:
                     var sFilter = commandObject as CShelvingFilterCmd;
 
                     if (sFilter != null && (sFilter.SuccessStatus || ignoreSuccessStatus))
@@ -588,7 +588,7 @@ namespace ModelWrappers
                     break;
                 // CVolMuteCmd is not among the types IncomingCmdHandler forwards here, so this
                 // case does nothing.
-                case EPayloadType.CVolMuteCmd:
+                case EPayloadType.VolMuteCmd:
                     break;
             }
         }

@@ -4,14 +4,9 @@ using ModelWrappers.Interfaces;
 using Model;
 using RoomRWrappers;
 using IxteLix;
-using Common.Utahsystem;
-using RmWrapper_V3;
+using static Common.Utahsystem;
 using CommMgr;
 using Common;
-using Common.Bfserror;
-using Common.Sysdef_classes.NumericalOps;
-using Common.Sysdef_classes;
-using Common.Sysdef_classes.RmrObjDef;
 
 namespace ModelWrappers
 {
@@ -191,8 +186,8 @@ namespace ModelWrappers
             // Single crosspoint changes always carry attenuation, unlike the multiple-crosspoint
             // handler.
             cmdCM.UseAttenuation = true;
-            if (crosspointChangeType == Config.CrosspointChangeType.SingleCrosspointOff)
-                cmdCP.CrosspointType = (ushort)CrosspointType.Off;
+            if (crosspointChangeType == Config.CrosspointChangeType.Delete)
+                cmdCP.CrosspointType = (ushort)CrosspointType.None;
             // If nothing subscribes, the change is not recorded.
             if (NewCommandGenerated != null)
                 NewCommandGenerated(cmdCM.GetPacketData());
@@ -223,7 +218,7 @@ namespace ModelWrappers
         {
             // Clearing everything becomes one clear-matrix command, and the other arguments are
             // ignored. Returning here keeps a crosspoint command from following it.
-            if (crosspointChangeType == Config.CrosspointChangeType.AllXpointsOff)
+            if (crosspointChangeType == Config.CrosspointChangeType.DeleteAll)
             {
                 CClearMatrix cmdClearMatrix = new CClearMatrix();
                 if (NewCommandGenerated != null)
@@ -268,8 +263,8 @@ namespace ModelWrappers
             cmdCP.OutputRoutableType = (ushort)outputRoutableType;
             // This has to come after the type is copied at the top, so that an "off" change
             // overrides the type the event supplied.
-            if (crosspointChangeType == Config.CrosspointChangeType.SingleCrosspointOff)
-                cmdCP.CrosspointType = (ushort)CrosspointType.Off;
+            if (crosspointChangeType == Config.CrosspointChangeType.Delete)
+                cmdCP.CrosspointType = (ushort)CrosspointType.None;
             cmdCM.Crosspoint = cmdCP;
             if (NewCommandGenerated != null)
                 NewCommandGenerated(cmdCM.GetPacketData());

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using ModelWrappers.Interfaces;
 using Model;
 using Common.Helpers;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using CommMgr;
-using IxteLix.C1Packet;
+using static RmrProtocol.C1Packet;
 using BrilaTor;
 
 namespace ModelWrappers
@@ -82,7 +82,7 @@ namespace ModelWrappers
 
         public KernelType GetKernelType()
         {
-            return KernelType.CFW;
+            return KernelType.Planning;
         }
 
         public void PrepareToShutdown()

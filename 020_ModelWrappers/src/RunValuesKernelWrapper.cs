@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Model;
 using IxteLix;
 using BrilaTor;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Helpers;
 using ModelWrappers.Interfaces;
 using CommMgr;
@@ -99,7 +99,7 @@ namespace ModelWrappers
             }
 
             // Listen for updates sent by the device when connected.
-            CommunicationManager.Instance.SubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.AllWithTransactions, new CommunicationManager.IncomingCmdDelegate(IncomingCmdHandler), out _subscriptionID);
+            CommunicationManager.Instance.SubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.SetValue_Matrix, new CommunicationManager.IncomingCmdDelegate(IncomingCmdHandler), out _subscriptionID);
 
             // Listen for live values from a file.
             CommunicationManager.Instance.LiveValuesFileEvent += IncomingLiveValuesFileHandler;
@@ -113,7 +113,7 @@ namespace ModelWrappers
 
         public override KernelType GetKernelType()
         {
-            return KernelType.RunValues;
+            return KernelType.RunningValues;
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace ModelWrappers
         {
             if (CommManager != null)
             {
-                CommManager.UnsubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.AllWithTransactions, _subscriptionID);
+                CommManager.UnsubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.SetValue_Matrix, _subscriptionID);
                 CommManager.LiveValuesFileEvent -= IncomingLiveValuesFileHandler;
                 CommManager.LiveValuesFilesReceivedEvt -= this.LiveValuesFilesReceivedHandler;
                 CommManager.DanteNameLabelsEvent -= IncomingDanteNameLabelsFileHandler;
@@ -162,7 +162,7 @@ namespace ModelWrappers
 
         /// <summary>
         /// Turns one crosspoint change into a matrix command, always with attenuation; a delete is
-        /// sent with the type set to NotSet.
+        /// sent with the type set to None.
         /// </summary>
         private void activeCrosspointAudioConfig_CrosspointChanged(Config.CrosspointChangeType crosspointChangeType, Crosspoint cp)
         {
@@ -183,7 +183,7 @@ namespace ModelWrappers
 
             if (crosspointChangeType == Config.CrosspointChangeType.Delete)
             {
-                cpacket.CrosspointType = (ushort)CrosspointType.NotSet;
+                cpacket.CrosspointType = (ushort)CrosspointType.None;
             }
 
             CommMgr.CommunicationManager.Instance.SendCommandToStack(matrixCmd.GetPacketData());
@@ -191,7 +191,7 @@ namespace ModelWrappers
 
         private void ActiveCrosspointAudioConfig_MultipleCrosspointsChanged(Config.CrosspointChangeType crosspointChangeType, uint inputGroupID, uint inputID, RoutableType inputRoutableType, uint outputGroupID, uint outputID, RoutableType outputRoutableType, Decimal attenuation, CrosspointType crosspointType)
         {
-            if (crosspointChangeType == Config.CrosspointChangeType.ClearAll)
+            if (crosspointChangeType == Config.CrosspointChangeType.DeleteAll)
             {
                 // Clearing everything sends one clear-matrix command and ignores the other
                 // arguments.
@@ -229,9 +229,9 @@ namespace ModelWrappers
 
                 cpacket.CrosspointType = (UInt16)crosspointType;
 
-                // An attenuation of exactly -10000.0 sends the command without an attenuation
+                // An attenuation of exactly 100000.0 sends the command without an attenuation
                 // value; any other value, including 0, is sent.
-                if (attenuation != -10000.0m)
+                if (attenuation != 100000.0m)
                 {
                     matrixCmd.UseAttenuation = true;
                     cpacket.Attenuation = attenuation;
@@ -245,10 +245,10 @@ namespace ModelWrappers
                 cpacket.OutputRoutableType = (UInt16)outputRoutableType;
 
                 // This runs after the crosspoint type is set above, so a delete always goes out as
-                // the same packet with its type overridden to NotSet.
+                // the same packet with its type overridden to None.
                 if (crosspointChangeType == Config.CrosspointChangeType.Delete)
                 {
-                    cpacket.CrosspointType = (UInt16)CrosspointType.NotSet;
+                    cpacket.CrosspointType = (UInt16)CrosspointType.None;
                 }
 
                 matrixCmd.Crosspoint = cpacket;
@@ -285,7 +285,7 @@ namespace ModelWrappers
             }
 
             // For crosspoints only.
-            if (liveValuesType == LiveValuesType.Crosspoints)
+            if (liveValuesType == LiveValuesType.MatrixValues)
             {
                 // Clear out the existing configuration before retrieving new running config!
                 _kernel.GetSystemRoom().GetSubroom(10001u).GetFirstAudioConfiguration().DeleteAllCrosspoints(false);

@@ -1,6 +1,5 @@
 using Common.Helpers;
-using CommMgr.Helpers;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Model.Interfaces;
 using Model;
 
@@ -29,7 +28,7 @@ namespace ModelWrappers
         /// </summary>
         internal void IncomingDanteNameHandler (C1Packet.SPacket sPacket, PhysicalRoom systemRoom, bool ignoreSuccessStatus = false)
         {
-            System.Tuple<EPayloadType, object> result = Decoders.CommandDecoder(sPacket);
+            System.Tuple<EPayloadType, object> result = Decoder.CommandDecoder(sPacket);
 
             if (result == null)
                 return;
@@ -43,9 +42,9 @@ namespace ModelWrappers
                     {
                         uint componentID = 0U;
                         string newName = string.Empty;
-                        PhysicalComponentType fromType = PhysicalComponentType.Unknown;
+                        PhysicalComponentType fromType = PhysicalComponentType.None;
                         int objID = -1;
-                        EObjects type = EObjects.eDANTE_FROM_11;
+                        EObjects type = EObjects.ExpDanteInput;
                         bool found = false;
 
                         // Every node is scanned, so if several Dante nodes appear, the last one
@@ -54,8 +53,8 @@ namespace ModelWrappers
                         {
                             switch ((EObjects)ID.Type)
                             {
-                                case EObjects.eDANTE_FROM_11:
-                                case EObjects.eDANTE_TO_11:
+                                case EObjects.ExpDanteInput:
+                                case EObjects.DanteInput:
                                     type = (EObjects)ID.Type;
                                     newName = (string)C1Packet.BytesToObject(r.PropertyTypeID, r.ValueArray);
                                     fromType = PhysicalComponentType.Microphone;
@@ -65,10 +64,10 @@ namespace ModelWrappers
                                     found = true;
                                     continue;
 
-                                case EObjects.eDANTE_TO_4:
-                                case EObjects.eDANTE_FROM_4:
+                                case EObjects.DanteOutput:
+                                case EObjects.ExpDanteOutput:
                                     type = (EObjects)ID.Type;
-                                    fromType = PhysicalComponentType.AudioOut;
+                                    fromType = PhysicalComponentType.Output;
                                     newName = (string)C1Packet.BytesToObject(r.PropertyTypeID, r.ValueArray);
                                     objID = (int)ID.ObjectID + 1;
                                     found = true;
@@ -86,7 +85,7 @@ namespace ModelWrappers
 
                         // FROM objects pass false and TO objects pass true for the direction flag;
                         // the 11 variants map to microphones and the 4 variants to audio outputs.
-                        componentID = systemRoom.GetDanteChannelPhysicalComponentID(type != EObjects.eDANTE_FROM_11 && type != EObjects.eDANTE_FROM_4, fromType, objID);
+                        componentID = systemRoom.GetDanteChannelPhysicalComponentID(type != EObjects.ExpDanteInput && type != EObjects.ExpDanteOutput, fromType, objID);
 
                         systemRoom.RenamePhysicalComponent(componentID, newName, true);
                     }

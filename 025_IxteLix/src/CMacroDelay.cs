@@ -91,6 +91,24 @@ namespace IxteLix
             }
         }
 
+        #region Static Properties
+        /// <summary>
+        /// The limits DelayTime's setter clamps to, and the value SetDefaultValues gives.
+        /// </summary>
+        public static decimal DelayTime_Max
+        {
+            get { return 20; }
+        }
+        public static decimal DelayTime_Min
+        {
+            get { return 0; }
+        }
+        public static decimal DelayTime_Default
+        {
+            get { return 0; }
+        }
+        #endregion
+
         public virtual void SetDefaultValues()
         {
             DelayTime = 0;

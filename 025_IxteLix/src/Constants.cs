@@ -219,6 +219,22 @@ namespace IxteLix.Constants
             TonePreset = 201,
             TonePresetGenerator = 202,
             TonePresetTable = 203,
+            // Processing-block node types that MacroCommand's ModelWalker maps to logical
+            // components and no file numbers: numbered on from the last one above.
+            EO_GUI_PROCESS_GROUPS = 204,
+            EO_USB_GROUPS = 205,
+            EO_CONTROLGROUPS = 206,
+            EO_MIXER = 207,
+            EO_GAIN = 208,
+            EO_SWITCHER = 209,
+            EO_SWITCHERAUTOMIX = 210,
+            EO_ECHOCANCELLER = 211,
+            EO_DELAY = 212,
+            EO_DANTE = 213,
+            // The program-mask and component groups KernelMgr names to the stack (004): no file
+            // numbers them either.
+            ProgramPdt = 214,
+            ComponentPdt = 215,
         }
 
         /// <summary>
@@ -319,6 +335,8 @@ namespace IxteLix.Constants
             DispatchTableRequest = 47,
             // The stack error state the EPA converter (010) turns away: no file gives its number.
             STACKERRORSTATECmd = 48,
+            // The volume/mute command ModelWrappers' handler lists (and ignores): no file gives its number.
+            VolMuteCmd = 49,
 
             // What the file converter holds while a packet's type is not known yet.
             Error = 0xFFFF,
@@ -491,6 +509,21 @@ namespace IxteLix.Constants
             Type = 70048,
             Units = 70049,
             Volume = 70050,
+        }
+
+        /// <summary>
+        /// Filter property ids that ModelWrappers sets on a channel from a filter reply: the
+        /// *_PropertyID values of CFilter.
+        /// </summary>
+        public enum EPropertyID : uint
+        {
+            PropertyIDFrequency = 29,
+            PropertyIDFilterGain = 30,
+            PropertyIDFilterBandwidth = 31,
+            PropertyIDFilterType = 32,
+            PropertyIDFilterEnable = 178,
+            PropertyIDFilterSlope = 190,
+            PropertyIDFilterSubType = 65898,
         }
 
         /// <summary>

@@ -23,6 +23,15 @@ namespace RoomRWrappers
         private ICommandConsumer _commandConsumer;
 
         #region Constructors
+        /// <summary>
+        /// Wraps a new data structure object, with that type's own initial values.
+        /// </summary>
+        public WBeamFormingMicrophone()
+        {
+            _dsChannel = new CBeamFormingMicrophone();
+            ConstructorInitializer();
+        }
+
         public WBeamFormingMicrophone(CBeamFormingMicrophone cBeamFormingMicrophone)
         {
             _dsChannel = cBeamFormingMicrophone;

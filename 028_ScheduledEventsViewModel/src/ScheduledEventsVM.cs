@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Common.Dialogs;
 using System.Windows;
-using Common.Selterel;
+using static Common.Utahsystem;
 using Model;
 using ScheduledEvents.Properties;
 using ScheduledEvents.View;
@@ -282,7 +282,7 @@ namespace ScheduledEvents.ViewModel
                 {
                     sed.Recurrence = "-";
                 }
-                else if (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.BasedOnDayOfMonth != Evt.MonthlyRecurrence)
+                else if (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.Specific != Evt.MonthlyRecurrence)
                 {
                     // If the value is not one of the five cases below, only Resources.The is
                     // shown.
@@ -314,7 +314,7 @@ namespace ScheduledEvents.ViewModel
 
                 // For a monthly event on a fixed day of the month, the day comes from the start
                 // time. For example, a start on the 15th shows "15".
-                if (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.BasedOnDayOfMonth == Evt.MonthlyRecurrence)
+                if (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.Specific == Evt.MonthlyRecurrence)
                 {
                     sed.Day = Evt.StartTime.Day.ToString();
                 }
@@ -327,7 +327,7 @@ namespace ScheduledEvents.ViewModel
                 // days. Index 0 is Sunday and index 6 is Saturday, so the array must have at least
                 // 7 entries.
                 if (ScheduledEventType.Weekly == Evt.EventType ||
-                    (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.BasedOnDayOfMonth != Evt.MonthlyRecurrence))
+                    (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.Specific != Evt.MonthlyRecurrence))
                 {
                     // A comma goes in only after text is already present. For example, Monday and
                     // Friday give "Monday, Friday". If no day is set, the column is left empty,

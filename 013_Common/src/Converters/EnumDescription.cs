@@ -12,7 +12,7 @@ namespace Common.Converters
         /// <summary>
         /// The member's Description, or its name when it has none.
         /// </summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             if (field != null)
@@ -26,7 +26,7 @@ namespace Common.Converters
             return value.ToString();
         }
 
-        public static T ValueOf<T>(string description)
+        public static T ValueOf<T>(this string description)
         {
             return (T)(object)ValueOf(typeof(T), description);
         }

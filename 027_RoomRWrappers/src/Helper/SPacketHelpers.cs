@@ -307,7 +307,7 @@ namespace RoomRWrappers.Helper
 			return C1Packet.ByteArrayToPacket(cmdEnvelope.Cmd, ref idx);
 		}
 
-		public static CCommand SPacketToCComand(C1Packet.SPacket packet)
+		public static CCommand SPacketToCComand(this C1Packet.SPacket packet)
 		{
 			CCommand cmd = new CCommand();
 			// The command ID copies the payload type so the envelope can be routed without

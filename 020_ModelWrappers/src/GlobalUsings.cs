@@ -1,0 +1,4 @@
+// The packet and location classes are shared by every protocol version: one copy each, in 023.
+global using C1Packet = RmrProtocol.C1Packet;
+global using CLocationID = RmrProtocol.CLocationID;
+global using CIDNode = RmrProtocol.CIDNode;
