@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Text;
 
 using Common.Converters;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 using Model;
 using Model.Interfaces;

@@ -1,6 +1,6 @@
 using Common;
 using Common.Converters;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using GRCommon;
 using MacroCommand.Properties;
 using MacroCommand.Utils;
@@ -15,7 +15,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Text;
 using PriveVel;
-using static IxteLix.Constants;
+using IxteLix.Constants;
 
 namespace MacroCommand
 {
@@ -50,73 +50,41 @@ namespace MacroCommand
             EPayloadType cmdId = (EPayloadType)cmd.CmdID;
             switch (cmdId)
             {
-                case EPayloadType.TimpCmdDelayUntilComplete:
-                    retValue = PriveVel.TimpCommandId.Wait.GetDescription();
-                    break;
-                case EPayloadType.TimpCmdGetValue:
+                case EPayloadType.GetValue:
                     retValue = GetQueryValueString(cmd, roomModel);
                     break;
-                case EPayloadType.TimpCmdMacroDelay:
+                case EPayloadType.MacroDelay:
                     retValue = GetDelayString(cmd);  // $DELAY 1250
                     break;
-                case EPayloadType.TimpCmdMatrix:
+                case EPayloadType.MatrixCmd:
                     retValue = GetMatrixString(cmd, roomModel);
                     break;
-                case EPayloadType.TimpCmdRun:
+                case EPayloadType.RunCommand:
                     retValue = GetRunString(cmd);
                     break;
-                case EPayloadType.TimpCmdSetValue:
+                case EPayloadType.SetValue:
                     retValue = GetSetValueString(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdMacroEnd:
-                    retValue = PriveVel.TimpCommandId.MacroEnd.GetDescription();
-                    break;
-                case EPayloadType.TimpCmdMacroStart:
-                    retValue = PriveVel.TimpCommandId.MacroStart.GetDescription();
-                    break;
-                case EPayloadType.TimpCmdPeqFilter:
+                case EPayloadType.PeqFilterCmd:
                     retValue = GetPeqFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdNotchFilter:
+                case EPayloadType.NotchFilterCmd:
                     retValue = GetNotchFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdPassFilter:
+                case EPayloadType.PassFilterCmd:
                     retValue = GetPassFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdCrossoverFilter:
+                case EPayloadType.CrossoverFilterCmd:
                     retValue = GetCrossoverFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdHornFilter:
+                case EPayloadType.HornFilterCmd:
                     retValue = GetHornFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdShelvingFilter:
+                case EPayloadType.ShelvingFilterCmd:
                     retValue = GetShelveFilterCmd(roomModel, cmd);
                     break;
-                case EPayloadType.TimpCmdClearFilter:
+                case EPayloadType.ClearFilter:
                     retValue = GetClearFilterCmd(roomModel, cmd);
-                    break;
-                // These payload types never produce text. They are left out on purpose so they do
-                // not get logged as unknown commands.
-                case EPayloadType.TimpCmdNone:
-                case EPayloadType.TimpCmdGetNames:
-                case EPayloadType.TimpCmdGetPatches:
-                case EPayloadType.TimpCmdGetAllCrosspoints:
-                case EPayloadType.TimpCmdGetMacros:
-                case EPayloadType.TimpCmdRecallWorkspace:
-                case EPayloadType.TimpCmdStoreWorkspace:
-                case EPayloadType.TimpCmdLock:
-                case EPayloadType.TimpCmdUnlock:
-                case EPayloadType.TimpCmdException:
-                case EPayloadType.TimpCmdNameChange:
-                case EPayloadType.TimpCmdAddMacro:
-                case EPayloadType.TimpCmdDeleteMacro:
-                case EPayloadType.TimpCmdRoomModelRequest:
-                case EPayloadType.TimpCmdGetDevicePatches:
-                case EPayloadType.TimpCmdRoomModelRequestEx:
-                case EPayloadType.TimpCmdRMRNetworkDiscoveryBroadcast:
-                case EPayloadType.TimpCmdRMRNetworkDiscoveryResponse:
-                case EPayloadType.TimpCmdMonitorRequest:
-                case EPayloadType.TimpCmdMonitorResponse:
                     break;
 
                 default:
@@ -148,7 +116,7 @@ namespace MacroCommand
             CClearFilter clearFilter = new CClearFilter();
             if (clearFilter.SetPacketData(packet))
             {
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.ClearFilter, clearFilter.GroupID,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.CLRFILTER, clearFilter.GroupID,
                     clearFilter.GroupName, clearFilter.LocationID);
 
                 sb.AppendFormat("{0} {1} {2} {3}", EAbbreviationId.TimpCmdClearFilter.GetDescription(), strLocation, FILTERTYPE, NONE);
@@ -171,7 +139,7 @@ namespace MacroCommand
                 type = (EFilterType)shelvingFilter.Type;  
 
                 // FilterType
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter, shelvingFilter.GroupID,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER, shelvingFilter.GroupID,
                     shelvingFilter.GroupName, shelvingFilter.LocationID);
 
                 sb.AppendFormat("{0} {1} {2} {3}, ", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
@@ -212,13 +180,13 @@ namespace MacroCommand
             if (cBandPassFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
                     cBandPassFilterCmd.GroupID, cBandPassFilterCmd.GroupName, cBandPassFilterCmd.LocationID);
 
                 // Horn filters always write the horn filter type, whatever type byte the packet
                 // holds.
                 sb.AppendFormat("{0} {1} {2} {3}, ", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
-                    FILTERTYPE, EFilterType.FILTER_HORN_TYPE.GetDescription());
+                    FILTERTYPE, EFilterType.CDHorn.GetDescription());
 
                 // Frequency (Hz)
                 Type objType = typeof(CHornFilterCmd);
@@ -244,7 +212,7 @@ namespace MacroCommand
             if (cCrossoverFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
                     cCrossoverFilterCmd.GroupID, cCrossoverFilterCmd.GroupName, cCrossoverFilterCmd.LocationID);
 
                 // The filter type comes from the packet here. This differs from the fixed type
@@ -306,7 +274,7 @@ namespace MacroCommand
             if (cPassFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
                     cPassFilterCmd.GroupID, cPassFilterCmd.GroupName, cPassFilterCmd.LocationID);
 
                 sb.AppendFormat("{0} {1} {2} {3}, ", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
@@ -377,12 +345,12 @@ namespace MacroCommand
             if (notchFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
                     notchFilterCmd.GroupID, notchFilterCmd.GroupName, notchFilterCmd.LocationID);
 
                 // Notch filters always write the notch filter type, whatever the packet holds.
                 sb.AppendFormat("{0} {1} {2} {3}, ", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
-                    FILTERTYPE, EFilterType.FILTER_NOTCH_TYPE.GetDescription());
+                    FILTERTYPE, EFilterType.Notch.GetDescription());
                 Type objType = typeof(CNotchFilterCmd);
                 // Frequency (Hz)
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
@@ -412,12 +380,12 @@ namespace MacroCommand
             if (peqFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Filter,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
                     peqFilterCmd.GroupID, peqFilterCmd.GroupName, peqFilterCmd.LocationID);
 
                 // PEQ filters always write the PEQ filter type.
                 sb.AppendFormat("{0} {1} {2} {3},", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
-                    FILTERTYPE, EFilterType.FILTER_PEQ_TYPE.GetDescription());
+                    FILTERTYPE, EFilterType.PEQ.GetDescription());
                 // Frequency (Hz)
                 Type objType = typeof(CPeqFilterCmd);
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
@@ -454,10 +422,10 @@ namespace MacroCommand
             if (queryValueCmd.SetPacketData(packet))
             {
                 StringBuilder sb = new StringBuilder();
-                sb.AppendFormat("{0} ", PriveVel.TimpCommandId.Query.GetDescription());
+                sb.AppendFormat("{0} ", PriveVel.TimpCommandId.QUERY.GetDescription());
                 // Queries never carry a group name, so the location is always the plain model
                 // path.
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.QueryGeneric, queryValueCmd.GroupID,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.QUERY, queryValueCmd.GroupID,
                     string.Empty, queryValueCmd.LocationID);
 
                 sb.AppendFormat("{0} ", strLocation);
@@ -487,9 +455,9 @@ namespace MacroCommand
             CSetValue setValueCmd = new CSetValue();
             if (setValueCmd.SetPacketData(packet))
             {
-                sb.AppendFormat("{0} ", PriveVel.TimpCommandId.Set.GetDescription());
+                sb.AppendFormat("{0} ", PriveVel.TimpCommandId.SET.GetDescription());
 
-                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.Set, setValueCmd.GroupID,
+                string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.SET, setValueCmd.GroupID,
                     setValueCmd.GroupName, setValueCmd.LocationID);
 
                 sb.AppendFormat("{0} ", strLocation);
@@ -520,9 +488,9 @@ namespace MacroCommand
                         CultureInfo culture = new CultureInfo("en-US", true);
                         switch ((EDataType)setValueCmd.PropertyTypeID)
                         {
-                            case EDataType.RMR_FLOAT:
+                            case EDataType.Float:
                                 {
-                                    RoomrPropertyConst<decimal> constraints = ModelWalker.GetPropertyConstantsFromParent(roomModel, strLocation, propertyName);
+                                    RoomrPropertyConst<decimal> constraints = ModelWalker.GetPropertyConstantsFromParent<decimal>(roomModel, strLocation, propertyName);
                                     // This is zero with a scale of one, so it prints as "0.0".
                                     decimal qValue = new decimal(0, 0, 0, false, 1);
                                     if (constraints != null)
@@ -539,7 +507,7 @@ namespace MacroCommand
                                     }
                                     break;
                                 }
-                            case EDataType.RMR_BOOL:
+                            case EDataType.Boolean:
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((bool)valueObj,
                                         roomModel, strLocation, propertyName));
@@ -548,43 +516,43 @@ namespace MacroCommand
                             // Integer types are cast back to the exact boxed type that
                             // BytesToObject produced. A cast to any other integer type would
                             // throw.
-                            case EDataType.RMR_BYTE: // enumerations coming thru as bytes.
+                            case EDataType.UInt_8: // enumerations coming thru as bytes.
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((byte)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_INT16: // enumerations coming thru as signed shorts
+                            case EDataType.Int_16: // enumerations coming thru as signed shorts
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((short)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_INT32: // enumerations coming thru as signed ints
+                            case EDataType.Int_32: // enumerations coming thru as signed ints
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((int)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_INT64: // enumerations coming thru as signed long
+                            case EDataType.Int_64: // enumerations coming thru as signed long
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((long)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_UINT16: // enumerations coming thru as unsigned shorts
+                            case EDataType.UInt_16: // enumerations coming thru as unsigned shorts
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((ushort)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_UINT32: // enumerations coming thru as unsigned ints
+                            case EDataType.UInt_32: // enumerations coming thru as unsigned ints
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((uint)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
                                     break;
                                 }
-                            case EDataType.RMR_UINT64: // enumerations coming thru as unsigned longs
+                            case EDataType.UInt_64: // enumerations coming thru as unsigned longs
                                 {
                                     sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints((ulong)valueObj,
                                         roomModel, strLocation, propertyName, propertyTypeOverride));
@@ -616,7 +584,7 @@ namespace MacroCommand
             if (cDelayCmd.SetPacketData(packet))
             {
                 // first part of the cmd, not in baseNode of input
-                return string.Format("{0} {1}", PriveVel.TimpCommandId.Wait.GetDescription(),
+                return string.Format("{0} {1}", PriveVel.TimpCommandId.WAIT.GetDescription(),
                     cDelayCmd.DelayTime);
             }
             return null;
@@ -740,7 +708,7 @@ namespace MacroCommand
             if (cRunCmd.SetPacketData(packet))
             {
                 // first part of the cmd, not in baseNode of input
-                string strRunCmd = PriveVel.TimpCommandId.Run.GetDescription();
+                string strRunCmd = PriveVel.TimpCommandId.RUN.GetDescription();
                 sb.AppendFormat("{0} {1}", strRunCmd, cRunCmd.CommandName);
             }
 

@@ -4,11 +4,10 @@ using System.IO;
 using Antlr4.Runtime.Tree;
 using Antlr4.Runtime;
 using PriveVel;
-using RoomR_V3;
 using RoomRWrappers.Helper;
 using Model.Interfaces;
 using IxteLix;
-using SPacket = IxteLix.C1Packet.SPacket;
+using SPacket = RmrProtocol.C1Packet.SPacket;
 
 namespace MacroCommand
 {
@@ -133,7 +132,7 @@ namespace MacroCommand
         {
             // Adds a line separator to the text before lexing, which the statement rule appears to
             // rely on as its terminator.
-            var cmd = text.AddLineSeperator();
+            var cmd = RegexTools.AddLineSeperator(text);
             // Text is encoded as UTF-8 bytes and read back through a stream, so non-ASCII
             // characters reach the lexer unchanged.
             IdealCmdGrammarLexer lexer = new IdealCmdGrammarLexer(new AntlrInputStream(new MemoryStream(Encoding.UTF8.GetBytes(cmd))));

@@ -8,20 +8,16 @@ namespace MacroCommand {
     using Antlr4.Runtime.Misc;
     using Antlr4.Runtime.Tree;
     using System.Resources;
-    using RoomR_V3;
     using Common.Converters;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
     using Model;
     using Model.Interfaces;
     using MacroCommand.Utils;
     using IxteLix;
     using RoomRWrappers;
-    using RoomRWrappers.DeviceWrappers;
     using RoomRWrappers.Helper;
+    using Enumerations = RoomRWrappers.Enumerations;
     using PriveVel;
-    using RoomR_V3.Visitor;
-    using RoomRPacket.Common;
-    using RoomR_V3.NProtocol;
     /// <summary>
     /// Overly verbose name for a Parse Tree Listener based classificaion of the Ideal Command Language
     /// </summary>
@@ -89,11 +85,11 @@ namespace MacroCommand {
         /// </summary>
         /// <param name="context">The Restart command parse tree</param>
         public override void EnterRestart_stmt(IdealCmdGrammarParser.Restart_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.Restart);
+            IsAllowedCommand(TimpCommandId.RESTART);
         }
 
         public override void EnterRun_stmt(IdealCmdGrammarParser.Run_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.Run);
+            IsAllowedCommand(TimpCommandId.RUN);
         }
 
         /// <summary>
@@ -101,7 +97,7 @@ namespace MacroCommand {
         /// </summary>
         /// <param name="context">The Get command parse tree</param>
         public override void EnterQuery_cmd(IdealCmdGrammarParser.Query_cmdContext context) {
-            IsAllowedCommand(TimpCommandId.Query);
+            IsAllowedCommand(TimpCommandId.QUERY);
         }
 
         /// <summary>
@@ -109,21 +105,21 @@ namespace MacroCommand {
         /// </summary>
         /// <param name="context">The Set command parse tree</param>
         public override void EnterSet_statment(IdealCmdGrammarParser.Set_statmentContext context) {
-            IsAllowedCommand(TimpCommandId.Set);
+            IsAllowedCommand(TimpCommandId.SET);
         }
 
         public override void EnterSetfilter_stmt(IdealCmdGrammarParser.Setfilter_stmtContext context) {
-            if (_cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Filter) == null) {
+            if (_cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.filterlocation) == null) {
                 _errorReporter.ReportError("Unsupported command Set filter");
             }
         }
 
         public override void EnterFactoryrest_stmt(IdealCmdGrammarParser.Factoryrest_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.FactoryReset);
+            IsAllowedCommand(TimpCommandId.FACTORYRESET);
         }
 
         public override void EnterWait_cmd(IdealCmdGrammarParser.Wait_cmdContext context) {
-            IsAllowedCommand(TimpCommandId.Wait);
+            IsAllowedCommand(TimpCommandId.WAIT);
         }
 
         public override void EnterBandpass_stmt(IdealCmdGrammarParser.Bandpass_stmtContext context) {
@@ -142,13 +138,13 @@ namespace MacroCommand {
         /// </summary>
         public override void EnterCrossover_stmt(IdealCmdGrammarParser.Crossover_stmtContext context) {
             if (!IsErrorNode(context.BESSEL_TOK())) {
-                CheckAndSetFilterType(FilterTypes.BesselCrossOver);
+                CheckAndSetFilterType(FilterTypes.Bessel);
             }
             if (!IsErrorNode(context.BUTTERWORTH_TOK())) {
-                CheckAndSetFilterType(FilterTypes.ButterworthCrossOver);
+                CheckAndSetFilterType(FilterTypes.Butterworth);
             }
             if (!IsErrorNode(context.LINKWITZRILEY_TOK())) {
-                CheckAndSetFilterType(FilterTypes.LinkwitzRileyCrossOver);
+                CheckAndSetFilterType(FilterTypes.LinkWitzRiely);
             }
         }
 
@@ -165,28 +161,28 @@ namespace MacroCommand {
         }
 
         public override void EnterSetroute_stmt(IdealCmdGrammarParser.Setroute_stmtContext context) {
-            if (_cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Route) == null) {
+            if (_cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.route) == null) {
                 _errorReporter.ReportError("Unsupported command Set route");
             }
         }
         
         public override void EnterDelete_stmt(IdealCmdGrammarParser.Delete_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.Delete);
+            IsAllowedCommand(TimpCommandId.DELETE);
         }
         
         public override void EnterDisable_stmt(IdealCmdGrammarParser.Disable_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.Disable);
+            IsAllowedCommand(TimpCommandId.DISABLE);
         }
         
         public override void EnterEnable_stmt(IdealCmdGrammarParser.Enable_stmtContext context) {
-            IsAllowedCommand(TimpCommandId.Enable);
+            IsAllowedCommand(TimpCommandId.ENABLE);
         }
         
         public override void EnterShelving_stmt(IdealCmdGrammarParser.Shelving_stmtContext context) {
             if (!IsErrorNode(context.HIGHSHELVE_TOK())) {
-                CheckAndSetFilterType(FilterTypes.Highshelf);
+                CheckAndSetFilterType(FilterTypes.HighShelve);
             } else if (!IsErrorNode(context.LOWSHELVE_TOK())) {
-                CheckAndSetFilterType(FilterTypes.Lowshelf);
+                CheckAndSetFilterType(FilterTypes.LowShelve);
             }
         }
 
@@ -290,7 +286,7 @@ namespace MacroCommand {
         /// Makes the prototcol packet for a Query based command line
         /// </summary>
         public override void ExitQuery_cmd(IdealCmdGrammarParser.Query_cmdContext context) {
-            ICommandCapability querySrcCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Location);
+            ICommandCapability querySrcCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location);
             if (querySrcCap == null) {
                 _errorReporter.ReportError("Unsupported command Get location");
             }
@@ -306,7 +302,7 @@ namespace MacroCommand {
                             getValueCmd.GroupType = (ushort)locData.GroupData.GroupType;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Get.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
                     getValueCmd.LocationID = locData.LocationId;
                 }
@@ -335,7 +331,7 @@ namespace MacroCommand {
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
 
-                    ICommandCapability querySrcCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Location);
+                    ICommandCapability querySrcCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location);
                     if (querySrcCap == null) {
                         _errorReporter.ReportError("Unsupported command Get location");
                     }
@@ -348,7 +344,7 @@ namespace MacroCommand {
                                 setValueCmd.GroupName = locData.GroupData.GroupName;
                             }
                         } else {
-                            _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Set.GetDescription());
+                            _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                         }
                     }
 
@@ -377,7 +373,7 @@ namespace MacroCommand {
             return false;
         }
         public override void ExitSetroute_stmt(IdealCmdGrammarParser.Setroute_stmtContext context) {
-            MultiLocationCapability routeCmpCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Route) as MultiLocationCapability;
+            MultiLocationCapability routeCmpCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.route) as MultiLocationCapability;
             if (routeCmpCap == null) {
                 _errorReporter.ReportError("Unsupported command set route location");
             }
@@ -526,7 +522,7 @@ namespace MacroCommand {
         /// </summary>
         /// <param name="context">The Delete command parse tree</param>
         public override void ExitDelete_stmt(IdealCmdGrammarParser.Delete_stmtContext context) {
-            MultiLocationCapability deleteRouteCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Route) as MultiLocationCapability;
+            MultiLocationCapability deleteRouteCap = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.route) as MultiLocationCapability;
             if (deleteRouteCap == null) {
                 _errorReporter.ReportError("Unsupported command delete route location");
             }
@@ -803,7 +799,7 @@ namespace MacroCommand {
 
         #region SPECIALIZED FILTER COMMANDS
         public override void ExitBandpass_stmt(IdealCmdGrammarParser.Bandpass_stmtContext context) {
-            TimpCommandId timpCommand = TimpCommandId.Unknown;
+            TimpCommandId timpCommand = TimpCommandId.NONE;
 
             CPassFilterCmd cmd = new CPassFilterCmd();
 
@@ -819,7 +815,7 @@ namespace MacroCommand {
 
             // Looks up the Filter capability for the current command id directly, so an
             // unsupported noun throws from the indexer rather than reporting an error.
-            ICommandCapability srcLocCap = this._cmdCap.GetCommandCapabilities(_commandId)[TimpCmdNouns.Filter];
+            ICommandCapability srcLocCap = this._cmdCap.GetCommandCapabilities(_commandId)[TimpCmdNouns.filterlocation];
 
             if (!string.IsNullOrWhiteSpace(_locationStr)) {
                 if (_locationData.ContainsKey(_locationStr)) {
@@ -831,7 +827,7 @@ namespace MacroCommand {
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Set.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
                 }
@@ -839,13 +835,13 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 146:
-                                cmd.Type = (ushort)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 178:
-                                cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
                                 _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, timpCommand.GetDescription());
@@ -863,7 +859,7 @@ namespace MacroCommand {
         }
 
         public override void ExitCrossover_stmt(IdealCmdGrammarParser.Crossover_stmtContext context) {
-            TimpCommandId timpCommand = TimpCommandId.Unknown;
+            TimpCommandId timpCommand = TimpCommandId.NONE;
             if (!string.IsNullOrWhiteSpace(_locationStr)) {
                 CCrossoverFilterCmd cmd = new CCrossoverFilterCmd();
 
@@ -879,7 +875,7 @@ namespace MacroCommand {
                     LocationData locData = _locationData[_locationStr];
                     // Capabilities here are looked up under Unknown, not under the current command
                     // id.
-                    if (_cmdCap.GetCommandCapabilities(timpCommand)[TimpCmdNouns.Filter].GroupsInSrcLocation) {
+                    if (_cmdCap.GetCommandCapabilities(timpCommand)[TimpCmdNouns.filterlocation].GroupsInSrcLocation) {
                         // With no group data, only the location id is sent, and the group fields
                         // keep their defaults.
                         if (locData.GroupData != null) {
@@ -888,23 +884,23 @@ namespace MacroCommand {
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Get.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
                     foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
                                 case 29:
-                                    cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 65622:
-                                    cmd.FilterSubType = (ushort)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.FilterSubType = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 65621:
-                                    cmd.Slope = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Slope = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 178:
-                                    cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 default:
                                     _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, timpCommand.GetDescription());
@@ -930,14 +926,14 @@ namespace MacroCommand {
 
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
-                    if ((_cmdCap.GetCommandCapabilities(TimpCommandId.Set)[TimpCmdNouns.Filter] as FilterLocationCapabiility).GroupsInSrcLocation) {
+                    if ((_cmdCap.GetCommandCapabilities(TimpCommandId.SET)[TimpCmdNouns.filterlocation] as FilterLocationCapabiility).GroupsInSrcLocation) {
                         if (locData.GroupData != null) {
                             cmd.GroupID = locData.GroupData.GroupId;
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Set.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
                 }
@@ -946,13 +942,13 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 178:
-                                cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
-                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.Horn.GetDescription());
+                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.HORNFILTER.GetDescription());
                                 break;
                         }
                     }
@@ -971,7 +967,7 @@ namespace MacroCommand {
 
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
-                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Filter) as FilterLocationCapabiility;
+                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.filterlocation) as FilterLocationCapabiility;
                     if (sloc == null) {
                         _errorReporter.ReportError("Unsupported command set route location");
                     }
@@ -983,7 +979,7 @@ namespace MacroCommand {
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Set.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
                 }
@@ -992,16 +988,16 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 31:
-                                cmd.Bandwidth = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Bandwidth = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 178:
-                                cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
-                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.Notch.GetDescription());
+                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.NOTCHFILTER.GetDescription());
                                 break;
                         }
                     }
@@ -1021,7 +1017,7 @@ namespace MacroCommand {
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
 
-                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Filter) as FilterLocationCapabiility;
+                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.filterlocation) as FilterLocationCapabiility;
                     if (sloc == null) {
                         _errorReporter.ReportError("Unsupported command set route location");
                     }
@@ -1033,7 +1029,7 @@ namespace MacroCommand {
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Set.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
 
                     cmd.LocationID = locData.LocationId;
@@ -1043,19 +1039,19 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 31:
-                                cmd.Bandwidth = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Bandwidth = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 30:
-                                cmd.FilterGain = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.FilterGain = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             case 178:
-                                cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
-                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.Peq.GetDescription());
+                                _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, TimpCommandId.PEQFILTER.GetDescription());
                                 break;
                         }
                     }
@@ -1069,25 +1065,25 @@ namespace MacroCommand {
         }
 
         public override void ExitShelving_stmt(IdealCmdGrammarParser.Shelving_stmtContext context) {
-            TimpCommandId timpCommand = TimpCommandId.Unknown;
+            TimpCommandId timpCommand = TimpCommandId.NONE;
 
             if (!string.IsNullOrWhiteSpace(_locationStr)) {
                 CShelvingFilterCmd cmd = new CShelvingFilterCmd();
 
                 if (!IsErrorNode(context.HIGHSHELVE_TOK())) {
-                    timpCommand = TimpCommandId.HighShelf;
+                    timpCommand = TimpCommandId.HIGHSHELVE;
                     // Shelving uses code 5 for high and 4 for low; the command id picked here is
                     // used only in error messages.
                     cmd.Type = 5;  // Highshelf
                 } else if (!IsErrorNode(context.LOWSHELVE_TOK())) {
-                    timpCommand = TimpCommandId.LowShelf;
+                    timpCommand = TimpCommandId.LOWSHELVE;
                     cmd.Type = 4; // Lowshelf
                 }
 
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
 
-                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Filter) as FilterLocationCapabiility;
+                    FilterLocationCapabiility sloc = _cmdCap.GetCommandNounCapabilty(_commandId, TimpCmdNouns.filterlocation) as FilterLocationCapabiility;
                     if (sloc == null) {
                         _errorReporter.ReportError("Unsupported command set route location");
                     }
@@ -1099,7 +1095,7 @@ namespace MacroCommand {
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
                     } else {
-                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.Get.GetDescription());
+                        _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
 
                     cmd.LocationID = locData.LocationId;
@@ -1108,16 +1104,16 @@ namespace MacroCommand {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
                                 case 29:
-                                    cmd.Frequency = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 146:
-                                    cmd.Type = (ushort)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 30:
-                                    cmd.FilterGain = (decimal)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.FilterGain = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 178:
-                                    cmd.Enable = (byte)IxteLix.C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 default:
                                     _errorReporter.ReportError(Properties.Resources.UnknownPropertyForCommand, kvp.Value.PropertyId, timpCommand.GetDescription());
@@ -1246,7 +1242,7 @@ namespace MacroCommand {
             // Filter locations resolve property names against the display type for the chosen
             // filter, so _filterType must already be set by the filter statement's Enter handler
             // before the key pairs are exited.
-            if (HaveFilterLocation(_locationStr) && _filterType != FilterTypes.Unknown) {
+            if (HaveFilterLocation(_locationStr) && _filterType != FilterTypes.None) {
                 filterDisplayType = SuggestionGenerator.GetFilterType(_filterType);
                 if (filterDisplayType != null) {
                     propTypes = GetPropertyIDAndType(filterDisplayType, propertyName);
@@ -1435,7 +1431,7 @@ namespace MacroCommand {
         }
 
         private TimeUnits GetTimeUnits(IdealCmdGrammarParser.Wait_cmdContext context) {
-            TimeUnits retValue = TimeUnits.Milliseconds;
+            TimeUnits retValue = TimeUnits.Millisecond;
 
             return retValue;
         }
@@ -1452,8 +1448,8 @@ namespace MacroCommand {
                 case "Slope":
                     {
                         switch (_commandId) {
-                            case TimpCommandId.Bessel:
-                            case TimpCommandId.Butterworth:
+                            case TimpCommandId.BESSELFILTER:
+                            case TimpCommandId.BUTTERWORTHFILTER:
                                 {
                                     Enumerations.ENode_Slope e;
                                     if (Enum.TryParse<Enumerations.ENode_Slope>(enumValue, out e)) {
@@ -1461,7 +1457,7 @@ namespace MacroCommand {
                                     }
                                 }
                                 break;
-                            case TimpCommandId.Bandpass:
+                            case TimpCommandId.LINKWITZRILEYFILTER:
                                 {
                                     Enumerations.ENode_Slope e;
                                     if (Enum.TryParse<Enumerations.ENode_Slope>(enumValue, out e)) {
@@ -1681,7 +1677,7 @@ namespace MacroCommand {
         }
 
         private bool IsGoodFilterTypeForLocation(LocationData locationData, FilterTypes ft) {
-            ICommandCapability filtSetCommandCap = _cmdCap.GetCommandCapabilities(TimpCommandId.Set)[TimpCmdNouns.Filter];
+            ICommandCapability filtSetCommandCap = _cmdCap.GetCommandCapabilities(TimpCommandId.SET)[TimpCmdNouns.filterlocation];
             bool retVal = false;
             FilterLocationCapabiility flc = filtSetCommandCap as FilterLocationCapabiility;
             LogicalComponent logComponent = _roomModel.GetLogicalComponent(locationData.GetLocationRoot());
@@ -1694,10 +1690,10 @@ namespace MacroCommand {
                         // When a component is both an input and an output object, the output check
                         // below runs second and overwrites this result, so only the output flow
                         // flag decides.
-                        retVal = flc.FilterFlowTypes[ft].HasFlag(IOFlowType.Input);
+                        retVal = flc.FilterFlowTypes[ft].HasFlag(IOFlowType.In);
                     }
                     if (logComponent.IsOutputObj()) {
-                        retVal = flc.FilterFlowTypes[ft].HasFlag(IOFlowType.Output);
+                        retVal = flc.FilterFlowTypes[ft].HasFlag(IOFlowType.Out);
                     }
                 } else {
                     retVal = false;
@@ -1714,7 +1710,7 @@ namespace MacroCommand {
             if (IsGoodFilterTypeForLocation(_locationData[_locationStr], ft)) {
                 _filterType = ft;
             } else {
-                _filterType = FilterTypes.Unknown;
+                _filterType = FilterTypes.None;
             }
         }
         #endregion
@@ -1723,8 +1719,8 @@ namespace MacroCommand {
         private PlatformEditorCmdCapability _cmdCap;
         private IRoomResources _roomModel;
         private string _locationStr = string.Empty;
-        private FilterTypes _filterType = FilterTypes.Unknown;
-        private TimpCommandId _commandId = TimpCommandId.Unknown;
+        private FilterTypes _filterType = FilterTypes.None;
+        private TimpCommandId _commandId = TimpCommandId.NONE;
         private C1Packet.SPacket? _command;
         private Dictionary<string, ValueData> _propertyNameValue;
         private Dictionary<string, LocationData> _locationData;

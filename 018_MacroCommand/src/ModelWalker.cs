@@ -12,9 +12,9 @@ using Model.Interfaces;
 using Common.Attributes;
 using Common.Converters;
 using Common.Devices;
-using Common.Devices.DeviceCardInfo;
-using Common.Devices.DeviceInfo;
-using Common.Utahsystem;
+using static Common.Devices.DeviceCardInfo;
+using static Common.Devices.DeviceInfo;
+using static Common.Utahsystem;
 
 using IxteLix;
 
@@ -208,7 +208,7 @@ namespace MacroCommand
                 if (c != null)
                 {
                     RoutableType itemType = c.RoutableType;
-                    if (itemType == RoutableType.DanteReceive)
+                    if (itemType == RoutableType.DANTERx)
                     {
                         // DanteIndex is one-based and the factory index is zero-based; DanteIndex
                         // 1 selects factory index 0. A DanteIndex of 0 wraps to 65535 in the
@@ -219,7 +219,7 @@ namespace MacroCommand
                             locationId = i.LocationID;
                         }
                     }
-                    else if (itemType == RoutableType.DanteTransmit)
+                    else if (itemType == RoutableType.DANTETx)
                     {
                         CDanteOutput o = DeviceChannelPropertyObjectFactory.GetDanteOutputPropObject(c.DeviceType, DeviceCardType.TesiraForteDante, (ushort)(c.DanteIndex - 1));
                         if (o != null)
@@ -263,7 +263,7 @@ namespace MacroCommand
 
             if (locationId.IDNode.Count() >= 1)
             {
-                Constants.EObjects itemType = locationId.IDNode[0].Type;
+                Constants.EObjects itemType = (Constants.EObjects)locationId.IDNode[0].Type;
                 deviceConnectorIndex = locationId.IDNode[0].ObjectID;
             }
             if (locationId.IDNode.Count() >= 2)
@@ -864,7 +864,8 @@ namespace MacroCommand
             Utils.RoomrPropertyConst<T> constants = new Utils.RoomrPropertyConst<T>();
             try
             {
-                Constants rmrcons = new Constants();
+                // The constants are static fields: no instance is needed to read them.
+                object rmrcons = null;
                 foreach (var postfix in postfixes)
                 {
                     // try the property name directly first
@@ -877,7 +878,9 @@ namespace MacroCommand
 
                     if (pInfo == null)
                     {
-                        Type rType = typeof(IxteLix.Constants);
+                        // Version 3 has no shared constants class: its display types hold their
+                        // limits as constant fields of their own (WFilter.Frequency_Min).
+                        Type rType = parentType;
                         // Substring(1) drops the leading character of the type name. For a
                         // one-character name this gives an empty prefix, and for an empty name it
                         // throws.

@@ -10,7 +10,7 @@ using RoomRWrappers.Interfaces;
 using RoomRWrappers.Helper;
 
 
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Interfaces;
 using Common.Devices;
 
@@ -157,7 +157,7 @@ namespace MacroCommand
                         roomR = new WMicrophone();
                     }
                     break;
-                case RoutableType.AudioBeamMicrophone:
+                case RoutableType.BeamformingMic:
                     if (null != propertyObj)
                     {
                         roomR = new WBeamFormingMicrophone(propertyObj as CBeamFormingMicrophone);
@@ -197,7 +197,7 @@ namespace MacroCommand
                         roomR = new WOutputGR();
                     }
                     break;
-                case RoutableType.TelcoReceiver:
+                case RoutableType.TelcoRx:
                     if (null != propertyObj)
                     {
                         roomR = new WTelcoReceive(propertyObj as CTelcoReceive);
@@ -207,7 +207,7 @@ namespace MacroCommand
                         roomR = new WTelcoReceive();
                     }
                     break;
-                case RoutableType.TelcoTransmit:
+                case RoutableType.TelcoTx:
                     if (null != propertyObj)
                     {
                         roomR = new WTelcoTransmit(propertyObj as CTelcoTransmit);
@@ -274,9 +274,9 @@ namespace MacroCommand
                 channel.RoutableType == RoutableType.Submix ||
                 channel.RoutableType == RoutableType.Microphone ||
                 channel.RoutableType == RoutableType.Input ||
-                channel.RoutableType == RoutableType.AudioBeamMicrophone ||
-                channel.RoutableType == RoutableType.DanteInput ||
-                channel.RoutableType == RoutableType.TelcoReceiver ||
+                channel.RoutableType == RoutableType.BeamformingMic ||
+                channel.RoutableType == RoutableType.DanteLineInput ||
+                channel.RoutableType == RoutableType.TelcoRx ||
                 channel.RoutableType == RoutableType.Input_DCI ||
                 channel.RoutableType == RoutableType.BasicMicrophone)
             {
@@ -296,7 +296,7 @@ namespace MacroCommand
                 channel.RoutableType == RoutableType.Submix ||
                 channel.RoutableType == RoutableType.OutputGR ||
                 channel.RoutableType == RoutableType.Output ||
-                channel.RoutableType == RoutableType.TelcoTransmit ||
+                channel.RoutableType == RoutableType.TelcoTx ||
                 channel.RoutableType == RoutableType.DanteOutput ||
                 channel.RoutableType == RoutableType.Output_DCO)
             {

@@ -12,11 +12,9 @@ using MacroCommand.ViewModel;
 using Model;
 using Model.Interfaces;
 using IxteLix;
-using RoomR_V3;
 using RoomRWrappers;
 using RoomRWrappers.Enumerations;
 using PriveVel;
-using PriveVel.Enumerations;
 using System;
 
 namespace MacroCommand
@@ -46,10 +44,10 @@ namespace MacroCommand
             _roomModel = null;
             _errorReporter = null;            
             _locationStr = String.Empty;
-            _commandId = TimpCommandId.Unknown;
+            _commandId = TimpCommandId.NONE;
             _filterType = FilterTypes.None;
             _propertyList = null;
-            _editorCapabilities = new PlatformEditorCmdCapability(UtahPlatforms.Unknown, CmdEditorSupported.None);
+            _editorCapabilities = new PlatformEditorCmdCapability(UtahPlatforms.None, CmdEditorSupported.None);
             _locationData = new Dictionary<string, LocationData>();
         }
 
@@ -59,7 +57,7 @@ namespace MacroCommand
         /// </summary>
         public SuggestionVisitorIdeal(IRoomResources roomModel,
             PriveVel.IErrorReporter errReporter = null, 
-            PriveVel.UtahPlatforms platform = PriveVel.UtahPlatforms.Unknown, 
+            PriveVel.UtahPlatforms platform = PriveVel.UtahPlatforms.None, 
             PriveVel.CmdEditorSupported editor = CmdEditorSupported.None)
             : this()
         {
@@ -85,7 +83,7 @@ namespace MacroCommand
         {
             if (context.exception != null)
             {
-                return GenerateCommandSuggestionsAndSet(TimpCommandId.Unknown);
+                return GenerateCommandSuggestionsAndSet(TimpCommandId.NONE);
             }
 
             return base.VisitChildren(context);
@@ -93,7 +91,7 @@ namespace MacroCommand
 
         public override IEnumerable<ICmdViewModel> VisitWait_cmd(IdealCmdGrammarParser.Wait_cmdContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Wait);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.WAIT);
             TimeUnits units = GetTimeUnits(context);
 
             string timeValueStr = String.Empty;
@@ -115,18 +113,18 @@ namespace MacroCommand
 
         private TimeUnits GetTimeUnits(IdealCmdGrammarParser.Wait_cmdContext context)
         {
-            return TimeUnits.Milliseconds;
+            return TimeUnits.Millisecond;
         }
 
         public override IEnumerable<ICmdViewModel> VisitFactoryrest_stmt(IdealCmdGrammarParser.Factoryrest_stmtContext context)
         {
-            var val = GenerateCommandSuggestionsAndSet(TimpCommandId.Factoryreset);
+            var val = GenerateCommandSuggestionsAndSet(TimpCommandId.FACTORYRESET);
             return val;
         }
 
         public override IEnumerable<ICmdViewModel> VisitDelete_stmt(IdealCmdGrammarParser.Delete_stmtContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Delete);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.DELETE);
             if (context.routeid_stmt() != null)
             {
                 cmdSuggestions = AddSuggestion(cmdSuggestions, Visit(context.routeid_stmt()));
@@ -140,7 +138,7 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitEnable_stmt(IdealCmdGrammarParser.Enable_stmtContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Enable);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.ENABLE);
 
             if (context.routeid_stmt() != null)
             {
@@ -158,7 +156,7 @@ namespace MacroCommand
                     
                 ICmdViewModel objList = SuggestionGenerator.GenerateLocationSuggestions(_roomModel,
                     _commandId,
-                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Location),
+                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location),
                     true, true);
 
                 cmdSuggestions = AddSuggestion(cmdSuggestions, objList);
@@ -171,7 +169,7 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitDisable_stmt(IdealCmdGrammarParser.Disable_stmtContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Disable);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.DISABLE);
 
             if (context.routeid_stmt() != null)
             {
@@ -189,7 +187,7 @@ namespace MacroCommand
 
                 ICmdViewModel objList = SuggestionGenerator.GenerateLocationSuggestions(_roomModel,
                     _commandId,
-                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Location),
+                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location),
                     true, true);
 
                 cmdSuggestions = AddSuggestion(cmdSuggestions, objList);
@@ -199,7 +197,7 @@ namespace MacroCommand
 
         public override IEnumerable<ICmdViewModel> VisitQuery_cmd(IdealCmdGrammarParser.Query_cmdContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Query);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.QUERY);
 
             cmdSuggestions = AddSuggestion(cmdSuggestions, Visit(context.location()));
             cmdSuggestions = AddSuggestion(cmdSuggestions, Visit(context.propertyList()));
@@ -213,7 +211,7 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitSet_statment(IdealCmdGrammarParser.Set_statmentContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Set);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.SET);
 
             if (context.setroute_stmt() != null)
             {
@@ -228,21 +226,21 @@ namespace MacroCommand
                 Dictionary<TimpCmdNouns, ICommandCapability> capibilities = _editorCapabilities.GetCommandCapabilities(_commandId);
 
                 // Commands without a Property capability get only the command list.
-                if (capibilities.ContainsKey(TimpCmdNouns.Property))
+                if (capibilities.ContainsKey(TimpCmdNouns.location))
                 {
-                    if (capibilities.ContainsKey(TimpCmdNouns.Location))
+                    if (capibilities.ContainsKey(TimpCmdNouns.location))
                     {
                         cmdSuggestions = AddSuggestion(cmdSuggestions,
                             SuggestionGenerator.GenerateLocationSuggestions(_roomModel, 
                                 _commandId,
-                                capibilities[TimpCmdNouns.Property], true, true));
+                                capibilities[TimpCmdNouns.location], true, true));
                     }
                     else
                     {
                         cmdSuggestions = AddSuggestion(cmdSuggestions,
                             SuggestionGenerator.GenerateLocationSuggestions(_roomModel,
                                 _commandId,
-                                capibilities[TimpCmdNouns.Property], true, false));
+                                capibilities[TimpCmdNouns.location], true, false));
                     }
                 }
 
@@ -305,11 +303,11 @@ namespace MacroCommand
         {
             IList<ICmdViewModel> cmdSuggestions = new List<ICmdViewModel>();
 
-            CmdMultiSelectData setNouns = SuggestionGenerator.GenerateSetNouns(TimpCommandId.Route) as CmdMultiSelectData;
+            CmdMultiSelectData setNouns = SuggestionGenerator.GenerateSetNouns(TimpCommandId.ROUTE) as CmdMultiSelectData;
 
             CmdMultiSelectData commonPropLocations = SuggestionGenerator.GenerateLocationSuggestions(_roomModel,
                 _commandId,         
-                _editorCapabilities.GetCommandNounCapabilty(_commandId,TimpCmdNouns.Location), 
+                _editorCapabilities.GetCommandNounCapabilty(_commandId,TimpCmdNouns.location), 
                 false, true) as CmdMultiSelectData;            
             setNouns.AddPossibilities(commonPropLocations.PossibleValues);
             cmdSuggestions = AddSuggestion(cmdSuggestions, setNouns);
@@ -484,10 +482,10 @@ namespace MacroCommand
                                 // last argument is true only when the command also has a Location
                                 // capability.
                                 ICommandCapability locatonCapability =
-                                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Property);
+                                    _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location);
 
                                 ICommandCapability valueCapability =
-                                _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Location);
+                                _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location);
 
                                 locationSuggestions = SuggestionGenerator.GenerateLocationSuggestions(
                                     _roomModel, _commandId, locatonCapability, true, valueCapability != null);
@@ -530,7 +528,7 @@ namespace MacroCommand
                     if (locationSuggestions == null)
                     {
                         locationSuggestions = SuggestionGenerator.GenerateFilterObjects(_roomModel,
-                            _editorCapabilities.GetCommandNounCapabilty(TimpCommandId.Set, TimpCmdNouns.FilterProperty));
+                            _editorCapabilities.GetCommandNounCapabilty(TimpCommandId.SET, TimpCmdNouns.filterlocation));
                     }
 
                     cmdSuggestions = AddSuggestion(cmdSuggestions, locationSuggestions);
@@ -544,7 +542,7 @@ namespace MacroCommand
                     {
                         locationSuggestions = SuggestionGenerator.GenerateLocationSuggestions(_roomModel,
                             _commandId,
-                            _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Property),
+                            _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location),
                             true, true);
                     }
                     cmdSuggestions = AddSuggestion(cmdSuggestions, locationSuggestions);
@@ -555,12 +553,12 @@ namespace MacroCommand
                 if (HaveFilterLocation(_locationStr))
                 {
                     locationSuggestions = SuggestionGenerator.GenerateFilterObjects(_roomModel,
-                        _editorCapabilities.GetCommandNounCapabilty(TimpCommandId.Set, TimpCmdNouns.FilterProperty));
+                        _editorCapabilities.GetCommandNounCapabilty(TimpCommandId.SET, TimpCmdNouns.filterlocation));
                 }
                 else
                 {
                     locationSuggestions = SuggestionGenerator.GenerateLocationSuggestions(_roomModel, _commandId,
-                        _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Property),
+                        _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location),
                         true, true);
                 }
                 cmdSuggestions = AddSuggestion(cmdSuggestions, locationSuggestions);
@@ -806,11 +804,11 @@ namespace MacroCommand
                 // against Property.
                 if (SuggestionGenerator.IsFilterLocation(_roomModel, _locationStr))
                 {
-                    objCapability = _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.FilterProperty);
+                    objCapability = _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.filterlocation);
                 }
                 else
                 {
-                    objCapability = _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.Property);
+                    objCapability = _editorCapabilities.GetCommandNounCapabilty(_commandId, TimpCmdNouns.location);
                 }
 
                 if (objCapability != null && objCapability.AllowMultipleProperties)
@@ -885,14 +883,14 @@ namespace MacroCommand
 
                 // Filter property rules apply only once a filter type is chosen. Otherwise the
                 // general property rules are used.
-                TimpCmdNouns nounIdx = TimpCmdNouns.Unknown;
+                TimpCmdNouns nounIdx = TimpCmdNouns.None;
                 if (HaveFilterLocation(_locationStr) && _filterType != FilterTypes.None)
                 {
-                    nounIdx = TimpCmdNouns.FilterProperty;
+                    nounIdx = TimpCmdNouns.filterlocation;
                 }
                 else
                 {
-                    nounIdx = TimpCmdNouns.Property;
+                    nounIdx = TimpCmdNouns.location;
                 }
                 
                 // Another property slot is offered when fewer than two suggestions have been
@@ -1009,19 +1007,19 @@ namespace MacroCommand
             IList<ICmdViewModel> cmdSuggestions = new List<ICmdViewModel>();           
             if (!IsErrorNode(context.HIGHSHELVE_TOK()))
             {
-                _filterType = FilterTypes.HighShelving;
+                _filterType = FilterTypes.HighShelve;
                 cmdSuggestions = AddSuggestion(cmdSuggestions,
                     SuggestionGenerator.GenerateFilterTypes(
-                        FilterTypes.HighShelving,
+                        FilterTypes.HighShelve,
                         _roomModel,
                        _srcLocation,
                        _editorCapabilities));
             }
             else if (!IsErrorNode(context.LOWSHELVE_TOK()))
             {
-                _filterType = FilterTypes.LowShelving;
+                _filterType = FilterTypes.LowShelve;
                 cmdSuggestions = AddSuggestion(cmdSuggestions,
-                    SuggestionGenerator.GenerateFilterTypes(FilterTypes.LowShelving,
+                    SuggestionGenerator.GenerateFilterTypes(FilterTypes.LowShelve,
                         _roomModel,
                        _srcLocation,
                        _editorCapabilities));
@@ -1052,9 +1050,9 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitHorn_stmt(IdealCmdGrammarParser.Horn_stmtContext context)
         {            
-            _filterType = FilterTypes.Hornresonance;
+            _filterType = FilterTypes.Horn;
             IList<ICmdViewModel> cmdSuggestions = SuggestionGenerator.GenerateFilterTypes(
-                FilterTypes.Hornresonance,
+                FilterTypes.Horn,
                 _roomModel,
                _srcLocation,
                _editorCapabilities) as IList<ICmdViewModel>;
@@ -1106,16 +1104,16 @@ namespace MacroCommand
             IList<ICmdViewModel> cmdSuggestions = null;
             if (!IsErrorNode(context.ALLPASS_TOK()))
             {
-                _filterType = FilterTypes.Allpass;
-                _filterType = FilterTypes.Allpass;
+                _filterType = FilterTypes.AllPass;
+                _filterType = FilterTypes.AllPass;
             }
             else if (!IsErrorNode(context.LOWPASS_TOK()))
             {
-                _filterType = FilterTypes.Lowpass;
+                _filterType = FilterTypes.LowPass;
             }
             else if (!IsErrorNode(context.HIGHPASS_TOK()))
             {
-                _filterType = FilterTypes.Highpass;
+                _filterType = FilterTypes.HighPass;
             }
             else
             {
@@ -1173,10 +1171,10 @@ namespace MacroCommand
             }
             else if (!IsErrorNode(context.LINKWITZRILEY_TOK()))
             {
-                _filterType = FilterTypes.LinkwitzRiley;
+                _filterType = FilterTypes.LinkWitzRiely;
                 cmdSuggestions =
                     SuggestionGenerator.GenerateFilterTypes(
-                        FilterTypes.LinkwitzRiley,
+                        FilterTypes.LinkWitzRiely,
                         _roomModel,
                         _srcLocation,
                         _editorCapabilities) as IList<ICmdViewModel>;
@@ -1203,8 +1201,8 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitPeq_stmt(IdealCmdGrammarParser.Peq_stmtContext context)
         {
-            _filterType = FilterTypes.Peqparametric;
-            IList<ICmdViewModel> cmdSuggestions = SuggestionGenerator.GenerateFilterTypes(FilterTypes.Peqparametric,
+            _filterType = FilterTypes.Peq;
+            IList<ICmdViewModel> cmdSuggestions = SuggestionGenerator.GenerateFilterTypes(FilterTypes.Peq,
                 _roomModel,
                _srcLocation,
                _editorCapabilities) as IList<ICmdViewModel>;
@@ -1229,7 +1227,7 @@ namespace MacroCommand
         /// </summary>
         public override IEnumerable<ICmdViewModel> VisitRun_stmt(IdealCmdGrammarParser.Run_stmtContext context)
         {
-            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.Run);
+            IList<ICmdViewModel> cmdSuggestions = GenerateCommandSuggestionsAndSet(TimpCommandId.RUN);
             ICmdViewModel macroSuggestions = SuggestionGenerator.GenerateMacroSuggestions(_roomModel);
             macroSuggestions = AddSuggestion(macroSuggestions, SuggestionGenerator.GeneratePresetSuggestions(_roomModel));
 
@@ -1350,7 +1348,7 @@ namespace MacroCommand
                 ICmdViewModel cmdVM = SuggestionGenerator.GenerateCmdSuggestions(_platform, _editor, cmdId);
                 // Unknown gives the full command list with nothing selected. Any other id becomes
                 // the current command, and every later capability lookup depends on it.
-                if (cmdId != TimpCommandId.Unknown)
+                if (cmdId != TimpCommandId.NONE)
                 {
                     _commandId = cmdId;
                     cmdVM.SetSelected(EnumDescription.GetDescription(cmdId));
@@ -1402,7 +1400,7 @@ namespace MacroCommand
         {
             if (_editorCapabilities != null)
             {
-                if (_editorCapabilities.AllowedCommands.Contains(timpCommandId) || timpCommandId == TimpCommandId.Unknown)
+                if (_editorCapabilities.AllowedCommands.Contains(timpCommandId) || timpCommandId == TimpCommandId.NONE)
                 {
                     return true;
                 }

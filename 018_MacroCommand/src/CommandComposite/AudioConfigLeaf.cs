@@ -1,5 +1,4 @@
 using Common;
-using Common.CustomEventArgs;
 
 namespace MacroCommand.CommandComposite
 {

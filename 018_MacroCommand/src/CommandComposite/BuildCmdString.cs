@@ -5,7 +5,6 @@ using System.Text;
 using System.Globalization;
 
 using Common;
-using Common.CustomEventArgs;
 
 namespace MacroCommand.CommandComposite
 {

@@ -1,11 +1,10 @@
 namespace MacroCommand.CommandComposite
 {
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
 
     using Model;
 
     using PriveVel;
-    using PriveVel.Enumerations;
     using System.Xml.Linq;
     using System;
 

@@ -1,7 +1,7 @@
 namespace MacroCommand.CommandComposite
 {
     using Common.Helpers;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
 
     using PriveVel;
 

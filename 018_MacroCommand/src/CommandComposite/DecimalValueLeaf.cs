@@ -6,9 +6,8 @@ namespace MacroCommand.CommandComposite
     using System.Xml.Linq;
 
     using Common.Converters;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
     using PriveVel;
-    using PriveVel.Enumerations;
 
     /// <summary>
     /// A decimal value leaf with limits, step, default and precision for editing. Value raises

@@ -1,7 +1,7 @@
 namespace MacroCommand.CommandComposite
 {
     using System.Xml.Linq;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
     using PriveVel;
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace MacroCommand.CommandComposite
     using System.Linq;
 
     using Common.Converters;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
 
     /// <summary>
     /// Offers the members of an enum type as name and value pairs for a selector. The display name

@@ -2,7 +2,7 @@ namespace MacroCommand.CommandComposite
 {
     using Common.Converters;
     using Common.Helpers;
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
 
     using Model;
 

@@ -1,6 +1,6 @@
 namespace MacroCommand.CommandComposite
 {
-    using Common.Utahsystem;
+    using static Common.Utahsystem;
     using PriveVel;
     using System.Xml.Linq;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Common.Helpers;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using MacroCommand.CommandComposite;
 using MacroCommand.ViewModel;
 using Model;
@@ -87,10 +87,9 @@ namespace MacroCommand.Utils
                             }
                             break;
 
-                        // Both payload types decode to CMatrixCmd. A match on either the input
-                        // side or the output side counts.
-                        case EPayloadType.MATRIX_CMD:
-                        case EPayloadType.MATRIXCONNECT_REPORT:
+                        // The payload decodes to CMatrixCmd. A match on either the input side or
+                        // the output side counts.
+                        case EPayloadType.MatrixCmd:
                             //Check for Connect Matrix command with group name
                             var matrixCmd = commandContent.Item2 as CMatrixCmd;
                             if (matrixCmd != null)
@@ -109,42 +108,42 @@ namespace MacroCommand.Utils
                         //5. HornFilter
                         //6. CrossoverFilter
                         //each of these filters have GroupName property
-                        case EPayloadType.SHELVINGFILTER_CMD:
+                        case EPayloadType.ShelvingFilterCmd:
                             var cmd = commandContent.Item2 as CShelvingFilterCmd;
                             if (cmd != null && cmd.GroupName == groupName)
                             {
                                 bHaveUpdate = true;
                             }
                             break;
-                        case EPayloadType.PEQFILTER_CMD:
+                        case EPayloadType.PeqFilterCmd:
                             var cmdPEQ = commandContent.Item2 as CPeqFilterCmd;
                             if (cmdPEQ != null && cmdPEQ.GroupName == groupName)
                             {
                                 bHaveUpdate = true;
                             }
                             break;
-                        case EPayloadType.PASSFILTER_CMD:
+                        case EPayloadType.PassFilterCmd:
                             var cmdPass = commandContent.Item2 as CPassFilterCmd;
                             if (cmdPass != null && cmdPass.GroupName == groupName)
                             {
                                 bHaveUpdate = true;
                             }
                             break;
-                        case EPayloadType.NOTCHFILTER_CMD:
+                        case EPayloadType.NotchFilterCmd:
                             var cmdNotch = commandContent.Item2 as CNotchFilterCmd;
                             if (cmdNotch != null && cmdNotch.GroupName == groupName)
                             {
                                 bHaveUpdate = true;
                             }
                             break;
-                        case EPayloadType.HORNFILTER_CMD:
+                        case EPayloadType.HornFilterCmd:
                             var cmdHorn = commandContent.Item2 as CHornFilterCmd;
                             if (cmdHorn != null && cmdHorn.GroupName == groupName)
                             {
                                 bHaveUpdate = true;
                             }
                             break;
-                        case EPayloadType.CROSSOVERFILTER_CMD:
+                        case EPayloadType.CrossoverFilterCmd:
                             var cmdCross = commandContent.Item2 as CCrossoverFilterCmd;
                             if (cmdCross != null && cmdCross.GroupName == groupName)
                             {
@@ -152,23 +151,6 @@ namespace MacroCommand.Utils
                             }
                             break;
 
-                        // The following cases are not applicable.
-                        case EPayloadType.MATRIXATTENUATION_REPORT: // This payload type is for xp6 only.
-
-                        // Data types that require no group name check.
-                        case EPayloadType.MUTE_CMD: // Mute and Unmute have different payload types 
-                        case EPayloadType.UNMUTE_CMD:
-                        case EPayloadType.IR_CMD:
-                        case EPayloadType.RELAY_CMD:
-                        case EPayloadType.SHELLCMD:
-                        case EPayloadType.KEYPADBUTTONSTATECHANGE_CMD:
-                        case EPayloadType.IRSTREAMING_CMD:
-                        case EPayloadType.COMSEND:
-                        case EPayloadType.SERIAL_REPORT:
-                        case EPayloadType.MUTE_ALL_CMD: // Mute  and Unmute All have different payload types 
-                        case EPayloadType.UNMUTE_ALL_CMD:
-                        case EPayloadType.SET_ATTENUATION:
-                        // None of these change the flag. They behave exactly like default.
                         default:
                             break;
 
@@ -197,7 +179,7 @@ namespace MacroCommand.Utils
         /// </summary>
         public static void UpdateGroupNameInMacroCommands(Macro m, uint groupId, string oldGroupName, string newGroupName)
         {
-            IxteLix.C1Packet.SPacket? updatedPacket;
+            C1Packet.SPacket? updatedPacket;
             for (int index = 0; index < m.BinaryCommands.Count(); index++)
             {
                 // Reset for each command, so a packet rebuilt for an earlier command is never
@@ -223,8 +205,7 @@ namespace MacroCommand.Utils
                             }
                             break;
 
-                        case EPayloadType.MATRIX_CMD:
-                        case EPayloadType.MATRIXCONNECT_REPORT:
+                        case EPayloadType.MatrixCmd:
                             //Check for Connect Matrix command with group name
                             var matrixCmd = commandContent.Item2 as CMatrixCmd;
                             if (matrixCmd != null)
@@ -253,7 +234,7 @@ namespace MacroCommand.Utils
                         //5. HornFilter
                         //6. CrossoverFilter
                         //each of these filters have GroupName property
-                        case EPayloadType.SHELVINGFILTER_CMD:
+                        case EPayloadType.ShelvingFilterCmd:
                             var cmd = commandContent.Item2 as CShelvingFilterCmd;
                             if (cmd != null && cmd.GroupName == oldGroupName)
                             {
@@ -261,7 +242,7 @@ namespace MacroCommand.Utils
                                 updatedPacket = cmd.GetPacketData();
                             }
                             break;
-                        case EPayloadType.PEQFILTER_CMD:
+                        case EPayloadType.PeqFilterCmd:
                             var cmdPEQ = commandContent.Item2 as CPeqFilterCmd;
                             if (cmdPEQ != null && cmdPEQ.GroupName == oldGroupName)
                             {
@@ -269,7 +250,7 @@ namespace MacroCommand.Utils
                                 updatedPacket = cmdPEQ.GetPacketData();
                             }
                             break;
-                        case EPayloadType.PASSFILTER_CMD:
+                        case EPayloadType.PassFilterCmd:
                             var cmdPass = commandContent.Item2 as CPassFilterCmd;
                             if (cmdPass != null && cmdPass.GroupName == oldGroupName)
                             {
@@ -277,7 +258,7 @@ namespace MacroCommand.Utils
                                 updatedPacket = cmdPass.GetPacketData();
                             }
                             break;
-                        case EPayloadType.NOTCHFILTER_CMD:
+                        case EPayloadType.NotchFilterCmd:
                             var cmdNotch = commandContent.Item2 as CNotchFilterCmd;
                             if (cmdNotch != null && cmdNotch.GroupName == oldGroupName)
                             {
@@ -285,7 +266,7 @@ namespace MacroCommand.Utils
                                 updatedPacket = cmdNotch.GetPacketData();
                             }
                             break;
-                        case EPayloadType.HORNFILTER_CMD:
+                        case EPayloadType.HornFilterCmd:
                             var cmdHorn = commandContent.Item2 as CHornFilterCmd;
                             if (cmdHorn != null && cmdHorn.GroupName == oldGroupName)
                             {
@@ -293,7 +274,7 @@ namespace MacroCommand.Utils
                                 updatedPacket = cmdHorn.GetPacketData();
                             }
                             break;
-                        case EPayloadType.CROSSOVERFILTER_CMD:
+                        case EPayloadType.CrossoverFilterCmd:
                             var cmdCross = commandContent.Item2 as CCrossoverFilterCmd;
                             if (cmdCross != null && cmdCross.GroupName == oldGroupName)
                             {
@@ -302,22 +283,6 @@ namespace MacroCommand.Utils
                             }
                             break;
 
-                        // The following cases are not applicable.
-                        case EPayloadType.MATRIXATTENUATION_REPORT: // This payload type is for xp6 only.
-
-                        // Data types that require no group name update.
-                        case EPayloadType.MUTE_CMD: // Mute and Unmute have different payload types
-                        case EPayloadType.UNMUTE_CMD:
-                        case EPayloadType.SET_ATTENUATION:
-                        case EPayloadType.IR_CMD:
-                        case EPayloadType.RELAY_CMD:
-                        case EPayloadType.SHELLCMD:
-                        case EPayloadType.KEYPADBUTTONSTATECHANGE_CMD:
-                        case EPayloadType.IRSTREAMING_CMD:
-                        case EPayloadType.COMSEND:
-                        case EPayloadType.SERIAL_REPORT:
-                        case EPayloadType.MUTE_ALL_CMD: // Mute  and Unmute All have different payload types 
-                        case EPayloadType.UNMUTE_ALL_CMD:
                         default:
 
                             break;
@@ -491,7 +456,7 @@ namespace MacroCommand.Utils
                                     switch (cmdNounObj.Name)
                                     {
                                         case "route":
-                                            cmdCap = dictPropCapsPerNoun[TimpCmdNouns.Route];
+                                            cmdCap = dictPropCapsPerNoun[TimpCmdNouns.route];
                                             if (cmdCap != null && cmdCap.MultiLocation == true)
                                             {
                                                 isLocationSpecified = true;
@@ -655,10 +620,10 @@ namespace MacroCommand.Utils
                 case TimpCommandId.ConnectMatrix:
                     noun = TimpCmdNouns.Matrix;
                     break;
-                case TimpCommandId.Route:
+                case TimpCommandId.ROUTE:
                 case TimpCommandId.RouteByName:
                 case TimpCommandId.MuteRoute:
-                    noun = TimpCmdNouns.Route;
+                    noun = TimpCmdNouns.route;
                     break;
                 default:
                     noun = TimpCmdNouns.None;

@@ -1,6 +1,6 @@
 using System;
 
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 // Project Name MacroCommand
 namespace MacroCommand.Utils

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using IxteLix;
 // Project Name MacroCommand
 namespace MacroCommand.Utils

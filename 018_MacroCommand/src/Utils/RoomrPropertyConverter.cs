@@ -62,7 +62,7 @@ namespace MacroCommand.Utils
                     // The range check comes before encoding, so only values inside the model's
                     // limits are turned into bytes. The protocol type ID is chosen by T, not by
                     // the property.
-                    ret = IxteLix.C1Packet.ObjectToBytes(IxteLix.C1Packet.CLRTypeToRoomRTypeID[typeof(T)], result);
+                    ret = C1Packet.ObjectToBytes(C1Packet.CLRTypeToRoomRTypeID[typeof(T)], result);
                 }
                 else
                 {

@@ -1,5 +1,5 @@
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using MacroCommand.Utils;
 using Model;
 using Model.Interfaces;

@@ -7,6 +7,7 @@ using Common.Helpers;
 using Model.Interfaces;
 using ViewModelSupport;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Windows;
 
 using System.Windows.Controls;
