@@ -32,7 +32,7 @@ namespace PriveVel
 
         public void ReportError(string format, params object[] arg)
         {
-            _errors.Add(string.Format(format, arg));
+            _errors.Add(Format(format, arg));
         }
 
         public void ReportWarning(string warning)
@@ -42,7 +42,18 @@ namespace PriveVel
 
         public void ReportWarning(string format, params object[] arg)
         {
-            _warnings.Add(string.Format(format, arg));
+            _warnings.Add(Format(format, arg));
+        }
+
+        /// <summary>
+        /// Callers pass texts with more placeholders than arguments (InvalidCommand takes two, is
+        /// given one): the missing ones are left blank rather than throwing out of the parse walk.
+        /// </summary>
+        private static string Format(string format, object[] arg)
+        {
+            object[] padded = new object[System.Math.Max(10, arg.Length)];
+            arg.CopyTo(padded, 0);
+            return string.Format(format, padded);
         }
 
         public void ClearAll()

@@ -21,13 +21,13 @@ namespace Tests.MacroCommand
         /// <summary>
         /// Walks one command line as CmdTranslator does: lexer, parser, listener.
         /// </summary>
-        private static IdealCmdGrammarListener Walk(string text, ErrorListener errors)
+        private static IdealCmdGrammarListener Walk(string text, ErrorListener errors, UtahPlatforms platform = UtahPlatforms.Ideal)
         {
             var lexer = new IdealCmdGrammarLexer(new AntlrInputStream(new MemoryStream(Encoding.UTF8.GetBytes(RegexTools.AddLineSeperator(text)))));
             var parser = new IdealCmdGrammarParser(new CommonTokenStream(lexer));
             parser.RemoveErrorListeners();
             parser.AddErrorListener(errors);
-            var listener = new IdealCmdGrammarListener(null, errors, UtahPlatforms.Ideal, CmdEditorSupported.MacroEditor);
+            var listener = new IdealCmdGrammarListener(null, errors, platform, CmdEditorSupported.MacroEditor);
             new ParseTreeWalker().Walk(listener, parser.command_stmt());
             return listener;
         }
@@ -53,6 +53,16 @@ namespace Tests.MacroCommand
             var listener = Walk("wait 250", errors);
 
             Assert.True(errors.HasErrors);
+            Assert.Null(listener.Command);
+        }
+
+        [Fact]
+        public void ACommandThePlatformRefusesIsReported()
+        {
+            var errors = new ErrorListener();
+            var listener = Walk("restart", errors, UtahPlatforms.GreenRiver);
+
+            Assert.Contains(errors.Errors, e => e.Contains("restart", StringComparison.OrdinalIgnoreCase));
             Assert.Null(listener.Command);
         }
 
