@@ -7,7 +7,7 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Input;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using CommMgr;
 using Model;
 using PropertyChannels;
@@ -44,7 +44,7 @@ namespace AudioConfigProperties.ViewModel
 
         // Single select variables
         private ESelectionType _selectionType = ESelectionType.Combined;
-        private EEditMode _editMode = EEditMode.Stopped;
+        private EEditMode _editMode = EEditMode.Normal;
         /// <summary>
         /// Only assigned through SelectedItemVMs; the selection shown on screen comes from
         /// _selectedVMs instead.
@@ -114,7 +114,7 @@ namespace AudioConfigProperties.ViewModel
 
             _physRoom = physRoom;
 
-            // UpdateTarget runs while _editMode is still Stopped, so any panels built here are
+            // UpdateTarget runs while _editMode is still Normal, so any panels built here are
             // rebuilt again when EditMode is assigned below.
             UpdateTarget(subroom, audioConfig);
             
@@ -131,7 +131,7 @@ namespace AudioConfigProperties.ViewModel
         }
 
         /// <summary>
-        /// On disconnect a live editing screen drops to Stopped and blocks runtime editing. Screens
+        /// On disconnect a live editing screen drops to Normal and blocks runtime editing. Screens
         /// opened in any other mode ignore the event.
         /// </summary>
         void connMgr_StackDisconnectEvt(bool userInitiated)
@@ -141,7 +141,7 @@ namespace AudioConfigProperties.ViewModel
             if (_intialEditMode == EEditMode.Runtime)
             {
                 CanEditRuntime = false;
-                EditMode = EEditMode.Stopped;
+                EditMode = EEditMode.Normal;
             }
         }
 
@@ -396,39 +396,39 @@ namespace AudioConfigProperties.ViewModel
             List<AudioConfigResourceVM> resources = new List<AudioConfigResourceVM>();
 
             // Generate MicLines and their groups
-            IEnumerable<LogicalComponent> properties = _subroom.GetLogicalComponents(LogicalComponentType.MicLineInput);
+            IEnumerable<LogicalComponent> properties = _subroom.GetLogicalComponents(LogicalComponentType.Microphone);
 
-            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.MicLineInput))
+            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.Microphone))
             {
                 // Group entries use ID 0, are always enabled and marked as groups; the group key
                 // is the name later passed to GetComponentGroup.
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.MicLine, 0, kvp.Key, true, true));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.Microphone, 0, kvp.Key, true, true));
             }
             foreach (LogicalComponent item in properties)
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.MicLine, item.ID, item.Name, item.IsEnabled, false));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.Microphone, item.ID, item.Name, item.IsEnabled, false));
             }
 
             // Generate Basic MicLines
-            properties = _subroom.GetLogicalComponents(LogicalComponentType.BasicMicLineInput);
-            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.BasicMicLineInput))
+            properties = _subroom.GetLogicalComponents(LogicalComponentType.BasicMicrophone);
+            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.BasicMicrophone))
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.MicLineBasic, 0, kvp.Key, true, true));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BasicMicrophone, 0, kvp.Key, true, true));
             }
             foreach (LogicalComponent item in properties)
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.MicLineBasic, item.ID, item.Name, item.IsEnabled, false));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BasicMicrophone, item.ID, item.Name, item.IsEnabled, false));
             }
 
             // Generate Table Microphones
-            properties = _subroom.GetLogicalComponents(LogicalComponentType.BeamFormingMicrophone);
-            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.BeamFormingMicrophone))
+            properties = _subroom.GetLogicalComponents(LogicalComponentType.BeamformingMic);
+            foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.BeamformingMic))
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BeamFormingMicrophone, 0, kvp.Key, true, true));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BeamformingMic, 0, kvp.Key, true, true));
             }
             foreach (LogicalComponent item in properties)
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BeamFormingMicrophone, item.ID, item.Name, item.IsEnabled, false));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.BeamformingMic, item.ID, item.Name, item.IsEnabled, false));
             }
 
             // Generate LineInputs
@@ -468,11 +468,11 @@ namespace AudioConfigProperties.ViewModel
             properties = _subroom.GetLogicalComponents(LogicalComponentType.Output);
             foreach (KeyValuePair<String, ComponentGroup> kvp in _physRoom.GetSubroomGroupsByLogicalComponentType(_subroom.SubroomID, LogicalComponentType.Output))
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.XOutput, 0, kvp.Key, true, true));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.Output, 0, kvp.Key, true, true));
             }
             foreach (LogicalComponent item in properties)
             {
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.XOutput, item.ID, item.Name, item.IsEnabled, false));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.Output, item.ID, item.Name, item.IsEnabled, false));
             }
 
             // Generate Output Grs
@@ -497,12 +497,12 @@ namespace AudioConfigProperties.ViewModel
             }
 
             // Faders are DeviceResources
-            deviceResources = _subroom.GetDeviceResources(DeviceResourceType.AudioFader);
+            deviceResources = _subroom.GetDeviceResources(DeviceResourceType.Fader);
             foreach (DeviceResource resource in deviceResources)
             {
-                // Faders are given the AudioGain resource type, and that is the key the selection
+                // Faders are given the Fader resource type, and that is the key the selection
                 // and panel code use for them.
-                resources.Add(new AudioConfigResourceVM(PropertyResourceType.AudioGain, resource.ID, resource.Name, true, false));
+                resources.Add(new AudioConfigResourceVM(PropertyResourceType.Fader, resource.ID, resource.Name, true, false));
             }
 
             foreach (AudioConfigResourceVM resource in resources)
@@ -584,7 +584,7 @@ namespace AudioConfigProperties.ViewModel
                         {
                             switch (resourceVM.PropertyResourceType)
                             {
-                                case PropertyResourceType.BeamFormingMicrophone:
+                                case PropertyResourceType.BeamformingMic:
                                 {
                                     BeamFormingMicrophoneVM bfm = null;
                                     if (resourceVM.IsGroup)
@@ -602,7 +602,7 @@ namespace AudioConfigProperties.ViewModel
                                     _selectedUCs.Add(bfm.ViewChannel as UIElement);
                                     break;
                                 }
-                                case PropertyResourceType.AudioGain:
+                                case PropertyResourceType.Fader:
                                 {
                                     PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                     FaderVM faderVM = new FaderVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
@@ -625,7 +625,7 @@ namespace AudioConfigProperties.ViewModel
                                     _selectedUCs.Add(lineInputVM.ViewChannel as UIElement);
                                     break;
                                 }
-                                case PropertyResourceType.MicLine:
+                                case PropertyResourceType.Microphone:
                                 {
                                     MicLineInputVM micLineInputVM = null;
                                     if (resourceVM.IsGroup)
@@ -641,7 +641,7 @@ namespace AudioConfigProperties.ViewModel
                                     _selectedUCs.Add(micLineInputVM.ViewChannel as UIElement);
                                     break;
                                 }
-                                case PropertyResourceType.MicLineBasic:
+                                case PropertyResourceType.BasicMicrophone:
                                 {
                                     BasicMicLineInputVM micLineInputVM = null;
                                     if (resourceVM.IsGroup)
@@ -659,7 +659,7 @@ namespace AudioConfigProperties.ViewModel
                                     _selectedUCs.Add(micLineInputVM.ViewChannel as UIElement);
                                     break;
                                 }
-                                case PropertyResourceType.XOutput:
+                                case PropertyResourceType.Output:
                                 {
 
                                     OutputVM outputVM = null;
@@ -742,13 +742,13 @@ namespace AudioConfigProperties.ViewModel
                     // panel at most per type. Each view model type passed here needs a constructor
                     // taking the list model, a channel, the layout, EditMode and CanEditRuntime,
                     // because Activator.CreateInstance is resolved at run time.
-                    UpdateCombinedSelectedItems(PropertyResourceType.MicLine, typeof(MicLineInputVM));
-                    UpdateCombinedSelectedItems(PropertyResourceType.MicLineBasic, typeof(BasicMicLineInputVM));
-                    UpdateCombinedSelectedItems(PropertyResourceType.BeamFormingMicrophone, typeof(BeamFormingMicrophoneVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.Microphone, typeof(MicLineInputVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.BasicMicrophone, typeof(BasicMicLineInputVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.BeamformingMic, typeof(BeamFormingMicrophoneVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.LineInput, typeof(LineInputVM));
-                    UpdateCombinedSelectedItems(PropertyResourceType.XOutput, typeof(OutputVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.Output, typeof(OutputVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.OutputGR, typeof(OutputGRVM));
-                    UpdateCombinedSelectedItems(PropertyResourceType.AudioGain, typeof(FaderVM));
+                    UpdateCombinedSelectedItems(PropertyResourceType.Fader, typeof(FaderVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.Submix, typeof(SubmixVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.TelcoRx, typeof(TelcoRxVM));
                     UpdateCombinedSelectedItems(PropertyResourceType.TelcoTx, typeof(TelcoTxVM));
@@ -886,21 +886,21 @@ namespace AudioConfigProperties.ViewModel
         /// <returns></returns>
         private PropertyGroupType PropertyResourceTypeToGroupType(PropertyResourceType resourceType)
         {
-            // MicLineBasic has no case here, so it maps to Unknown.
+            // BasicMicrophone has no case here, so it maps to None.
             switch (resourceType)
             {
-                case PropertyResourceType.MicLine:
+                case PropertyResourceType.Microphone:
                 case PropertyResourceType.LineInput:
-                case PropertyResourceType.XOutput:
+                case PropertyResourceType.Output:
                 case PropertyResourceType.OutputGR:
                 case PropertyResourceType.TelcoRx:
                 case PropertyResourceType.TelcoTx:
-                case PropertyResourceType.BeamFormingMicrophone:
+                case PropertyResourceType.BeamformingMic:
                 {
                     return PropertyGroupType.SignalProcessing;
                 }
                 case PropertyResourceType.Submix:
-                case PropertyResourceType.AudioGain:
+                case PropertyResourceType.Fader:
                 {
                     return PropertyGroupType.Mixer;
                 }
@@ -909,7 +909,7 @@ namespace AudioConfigProperties.ViewModel
                     return PropertyGroupType.Clock;
                 }
             }
-            return PropertyGroupType.Unknown;
+            return PropertyGroupType.None;
         }
 
         /// <summary>

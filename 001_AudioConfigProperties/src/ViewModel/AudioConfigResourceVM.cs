@@ -1,4 +1,4 @@
-using Common.Utahsystem;
+using static Common.Utahsystem;
 
 namespace AudioConfigProperties.ViewModel
 {
@@ -51,19 +51,19 @@ namespace AudioConfigProperties.ViewModel
                 {
                     case PropertyResourceType.Microphone:
                         return Properties.Resources.GroupHeader_Microphone;
-                    // ANR_Microphone shares the microphone header but maps to AudioCodecInput, so
+                    // BasicMicrophone shares the microphone header but maps to AudioCodecInput, so
                     // its rows sort at rank 3 rather than with the microphones.
-                    case PropertyResourceType.ANR_Microphone:
+                    case PropertyResourceType.BasicMicrophone:
                         return Properties.Resources.GroupHeader_Microphone;
                     case PropertyResourceType.LineInput:
                         return Properties.Resources.GroupHeader_LineInput;
-                    case PropertyResourceType.BeamformingMicrophone:
+                    case PropertyResourceType.BeamformingMic:
                         return Properties.Resources.GroupHeader_BeamformingMic;
 
-                    // Analog and codec outputs share one header text, yet they map to different
+                    // Outputs and GR outputs share one header text, yet they map to different
                     // routable types, ranked 50 and 51.
-                    case PropertyResourceType.AnalogOutput:
-                    case PropertyResourceType.CodecOutput:
+                    case PropertyResourceType.Output:
+                    case PropertyResourceType.OutputGR:
                         return Properties.Resources.GroupHeader_LineOutput;
 
                     case PropertyResourceType.TelcoRx:
@@ -71,9 +71,9 @@ namespace AudioConfigProperties.ViewModel
                     case PropertyResourceType.TelcoTx:
                         return Properties.Resources.GroupHeader_TelcoTx;
 
-                    case PropertyResourceType.SubmixProc:
+                    case PropertyResourceType.Submix:
                         return Properties.Resources.GroupHeader_Submix;
-                    case PropertyResourceType.FaderProc:
+                    case PropertyResourceType.Fader:
                         return Properties.Resources.GroupHeader_Fader;
                     // GatingGroup has a header but no routable mapping. It becomes Any and sorts
                     // after the faders.
@@ -132,21 +132,21 @@ namespace AudioConfigProperties.ViewModel
         {
             switch (propertyResourceType)
             {
-                case PropertyResourceType.BeamformingMicrophone:
+                case PropertyResourceType.BeamformingMic:
                     return RoutableType.BeamformingMic;
-                case PropertyResourceType.FaderProc:
+                case PropertyResourceType.Fader:
                     return RoutableType.Fader;
                 case PropertyResourceType.LineInput:
                     return RoutableType.LineInput;
                 case PropertyResourceType.Microphone:
                     return RoutableType.Microphone;
-                case PropertyResourceType.ANR_Microphone:
+                case PropertyResourceType.BasicMicrophone:
                     return RoutableType.AudioCodecInput;
-                case PropertyResourceType.AnalogOutput:
-                    return RoutableType.LineOutput;
-                case PropertyResourceType.CodecOutput:
+                case PropertyResourceType.Output:
+                    return RoutableType.Output;
+                case PropertyResourceType.OutputGR:
                     return RoutableType.AudioCodecOutput;
-                case PropertyResourceType.SubmixProc:
+                case PropertyResourceType.Submix:
                     return RoutableType.Submix;
                 case PropertyResourceType.TelcoRx:
                     return RoutableType.TelcoRx;

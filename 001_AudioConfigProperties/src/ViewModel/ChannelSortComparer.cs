@@ -1,4 +1,4 @@
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using System;
 using System.Collections.Generic;
 
@@ -97,7 +97,7 @@ namespace AudioConfigProperties.ViewModel
                     return 4;
 
                 // Output Section
-                case RoutableType.LineOutput:
+                case RoutableType.Output:
                     return 50;
                 case RoutableType.AudioCodecOutput:
                     return 51;

@@ -2,7 +2,8 @@ namespace PropertyChannels.Enumerations
 {
     /// <summary>
     /// How extended properties are shown: not at all, over the control in an adorner, in a
-    /// separate dialog, on the main layout, or as a vertical strip in the property screens.
+    /// separate dialog, on the main layout, as a vertical strip in the property screens, or as
+    /// a panel in the grid of the audio configuration screen.
     /// </summary>
     public enum EExtendedPropertiesLayoutType
     {
@@ -10,6 +11,7 @@ namespace PropertyChannels.Enumerations
         Adorner,
         Dialog,
         Main,
-        Vertical
+        Vertical,
+        Grid
     }
 }

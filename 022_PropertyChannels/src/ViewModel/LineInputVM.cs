@@ -33,6 +33,16 @@ namespace PropertyChannels.ViewModel
 
 			InitializeContructor();
         } 
+
+        public LineInputVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context, EEditMode editMode, bool canEditRuntime)
+			: base(propertyBase, reference, editMode, canEditRuntime)
+        {
+			Context = context;
+
+			_propertyBase.PropertyChanged += new PropertyChangedEventHandler(property_PropertyChanged);
+
+			InitializeContructor();
+        }
         #endregion
 
         #region Private methods

@@ -69,6 +69,22 @@ namespace PropertyChannels.ViewModel
             InitializeContructor();
         }
 
+        /// <summary>
+        /// The same panel with the edit mode and runtime editing passed down to its channels.
+        /// </summary>
+        public MicLineInputVM(
+            IPropertyBase propertyBase,
+            IWChannel reference,
+            Enumerations.EExtendedPropertiesLayoutType context,
+            EEditMode editMode,
+            bool canEditRuntime)
+            : base(propertyBase, reference, editMode, canEditRuntime)
+        {
+            Context = context;
+            _propertyBase.PropertyChanged += new PropertyChangedEventHandler(property_PropertyChanged);
+            InitializeContructor();
+        }
+
         #region initiation
 
         /// <summary>

@@ -17,5 +17,16 @@ namespace PropertyChannels.ViewModel
             _vChannel = new Submix();
             ViewChannel.DataContext = this;
         }
+
+        /// <summary>
+        /// The same panel with the edit mode and runtime editing passed down to its channels.
+        /// </summary>
+        public SubmixVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context, EEditMode editMode, bool canEditRuntime)
+            : base(propertyBase, reference, editMode, canEditRuntime)
+        {
+            Context = context;
+            _vChannel = new Submix();
+            ViewChannel.DataContext = this;
+        }
     }
 }
