@@ -3,6 +3,7 @@ using CommMgr;
 using System.Threading;
 using Common.Dialogs;
 using IxteLix;
+using RunCommandType = IxteLix.Constants.ERunCommandTypes;
 
 namespace AppFramework
 {

@@ -5,13 +5,14 @@ namespace KernelManager
 	using System.Linq;
 	using Common.Devices;
 	using Common.Interfaces;
-	using Common.Utahsystem;
+	using static Common.Utahsystem;
 	using CommMgr;
 	using Model;
 	using ModelWrappers;
 	using ModelWrappers.Interfaces;
 	using IxteLix;
 	using IxteLix.Constants;
+	using C1Packet = RmrProtocol.C1Packet;
 	public class KernelMgr
 	{
 		#region Delegates and Enumerations
@@ -226,7 +227,7 @@ namespace KernelManager
 
 			// Anything other than a system-file GET response, a failed parse or an unsuccessful
 			// status is ignored silently with no failure event.
-			if (packetData.Payload.Header.PayloadType == (byte)EPayloadTypes.GetSysFileCmd)
+			if (packetData.Payload.Header.PayloadType == (byte)EPayloadType.GetSystemFileCmd)
 			// It is a response to a GET command, and more specifically the GET_SYSTEM_FILE_EXTENDED_CMD
 			{
 				CGetSystemFileCmd cmdGetSysFile = new CGetSystemFileCmd();

@@ -563,6 +563,10 @@ namespace IxteLix.Constants
             CLocal,
             CRCerial,
             IRLearning,
+            // The run commands whose replies the app watches (007 AppStateManager): no file gives
+            // their numbers: numbered on from the last one.
+            LiveValues = 3,
+            HomeScreen = 4,
         }
 
         /// <summary>Channel-count codes of a Dante card, in the order the converter reads them.</summary>

@@ -4,6 +4,7 @@ using ViewModelSupport;
 
 using CommMgr;
 using IxteLix;
+using Constants = IxteLix.Constants;
 
 using Select.ViewModel;
 

@@ -1,5 +1,5 @@
 using GRCommon;
-using GRCommon.MRU;
+using static GRCommon.MRU;
 using Select.ViewModel;
 using System;
 using System.Windows;
@@ -68,6 +68,18 @@ namespace Select.View
         public SelectView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The tree's selection (a family or a device) is what the Connect button connects to.
+        /// </summary>
+        private void DeviceTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            SelectVM vm = this.DataContext as SelectVM;
+            if (vm != null)
+            {
+                vm.SelectedDevice = e.NewValue as IDiscovered;
+            }
         }
 
         public void Dispose()

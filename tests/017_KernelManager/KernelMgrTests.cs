@@ -1,0 +1,72 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using CommMgr;
+using KernelManager;
+using Model;
+using ModelWrappers.Interfaces;
+using Xunit;
+using static Common.Utahsystem;
+
+namespace Tests.KernelManager
+{
+    public class KernelMgrTests
+    {
+        /// <summary>
+        /// CommunicationManager's constructor needs the WPF runtime; a bare instance with the
+        /// subscription list KernelMgr's constructor writes to stands in as the singleton.
+        /// </summary>
+        private static void PlantBareCommunicationManager()
+        {
+            FieldInfo instance = typeof(CommunicationManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            if (instance.GetValue(null) != null)
+            {
+                return;
+            }
+            object manager = RuntimeHelpers.GetUninitializedObject(typeof(CommunicationManager));
+            FieldInfo list = typeof(CommunicationManager).GetField("_incomingFilesSubList", BindingFlags.NonPublic | BindingFlags.Instance);
+            list.SetValue(manager, Activator.CreateInstance(list.FieldType));
+            instance.SetValue(null, manager);
+        }
+
+        [Fact]
+        public void AddedWrapperIsActiveFoundByIdAndTypeAndGoneAfterDelete()
+        {
+            PlantBareCommunicationManager();
+            KernelMgr mgr = new KernelMgr(3);
+            IKernelWrapper changedTo = null;
+            int changes = 0;
+            mgr.ActiveKernelWrapperChanged += (oldWrapper, newWrapper) => { changes++; changedTo = newWrapper; };
+
+            Assert.Null(mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.MacroRecorder, true));
+            IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
+
+            Assert.Same(wrapper, mgr.ActiveKernelWrapper);
+            Assert.Same(wrapper, changedTo);
+            Assert.Same(wrapper, mgr.GetKernelWrapper(wrapper.ID));
+            Assert.Same(wrapper, mgr.GetKernelWrapper(KernelType.Planning));
+            Assert.Null(mgr.GetKernelWrapper(KernelType.MacroRecorder));
+
+            mgr.DeleteKernelWrapper(wrapper.ID);
+
+            Assert.False(mgr.HaveActiveKernelWrapper());
+            Assert.Null(changedTo);
+            Assert.Equal(2, changes);
+            Assert.Null(mgr.GetKernelWrapper(KernelType.Planning));
+        }
+
+        [Fact]
+        public void LoadWrappersRefusesBytesThatAreNoSystemFile()
+        {
+            PlantBareCommunicationManager();
+            KernelMgr mgr = new KernelMgr(3);
+            IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
+
+            Assert.False(mgr.LoadWrappers(new byte[] { 1, 2, 3 }, "stack.sdf", false));
+
+            Assert.Same(wrapper, mgr.ActiveKernelWrapper);
+            Assert.Null(mgr.RunningValuesWrapper);
+        }
+    }
+}
