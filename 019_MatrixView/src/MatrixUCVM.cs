@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using Model;
+using ModelWrappers.Interfaces;
+using ViewFilterProj.ViewModel;
 using ViewModelSupport;
 using static Common.Utahsystem;
 
@@ -32,10 +35,32 @@ namespace Matrix.ViewModel
 
         #region Constructors
         /// <summary>
+        /// Matrix of an audio configuration: one input section per input type the view filter
+        /// shows for the product, one output section per output type, each holding the subroom's
+        /// logical components of that type. isEdit and isRuntime would govern changing crosspoints,
+        /// which MatrixUC2 does not offer; the last flag is passed false by every caller.
+        /// </summary>
+        public MatrixUCVM(Kernel kernel, IKernelWrapper kernelWrapper, PhysicalRoom physRoom, uint subroomID, uint configID,
+                          GRViewFilter viewFilter, bool isEdit, bool isRuntime, bool flag)
+            : this(GetInputSectionSizes(physRoom, subroomID, viewFilter),
+                   GetOutputSectionSizes(physRoom, subroomID, viewFilter))
+        {
+        }
+
+        /// <summary>
+        /// Matrix of a preset (configID 0, presetID the preset): the same sections as an audio
+        /// configuration's matrix.
+        /// </summary>
+        public MatrixUCVM(Kernel kernel, IKernelWrapper kernelWrapper, PhysicalRoom physRoom, uint subroomID, uint configID,
+                          GRViewFilter viewFilter, uint presetID, bool flag)
+            : this(GetInputSectionSizes(physRoom, subroomID, viewFilter),
+                   GetOutputSectionSizes(physRoom, subroomID, viewFilter))
+        {
+        }
+
+        /// <summary>
         /// Takes the number of channels in each input section (rows, top to bottom) and each
-        /// output section (columns, left to right). The constructors 005 and 031 call read these
-        /// from the kernel's subroom through the view filter and are not written yet (011 Model,
-        /// 020 ModelWrappers and ViewFilterProj are not in the build); they chain to this one.
+        /// output section (columns, left to right).
         /// </summary>
         internal MatrixUCVM(IEnumerable<int> inputSectionSizes, IEnumerable<int> outputSectionSizes)
         {
@@ -81,8 +106,8 @@ namespace Matrix.ViewModel
         }
 
         /// <summary>
-        /// Asks the view to redraw the grid. reloadFromModel (false after a zoom change) is for
-        /// reading the crosspoints again from the audio configuration, not written yet (011).
+        /// Asks the view to redraw the grid. reloadFromModel (false after a zoom change) asks for
+        /// the crosspoints to be read again; MatrixUC2 draws no crosspoint values, so none are read.
         /// </summary>
         public void RefreshMatrix(bool reloadFromModel)
         {
@@ -99,8 +124,8 @@ namespace Matrix.ViewModel
         }
 
         /// <summary>
-        /// The visible range is for reading the shown crosspoints from the audio configuration,
-        /// not written yet (011).
+        /// The visible range is for reading the shown crosspoints; MatrixUC2 draws no crosspoint
+        /// values, so none are read.
         /// </summary>
         public void ScrollChangedHandler(int leftX, int topY, int rightX, int bottomY)
         {
@@ -148,6 +173,34 @@ namespace Matrix.ViewModel
         #endregion
 
         #region Private functions
+        /// <summary>
+        /// Rows, top to bottom: microphones, basic microphones, line inputs, telco receive, Dante
+        /// inputs, each as a section where the view filter shows the type.
+        /// </summary>
+        private static List<int> GetInputSectionSizes(PhysicalRoom physRoom, uint subroomID, GRViewFilter viewFilter)
+        {
+            return GetSectionSizes(physRoom, subroomID, viewFilter,
+                new[] { LogicalComponentType.Microphone, LogicalComponentType.BasicMicrophone, LogicalComponentType.LineInput,
+                        LogicalComponentType.TelcoRx, LogicalComponentType.DanteLineInput });
+        }
+
+        /// <summary>
+        /// Columns, left to right: outputs, OutputGRs, telco transmit, Dante outputs.
+        /// </summary>
+        private static List<int> GetOutputSectionSizes(PhysicalRoom physRoom, uint subroomID, GRViewFilter viewFilter)
+        {
+            return GetSectionSizes(physRoom, subroomID, viewFilter,
+                new[] { LogicalComponentType.Output, LogicalComponentType.OutputGR, LogicalComponentType.TelcoTx,
+                        LogicalComponentType.DanteOutput });
+        }
+
+        private static List<int> GetSectionSizes(PhysicalRoom physRoom, uint subroomID, GRViewFilter viewFilter, LogicalComponentType[] types)
+        {
+            return types.Where(viewFilter.ShowsType)
+                        .Select(type => physRoom.GetLogicalComponentsForSubroom(subroomID, type).Count())
+                        .ToList();
+        }
+
         private void SelectCrosspoint(int yIndex, int xIndex)
         {
             _selectedX = xIndex;

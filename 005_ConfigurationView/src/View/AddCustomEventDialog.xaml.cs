@@ -1,19 +1,11 @@
 using Common;
-using Common.AudioConfigProperties;
 using Common.Dialogs;
-using Common.Serializable;
-using Common.SiteConfigProperties;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using ConfigurationView.ViewModel;
-using ConfigurationView.Support;
 using GRCommon;
 using GRCommon.Interfaces;
-using MacroCommand.Commands;
-using MacroCommand.DataModels;
 using Model;
-using Model.AutoClose.CatalistElements;
 using MacroCommand;
-using Model.AutoClose;
 using ModelWrappers;
 using System;
 using System.Collections.Generic;
@@ -26,10 +18,7 @@ using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Utah.BackgroundWorkers;
 using PriveVel;
-using PriveVel.Interfaces;
-using SUGUI.Converters;
 
 
 namespace ConfigurationView.View

@@ -6,15 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Documents;
 using Common;
-using Common.AudioConfigProperties;
 using Common.Interfaces;
-using Common.SiteConfigProperties;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using ConfigurationView.Properties;
 using GRCommon.Interfaces;
 using Model;
-using Model.AutoClose.CatalistElements;
-using Model.AutoClose.CatalistElements.PropertyActions;
 using ModelWrappers;
 using RoomRWrappers;
 using ViewModelSupport;
@@ -48,7 +44,7 @@ namespace ConfigurationView.ViewModel
             get { return _selectedChannel; }
             set
             {
-                RoutableType originalType = RoutableType.Unknown;
+                RoutableType originalType = RoutableType.None;
                 if (_selectedChannel != null)
                 {
                     originalType = _selectedChannel.RoutableType;
@@ -114,7 +110,7 @@ namespace ConfigurationView.ViewModel
         {
             // Lists every logical component in the subroom, then adds display-power and
             // camera-preset device resources.
-            List<Common.Interfaces.IRoutable> chs = new List<Common.Interfaces.IRoutable>(_kernel.GetSystemRoom().GetLogicalComponentsForSubroom(_subroom.SubroomID, LogicalComponentType.Any));
+            List<Common.Interfaces.IRoutable> chs = new List<Common.Interfaces.IRoutable>(_kernel.GetSystemRoom().GetLogicalComponentsForSubroom(_subroom.SubroomID, LogicalComponentType.None));
 
             chs.AddRange(_subroom.GetDeviceResources(DeviceResourceType.DisplayPowerBase));
             chs.AddRange(_subroom.GetDeviceResources(DeviceResourceType.CameraPresetBase));

@@ -50,7 +50,7 @@ namespace ConfigurationView.ViewModel
       AudioConfiguration _audioConfig;
       Preset _preset;
       ConfigMode _mode;
-      EEditMode _editMode = EEditMode.Planning;
+      EEditMode _editMode = EEditMode.Normal;
 
       // For Matrix, always use SubroomRegistry
       MatrixUC2 _matrixUC;
@@ -85,7 +85,7 @@ namespace ConfigurationView.ViewModel
          if (isRuntime)
             _editMode = EEditMode.Runtime;
          else
-            _editMode = EEditMode.Planning;
+            _editMode = EEditMode.Normal;
         
          if (isRuntime == false)
          {
@@ -156,7 +156,7 @@ namespace ConfigurationView.ViewModel
             if (_audioConfigEvtsSubscriptionID != 0)
                commMgr.UnsubscribeAudioConfigActivationEvts(_audioConfigEvtsSubscriptionID);
             if (_incomingCommandSubscriptionID != 0)
-               commMgr.UnsubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.UTAH,
+               commMgr.UnsubscribeToIncomingCommands(CommunicationManager.CommandSubscriptionType.SetValue_Matrix,
                                                       _incomingCommandSubscriptionID);
          }
 
@@ -489,7 +489,7 @@ namespace ConfigurationView.ViewModel
       {
          // This is true only for an audio configuration opened with planning values; a preset, or
          // any runtime view, gives false.
-         get { return _preset == null && _editMode == EEditMode.Planning; }
+         get { return _preset == null && _editMode == EEditMode.Normal; }
       }
       #endregion // Properties
    }

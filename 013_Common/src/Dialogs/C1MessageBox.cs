@@ -16,5 +16,15 @@ namespace Common.Dialogs
             }
             return MessageBox.Show(owner, message, title, button);
         }
+
+        public static MessageBoxResult Show(string message, string title, MessageBoxButton button, MessageBoxImage image)
+        {
+            Window owner = Application.Current != null ? Application.Current.MainWindow : null;
+            if (owner == null)
+            {
+                return MessageBox.Show(message, title, button, image);
+            }
+            return MessageBox.Show(owner, message, title, button, image);
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace RoomRWrappers.Interfaces
         /// <summary>
         /// Macro record.
         /// </summary>
-        MacroRecord = 2
+        MacroRecord = 2,
+
+        /// <summary>
+        /// Edit (the configuration tab's matrix compares against it).
+        /// </summary>
+        Edit = 3
     }
 }
