@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using Model;
 using Common;
-using Common.Utahsystem;
+using static Common.Utahsystem;
 using Common.Dialogs;
 using SystemView.Properties;
 using SystemView.View;
@@ -217,7 +217,7 @@ namespace SystemView.ViewModel
 
             // Third tab: This is a merged collection holding all the Dante inputs & outputs
             //                 - gets info for Dante view tab
-            List<PhysicalComponent> danteInputComponents = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.DanteInput)
+            List<PhysicalComponent> danteInputComponents = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.DanteLineInput)
                                                                .OrderBy(physComp => physComp.DanteConnectorNum)
                                                                .ThenBy(physComp => physComp.DanteIndex)
                                                                .ToList();

@@ -1,7 +1,6 @@
 namespace SystemView.ViewModel
 {
 	using Common;
-	using Crosspoints;
 	using KernelManager;
 	using Model;
     using System.Collections.Generic;
@@ -135,13 +134,13 @@ namespace SystemView.ViewModel
                 // Any card type other than the three listed shows as an empty name.
                 switch (_kernel.GetCardType(_devices[0].ID, 0))
                 {
-                    case Common.Devices.DeviceCardInfo.DeviceCardType.TI256:
+                    case Common.Devices.DeviceCardInfo.DeviceCardType.DanteCard256:
                         return "Dante (256 Channels)";
 
-                    case Common.Devices.DeviceCardInfo.DeviceCardType.TI128:
+                    case Common.Devices.DeviceCardInfo.DeviceCardType.DanteCard128:
                         return "Dante (128 Channels)";
 
-                    case Common.Devices.DeviceCardInfo.DeviceCardType.TI64:
+                    case Common.Devices.DeviceCardInfo.DeviceCardType.DanteCard64:
                         return "Dante (64 Channels)";
 
                     default:

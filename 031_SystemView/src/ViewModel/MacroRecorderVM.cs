@@ -32,8 +32,8 @@ namespace SystemView.ViewModel
         // a value of -1 indicates to be placed inserted at end of the existing macro
         private const int INSERT_AT_END = -1;
 
-        private const UtahPlatforms CURRENTPLATFORM = UtahPlatforms.E3_GR_RMR;
-        private const CmdEditorSupported CURRENTEDITOR = CmdEditorSupported.MacroRecorderEditor;
+        private const UtahPlatforms CURRENTPLATFORM = UtahPlatforms.GreenRiver;
+        private const CmdEditorSupported CURRENTEDITOR = CmdEditorSupported.MacroRecorder;
         
         private const String VSID_TAB_INDEX             = "ConfigurationsTabViewVM_TabIndex";
         private const String VSID_PRESET_TAB_INDEX      = "PresetsTabViewVM_TabIndex";
@@ -61,7 +61,7 @@ namespace SystemView.ViewModel
         Matrix.ViewModel.MatrixUCVM                _matrixVM               = null;
         AudioConfigProperties.View.AudioConfigPropertiesView _audioConfigPropertiesView = null;
         AudioConfigPropertiesViewVM                _audioConfigPropertiesViewVM = null;
-        MacroCommand.View.CommandEditorUC          _macroCommandEditor       = null;
+        ConfigurationView.View.CommandEditorUC     _macroCommandEditor       = null;
         ObservableCollection<MacroCommand.ViewModel.MacroCmdVM>   _cmdVMs                  = null;
         private IKernelWrapper                     _activeKernelWrapper      = null;
         private PhysicalRoom                       _activePhysRoom           = null;
@@ -116,7 +116,7 @@ namespace SystemView.ViewModel
             _activeKernelWrapper = kernelMgr.ActiveKernelWrapper;
             _activePhysRoom = _activeKernelWrapper.TheKernel.GetPhysicalRoom(physicalRoomID);
 
-            _macroCommandEditor = new MacroCommand.View.CommandEditorUC();
+            _macroCommandEditor = new ConfigurationView.View.CommandEditorUC();
             _cmdVMs = new ObservableCollection<MacroCommand.ViewModel.MacroCmdVM>();
         }
 
@@ -232,7 +232,7 @@ namespace SystemView.ViewModel
             get { return _audioConfigPropertiesView; } 
         }
 
-        public MacroCommand.View.CommandEditorUC MacroCommandEditor 
+        public ConfigurationView.View.CommandEditorUC MacroCommandEditor 
         { 
             get { return _macroCommandEditor; } 
         }
@@ -269,7 +269,7 @@ namespace SystemView.ViewModel
         /// </summary>
         /// <param name="commandByteArray"></param>
         /// <returns></returns>
-        public bool SendCommand(IxteLix.C1Packet.SPacket commandByteArray)
+        public bool SendCommand(RmrProtocol.C1Packet.SPacket commandByteArray)
         {
             // Commands from the sub views go through the same recording path as the wrapper's
             // NewCommandGenerated event, and always report success.
@@ -290,7 +290,7 @@ namespace SystemView.ViewModel
                     if (_audioConfigPropertiesView == null)
                     {
                         _audioConfigPropertiesView = new AudioConfigProperties.View.AudioConfigPropertiesView();
-                        _audioConfigPropertiesViewVM = new AudioConfigPropertiesViewVM(_kernel.GetSystemRoom(), _subroom, _audioConfig, RoomRWrappers.Interfaces.EEditMode.PLAN_MODE);
+                        _audioConfigPropertiesViewVM = new AudioConfigPropertiesViewVM(_kernel.GetSystemRoom(), _subroom, _audioConfig, RoomRWrappers.Interfaces.EEditMode.Normal);
                         _audioConfigPropertiesView.DataContext = _audioConfigPropertiesViewVM;
                     }
                     else
@@ -463,10 +463,10 @@ namespace SystemView.ViewModel
                     // positions stay aligned with the macro's command indices.
                     if (cmd.CmdLength > 0)
                     {
-                        IxteLix.C1Packet.SPacket spacket = IxteLix.C1Packet.ByteArrayToPacket(cmd.Cmd, ref index);
+                        RmrProtocol.C1Packet.SPacket spacket = RmrProtocol.C1Packet.ByteArrayToPacket(cmd.Cmd, ref index);
                         _macRecKernelWrapper.ProcessCommand(spacket);
                     }
-                    _cmdVMs.Add(new MacroCommand.ViewModel.MacroCmdVM(_openMacro, cmdIndex++, _physRoom, CURRENTPLATFORM, CmdEditorSupported.FullyEditable));
+                    _cmdVMs.Add(new MacroCommand.ViewModel.MacroCmdVM(_openMacro, cmdIndex++, _physRoom, CURRENTPLATFORM, CmdEditorSupported.MacroEditor));
                 }
                 UpdateCurrentTabInfo();
                 RaisePropertyChanged("IsMacroOpen");
@@ -481,7 +481,7 @@ namespace SystemView.ViewModel
         /// kernel. The insertion marker is cleared before the open-macro check, so it is reset even
         /// when no macro is open and the command is dropped.
         /// </summary>
-        private void macRecKernelWrapper_NewCommandGenerated(IxteLix.C1Packet.SPacket incomingSPacket)
+        private void macRecKernelWrapper_NewCommandGenerated(RmrProtocol.C1Packet.SPacket incomingSPacket)
         {
             // next command will be added at end
             int nextCommandIndex = _cmdVMs.Count;
@@ -502,7 +502,7 @@ namespace SystemView.ViewModel
 
             // Item1 is the payload type and Item2 the decoded command object; the duplicate search
             // and the apply step below both branch on these two values.
-            Tuple<IxteLix.Constants.EPayloadType, object> thisCommand = RoomRWrappers.Helper.SPacketHelpers.CommandDecoder(incomingSPacket);
+            Tuple<IxteLix.Constants.EPayloadType, object> thisCommand = Common.Helpers.Decoder.CommandDecoder(incomingSPacket);
 
             // see if we need to override current command. this is also only valid
             // for gain since this is the only one that is not step based
@@ -523,7 +523,7 @@ namespace SystemView.ViewModel
                 bool matrixCmdHandled = false;
                 if (lastCmd != null)
                 {
-                    Tuple<IxteLix.Constants.EPayloadType, object> lastCommand = RoomRWrappers.Helper.SPacketHelpers.CommandDecoder(lastCmd);
+                    Tuple<IxteLix.Constants.EPayloadType, object> lastCommand = Common.Helpers.Decoder.CommandDecoder(lastCmd);
                     // Matrix and clear-matrix commands never go through the backward search below;
                     // they only look at the one neighbouring command.
                     if (lastCommand != null &&
@@ -572,7 +572,7 @@ namespace SystemView.ViewModel
                     // replaced.
                     for (int i = startIndex; i >= 0; i--)
                     {
-                        Tuple<IxteLix.Constants.EPayloadType, object> checkCommand = RoomRWrappers.Helper.SPacketHelpers.CommandDecoder(_openMacro.BinaryCommands[i]);
+                        Tuple<IxteLix.Constants.EPayloadType, object> checkCommand = Common.Helpers.Decoder.CommandDecoder(_openMacro.BinaryCommands[i]);
 
                         if (checkCommand != null)
                         {
@@ -604,7 +604,7 @@ namespace SystemView.ViewModel
                                         }
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.CrossoverFilterCmdType:
+                                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
                                     // Crossover, pass and shelving filters match on location,
                                     // filter type and group name; horn, notch and PEQ match on
                                     // location and group name only.
@@ -617,7 +617,7 @@ namespace SystemView.ViewModel
                                         }
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.HornCmdType:
+                                case IxteLix.Constants.EPayloadType.HornFilterCmd:
                                         if ((((IxteLix.CHornFilterCmd)checkCommand.Item2).LocationID.Equals(((IxteLix.CHornFilterCmd)thisCommand.Item2).LocationID))
                                             && ((((IxteLix.CHornFilterCmd)checkCommand.Item2).GroupName) == ((IxteLix.CHornFilterCmd)thisCommand.Item2).GroupName))
                                             {
@@ -625,7 +625,7 @@ namespace SystemView.ViewModel
                                             }
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.NotchCmdType:
+                                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
                                         if ((((IxteLix.CNotchFilterCmd)checkCommand.Item2).LocationID.Equals(((IxteLix.CNotchFilterCmd)thisCommand.Item2).LocationID))
                                             && ((((IxteLix.CNotchFilterCmd)checkCommand.Item2).GroupName) == ((IxteLix.CNotchFilterCmd)thisCommand.Item2).GroupName))
                                             {
@@ -633,7 +633,7 @@ namespace SystemView.ViewModel
                                             }
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.PassCmdType:
+                                case IxteLix.Constants.EPayloadType.PassFilterCmd:
                                         if ((((IxteLix.CPassFilterCmd)checkCommand.Item2).LocationID.Equals(((IxteLix.CPassFilterCmd)thisCommand.Item2).LocationID))
                                             && ((((IxteLix.CPassFilterCmd)checkCommand.Item2).Type == ((IxteLix.CPassFilterCmd)thisCommand.Item2).Type)
                                             && ((((IxteLix.CPassFilterCmd)checkCommand.Item2).GroupName) == ((IxteLix.CPassFilterCmd)thisCommand.Item2).GroupName))
@@ -643,7 +643,7 @@ namespace SystemView.ViewModel
                                             }
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.PeqCmdType:
+                                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
                                         if ((((IxteLix.CPeqFilterCmd)checkCommand.Item2).LocationID.Equals(((IxteLix.CPeqFilterCmd)thisCommand.Item2).LocationID))
                                             && ((((IxteLix.CPeqFilterCmd)checkCommand.Item2).GroupName) == ((IxteLix.CPeqFilterCmd)thisCommand.Item2).GroupName))
                                             {
@@ -652,7 +652,7 @@ namespace SystemView.ViewModel
 
                                     break;
 
-                                case IxteLix.Constants.EPayloadType.ShelvingCmdType:
+                                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
                                         if ((((IxteLix.CShelvingFilterCmd)checkCommand.Item2).LocationID.Equals(((IxteLix.CShelvingFilterCmd)thisCommand.Item2).LocationID))
                                             && ((((IxteLix.CShelvingFilterCmd)checkCommand.Item2).Type == ((IxteLix.CShelvingFilterCmd)thisCommand.Item2).Type)
                                             && ((((IxteLix.CShelvingFilterCmd)checkCommand.Item2).GroupName) == ((IxteLix.CShelvingFilterCmd)thisCommand.Item2).GroupName))
@@ -714,12 +714,12 @@ namespace SystemView.ViewModel
                     cmdVM = new MacroCommand.ViewModel.MacroCmdVM(_openMacro, nextCommandIndex, _physRoom, CURRENTPLATFORM, CURRENTEDITOR);
                     break;
 
-                case IxteLix.Constants.EPayloadType.PassCmdType:
-                case IxteLix.Constants.EPayloadType.ShelvingCmdType:
-                case IxteLix.Constants.EPayloadType.PeqCmdType:
-                case IxteLix.Constants.EPayloadType.HornCmdType:
-                case IxteLix.Constants.EPayloadType.CrossoverFilterCmdType:
-                case IxteLix.Constants.EPayloadType.NotchCmdType:
+                case IxteLix.Constants.EPayloadType.PassFilterCmd:
+                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
+                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
+                case IxteLix.Constants.EPayloadType.HornFilterCmd:
+                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
+                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
                     // now send this to the macro recorder wrapper to update the audio
                     // configurations
                     _macRecKernelWrapper.ProcessCommand(incomingSPacket);
@@ -774,12 +774,12 @@ namespace SystemView.ViewModel
             switch (payloadType)
             {
                 case IxteLix.Constants.EPayloadType.SetValue:
-                case IxteLix.Constants.EPayloadType.PassCmdType:
-                case IxteLix.Constants.EPayloadType.ShelvingCmdType:
-                case IxteLix.Constants.EPayloadType.PeqCmdType:
-                case IxteLix.Constants.EPayloadType.HornCmdType:
-                case IxteLix.Constants.EPayloadType.CrossoverFilterCmdType:
-                case IxteLix.Constants.EPayloadType.NotchCmdType:
+                case IxteLix.Constants.EPayloadType.PassFilterCmd:
+                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
+                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
+                case IxteLix.Constants.EPayloadType.HornFilterCmd:
+                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
+                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
                 break;
             }
             return "";

@@ -3,7 +3,6 @@ namespace SystemView.ViewModel
 	using Common.Helpers;
 	using ComponentGroupMgr.View;
 	using ComponentGroupMgr.ViewModel;
-	using Crosspoints;
 	using GRCommon.Interfaces;
 	using KernelManager;
 	using MacroCommand.View;
@@ -121,7 +120,7 @@ namespace SystemView.ViewModel
                 if (_macroEditorUC == null)
                 {
                     _macroEditorUC = new MacroEditorFrame();
-                    _macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.MODELS_96K_DSP, PriveVel.CmdEditorSupported.ALL_COMMANDS);
+                    _macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
                     _macroEditorUC.DataContext = _macroContainerEditorVM;
                 }
 				return _macroEditorUC;
@@ -219,7 +218,7 @@ namespace SystemView.ViewModel
 					}
 
 					_macroEditorUC = new MacroEditorFrame();
-					_macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.MODELS_96K_DSP, PriveVel.CmdEditorSupported.ALL_COMMANDS);
+					_macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
 					_macroEditorUC.DataContext = _macroContainerEditorVM;
 					this.RaisePropertyChanged("MacroEditorControl");
 					break;
