@@ -1102,7 +1102,9 @@ namespace PriveVel
         filterlocation, 
         Macro,
         Preset,
-        Configuration
+        Configuration,
+        // Named by 018's CmdVMHelper; no file gives its script keyword.
+        Matrix
     }
 
 }

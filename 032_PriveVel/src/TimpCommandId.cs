@@ -117,5 +117,14 @@ namespace PriveVel
       ENABLE,
       [Description("disable")]
       DISABLE,
+      // Named by 018's callers; no file gives their script keyword, so they carry no Description.
+      Mute,
+      Unmute,
+      UnityGain,
+      Matrix,
+      Conjunction,
+      RouteByName,
+      MuteRoute,
+      ConnectMatrix,
       }
    }

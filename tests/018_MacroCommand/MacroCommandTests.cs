@@ -47,6 +47,16 @@ namespace Tests.MacroCommand
         }
 
         [Fact]
+        public void AStoredDelayIsShownAsItsCommandText()
+        {
+            var errors = new ErrorListener();
+            var stored = CmdTranslator.ToCCommand("wait 15", null, errors, UtahPlatforms.Ideal, CmdEditorSupported.MacroEditor);
+
+            Assert.NotNull(stored);
+            Assert.Equal("wait 15", CmdTranslator.BinaryCmdToString(stored, null));
+        }
+
+        [Fact]
         public void AWaitBeyondTheDelayLimitIsReportedAndGivesNoPacket()
         {
             var errors = new ErrorListener();

@@ -25,7 +25,7 @@ namespace MacroCommand.ViewModel
         private ICommand _editCommand;
         private CmdEditorStatus _cmdStatus;
         private IErrorReporter _reporter;
-        private CmdEditorSupported _cmdEditorType = CmdEditorSupported.TreeCmdEditor;
+        private CmdEditorSupported _cmdEditorType = CmdEditorSupported.MacroEditor;
         public ConfigCmdVM(Config config, uint eventId, EventType eventType, IRoomResources room, CmdEditorSupported editorType)
         {
             _config = config;
@@ -60,7 +60,7 @@ namespace MacroCommand.ViewModel
                 // stores an empty CCommand, so the getter falls back to the text.
                 _config.UpdateEventAction(_eventType, _eventId, _cmd);
 
-                var result = CmdTranslator.ToCCommand(_cmd, _room, null, UtahPlatforms.Core, _cmdEditorType);
+                var result = CmdTranslator.ToCCommand(_cmd, _room, null, UtahPlatforms.GreenRiver, _cmdEditorType);
                 _config.UpdateEventAction(_eventType, _eventId, result ?? new IxteLix.CCommand());
 
                 UpdateCommandStatus(_cmd);
@@ -81,7 +81,7 @@ namespace MacroCommand.ViewModel
             {
                 _cmdStatus = CmdEditorStatus.Empty;
             }
-            else if (CmdTranslator.ValidateStringCommand(s, _room, _reporter, UtahPlatforms.Core, _cmdEditorType) && false == _reporter.HasErrors)
+            else if (CmdTranslator.ValidateStringCommand(s, _room, _reporter, UtahPlatforms.GreenRiver, _cmdEditorType) && false == _reporter.HasErrors)
             {
                 _cmdStatus = CmdEditorStatus.Valid;
             }
@@ -169,7 +169,7 @@ namespace MacroCommand.ViewModel
                 currentCommand = this.CommandText;
             }
 
-            View.CmdEditorDlg editorDlg = new MacroCommand.View.CmdEditorDlg(currentCommand, _room, UtahPlatforms.Core, _cmdEditorType);
+            View.CmdEditorDlg editorDlg = new MacroCommand.View.CmdEditorDlg(currentCommand, _room, UtahPlatforms.GreenRiver, _cmdEditorType);
 
             editorDlg.Owner = Application.Current.MainWindow;
             editorDlg.ShowDialog();

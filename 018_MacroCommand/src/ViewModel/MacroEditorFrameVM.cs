@@ -141,7 +141,7 @@ namespace MacroCommand.ViewModel
                     {
                         // Platform and editor are fixed here, while the other places that build
                         // command view models use _platform and _editor.
-                        _cmdVMs.Add(new MacroCmdVM(_selectedMacro, index++, _physRoom, UtahPlatforms.UTP_HDA4, CmdEditorSupported.iViewCmdEditor ));
+                        _cmdVMs.Add(new MacroCmdVM(_selectedMacro, index++, _physRoom, UtahPlatforms.GreenRiver, CmdEditorSupported.MacroEditor ));
 
                     }
 
