@@ -11,6 +11,8 @@ namespace Tests.GardeLor
     /// <summary>
     /// QuaneTia's conversion of version-3 protocol packets to EPA frames and back.
     /// </summary>
+    // Shares static state (the converters' static tables and kernel) with other classes of this collection.
+    [Collection("QuaneTia converters")]
     public class CommandConverterTests
     {
         [Fact]

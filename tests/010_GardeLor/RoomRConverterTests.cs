@@ -14,6 +14,8 @@ namespace Tests.GardeLor
     /// QuaneTia's version-3 kernel to EPA configuration tables, and the live-value files back to
     /// packets.
     /// </summary>
+    // Shares static state (the converters' static tables and kernel) with other classes of this collection.
+    [Collection("QuaneTia converters")]
     public class RoomRConverterTests
     {
         /// <summary>

@@ -9,6 +9,8 @@ namespace Tests.GRHandler
     /// <summary>
     /// A solution file translated into the EPA configuration tables the handler pushes.
     /// </summary>
+    // Shares static state (the converters' static tables and kernel) with other classes of this collection.
+    [Collection("QuaneTia converters")]
     public class SolutionTranslationTests
     {
         [Fact]

@@ -10,6 +10,8 @@ using static Common.Utahsystem;
 
 namespace Tests.Info
 {
+    // Shares static state (the CommunicationManager instance) with other classes of this collection.
+    [Collection("CommunicationManager singleton")]
     public class InfoVMTests
     {
         /// <summary>

@@ -11,6 +11,8 @@ using static Common.Utahsystem;
 
 namespace Tests.KernelManager
 {
+    // Shares static state (the CommunicationManager instance) with other classes of this collection.
+    [Collection("CommunicationManager singleton")]
     public class KernelMgrTests
     {
         /// <summary>

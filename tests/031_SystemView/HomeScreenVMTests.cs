@@ -13,6 +13,8 @@ using static Common.Utahsystem;
 
 namespace Tests.SystemView
 {
+    // Shares static state (the CommunicationManager instance) with other classes of this collection.
+    [Collection("CommunicationManager singleton")]
     public class HomeScreenVMTests
     {
         /// <summary>
