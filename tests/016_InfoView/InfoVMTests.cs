@@ -1,6 +1,4 @@
 using System;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using CommMgr;
 using Info.ViewModel;
 using KernelManager;
@@ -15,23 +13,6 @@ namespace Tests.Info
     public class InfoVMTests
     {
         /// <summary>
-        /// CommunicationManager's constructor needs the WPF runtime; a bare instance with the
-        /// subscription list KernelMgr's constructor writes to stands in as the singleton.
-        /// </summary>
-        private static KernelMgr NewKernelMgr()
-        {
-            FieldInfo instance = typeof(CommunicationManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-            if (instance.GetValue(null) == null)
-            {
-                object manager = RuntimeHelpers.GetUninitializedObject(typeof(CommunicationManager));
-                FieldInfo list = typeof(CommunicationManager).GetField("_incomingFilesSubList", BindingFlags.NonPublic | BindingFlags.Instance);
-                list.SetValue(manager, Activator.CreateInstance(list.FieldType));
-                instance.SetValue(null, manager);
-            }
-            return new KernelMgr(3);
-        }
-
-        /// <summary>
         /// A kernel with devices builds its system room, which needs the WPF runtime, so the card
         /// line is followed through the code; here the kernel has no device and it stays empty.
         /// </summary>
@@ -43,7 +24,7 @@ namespace Tests.Info
             kernel.MajorVersion = "2";
             kernel.MinorVersion = "7";
             kernel.Description = "North wing";
-            KernelMgr mgr = NewKernelMgr();
+            KernelMgr mgr = global::Tests.KernelManager.KernelMgrTests.NewKernelMgr();
             mgr.AddKernelWrapper(kernel, KernelType.Planning, true);
 
             InfoVM vm = new InfoVM(null, mgr);
@@ -58,7 +39,7 @@ namespace Tests.Info
         [Fact]
         public void WithoutKernelShowsEmpty()
         {
-            InfoVM vm = new InfoVM(null, NewKernelMgr());
+            InfoVM vm = new InfoVM(null, global::Tests.KernelManager.KernelMgrTests.NewKernelMgr());
 
             Assert.Equal(string.Empty, vm.SolutionName);
             Assert.Equal(string.Empty, vm.DeviceCardName);

@@ -17,26 +17,26 @@ namespace Tests.KernelManager
     {
         /// <summary>
         /// CommunicationManager's constructor needs the WPF runtime; a bare instance with the
-        /// subscription list KernelMgr's constructor writes to stands in as the singleton.
+        /// subscription list KernelMgr's constructor writes to stands in as the singleton (also
+        /// for the screens' tests of this collection).
         /// </summary>
-        private static void PlantBareCommunicationManager()
+        internal static KernelMgr NewKernelMgr()
         {
             FieldInfo instance = typeof(CommunicationManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-            if (instance.GetValue(null) != null)
+            if (instance.GetValue(null) == null)
             {
-                return;
+                object manager = RuntimeHelpers.GetUninitializedObject(typeof(CommunicationManager));
+                FieldInfo list = typeof(CommunicationManager).GetField("_incomingFilesSubList", BindingFlags.NonPublic | BindingFlags.Instance);
+                list.SetValue(manager, Activator.CreateInstance(list.FieldType));
+                instance.SetValue(null, manager);
             }
-            object manager = RuntimeHelpers.GetUninitializedObject(typeof(CommunicationManager));
-            FieldInfo list = typeof(CommunicationManager).GetField("_incomingFilesSubList", BindingFlags.NonPublic | BindingFlags.Instance);
-            list.SetValue(manager, Activator.CreateInstance(list.FieldType));
-            instance.SetValue(null, manager);
+            return new KernelMgr(3);
         }
 
         [Fact]
         public void AddedWrapperIsActiveFoundByIdAndTypeAndGoneAfterDelete()
         {
-            PlantBareCommunicationManager();
-            KernelMgr mgr = new KernelMgr(3);
+            KernelMgr mgr = NewKernelMgr();
             IKernelWrapper changedTo = null;
             int changes = 0;
             mgr.ActiveKernelWrapperChanged += (oldWrapper, newWrapper) => { changes++; changedTo = newWrapper; };
@@ -61,8 +61,7 @@ namespace Tests.KernelManager
         [Fact]
         public void LoadWrappersRefusesBytesThatAreNoSystemFile()
         {
-            PlantBareCommunicationManager();
-            KernelMgr mgr = new KernelMgr(3);
+            KernelMgr mgr = NewKernelMgr();
             IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
 
             Assert.False(mgr.LoadWrappers(new byte[] { 1, 2, 3 }, "stack.sdf", false));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using CommMgr;
 using Common.Devices;
 using KernelManager;
@@ -17,23 +16,6 @@ namespace Tests.SystemView
     [Collection("CommunicationManager singleton")]
     public class HomeScreenVMTests
     {
-        /// <summary>
-        /// CommunicationManager's constructor needs the WPF runtime; a bare instance with the
-        /// subscription list KernelMgr's constructor writes to stands in as the singleton.
-        /// </summary>
-        private static KernelMgr NewKernelMgr()
-        {
-            FieldInfo instance = typeof(CommunicationManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-            if (instance.GetValue(null) == null)
-            {
-                object manager = RuntimeHelpers.GetUninitializedObject(typeof(CommunicationManager));
-                FieldInfo list = typeof(CommunicationManager).GetField("_incomingFilesSubList", BindingFlags.NonPublic | BindingFlags.Instance);
-                list.SetValue(manager, Activator.CreateInstance(list.FieldType));
-                instance.SetValue(null, manager);
-            }
-            return new KernelMgr(3);
-        }
-
         /// <summary>
         /// Kernel.AddDevice builds the system room's channels, which needs the WPF runtime, so the
         /// devices and the card are put in the kernel's tables directly.
@@ -57,7 +39,7 @@ namespace Tests.SystemView
 
         private static HomeScreenVM Open(Kernel kernel)
         {
-            KernelMgr mgr = NewKernelMgr();
+            KernelMgr mgr = global::Tests.KernelManager.KernelMgrTests.NewKernelMgr();
             mgr.AddKernelWrapper(kernel, KernelType.Planning, true);
             return new HomeScreenVM(null, mgr);
         }
