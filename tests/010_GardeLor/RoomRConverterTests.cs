@@ -115,5 +115,23 @@ namespace Tests.GardeLor
             // Four microphone rows and three output rows, then the crosspoint.
             Assert.Equal(8, commands.Count);
         }
+
+        [Fact]
+        public void Matrix_row_of_an_output_keeps_its_routable_type_in_the_packet()
+        {
+            // The crosspoint carries the routable type in 16 bits.
+            CommandConverter.Kernel = SmallKernel();
+            var row = new global::GardeLor.CMTXCmd();
+            row.MTX.MTX_EPTI = 1m; row.MTX.MTX_EPNI = 1m; row.MTX.MTX_EPTO = 7m; row.MTX.MTX_EPNO = 2m; row.MTX.MTX_CPAV = -3m;
+            string payload = string.Empty;
+            row.GetEPACommandPayload(ref payload);
+            var frame = new ObveBex.CommPacketStructure { CommandType = (byte)global::GardeLor.Constants.EPayloadType.MTXCmd, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, PayloadData = payload };
+
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame.GetDataStream(), out C1Packet.SPacket packet));
+
+            var matrix = new CMatrixCmd();
+            Assert.True(matrix.SetPacketData(packet));
+            Assert.Equal((int)RoutableType.SPEAKER, (int)matrix.Crosspoint.OutputRoutableType);
+        }
     }
 }
