@@ -44,7 +44,7 @@ namespace ScheduledEvents.ViewModel
             EndDate = end.Date;
             EndTimeOfDay = new TimeSpan(end.Hour, end.Minute, 0);
             _weeklyRecurrence = se != null ? se.WeeklyRecurrence : 0;
-            // Sunday first, in the order ScheduledEventsVM names the days.
+            // Monday first, as the model saves, loads and packs them.
             WeekDays = se != null && se.WeeklyRecurrenceDays != null ? new List<bool>(se.WeeklyRecurrenceDays) : new List<bool> { false, false, false, false, false, false, false };
         }
 

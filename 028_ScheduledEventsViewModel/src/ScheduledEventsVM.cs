@@ -324,8 +324,8 @@ namespace ScheduledEvents.ViewModel
                 }
 
                 // Weekly events, and monthly events with a weekday pattern, list the selected
-                // days. Index 0 is Sunday and index 6 is Saturday, so the array must have at least
-                // 7 entries.
+                // days, Sunday first. The model keeps them Monday first (index 0 Monday, 6 Sunday),
+                // as it saves, loads and packs them, so the array must have at least 7 entries.
                 if (ScheduledEventType.Weekly == Evt.EventType ||
                     (ScheduledEventType.Monthly == Evt.EventType && MonthlyRecurrenceType.Specific != Evt.MonthlyRecurrence))
                 {
@@ -333,11 +333,11 @@ namespace ScheduledEvents.ViewModel
                     // Friday give "Monday, Friday". If no day is set, the column is left empty,
                     // not "-".
                     sed.Weekdays = "";
-                    if (Evt.WeeklyRecurrenceDays[0])
+                    if (Evt.WeeklyRecurrenceDays[6])
                     {
                         sed.Weekdays += Resources.Sunday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[1])
+                    if (Evt.WeeklyRecurrenceDays[0])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
@@ -345,7 +345,7 @@ namespace ScheduledEvents.ViewModel
                         }
                         sed.Weekdays += Resources.Monday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[2])
+                    if (Evt.WeeklyRecurrenceDays[1])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
@@ -353,7 +353,7 @@ namespace ScheduledEvents.ViewModel
                         }
                         sed.Weekdays += Resources.Tuesday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[3])
+                    if (Evt.WeeklyRecurrenceDays[2])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
@@ -361,7 +361,7 @@ namespace ScheduledEvents.ViewModel
                         }
                         sed.Weekdays += Resources.Wednesday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[4])
+                    if (Evt.WeeklyRecurrenceDays[3])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
@@ -369,7 +369,7 @@ namespace ScheduledEvents.ViewModel
                         }
                         sed.Weekdays += Resources.Thursday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[5])
+                    if (Evt.WeeklyRecurrenceDays[4])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
@@ -377,7 +377,7 @@ namespace ScheduledEvents.ViewModel
                         }
                         sed.Weekdays += Resources.Friday;
                     }
-                    if (Evt.WeeklyRecurrenceDays[6])
+                    if (Evt.WeeklyRecurrenceDays[5])
                     {
                         if (sed.Weekdays.Length > 0)
                         {
