@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 
 namespace GRCommon
 {
@@ -9,15 +7,8 @@ namespace GRCommon
     /// Most recently connected devices, newest first, kept in a text file (address and name a line,
     /// separated by a tab).
     /// </summary>
-    public class ConnectionMRU
+    public class ConnectionMRU : RecentList<ConnectionMRU.RecentConnectedDevice>
     {
-        public delegate void ChangedDelegate();
-
-        /// <summary>
-        /// Raised after the list has changed and been saved.
-        /// </summary>
-        public event ChangedDelegate Changed;
-
         public class RecentConnectedDevice
         {
             public RecentConnectedDevice(string networkAddress, string deviceName)
@@ -31,28 +22,14 @@ namespace GRCommon
             public string DeviceName { get; private set; }
         }
 
-        private readonly string _storePath;
-        private readonly int _maxCount;
-        private readonly List<RecentConnectedDevice> _devices = new List<RecentConnectedDevice>();
-
         public ConnectionMRU(string storePath, int maxCount = 10)
+            : base(storePath, maxCount, StringComparison.Ordinal)
         {
-            _storePath = storePath;
-            _maxCount = maxCount;
-
-            if (File.Exists(_storePath))
-            {
-                foreach (string line in File.ReadAllLines(_storePath).Where(l => l.Length > 0).Take(_maxCount))
-                {
-                    string[] parts = line.Split('\t');
-                    _devices.Add(new RecentConnectedDevice(parts[0], parts.Length > 1 ? parts[1] : string.Empty));
-                }
-            }
         }
 
         public List<RecentConnectedDevice> RecentConnectedDevices
         {
-            get { return new List<RecentConnectedDevice>(_devices); }
+            get { return Entries; }
         }
 
         /// <summary>
@@ -60,40 +37,33 @@ namespace GRCommon
         /// </summary>
         public void AddDevice(string networkAddress, string deviceName)
         {
-            _devices.RemoveAll(d => d.NetworkAddress == networkAddress);
-            _devices.Insert(0, new RecentConnectedDevice(networkAddress, deviceName));
-            if (_devices.Count > _maxCount)
-            {
-                _devices.RemoveRange(_maxCount, _devices.Count - _maxCount);
-            }
-            SaveAndNotify();
+            Add(new RecentConnectedDevice(networkAddress, deviceName));
         }
 
         public void RemoveDevice(string networkAddress)
         {
-            _devices.RemoveAll(d => d.NetworkAddress == networkAddress);
-            SaveAndNotify();
+            Remove(networkAddress);
         }
 
         public void RemoveAllDevices()
         {
-            _devices.Clear();
-            SaveAndNotify();
+            Clear();
         }
 
-        private void SaveAndNotify()
+        protected override RecentConnectedDevice FromLine(string line)
         {
-            string folder = Path.GetDirectoryName(_storePath);
-            if (!string.IsNullOrEmpty(folder))
-            {
-                Directory.CreateDirectory(folder);
-            }
-            File.WriteAllLines(_storePath, _devices.Select(d => d.NetworkAddress + "\t" + d.DeviceName));
+            string[] parts = line.Split('\t');
+            return new RecentConnectedDevice(parts[0], parts.Length > 1 ? parts[1] : string.Empty);
+        }
 
-            if (Changed != null)
-            {
-                Changed();
-            }
+        protected override string ToLine(RecentConnectedDevice entry)
+        {
+            return entry.NetworkAddress + "\t" + entry.DeviceName;
+        }
+
+        protected override string KeyOf(RecentConnectedDevice entry)
+        {
+            return entry.NetworkAddress;
         }
     }
 }

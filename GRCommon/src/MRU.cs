@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace GRCommon
 {
     /// <summary>
     /// Most recently used documents, newest first, kept in a text file (one path a line).
     /// </summary>
-    public class MRU
+    public class MRU : RecentList<MRU.RecentFileData>
     {
-        public delegate void ChangedDelegate();
-
-        /// <summary>
-        /// Raised after the list has changed and been saved.
-        /// </summary>
-        public event ChangedDelegate Changed;
-
         public class RecentFileData
         {
             public RecentFileData(string filepath)
@@ -32,27 +24,14 @@ namespace GRCommon
             }
         }
 
-        private readonly string _storePath;
-        private readonly int _maxCount;
-        private readonly List<RecentFileData> _recentFiles = new List<RecentFileData>();
-
         public MRU(string storePath, int maxCount = 10)
+            : base(storePath, maxCount, StringComparison.OrdinalIgnoreCase)
         {
-            _storePath = storePath;
-            _maxCount = maxCount;
-
-            if (File.Exists(_storePath))
-            {
-                foreach (string line in File.ReadAllLines(_storePath).Where(l => l.Length > 0).Take(_maxCount))
-                {
-                    _recentFiles.Add(new RecentFileData(line));
-                }
-            }
         }
 
         public List<RecentFileData> RecentFiles
         {
-            get { return new List<RecentFileData>(_recentFiles); }
+            get { return Entries; }
         }
 
         /// <summary>
@@ -60,40 +39,32 @@ namespace GRCommon
         /// </summary>
         public void AddFilePath(string filepath)
         {
-            _recentFiles.RemoveAll(f => string.Equals(f.Filepath, filepath, StringComparison.OrdinalIgnoreCase));
-            _recentFiles.Insert(0, new RecentFileData(filepath));
-            if (_recentFiles.Count > _maxCount)
-            {
-                _recentFiles.RemoveRange(_maxCount, _recentFiles.Count - _maxCount);
-            }
-            SaveAndNotify();
+            Add(new RecentFileData(filepath));
         }
 
         public void RemoveFilePath(string filepath)
         {
-            _recentFiles.RemoveAll(f => string.Equals(f.Filepath, filepath, StringComparison.OrdinalIgnoreCase));
-            SaveAndNotify();
+            Remove(filepath);
         }
 
         public void RemoveAllFilePaths()
         {
-            _recentFiles.Clear();
-            SaveAndNotify();
+            Clear();
         }
 
-        private void SaveAndNotify()
+        protected override RecentFileData FromLine(string line)
         {
-            string folder = Path.GetDirectoryName(_storePath);
-            if (!string.IsNullOrEmpty(folder))
-            {
-                Directory.CreateDirectory(folder);
-            }
-            File.WriteAllLines(_storePath, _recentFiles.Select(f => f.Filepath));
+            return new RecentFileData(line);
+        }
 
-            if (Changed != null)
-            {
-                Changed();
-            }
+        protected override string ToLine(RecentFileData entry)
+        {
+            return entry.Filepath;
+        }
+
+        protected override string KeyOf(RecentFileData entry)
+        {
+            return entry.Filepath;
         }
     }
 }
