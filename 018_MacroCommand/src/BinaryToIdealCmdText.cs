@@ -90,7 +90,7 @@ namespace MacroCommand
                 default:
                     // Unknown ids are only logged. The caller still gets an empty string and the
                     // decoding does not stop.
-                    LogError(Resources.UnknownCommand, ((EPayloadType)cmd.CmdID).GetDescription());
+                    LogError(Resources.UnknownCommand, ((EPayloadType)cmd.CmdID).GetDescription(), cmd.CmdID);
                     break;
             }
             return retValue;
@@ -103,7 +103,7 @@ namespace MacroCommand
 
         /// <summary>
         /// A clear-filter command has no parameters of its own, so it is always written with the
-        /// filter type set to "None".
+        /// filter type set to "none".
         /// </summary>
         private static string GetClearFilterCmd(IRoomResources roomModel, CCommand cmd)
         {
@@ -251,8 +251,8 @@ namespace MacroCommand
                 // FilterSubType
                 ushort filterSubValue = ModelWalker.GetPropertyConstantsFromParent<ushort>(objType, "FilterSubType").SnapValueInRange(
                     cCrossoverFilterCmd.FilterSubType);
-                sb.AppendFormat("FilterSubType {0}",
-                     EnumDescription.ValueOf<EHighOrLowPassType>(filterSubValue.ToString()));
+                // Written as its number: the sub type's names are keywords of the grammar.
+                sb.AppendFormat("FilterSubType {0}", filterSubValue);
 
                 sb.Append(", ");
 
@@ -591,8 +591,9 @@ namespace MacroCommand
         }
 
         /// <summary>
-        /// Builds matrix text. Mute and RoutableReset crosspoints become Mute or Unmute. All other
-        /// crosspoint types become a matrix level, or unity gain when no attenuation is used.
+        /// Builds route text. Mute and RoutableReset crosspoints become disable or enable route, no
+        /// crosspoint type delete or disable route. All other crosspoint types become set route with
+        /// its level, or enable route when no attenuation is used.
         /// </summary>
         private static string GetMatrixString(CCommand cmd, IRoomResources roomModel)
         {
@@ -643,15 +644,20 @@ namespace MacroCommand
                             // Here UseAttenuation set means muted and clear means unmuted.
                             if (matrixCmd.UseAttenuation)
                             {
-                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.Mute.GetDescription(),
-                                    PriveVel.TimpCommandId.Conjunction.GetDescription(), strInputName, strOutputName);
+                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.DISABLE.GetDescription(),
+                                    PriveVel.TimpCommandId.ROUTE.GetDescription(), strInputName, strOutputName);
                             }
                             else
                             {
-                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.Unmute.GetDescription(),
-                                    PriveVel.TimpCommandId.Conjunction.GetDescription(), strInputName, strOutputName);
+                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.ENABLE.GetDescription(),
+                                    PriveVel.TimpCommandId.ROUTE.GetDescription(), strInputName, strOutputName);
                             }
                         }
+                        break;
+                    case CrosspointType.None:
+                        // The delete route and disable route forms send no crosspoint type.
+                        sb.AppendFormat("{0} {1} {2} {3}", (matrixCmd.UseAttenuation ? PriveVel.TimpCommandId.DELETE : PriveVel.TimpCommandId.DISABLE).GetDescription(),
+                            PriveVel.TimpCommandId.ROUTE.GetDescription(), strInputName, strOutputName);
                         break;
                     default:
                         {
@@ -660,8 +666,8 @@ namespace MacroCommand
                                 // The crosspoint type is printed through its enum ToString, then
                                 // the attenuation is added, formatted with the constraints
                                 // declared on the crosspoint type.
-                                sb.AppendFormat("{0} {1} {2} {3} {4}", PriveVel.TimpCommandId.Matrix.GetDescription(),
-                                    PriveVel.TimpCommandId.Conjunction.GetDescription(), strInputName, strOutputName,
+                                sb.AppendFormat("{0} {1} {2} {3} {4}", PriveVel.TimpCommandId.SET.GetDescription(),
+                                    PriveVel.TimpCommandId.ROUTE.GetDescription(), strInputName, strOutputName,
                                     (CrosspointType)matrixCmd.Crosspoint.CrosspointType);
 
                                 sb.AppendFormat(" {0}", RoomrPropertyConverter.FormatValueWithConstraints(matrixCmd.Crosspoint.Attenuation,
@@ -670,8 +676,8 @@ namespace MacroCommand
                             else
                             {
                                 // No attenuation is written as unity gain, with no level value.
-                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.UnityGain.GetDescription(),
-                                    PriveVel.TimpCommandId.Conjunction.GetDescription(), strInputName, strOutputName);
+                                sb.AppendFormat("{0} {1} {2} {3}", PriveVel.TimpCommandId.ENABLE.GetDescription(),
+                                    PriveVel.TimpCommandId.ROUTE.GetDescription(), strInputName, strOutputName);
                             }
                         }
                         break;
@@ -723,7 +729,7 @@ namespace MacroCommand
         private static string FILTERTYPE = "FilterType";
         private static string FREQUENCY = "Frequency";
         private static string SLOPE = "Slope";
-        private static string NONE = "None";
+        private static string NONE = "none";
         private static string FILTERGAIN = "FilterGain";
         private static string ENABLE = "Enable";
         private static string ANNTENUATION = "Attenuation";

@@ -873,9 +873,7 @@ namespace MacroCommand {
 
                 if (_locationData.ContainsKey(_locationStr)) {
                     LocationData locData = _locationData[_locationStr];
-                    // Capabilities here are looked up under Unknown, not under the current command
-                    // id.
-                    if (_cmdCap.GetCommandCapabilities(timpCommand)[TimpCmdNouns.filterlocation].GroupsInSrcLocation) {
+                    if (_cmdCap.GetCommandCapabilities(TimpCommandId.SET)[TimpCmdNouns.filterlocation].GroupsInSrcLocation) {
                         // With no group data, only the location id is sent, and the group fields
                         // keep their defaults.
                         if (locData.GroupData != null) {

@@ -50,6 +50,19 @@ namespace Common.Dialogs
         }
 
         /// <summary>
+        /// Closing the window while the operation runs is a cancel request: the dialog stays until it ends.
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            if (_completedArgs == null)
+            {
+                e.Cancel = true;
+                CancelButton_Click(this, null);
+            }
+            base.OnClosing(e);
+        }
+
+        /// <summary>
         /// The operation is not interrupted: the dialog says so and waits for it to end.
         /// </summary>
         private void CancelButton_Click(object sender, RoutedEventArgs e)

@@ -168,6 +168,9 @@ namespace MacroCommand.ViewModel
                 }
 
                 RaisePropertyChanged("SelectedMacro");
+                RaisePropertyChanged("Name");
+                RaisePropertyChanged("Description");
+                RaisePropertyChanged("CommandListEnabled");
 
             }
         }
