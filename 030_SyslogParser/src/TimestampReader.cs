@@ -43,6 +43,10 @@ namespace Syslog.Parser
             {
                 Console.Error.WriteLine("exception: " + ex);
             }
+            catch (ArgumentOutOfRangeException)
+            {
+                // A date or time that does not exist (month 13, hour 25) is malformed input too.
+            }
 
             return parsedTimestamp;
         }

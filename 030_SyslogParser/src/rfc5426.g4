@@ -1,7 +1,8 @@
 /*
  * Syslog messages as RFC 5424 lays them out and RFC 5426 carries them:
  * <PRI>VERSION SP TIMESTAMP SP HOSTNAME SP APP-NAME SP PROCID SP MSGID SP STRUCTURED-DATA [SP MSG]
- * The timestamp rules come from rfc3339.g4.
+ * The timestamp rules come from rfc3339.g4. The parser is generated from this grammar; the lexer
+ * the parser reads from is generated from rfc5426Lexer.g4, which keeps these token numbers.
  */
 grammar rfc5426;
 import rfc3339;
