@@ -615,6 +615,16 @@ namespace Matrix.View
         }
 
         /// <summary>
+        /// Handler for the Legend button: the legend of a configuration's or a preset's matrix.
+        /// </summary>
+        private void ShowLegend(object sender, RoutedEventArgs e)
+        {
+            MatrixLegendDlg legend = new MatrixLegendDlg(((MatrixUCVM)DataContext).IsRegularMatrix);
+            legend.Owner = Window.GetWindow(this);
+            legend.ShowDialog();
+        }
+
+        /// <summary>
         /// Handler for Scroll Home button
         /// </summary>
         private void ScrollHome(object sender, RoutedEventArgs e)
