@@ -10,9 +10,10 @@ namespace ComponentGroupMgr.ViewModel
 {
     /// <summary>
     /// View model of ComponentGroupEditorCoreUC2, a matrix like MatrixUCVM's: the rows are the
-    /// room's channel groups (by name) and the columns its physical components (by ID); a
-    /// crosspoint is set when the component is a member of the group. A left click toggles the
-    /// membership, any click and the arrow keys move the selected crosspoint.
+    /// room's channel groups (by name) and the columns its logical components (by ID), the
+    /// routable IDs a group holds as members; a crosspoint is set when the component is a member
+    /// of the group. A left click toggles the membership, any click and the arrow keys move the
+    /// selected crosspoint.
     /// </summary>
     public class ComponentGroupEditorVM2 : ViewModelBase
     {
@@ -27,7 +28,7 @@ namespace ComponentGroupMgr.ViewModel
 
         #region data members
         private readonly List<ComponentGroup> _groups;
-        private readonly List<PhysicalComponent> _components;
+        private readonly List<LogicalComponent> _components;
         private int _selectedX = NO_CELL;
         private int _selectedY = NO_CELL;
         #endregion data members
@@ -36,7 +37,7 @@ namespace ComponentGroupMgr.ViewModel
         {
             PhysicalRoom physRoom = kernel.GetPhysicalRoom(physRoomID);
             _groups = physRoom.GetAllComponentGroups().Values.OrderBy(group => group.Name).ToList();
-            _components = physRoom.GetAllPhysicalComponents().OrderBy(component => component.ID).ToList();
+            _components = physRoom.GetLogicalComponents().OrderBy(component => component.ID).ToList();
         }
 
         #region Public Properties
