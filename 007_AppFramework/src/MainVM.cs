@@ -91,7 +91,7 @@ namespace AppFramework
                     return;
                 }
                 _activeMiniApp = value;
-                _navigation.RebuildSidebarMap(value);
+                _navigation.RebuildSidebarMap(value, _kernelMgr);
                 RaisePropertyChanged("ActiveMiniApp");
                 OpenNavItem(_navigation.DefaultItemView(value));
             }
@@ -427,6 +427,15 @@ namespace AppFramework
             {
                 uint audioConfigID = dlg.UseAudioConfiguration ? subroom.GetFirstAudioConfiguration().ID : 0;
                 room.AddPreset(BaseSubroomID, dlg.NewPresetName, audioConfigID, dlg.IncludeChannels, dlg.IncludeMatrixCrosspoints);
+
+                // The new preset gets its sidebar entry and opens in the configuration screen.
+                _navigation.RebuildSidebarMap(ActiveMiniApp, _kernelMgr);
+                NavigationData navData = _navigation.GetPresetNavData(subroom.GetPreset(dlg.NewPresetName).ID);
+                if (navData != null)
+                {
+                    navData.IsSelected = true;
+                    OpenView((ViewPayload)navData.payload);
+                }
             }
         }
         #endregion
@@ -504,7 +513,7 @@ namespace AppFramework
             Thread.CurrentThread.CurrentUICulture = culture;
             Resources.Culture = culture;
             _navigation.RebuildNavigationMap();
-            _navigation.RebuildSidebarMap(ActiveMiniApp);
+            _navigation.RebuildSidebarMap(ActiveMiniApp, _kernelMgr);
         }
 
         /// <summary>

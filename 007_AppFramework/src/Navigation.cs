@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AppFramework.Enumerations;
 using System.Windows.Controls;
 using ViewModelSupport;
@@ -23,6 +24,9 @@ using SystemView.View;
 using SystemView.ViewModel;
 using StkSettings.View;
 using StkSettings.ViewModel;
+using KernelManager;
+using Model;
+using ModelWrappers.Interfaces;
 
 namespace AppFramework
 {
@@ -180,7 +184,11 @@ namespace AppFramework
             AddToolbarNavSection(toolBarItems);
         }
 
-        public void RebuildSidebarMap(EActiveMiniApp activeMiniApp)
+        /// <summary>
+        /// Control lists the presets of the running values and Edit those of the active kernel,
+        /// when a kernel manager is given.
+        /// </summary>
+        public void RebuildSidebarMap(EActiveMiniApp activeMiniApp, KernelMgr kernelMgr = null)
         {
 
             // After clearing, only the section for activeMiniApp is shown. None and unlisted
@@ -234,6 +242,7 @@ namespace AppFramework
                             new NavigationData(ENavigationItem.Configuration, new ViewPayload(Properties.Resources.TheConfiguration, typeof(ConfigurationsTabView), typeof(ConfigurationsTabViewVM), ENavigationItem.Configuration, 1, 1), ENavigationItemControl.Default),
                             new NavigationData(ENavigationItem.MPDashboard, new ViewPayload(typeof(MPDashboardUC), typeof(MPDashboardVM), ENavigationItem.MPDashboard), ENavigationItemControl.Default)
                          };
+                        SystemItems.InsertRange(1, PresetItems(kernelMgr == null ? null : kernelMgr.RunningValuesWrapper));
                         AddSidebarNavSection(Properties.Resources.SystemHeader, SystemItems);
                         break;
                     }
@@ -248,6 +257,7 @@ namespace AppFramework
                             new NavigationData(ENavigationItem.SysResources, new ViewPayload(typeof(ResourcesTabView), typeof(ResourcesTabViewVM), ENavigationItem.SysResources), ENavigationItemControl.Default),
                             new NavigationData(ENavigationItem.Configuration, new ViewPayload(Properties.Resources.TheConfiguration, typeof(ConfigurationsTabView), typeof(ConfigurationsTabViewVM), ENavigationItem.Configuration, 1, 1), ENavigationItemControl.Default)
                          };
+                        SystemItems.AddRange(PresetItems(kernelMgr == null ? null : kernelMgr.ActiveKernelWrapper));
                         AddSidebarNavSection(Properties.Resources.SystemHeader, SystemItems);
                         break;
                     }
@@ -256,6 +266,38 @@ namespace AppFramework
                         break;
                     }
             }
+        }
+
+        /// <summary>
+        /// One entry per preset of the system room's base subroom (10001, where the presets are
+        /// kept), by name; each opens the configuration screen in preset mode on that preset's ID.
+        /// </summary>
+        private List<NavigationData> PresetItems(IKernelWrapper kernelWrapper)
+        {
+            List<NavigationData> items = new List<NavigationData>();
+            if (kernelWrapper == null)
+                return items;
+            foreach (Preset preset in kernelWrapper.TheKernel.GetSystemRoom().GetSubroom(10001u).PresetList.OrderBy(p => p.Name))
+            {
+                items.Add(new NavigationData(ENavigationItem.Preset, new ViewPayload(preset.Name, typeof(ConfigurationsTabView), typeof(ConfigurationsTabViewVM), ENavigationItem.Preset, preset.ID, (uint)ConfigurationsTabViewVM.ConfigMode.Preset), ENavigationItemControl.Default));
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// The sidebar entry of the preset with the given ID, or null when the sidebar lists none.
+        /// </summary>
+        public NavigationData GetPresetNavData(uint presetID)
+        {
+            foreach (NavigationData section in this.SidebarNavigationMap)
+            {
+                foreach (NavigationData navItem in section.Children)
+                {
+                    if (navItem.NavigationItem == ENavigationItem.Preset && ((ViewPayload)navItem.payload).Arag1 == presetID)
+                        return navItem;
+                }
+            }
+            return null;
         }
 
         /// <summary>
