@@ -594,17 +594,17 @@ namespace BrileNo
                 payload.Payload = new byte[payloadSize];
 
                 BitConverter.GetBytes((float)_EPR.EPR_EPT).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
                 BitConverter.GetBytes((float)_EPR.EPR_EPN).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
                 BitConverter.GetBytes((float)_EPR.EPR_BN).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
                 BitConverter.GetBytes((float)_EPR.EPR_PN).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
                 BitConverter.GetBytes((float)_EPR.EPR_PV).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
                 BitConverter.GetBytes((float)_EPR.EPR_MSGL).CopyTo(payload.Payload, (UInt32)startIndex);
-                startIndex += sizeof(decimal);
+                startIndex += sizeof(float);
 
                 // The message goes in as its own nested payload so the reader can find its end
                 // without using EPR_MSGL.
@@ -646,17 +646,17 @@ namespace BrileNo
                     // Any reordering here must be matched in GetPayloadData, because fields are
                     // located only by running offset.
                     EPR_EPT = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
                     EPR_EPN = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
                     EPR_BN = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
                     EPR_PN = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
                     EPR_PV = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
                     EPR_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)startIndex);
-                    startIndex += sizeof(decimal);
+                    startIndex += sizeof(float);
 
                     // This call advances startIndex past the nested message block, which is how
                     // the following ID read finds its offset.

@@ -517,10 +517,10 @@ namespace BrileNo
         payload.Payload = new byte[len];
 
         System.BitConverter.GetBytes((float)_FACTORYDEFAULT.FACTORYDEFAULT_BXN).CopyTo(payload.Payload, i);
-        i += sizeof(decimal);
+        i += sizeof(float);
 
         System.BitConverter.GetBytes((float)_FACTORYDEFAULT.FACTORYDEFAULT_MSGL).CopyTo(payload.Payload, i);
-        i += sizeof(decimal);
+        i += sizeof(float);
 
         C1Packet.PayloadToByteArray(factorydefault_msg).CopyTo(payload.Payload, i);
         i += factorydefault_msg.Header.PayloadLength;
@@ -555,10 +555,10 @@ namespace BrileNo
           UInt32 i = 0;
           
           this.FACTORYDEFAULT_BXN = (decimal)BitConverter.ToSingle( payload.Payload, (int)i);
-          i += sizeof(decimal);
+          i += sizeof(float);
 
           this.FACTORYDEFAULT_MSGL = (decimal)BitConverter.ToSingle( payload.Payload, (int)i);
-          i += sizeof(decimal);
+          i += sizeof(float);
 
           // Advances i past the nested message so the ID read starts right after it.
           C1Packet.SPayload factorydefault_msg = C1Packet.ByteArrayToPayload(payload.Payload, ref i);

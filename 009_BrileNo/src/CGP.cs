@@ -512,10 +512,10 @@ namespace BrileNo
         payload.Payload = new byte[len];
 
         System.BitConverter.GetBytes((float)_GP.GP_EN).CopyTo(payload.Payload, i);
-        i += sizeof(decimal);
+        i += sizeof(float);
 
         System.BitConverter.GetBytes((float)_GP.GP_MSGL).CopyTo(payload.Payload, i);
-        i += sizeof(decimal);
+        i += sizeof(float);
 
         C1Packet.PayloadToByteArray(gp_msg).CopyTo(payload.Payload, i);
         i += gp_msg.Header.PayloadLength;
@@ -549,10 +549,10 @@ namespace BrileNo
           UInt32 i = 0;
           
           this.GP_EN = (decimal)BitConverter.ToSingle( payload.Payload, (int)i);
-          i += sizeof(decimal);
+          i += sizeof(float);
 
           this.GP_MSGL = (decimal)BitConverter.ToSingle( payload.Payload, (int)i);
-          i += sizeof(decimal);
+          i += sizeof(float);
 
           C1Packet.SPayload gp_msg = C1Packet.ByteArrayToPayload(payload.Payload, ref i);
           this.GP_MSG = Encoding.UTF8.GetString(gp_msg.Payload);

@@ -165,7 +165,7 @@ namespace BrileNo
 				payload.Payload = new byte[size];
 				// The length is sent as a 4-byte decimal, not as an integer.
 				BitConverter.GetBytes((float)MCCF_MSGL).CopyTo(payload.Payload, pos);
-				pos += sizeof(decimal);
+				pos += sizeof(float);
 				C1Packet.PayloadToByteArray(pMCCF_MSG).CopyTo(payload.Payload, pos);
 				pos += pMCCF_MSG.Header.PayloadLength;
 				BitConverter.GetBytes(_MCCF.ID).CopyTo(payload.Payload, pos);
@@ -193,7 +193,7 @@ namespace BrileNo
 				{
 					UInt32 pos = 0;
 					MCCF_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)pos);
-					pos += sizeof(decimal);
+					pos += sizeof(float);
 					C1Packet.SPayload pMCCF_MSG = C1Packet.ByteArrayToPayload(payload.Payload, ref pos);
 					// The name bytes come from the nested string payload and are decoded as UTF-8.
 					MCCF_MSG = Encoding.UTF8.GetString(pMCCF_MSG.Payload);

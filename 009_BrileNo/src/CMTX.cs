@@ -341,19 +341,19 @@ namespace BrileNo {
 				UInt32 payloadLength = 28 + payloadMTX_MSG.Header.PayloadLength + 4;
 				payload.Payload = new Byte[payloadLength];
 				BitConverter.GetBytes((float)_MTX.MTX_EPTI).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_EPNI).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_EPTO).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_EPNO).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_CPAT).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_CPAV).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				BitConverter.GetBytes((float)_MTX.MTX_MSGL).CopyTo(payload.Payload, payloadIndex);
-				payloadIndex += sizeof(decimal);
+				payloadIndex += sizeof(float);
 				// The copy and the index step both rely on PayloadToByteArray returning exactly
 				// Header.PayloadLength bytes. A longer array makes CopyTo throw, and the result is
 				// false.
@@ -382,19 +382,19 @@ namespace BrileNo {
 				try {
 					UInt32 payloadIndex = 0;
 					this.MTX_EPTI = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_EPNI = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_EPTO = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_EPNO = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_CPAT = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_CPAV = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					this.MTX_MSGL = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);
-					payloadIndex += sizeof(decimal);
+					payloadIndex += sizeof(float);
 					// Advances payloadIndex past the nested message block, so the ID read below
 					// starts right after it.
 					C1Packet.SPayload payloadMTX_MSG = C1Packet.ByteArrayToPayload(payload.Payload, ref payloadIndex);

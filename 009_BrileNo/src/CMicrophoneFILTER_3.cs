@@ -853,15 +853,15 @@ namespace BrileNo
                 BitConverter.GetBytes((float)_MicrophoneFILTER_3.FILTER_3_FCY).CopyTo(payload.Payload, index);
                 // BitConverter writes in the machine's byte order, which is little-endian on x86
                 // and x64. The reader must use the same order.
-                index += sizeof(decimal);
+                index += sizeof(float);
                 
                 // Set FILTER_3_GAIN
                 BitConverter.GetBytes((float)_MicrophoneFILTER_3.FILTER_3_GAIN).CopyTo(payload.Payload, index);
-                index += sizeof(decimal);
+                index += sizeof(float);
                 
                 // Set FILTER_3_BW
                 BitConverter.GetBytes((float)_MicrophoneFILTER_3.FILTER_3_BW).CopyTo(payload.Payload, index);
-                index += sizeof(decimal);
+                index += sizeof(float);
                 
                 // Set FILTER_3_BYPASS
                 payload.Payload[index++] = _MicrophoneFILTER_3.FILTER_3_BYPASS;
@@ -917,15 +917,15 @@ namespace BrileNo
 
                     // Get FILTER_3_FCY
                     FILTER_3_FCY = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
-                    index += sizeof(decimal);
+                    index += sizeof(float);
                     
                     // Get FILTER_3_GAIN
                     FILTER_3_GAIN = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
-                    index += sizeof(decimal);
+                    index += sizeof(float);
                     
                     // Get FILTER_3_BW
                     FILTER_3_BW = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
-                    index += sizeof(decimal);
+                    index += sizeof(float);
                     
                     // Get FILTER_3_BYPASS
                     FILTER_3_BYPASS = payload.Payload[index++];

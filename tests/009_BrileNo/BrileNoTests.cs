@@ -84,5 +84,70 @@ namespace Tests.BrileNo
             Assert.Equal(7, back.BoxDevLOCATE_BUTTON.LOCATE_BUTTON_BLINKS);
             Assert.Equal(5, back.BoxDevLOCATE_BUTTON.LOCATE_BUTTON_HOLD_TIME);
         }
+
+        // The version-2 blocks whose fields are 4-byte floats: each goes to a binary payload and
+        // reads back equal.
+        [Theory]
+        [InlineData("MTX")]
+        [InlineData("EPR")]
+        [InlineData("FACTORYDEFAULT")]
+        [InlineData("GP")]
+        [InlineData("MCCF")]
+        [InlineData("MicrophoneFILTER_3")]
+        public void FloatBlockRoundTripsThroughPayload(string name)
+        {
+            C1Packet.SPayload payload;
+            object sent, back;
+            bool read;
+            switch (name)
+            {
+                case "MTX":
+                    var mtx = new CMTX { MTX_EPTI = 1, MTX_EPNI = 3, MTX_EPTO = 7, MTX_EPNO = 2, MTX_CPAV = -3, MTX_MSG = "a" };
+                    Assert.True(mtx.GetPayloadData(out payload));
+                    var mtxBack = new CMTX();
+                    read = mtxBack.SetPayloadData(payload);
+                    sent = mtx; back = mtxBack;
+                    break;
+                case "EPR":
+                    var epr = new CEPR { EPR_EPT = 1, EPR_EPN = 2, EPR_BN = 1, EPR_PN = 1, EPR_PV = -6, EPR_MSG = "x" };
+                    Assert.True(epr.GetPayloadData(out payload));
+                    var eprBack = new CEPR();
+                    read = eprBack.SetPayloadData(payload);
+                    sent = epr; back = eprBack;
+                    break;
+                case "FACTORYDEFAULT":
+                    var factory = new CFACTORYDEFAULT { FACTORYDEFAULT_BXN = 4, FACTORYDEFAULT_MSG = "x" };
+                    Assert.True(factory.GetPayloadData(out payload));
+                    var factoryBack = new CFACTORYDEFAULT();
+                    read = factoryBack.SetPayloadData(payload);
+                    sent = factory; back = factoryBack;
+                    break;
+                case "GP":
+                    var gp = new CGP { GP_EN = 1, GP_MSG = "x" };
+                    Assert.True(gp.GetPayloadData(out payload));
+                    var gpBack = new CGP();
+                    read = gpBack.SetPayloadData(payload);
+                    sent = gp; back = gpBack;
+                    break;
+                case "MCCF":
+                    var mccf = new CMCCF { MCCF_MSG = "cfg" };
+                    Assert.True(mccf.GetPayloadData(out payload));
+                    var mccfBack = new CMCCF();
+                    read = mccfBack.SetPayloadData(payload);
+                    sent = mccf; back = mccfBack;
+                    break;
+                default:
+                    var filter = new CMicrophoneFILTER_3 { FILTER_3_TYPE = 1, FILTER_3_FCY = 1000, FILTER_3_GAIN = -3, FILTER_3_BW = 1, FILTER_3_BYPASS = 1 };
+                    Assert.True(filter.GetPayloadData(out payload));
+                    var filterBack = new CMicrophoneFILTER_3();
+                    read = filterBack.SetPayloadData(payload);
+                    sent = filter; back = filterBack;
+                    break;
+            }
+
+            Assert.True(read);
+            Assert.Equal(sent, back);
+            Assert.NotEqual(System.Activator.CreateInstance(sent.GetType()), back);
+        }
     }
 }
