@@ -57,21 +57,33 @@ namespace Tests.BrileNo
             Assert.Equal(1u, restored.LocationID.IDNode[restored.LocationID.Count - 2].ObjectID);
         }
 
-        // An endpoint live-value row (EPA text: EPT, EPN, BN, PN, PV; here a microphone block-4
-        // enable) becomes one version-2 SET_VALUE command for the box.
+        // A version-2 endpoint live-values table (EPA text: EPT, EPN, BN, PN, PV) with the level
+        // block's gain (parameter 1) and mute (2) rows of microphone 1 and output 1 becomes one
+        // SET_VALUE command a row, each with its property and value.
         [Fact]
-        public void EndpointLiveValueRowBecomesSetValueCommand()
+        public void EndpointLiveValueTableReadsBackItsGainAndMuteRows()
         {
             string file = System.IO.Path.GetTempFileName();
             try
             {
-                System.IO.File.WriteAllText(file, "TABLE - START\nEPT,EPN,BN,PN,PV\n1,1,4,1,1\nEND\n");
+                System.IO.File.WriteAllText(file, "TABLE - START\nEPT,EPN,BN,PN,PV\n1,1,1,1,-6\n1,1,1,2,1\n7,1,1,1,-3\n7,1,1,2,0\nEND\n");
                 var commands = new System.Collections.Generic.List<C1Packet.SPacket>();
                 var error = RoomRConverter.EErrorCodes.None;
 
                 Assert.True(RoomRConverter.ConvertLiveValues((byte)global::BrileNo.Constants.EDevices.GR256, 1, file, "", "", "", ref commands, ref error));
-                Assert.Single(commands);
-                Assert.Equal((ushort)global::RmrProtocol_V2.Constants.EPayloadType.SET_VALUE, commands[0].Payload.Header.PayloadType);
+
+                Assert.Equal(4, commands.Count);
+                var gain = (uint)global::RmrProtocol_V2.Constants.EProperties.IOReferenceLevel;
+                var mute = (uint)global::RmrProtocol_V2.Constants.EProperties.InputGain;
+                var expected = new[] { (gain, -6f), (mute, 1f), (gain, -3f), (mute, 0f) };
+                for (int i = 0; i < 4; i++)
+                {
+                    var value = new global::RmrProtocol_V2.CSetValue();
+                    Assert.True(value.SetPacketData(commands[i]));
+                    Assert.Equal(expected[i].Item1, value.PropertyID);
+                    Assert.Equal((byte)global::RmrProtocol_V2.Constants.EDataType.dtFloat32, value.PropertyTypeID);
+                    Assert.Equal(expected[i].Item2, System.BitConverter.ToSingle(value.ValueArray, 0));
+                }
             }
             finally
             {

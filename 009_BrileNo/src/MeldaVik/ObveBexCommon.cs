@@ -1109,6 +1109,66 @@ namespace MeldaVik
 				case 184:
 					returnValue = (byte)RmrProtocol_V2.Constants.EDataType.dtBoolean;
 					break;
+				// Version 2's own property ids (024 numbers them from 70001), as GetRoomrPropertyIdFromEPA
+				// returns them. Endpoint values (microphone and output line) always arrive as 4-byte
+				// floats; the box ones are read from the box text by these types.
+				case (uint)RmrProtocol_V2.Constants.EProperties.Ratio:
+				case (uint)RmrProtocol_V2.Constants.EProperties.Attack:
+				case (uint)RmrProtocol_V2.Constants.EProperties.Decay:
+				case (uint)RmrProtocol_V2.Constants.EProperties.ReferenceLevel:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FilterFrequency:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FilterBypass:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FilterOrder:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FilterGain:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FilterMode:
+				case (uint)RmrProtocol_V2.Constants.EProperties.IOReferenceLevel:
+				case (uint)RmrProtocol_V2.Constants.EProperties.InputGain:
+				case (uint)RmrProtocol_V2.Constants.EProperties.InputGainAdjustment:
+				case (uint)RmrProtocol_V2.Constants.EProperties.CoarseGain:
+				case (uint)RmrProtocol_V2.Constants.EProperties.OutputBypassAll:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCGain:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCAttack:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCDecay:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCNoiseSquelch:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCNoiseAttenuation:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCOverloadRecovery:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCMaximumGain:
+				case (uint)RmrProtocol_V2.Constants.EProperties.GainToAGC:
+				case (uint)RmrProtocol_V2.Constants.EProperties.GainToAGCThreshold:
+				case (uint)RmrProtocol_V2.Constants.EProperties.ExternalReference:
+					returnValue = (byte)RmrProtocol_V2.Constants.EDataType.dtFloat32;
+					break;
+				case (uint)RmrProtocol_V2.Constants.EProperties.SoftwareVersion:
+				case (uint)RmrProtocol_V2.Constants.EProperties.Addresses:
+				case (uint)RmrProtocol_V2.Constants.EProperties.RTPStatus:
+					returnValue = (byte)RmrProtocol_V2.Constants.EDataType.dtString;
+					break;
+				case (uint)RmrProtocol_V2.Constants.EProperties.ServicePort:
+				case (uint)RmrProtocol_V2.Constants.EProperties.BaudRate:
+					returnValue = (byte)RmrProtocol_V2.Constants.EDataType.dtI32;
+					break;
+				case (uint)RmrProtocol_V2.Constants.EProperties.Identify:
+				case (uint)RmrProtocol_V2.Constants.EProperties.BasicMicrophoneFilterCount:
+				case (uint)RmrProtocol_V2.Constants.EProperties.GreenRiverLocalHoldSetting:
+				case (uint)RmrProtocol_V2.Constants.EProperties.ConsoleMode:
+				case (uint)RmrProtocol_V2.Constants.EProperties.BlockingMode:
+				case (uint)RmrProtocol_V2.Constants.EProperties.MaximumRedundantBoxDev:
+				case (uint)RmrProtocol_V2.Constants.EProperties.MinimumRedundantBoxDev:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AGCEnable:
+				case (uint)RmrProtocol_V2.Constants.EProperties.Parity:
+				case (uint)RmrProtocol_V2.Constants.EProperties.DropCharacterOff:
+				case (uint)RmrProtocol_V2.Constants.EProperties.FlowControl:
+				case (uint)RmrProtocol_V2.Constants.EProperties.DataBits:
+				case (uint)RmrProtocol_V2.Constants.EProperties.ASCIICharacterOn:
+				case (uint)RmrProtocol_V2.Constants.EProperties.AutoLevelControl:
+				case (uint)RmrProtocol_V2.Constants.EProperties.InputDuckingEnable:
+				case (uint)RmrProtocol_V2.Constants.EProperties.Calibrate:
+				case (uint)RmrProtocol_V2.Constants.EProperties.LockStatus:
+				case (uint)RmrProtocol_V2.Constants.EProperties.DiscoverSubType:
+				case (uint)RmrProtocol_V2.Constants.EProperties.DiscoverSubTypeTCP:
+				case (uint)RmrProtocol_V2.Constants.EProperties.DiscoverSubTypeUDP:
+					returnValue = (byte)RmrProtocol_V2.Constants.EDataType.dtByte;
+					break;
 				default:
 					string msg = string.Empty;
 					if (Enum.IsDefined(typeof(RmrProtocol_V2.Constants.EProperties), propertyId))
