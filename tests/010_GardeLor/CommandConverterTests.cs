@@ -1,3 +1,4 @@
+using System.Linq;
 using QuaneTia;
 using CommPacketStructure = ObveBex.CommPacketStructure;
 using Xunit;
@@ -5,6 +6,8 @@ using C1Packet = RmrProtocol.C1Packet;
 using CGreenRiver = IxteLix.CGreenRiver;
 using CPassFilterCmd = IxteLix.CPassFilterCmd;
 using EPayloadType = IxteLix.Constants.EPayloadType;
+using EDataType = IxteLix.Constants.EDataType;
+using IxteLix;
 
 namespace Tests.GardeLor
 {
@@ -44,6 +47,89 @@ namespace Tests.GardeLor
             Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket back));
             Assert.Equal((byte)EPayloadType.PassFilterCmd, back.Payload.Header.PayloadType);
             Assert.Equal(sent.Payload.Payload, back.Payload.Payload);
+        }
+
+        private static CommPacketStructure Parse(byte[] frame)
+        {
+            var parsed = new CommPacketStructure();
+            Assert.True(parsed.SetDataFromStream(frame));
+            return parsed;
+        }
+
+        [Fact]
+        public void Microphone_gain_and_output_mute_go_to_level_block_EP_frames_and_back()
+        {
+            var gr = new CGreenRiver { BasicMicrophoneCount = 6, OutputGRCount = 6 };
+            gr.GRDevice.DeviceID = 1;
+            // As the program builds a set value (015 SPacketHelpers): microphone 0 gain -6 dB,
+            // output 1 mute on.
+            var cases = new[]
+            {
+                (gr.GetBasicMicrophone(0).LocationID, CChannel.Gain_PropertyID, global::GRHandler.Helpers.SPacketHelpers.PropertyToSPacket(gr.GetBasicMicrophone(0).LocationID, CChannel.Gain_PropertyID, EDataType.Float, -6f), "01" + "0001" + "0001" + "01" + "-000000006", -6f),
+                (gr.GetOutputGR(1).LocationID, CChannel.Mute_PropertyID, global::GRHandler.Helpers.SPacketHelpers.PropertyToSPacket(gr.GetOutputGR(1).LocationID, CChannel.Mute_PropertyID, EDataType.UInt_8, (byte)1), "07" + "0002" + "0001" + "02" + "0000000001", 1f),
+            };
+            foreach (var (location, property, sent, epText, value) in cases)
+            {
+                Assert.True(CommandConverter.ConvertToEPA(sent, out byte[] frame, 1));
+                CommPacketStructure parsed = Parse(frame);
+                Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.EPCmd, parsed.CommandType);
+                // Endpoint type (1 channel, 7 output), endpoint number, level block 1, parameter
+                // (1 gain, 2 mute), value: as the CSV writer numbers them.
+                Assert.StartsWith(epText, parsed.PayloadData);
+
+                Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket packet));
+                var back = new CSetValue();
+                Assert.True(back.SetPacketData(packet));
+                Assert.Equal(location.IDNode.Last().Type, back.LocationID.IDNode.Last().Type);
+                Assert.Equal(location.IDNode.Last().ObjectID, back.LocationID.IDNode.Last().ObjectID);
+                Assert.Equal(property, back.PropertyID);
+                Assert.Equal(value, System.BitConverter.ToSingle(back.ValueArray, 0));
+                // The set value from the EP frame, fed straight back, gives the same frame.
+                Assert.True(CommandConverter.ConvertToEPA(packet, out byte[] again, 1));
+                Assert.StartsWith(epText, Parse(again).PayloadData);
+            }
+        }
+
+        [Fact]
+        public void Device_id_request_goes_out_as_a_box_read_and_its_reply_sets_the_device_id()
+        {
+            // GRHandler's request after connect: the device id of a fresh GreenRiver model.
+            var gr = new CGreenRiver();
+            var request = new CGetValue { LocationID = gr.GRDevice.LocationID, PropertyID = CGRDevice.DeviceID_PropertyID };
+
+            Assert.True(CommandConverter.ConvertToEPA(request.GetPacketData(), out byte[] frame, 1));
+
+            CommPacketStructure parsed = Parse(frame);
+            Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.BOXCmd, parsed.CommandType);
+            var box = new global::GardeLor.CBOXCmd();
+            box.SetEPACommandPayload(parsed.PayloadData);
+            Assert.Equal(2m, box.BOX.BOX_BN);
+            Assert.Equal(5m, box.BOX.BOX_PN);
+            // The device answers in the same block: a set value on the device, as GRHandler reads it.
+            box.BOX.BOX_MSG = "7";
+            box.BOX.BOX_MSGL = 2;
+            string payload = string.Empty;
+            box.GetEPACommandPayload(ref payload);
+            var reply = new CommPacketStructure { CommandType = parsed.CommandType, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, Status = 1, PayloadData = payload };
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, reply.GetDataStream(), out C1Packet.SPacket packet));
+            var value = new CSetValue();
+            Assert.True(value.SetPacketData(packet));
+            Assert.True(gr.GRDevice.LocationID.Equals(value.LocationID));
+            Assert.Equal(CGRDevice.DeviceID_PropertyID, value.PropertyID);
+            Assert.Equal(7, System.Convert.ToInt32(C1Packet.BytesToObject(value.PropertyTypeID, value.ValueArray)));
+        }
+
+        [Fact]
+        public void Macro_delay_of_7_5_seconds_comes_back_from_its_WAIT_frame()
+        {
+            var delay = new CMacroDelay { DelayTime = 7.5m };
+
+            Assert.True(CommandConverter.ConvertToEPA(delay.GetPacketData(), out byte[] frame, 1));
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket packet));
+
+            var back = new CMacroDelay();
+            Assert.True(back.SetPacketData(packet));
+            Assert.Equal(7.5m, back.DelayTime);
         }
     }
 }

@@ -42,7 +42,11 @@ namespace Tests.GardeLor
             var room = new CPhysicalRoom();
             room.Subrooms = new[] { subroom };
             room.LogicalComponents = new[] { new CLogicalComponent { ID = 10, PhysicalComponentID = 100 }, new CLogicalComponent { ID = 11, PhysicalComponentID = 101 } };
-            room.PhysicalComponents = new[] { new CPhysicalComponent { ID = 100, DeviceConnectorIndex = 0 }, new CPhysicalComponent { ID = 101, DeviceConnectorIndex = 1 } };
+            room.PhysicalComponents = new[]
+            {
+                new CPhysicalComponent { ID = 100, DeviceConnectorIndex = 0, PhysicalComponentType = (ushort)PhysicalComponentType.BasicMicrophone },
+                new CPhysicalComponent { ID = 101, DeviceConnectorIndex = 1, PhysicalComponentType = (ushort)PhysicalComponentType.OutputGR }
+            };
             var kernel = new CKernel();
             kernel.Devices = new[] { new CGRDevice { DeviceID = 1, Name = "GR1" } };
             kernel.SystemRoom = room;
@@ -72,9 +76,9 @@ namespace Tests.GardeLor
             Assert.Contains("2,6,GR1", TableRows(Path.Combine(folder, "Box1")));
             // Microphone 0 is end point 1 of type 1; block 1, parameter 1 is its gain.
             Assert.Contains("1,1,1,1,-6", TableRows(Path.Combine(folder, "Config1_EPCF")));
-            // The crosspoint runs from physical channel 1 to 2 at -3.
-            string[] mtx = Assert.Single(TableRows(Path.Combine(folder, "Config1_MTCF"))).Split(',');
-            Assert.Equal(new[] { "1", "2", "-3" }, new[] { mtx[1], mtx[3], mtx[5] });
+            // The crosspoint runs from the microphone (end point type 1) on physical channel 1 to
+            // the output (type 7) on channel 2, a normal crosspoint (0) at -3.
+            Assert.Equal("1,1,7,2,0,-3", Assert.Single(TableRows(Path.Combine(folder, "Config1_MTCF"))));
         }
 
         [Fact]
@@ -112,26 +116,41 @@ namespace Tests.GardeLor
             Assert.True(matrix.SetPacketData(commands.Last()));
             Assert.Equal((byte)EPayloadType.MatrixCmd, commands.Last().Payload.Header.PayloadType);
             Assert.Equal(-3m, matrix.Crosspoint.Attenuation);
+            // The matrix row reads back as the kernel's crosspoint.
+            Assert.Equal((ushort)RoutableType.BasicMicrophone, matrix.Crosspoint.InputRoutableType);
+            Assert.Equal(10u, matrix.Crosspoint.InputChannelID);
+            Assert.Equal((ushort)RoutableType.OutputGR, matrix.Crosspoint.OutputRoutableType);
+            Assert.Equal(11u, matrix.Crosspoint.OutputChannelID);
             // Four microphone rows and three output rows, then the crosspoint.
             Assert.Equal(8, commands.Count);
         }
 
         [Fact]
-        public void Matrix_row_of_an_output_keeps_its_routable_type_in_the_packet()
+        public void Microphone_to_output_crosspoint_goes_to_an_MTX_frame_and_back_unchanged()
         {
-            // The crosspoint carries the routable type in 16 bits.
-            CommandConverter.Kernel = SmallKernel();
+            CKernel kernel = SmallKernel();
+            CommandConverter.Kernel = kernel;
+            CCrosspoint crosspoint = kernel.SystemRoom.Subrooms[0].AudioConfigurations[0].Crosspoints[0];
+            var sent = new CMatrixCmd { Crosspoint = new CCrosspoint(crosspoint), UseAttenuation = true };
+
+            Assert.True(CommandConverter.ConvertToEPA(sent.GetPacketData(), out byte[] frame, 1));
+
+            var parsed = new ObveBex.CommPacketStructure();
+            Assert.True(parsed.SetDataFromStream(frame));
             var row = new global::GardeLor.CMTXCmd();
-            row.MTX.MTX_EPTI = 1m; row.MTX.MTX_EPNI = 1m; row.MTX.MTX_EPTO = 7m; row.MTX.MTX_EPNO = 2m; row.MTX.MTX_CPAV = -3m;
-            string payload = string.Empty;
-            row.GetEPACommandPayload(ref payload);
-            var frame = new ObveBex.CommPacketStructure { CommandType = (byte)global::GardeLor.Constants.EPayloadType.MTXCmd, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, PayloadData = payload };
+            row.SetEPACommandPayload(parsed.PayloadData);
+            // Microphone end point type 1 on physical channel 1, output type 7 on channel 2.
+            Assert.Equal(new[] { 1m, 1m, 7m, 2m, -3m }, new[] { row.MTX.MTX_EPTI, row.MTX.MTX_EPNI, row.MTX.MTX_EPTO, row.MTX.MTX_EPNO, row.MTX.MTX_CPAV });
 
-            Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame.GetDataStream(), out C1Packet.SPacket packet));
-
-            var matrix = new CMatrixCmd();
-            Assert.True(matrix.SetPacketData(packet));
-            Assert.Equal((int)RoutableType.SPEAKER, (int)matrix.Crosspoint.OutputRoutableType);
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket packet));
+            var back = new CMatrixCmd();
+            Assert.True(back.SetPacketData(packet));
+            // The routable types come back whole in the packet's 16 bits.
+            Assert.Equal(crosspoint.InputRoutableType, back.Crosspoint.InputRoutableType);
+            Assert.Equal(crosspoint.InputChannelID, back.Crosspoint.InputChannelID);
+            Assert.Equal(crosspoint.OutputRoutableType, back.Crosspoint.OutputRoutableType);
+            Assert.Equal(crosspoint.OutputChannelID, back.Crosspoint.OutputChannelID);
+            Assert.Equal(-3m, back.Crosspoint.Attenuation);
         }
     }
 }

@@ -124,7 +124,8 @@ namespace Tests.FileUpConvert
             return frame.GetDataStream();
         }
 
-        // The converter copies a version-2 BOX command up to version 3 field by field.
+        // The converter copies a version-2 BOX command up to version 3 field by field, in a
+        // version-3 frame.
         [Fact]
         public void V2EpaBoxFrameBecomesAV3FrameWithItsValues()
         {
@@ -142,6 +143,8 @@ namespace Tests.FileUpConvert
             ObveBex.CommPacketStructure frame = new ObveBex.CommPacketStructure();
             Assert.True(frame.SetDataFromStream(Assert.IsType<byte[]>(newCommand)));
             Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.BOXCmd, frame.CommandType);
+            // The new frame says version 3, not the revision 2 it was read from.
+            Assert.Equal(3, frame.Revision);
             global::GardeLor.CBOXCmd v3 = new global::GardeLor.CBOXCmd();
             v3.SetEPACommandPayload(frame.PayloadData);
             Assert.Equal(2m, v3.BOX.BOX_BN);

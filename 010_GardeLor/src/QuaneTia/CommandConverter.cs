@@ -433,7 +433,7 @@ namespace QuaneTia
         }
         private static void CopyEPACmdToRoomRCmd(CWAITCmd eobj, ref CMacroDelay robj, byte did, byte boxType)
         {
-            robj.DelayTime = Convert.ToUInt16(eobj.WAIT.WAIT_DLY);
+            robj.DelayTime = eobj.WAIT.WAIT_DLY;
         }
         private static void CopyEPACmdToRoomRCmd(CDELFILECmd eobj, ref CDeleteFiles robj, byte did, byte boxType)
         {
@@ -3405,6 +3405,33 @@ namespace QuaneTia
                     case EObjects.GroupMyInputs:
                     case EObjects.Preset:
                     case EObjects.Crosspoint:
+                    // The model's channels: the object types GetEPAEndPointTypeFromRoomr maps.
+                    case EObjects.Output:
+                    case EObjects.OutputGR:
+                    case EObjects.InputLevelControl:
+                    case EObjects.BasicMicrophone:
+                    case EObjects.ChannelFader:
+                    case EObjects.FaderInfo:
+                    case EObjects.LineIn:
+                    case EObjects.MatrixInput:
+                    case EObjects.MatrixIO:
+                    case EObjects.MatrixMixOutput:
+                    case EObjects.MatrixOutput:
+                    case EObjects.Microphone:
+                    case EObjects.Mix:
+                    case EObjects.MixCell:
+                    case EObjects.Router:
+                    case EObjects.SignalGenerator:
+                    case EObjects.Channel:
+                    case EObjects.DigitalObject:
+                    case EObjects.DigitalGain:
+                    case EObjects.DigitalMeter:
+                    case EObjects.AudioPresence:
+                    case EObjects.ChannelGroup:
+                    case EObjects.RedundantDevInfo:
+                    case EObjects.DspDevice:
+                    case EObjects.Dante:
+                    case EObjects.DanteOutput:
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);
@@ -3415,6 +3442,9 @@ namespace QuaneTia
                     case EObjects.BOX:
                     case EObjects.Directory:
                     case EObjects.DIRECTORY_GLOBAL_INFO:
+                    // The device itself (CGreenRiver.GRDevice): its id and type are box
+                    // properties, and the box reply reads back onto it.
+                    case EObjects.GRDevice:
                         var eobjAdvanced = new CBOXCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobjAdvanced);
                         eobjAdvanced.GetEPACommandPayload(ref cmdPayload);
@@ -3462,6 +3492,33 @@ namespace QuaneTia
                 case EObjects.RXOutputMapping:
                 case EObjects.SystemSettings:
                 case EObjects.Tag:
+                // The model's channels: the object types GetEPAEndPointTypeFromRoomr maps.
+                case EObjects.Output:
+                case EObjects.OutputGR:
+                case EObjects.InputLevelControl:
+                case EObjects.BasicMicrophone:
+                case EObjects.ChannelFader:
+                case EObjects.FaderInfo:
+                case EObjects.LineIn:
+                case EObjects.MatrixInput:
+                case EObjects.MatrixIO:
+                case EObjects.MatrixMixOutput:
+                case EObjects.MatrixOutput:
+                case EObjects.Microphone:
+                case EObjects.Mix:
+                case EObjects.MixCell:
+                case EObjects.Router:
+                case EObjects.SignalGenerator:
+                case EObjects.Channel:
+                case EObjects.DigitalObject:
+                case EObjects.DigitalGain:
+                case EObjects.DigitalMeter:
+                case EObjects.AudioPresence:
+                case EObjects.ChannelGroup:
+                case EObjects.RedundantDevInfo:
+                case EObjects.DspDevice:
+                case EObjects.Dante:
+                case EObjects.DanteOutput:
                     {
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
@@ -3481,6 +3538,8 @@ namespace QuaneTia
                 case EObjects.DeviceName:
                 case EObjects.DeviceSettings:
                 case EObjects.DeviceVideoSource:
+                // The device itself (CGreenRiver.GRDevice), as in the get path.
+                case EObjects.GRDevice:
                     {
                         var eobj = new CBOXCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);

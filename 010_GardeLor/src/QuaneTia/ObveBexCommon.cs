@@ -596,6 +596,18 @@ namespace QuaneTia
                         case (uint)Constants.EProperties.EnableBypass:
                             parameterNumber = 1;
                             break;
+
+                        // The device's type and id: block 2 of the box, as the box table and
+                        // GetRoomrPropertyIdFromEPA number them.
+                        case 65664:
+                            bn = 2;
+                            parameterNumber = 2;
+                            break;
+
+                        case 65663:
+                            bn = 2;
+                            parameterNumber = 5;
+                            break;
                     }
                     break;
 
@@ -799,6 +811,12 @@ namespace QuaneTia
 
                 case Constants.EObjects.GRDevice:
                     roomrEndPointType = 2;
+                    break;
+
+                // The model's output line is the output endpoint type (7) that the CSV writer
+                // uses and GetRoomrChannelTypeFromEPA reads back.
+                case Constants.EObjects.OutputGR:
+                    roomrEndPointType = 7;
                     break;
 
                 case Constants.EObjects.RedundantDevInfo:
@@ -1128,6 +1146,32 @@ namespace QuaneTia
                             break;
                         default:
                             throw new Exception(String.Format("Property {0} not supported in conversion for {1} object", propertyId, ((Constants.EObjects)objectType).ToString()));
+                    }
+                    break;
+
+                // The level block (1) of the model's microphone and output line, numbered as the
+                // CSV writer and GetRoomrPropertyIdFromEPA number it: gain, mute, phantom power
+                // or polarity, coarse gain.
+                case Constants.EObjects.BasicMicrophone:
+                case Constants.EObjects.OutputGR:
+                    switch (propertyId)
+                    {
+                        case 2:
+                            ept = 1;
+                            break;
+
+                        case 65537:
+                            ept = 2;
+                            break;
+
+                        case 65699:
+                        case 95:
+                            ept = 3;
+                            break;
+
+                        case 65701:
+                            ept = 5;
+                            break;
                     }
                     break;
 
@@ -2963,7 +3007,12 @@ namespace QuaneTia
             switch ((RoutableType)routeType)
             {
                 case RoutableType.MIC:
+                case RoutableType.BasicMicrophone:
                     eType = Constants.EObjects.BasicMicrophone;
+                    break;
+
+                case RoutableType.OutputGR:
+                    eType = Constants.EObjects.OutputGR;
                     break;
 
                 case RoutableType.ILC:
@@ -3042,6 +3091,14 @@ namespace QuaneTia
             {
                 case RoutableType.MIC:
                     eObject = (UInt16)PhysicalComponentType.NULL_TYPE;
+                    break;
+
+                case RoutableType.BasicMicrophone:
+                    eObject = (UInt16)PhysicalComponentType.BasicMicrophone;
+                    break;
+
+                case RoutableType.OutputGR:
+                    eObject = (UInt16)PhysicalComponentType.OutputGR;
                     break;
 
                 case RoutableType.ILC:
@@ -4188,6 +4245,11 @@ namespace QuaneTia
                     eobj.EP.EP_BN = new decimal(3);
                     break;
 
+                case Constants.EObjects.BasicMicrophone:
+                case Constants.EObjects.OutputGR:
+                    eobj.EP.EP_BN = new decimal(1);
+                    break;
+
                 case Constants.EObjects.InternalGeneratorPreset:
                     if (parentNode.Type == (int)Constants.EObjects.MeterInfo)
                     {
@@ -4357,8 +4419,14 @@ namespace QuaneTia
 
             switch (eObjects)
             {
+                // Endpoint types 1 and 7 are the model's microphone and output line, as
+                // GetRoomrLocationIdFromEPA builds them.
+                case Constants.EObjects.Channel:
+                    eObject = RoutableType.BasicMicrophone;
+                    break;
+
                 case Constants.EObjects.Output:
-                    eObject = RoutableType.SPEAKER;
+                    eObject = RoutableType.OutputGR;
                     break;
 
                 case Constants.EObjects.InputLevelControl:
