@@ -537,7 +537,7 @@ namespace RmrProtocol
                 bool fMatch = true;
                 for(ushort nodeindex = 0; nodeindex < lid.Count; nodeindex++)
                 {
-                    if(lid.IDNode[nodeindex] != locationid.IDNode[nodeindex])
+                    if(!lid.IDNode[nodeindex].Equals(locationid.IDNode[nodeindex]))
                     {
                         fMatch = false;
                         break;

@@ -189,9 +189,7 @@ namespace RmrProtocol
                 bool bEqual = true;
                 for (ushort i = 0; i < myLocationID.Count; i++)
                 {
-                    // Nodes are compared with != here but with Equals in GetLocalObject; the two
-                    // agree only if the node type defines both alike.
-                    if (myLocationID.IDNode[i] != locationid.IDNode[i])
+                    if (!myLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         bEqual = false;
                         break;

@@ -1561,7 +1561,7 @@ namespace RmrProtocol
 				ushort i;
 				for (i = 0; i < thisLocationID.Count; i++)
 				{
-					if (thisLocationID.IDNode[i] != locationid.IDNode[i])
+					if (!thisLocationID.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						mismatch = true;
 						break;

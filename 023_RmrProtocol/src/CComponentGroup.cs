@@ -676,7 +676,7 @@ namespace RmrProtocol
                 
                 for (ushort i = 0; i < localLocationID.Count; i++)
                 {
-                    if ((localLocationID.IDNode[i] != locationid.IDNode[i]))
+                    if (!localLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         isFound = false;
                         break;

@@ -238,7 +238,7 @@ namespace RmrProtocol
                 bool isSame = true;
                 for (UInt16 ii = 0; ii < myLocationID.Count; ii++)
                 {
-                    if (myLocationID.IDNode[ii] != locationid.IDNode[ii])
+                    if (!myLocationID.IDNode[ii].Equals(locationid.IDNode[ii]))
                     {
                         // Not same at certain spot.
                         isSame = false;

@@ -212,7 +212,7 @@ namespace RmrProtocol
                 bool found = true;
                 for (ushort i = 0; i < lid.Count; i++)
                 {
-                    if (lid.IDNode[i] != locationid.IDNode[i])
+                    if (!lid.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         found = false;
                         break;

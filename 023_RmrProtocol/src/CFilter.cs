@@ -714,7 +714,7 @@ namespace RmrProtocol
 				bool ok = true;
 				for ( ushort i = 0; i < tempid.Count; i++ )
 				{
-					if ( tempid.IDNode[i] != locationid.IDNode[i] )
+					if ( !tempid.IDNode[i].Equals( locationid.IDNode[i] ) )
 					{
 						ok = false;
 						break;

@@ -515,7 +515,7 @@ namespace RmrProtocol
 			{
 				for (ushort i = 0; i < localLID.Count; i++)
 				{
-					if (localLID.IDNode[i] != locationid.IDNode[i])
+					if (!localLID.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						hascommonparent = false;
 						break;

@@ -514,9 +514,7 @@ namespace RmrProtocol
                 bool isMyLocation = true;
                 for (ushort i = 0; i < myLocationID.Count; ++i)
                 {
-                    // The nodes are compared with != here, but GetLocalObject uses Equals. The two
-                    // lookups can disagree if the node type does not give both the same meaning.
-                    if (myLocationID.IDNode[i] != locationid.IDNode[i])
+                    if (!myLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         isMyLocation = false;
                         break;

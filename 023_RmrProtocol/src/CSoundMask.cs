@@ -516,7 +516,7 @@ namespace RmrProtocol
                 bool lbValid = true;
                 for (UInt16 i = 0; i < loCurrentLocationID.Count; ++i)
                 {
-                    if (loCurrentLocationID.IDNode[i] != locationid.IDNode[i])
+                    if (!loCurrentLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         lbValid = false;
                         break;

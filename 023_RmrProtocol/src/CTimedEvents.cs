@@ -718,7 +718,7 @@ namespace RmrProtocol
                 for (UInt16 index = 0; index < thisLocationID.Count; ++index)
                 {
                    
-                    if (thisLocationID.IDNode[index] != locationid.IDNode[index])
+                    if (!thisLocationID.IDNode[index].Equals(locationid.IDNode[index]))
                     {
                         thisObject = false;
                         break;

@@ -500,7 +500,7 @@ namespace RmrProtocol
 				bool match = true;
 				for (UInt16 i = 0; i < mylocationid.Count; ++i)
 				{
-					if (mylocationid.IDNode[i] != locationid.IDNode[i])
+					if (!mylocationid.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						match = false;
 						break;

@@ -694,7 +694,7 @@ namespace RmrProtocol_V2
 				bool isValid = true;
 				for (ushort i = 0; i < thisLocationID.Count; i++)
 				{
-					if (thisLocationID.IDNode[i] != locationid.IDNode[i])
+					if (!thisLocationID.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						isValid = false;
 						break;

@@ -764,7 +764,7 @@ namespace IxteLix
                 Boolean match = true;
                 for (UInt16 i = 0; i < lid.Count; i++)
                 {
-                    if (lid.IDNode[i] != locationid.IDNode[i])
+                    if (!lid.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         match = false;
                         break;

@@ -1003,7 +1003,7 @@ namespace IxteLix
                 bool match = true;
                 for (UInt16 i = 0; i < myLocationId.Count; i++)
                 {
-                    if (myLocationId.IDNode[i] != locationid.IDNode[i])
+                    if (!myLocationId.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         match = false;
                         break;

@@ -398,7 +398,7 @@ namespace IxteLix
 				bool isEqual = true;
 				for( ushort i = 0; i < myLocationID.Count; i++ )
 				{
-					if( myLocationID.IDNode[i] != locationid.IDNode[i] )
+					if( !myLocationID.IDNode[i].Equals( locationid.IDNode[i] ) )
 					{
 						isEqual = false;
 						break;

@@ -1560,7 +1560,7 @@ namespace IxteLix
         		bool _same = true;
 				for(ushort _index = 0; _index < _locationid.Count; _index++)
 				{
-					if(_locationid.IDNode[_index] != locationid.IDNode[_index])
+					if(!_locationid.IDNode[_index].Equals(locationid.IDNode[_index]))
 					{
 						_same = false;
 						break;

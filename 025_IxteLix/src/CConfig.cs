@@ -1691,9 +1691,7 @@ namespace IxteLix
                 bool match = true;
                 for (ushort i = 0; i < thisId.Count; ++i)
                 {
-                    // The node comparison here uses == while GetLocalObject uses Equals, so the
-                    // two can disagree if CIDNode defines them differently.
-                    if (!(thisId.IDNode[i] == locationid.IDNode[i]))
+                    if (!thisId.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         match = false;
                         break;

@@ -456,7 +456,7 @@ namespace IxteLix
                 bool isMatch = true;
                 for (ushort i = 0; i < tempLocationID.Count; ++i)
                 {
-                    if (tempLocationID.IDNode[i] != locationid.IDNode[i])
+                    if (!tempLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         isMatch = false;
                         break;

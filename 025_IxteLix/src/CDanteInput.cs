@@ -713,9 +713,7 @@ public class CDanteInput: IDanteInput, INotifyPropertyChanged
             bool isMatch = true;
             for (ushort i = 0; i < thisLocation.Count; i++)
             {
-                // Matches only when both locations hold the same CIDNode instances, whereas
-                // GetLocalObject compares nodes with Equals.
-                if (!ReferenceEquals(thisLocation.IDNode[i], locationid.IDNode[i]))
+                if (!thisLocation.IDNode[i].Equals(locationid.IDNode[i]))
                 {
                     isMatch = false;
                     break;

@@ -486,7 +486,7 @@ namespace IxteLix
                 ushort index;
                 for (index = 0; index < myLocationID.Count; ++index)
                 {
-                    if (myLocationID.IDNode[index] != locationid.IDNode[index])
+                    if (!myLocationID.IDNode[index].Equals(locationid.IDNode[index]))
                     {
                         isMatch = false;
                         break;

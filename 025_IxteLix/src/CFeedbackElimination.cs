@@ -1158,7 +1158,7 @@ namespace IxteLix
                 bool valid = true;
                 for (ushort i = 0; i < myLocationID.Count; i++)
                 {
-                    if (myLocationID.IDNode[i] != locationid.IDNode[i]) { valid = false; break; }
+                    if (!myLocationID.IDNode[i].Equals(locationid.IDNode[i])) { valid = false; break; }
                 }
                 if (valid)
                 {

@@ -870,7 +870,7 @@ namespace IxteLix
                 Boolean isMatched = true;
                 for (ushort i = 0; i < myLocationID.Count; i++)
                 {
-                    if (myLocationID.IDNode[i] != (locationid.IDNode[i]))
+                    if (!myLocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         isMatched = false;
                         break;

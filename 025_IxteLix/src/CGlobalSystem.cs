@@ -97,7 +97,7 @@ namespace IxteLix
         bool match = true;
         for (ushort i = 0; i < myLocationID.Count; i++)
         {
-          if (myLocationID.IDNode[i] != locationid.IDNode[i])
+          if (!myLocationID.IDNode[i].Equals(locationid.IDNode[i]))
           {
             match = false;
             break;

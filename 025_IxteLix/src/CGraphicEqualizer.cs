@@ -702,7 +702,7 @@ namespace IxteLix
                 bool equal = true;
                 for (ushort index = 0; index < thisLID.Count; ++index)
                 {
-                    if (!(thisLID.IDNode[index] == locationid.IDNode[index]))
+                    if (!thisLID.IDNode[index].Equals(locationid.IDNode[index]))
                     {
                         equal = false;
                         break;

@@ -383,7 +383,7 @@ namespace IxteLix
         //check that the ids up to idList match
         for (ushort i = 0; i < localLocationID.Count; i++)
         {
-          if (localLocationID.IDNode[i] != locationid.IDNode[i])
+          if (!localLocationID.IDNode[i].Equals(locationid.IDNode[i]))
           {
             bMatch = false;
             break;

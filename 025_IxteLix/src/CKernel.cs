@@ -2899,7 +2899,7 @@ namespace IxteLix
 				bool l_NodesEqual = true;
 				for (ushort i = 0; i < l_LocationID.Count; i++)
 				{
-					if (l_LocationID.IDNode[i] != locationid.IDNode[i])
+					if (!l_LocationID.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						l_NodesEqual = false;
 						break;

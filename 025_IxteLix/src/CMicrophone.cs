@@ -1253,7 +1253,7 @@ namespace IxteLix
                 bool match = true;
                 for( ushort i = 0; i < localid.Count; i++ )
                 {
-                    if( localid.IDNode[ i ] != locationid.IDNode[ i ] )
+                    if( !localid.IDNode[ i ].Equals( locationid.IDNode[ i ] ) )
                     {
                         match = false;
                         break;

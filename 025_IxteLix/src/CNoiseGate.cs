@@ -813,7 +813,7 @@ namespace IxteLix
 				bool match = true;
 				for(ushort i = 0; i < myid.Count; i++)
 				{					
-					if (myid.IDNode[i] != locationid.IDNode[i])
+					if (!myid.IDNode[i].Equals(locationid.IDNode[i]))
 						{match = false; break;}
 				}
 				if (match == true)

@@ -896,7 +896,7 @@ namespace IxteLix
         bool equals = true;
         for (UInt16 i = 0; i < thisloc.Count; ++i)
         {
-          if (!(thisloc.IDNode[i] == locationid.IDNode[i]))
+          if (!thisloc.IDNode[i].Equals(locationid.IDNode[i]))
           {
             equals = false;
             break;

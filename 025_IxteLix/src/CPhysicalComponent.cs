@@ -1266,7 +1266,7 @@ namespace IxteLix {
             if (currentid.Count <= locationid.Count) {
                 bool match = true;
                 for (ushort i=0; i<currentid.Count; i++) {
-                    if (currentid.IDNode[i] != locationid.IDNode[i]) {
+                    if (!currentid.IDNode[i].Equals(locationid.IDNode[i])) {
                         match = false;
                         break;
                     }

@@ -590,7 +590,7 @@ namespace IxteLix
 				bool isineq = true;
 				for (ushort i = 0; i < localid.Count; ++i)
 				{
-					if (localid.IDNode[i] != locationid.IDNode[i])
+					if (!localid.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						isineq = false;
 						break;

@@ -1393,7 +1393,7 @@ namespace IxteLix
                 bool valid = true;
                 for (ushort i = 0; i < lid.Count; i++)
                 {
-                    if ((object)lid.IDNode[i] != (object)locationid.IDNode[i])
+                    if (!lid.IDNode[i].Equals(locationid.IDNode[i]))
                     {
                         valid = false;
                         break;

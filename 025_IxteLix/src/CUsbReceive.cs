@@ -540,7 +540,7 @@ namespace IxteLix
 				Boolean isLocal = true;
 				for (UInt16 i = 0; i < local.Count; ++i)
 				{
-					if (local.IDNode[i] != locationid.IDNode[i])
+					if (!local.IDNode[i].Equals(locationid.IDNode[i]))
 					{
 						isLocal = false;
 						break;

@@ -695,7 +695,7 @@ namespace IxteLix
                 bool equal = true;
                 for (UInt16 index = 0; index < thisLocationID.Count; ++index)
                 {
-                    if (thisLocationID.IDNode[index] != locationid.IDNode[index])
+                    if (!thisLocationID.IDNode[index].Equals(locationid.IDNode[index]))
                     {
                         equal = false;
                         break;

@@ -364,7 +364,7 @@ namespace RmrProtocol
 				bool bEqual = true;
 				for( ushort i = 0; i < _locationid.Count; i++ )
 				{
-					if( _locationid.IDNode[ i ] != locationid.IDNode[ i ] )
+					if( !_locationid.IDNode[ i ].Equals( locationid.IDNode[ i ] ) )
 					{
 						bEqual = false;
 						break;
