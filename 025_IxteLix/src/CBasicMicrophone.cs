@@ -42,6 +42,8 @@ namespace IxteLix
             PhantomPowerEnable = Convert.ToByte(obj.PhantomPowerEnable);
             SpeechLevelEnable = Convert.ToByte(obj.SpeechLevelEnable);
             CoarseGain = Convert.ToByte(obj.CoarseGain);
+            Filter = new CFilter[obj.Filter.Length];
+            for (int i = 0; i < Filter.Length; i++) Filter[i] = new CFilter(obj.Filter[i]);
         }
 
         /// <summary>

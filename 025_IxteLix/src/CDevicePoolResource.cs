@@ -40,6 +40,10 @@ namespace IxteLix
         {
             ID = Convert.ToUInt32(obj.ID);
             LocationID = new CLocationID(obj.LocationID);
+            Index = Convert.ToByte(obj.Index);
+            DeviceID = Convert.ToUInt32(obj.DeviceID);
+            PhysRoomID = Convert.ToUInt32(obj.PhysRoomID);
+            DevicePoolResourceType = Convert.ToUInt16(obj.DevicePoolResourceType);
         }
 
         /// <summary>

@@ -44,6 +44,14 @@ namespace IxteLix
         {
             ID = Convert.ToUInt32(obj.ID);
             LocationID = new CLocationID(obj.LocationID);
+            IPAddress = obj.IPAddress;
+            DomainName = obj.DomainName;
+            DNSAddress1 = obj.DNSAddress1;
+            DNSAddress2 = obj.DNSAddress2;
+            Gateway = obj.Gateway;
+            SubnetMask = obj.SubnetMask;
+            DHCPEnable = obj.DHCPEnable;
+            DNSEnable = obj.DNSEnable;
         }
 
         /// <summary>

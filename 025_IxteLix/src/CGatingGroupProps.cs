@@ -40,6 +40,10 @@ namespace IxteLix
         {
             ID = Convert.ToUInt32(obj.ID);
             LocationID = new CLocationID(obj.LocationID);
+            LastMic = Convert.ToByte(obj.LastMic);
+            MaxMics = Convert.ToByte(obj.MaxMics);
+            GatingGroupMode = Convert.ToByte(obj.GatingGroupMode);
+            FirstMicPriorityEnable = Convert.ToByte(obj.FirstMicPriorityEnable);
         }
 
         /// <summary>

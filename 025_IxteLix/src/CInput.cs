@@ -26,6 +26,7 @@ namespace IxteLix
         /// </summary>
         public CInput(RmrProtocol_V2.CInput obj) : base(obj)
         {
+            AGC = new CAutomaticGainControl(obj.AGC);
         }
 
         /// <summary>

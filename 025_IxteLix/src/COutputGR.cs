@@ -39,6 +39,8 @@ namespace IxteLix
         public COutputGR(RmrProtocol_V2.COutputGR obj) : base(obj)
         {
             MicLineSwitch = Convert.ToByte(obj.MicLineSwitch);
+            Filter = new CFilter[obj.Filter.Length];
+            for (int i = 0; i < Filter.Length; i++) Filter[i] = new CFilter(obj.Filter[i]);
         }
 
         /// <summary>
@@ -120,7 +122,7 @@ namespace IxteLix
             Delay.SetDefaultValues();
             GraphicEqualizer.SetDefaultValues();
             Limiter.SetDefaultValues();
-            Filter = new CFilter[0];
+            Filter = new CFilter[] { new CFilter() { ID = 0 }, new CFilter() { ID = 1 }, new CFilter() { ID = 2 }, new CFilter() { ID = 3 } };
         }
 
         public void SetValues(COutputGR outputGR)

@@ -58,6 +58,39 @@ namespace IxteLix
         {
             ID = Convert.ToUInt32(obj.ID);
             LocationID = new CLocationID(obj.LocationID);
+            Name = obj.Name;
+            Width = Convert.ToUInt16(obj.Width);
+            Height = Convert.ToUInt16(obj.Height);
+            IsSystemRoom = obj.IsSystemRoom;
+            OrderIndex = Convert.ToByte(obj.OrderIndex);
+            NextSubroomID = Convert.ToUInt32(obj.NextSubroomID);
+            NextPhysicalComponentID = Convert.ToUInt32(obj.NextPhysicalComponentID);
+            NextDividerID = Convert.ToUInt32(obj.NextDividerID);
+            NextRoutableID = Convert.ToUInt32(obj.NextRoutableID);
+            NextGatingGroupID = Convert.ToUInt32(obj.NextGatingGroupID);
+            NextScheduledEventID = Convert.ToUInt32(obj.NextScheduledEventID);
+            TimedEvents = new CTimedEvent[obj.TimedEvents.Length];
+            for (int i = 0; i < TimedEvents.Length; i++) TimedEvents[i] = new CTimedEvent(obj.TimedEvents[i]);
+            Subrooms = new CSubroom[obj.Subrooms.Length];
+            for (int i = 0; i < Subrooms.Length; i++) Subrooms[i] = new CSubroom(obj.Subrooms[i]);
+            PhysicalComponents = new CPhysicalComponent[obj.PhysicalComponents.Length];
+            for (int i = 0; i < PhysicalComponents.Length; i++) PhysicalComponents[i] = new CPhysicalComponent(obj.PhysicalComponents[i]);
+            Dividers = new CDivider[obj.Dividers.Length];
+            for (int i = 0; i < Dividers.Length; i++) Dividers[i] = new CDivider(obj.Dividers[i]);
+            ComponentGroups = new CComponentGroup[obj.ComponentGroups.Length];
+            for (int i = 0; i < ComponentGroups.Length; i++) ComponentGroups[i] = new CComponentGroup(obj.ComponentGroups[i]);
+            LogicalComponents = new CLogicalComponent[obj.LogicalComponents.Length];
+            for (int i = 0; i < LogicalComponents.Length; i++) LogicalComponents[i] = new CLogicalComponent(obj.LogicalComponents[i]);
+            RoomChannels = new CRoomChannel[obj.RoomChannels.Length];
+            for (int i = 0; i < RoomChannels.Length; i++) RoomChannels[i] = new CRoomChannel(obj.RoomChannels[i]);
+            DeviceResources = new CDeviceResource[obj.DeviceResources.Length];
+            for (int i = 0; i < DeviceResources.Length; i++) DeviceResources[i] = new CDeviceResource(obj.DeviceResources[i]);
+            GatingGroups = new CGatingGroup[obj.GatingGroups.Length];
+            for (int i = 0; i < GatingGroups.Length; i++) GatingGroups[i] = new CGatingGroup(obj.GatingGroups[i]);
+            Macros = new CMacro[obj.Macros.Length];
+            for (int i = 0; i < Macros.Length; i++) Macros[i] = new CMacro(obj.Macros[i]);
+            Controllers = new CController[obj.Controllers.Length];
+            for (int i = 0; i < Controllers.Length; i++) Controllers[i] = new CController(obj.Controllers[i]);
         }
 
         /// <summary>

@@ -30,6 +30,16 @@ namespace IxteLix
         /// </summary>
         public CPreset(RmrProtocol_V2.CPreset obj) : base(obj)
         {
+            DeviceResourceIDs = new CIDList[obj.DeviceResourceIDs.Length];
+            for (int i = 0; i < DeviceResourceIDs.Length; i++) DeviceResourceIDs[i] = new CIDList(obj.DeviceResourceIDs[i]);
+            GatingGroupIDs = new CIDList[obj.GatingGroupIDs.Length];
+            for (int i = 0; i < GatingGroupIDs.Length; i++) GatingGroupIDs[i] = new CIDList(obj.GatingGroupIDs[i]);
+            GPIOIDs = new CIDList[obj.GPIOIDs.Length];
+            for (int i = 0; i < GPIOIDs.Length; i++) GPIOIDs[i] = new CIDList(obj.GPIOIDs[i]);
+            LogicalComponentIDs = new CIDList[obj.LogicalComponentIDs.Length];
+            for (int i = 0; i < LogicalComponentIDs.Length; i++) LogicalComponentIDs[i] = new CIDList(obj.LogicalComponentIDs[i]);
+            TimerIDs = new CIDList[obj.TimerIDs.Length];
+            for (int i = 0; i < TimerIDs.Length; i++) TimerIDs[i] = new CIDList(obj.TimerIDs[i]);
         }
 
         /// <summary>

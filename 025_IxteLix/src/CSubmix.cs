@@ -28,6 +28,10 @@ namespace IxteLix
         /// </summary>
         public CSubmix(RmrProtocol_V2.CSubmix obj) : base(obj)
         {
+            Filter = new CFilter[obj.Filter.Length];
+            for (int i = 0; i < Filter.Length; i++) Filter[i] = new CFilter(obj.Filter[i]);
+            CompressorObject = new CCompressor(obj.CompressorObject);
+            DelayObject = new CDelay(obj.DelayObject);
         }
 
         /// <summary>

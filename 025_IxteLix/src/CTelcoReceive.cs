@@ -36,6 +36,7 @@ namespace IxteLix
         {
             ClearEffectEnable = Convert.ToByte(obj.ClearEffectEnable);
             TelcoLevelControlEnable = Convert.ToByte(obj.TelcoLevelControlEnable);
+            NoiseCancellation = new CNoiseCancellation(obj.NoiseCancellation);
         }
 
         /// <summary>

@@ -51,7 +51,9 @@ namespace IxteLix
             Description = obj.Description;
             EventType = Convert.ToByte(obj.EventType);
             StartDate = obj.StartDate;
+            StartTime = obj.StartTime.ToString();
             EndDate = obj.EndDate;
+            EndTime = obj.EndTime.ToString();
             HasExpirationTime = Convert.ToByte(obj.HasExpirationTime);
             MonthlyRecurrenceType = Convert.ToByte(obj.MonthlyRecurrenceType);
             WeekdayRecurrence = Convert.ToByte(obj.WeekdayRecurrence);
@@ -69,7 +71,9 @@ namespace IxteLix
             Description = obj.Description;
             EventType = Convert.ToByte(obj.EventType);
             StartDate = obj.StartDate;
+            StartTime = obj.StartTime.ToString();
             EndDate = obj.EndDate;
+            EndTime = obj.EndTime.ToString();
             HasExpirationTime = Convert.ToByte(obj.HasExpirationTime);
             MonthlyRecurrenceType = Convert.ToByte(obj.MonthlyRecurrenceType);
             WeekdayRecurrence = Convert.ToByte(obj.WeekdayRecurrence);

@@ -37,6 +37,8 @@ namespace IxteLix
         {
             ID = Convert.ToUInt32(obj.ID);
             LocationID = new CLocationID(obj.LocationID);
+            TimedEvent = new CTimedEvent[obj.TimedEvent.Length];
+            for (int i = 0; i < TimedEvent.Length; i++) TimedEvent[i] = new CTimedEvent(obj.TimedEvent[i]);
         }
 
         /// <summary>

@@ -1,11 +1,13 @@
+using FileUpConvert;
 using RmrProtocol;
 using Xunit;
+using Rm2 = RmrProtocol_V2;
 
 namespace Tests.IxteLix
 {
     /// <summary>
-    /// Upgrading version-1 objects (023) to version 3: values are kept, and pass through the
-    /// version-3 setters, so a value beyond the version-3 range is clamped.
+    /// Upgrading version-1 (023) and version-2 (024) objects to version 3: values are kept, and pass
+    /// through the version-3 setters, so a value beyond the version-3 range is clamped.
     /// </summary>
     public class UpgradeTests
     {
@@ -49,6 +51,53 @@ namespace Tests.IxteLix
             global::IxteLix.CIDList v3 = new global::IxteLix.CIDList(v1);
 
             Assert.Equal(global::IxteLix.CIDList.ID_Max, v3.ID);
+        }
+
+        [Fact]
+        public void VersionTwoKernelKeepsItsValuesThroughTheFileConverter()
+        {
+            Rm2.CInput input = new Rm2.CInput();
+            input.ID = 1;
+            input.AGC.Enable = 1;
+            Rm2.CAudioConfiguration config = new Rm2.CAudioConfiguration();
+            config.Inputs = new Rm2.CInput[] { input };
+            Rm2.CSubroom subroom = new Rm2.CSubroom();
+            subroom.ID = 2;
+            subroom.Name = "Stage";
+            subroom.AudioConfigurations = new Rm2.CAudioConfiguration[] { config };
+            Rm2.CTimedEvent evt = new Rm2.CTimedEvent();
+            evt.StartDate = "3/7/2024";
+            evt.StartTime = 3072;
+            evt.EndTime = 3358;
+            Rm2.CPhysicalRoom room = new Rm2.CPhysicalRoom();
+            room.ID = 1;
+            room.Name = "R2";
+            room.Width = 10;
+            room.Subrooms = new Rm2.CSubroom[] { subroom };
+            room.TimedEvents = new Rm2.CTimedEvent[] { evt };
+            Rm2.CDevice device = new Rm2.CDevice();
+            device.ID = 7;
+            device.EthernetValuesObject.IPAddress = "192.168.1.20";
+            Rm2.CKernel v2 = new Rm2.CKernel();
+            v2.PhysicalRooms = new Rm2.CPhysicalRoom[] { room };
+            v2.Devices = new Rm2.CDevice[] { device };
+
+            object converted;
+            Assert.True(new FileConverter().ConvertFile(v2, out converted, 3));
+
+            global::IxteLix.CKernel v3 = Assert.IsType<global::IxteLix.CKernel>(converted);
+            global::IxteLix.CPhysicalRoom room3 = Assert.Single(v3.PhysicalRooms);
+            Assert.Equal("R2", room3.Name);
+            Assert.Equal((ushort)10, room3.Width);
+            global::IxteLix.CSubroom subroom3 = Assert.Single(room3.Subrooms);
+            Assert.Equal("Stage", subroom3.Name);
+            Assert.Equal(1, subroom3.AudioConfigurations[0].Inputs[0].AGC.Enable);
+            global::IxteLix.CTimedEvent evt3 = Assert.Single(room3.TimedEvents);
+            Assert.Equal("3072", evt3.StartTime);
+            Assert.Equal("3358", evt3.EndTime);
+            // The model reads the event back as 12:00 (3072 = 12 << 8).
+            Assert.Equal(12, new global::Model.ScheduledEvent(evt3).StartTime.Hour);
+            Assert.Equal("192.168.1.20", Assert.Single(v3.Devices).EthernetValuesObject.IPAddress);
         }
     }
 }
