@@ -63,6 +63,8 @@ namespace Tests.IxteLix
             Assert.Equal("Mic 1", inputCopy.Name);
             COutputGR outputCopy = copy.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0].OutputGRs[0];
             Assert.Equal(-3m, outputCopy.Limiter.Threshold);
+            // An output made here, not loaded from a device file, has the device's four filters.
+            Assert.Equal(new uint[] { 0, 1, 2, 3 }, System.Linq.Enumerable.Select(outputCopy.Filter, f => f.ID));
         }
 
         [Fact]
