@@ -63,7 +63,7 @@ namespace RoomRWrappers
                                 case "DelayTiming":
                                     // Each packet carries GroupID and GroupName as they are when
                                     // the change fires, so set them before enabling sending.
-                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, delay.LocationID, CDelay.DelayTiming_PropertyID, EDataType.Int_64, delay.DelayTiming);
+                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, delay.LocationID, CDelay.DelayTiming_PropertyID, EDataType.Float, delay.DelayTiming);
                                     this.CommandConsumer.SendCommand(CmdPack);
                                     break;
                                 case "Enable":
@@ -73,7 +73,7 @@ namespace RoomRWrappers
                                 // A change reported for the whole delay sends both values, timing
                                 // first and then the enable flag, one packet each.
                                 case "Delay":
-                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, delay.LocationID, CDelay.DelayTiming_PropertyID, EDataType.Int_64, delay.DelayTiming);
+                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, delay.LocationID, CDelay.DelayTiming_PropertyID, EDataType.Float, delay.DelayTiming);
                                     this.CommandConsumer.SendCommand(CmdPack);
                                     CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, delay.LocationID, CDelay.Enable_PropertyID, EDataType.Boolean, delay.Enable);
                                     this.CommandConsumer.SendCommand(CmdPack);

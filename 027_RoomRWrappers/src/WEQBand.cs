@@ -60,7 +60,7 @@ namespace RoomRWrappers
                                 case "EQBand":
                                     // The packet carries GroupID and GroupName as set at the
                                     // moment of the change.
-                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, eqband.LocationID, CEQBand.EqFilter_PropertyID, EDataType.Int_64, eqband.EqFilter);
+                                    CmdPack = RoomRWrappers.Helper.SPacketHelpers.PropertyToSPacket(this.GroupID, this.GroupName, eqband.LocationID, CEQBand.EqFilter_PropertyID, EDataType.Float, eqband.EqFilter);
                                     this.CommandConsumer.SendCommand(CmdPack);
                                     break;
                             }

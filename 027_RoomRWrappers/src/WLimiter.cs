@@ -71,7 +71,7 @@ namespace RoomRWrappers
                             switch (e.PropertyName)
                             {
                                 // Enable and EnableSoftClip go as bytes. Threshold goes as
-                                // a signed 32-bit value.
+                                // a float, as the device holds it.
                                 case "Enable":
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
                                         CLimiter.Enable_PropertyID, EDataType.UInt_8, dsSender.Enable);
@@ -88,7 +88,7 @@ namespace RoomRWrappers
 
                                 case "Threshold":
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Threshold_PropertyID, EDataType.Int_32, dsSender.Threshold);
+                                        CLimiter.Threshold_PropertyID, EDataType.Float, dsSender.Threshold);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
 
@@ -106,7 +106,7 @@ namespace RoomRWrappers
                                     CommandConsumer.SendCommand(sPacket.Value);
 
                                     sPacket = SPacketHelpers.PropertyToSPacket(GroupID, GroupName, dsSender.LocationID,
-                                        CLimiter.Threshold_PropertyID, EDataType.Int_32, dsSender.Threshold);
+                                        CLimiter.Threshold_PropertyID, EDataType.Float, dsSender.Threshold);
                                     CommandConsumer.SendCommand(sPacket.Value);
                                     break;
                                 }

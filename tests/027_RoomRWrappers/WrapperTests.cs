@@ -91,6 +91,36 @@ namespace Tests.RoomRWrappers
         }
 
         [Fact]
+        public void LimiterDelayAndEqPushesKeepTheFraction()
+        {
+            RecordingConsumer consumer = new RecordingConsumer();
+            CLimiter limiter = new CLimiter();
+            CDelay delay = new CDelay();
+            CEQBand band = new CEQBand();
+            WLimiter wLimiter = new WLimiter(limiter);
+            WDelay wDelay = new WDelay(delay);
+            WEQBand wBand = new WEQBand(band);
+            wLimiter.CommandConsumer = wDelay.CommandConsumer = wBand.CommandConsumer = consumer;
+            wLimiter.AllowSendingCommands = wDelay.AllowSendingCommands = wBand.AllowSendingCommands = true;
+            wLimiter.EditMode = wDelay.EditMode = wBand.EditMode = EEditMode.Runtime;
+
+            limiter.Threshold = -3.5m;
+            delay.DelayTiming = 12.5m;
+            band.EqFilter = 4.5m;
+
+            Assert.Equal(3, consumer.Sent.Count);
+            CSetValue threshold = DecodeSet(consumer.Sent[0]);
+            Assert.Equal(CLimiter.Threshold_PropertyID, threshold.PropertyID);
+            Assert.Equal(-3.5f, C1Packet.BytesToObject(threshold.PropertyTypeID, threshold.ValueArray));
+            CSetValue timing = DecodeSet(consumer.Sent[1]);
+            Assert.Equal(CDelay.DelayTiming_PropertyID, timing.PropertyID);
+            Assert.Equal(12.5f, C1Packet.BytesToObject(timing.PropertyTypeID, timing.ValueArray));
+            CSetValue eq = DecodeSet(consumer.Sent[2]);
+            Assert.Equal(CEQBand.EqFilter_PropertyID, eq.PropertyID);
+            Assert.Equal(4.5f, C1Packet.BytesToObject(eq.PropertyTypeID, eq.ValueArray));
+        }
+
+        [Fact]
         public void DevicePayloadAndMeterReadingsAreApplied()
         {
             CInput source = new CInput();
