@@ -29,5 +29,11 @@ namespace Tests.Common
 
             Assert.Null(Decoder.CommandDecoder(packet));
         }
+
+        [Fact]
+        public void EmptyCommandEnvelopeDecodesToNull()
+        {
+            Assert.Null(Decoder.CommandDecoder(new CCommand()));
+        }
     }
 }

@@ -295,14 +295,18 @@ namespace Common.Helpers
 
         /// <summary>
         /// Overload for a command envelope whose Cmd field holds raw packet bytes. The bytes are
-        /// turned into a packet and then decoded as above.
+        /// turned into a packet and then decoded as above; an empty envelope gives null.
         /// </summary>
         public static Tuple<EPayloadType, object> CommandDecoder(IxteLix.CCommand cmdEnvelope)
             {
             // Parsing starts at offset 0 of Cmd. The index is passed by ref, but its final value
             // is thrown away here.
             uint index = 0;
-            return CommandDecoder(C1Packet.ByteArrayToPacket(cmdEnvelope.Cmd, ref index));
+            if (cmdEnvelope.CmdLength > 0)
+                {
+                return CommandDecoder(C1Packet.ByteArrayToPacket(cmdEnvelope.Cmd, ref index));
+                }
+            return null;
             }
         }
     }
