@@ -979,6 +979,21 @@ namespace CommMgr
                 case IxteLix.Constants.EPayloadType.SetValueLeftRightDBGainZone:
                 case IxteLix.Constants.EPayloadType.SetValueSignalRouterAudioSource:
                 case IxteLix.Constants.EPayloadType.SetValueSignalRouterVideoSource:
+                // The replies the subscribers (SessionInfo, the running-values wrapper) handle.
+                case IxteLix.Constants.EPayloadType.SetValue:
+                case IxteLix.Constants.EPayloadType.MeterCmd:
+                case IxteLix.Constants.EPayloadType.AudioPresenceCmd:
+                case IxteLix.Constants.EPayloadType.MatrixCmd:
+                case IxteLix.Constants.EPayloadType.ClearMatrix:
+                case IxteLix.Constants.EPayloadType.ClearFilter:
+                case IxteLix.Constants.EPayloadType.PassFilterCmd:
+                case IxteLix.Constants.EPayloadType.ShelvingFilterCmd:
+                case IxteLix.Constants.EPayloadType.PeqFilterCmd:
+                case IxteLix.Constants.EPayloadType.HornFilterCmd:
+                case IxteLix.Constants.EPayloadType.CrossoverFilterCmd:
+                case IxteLix.Constants.EPayloadType.NotchFilterCmd:
+                case IxteLix.Constants.EPayloadType.VTableCmd:
+                case IxteLix.Constants.EPayloadType.VersionCmd:
                     {
                         if (this._commandSetValueMatrixSubList.Count > 0)
                         {
@@ -1147,10 +1162,10 @@ namespace CommMgr
                         // raised only for replies that follow a push from this manager.
                         if (this._pushedSDFByteArray != null)
                         {
-                            this.FileUploadStatus(pushSDFResult.BinaryFilename, pushSDFResult.SuccessStatus, pushSDFResult.Message, this._pushedSDFByteArray);
+                            this.FileUploadStatus?.Invoke(pushSDFResult.BinaryFilename, pushSDFResult.SuccessStatus, pushSDFResult.Message, this._pushedSDFByteArray);
                         }
 
-                        if (this.FileUploadStatus != null && this._isConnected)
+                        if (this._isConnected)
                         {
                             this._sessionInfo.RequestUpdates(false);
                             // After a push the live-values event fires with false, which tells
@@ -1548,7 +1563,7 @@ namespace CommMgr
             {
                 // The loop takes one item per pass and sleeps only after a real item; an empty
                 // queue is polled every 5 ms until _quitThreads is set.
-                if (this._outgoingQueue.GetCount(RoomRSmartQueue.EPriority.Low) > 0)
+                if (this._outgoingQueue.GetCount(RoomRSmartQueue.EPriority.All) > 0)
                 {
                     C1Packet.SPacket? sPacket = this._outgoingQueue.GetNextItem();
 
@@ -1599,7 +1614,7 @@ namespace CommMgr
         {
             while (!this._quitThreads)
             {
-                if (this._incomingQueue.GetCount(RoomRSmartQueue.EPriority.Low) > 0)
+                if (this._incomingQueue.GetCount(RoomRSmartQueue.EPriority.All) > 0)
                 {
                     C1Packet.SPacket? sPacket = this._incomingQueue.GetNextItem();
 

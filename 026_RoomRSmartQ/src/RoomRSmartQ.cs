@@ -482,6 +482,7 @@ namespace RoomRSmartQ
             else if (obj is CGpioOutputPinUpdate) { rtn = (byte)EPayloadType.GpioOutputPinUpdate; }
             else if (obj is CMacroDelay) { rtn = (byte)EPayloadType.MacroDelay; }
             else if (obj is CMeterCmd) { rtn = (byte)EPayloadType.MeterCmd; }
+            else if (obj is CAudioPresenceCmd) { rtn = (byte)EPayloadType.AudioPresenceCmd; }
             else if (obj is CSystemDefault) { rtn = (byte)EPayloadType.SystemDefault; }
             else if (obj is CSystemReset) { rtn = (byte)EPayloadType.SystemReset; }
             else if (obj is CSystemShutdown) { rtn = (byte)EPayloadType.SystemShutdown; }

@@ -51,6 +51,20 @@ namespace Tests.RoomRSmartQ
         }
 
         [Fact]
+        public void APacketQueuedAtMediumIsCountedByTheConsumersCountAndTakenOut()
+        {
+            // The communication manager queues at Medium and its worker threads wait on the count
+            // of every level (All) before they take the next item.
+            RoomRSmartQueue queue = new RoomRSmartQueue();
+            Assert.True(queue.AddItem(SetValue(2, 8, 1).GetPacketData(), EPriority.Medium));
+
+            Assert.Equal(1, queue.GetCount(EPriority.All));
+            Assert.Equal(0, queue.GetCount(EPriority.Low));
+            Assert.Equal(8u, Assert.Single(SentSetValues(queue)).PropertyID);
+            Assert.Equal(0, queue.GetCount(EPriority.All));
+        }
+
+        [Fact]
         public void TheSameCommandGoesOutOnceWithTheLaterValueWhileADifferentOneAlsoGoesOut()
         {
             RoomRSmartQueue queue = new RoomRSmartQueue();
@@ -103,6 +117,11 @@ namespace Tests.RoomRSmartQ
             yield return new object[] { connect };
             yield return new object[] { new CMeterCmd() };
             yield return new object[] { new CVTableCmd() };
+            CAudioPresenceCmd presence = new CAudioPresenceCmd();
+            presence.Enable = 1;
+            presence.AudioPresence = new CAudioPresence[] { new CAudioPresence() };
+            presence.AudioPresence[0].ID = 12;
+            yield return new object[] { presence };
         }
 
         [Theory]
