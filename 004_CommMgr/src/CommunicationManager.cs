@@ -1332,14 +1332,10 @@ namespace CommMgr
                 this.Disconnect(true);
             }
 
-            // Get a list of the detected devices
+            // Get a list of the detected devices; with none listed, the fallback descriptor below
+            // serves a typed address.
             List<ConnectDeviceInfo> deviceInfoList = new List<ConnectDeviceInfo>();
-            // When the locator knows no devices, Connect returns here. The fallback descriptor
-            // below is reached only when at least one device is listed.
-            if (!this.GetDeviceInfoList(out deviceInfoList))
-            {
-                return false;
-            }
+            this.GetDeviceInfoList(out deviceInfoList);
 
             _activeDevDescriptor = null;
 
