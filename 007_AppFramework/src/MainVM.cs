@@ -13,6 +13,7 @@ using AppFramework.View;
 using CommMgr;
 using Common;
 using Common.Dialogs;
+using FileUpConvert;
 using GRCommon;
 using GRCommon.Interfaces;
 using KernelManager;
@@ -127,14 +128,27 @@ namespace AppFramework
             {
                 if (_navCommand == null)
                 {
-                    _navCommand = new RelayCommand(param => ExecuteNavCommand(param as NavigationData));
+                    // A toolbar button passes its ENavigationCommand itself.
+                    _navCommand = new RelayCommand(param =>
+                    {
+                        if (param is ENavigationCommand)
+                        {
+                            ExecuteCommand((ENavigationCommand)param);
+                        }
+                        else
+                        {
+                            ExecuteNavCommand(param as NavigationData);
+                        }
+                    });
                 }
                 return _navCommand;
             }
         }
 
         /// <summary>
-        /// Parameter: an EActiveMiniApp name (the mini app radio buttons).
+        /// Parameter: an EActiveMiniApp name (the mini app radio buttons). Control opens only over
+        /// the device's running values and Edit only over an open document, whose kernels their
+        /// screens read.
         /// </summary>
         public ICommand MiniAppCommand
         {
@@ -142,9 +156,20 @@ namespace AppFramework
             {
                 if (_miniAppCommand == null)
                 {
-                    _miniAppCommand = new RelayCommand(param => ActiveMiniApp = (EActiveMiniApp)Enum.Parse(typeof(EActiveMiniApp), param.ToString()));
+                    _miniAppCommand = new RelayCommand(param => ActiveMiniApp = (EActiveMiniApp)Enum.Parse(typeof(EActiveMiniApp), param.ToString()),
+                                                       param => CanOpenMiniApp((EActiveMiniApp)Enum.Parse(typeof(EActiveMiniApp), param.ToString())));
                 }
                 return _miniAppCommand;
+            }
+        }
+
+        private bool CanOpenMiniApp(EActiveMiniApp miniApp)
+        {
+            switch (miniApp)
+            {
+                case EActiveMiniApp.Control: return _kernelMgr.RunningValuesWrapper != null;
+                case EActiveMiniApp.Edit: return _kernelMgr.HaveActiveKernelWrapper();
+                default: return true;
             }
         }
 
@@ -195,6 +220,7 @@ namespace AppFramework
                 case ENavigationCommand.Locale_es_ES: SetLocale("es-ES"); break;
                 case ENavigationCommand.ExitApp: Application.Current.MainWindow.Close(); break;
                 case ENavigationCommand.NewPreset: NewPreset(); break;
+                case ENavigationCommand.ImportNames: CommunicationManager.Instance.RequestDanteNamespace(); break;
                 default: break;
             }
         }
@@ -303,7 +329,11 @@ namespace AppFramework
             Kernel kernel = null;
             try
             {
-                kernel = new Serializer().DeserializeDSSDF(File.ReadAllBytes(file));
+                byte[] bytes = SolutionBytes(File.ReadAllBytes(file));
+                if (bytes != null)
+                {
+                    kernel = new Serializer().DeserializeDSSDF(bytes);
+                }
             }
             catch (Exception)
             {
@@ -321,6 +351,44 @@ namespace AppFramework
             wrapper.FileName = file;
             ReopenMiniApp(EActiveMiniApp.Edit);
             return true;
+        }
+
+        /// <summary>
+        /// A solution or stack file's bytes as this program loads them, or null. A file of an older
+        /// protocol version is first up-converted (FileUpConvert) and stamped with this program's
+        /// version; then, as KernelMgr checks a device's file, a file whose major version is not
+        /// this program's is refused. This program's files are of protocol version 3, as its major
+        /// version.
+        /// </summary>
+        internal static byte[] SolutionBytes(byte[] bytes)
+        {
+            FileConverter converter = new FileConverter();
+            ushort fileVersion;
+            if (converter.FileNeedsConverting(bytes, ApplicationMajorVersion, out fileVersion) && fileVersion < ApplicationMajorVersion)
+            {
+                object converted;
+                if (!converter.ConvertFile(bytes, out converted, ApplicationMajorVersion))
+                {
+                    return null;
+                }
+                // A file saved with its container comes back as one, a bare kernel as the kernel.
+                IxteLix.CFileContainer container = converted as IxteLix.CFileContainer ?? new IxteLix.CFileContainer() { Kernel = converted as IxteLix.CKernel };
+                if (container.Kernel == null)
+                {
+                    return null;
+                }
+                container.Version.Major = ApplicationMajorVersion;
+                container.Version.Minor = ApplicationMinorVersion;
+                bytes = RmrProtocol.C1Packet.PacketToByteArray(container.GetPacketData());
+            }
+
+            uint index = 0;
+            IxteLix.CFileContainer file = new IxteLix.CFileContainer();
+            if (!file.SetPacketData(RmrProtocol.C1Packet.ByteArrayToPacket(bytes, ref index)) || file.Version.Major != ApplicationMajorVersion)
+            {
+                return null;
+            }
+            return bytes;
         }
 
         private void CloseDocument()
@@ -508,10 +576,16 @@ namespace AppFramework
         }
 
         /// <summary>
-        /// While connected, the user is asked what to do with the device's system first.
+        /// While connected, the user is asked what to do with the device's system first, unless the
+        /// program is closing on an unexpected exception.
         /// </summary>
         public bool CanExitApp()
         {
+            App app = Application.Current as App;
+            if (app != null && app.HandlingUnexpectedException)
+            {
+                return true;
+            }
             return Disconnect();
         }
 

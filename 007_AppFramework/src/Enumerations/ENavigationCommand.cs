@@ -43,5 +43,8 @@ namespace AppFramework.Enumerations
 
         // MRU
         MRU,
+
+        // Toolbar: the Dante card's channel names
+        ImportNames,
     }
 }
