@@ -116,19 +116,21 @@ namespace Model
 				{
 					case LogicalComponentType.Microphone:
 
-						// Default settings come from the factory for AVB_BP16 and are copied into
-						// a new protocol object before wrapping.
+						// Default settings come from the factory for the mic's own device type and
+						// are copied into a new protocol object before wrapping; a device type the
+						// factory has no microphone for gives the microphone's own defaults, as
+						// CreatePropertyObject does.
 						var micPropObject = (CMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(
-							DeviceInfo.ProductID.AVB_BP16,
+							lc.DeviceType,
 							RoutableType.Microphone);
 
-						_propertyObjs.Add(lc.ID, new WMicrophone(new CMicrophone(micPropObject)));
+						_propertyObjs.Add(lc.ID, new WMicrophone(micPropObject != null ? new CMicrophone(micPropObject) : new CMicrophone()));
 						break;
 
 					case LogicalComponentType.BeamformingMic:
 
 						var beamMicPropObject = (CBeamFormingMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(
-							DeviceInfo.ProductID.AVB_BP16,
+							lc.DeviceType,
 							RoutableType.BeamformingMic);
 
 						_propertyObjs.Add(lc.ID, new WBeamFormingMicrophone(new CBeamFormingMicrophone(beamMicPropObject)));
@@ -142,24 +144,24 @@ namespace Model
 		{
 			//create default mic and source prop objects to build room mic files
 			foreach (LogicalComponent lc in nonAECObjectsInSubroom.Where(logComp => logComp.LogicalComponentType == LogicalComponentType.BasicMicrophone
-																						 || logComp.LogicalComponentType == LogicalComponentType.OutputGpioRelay).ToList())
+																						 || logComp.LogicalComponentType == LogicalComponentType.OutputGR).ToList())
 			{
 				switch (lc.LogicalComponentType)
 				{
 					case LogicalComponentType.BasicMicrophone:
 
 						var basmicPropObject = (CBasicMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(
-							DeviceInfo.ProductID.AVB_BP16,
+							lc.DeviceType,
 							RoutableType.BasicMicrophone);
 
 						_propertyObjs.Add(lc.ID, new WBasicMicrophone(new CBasicMicrophone(basmicPropObject)));
 						break;
 
-					case LogicalComponentType.OutputGpioRelay:
+					case LogicalComponentType.OutputGR:
 
 						var outputGRPropObject = (COutputGR)DeviceChannelPropertyObjectFactory.GetPropertyObject(
-							DeviceInfo.ProductID.AVB_BP16,
-							RoutableType.OutputGpioRelay);
+							lc.DeviceType,
+							RoutableType.OutputGR);
 
 						_propertyObjs.Add(lc.ID, new WOutputGR(new COutputGR(outputGRPropObject)));
 						break;
@@ -1127,9 +1129,19 @@ namespace Model
 
 
 	/// <summary>
-	/// Builds default channel settings from the AVB_BP16 factory values for the connector index,
-	/// names the object after the component and stores it under the component ID. A null component
-	/// or an unlisted type adds nothing.
+	/// The card a Dante channel sits on: none for the device's own channels (CardID 0). The factory
+	/// takes a card's type only for the range of its channel indexes, so a card channel is looked up
+	/// on the largest card, which holds every index a card has.
+	/// </summary>
+	private static DeviceCardInfo.DeviceCardType CardTypeOf(LogicalComponent logicalComponent)
+	{
+		return logicalComponent.CardID == 0 ? DeviceCardInfo.DeviceCardType.None : DeviceCardInfo.DeviceCardType.DanteCard256;
+	}
+
+	/// <summary>
+	/// Builds default channel settings from the factory values of the component's device type for
+	/// the connector index, names the object after the component and stores it under the component
+	/// ID. A null component or an unlisted type adds nothing.
 	/// </summary>
 	private void CreatePropertyObject(LogicalComponent logicalComponent)
 	{
@@ -1139,7 +1151,7 @@ namespace Model
 			switch (logicalComponent.RoutableType)
 			{
 				case RoutableType.Microphone:
-					var micPropObject = (CMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16, RoutableType.Microphone, 0);
+					var micPropObject = (CMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType, RoutableType.Microphone, 0);
 
 					// The factory result is not used in this case. The wrapper gets a new
 					// CMicrophone with its own defaults.
@@ -1148,7 +1160,7 @@ namespace Model
 
 				case RoutableType.BasicMicrophone:
 
-					var basPropObject = (CBasicMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var basPropObject = (CBasicMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.BasicMicrophone, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WBasicMicrophone(new CBasicMicrophone(basPropObject));
@@ -1156,39 +1168,39 @@ namespace Model
 
 				case RoutableType.BeamformingMic:
 
-					var bfPropOject = (CBeamFormingMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var bfPropOject = (CBeamFormingMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.BeamformingMic);
 
 					propertyObject = new WBeamFormingMicrophone(new CBeamFormingMicrophone(bfPropOject));
 					break;
 
-				case RoutableType.DeviceInput:
+				case RoutableType.LineInput:
 
-					var inPropObject = (CInput)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.DeviceInput, (ushort)logicalComponent.DeviceConnectorIndex);
+					var inPropObject = (CInput)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
+						RoutableType.LineInput, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WInput(new CInput(inPropObject));
 					break;
 
-				case RoutableType.DeviceOutput:
+				case RoutableType.Output:
 
-					var outPropObject = (COutput)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.DeviceOutput, (ushort)logicalComponent.DeviceConnectorIndex);
+					var outPropObject = (COutput)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
+						RoutableType.Output, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WOutput(new COutput(outPropObject));
 					break;
 
-				case RoutableType.OutputGpioRelay:
+				case RoutableType.OutputGR:
 
-					var opgrPropObject = (COutputGR)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
-						RoutableType.OutputGpioRelay, (ushort)logicalComponent.DeviceConnectorIndex);
+					var opgrPropObject = (COutputGR)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
+						RoutableType.OutputGR, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WOutputGR(new COutputGR(opgrPropObject));
 					break;
 
 				case RoutableType.TelcoRx:
 
-					var telcoRXPropObject = (CTelcoReceive)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var telcoRXPropObject = (CTelcoReceive)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.TelcoRx, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WTelcoReceive(new CTelcoReceive(telcoRXPropObject));
@@ -1196,7 +1208,7 @@ namespace Model
 
 				case RoutableType.TelcoTx:
 
-					var telcoTXPropObject = (CTelcoTransmit)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var telcoTXPropObject = (CTelcoTransmit)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.TelcoTx, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WTelcoTransmit(new CTelcoTransmit(telcoTXPropObject));
@@ -1204,7 +1216,7 @@ namespace Model
 
 				case RoutableType.Submix:
 
-					var submixPropObject = (CSubmix)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var submixPropObject = (CSubmix)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.Submix, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WSubmix(new CSubmix(submixPropObject));
@@ -1212,7 +1224,7 @@ namespace Model
 
 				case RoutableType.Fader:
 
-					var faderPropObject = (CFader)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.AVB_BP16,
+					var faderPropObject = (CFader)DeviceChannelPropertyObjectFactory.GetPropertyObject(logicalComponent.DeviceType,
 						RoutableType.Fader, (ushort)logicalComponent.DeviceConnectorIndex);
 
 					propertyObject = new WFader(new CFader(faderPropObject));
@@ -1220,7 +1232,7 @@ namespace Model
 
 				case RoutableType.DanteLineInput:
 					CDanteInput dInput = DeviceChannelPropertyObjectFactory.GetDanteInputPropObject(
-						DeviceInfo.ProductID.AVB_BP16, DeviceCardInfo.DeviceCardType.DANTE_96X32, (ushort)(logicalComponent.DanteIndex - 1));
+						logicalComponent.DeviceType, CardTypeOf(logicalComponent), (ushort)(logicalComponent.DanteIndex - 1));
 					dInput.Name = logicalComponent.Name;
 					dInput.ID = logicalComponent.ID;
 
@@ -1234,7 +1246,7 @@ namespace Model
 
 				case RoutableType.DanteOutput:
 					CDanteOutput dOutput = DeviceChannelPropertyObjectFactory.GetDanteOutputPropObject(
-						DeviceInfo.ProductID.AVB_BP16, DeviceCardInfo.DeviceCardType.DANTE_96X32, (ushort)(logicalComponent.DanteIndex - 1));
+						logicalComponent.DeviceType, CardTypeOf(logicalComponent), (ushort)(logicalComponent.DanteIndex - 1));
 					dOutput.Name = logicalComponent.Name;
 					dOutput.ID = logicalComponent.ID;
 

@@ -220,7 +220,8 @@ namespace Model
         {
             Timpanogos,
             GreenRiver,
-            // A kernel of no device line (a new document) and the macro recorder's copy (KernelMgr).
+            // A kernel of no device line (no device channels are added) and the macro recorder's
+            // copy (KernelMgr).
             OFF,
             MacroRecorder
         }
@@ -616,10 +617,10 @@ namespace Model
                 _pLinkDevicePhysRoomPairs.Add(cPLinkAlloc.PLinkDeviceID, cPLinkAlloc.PhysRoomID);
             }
 
-            // The entries are grouped by device ID, and a run must be contiguous. An empty array
-            // throws at [0].
-            uint tmp_deviceID = cKern.ConnectorsInUseArray[0].DeviceID;
-            var tmpDict = new Dictionary<ConnectorType, ulong>();
+            // The entries are grouped by device ID, and a run must be contiguous. A design with no
+            // connected channels has none.
+            uint tmp_deviceID = cKern.ConnectorsInUseArray.Length > 0 ? cKern.ConnectorsInUseArray[0].DeviceID : 0;
+            var tmpDict = cKern.ConnectorsInUseArray.Length > 0 ? new Dictionary<ConnectorType, ulong>() : null;
             foreach (var connInUse in cKern.ConnectorsInUseArray)
             {
                 if (tmp_deviceID != connInUse.DeviceID)
@@ -689,6 +690,9 @@ namespace Model
                     tmpDev.OrderIndex = dev.Index;
                     tmpDev.DsDevice = dev;
                     _devices.Add(tmpDev.ID, tmpDev);
+                    // A device with no connector in use has no entry above; AddDevice gives every
+                    // device its mask dictionary, and AllocateChannel indexes it.
+                    _connectorsInUseDictionaries.TryAdd(tmpDev.ID, new Dictionary<ConnectorType, ulong>());
                 }
             }
 

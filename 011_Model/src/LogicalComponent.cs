@@ -166,8 +166,8 @@ namespace Model
             get { return _deviceConnectorIndex; }
         }
         /// <summary>
-        /// Maps the component type onto the routing type; any type without its own case is reported
-        /// as VideoInput.
+        /// Maps the component type onto the routing type: each channel type answers the routable
+        /// type of its own name; any type without its own case is reported as VideoInput.
         /// </summary>
         public RoutableType RoutableType
         {
@@ -175,6 +175,22 @@ namespace Model
             {
                 switch (_logicalCompType)
                 {
+                    case LogicalComponentType.Microphone:
+                        return RoutableType.Microphone;
+                    case LogicalComponentType.BasicMicrophone:
+                        return RoutableType.BasicMicrophone;
+                    case LogicalComponentType.BeamformingMic:
+                        return RoutableType.BeamformingMic;
+                    case LogicalComponentType.LineInput:
+                        return RoutableType.LineInput;
+                    case LogicalComponentType.Output:
+                        return RoutableType.Output;
+                    case LogicalComponentType.TelcoRx:
+                        return RoutableType.TelcoRx;
+                    case LogicalComponentType.TelcoTx:
+                        return RoutableType.TelcoTx;
+                    case LogicalComponentType.OutputGR:
+                        return RoutableType.OutputGR;
                     case LogicalComponentType.VideoInput:
                         return RoutableType.VideoInput;
                     case LogicalComponentType.AudioInput:

@@ -2950,7 +2950,7 @@ namespace Model
                     {
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name, string.Empty,
-                            LogicalComponentType.MicrophoneOutput, physComp.ID, physComp.DeviceType,
+                            LogicalComponentType.Microphone, physComp.ID, physComp.DeviceType,
                             physComp.DeviceDID, physComp.DeviceConnectorIndex, 0, 0, true, 0, 0);
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;

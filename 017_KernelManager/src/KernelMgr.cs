@@ -296,6 +296,12 @@ namespace KernelManager
 				return false;
 			}
 
+			// A file the model refuses deserializes to null.
+			if (serverKernel == null || panelKernel == null)
+			{
+				return false;
+			}
+
 			if (this._activeKernelWrapper != null)
 			{
 				this._activeKernelWrapper.PrepareToShutdown();

@@ -57,7 +57,7 @@ namespace ModelWrappers
                                 case EObjects.DanteInput:
                                     type = (EObjects)ID.Type;
                                     newName = (string)C1Packet.BytesToObject(r.PropertyTypeID, r.ValueArray);
-                                    fromType = PhysicalComponentType.Microphone;
+                                    fromType = PhysicalComponentType.DanteLineInput;
                                     // Device object IDs are zero-based while room channel numbers
                                     // start at one, so object 0 maps to channel 1.
                                     objID = (int)ID.ObjectID + 1;
@@ -67,7 +67,7 @@ namespace ModelWrappers
                                 case EObjects.DanteOutput:
                                 case EObjects.ExpDanteOutput:
                                     type = (EObjects)ID.Type;
-                                    fromType = PhysicalComponentType.Output;
+                                    fromType = PhysicalComponentType.DanteOutput;
                                     newName = (string)C1Packet.BytesToObject(r.PropertyTypeID, r.ValueArray);
                                     objID = (int)ID.ObjectID + 1;
                                     found = true;
@@ -83,8 +83,9 @@ namespace ModelWrappers
                         if (!found)
                             return;
 
-                        // FROM objects pass false and TO objects pass true for the direction flag;
-                        // the 11 variants map to microphones and the 4 variants to audio outputs.
+                        // The device's own Dante channels pass true and the card's (Exp) false for
+                        // the direction flag; inputs map to Dante line inputs and outputs to Dante
+                        // outputs, the types the room's Dante channels are made with.
                         componentID = systemRoom.GetDanteChannelPhysicalComponentID(type != EObjects.ExpDanteInput && type != EObjects.ExpDanteOutput, fromType, objID);
 
                         systemRoom.RenamePhysicalComponent(componentID, newName, true);

@@ -7,6 +7,7 @@ using KernelManager;
 using Model;
 using ModelWrappers.Interfaces;
 using Xunit;
+using C1Packet = global::RmrProtocol.C1Packet;
 using static Common.Utahsystem;
 
 namespace Tests.KernelManager
@@ -67,6 +68,29 @@ namespace Tests.KernelManager
             Assert.False(mgr.LoadWrappers(new byte[] { 1, 2, 3 }, "stack.sdf", false));
 
             Assert.Same(wrapper, mgr.ActiveKernelWrapper);
+            Assert.Null(mgr.RunningValuesWrapper);
+        }
+
+        [Fact]
+        public void LoadWrappersRefusesAPacketTheModelReadsAsNoKernel()
+        {
+            KernelMgr mgr = NewKernelMgr();
+            IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
+            int changes = 0;
+            mgr.ActiveKernelWrapperChanged += (oldWrapper, newWrapper) => changes++;
+            // A whole packet, but of another payload type than a file container: DeserializeDSSDF
+            // answers null rather than throwing.
+            C1Packet.SPacket packet;
+            C1Packet.InitPacket(out packet, (ushort)8, (ushort)1);
+            packet.Payload.Payload = new byte[] { 1, 2, 3 };
+            C1Packet.CalculatePacketLength(ref packet);
+            byte[] bytes = C1Packet.PacketToByteArray(packet);
+            Assert.Null(new Serializer().DeserializeDSSDF(bytes));
+
+            Assert.False(mgr.LoadWrappers(bytes, "stack.sdf", false));
+
+            Assert.Same(wrapper, mgr.ActiveKernelWrapper);
+            Assert.Equal(0, changes);
             Assert.Null(mgr.RunningValuesWrapper);
         }
     }

@@ -19,7 +19,7 @@ namespace AppFramework.ViewModel
         {
             // Every field property writes straight into this kernel, so edits land there as they
             // are typed.
-            _kernel = new Kernel(false, Kernel.UtahMode.OFF);
+            _kernel = new Kernel(false, Kernel.UtahMode.GreenRiver);
             _kernel.SolutionName = Resources.Default_SolutionName;
             Author = Environment.UserName;
             _deviceTypesDictionary = DeviceFactory.GetDeviceTypesDictionary(false);
@@ -189,7 +189,7 @@ namespace AppFramework.ViewModel
             {
                 // The Dante card goes on the first device in stack order.
                 var devices = _kernel.GetAllDevicesByStackOrder();
-                _kernel.AddDeviceCard(devices[0].ID, DeviceCardInfo.DeviceCardType.Dante, 0);
+                _kernel.AddDeviceCard(devices[0].ID, DeviceCardInfo.DeviceCardType.DanteCard256, 0);
             }
 
             if (this.HasRedundantDevice)

@@ -25,9 +25,7 @@ namespace Common.Devices
             DanteCard128,
             [System.ComponentModel.Description(DANTE_CARD_64_NAME)]
             DanteCard64,
-            // Members that callers use (issue 9); each value collides with no other member.
-            DANTE_96X32 = 4,
-            Dante = 5,
+            // A member that a caller uses (issue 9); its value collides with no other member.
             TesiraForteDante = 6,
         };
 

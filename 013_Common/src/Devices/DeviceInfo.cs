@@ -24,9 +24,7 @@ namespace Common.Devices
       TimpVOIP = 4,
       GreenRiver64 = 5,
       GreenRiver128 = 6,
-      GreenRiver256 = 7,
-      // Members that callers use (issue 9); each value collides with no other member.
-      AVB_BP16 = 8,
+      GreenRiver256 = 7
     }
 
     public enum MicrophoneType

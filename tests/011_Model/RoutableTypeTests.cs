@@ -1,0 +1,40 @@
+using Model;
+using Xunit;
+using static global::Common.Utahsystem;
+using global::Common.Devices;
+
+namespace Tests.Model
+{
+    public class RoutableTypeTests
+    {
+        /// <summary>
+        /// The matrix, the property objects and the macro language find a channel by its routable
+        /// type, so each channel type answers the routable type of its own name.
+        /// </summary>
+        [Fact]
+        public void EachChannelTypeAnswersItsOwnRoutableType()
+        {
+            // Held as numbers: a generic over Utahsystem's nested enums loads Utahsystem, whose WPF
+            // fields can't load here.
+            var pairs = new int[,]
+            {
+                { (int)LogicalComponentType.Microphone, (int)RoutableType.Microphone },
+                { (int)LogicalComponentType.BasicMicrophone, (int)RoutableType.BasicMicrophone },
+                { (int)LogicalComponentType.BeamformingMic, (int)RoutableType.BeamformingMic },
+                { (int)LogicalComponentType.LineInput, (int)RoutableType.LineInput },
+                { (int)LogicalComponentType.Output, (int)RoutableType.Output },
+                { (int)LogicalComponentType.TelcoRx, (int)RoutableType.TelcoRx },
+                { (int)LogicalComponentType.TelcoTx, (int)RoutableType.TelcoTx },
+                { (int)LogicalComponentType.DanteLineInput, (int)RoutableType.DanteLineInput },
+                { (int)LogicalComponentType.DanteOutput, (int)RoutableType.DanteOutput },
+                { (int)LogicalComponentType.OutputGR, (int)RoutableType.OutputGR },
+            };
+
+            for (int i = 0; i < pairs.GetLength(0); i++)
+            {
+                var channel = new LogicalComponent(1, "Mic1", string.Empty, (LogicalComponentType)pairs[i, 0], 1, DeviceInfo.ProductID.GreenRiver256, 0, 0);
+                Assert.Equal(pairs[i, 1], (int)channel.RoutableType);
+            }
+        }
+    }
+}
