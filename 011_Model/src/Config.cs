@@ -2098,8 +2098,14 @@ namespace Model
 	/// <returns></returns>
 	protected CAECRef[] GetAECRefsObjectArray()
 	{
-		// The array is sized to the reference count only, and its elements are left null.
+		// One protocol reference per microphone, under the microphone's logical component ID.
 		CAECRef[] aecRefArray = new CAECRef[_aecRefs.Count];
+		int x = 0;
+		foreach (AECRef2 aecRef in _aecRefs.Values)
+		{
+			aecRefArray[x++] = new CAECRef() { ID = aecRef.LogicalComponentID, LogicalComponentID = aecRef.LogicalComponentID,
+				FirstOutputID = aecRef.GetOutputID(0), SecondOutputID = aecRef.GetOutputID(1) };
+		}
 		return aecRefArray;
 	}
 
