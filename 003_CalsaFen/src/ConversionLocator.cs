@@ -171,6 +171,11 @@ namespace CalsaFen
                     {
                         DeviceArrival_S(C1LocatorCommon.EDeviceType.Timpanogos, ipAddress.ToString(), receivedPacket);
                     }
+
+                    // Only a discovery reply is the device's record: it is kept re-serialized as
+                    // RoomR, with the current time in ticks, even when it arrived as EPA.
+                    DiscoveryPackage newPackage = new DiscoveryPackage(C1LocatorCommon.EDeviceType.Timpanogos, C1Packet.PacketToByteArray(receivedPacket), DateTime.Now.Ticks);
+                    AddNewDevice(ipAddress, newPackage);
                 }
                 else
                 {
@@ -179,11 +184,6 @@ namespace CalsaFen
                         DataArrival(C1LocatorCommon.EDeviceType.Timpanogos, ipAddress.ToString(), receivedPacket);
                     }
                 }
-
-                // The device is recorded with the packet re-serialized as RoomR and the current
-                // time in ticks, even when it arrived as EPA.
-                DiscoveryPackage newPackage = new DiscoveryPackage(C1LocatorCommon.EDeviceType.Timpanogos, C1Packet.PacketToByteArray(receivedPacket), DateTime.Now.Ticks);
-                AddNewDevice(ipAddress, newPackage);
             }
         }
 

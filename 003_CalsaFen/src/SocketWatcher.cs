@@ -21,7 +21,7 @@ namespace CalsaFen
         private int _LocalPort;
         IPAddress _NetworkCardAddress = IPAddress.None;
         private Socket _Socket;
-        private const ushort _MaxBufferLength = 256;	// In bytes, not chars - but there are 2 bytes per char
+        private const ushort _MaxBufferLength = 65507;	// In bytes: the largest UDP payload, so no reply is cut
 
         private Thread _RecQueueThread;
 
@@ -267,17 +267,17 @@ namespace CalsaFen
             {
                 try
                 {
-                    // Datagrams longer than 256 bytes make ReceiveFrom throw. That exception and
-                    // receive timeouts are swallowed by the catch below.
+                    // Receive timeouts are swallowed by the catch below.
                     int size = _Socket.ReceiveFrom(dataBuf, 0, _MaxBufferLength, SocketFlags.None, ref newClient);
 
                     if (size > 0)
                     {
                         QueueData rec = new QueueData();
 
-                        // Every queued buffer is 256 bytes whatever the received size. Bytes past
-                        // the received length are zero, and GotData reports 256 as the length.
-                        rec.data = new byte[256];
+                        // Every queued buffer is _MaxBufferLength bytes whatever the received
+                        // size. Bytes past the received length are zero, and GotData reports the
+                        // whole buffer's length.
+                        rec.data = new byte[_MaxBufferLength];
                         Array.Copy(dataBuf, 0, rec.data, 0, size);
 
                         rec.address = GetIpAddress(newClient);

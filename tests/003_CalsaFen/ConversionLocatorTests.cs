@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Net;
+using System.Threading;
 using CalsaFen;
 using DeviceStandIn;
 using Xunit;
@@ -20,13 +21,13 @@ namespace Tests.CalsaFen
         /// status (32: device type 4, 4 more, message, card types 2), virtual id (10), message
         /// length (4), then the message, whose first comma field is the name.
         /// </summary>
-        private static byte[] EpaDiscoveryReply()
+        private static byte[] EpaDiscoveryReply(string message = "Lobby,Rm 7")
         {
             ObveBex.CommPacketStructure frame = new ObveBex.CommPacketStructure();
             frame.CommandType = (byte)global::GardeLor.Constants.EPayloadType.DISCOVERYCmd;
             frame.PacketType = (byte)global::GardeLor.Constants.EPacketType.CommandStatus;
             frame.Status = 1;
-            frame.PayloadData = "003602" + "0019" + "0000" + "Ready".PadRight(22) + "00" + "0000000007" + "0010" + "Lobby,Rm 7";
+            frame.PayloadData = "003602" + "0019" + "0000" + "Ready".PadRight(22) + "00" + "0000000007" + message.Length.ToString("D4") + message;
             return frame.GetDataStream();
         }
 
@@ -72,6 +73,79 @@ namespace Tests.CalsaFen
                 lock (locator.Devices)
                 {
                     Assert.True(locator.Devices.ContainsKey(IPAddress.Loopback));
+                }
+                locator.StopLocating();
+            }
+        }
+
+        /// <summary>
+        /// Locates the stand-in answering with reply; returns the arrivals and data the locator
+        /// raises after the first arrival.
+        /// </summary>
+        private static (BlockingCollection<C1Packet.SPacket> Arrivals, BlockingCollection<C1Packet.SPacket> Data) Locate(ConversionLocator locator)
+        {
+            var arrivals = new BlockingCollection<C1Packet.SPacket>();
+            var data = new BlockingCollection<C1Packet.SPacket>();
+            locator.DeviceArrival_S += (type, from, packet) => arrivals.Add(packet);
+            locator.DataArrival += (type, from, packet) => data.Add(packet);
+            locator.DevicesToLocate = C1LocatorCommon.EDeviceType.Timpanogos;
+            locator.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
+            locator.NetworkCardAddress = IPAddress.Loopback;
+            locator.SetDiscoveryData_S(C1LocatorCommon.EDeviceType.Timpanogos, new global::IxteLix.CDiscovery().GetPacketData());
+            locator.StartLocating();
+            Assert.True(locator.SendDiscoveryToSpecificIP("127.0.0.1"));
+            return (arrivals, data);
+        }
+
+        private static string Name(byte[] record)
+        {
+            uint used = 0;
+            global::IxteLix.CDiscovery found = new global::IxteLix.CDiscovery();
+            Assert.True(found.SetPacketData(C1Packet.ByteArrayToPacket(record, ref used)));
+            return found.VTable.Name;
+        }
+
+        [Fact]
+        public void TUdpLocator_GotData_ReadsADiscoveryReplyLongerThan256Bytes()
+        {
+            byte[] reply = EpaDiscoveryReply("Lobby," + new string('x', 300));
+            Assert.True(reply.Length > 256);
+            StandInSettings settings = new StandInSettings { Address = "127.0.0.1", DiscoveryPort = C1LocatorCommon.TimpanogosListenPort, DiscoveryReply = reply };
+
+            using (StandIn device = new StandIn(settings))
+            using (ConversionLocator locator = new ConversionLocator())
+            {
+                var found = Locate(locator);
+
+                Assert.True(found.Arrivals.TryTake(out var arrival, 5000), "no arrival");
+                global::IxteLix.CDiscovery discovery = new global::IxteLix.CDiscovery();
+                Assert.True(discovery.SetPacketData(arrival));
+                Assert.Equal("Lobby", discovery.VTable.Name);
+                locator.StopLocating();
+            }
+        }
+
+        [Fact]
+        public void TUdpLocator_GotData_KeepsTheDiscoveryRecordWhenTheDeviceSendsAHeartbeat()
+        {
+            StandInSettings settings = new StandInSettings { Address = "127.0.0.1", DiscoveryPort = C1LocatorCommon.TimpanogosListenPort, DiscoveryReply = EpaDiscoveryReply() };
+            global::IxteLix.CHeartBeat heartBeat = new global::IxteLix.CHeartBeat { ID = 3, Message = "alive" };
+            Assert.True(QuaneTia.CommandConverter.ConvertToEPA(heartBeat.GetPacketData(), out byte[] heartBeatFrame, 0));
+
+            using (StandIn device = new StandIn(settings))
+            using (ConversionLocator locator = new ConversionLocator())
+            {
+                var found = Locate(locator);
+                Assert.True(found.Arrivals.TryTake(out _, 5000), "no arrival");
+
+                device.SendToProber(heartBeatFrame);
+
+                Assert.True(found.Data.TryTake(out _, 5000), "no heartbeat");
+                // The record is stored right after the listeners are told.
+                Thread.Sleep(200);
+                lock (locator.Devices)
+                {
+                    Assert.Equal("Lobby", Name(locator.Devices[IPAddress.Loopback].DiscoveryData));
                 }
                 locator.StopLocating();
             }
