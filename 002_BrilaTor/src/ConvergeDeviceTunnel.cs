@@ -190,8 +190,7 @@ namespace BrilaTor
 
         private void OnReceivedData(IAsyncResult ar)
         {
-            bool bDisconnected = false;
-            EndPoint ep = null;
+            string disconnectMessage = null;
 
             Socket client = ar.AsyncState as Socket;
 
@@ -209,8 +208,7 @@ namespace BrilaTor
                         RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
                             DataTunnelCommon.EStatusValue.Success, DataTunnelCommon.EDataType.Command, bData);
 
-                        // Re-armed before login handling, whose failure paths disconnect and
-                        // throw.
+                        // Re-armed before login handling, whose failure paths disconnect.
                         SetupReceiveCallback(client);
 
                         //check to see if we have to complete the login process.
@@ -223,19 +221,22 @@ namespace BrilaTor
                     {
                         // Zero bytes means the peer closed the connection. The endpoint is read
                         // before Disconnect closes the socket.
-                        ep = client.RemoteEndPoint;
+                        disconnectMessage = string.Format("OnReceivedData client {0}, disconnected.", client.RemoteEndPoint);
                         Disconnect();
-                        bDisconnected = true;
                     }
                 }
                 catch (Exception e)
                 {
-                    throw new Exception(string.Format("OnReceivedData error druing Receive! Error = {0}", e.Message));
+                    disconnectMessage = string.Format("OnReceivedData error during Receive! Error = {0}", e.Message);
+                    Disconnect();
                 }
 
-                if(bDisconnected)
+                // Reported through the status of DataReceived: an exception thrown here, on the
+                // socket's callback thread, would end the whole process.
+                if (disconnectMessage != null)
                 {
-                    throw new Exception(string.Format("OnReceivedData client {0}, disconnected.", ep));
+                    RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
+                        DataTunnelCommon.EStatusValue.DeviceDisconnected, DataTunnelCommon.EDataType.Connection, Encoding.ASCII.GetBytes(disconnectMessage));
                 }
             }
         }
@@ -330,7 +331,8 @@ namespace BrilaTor
         {
             Disconnect();
 
-            throw new Exception("Converge Login process failed. Disconnecting.");
+            RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
+                DataTunnelCommon.EStatusValue.InvalidUserPass, DataTunnelCommon.EDataType.Connection, Encoding.ASCII.GetBytes("Converge Login process failed. Disconnecting."));
         }
 
         private void NotifyTooManyConnections()

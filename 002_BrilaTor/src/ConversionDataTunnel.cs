@@ -91,6 +91,7 @@ namespace BrilaTor
             StartTimer();
 
             _DeviceFamily = devType;
+            _ConnectionString = connectionString;
             //get the device id/type from the packet.
             GetInfoFromConnectPacket(data);
             ConvertDataFromRoomR(data, ref bSuccess, ref bNewData, true);
@@ -109,8 +110,7 @@ namespace BrilaTor
             bool bSuccess = false;
             byte[] bNewData = null;
 
-            // Remembered for the heartbeat and for disconnecting on ConnectionFailure. Until this
-            // method runs, both use an empty string.
+            // Remembered for the heartbeat and for disconnecting on ConnectionFailure, as on connect.
             _ConnectionString = connectionString;
 
             ConvertDataFromRoomR(data, ref bSuccess, ref bNewData, true);

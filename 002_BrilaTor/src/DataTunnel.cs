@@ -38,15 +38,24 @@ namespace BrilaTor
         {
             DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.Success;
 
-            // Connecting with an existing key reuses its tunnel. A new tunnel is stored whatever
-            // status Connect returns; if Connect throws, it is not stored.
+            // Connecting with an existing key reuses its tunnel. A new tunnel is stored before it
+            // connects, so a failure reported while Connect runs finds it and drops it; if Connect
+            // throws, it is not stored.
             if (!_Devices.ContainsKey(connectionString))
             {
                 DeviceTunnel newTunnel = new DeviceTunnel();
                 newTunnel.DataReceived += new DataTunnelCommon.DataReceivedDelegate(DeviceTunnel_DataReceived);
                 newTunnel.DeviceDisconnected += new DataTunnelCommon.DisconnectedDelegate(DeviceTunnel_DeviceDisconnected);
-                status = newTunnel.Connect(devType, connectionString, connectData, userName, password);
                 _Devices.Add(connectionString, newTunnel);
+                try
+                {
+                    status = newTunnel.Connect(devType, connectionString, connectData, userName, password);
+                }
+                catch
+                {
+                    _Devices.Remove(connectionString);
+                    throw;
+                }
             }
             else
             {

@@ -275,6 +275,16 @@ namespace BrilaTor
                         // The next read starts only after the copy is queued.
                         networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnReceiveData), networkStream);
                     }
+                    else
+                    {
+                        // The peer closed the link: the tunnel is torn down and listeners get
+                        // DeviceDisconnected, so the owner drops the tunnel and later sends fail.
+                        Disconnect("The device closed the connection.");
+                        HandleDataReceived(this.ConnectionPortString, CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos,
+                          DataTunnelCommon.EStatusValue.DeviceDisconnected,
+                          DataTunnelCommon.EDataType.Connection,
+                          Encoding.UTF8.GetBytes("The device closed the connection."));
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -132,5 +132,45 @@ namespace Tests.BrilaTor
                 tunnel.DisconnectFromDevice(connection);
             }
         }
+
+        [Fact]
+        public void ConnectToDevice_S_SendsAHeartbeatAfterFiveSeconds()
+        {
+            int port = FreePort();
+            string connection = "127.0.0.1:" + port;
+            using (StandIn device = new StandIn(EpaDevice(port, chunk => null)))
+            using (ConversionDataTunnel tunnel = new ConversionDataTunnel())
+            {
+                Connect(tunnel, device, connection);
+
+                Assert.True(device.SessionData.TryTake(out byte[] sent, 7000), "no heartbeat");
+                ObveBex.CommPacketStructure frame = new ObveBex.CommPacketStructure();
+                Assert.True(frame.SetDataFromStream(sent));
+                Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.HEARTBEATCmd, frame.CommandType);
+
+                tunnel.DisconnectFromDevice(connection);
+            }
+        }
+
+        [Fact]
+        public void ConnectToDevice_S_DropsTheTunnelOfAFailedConnect()
+        {
+            string connection = "127.0.0.1:" + FreePort();
+            using (ConversionDataTunnel tunnel = new ConversionDataTunnel())
+            {
+                var statuses = new BlockingCollection<DataTunnelCommon.EStatusValue>();
+                tunnel.DataReceived_S += (connectionString, devType, status, dataType, data) => statuses.Add(status);
+                tunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
+
+                tunnel.ConnectToDevice_S(C1LocatorCommon.EDeviceType.Timpanogos, connection, new global::IxteLix.CConnect().GetPacketData());
+
+                Assert.True(statuses.TryTake(out var status, Timeout), "no report");
+                Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionFailure, status);
+                // Listeners hear of the failure before the tunnel is dropped.
+                Thread.Sleep(200);
+                Assert.Equal(DataTunnelCommon.EStatusValue.DeviceNotFound,
+                    tunnel.SendCommandToDevice_S(connection, DataTunnelCommon.EDataType.Command, HeartBeat(1, "late")));
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using BrilaTor;
 using CalsaFen;
 using DeviceStandIn;
@@ -70,6 +71,72 @@ namespace Tests.BrilaTor
                 Assert.Equal(DataTunnelCommon.EStatusValue.DeviceNotFound,
                     tunnel.SendCommandToDevice(connection, DataTunnelCommon.EDataType.Command, packet));
             }
+        }
+
+        [Fact]
+        public void TimpanogosTunnel_ReportsADeviceClosingTheLinkAndDropsTheTunnel()
+        {
+            byte[] connectPacket = { 0xED, 0xFE, 0x02, 0x00 };
+            int port = FreePort();
+            string connection = "127.0.0.1:" + port;
+            StandIn device = new StandIn(new StandInSettings { Address = "127.0.0.1", SessionPort = port, Answer = chunk => null });
+            DataTunnel tunnel = new DataTunnel();
+            var received = Listen(tunnel);
+            tunnel.ConnectToDevice(C1LocatorCommon.EDeviceType.Timpanogos, connection, connectPacket);
+            Assert.True(device.SessionData.TryTake(out _, Timeout), "no connect packet");
+
+            device.Dispose();
+
+            Assert.True(received.TryTake(out var report, Timeout), "no report");
+            Assert.Equal(DataTunnelCommon.EStatusValue.DeviceDisconnected, report.Status);
+            Assert.Equal(DataTunnelCommon.EStatusValue.DeviceNotFound,
+                tunnel.SendCommandToDevice(connection, DataTunnelCommon.EDataType.Command, connectPacket));
+        }
+
+        private static BlockingCollection<DataTunnelCommon.EStatusValue> Statuses(ConvergeDeviceTunnel tunnel)
+        {
+            var statuses = new BlockingCollection<DataTunnelCommon.EStatusValue>();
+            tunnel.DataReceived += (connectionString, devType, status, dataType, data) =>
+            {
+                if (status != DataTunnelCommon.EStatusValue.Success) statuses.Add(status);
+            };
+            return statuses;
+        }
+
+        /// <summary>
+        /// Both were thrown on the socket's callback thread before, which ended the test run.
+        /// </summary>
+        [Fact]
+        public void ConvergeTunnel_ReportsAWrongPasswordAndADeviceClosingTheLink()
+        {
+            int port = FreePort();
+            StandInSettings settings = new StandInSettings { Address = "127.0.0.1", SessionPort = port, Login = true, UserName = "admin", Password = "secret" };
+            using (StandIn device = new StandIn(settings))
+            {
+                ConvergeDeviceTunnel tunnel = new ConvergeDeviceTunnel("127.0.0.1", port, "admin", "wrong");
+                var statuses = Statuses(tunnel);
+                tunnel.Connect();
+
+                // The device's close may be reported first.
+                DataTunnelCommon.EStatusValue status;
+                while (statuses.TryTake(out status, Timeout) && status != DataTunnelCommon.EStatusValue.InvalidUserPass)
+                {
+                }
+                Assert.Equal(DataTunnelCommon.EStatusValue.InvalidUserPass, status);
+                Assert.False(tunnel.Connected);
+            }
+
+            port = FreePort();
+            StandIn closing = new StandIn(new StandInSettings { Address = "127.0.0.1", SessionPort = port });
+            ConvergeDeviceTunnel open = new ConvergeDeviceTunnel("127.0.0.1", port, "admin", "secret");
+            var reports = Statuses(open);
+            open.Connect();
+            SpinWait.SpinUntil(() => open.Connected, Timeout);
+
+            closing.Dispose();
+
+            Assert.True(reports.TryTake(out var closed, Timeout), "no report");
+            Assert.Equal(DataTunnelCommon.EStatusValue.DeviceDisconnected, closed);
         }
     }
 }
