@@ -1439,9 +1439,9 @@ namespace GRHandler
 		}
 
         /// <summary>
-        /// Returns the kind of file recognised and the translated packets. It returns null whenever
-        /// the converter's code is not NoError. That includes the case where device id and type
-        /// were never received, because the code starts out as an error.
+        /// Returns the kind of file recognised and the translated packets. Whenever the converter's
+        /// code is not NoError, including when device id and type were never received (the code
+        /// starts out as an error), it returns no packets.
         /// </summary>
         private Tuple<LiveValuesType, IEnumerable<SPacket>> TranslateLiveValuesToSPacket(string valuesFileName)
         {
@@ -1524,14 +1524,14 @@ namespace GRHandler
             else
             {
                 _logger.Error("[GRHandler] Failed to translate live values from {0} caused by {1}", valuesFileName, codes);
-                return null;
+                return new Tuple<LiveValuesType, IEnumerable<SPacket>>(LiveValuesType.None, new List<SPacket>());
             }
         }
 
 		/// <summary>
 		/// Device id and type are requested before the vbox table. If the replies come back in that
 		/// order, both values are stored by the SetValue branch before the table is translated, and
-		/// translation returns null without them.
+		/// translation gives no packets without them.
 		/// </summary>
 		private void SendVTableRequest(string connectionString)
 		{
@@ -2060,7 +2060,13 @@ namespace GRHandler
 					}
 					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.CsvArchiveName), ObveBexCommon.EUploadDownloadFileTypes.Config))
 					{
+						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 						_logger.Error("[GRHandler][PushSDF] FAILED to send SetSystemFileCmd to {0} with error of {1}", _pushDataContext.ConnectString, status.ToString());
+					}
+
+					if(status != DataTunnelCommon.EStatusValue.Success)
+					{
+						PushSDF_StepFailed(_pushDataContext.CsvArchiveName);
 					}
 				}
 			}
@@ -2084,12 +2090,30 @@ namespace GRHandler
 					}
 					else if(!SendFilePushNotification(_pushDataContext.ConnectString, Path.GetFileName(_pushDataContext.SolutionName), ObveBexCommon.EUploadDownloadFileTypes.Software))
 					{
+						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 						_logger.Error("[GRHandler][PushSDF] FAILED to send {0} to {01} with error of {2}", _pushDataContext.SolutionName, _pushDataContext.ConnectString, status.ToString());
+					}
+
+					if(status != DataTunnelCommon.EStatusValue.Success)
+					{
+						PushSDF_StepFailed(_pushDataContext.SolutionName);
 					}
 				}
 			}
 
 			_logger.Debug("[GRHandler] Exiting PushSDF_Step3");
+		}
+
+		/// <summary>
+		/// A failed step 2 or 3 ends the push as a failed step 1 does: listeners get a failed
+		/// SetSystemFile reply, the dialog is released, and the context is cleared.
+		/// </summary>
+		private void PushSDF_StepFailed(string fileName)
+		{
+			string connectionString = _pushDataContext.ConnectString;
+			SPacket failure = PushSDF_Failure(Path.GetFileName(_pushDataContext.SolutionName), string.Format("Failed to send {0}", Path.GetFileName(fileName)));
+			CleanupPushContext(_pushDataContext);
+			DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, failure);
 		}
 
 		private void PushSDF_Step4()

@@ -1,6 +1,7 @@
-// Device stand-in for tests: a host on loopback that answers what the program sends to a device (UDP discovery probes, a TCP session with or without the text login); address, ports and answers come from StandInSettings.
+// Device stand-in for tests: a host on loopback that answers what the program sends to a device (UDP discovery probes, a TCP session with or without the text login, TFTP file transfers); address, ports and answers come from StandInSettings.
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -37,6 +38,16 @@ namespace DeviceStandIn
         /// the chunk is echoed.
         /// </summary>
         public Func<byte[], byte[]> Answer { get; set; }
+
+        /// <summary>
+        /// UDP port on which TFTP read and write requests are served (RFC 1350, octet mode).
+        /// </summary>
+        public int TftpPort { get; set; }
+
+        /// <summary>
+        /// Folder the TFTP side keeps the files it receives in and serves read requests from.
+        /// </summary>
+        public string TftpFolder { get; set; }
     }
 
     /// <summary>
@@ -48,7 +59,9 @@ namespace DeviceStandIn
         private readonly StandInSettings _settings;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private UdpClient _udp;
+        private UdpClient _tftp;
         private TcpListener _listener;
+        private IPEndPoint _lastProber;
 
         public StandIn(StandInSettings settings)
         {
@@ -66,6 +79,11 @@ namespace DeviceStandIn
                 _listener.Start();
                 Task.Run(AcceptLoop);
             }
+            if (settings.TftpPort != 0)
+            {
+                _tftp = new UdpClient(new IPEndPoint(address, settings.TftpPort));
+                Task.Run(TftpLoop);
+            }
         }
 
         /// <summary>Discovery probes received, with the address each came from.</summary>
@@ -81,7 +99,17 @@ namespace DeviceStandIn
         {
             _stop.Cancel();
             _udp?.Dispose();
+            _tftp?.Dispose();
             _listener?.Stop();
+        }
+
+        /// <summary>
+        /// Sends a datagram of the device's own (a heartbeat, say) from the discovery port to the
+        /// host whose probe came last.
+        /// </summary>
+        public void SendToProber(byte[] data)
+        {
+            _udp.Send(data, data.Length, _lastProber);
         }
 
         private async Task DiscoveryLoop()
@@ -98,12 +126,132 @@ namespace DeviceStandIn
                     return;
                 }
 
+                _lastProber = probe.RemoteEndPoint;
                 Probes.Add((probe.RemoteEndPoint, probe.Buffer));
                 if (_settings.DiscoveryReply != null)
                 {
                     await _udp.SendAsync(_settings.DiscoveryReply, _settings.DiscoveryReply.Length, probe.RemoteEndPoint);
                 }
             }
+        }
+
+        private async Task TftpLoop()
+        {
+            while (!_stop.IsCancellationRequested)
+            {
+                UdpReceiveResult request;
+                try
+                {
+                    request = await _tftp.ReceiveAsync(_stop.Token);
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                _ = Task.Run(() => TftpTransfer(request.Buffer, request.RemoteEndPoint));
+            }
+        }
+
+        private const ushort RRQ = 1, WRQ = 2, DATA = 3, ACK = 4, ERROR = 5;
+        private const int BlockSize = 512;
+
+        /// <summary>
+        /// Serves one read or write request from a port of its own, as RFC 1350 has it. A file
+        /// that can't be read or written is answered with an error packet.
+        /// </summary>
+        private void TftpTransfer(byte[] request, IPEndPoint client)
+        {
+            using (UdpClient socket = new UdpClient(new IPEndPoint(IPAddress.Parse(_settings.Address), 0)))
+            {
+                socket.Client.ReceiveTimeout = 1000;
+                try
+                {
+                    string name = Encoding.ASCII.GetString(request, 2, request.Length - 2).Split('\0')[0];
+                    string path = Path.Combine(_settings.TftpFolder, Path.GetFileName(name));
+                    if (Get(request, 0) == WRQ)
+                    {
+                        FileStream file = File.Create(path);
+                        ushort block = 0;
+                        int length;
+                        using (file)
+                        {
+                            do
+                            {
+                                byte[] data = Exchange(socket, client, Packet(ACK, block, 0), DATA, ++block);
+                                length = data.Length - 4;
+                                file.Write(data, 4, length);
+                            }
+                            while (length == BlockSize);
+                        }
+                        byte[] last = Packet(ACK, block, 0);
+                        socket.Send(last, last.Length, client);
+                    }
+                    else if (Get(request, 0) == RRQ)
+                    {
+                        byte[] content = File.ReadAllBytes(path);
+                        int offset = 0, length;
+                        for (ushort block = 1; ; block++)
+                        {
+                            length = Math.Min(BlockSize, content.Length - offset);
+                            byte[] data = Packet(DATA, block, length);
+                            Array.Copy(content, offset, data, 4, length);
+                            Exchange(socket, client, data, ACK, block);
+                            offset += length;
+                            if (length < BlockSize) break;
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    byte[] message = Encoding.ASCII.GetBytes(ex.Message);
+                    byte[] error = Packet(ERROR, ex is FileNotFoundException ? (ushort)1 : (ushort)0, message.Length + 1);
+                    Array.Copy(message, 0, error, 4, message.Length);
+                    socket.Send(error, error.Length, client);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the packet and waits for the client's packet of the given kind and block,
+        /// sending again on each timeout, five times at most.
+        /// </summary>
+        private static byte[] Exchange(UdpClient socket, IPEndPoint client, byte[] packet, ushort opcode, ushort block)
+        {
+            for (int attempt = 0; ; attempt++)
+            {
+                socket.Send(packet, packet.Length, client);
+                try
+                {
+                    while (true)
+                    {
+                        IPEndPoint from = null;
+                        byte[] reply = socket.Receive(ref from);
+                        if (from.Equals(client) && reply.Length >= 4 && Get(reply, 0) == opcode && Get(reply, 2) == block)
+                        {
+                            return reply;
+                        }
+                    }
+                }
+                catch (SocketException) when (attempt < 5)
+                {
+                }
+            }
+        }
+
+        private static byte[] Packet(ushort opcode, ushort number, int length)
+        {
+            byte[] packet = new byte[4 + length];
+            packet[0] = (byte)(opcode >> 8);
+            packet[1] = (byte)opcode;
+            packet[2] = (byte)(number >> 8);
+            packet[3] = (byte)number;
+            return packet;
+        }
+
+        private static ushort Get(byte[] packet, int at)
+        {
+            return (ushort)((packet[at] << 8) | packet[at + 1]);
         }
 
         private async Task AcceptLoop()

@@ -85,11 +85,17 @@ namespace Tftp.Net
 
         public TftpClient(IPAddress ip, int port) : this(new IPEndPoint(ip, port)) { }
 
-        public TftpClient(IPAddress ip) : this(ip, 69) { }
+        /// <summary>
+        /// The port of the constructors that name none: the standard TFTP port 69 unless set, so
+        /// that a run against a device stand-in needs no privileged port.
+        /// </summary>
+        public static int DefaultPort { get; set; } = 69;
+
+        public TftpClient(IPAddress ip) : this(ip, DefaultPort) { }
 
         public TftpClient(string host, int port) : this(Dns.GetHostAddresses(host)[0], port) { }
 
-        public TftpClient(string host) : this(host, 69) { }
+        public TftpClient(string host) : this(host, DefaultPort) { }
 
         public ITftpTransfer Upload(string filename)
         {
