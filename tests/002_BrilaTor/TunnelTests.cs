@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using BrilaTor;
 using CalsaFen;
 using DeviceStandIn;
@@ -131,7 +130,9 @@ namespace Tests.BrilaTor
             ConvergeDeviceTunnel open = new ConvergeDeviceTunnel("127.0.0.1", port, "admin", "secret");
             var reports = Statuses(open);
             open.Connect();
-            SpinWait.SpinUntil(() => open.Connected, Timeout);
+            System.Threading.SpinWait.SpinUntil(() => open.Connected, Timeout);
+            open.SendMessage(DataTunnelCommon.EDataType.Command, new byte[] { 1 });
+            Assert.True(closing.SessionData.TryTake(out _, Timeout), "no session");
 
             closing.Dispose();
 

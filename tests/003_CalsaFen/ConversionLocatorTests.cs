@@ -70,10 +70,8 @@ namespace Tests.CalsaFen
                 Assert.Equal("Lobby", found.VTable.Name);
                 Assert.Equal("7", found.VirtualDID);
                 Assert.Equal((ushort)19, found.VTable.VTableDevice[0].DeviceType);
-                lock (locator.Devices)
-                {
-                    Assert.True(locator.Devices.ContainsKey(IPAddress.Loopback));
-                }
+                // The device is stored right after the listeners are told.
+                Assert.True(SpinWait.SpinUntil(() => { lock (locator.Devices) return locator.Devices.ContainsKey(IPAddress.Loopback); }, 5000));
                 locator.StopLocating();
             }
         }

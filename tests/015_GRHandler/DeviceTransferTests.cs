@@ -74,6 +74,9 @@ namespace Tests.GRHandler
             return chunk =>
             {
                 if (System.Threading.Interlocked.Increment(ref chunks) == 1) return null;
+                // A device answers after a moment: step 1 records each delete request only after
+                // sending it, so an instant answer can be counted before the later requests are.
+                System.Threading.Thread.Sleep(100);
                 var answer = new List<byte>();
                 for (int start = Array.IndexOf(chunk, (byte)1); start >= 0; start = Array.IndexOf(chunk, (byte)1, start + 1))
                 {

@@ -18,6 +18,9 @@ namespace Tests.GRHandler
     /// The GR handler's headless jobs: meters kept alive, the translation archive, the packet
     /// helpers and the per-job temp folder.
     /// </summary>
+    // The archive step sets the process's current folder for a moment, which the push of
+    // DeviceTransferTests (in this collection) does too.
+    [Collection("QuaneTia converters")]
     public class GRHandlerTests
     {
         private class Recorder : global::GRHandler.Helpers.ISendCommand
