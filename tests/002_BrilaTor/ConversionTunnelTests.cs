@@ -36,15 +36,10 @@ namespace Tests.BrilaTor
             return heartBeat.GetPacketData();
         }
 
-        /// <summary>
-        /// The message read back from a frame keeps the frame's payload terminator (010's
-        /// CHEARTBEAT takes the rest of the payload as the message), so it is trimmed here.
-        /// </summary>
         private static global::IxteLix.CHeartBeat ReadHeartBeat(C1Packet.SPacket packet)
         {
             global::IxteLix.CHeartBeat heartBeat = new global::IxteLix.CHeartBeat();
             Assert.True(heartBeat.SetPacketData(packet), "not a heartbeat packet");
-            heartBeat.Message = heartBeat.Message.TrimEnd('\0');
             return heartBeat;
         }
 

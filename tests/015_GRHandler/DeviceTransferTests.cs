@@ -45,9 +45,7 @@ namespace Tests.GRHandler
         }
 
         /// <summary>
-        /// The frame with status 1 and its payload ending at the end of the frame. With the 0x00
-        /// terminator that the program's own frames carry, 010's converters keep the terminator
-        /// in the names they read back, and the handler's name checks never match.
+        /// The frame with status 1, written as the program writes its own frames (payload with its 0x00 terminator).
         /// </summary>
         internal static byte[] Acknowledgement(byte[] command)
         {
@@ -55,12 +53,7 @@ namespace Tests.GRHandler
             frame.SetDataFromStream(command);
             frame.Status = 1;
             frame.PayloadData = frame.PayloadData.TrimEnd('\0');
-            byte[] reply = frame.GetDataStream();
-            if (reply[^2] != 0) return reply;
-            int length = frame.PayloadData.Length;
-            System.Text.Encoding.ASCII.GetBytes(length.ToString("D4")).CopyTo(reply, reply.Length - 6 - length);
-            reply[^2] = 2;
-            return reply[..^1];
+            return frame.GetDataStream();
         }
 
         /// <summary>

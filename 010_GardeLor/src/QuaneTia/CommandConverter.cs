@@ -177,6 +177,8 @@ namespace QuaneTia
 
             if(rc)
             { 
+                // The frame's payload ends in its 0x00 terminator, which is no part of a name or value.
+                packet.PayloadData = packet.PayloadData.TrimEnd('\0');
                 switch ((GardeLor.Constants.EPayloadType)packet.CommandType) 
                 { 
                     // Returns true with an empty SPacket. Callers must not treat true here as
