@@ -3407,33 +3407,6 @@ namespace QuaneTia
                     case EObjects.GroupMyInputs:
                     case EObjects.Preset:
                     case EObjects.Crosspoint:
-                    // The model's channels: the object types GetEPAEndPointTypeFromRoomr maps.
-                    case EObjects.Output:
-                    case EObjects.OutputGR:
-                    case EObjects.InputLevelControl:
-                    case EObjects.BasicMicrophone:
-                    case EObjects.ChannelFader:
-                    case EObjects.FaderInfo:
-                    case EObjects.LineIn:
-                    case EObjects.MatrixInput:
-                    case EObjects.MatrixIO:
-                    case EObjects.MatrixMixOutput:
-                    case EObjects.MatrixOutput:
-                    case EObjects.Microphone:
-                    case EObjects.Mix:
-                    case EObjects.MixCell:
-                    case EObjects.Router:
-                    case EObjects.SignalGenerator:
-                    case EObjects.Channel:
-                    case EObjects.DigitalObject:
-                    case EObjects.DigitalGain:
-                    case EObjects.DigitalMeter:
-                    case EObjects.AudioPresence:
-                    case EObjects.ChannelGroup:
-                    case EObjects.RedundantDevInfo:
-                    case EObjects.DspDevice:
-                    case EObjects.Dante:
-                    case EObjects.DanteOutput:
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);
@@ -3451,6 +3424,13 @@ namespace QuaneTia
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobjAdvanced);
                         eobjAdvanced.GetEPACommandPayload(ref cmdPayload);
                         commandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
+                        break;
+                    default:
+                        // The model's channels, the object types the endpoint mapping knows, go the EP way.
+                        if (ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)type) != 0)
+                        {
+                            goto case EObjects.Preset;
+                        }
                         break;
                 }
             }
@@ -3494,33 +3474,6 @@ namespace QuaneTia
                 case EObjects.RXOutputMapping:
                 case EObjects.SystemSettings:
                 case EObjects.Tag:
-                // The model's channels: the object types GetEPAEndPointTypeFromRoomr maps.
-                case EObjects.Output:
-                case EObjects.OutputGR:
-                case EObjects.InputLevelControl:
-                case EObjects.BasicMicrophone:
-                case EObjects.ChannelFader:
-                case EObjects.FaderInfo:
-                case EObjects.LineIn:
-                case EObjects.MatrixInput:
-                case EObjects.MatrixIO:
-                case EObjects.MatrixMixOutput:
-                case EObjects.MatrixOutput:
-                case EObjects.Microphone:
-                case EObjects.Mix:
-                case EObjects.MixCell:
-                case EObjects.Router:
-                case EObjects.SignalGenerator:
-                case EObjects.Channel:
-                case EObjects.DigitalObject:
-                case EObjects.DigitalGain:
-                case EObjects.DigitalMeter:
-                case EObjects.AudioPresence:
-                case EObjects.ChannelGroup:
-                case EObjects.RedundantDevInfo:
-                case EObjects.DspDevice:
-                case EObjects.Dante:
-                case EObjects.DanteOutput:
                     {
                         var eobj = new CEPCmd();
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
@@ -3547,6 +3500,13 @@ namespace QuaneTia
                         ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                         eobj.GetEPACommandPayload(ref cmdPayload);
                         commandType = (byte)GardeLor.Constants.EPayloadType.BOXCmd;
+                    }
+                    break;
+                default:
+                    // The model's channels, the object types the endpoint mapping knows, go the EP way.
+                    if (ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)type) != 0)
+                    {
+                        goto case EObjects.ChannelInput;
                     }
                     break;
             }
