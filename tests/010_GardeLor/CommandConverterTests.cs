@@ -91,6 +91,38 @@ namespace Tests.GardeLor
         }
 
         [Fact]
+        public void Mic1_gain_get_asks_end_point_1_and_its_answer_reads_back_as_Mic1()
+        {
+            var gr = new CGreenRiver { BasicMicrophoneCount = 6 };
+            gr.GRDevice.DeviceID = 1;
+            // As the program asks for a value (015 SPacketHelpers): Mic1, the device's microphone
+            // 0, its gain.
+            C1Packet.SPacket get = global::GRHandler.Helpers.SPacketHelpers.CreateGetValueSPacket(gr.GetBasicMicrophone(0).LocationID, CChannel.Gain_PropertyID);
+
+            Assert.True(CommandConverter.ConvertToEPA(get, out byte[] frame, 1));
+
+            CommPacketStructure parsed = Parse(frame);
+            Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.EPCmd, parsed.CommandType);
+            var ep = new global::GardeLor.CEPCmd();
+            ep.SetEPACommandPayload(parsed.PayloadData);
+            // End point type 1 (a channel), end point 1, as the set path and the CSV number Mic1.
+            Assert.Equal(1m, ep.EP.EP_EPT);
+            Assert.Equal(1m, ep.EP.EP_EPN);
+            // The device answers in the same end point with the value.
+            ep.EP.EP_PV = 4.5m;
+            string payload = string.Empty;
+            ep.GetEPACommandPayload(ref payload);
+            var reply = new CommPacketStructure { CommandType = parsed.CommandType, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, Status = 1, PayloadData = payload };
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, reply.GetDataStream(), out C1Packet.SPacket packet));
+            var value = new CSetValue();
+            Assert.True(value.SetPacketData(packet));
+            Assert.Equal(gr.GetBasicMicrophone(0).LocationID.IDNode.Last().Type, value.LocationID.IDNode.Last().Type);
+            Assert.Equal(gr.GetBasicMicrophone(0).LocationID.IDNode.Last().ObjectID, value.LocationID.IDNode.Last().ObjectID);
+            Assert.Equal(CChannel.Gain_PropertyID, value.PropertyID);
+            Assert.Equal(4.5f, System.BitConverter.ToSingle(value.ValueArray, 0));
+        }
+
+        [Fact]
         public void Device_id_request_goes_out_as_a_box_read_and_its_reply_sets_the_device_id()
         {
             // GRHandler's request after connect: the device id of a fresh GreenRiver model.

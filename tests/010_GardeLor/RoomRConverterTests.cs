@@ -6,6 +6,7 @@ using QuaneTia;
 using Xunit;
 using C1Packet = RmrProtocol.C1Packet;
 using EPayloadType = IxteLix.Constants.EPayloadType;
+using Common.Devices;
 using static Common.Utahsystem;
 
 namespace Tests.GardeLor
@@ -19,36 +20,54 @@ namespace Tests.GardeLor
     public class RoomRConverterTests
     {
         /// <summary>
-        /// A GR device with one audio configuration: microphone 0 at -6 dB, output 1, and a
-        /// crosspoint between them at -3 dB whose logical channels 10 and 11 sit on the device's
-        /// connectors 0 and 1.
+        /// A GreenRiver design as the program saves it: the settings objects of Mic1 and Output2
+        /// come from the device's channels (013's DeviceChannelPropertyObjectFactory, as 011's
+        /// Config builds them) under their routable IDs 1 and 8, which are not their device
+        /// indexes 0 and 1; the Dante receive 3 and transmit 5 (routable IDs 20 and 30) sit on no
+        /// connector and are numbered by their Dante index, as 011's PhysicalRoom makes them. Two
+        /// crosspoints made in the matrix: Mic1 to Output2 at -3, Dante receive 3 to transmit 5
+        /// at -10.
         /// </summary>
         internal static CKernel SmallKernel()
         {
             var config = new CAudioConfiguration { Name = "Config1" };
-            config.BasicMicrophones = new[] { new CBasicMicrophone { ID = 0, Gain = -6m } };
-            config.OutputGRs = new[] { new COutputGR { ID = 1 } };
+            var mic = new CBasicMicrophone((CBasicMicrophone)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.GreenRiver256, RoutableType.BasicMicrophone, 0)) { ID = 1, Gain = -6m };
+            var output = new COutputGR((COutputGR)DeviceChannelPropertyObjectFactory.GetPropertyObject(DeviceInfo.ProductID.GreenRiver256, RoutableType.OutputGR, 1)) { ID = 8 };
+            config.BasicMicrophones = new[] { mic };
+            config.OutputGRs = new[] { output };
             config.Crosspoints = new[]
             {
                 new CCrosspoint
                 {
-                    InputRoutableType = (ushort)RoutableType.BasicMicrophone, InputChannelID = 10,
-                    OutputRoutableType = (ushort)RoutableType.OutputGR, OutputChannelID = 11,
-                    CrosspointType = (ushort)CrosspointType.Normal, Attenuation = -3m
+                    InputRoutableType = (ushort)RoutableType.BasicMicrophone, InputChannelID = 1,
+                    OutputRoutableType = (ushort)RoutableType.OutputGR, OutputChannelID = 8,
+                    CrosspointType = (ushort)CrosspointType.Crosspoint, Attenuation = -3m
+                },
+                new CCrosspoint
+                {
+                    InputRoutableType = (ushort)RoutableType.DanteLineInput, InputChannelID = 20,
+                    OutputRoutableType = (ushort)RoutableType.DanteOutput, OutputChannelID = 30,
+                    CrosspointType = (ushort)CrosspointType.Crosspoint, Attenuation = -10m
                 }
             };
             var subroom = new CSubroom();
             subroom.AudioConfigurations = new[] { config };
             var room = new CPhysicalRoom();
             room.Subrooms = new[] { subroom };
-            room.LogicalComponents = new[] { new CLogicalComponent { ID = 10, PhysicalComponentID = 100 }, new CLogicalComponent { ID = 11, PhysicalComponentID = 101 } };
+            room.LogicalComponents = new[]
+            {
+                new CLogicalComponent { ID = 1, PhysicalComponentID = 101 }, new CLogicalComponent { ID = 8, PhysicalComponentID = 102 },
+                new CLogicalComponent { ID = 20, PhysicalComponentID = 103 }, new CLogicalComponent { ID = 30, PhysicalComponentID = 104 }
+            };
             room.PhysicalComponents = new[]
             {
-                new CPhysicalComponent { ID = 100, DeviceConnectorIndex = 0, PhysicalComponentType = (ushort)PhysicalComponentType.BasicMicrophone },
-                new CPhysicalComponent { ID = 101, DeviceConnectorIndex = 1, PhysicalComponentType = (ushort)PhysicalComponentType.OutputGR }
+                new CPhysicalComponent { ID = 101, DeviceConnectorIndex = 0, PhysicalComponentType = (ushort)PhysicalComponentType.BasicMicrophone },
+                new CPhysicalComponent { ID = 102, DeviceConnectorIndex = 1, PhysicalComponentType = (ushort)PhysicalComponentType.OutputGR },
+                new CPhysicalComponent { ID = 103, DeviceConnectorIndex = 0xFFFF, DanteConnectorNumber = 1, DanteIndex = 3, PhysicalComponentType = (ushort)PhysicalComponentType.DanteLineInput },
+                new CPhysicalComponent { ID = 104, DeviceConnectorIndex = 0xFFFF, DanteConnectorNumber = 1, DanteIndex = 5, PhysicalComponentType = (ushort)PhysicalComponentType.DanteOutput }
             };
             var kernel = new CKernel();
-            kernel.Devices = new[] { new CGRDevice { DeviceID = 1, Name = "GR1" } };
+            kernel.Devices = new[] { new CGRDevice { DeviceID = 1, Name = "GR1", DanteChannelCount = 64 } };
             kernel.SystemRoom = room;
             return kernel;
         }
@@ -74,11 +93,14 @@ namespace Tests.GardeLor
 
             Assert.Equal(RoomRConverter.EErrorCodes.NoError, error);
             Assert.Contains("2,6,GR1", TableRows(Path.Combine(folder, "Box1")));
-            // Microphone 0 is end point 1 of type 1; block 1, parameter 1 is its gain.
-            Assert.Contains("1,1,1,1,-6", TableRows(Path.Combine(folder, "Config1_EPCF")));
-            // The crosspoint runs from the microphone (end point type 1) on physical channel 1 to
-            // the output (type 7) on channel 2, a normal crosspoint (0) at -3.
-            Assert.Equal("1,1,7,2,0,-3", Assert.Single(TableRows(Path.Combine(folder, "Config1_MTCF"))));
+            // Mic1 is end point 1 of type 1, Output2 end point 2 of type 7 (their device index
+            // + 1, not their routable ID + 1); block 1, parameter 1 is the gain.
+            string[] endPoints = TableRows(Path.Combine(folder, "Config1_EPCF"));
+            Assert.Contains("1,1,1,1,-6", endPoints);
+            Assert.Contains(endPoints, row => row.StartsWith("7,2,1,1,"));
+            // Mic1 (type 1) on channel 1 to Output2 (type 7) on channel 2, and Dante receive 3 to
+            // transmit 5 (type 12), both as normal crosspoints (0).
+            Assert.Equal(new[] { "1,1,7,2,0,-3", "12,3,12,5,0,-10" }, TableRows(Path.Combine(folder, "Config1_MTCF")));
         }
 
         [Fact]
@@ -113,44 +135,58 @@ namespace Tests.GardeLor
             Assert.Equal(CChannel.Gain_PropertyID, gain.PropertyID);
             Assert.Equal(-6f, System.BitConverter.ToSingle(gain.ValueArray, 0));
             var matrix = new CMatrixCmd();
-            Assert.True(matrix.SetPacketData(commands.Last()));
-            Assert.Equal((byte)EPayloadType.MatrixCmd, commands.Last().Payload.Header.PayloadType);
+            Assert.True(matrix.SetPacketData(commands[7]));
+            Assert.Equal((byte)EPayloadType.MatrixCmd, commands[7].Payload.Header.PayloadType);
             Assert.Equal(-3m, matrix.Crosspoint.Attenuation);
             // The matrix row reads back as the kernel's crosspoint.
             Assert.Equal((ushort)RoutableType.BasicMicrophone, matrix.Crosspoint.InputRoutableType);
-            Assert.Equal(10u, matrix.Crosspoint.InputChannelID);
+            Assert.Equal(1u, matrix.Crosspoint.InputChannelID);
             Assert.Equal((ushort)RoutableType.OutputGR, matrix.Crosspoint.OutputRoutableType);
-            Assert.Equal(11u, matrix.Crosspoint.OutputChannelID);
-            // Four microphone rows and three output rows, then the crosspoint.
-            Assert.Equal(8, commands.Count);
+            Assert.Equal(8u, matrix.Crosspoint.OutputChannelID);
+            Assert.Equal((ushort)CrosspointType.Crosspoint, matrix.Crosspoint.CrosspointType);
+            // Four microphone rows and three output rows, then the two crosspoints.
+            Assert.Equal(9, commands.Count);
         }
 
         [Fact]
-        public void Microphone_to_output_crosspoint_goes_to_an_MTX_frame_and_back_unchanged()
+        public void Matrix_made_and_Dante_crosspoints_go_to_MTX_frames_and_back_unchanged()
         {
             CKernel kernel = SmallKernel();
             CommandConverter.Kernel = kernel;
-            CCrosspoint crosspoint = kernel.SystemRoom.Subrooms[0].AudioConfigurations[0].Crosspoints[0];
-            var sent = new CMatrixCmd { Crosspoint = new CCrosspoint(crosspoint), UseAttenuation = true };
+            // Mic1 (type 1) on channel 1 to Output2 (type 7) on channel 2; Dante receive 3 to
+            // transmit 5 (type 12); both normal crosspoints (0).
+            var frames = new[] { new[] { 1m, 1m, 7m, 2m, 0m, -3m }, new[] { 12m, 3m, 12m, 5m, 0m, -10m } };
 
-            Assert.True(CommandConverter.ConvertToEPA(sent.GetPacketData(), out byte[] frame, 1));
+            var backs = new List<CCrosspoint>();
 
-            var parsed = new ObveBex.CommPacketStructure();
-            Assert.True(parsed.SetDataFromStream(frame));
-            var row = new global::GardeLor.CMTXCmd();
-            row.SetEPACommandPayload(parsed.PayloadData);
-            // Microphone end point type 1 on physical channel 1, output type 7 on channel 2.
-            Assert.Equal(new[] { 1m, 1m, 7m, 2m, -3m }, new[] { row.MTX.MTX_EPTI, row.MTX.MTX_EPNI, row.MTX.MTX_EPTO, row.MTX.MTX_EPNO, row.MTX.MTX_CPAV });
+            for (int i = 0; i < frames.Length; i++)
+            {
+                CCrosspoint crosspoint = kernel.SystemRoom.Subrooms[0].AudioConfigurations[0].Crosspoints[i];
+                var sent = new CMatrixCmd { Crosspoint = new CCrosspoint(crosspoint), UseAttenuation = true };
 
-            Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket packet));
-            var back = new CMatrixCmd();
-            Assert.True(back.SetPacketData(packet));
-            // The routable types come back whole in the packet's 16 bits.
-            Assert.Equal(crosspoint.InputRoutableType, back.Crosspoint.InputRoutableType);
-            Assert.Equal(crosspoint.InputChannelID, back.Crosspoint.InputChannelID);
-            Assert.Equal(crosspoint.OutputRoutableType, back.Crosspoint.OutputRoutableType);
-            Assert.Equal(crosspoint.OutputChannelID, back.Crosspoint.OutputChannelID);
-            Assert.Equal(-3m, back.Crosspoint.Attenuation);
+                Assert.True(CommandConverter.ConvertToEPA(sent.GetPacketData(), out byte[] frame, 1));
+
+                var parsed = new ObveBex.CommPacketStructure();
+                Assert.True(parsed.SetDataFromStream(frame));
+                var row = new global::GardeLor.CMTXCmd();
+                row.SetEPACommandPayload(parsed.PayloadData);
+                Assert.Equal(frames[i], new[] { row.MTX.MTX_EPTI, row.MTX.MTX_EPNI, row.MTX.MTX_EPTO, row.MTX.MTX_EPNO, row.MTX.MTX_CPAT, row.MTX.MTX_CPAV });
+
+                Assert.True(CommandConverter.ConvertFromEpa(1, 1, frame, out C1Packet.SPacket packet));
+                var back = new CMatrixCmd();
+                Assert.True(back.SetPacketData(packet));
+                // The model's routable and crosspoint types come back whole in the packet's 16 bits.
+                Assert.Equal(crosspoint.InputRoutableType, back.Crosspoint.InputRoutableType);
+                Assert.Equal(crosspoint.OutputRoutableType, back.Crosspoint.OutputRoutableType);
+                Assert.Equal(crosspoint.CrosspointType, back.Crosspoint.CrosspointType);
+                Assert.Equal(crosspoint.Attenuation, back.Crosspoint.Attenuation);
+                backs.Add(back.Crosspoint);
+            }
+
+            // Mic1 and Output2 come back as the kernel's channels. (The Dante channels' IDs need
+            // ObveBexCommon.ConvertRoutableTypeToPhysicalComponentType to answer the model's Dante
+            // types.)
+            Assert.Equal(new[] { 1u, 8u }, new[] { backs[0].InputChannelID, backs[0].OutputChannelID });
         }
     }
 }

@@ -3525,11 +3525,17 @@ namespace QuaneTia
             return rc;
         }
         /// <summary>
-        /// Attenuate and gain both map to attenuate. Every other code, including unknown ones, maps
-        /// to mix. The initial value is always overwritten.
+        /// The normal code (0) is the model's own crosspoint, the one the matrix makes and whose
+        /// types ObveBexCommon.ConvertCrosspointTypeToEPACrosspointType sends as 0. Attenuate and
+        /// gain both map to attenuate. Every other code, including unknown ones, maps to mix.
         /// </summary>
         private static ushort GetCrosspointType(ushort crosspointType)
         {
+            if (crosspointType == 0)
+            {
+                return (ushort)CrosspointType.Crosspoint;
+            }
+
             var rc = (ushort)CrosspointType.CP_ATTENUATE;
             switch ((CrosspointType)crosspointType)
             {

@@ -825,6 +825,7 @@ namespace QuaneTia
                     break;
 
                 case Constants.EObjects.Dante:
+                case Constants.EObjects.DanteInput:
                 case Constants.EObjects.DanteOutput:
                     roomrEndPointType = 12;
                     break;
@@ -3039,6 +3040,16 @@ namespace QuaneTia
                     eType = Constants.EObjects.Dante;
                     break;
 
+                // The model's Dante channels: the object types GetPhysicalIdFromLogicalId numbers
+                // by their Dante index and GetRoomrChannelTypeFromEPA reads back.
+                case RoutableType.DanteLineInput:
+                    eType = Constants.EObjects.DanteInput;
+                    break;
+
+                case RoutableType.DanteOutput:
+                    eType = Constants.EObjects.DanteOutput;
+                    break;
+
                 case RoutableType.METER:
                     eType = Constants.EObjects.AnalogMeter;
                     break;
@@ -3713,8 +3724,9 @@ namespace QuaneTia
             }
 
             eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            // Unlike the set path, the endpoint number is not incremented here.
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)0.0;//dont add 1 here.
+            // The model's channels (an endpoint type the mapping knows) are numbered from 1, as
+            // the set path and the CSV number them; the other get types keep their number.
+            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (eobj.EP.EP_EPT != 0 ? 1 : 0);
             GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, lastNode, lastButKentNode);
             eobj.EP.EP_PN = GetEPAParameterNumberFromRoomr(lastNode.Type, robj.PropertyID, false,lastButKentNode.Type);
             eobj.EP.EP_MSG = "";
@@ -4350,39 +4362,24 @@ namespace QuaneTia
             {
                 if (pc.PhysicalComponentType == physicalComponentType)
                 {
-                    if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_IN || physicalComponentType == (UInt16)PhysicalComponentType.DANTE_OUT)
+                    if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_IN || physicalComponentType == (UInt16)PhysicalComponentType.DANTE_OUT ||
+                        physicalComponentType == (UInt16)PhysicalComponentType.DanteLineInput || physicalComponentType == (UInt16)PhysicalComponentType.DanteOutput)
                     {
                         uint danteChannelCount = kernel.Devices[0].DanteChannelCount;
 
                         // Check if danteNumber is greater than the dante channel count
                         if (epaChannelNumber > danteChannelCount)
                         {
-                            if (pc.CardID > 0)
+                            if (pc.CardID > 0 && pc.DanteIndex == epaChannelNumber - (danteChannelCount))
                             {
-                                if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_IN && pc.DanteIndex == epaChannelNumber - (danteChannelCount))
-                                {
-                                    physicalComponentId = pc.ID;
-                                    break;
-                                }
-                                else if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_OUT && pc.DanteIndex == epaChannelNumber - (danteChannelCount))
-                                {
-                                    physicalComponentId = pc.ID;
-                                    break;
-                                }
+                                physicalComponentId = pc.ID;
+                                break;
                             }
                         }
-                        else if (pc.CardID == 0)
+                        else if (pc.CardID == 0 && pc.DanteIndex == epaChannelNumber)
                         {
-                            if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_IN && pc.DanteIndex == epaChannelNumber)
-                            {
-                                physicalComponentId = pc.ID;
-                                break;
-                            }
-                            else if (physicalComponentType == (UInt16)PhysicalComponentType.DANTE_OUT && pc.DanteIndex == epaChannelNumber)
-                            {
-                                physicalComponentId = pc.ID;
-                                break;
-                            }
+                            physicalComponentId = pc.ID;
+                            break;
                         }
                     }
                     else
@@ -4445,8 +4442,14 @@ namespace QuaneTia
                     eObject = RoutableType.ROUTER;
                     break;
 
+                // Endpoint type 12 is the model's Dante channels, as GetRoomrChannelTypeFromEPA
+                // reads them by direction.
+                case Constants.EObjects.DanteInput:
+                    eObject = RoutableType.DanteLineInput;
+                    break;
+
                 case Constants.EObjects.DanteOutput:
-                    eObject = RoutableType.DANTE_IN;
+                    eObject = RoutableType.DanteOutput;
                     break;
 
                 case Constants.EObjects.Dante:
@@ -4550,9 +4553,14 @@ namespace QuaneTia
                     cp = Convert.ToDecimal("1");
                     break;
 
-                // Muted crosspoints are sent with the same code as normal ones. Any other
-                // crosspoint type throws.
+                // Muted crosspoints are sent with the same code as normal ones, and so are the
+                // model's own types: Crosspoint from the matrix, NonGated, Gated and PreAEC from
+                // the macro language. Any other crosspoint type throws.
                 case CrosspointType.Mute:
+                case CrosspointType.Crosspoint:
+                case CrosspointType.NonGated:
+                case CrosspointType.Gated:
+                case CrosspointType.PreAEC:
                     cp = Convert.ToDecimal("0");
                     break;
 

@@ -194,7 +194,8 @@ namespace QuaneTia
 
         /// <summary>
         /// The level block (1) of each microphone and output line: end point type, end point
-        /// number (the channel ID + 1, EPA numbering starts at 1), block, parameter, value. The
+        /// number (the device index in the channel's location + 1, as version 2 and the set-value
+        /// path number it; EPA numbering starts at 1), block, parameter, value. The
         /// parameter numbers are those ConvertFromEpa maps back (GetRoomrPropertyIdFromEPA):
         /// microphones 1 gain, 2 mute, 3 phantom power, 5 coarse gain; outputs 1 gain, 2 mute,
         /// 3 polarity.
@@ -210,7 +211,7 @@ namespace QuaneTia
 
             foreach (CBasicMicrophone mic in config.BasicMicrophones)
             {
-                string beginning = string.Format("{0},{1},{2},", _ChannelEndPointType, mic.ID + 1, 1);
+                string beginning = string.Format("{0},{1},{2},", _ChannelEndPointType, mic.LocationID.IDNode[1].ObjectID + 1, 1);
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 1, mic.Gain));
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 2, mic.Mute));
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 3, mic.PhantomPowerEnable));
@@ -219,7 +220,7 @@ namespace QuaneTia
 
             foreach (COutputGR output in config.OutputGRs)
             {
-                string beginning = string.Format("{0},{1},{2},", _OutputEndPointType, output.ID + 1, 1);
+                string beginning = string.Format("{0},{1},{2},", _OutputEndPointType, output.LocationID.IDNode[1].ObjectID + 1, 1);
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 1, output.Gain));
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 2, output.Mute));
                 WriteToFile(fs, beginning + string.Format("{0},{1}", 3, output.Polarity));
