@@ -264,13 +264,13 @@ namespace IxteLix.Constants
         }
 
         /// <summary>
-        /// What kind of client logs in (CConnection.DeviceType). No file gives a number: the control
-        /// software, the only client that sets it (004 CommunicationManager.Connect), sends
-        /// CConnection's default, 0.
+        /// What kind of client logs in (CConnection.DeviceType, set by 004 CommunicationManager.Connect).
+        /// ConversionDataTunnel takes it as the box type of later conversions, and 010
+        /// GetRoomrLocationIdFromEPA places channels only for box type 1.
         /// </summary>
         public enum EDeviceType : ushort
         {
-            Control = 0,
+            Control = 1,
         }
 
         /// <summary>

@@ -44,6 +44,19 @@ namespace Tests.BrilaTor
         }
 
         /// <summary>
+        /// The connect packet as CommunicationManager.Connect builds it.
+        /// </summary>
+        private static C1Packet.SPacket ManagerConnect()
+        {
+            global::IxteLix.CConnection connection = new global::IxteLix.CConnection();
+            connection.UsrName = "admin";
+            connection.Password = "secret";
+            connection.DeviceType = (ushort)global::IxteLix.Constants.EDeviceType.Control;
+            connection.DeviceID = 0;
+            return new global::IxteLix.CConnect { Connection = connection }.GetPacketData();
+        }
+
+        /// <summary>
         /// Connects an EPA tunnel to a stand-in that keeps quiet on the connect frame and answers
         /// every later frame with answer(frame); returns what the listeners get.
         /// </summary>
@@ -54,7 +67,7 @@ namespace Tests.BrilaTor
             tunnel.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
 
             Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionPending,
-                tunnel.ConnectToDevice_S(C1LocatorCommon.EDeviceType.Timpanogos, connection, new global::IxteLix.CConnect().GetPacketData()));
+                tunnel.ConnectToDevice_S(C1LocatorCommon.EDeviceType.Timpanogos, connection, ManagerConnect()));
             Assert.True(device.SessionData.TryTake(out byte[] connectFrame, Timeout), "no connect frame");
             ObveBex.CommPacketStructure frame = new ObveBex.CommPacketStructure();
             Assert.True(frame.SetDataFromStream(connectFrame));
@@ -98,6 +111,33 @@ namespace Tests.BrilaTor
                 global::IxteLix.CHeartBeat heartBeat = ReadHeartBeat(answer);
                 Assert.Equal(7u, heartBeat.ID);
                 Assert.Equal("ping", heartBeat.Message);
+
+                tunnel.DisconnectFromDevice(connection);
+            }
+        }
+
+        [Fact]
+        public void DataReceived_S_PlacesAChannelValueAtItsChannel()
+        {
+            global::IxteLix.CGreenRiver gr = new global::IxteLix.CGreenRiver { BasicMicrophoneCount = 6 };
+            gr.GRDevice.DeviceID = 1;
+            global::RmrProtocol.CLocationID mic = gr.GetBasicMicrophone(0).LocationID;
+            int port = FreePort();
+            string connection = "127.0.0.1:" + port;
+            // The stand-in acknowledges the set value with the same frame.
+            using (StandIn device = new StandIn(EpaDevice(port, chunk => chunk)))
+            using (ConversionDataTunnel tunnel = new ConversionDataTunnel())
+            {
+                var received = Connect(tunnel, device, connection);
+
+                tunnel.SendCommandToDevice_S(connection, DataTunnelCommon.EDataType.Command,
+                    global::GRHandler.Helpers.SPacketHelpers.PropertyToSPacket(mic, global::IxteLix.CChannel.Gain_PropertyID, global::IxteLix.Constants.EDataType.Float, -7.5f));
+
+                Assert.True(received.TryTake(out C1Packet.SPacket answer, Timeout), "no answer");
+                global::IxteLix.CSetValue value = new global::IxteLix.CSetValue();
+                Assert.True(value.SetPacketData(answer));
+                Assert.Equal(mic.IDNode.Last().Type, value.LocationID.IDNode.Last().Type);
+                Assert.Equal(mic.IDNode.Last().ObjectID, value.LocationID.IDNode.Last().ObjectID);
 
                 tunnel.DisconnectFromDevice(connection);
             }
