@@ -179,12 +179,15 @@ namespace BrilaTor
                 }
                 catch (Exception e)
                 {
-                    throw new Exception(string.Format("Converge error during Connect! {0}", e.Message));
+                    // Reported as OnReceivedData reports: a throw on the callback thread ends the process.
+                    RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
+                        DataTunnelCommon.EStatusValue.ConnectionFailure, DataTunnelCommon.EDataType.Connection, Encoding.ASCII.GetBytes(string.Format("Converge error during Connect! {0}", e.Message)));
                 }
             }
             else
             {
-                throw new Exception("Converge socket is null or socket is not previously connected.");
+                RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
+                    DataTunnelCommon.EStatusValue.ConnectionFailure, DataTunnelCommon.EDataType.Connection, Encoding.ASCII.GetBytes("Converge socket is null or socket is not previously connected."));
             }
         }
 
@@ -208,14 +211,14 @@ namespace BrilaTor
                         RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
                             DataTunnelCommon.EStatusValue.Success, DataTunnelCommon.EDataType.Command, bData);
 
-                        // Re-armed before login handling, whose failure paths disconnect.
-                        SetupReceiveCallback(client);
-
-                        //check to see if we have to complete the login process.
+                        //check to see if we have to complete the login process. Done before
+                        // re-arming, so a failed login is reported ahead of the device's close.
                         if (!_LoginComplete)
                         {
                             CompleteLoginProcedure(bData);
                         }
+
+                        SetupReceiveCallback(client);
                     }
                     else
                     {

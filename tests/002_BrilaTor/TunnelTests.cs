@@ -103,10 +103,10 @@ namespace Tests.BrilaTor
         }
 
         /// <summary>
-        /// Both were thrown on the socket's callback thread before, which ended the test run.
+        /// All three were thrown on the socket's callback thread before, which ended the test run.
         /// </summary>
         [Fact]
-        public void ConvergeTunnel_ReportsAWrongPasswordAndADeviceClosingTheLink()
+        public void ConvergeTunnel_ReportsAWrongPasswordAClosedPortAndADeviceClosingTheLink()
         {
             int port = FreePort();
             StandInSettings settings = new StandInSettings { Address = "127.0.0.1", SessionPort = port, Login = true, UserName = "admin", Password = "secret" };
@@ -116,14 +116,17 @@ namespace Tests.BrilaTor
                 var statuses = Statuses(tunnel);
                 tunnel.Connect();
 
-                // The device's close may be reported first.
-                DataTunnelCommon.EStatusValue status;
-                while (statuses.TryTake(out status, Timeout) && status != DataTunnelCommon.EStatusValue.InvalidUserPass)
-                {
-                }
+                // Ahead of the device's close, on which DataTunnel stops listening.
+                Assert.True(statuses.TryTake(out var status, Timeout), "no report");
                 Assert.Equal(DataTunnelCommon.EStatusValue.InvalidUserPass, status);
                 Assert.False(tunnel.Connected);
             }
+
+            ConvergeDeviceTunnel refused = new ConvergeDeviceTunnel("127.0.0.1", FreePort(), "admin", "secret");
+            var failures = Statuses(refused);
+            Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionPending, refused.Connect());
+            Assert.True(failures.TryTake(out var failure, Timeout), "no report");
+            Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionFailure, failure);
 
             port = FreePort();
             StandIn closing = new StandIn(new StandInSettings { Address = "127.0.0.1", SessionPort = port });
