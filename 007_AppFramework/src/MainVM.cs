@@ -476,7 +476,7 @@ namespace AppFramework
                 return false;
             }
             byte[] sdf = Serializer.GenerateSDFForFileSerialization(active.TheKernel, ApplicationMajorVersion, ApplicationMinorVersion);
-            return CommunicationManager.Instance.PushSDF(sdf, active.TheKernel.SolutionName + ".sdf");
+            return CommunicationManager.Instance.PushSDF(sdf, active.TheKernel.SolutionName + ".pccm");
         }
 
         private void NewPreset()
