@@ -1209,8 +1209,9 @@ namespace CommMgr
                         IxteLix.CGetLog cGetLogFile = new IxteLix.CGetLog();
                         cGetLogFile.SetPacketData(sPacket);
 
-                        // An empty log reply is ignored and no subscriber is told.
-                        if (cGetLogFile.SystemLogLength == 0)
+                        // An empty successful log reply is ignored; a failed one reaches the
+                        // subscribers, as other failed replies do.
+                        if (cGetLogFile.SuccessStatus && cGetLogFile.SystemLogLength == 0)
                         {
                             break;
                         }

@@ -627,6 +627,8 @@ namespace GRHandler
 									_logger.Error("[GRHandler] Transfer of log file {0} has failed from {1}", cGetLog.Name, connectionString);
 
 									cGetLog.Message = string.Format("Transfer of log file {0} has failed from {1}", cGetLog.Name, connectionString);
+									cGetLog.SuccessStatus = false;
+									replySPacket = cGetLog.GetPacketData();
 								}
 								else if(HaveAccessToFile(logFileName))
 								{

@@ -165,10 +165,13 @@ namespace Tests.GRHandler
             return folder;
         }
 
+        /// <summary>The push as MainVM.Commit names it: the solution's name and .pccm.</summary>
         private static C1Packet.SPacket Solution()
         {
-            byte[] container = C1Packet.PacketToByteArray(new CFileContainer { Kernel = Tests.GardeLor.RoomRConverterTests.SmallKernel() }.GetPacketData());
-            return new CSetSystemFileCmd { BinaryFilename = "room.pccm", SDFValueArrayLength = (uint)container.Length, SDFValueArray = container, Message = string.Empty }.GetPacketData();
+            CKernel kernel = Tests.GardeLor.RoomRConverterTests.SmallKernel();
+            kernel.SolutionName = "room";
+            byte[] container = C1Packet.PacketToByteArray(new CFileContainer { Kernel = kernel }.GetPacketData());
+            return new CSetSystemFileCmd { BinaryFilename = kernel.SolutionName + ".pccm", SDFValueArrayLength = (uint)container.Length, SDFValueArray = container, Message = string.Empty }.GetPacketData();
         }
 
         [Fact]
@@ -205,10 +208,10 @@ namespace Tests.GRHandler
         }
 
         [Fact]
-        public void GetLog_FetchesTheListedLogs()
+        public void GetLog_FetchesTheListedLogsAndReportsAMissingOneAsFailed()
         {
             string folder = Folder();
-            File.WriteAllText(Path.Combine(folder, "syslog_dir.txt"), "system.log, 21\n");
+            File.WriteAllText(Path.Combine(folder, "syslog_dir.txt"), "system.log, 21\nmissing.log, 22\n");
             byte[] log = new byte[1300];
             new Random(5).NextBytes(log);
             File.WriteAllBytes(Path.Combine(folder, "system.log"), log);
@@ -216,10 +219,13 @@ namespace Tests.GRHandler
             {
                 Assert.Equal(true, device.Run("SendGetLogCommand", new CGetLog().GetPacketData()));
 
-                var result = device.Next<CGetLog>();
-                Assert.True(result.Reply.SuccessStatus);
-                Assert.Equal("system.log", result.Reply.Name);
-                Assert.Equal(log, result.Reply.SystemLog);
+                CGetLog[] replies = { device.Next<CGetLog>().Reply, device.Next<CGetLog>().Reply };
+                CGetLog found = Assert.Single(replies, r => r.Name == "system.log");
+                Assert.True(found.SuccessStatus);
+                Assert.Equal(log, found.SystemLog);
+                CGetLog missing = Assert.Single(replies, r => r.Name == "missing.log");
+                Assert.False(missing.SuccessStatus);
+                Assert.Contains("missing.log", missing.Message);
             }
             Directory.Delete(folder, true);
         }
