@@ -568,6 +568,9 @@ namespace FileUpConvert
                     {
                         case 2:
                             newClass = new IxteLix.CFileContainer((RmrProtocol_V2.CFileContainer)oldClass);
+                            // The kernel is rebuilt as a bare version-2 kernel is, which gives its
+                            // GreenRiver devices their channel counts.
+                            ((IxteLix.CFileContainer)newClass).Kernel = (IxteLix.CKernel)CopyRoomROldPayloadClassToNewClass(oldVersion, ((RmrProtocol_V2.CFileContainer)oldClass).Kernel, IxteLix.Constants.EPayloadType.Kernel, ref success);
                             break;
                         case 3:
                             newClass = new IxteLix.CFileContainer((IxteLix.CFileContainer)oldClass);

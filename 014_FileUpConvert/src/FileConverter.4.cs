@@ -759,14 +759,16 @@ namespace FileUpConvert
 							// Device types not listed keep the values the constructor produced.
 							switch (devType)
 							{
-								// A version-1 CobraNet interface device is given 64 channels on
-								// its card record.
+								// A version-1 CobraNet interface device or GreenRiver64 is given
+								// 64 channels on its card record.
 								case RoomR.Constants.EDevices.CobranetInterface:
+								case RoomR.Constants.EDevices.GreenRiver64:
 									((Rm3.CKernel)payloadObj).Devices[0].DanteCardInfo[0].ChannelCount = 64;
 									break;
-								// A version-1 Dante interface device is given 256 channels on its
-								// card record.
+								// A version-1 Dante interface device or GreenRiver256 is given
+								// 256 channels on its card record.
 								case RoomR.Constants.EDevices.DanteInterface:
+								case RoomR.Constants.EDevices.GreenRiver256:
 									((Rm3.CKernel)payloadObj).Devices[0].DanteCardInfo[0].ChannelCount = 256;
 									break;
 								default:
@@ -776,7 +778,23 @@ namespace FileUpConvert
 							// switch has its own breaks.
 							break;
 						case 2:
-							payloadObj = new Rm3.CKernel((Rm2.CKernel)(oldClass)); break;
+							payloadObj = new Rm3.CKernel((Rm2.CKernel)(oldClass));
+							// A version-2 kernel may hold no device or several: each GreenRiver64
+							// or GreenRiver256 is given its channel count on its first card record,
+							// as version 1's device is above.
+							for (int i = 0; i < ((Rm2.CKernel)oldClass).Devices.Length; i++)
+							{
+								switch ((Rm2.Constants.EDevices)((Rm2.CKernel)oldClass).Devices[i].DeviceType)
+								{
+									case Rm2.Constants.EDevices.GreenRiver64:
+										((Rm3.CKernel)payloadObj).Devices[i].DanteCardInfo[0].ChannelCount = 64;
+										break;
+									case Rm2.Constants.EDevices.GreenRiver256:
+										((Rm3.CKernel)payloadObj).Devices[i].DanteCardInfo[0].ChannelCount = 256;
+										break;
+								}
+							}
+							break;
 						case 3:
 							payloadObj = new Rm3.CKernel((Rm3.CKernel)(oldClass)); break;
 						default:

@@ -25,7 +25,9 @@ namespace IxteLix
             ChairmanOverrideEnable = obj.ChairmanOverrideEnable;
             DecayRate = obj.DecayRate;
             EchoCancelEnable = obj.EchoCancelEnable;
+            Gate = new CGate( obj.Gate );
             MixerSelection = obj.MixerSelection;
+            NoiseCancellation = new CNoiseCancellation( obj.NoiseCancellation );
             NonLinearProcessing = obj.NonLinearProcessing; ;
             OffAttenuation = obj.OffAttenuation;
             PowerAmpAdaptiveModeEnable = obj.PowerAmpAdaptiveModeEnable;

@@ -70,14 +70,17 @@ namespace Tests.AppFramework
         }
 
         // A version-1 system file (a bare kernel, as FileUpConvert reads it) is up-converted into
-        // this program's file.
+        // this program's file. Its GreenRiver device gets the card channel count of its type:
+        // Kernel.PopulateKernelFromRmrObject refuses a device whose count is 0, and picks the
+        // product from the count (it then needs WPF for the rooms, which does not run here).
         [Fact]
         public void OpenUpConvertsAnOlderFile()
         {
             global::RmrProtocol.CKernel old = new global::RmrProtocol.CKernel();
             global::RmrProtocol.CDevice device = new global::RmrProtocol.CDevice();
             device.ID = 7;
-            device.DeviceType = (ushort)global::RmrProtocol.Constants.EDevices.GreenRiver64;
+            device.Name = "GR-OLD";
+            device.DeviceType = (ushort)global::RmrProtocol.Constants.EDevices.GreenRiver256;
             old.Devices = new[] { device };
             global::RmrProtocol.CPhysicalRoom room = new global::RmrProtocol.CPhysicalRoom();
             room.ID = 1;
@@ -92,6 +95,9 @@ namespace Tests.AppFramework
             global::IxteLix.CFileContainer file = ReadContainer(bytes);
             Assert.Equal(3, file.Version.Major);
             Assert.Equal("Board room", Assert.Single(file.Kernel.PhysicalRooms).Name);
+            global::IxteLix.CGRDevice opened = Assert.Single(file.Kernel.Devices);
+            Assert.Equal("GR-OLD", opened.Name);
+            Assert.Equal(256, opened.DanteCardInfo[0].ChannelCount);
         }
     }
 }

@@ -53,14 +53,23 @@ namespace Tests.IxteLix
             Assert.Equal(global::IxteLix.CIDList.ID_Max, v3.ID);
         }
 
+        // A version-2 file (its container and kernel) comes up whole: a gated microphone with noise
+        // cancellation keeps both, and a GreenRiver256 gets the card channel count the model's
+        // kernel needs to take the device.
         [Fact]
         public void VersionTwoKernelKeepsItsValuesThroughTheFileConverter()
         {
             Rm2.CInput input = new Rm2.CInput();
             input.ID = 1;
             input.AGC.Enable = 1;
+            Rm2.CMicrophone mic = new Rm2.CMicrophone();
+            mic.Gate.GateMode = 1;
+            mic.Gate.OverrideEnable = 1;
+            mic.NoiseCancellation.Enable = 1;
+            mic.NoiseCancellation.NoiseCancellationLevel = 9;
             Rm2.CAudioConfiguration config = new Rm2.CAudioConfiguration();
             config.Inputs = new Rm2.CInput[] { input };
+            config.Microphones = new Rm2.CMicrophone[] { mic };
             Rm2.CSubroom subroom = new Rm2.CSubroom();
             subroom.ID = 2;
             subroom.Name = "Stage";
@@ -77,27 +86,35 @@ namespace Tests.IxteLix
             room.TimedEvents = new Rm2.CTimedEvent[] { evt };
             Rm2.CDevice device = new Rm2.CDevice();
             device.ID = 7;
+            device.DeviceType = (ushort)Rm2.Constants.EDevices.GreenRiver256;
             device.EthernetValuesObject.IPAddress = "192.168.1.20";
-            Rm2.CKernel v2 = new Rm2.CKernel();
-            v2.PhysicalRooms = new Rm2.CPhysicalRoom[] { room };
-            v2.Devices = new Rm2.CDevice[] { device };
+            Rm2.CFileContainer v2 = new Rm2.CFileContainer();
+            v2.Kernel.PhysicalRooms = new Rm2.CPhysicalRoom[] { room };
+            v2.Kernel.Devices = new Rm2.CDevice[] { device };
 
             object converted;
             Assert.True(new FileConverter().ConvertFile(v2, out converted, 3));
 
-            global::IxteLix.CKernel v3 = Assert.IsType<global::IxteLix.CKernel>(converted);
+            global::IxteLix.CKernel v3 = Assert.IsType<global::IxteLix.CFileContainer>(converted).Kernel;
             global::IxteLix.CPhysicalRoom room3 = Assert.Single(v3.PhysicalRooms);
             Assert.Equal("R2", room3.Name);
             Assert.Equal((ushort)10, room3.Width);
             global::IxteLix.CSubroom subroom3 = Assert.Single(room3.Subrooms);
             Assert.Equal("Stage", subroom3.Name);
             Assert.Equal(1, subroom3.AudioConfigurations[0].Inputs[0].AGC.Enable);
+            global::IxteLix.CMicrophone mic3 = Assert.Single(subroom3.AudioConfigurations[0].Microphones);
+            Assert.Equal(1, mic3.Gate.GateMode);
+            Assert.Equal(1, mic3.Gate.OverrideEnable);
+            Assert.Equal(1, mic3.NoiseCancellation.Enable);
+            Assert.Equal(9, mic3.NoiseCancellation.NoiseCancellationLevel);
             global::IxteLix.CTimedEvent evt3 = Assert.Single(room3.TimedEvents);
             Assert.Equal("3072", evt3.StartTime);
             Assert.Equal("3358", evt3.EndTime);
             // The model reads the event back as 12:00 (3072 = 12 << 8).
             Assert.Equal(12, new global::Model.ScheduledEvent(evt3).StartTime.Hour);
-            Assert.Equal("192.168.1.20", Assert.Single(v3.Devices).EthernetValuesObject.IPAddress);
+            global::IxteLix.CGRDevice device3 = Assert.Single(v3.Devices);
+            Assert.Equal("192.168.1.20", device3.EthernetValuesObject.IPAddress);
+            Assert.Equal(256, device3.DanteCardInfo[0].ChannelCount);
         }
     }
 }
