@@ -60,10 +60,10 @@ namespace Matrix.View
         private int _selectedX = NO_CELL;
         private int _selectedY = NO_CELL;
         private double _cellwidth = SMALL_CROSSPOINT_SIZE;
-        private double _labelHeight = LARGE_LABEL_HEIGHT;
-        private double _labelRowHeight = LARGE_LABEL_ROW_HEIGHT;
+        private double _labelHeight = SMALL_LABEL_HEIGHT;
+        private double _labelRowHeight = SMALL_LABEL_ROW_HEIGHT;
         private double _labelFontSize = MEDIUM_FONT_SIZE;
-        private double _attenFontSize = LARGE_FONT_SIZE;
+        private double _attenFontSize = SMALL_FONT_SIZE;
         private int _linewidth = 4;
         private int _cellSeparatorWidth = 2;
         private int _borderwidth = 1;

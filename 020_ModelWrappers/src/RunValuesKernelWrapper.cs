@@ -105,6 +105,9 @@ namespace ModelWrappers
             CommunicationManager.Instance.LiveValuesFileEvent += IncomingLiveValuesFileHandler;
             CommunicationManager.Instance.LiveValuesFilesReceivedEvt += LiveValuesFilesReceivedHandler;
             CommunicationManager.Instance.DanteNameLabelsEvent += IncomingDanteNameLabelsFileHandler;
+
+            // Send the matrix changes made on the running configuration to the device.
+            SetRunningConfig(_audioConfig);
         }
 
         ~RunValuesKernelWrapper()
@@ -153,6 +156,7 @@ namespace ModelWrappers
                 CommManager.LiveValuesFilesReceivedEvt -= this.LiveValuesFilesReceivedHandler;
                 CommManager.DanteNameLabelsEvent -= IncomingDanteNameLabelsFileHandler;
             }
+            ReleaseRunningConfig();
             _kernel = null;
             _subroom = null;
             _audioConfig = null;

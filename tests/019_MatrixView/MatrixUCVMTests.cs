@@ -18,7 +18,7 @@ namespace Tests.Matrix
         /// Config's constructor also makes the channel property tables, whose types need the WPF
         /// runtime, so a configuration gets only its crosspoint tables, made here.
         /// </summary>
-        private static AudioConfiguration NewConfig()
+        internal static AudioConfiguration NewConfig()
         {
             var config = (AudioConfiguration)RuntimeHelpers.GetUninitializedObject(typeof(AudioConfiguration));
             foreach (string name in new[] { "_crosspoints", "_crosspointsOutputs", "_savedAttenuation" })
@@ -40,15 +40,16 @@ namespace Tests.Matrix
         }
 
         /// <summary>
-        /// Rows Mic 101, Mic 102, Line 301; columns Out 201, Out 202. (The tests compare the
+        /// A GreenRiver's rows Mic 101, Mic 102 (basic mics), Dante 301; columns Out 201, Out 202
+        /// (OutputGR). (The tests compare the
         /// Utahsystem enums as numbers: their enclosing class needs the WPF runtime.)
         /// </summary>
         private static MatrixUCVM Open(Config config)
         {
             return new MatrixUCVM(config,
-                new[] { new[] { Channel(101, "Mic 1", LogicalComponentType.Microphone), Channel(102, "Mic 2", LogicalComponentType.Microphone) },
-                        new[] { Channel(301, "Line 1", LogicalComponentType.LineInput) } },
-                new[] { new[] { Channel(201, "Out 1", LogicalComponentType.Output), Channel(202, "Out 2", LogicalComponentType.Output) } });
+                new[] { new[] { Channel(101, "Mic 1", LogicalComponentType.BasicMicrophone), Channel(102, "Mic 2", LogicalComponentType.BasicMicrophone) },
+                        new[] { Channel(301, "Dante 1", LogicalComponentType.DanteLineInput) } },
+                new[] { new[] { Channel(201, "Out 1", LogicalComponentType.OutputGR), Channel(202, "Out 2", LogicalComponentType.OutputGR) } });
         }
 
         [Fact]
@@ -56,9 +57,9 @@ namespace Tests.Matrix
         {
             var config = NewConfig();
             var vm = new MatrixUCVM(config,
-                new[] { Channels(1, 0, LogicalComponentType.Microphone), Channels(10, 4, LogicalComponentType.Microphone), Channels(20, 0, LogicalComponentType.LineInput),
-                        Channels(30, 8, LogicalComponentType.LineInput), Channels(40, 2, LogicalComponentType.TelcoRx), Channels(50, 0, LogicalComponentType.DanteLineInput) },
-                new[] { Channels(60, 3, LogicalComponentType.Output), Channels(70, 5, LogicalComponentType.OutputGR) });
+                new[] { Channels(1, 0, LogicalComponentType.BasicMicrophone), Channels(10, 4, LogicalComponentType.BasicMicrophone), Channels(20, 0, LogicalComponentType.DanteLineInput),
+                        Channels(30, 8, LogicalComponentType.DanteLineInput), Channels(40, 2, LogicalComponentType.DanteLineInput), Channels(50, 0, LogicalComponentType.DanteLineInput) },
+                new[] { Channels(60, 3, LogicalComponentType.OutputGR), Channels(70, 5, LogicalComponentType.DanteOutput) });
 
             Assert.Equal(14, vm.InputCount);
             Assert.Equal(8, vm.OutputCount);
@@ -82,7 +83,7 @@ namespace Tests.Matrix
 
             vm.MouseUpHandler(true, 1, 2);
 
-            Crosspoint added = config.GetCrosspoint(301, RoutableType.VideoInput, 202, RoutableType.VideoInput);
+            Crosspoint added = config.GetCrosspoint(301, RoutableType.DanteLineInput, 202, RoutableType.OutputGR);
             Assert.NotNull(added);
             Assert.Equal((int)CrosspointType.Crosspoint, (int)added.CPType);
             Assert.Equal(new[] { (Config.CrosspointChangeType.Add, 301u, 202u) }, changes);
@@ -95,7 +96,7 @@ namespace Tests.Matrix
 
             vm.MouseUpHandler(true, 1, 2);
 
-            Assert.Null(config.GetCrosspoint(301, RoutableType.VideoInput, 202, RoutableType.VideoInput));
+            Assert.Null(config.GetCrosspoint(301, RoutableType.DanteLineInput, 202, RoutableType.OutputGR));
             Assert.Equal((Config.CrosspointChangeType.Delete, 301u, 202u), changes[1]);
             Assert.Empty(vm.CrosspointItems);
             Assert.Equal(2, refreshes);
@@ -105,7 +106,7 @@ namespace Tests.Matrix
         public void RightClickSetsTheAttenuationChosenInTheDialogOnlyOnACrosspoint()
         {
             var config = NewConfig();
-            config.AddCrosspoint(102, RoutableType.VideoInput, 201, RoutableType.VideoInput, "-3", CrosspointType.Gated, false);
+            config.AddCrosspoint(102, RoutableType.BasicMicrophone, 201, RoutableType.OutputGR, "-3", CrosspointType.Gated, false);
             var vm = Open(config);
             var updates = new List<Crosspoint>();
             config.CrosspointChanged += (type, cp) => { Assert.Equal(Config.CrosspointChangeType.Update, type); updates.Add(cp); };
@@ -116,7 +117,7 @@ namespace Tests.Matrix
             vm.MouseUpHandler(false, 0, 1);
 
             Assert.Equal(new[] { -3m }, asked);
-            Crosspoint cp = config.GetCrosspoint(102, RoutableType.VideoInput, 201, RoutableType.VideoInput);
+            Crosspoint cp = config.GetCrosspoint(102, RoutableType.BasicMicrophone, 201, RoutableType.OutputGR);
             Assert.Equal(("-6.5", (int)CrosspointType.Gated), (cp.Attenuation, (int)cp.CPType));
             Assert.Equal(201u, Assert.Single(updates).OutputID);
             Assert.Equal("-6.5", Assert.Single(vm.CrosspointItems).Attenuation);
@@ -129,7 +130,7 @@ namespace Tests.Matrix
             Assert.Equal(2, asked.Count);
             Assert.Equal("-6.5", cp.Attenuation);
             Assert.Single(updates);
-            Assert.Null(config.GetCrosspoint(102, RoutableType.VideoInput, 202, RoutableType.VideoInput));
+            Assert.Null(config.GetCrosspoint(102, RoutableType.BasicMicrophone, 202, RoutableType.OutputGR));
         }
 
         [Fact]
@@ -139,7 +140,7 @@ namespace Tests.Matrix
             var vm = Open(config);
             int requests = 0;
             vm.RefreshMatrixRequest += () => requests++;
-            config.AddCrosspoint(101, RoutableType.VideoInput, 202, RoutableType.VideoInput, "0", CrosspointType.Crosspoint, false);
+            config.AddCrosspoint(101, RoutableType.BasicMicrophone, 202, RoutableType.OutputGR, "0", CrosspointType.Crosspoint, false);
 
             vm.CrosspointHeightWidth = 27.0;
             vm.RefreshMatrix(false);

@@ -43,6 +43,8 @@ namespace PropertyChannels.ViewModel
             _vChannel = new View.AcousticEchoCanceller();
             switch (_layoutType)
             {
+                case Enumerations.EExtendedPropertiesLayoutType.Grid:
+                case Enumerations.EExtendedPropertiesLayoutType.Vertical:
                 case Enumerations.EExtendedPropertiesLayoutType.Adorner:
                     _propertyAdorner = new Helpers.PropertyAdorner(adornedElement, adornedLocationElement, _vChannel,
                         Helpers.PropertyAdorner.ERelativeOrigin.BottomRight,

@@ -97,6 +97,8 @@ namespace PropertyChannels.ViewModel
 
             switch (_layoutType)
             {
+                case EExtendedPropertiesLayoutType.Grid:
+                case EExtendedPropertiesLayoutType.Vertical:
                 case EExtendedPropertiesLayoutType.Adorner:
                     _propertyAdorner = new PropertyAdorner(adornedElement, adornedLocationElement, _vChannel, PropertyAdorner.ERelativeOrigin.BottomRight, PropertyAdorner.ERelativeOrigin.TopLeft);
                     AdornerLayer aLayer = AdornerLayer.GetAdornerLayer(_adornedUIElement);

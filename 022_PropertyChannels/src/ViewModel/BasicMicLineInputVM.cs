@@ -1,3 +1,7 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Common;
 using PropertyChannels.Enumerations;
 using PropertyChannels.Interfaces;
 using PropertyChannels.View;
@@ -7,15 +11,20 @@ namespace PropertyChannels.ViewModel
 {
     /// <summary>
     /// Panel of a basic microphone / line input channel: builds the BasicMicLineInput view with this view model as its data context.
+    /// Its status buttons open the filter and automatic gain control editors of the channel.
     /// </summary>
     public class BasicMicLineInputVM : PropertyBaseVM
     {
+        private ICommand _audioFilterCommand;
+        private ICommand _automaticGainControlCommand;
+
         public BasicMicLineInputVM(IPropertyBase propertyBase, IWChannel reference, EExtendedPropertiesLayoutType context = EExtendedPropertiesLayoutType.Adorner)
             : base(propertyBase, reference)
         {
             Context = context;
             _vChannel = new BasicMicLineInput();
             ViewChannel.DataContext = this;
+            AdornedLocationElement = (_vChannel as BasicMicLineInput).viewBox;
         }
 
         /// <summary>
@@ -27,6 +36,30 @@ namespace PropertyChannels.ViewModel
             Context = context;
             _vChannel = new BasicMicLineInput();
             ViewChannel.DataContext = this;
+            AdornedLocationElement = (_vChannel as BasicMicLineInput).viewBox;
+        }
+
+        /// <summary>
+        /// Opens the filter editor next to the button passed as the parameter; without one nothing opens.
+        /// </summary>
+        public ICommand AudioFilterProperties
+        {
+            get
+            {
+                if (_audioFilterCommand == null)
+                    _audioFilterCommand = new RelayCommand(param => { if (param != null) new AudioFilterVM(_propertyBase, AdornedLocationElement, param as UIElement, Reference, IsAutoApply, EditMode, Context); }, param => true);
+                return _audioFilterCommand;
+            }
+        }
+
+        public ICommand AutomaticGainControlProperties
+        {
+            get
+            {
+                if (_automaticGainControlCommand == null)
+                    _automaticGainControlCommand = new RelayCommand(param => { if (param != null) new AutomaticGainControlVM(_propertyBase, AdornedLocationElement, param as Control, Reference, IsAutoApply, EditMode, Context); }, param => true);
+                return _automaticGainControlCommand;
+            }
         }
     }
 }

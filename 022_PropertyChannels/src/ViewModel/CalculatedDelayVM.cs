@@ -65,6 +65,8 @@ namespace PropertyChannels.ViewModel
             _vChannel = new CalculatedDelay();
             switch (_layoutType)
             {
+                case EExtendedPropertiesLayoutType.Grid:
+                case EExtendedPropertiesLayoutType.Vertical:
                 case EExtendedPropertiesLayoutType.Adorner:
                     _propertyAdorner = new PropertyAdorner(
                         adornedElement,

@@ -78,6 +78,8 @@ namespace PropertyChannels.ViewModel
 
             switch (LayoutType)
             {
+                case EExtendedPropertiesLayoutType.Grid:
+                case EExtendedPropertiesLayoutType.Vertical:
                 case EExtendedPropertiesLayoutType.Adorner:
 
 

@@ -85,6 +85,8 @@ namespace PropertyChannels.ViewModel
 			// dialog mode puts it below the adorned element itself with a 5-unit gap.
 			switch (_context)
 			{
+				case EExtendedPropertiesLayoutType.Grid:
+				case EExtendedPropertiesLayoutType.Vertical:
 				case EExtendedPropertiesLayoutType.Adorner:
 					_propertyAdorner = new PropertyAdorner(adornedElement, adornedLocationElement, (System.Windows.Controls.Control)_vChannel, PropertyAdorner.ERelativeOrigin.BottomRight, PropertyAdorner.ERelativeOrigin.TopLeft);
 					break;

@@ -69,6 +69,8 @@ namespace PropertyChannels.ViewModel
             // Create adorner & view based on layout type.
             switch (_layoutType)
             {
+                case EExtendedPropertiesLayoutType.Grid:
+                case EExtendedPropertiesLayoutType.Vertical:
                 case EExtendedPropertiesLayoutType.Adorner:
                     _propertyAdorner = new PropertyAdorner(adornedElement, adornedLocationElement, _vChannel,
                         PropertyAdorner.ERelativeOrigin.BottomRight, PropertyAdorner.ERelativeOrigin.TopLeft);

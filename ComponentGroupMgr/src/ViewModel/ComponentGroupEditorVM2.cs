@@ -12,8 +12,8 @@ namespace ComponentGroupMgr.ViewModel
     /// View model of ComponentGroupEditorCoreUC2, a matrix like MatrixUCVM's: the rows are the
     /// room's channel groups (by name) and the columns its logical components (by ID), the
     /// routable IDs a group holds as members; a crosspoint is set when the component is a member
-    /// of the group. A left click toggles the membership, any click and the arrow keys move the
-    /// selected crosspoint.
+    /// of the group. A left click toggles the membership of a component of the group's type, any
+    /// click and the arrow keys move the selected crosspoint.
     /// </summary>
     public class ComponentGroupEditorVM2 : ViewModelBase
     {
@@ -62,8 +62,9 @@ namespace ComponentGroupMgr.ViewModel
         }
 
         /// <summary>
-        /// A click selects the cell under it (x the component, y the group); a left click also
-        /// adds the component to the group or takes it out, and asks the view to redraw.
+        /// A click selects the cell under it (x the component, y the group); a left click on a
+        /// component of the group's own type also adds it to the group or takes it out, and asks
+        /// the view to redraw.
         /// </summary>
         public void MouseUpHandler(bool isLeftButton, int x, int y)
         {
@@ -71,7 +72,7 @@ namespace ComponentGroupMgr.ViewModel
                 return;
 
             SelectCrosspoint(y, x);
-            if (!isLeftButton)
+            if (!isLeftButton || _components[x].LogicalComponentType != _groups[y].LogicalCompGroupType)
                 return;
 
             if (IsMember(x, y))
