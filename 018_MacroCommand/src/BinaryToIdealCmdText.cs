@@ -498,7 +498,7 @@ namespace MacroCommand
                                         // The float is clamped to the property's declared range.
                                         // It is printed with that property's precision, in the
                                         // same way as the filter values.
-                                        qValue = constraints.SnapValueInRange((decimal)valueObj);
+                                        qValue = constraints.SnapValueInRange(Convert.ToDecimal(valueObj));
                                         sb.AppendFormat(" {0}", qValue.ToString(string.Format("F{0}", constraints.Precision), culture));
                                     }
                                     else

@@ -835,7 +835,7 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 146:
                                 cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
@@ -889,13 +889,13 @@ namespace MacroCommand {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
                                 case 29:
-                                    cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 65622:
                                     cmd.FilterSubType = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 65621:
-                                    cmd.Slope = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Slope = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 178:
                                     cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
@@ -940,7 +940,7 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 178:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
@@ -986,10 +986,10 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 31:
-                                cmd.Bandwidth = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Bandwidth = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 178:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
@@ -1037,13 +1037,13 @@ namespace MacroCommand {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
                             case 29:
-                                cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 31:
-                                cmd.Bandwidth = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.Bandwidth = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 30:
-                                cmd.FilterGain = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                cmd.FilterGain = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 178:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
@@ -1102,13 +1102,13 @@ namespace MacroCommand {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
                                 case 29:
-                                    cmd.Frequency = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 146:
                                     cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 case 30:
-                                    cmd.FilterGain = (decimal)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
+                                    cmd.FilterGain = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 178:
                                     cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);

@@ -51,7 +51,9 @@ namespace MacroCommand
             { Constants.EObjects.EO_SWITCHERAUTOMIX , LogicalComponentType.SwitcherAutomix },
             { Constants.EObjects.EO_ECHOCANCELLER , LogicalComponentType.EchoCanceller },
             { Constants.EObjects.EO_DELAY , LogicalComponentType.Delay },
-            { Constants.EObjects.EO_DANTE , LogicalComponentType.Dante }
+            { Constants.EObjects.EO_DANTE , LogicalComponentType.Dante },
+            { Constants.EObjects.BasicMicrophone , LogicalComponentType.BasicMicrophone },
+            { Constants.EObjects.OutputGR , LogicalComponentType.OutputGR }
         };
 
         /// <summary>

@@ -24,6 +24,12 @@ namespace MacroCommand
             {
                 return null;
             }
+            // A crossover's Slope and FilterSubType are the crossover command's own, with the ids
+            // the crossover statement reads.
+            if (filterType == FilterTypes.Bessel || filterType == FilterTypes.Butterworth || filterType == FilterTypes.LinkWitzRiely)
+            {
+                return typeof(IxteLix.CCrossoverFilterCmd);
+            }
             return typeof(WFilter);
         }
 

@@ -409,9 +409,9 @@ namespace RmrProtocol
         }
 
         /// <summary>
-        /// The object must be a boxed value of exactly the matching type. For example, a boxed int
-        /// passed as Int_16 throws InvalidCastException rather than converting. An unlisted type
-        /// returns null.
+        /// The object must be a boxed value of exactly the matching type, except for Float, which
+        /// also takes a decimal or double. For example, a boxed int passed as Int_16 throws
+        /// InvalidCastException rather than converting. An unlisted type returns null.
         /// </summary>
         public static byte[] ObjectToBytes(Constants.EDataType datatype, object obj)
         {
@@ -443,7 +443,8 @@ namespace RmrProtocol
                     return BitConverter.GetBytes((ulong) obj);
 
                 case Constants.EDataType.Float:
-                    return BitConverter.GetBytes((float) obj);
+                    // Converted, not unboxed: the model's values are decimal and go out as Float.
+                    return BitConverter.GetBytes(Convert.ToSingle(obj));
 
                 case Constants.EDataType.UTF8_String:
                     return Encoding.UTF8.GetBytes((string) obj);
@@ -470,7 +471,8 @@ namespace RmrProtocol
 
         /// <summary>
         /// UTF8_String has no entry here or in the reverse map, so looking up string types throws
-        /// KeyNotFoundException. The two maps must be kept as mirror images.
+        /// KeyNotFoundException. The two maps are mirror images, except that decimal also goes out
+        /// as Float, which reads back as float.
         /// </summary>
         public static Dictionary<Constants.EDataType, Type> RoomRTypeIDToCLRType = new Dictionary<Constants.EDataType, Type>
         {
@@ -495,7 +497,8 @@ namespace RmrProtocol
             { typeof(short), Constants.EDataType.Int_16 },
             { typeof(int), Constants.EDataType.Int_32 },
             { typeof(long), Constants.EDataType.Int_64 },
-            { typeof(float), Constants.EDataType.Float }
+            { typeof(float), Constants.EDataType.Float },
+            { typeof(decimal), Constants.EDataType.Float }
         };
 
         /// <summary>

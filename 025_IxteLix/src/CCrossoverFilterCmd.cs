@@ -302,6 +302,33 @@ namespace IxteLix
 		}
 		#endregion
 
+		#region Public Static Properties
+		// The limits the command language reads for a crossover: the ranges the setters above clamp
+		// to, and the property ids the crossover statement reads its values by.
+		public static decimal Frequency_Max { get { return 20000.00M; } }
+		public static decimal Frequency_Min { get { return 20.00M; } }
+		public static decimal Frequency_Default { get { return 1000.00M; } }
+		public static decimal Frequency_Increment { get { return 0.01M; } }
+		public static byte Frequency_Precision { get { return 2; } }
+		public static uint Frequency_PropertyID { get { return 29; } }
+		public static decimal Slope_Max { get { return 24M; } }
+		public static decimal Slope_Min { get { return 12M; } }
+		public static decimal Slope_Default { get { return 12M; } }
+		public static decimal Slope_Increment { get { return 0.01M; } }
+		public static byte Slope_Precision { get { return 2; } }
+		public static uint Slope_PropertyID { get { return 65621; } }
+		public static UInt16 FilterSubType_Max { get { return 3; } }
+		public static UInt16 FilterSubType_Min { get { return 2; } }
+		public static UInt16 FilterSubType_Default { get { return 2; } }
+		public static UInt16 FilterSubType_Increment { get { return 1; } }
+		public static uint FilterSubType_PropertyID { get { return 65622; } }
+		public static byte Enable_Max { get { return 2; } }
+		public static byte Enable_Min { get { return 0; } }
+		public static byte Enable_Default { get { return 0; } }
+		public static byte Enable_Increment { get { return 1; } }
+		public static uint Enable_PropertyID { get { return 178; } }
+		#endregion
+
 		#region Functions
 		public virtual void SetDefaultValues()
 		{
