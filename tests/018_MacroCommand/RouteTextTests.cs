@@ -17,14 +17,17 @@ namespace Tests.MacroCommand
     /// </summary>
     public class StoredCommandTextTests
     {
-        /// <summary>Two named channels and one macro. (Routes go through Utahsystem's CrosspointType, whose
-        /// enclosing class holds a WPF GridLength and can't load here: their text was followed through the code.)</summary>
-        private sealed class Room : IRoomResources
+        /// <summary>Two named channels, a GreenRiver mic and output, and one macro. (Routes go through Utahsystem's
+        /// CrosspointType, whose enclosing class holds a WPF GridLength and can't load here: their text was followed
+        /// through the code.)</summary>
+        internal sealed class Room : IRoomResources
         {
             private readonly List<LogicalComponent> _channels = new List<LogicalComponent>
             {
                 new LogicalComponent(101, "In1", "", LogicalComponentType.Dante, 1, default(DeviceInfo.ProductID), 1, 0),
                 new LogicalComponent(201, "Out1", "", LogicalComponentType.Dante, 2, default(DeviceInfo.ProductID), 1, 0),
+                new LogicalComponent(1, "Mic1", "", LogicalComponentType.BasicMicrophone, 11, DeviceInfo.ProductID.GreenRiver64, 0, 0),
+                new LogicalComponent(2, "Spk1", "", LogicalComponentType.OutputGR, 12, DeviceInfo.ProductID.GreenRiver64, 0, 0),
             };
             public IDictionary<uint, IEnumerable<AudioConfiguration>> RoomAudioConfigurations => new Dictionary<uint, IEnumerable<AudioConfiguration>>();
             public IEnumerable<Macro> Macros => new[] { new Macro(1) };
