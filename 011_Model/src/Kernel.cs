@@ -1550,7 +1550,7 @@ namespace Model
                 {
                     if (micType == Common.Devices.DeviceInfo.MicrophoneType.BasicMicrophone)
                     {
-                        int numAux = devInfo.GetDeviceObjectCount(device.ProductID, DeviceInfo.DeviceObject.ExternalAudioSource);
+                        int numOutputGRs = devInfo.GetDeviceObjectCount(device.ProductID, DeviceInfo.DeviceObject.LineOutputGR);
                         // Green River mode holds a single device, so First() is the device just
                         // added.
                         var grDevice = _devices.First().Value;
@@ -1558,15 +1558,14 @@ namespace Model
                         {
                             // Each built-in mic is wired to the system room at connector index i,
                             // with a display number of i + 1.
-                            AllocateChannel(PhysicalComponentType.Microphone, Common.Devices.DeviceInfo.ConnectorType.Microphone, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.Microphone] + (i + 1).ToString(), 1, 1);
+                            AllocateChannel(PhysicalComponentType.BasicMicrophone, Common.Devices.DeviceInfo.ConnectorType.Microphone, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.Microphone] + (i + 1).ToString(), 1, 1);
                         }
 
                         
-                        // Each external audio source gets a VirtualOutput component in the system
-                        // room.
-                        for (int i = 0; i < numAux; i++)
+                        // Each line output gets an OutputGR component in the system room.
+                        for (int i = 0; i < numOutputGRs; i++)
                         {
-                            AllocateChannel(PhysicalComponentType.VirtualOutput, Common.Devices.DeviceInfo.ConnectorType.VirtualOutput, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.VirtualOutput] + (i + 1).ToString(), 1, 1);
+                            AllocateChannel(PhysicalComponentType.OutputGR, Common.Devices.DeviceInfo.ConnectorType.LineOutputGR, _systemRoomID, grDevice.ID, i, Common.Utahsystem.PhysicalComponentDefaultBaseName[(int)PhysicalComponentType.OutputGR] + (i + 1).ToString(), 1, 1);
                         }
 
                         // add control pins to system room NOT physRoom
@@ -2433,16 +2432,16 @@ namespace Model
 
                 CChannel commandChanCore = null;
                 CChannel inputCoreChan = null;
-                // With no existing component, only Microphone and VirtualOutput create one. Any
+                // With no existing component, only BasicMicrophone and OutputGR create one. Any
                 // other type returns here before the connector bit is set.
                 if (existingComponentID == 0)
                 {
                     switch (channelType)
                     {
-                        case PhysicalComponentType.Microphone:
+                        case PhysicalComponentType.BasicMicrophone:
                             commandChanCore = _devices[deviceID].GreenRiverLocIDDevice.GetBasicMicrophone((byte)deviceConnectorIndex);
                             break;
-                        case PhysicalComponentType.VirtualOutput:
+                        case PhysicalComponentType.OutputGR:
                             commandChanCore = _devices[deviceID].GreenRiverLocIDDevice.GetOutputGR((byte)deviceConnectorIndex);
                             break;
                         default:

@@ -3021,6 +3021,15 @@ namespace Model
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;
                     }
+                case PhysicalComponentType.OutputGR:
+                    {
+                        newRoutableID = _nextIRoutableID++;
+                        logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
+                            LogicalComponentType.OutputGR, physComp.ID, physComp.DeviceType,
+                            physComp.DeviceDID, physComp.DeviceConnectorIndex, 0, 0, true, 0, 0);
+                        _logicalComponents.Add(newRoutableID, logComp);
+                        break;
+                    }
                 // Dante entries carry the card, enabled state, connector number and index through
                 // from the physical component. All other types are always created enabled with
                 // zero card data.

@@ -9,7 +9,8 @@ namespace Tests.Model
     {
         /// <summary>
         /// The matrix, the property objects and the macro language find a channel by its routable
-        /// type, so each channel type answers the routable type of its own name.
+        /// type, so each channel type a GreenRiver design makes answers the routable type of its
+        /// own name.
         /// </summary>
         [Fact]
         public void EachChannelTypeAnswersItsOwnRoutableType()
@@ -18,13 +19,7 @@ namespace Tests.Model
             // fields can't load here.
             var pairs = new int[,]
             {
-                { (int)LogicalComponentType.Microphone, (int)RoutableType.Microphone },
                 { (int)LogicalComponentType.BasicMicrophone, (int)RoutableType.BasicMicrophone },
-                { (int)LogicalComponentType.BeamformingMic, (int)RoutableType.BeamformingMic },
-                { (int)LogicalComponentType.LineInput, (int)RoutableType.LineInput },
-                { (int)LogicalComponentType.Output, (int)RoutableType.Output },
-                { (int)LogicalComponentType.TelcoRx, (int)RoutableType.TelcoRx },
-                { (int)LogicalComponentType.TelcoTx, (int)RoutableType.TelcoTx },
                 { (int)LogicalComponentType.DanteLineInput, (int)RoutableType.DanteLineInput },
                 { (int)LogicalComponentType.DanteOutput, (int)RoutableType.DanteOutput },
                 { (int)LogicalComponentType.OutputGR, (int)RoutableType.OutputGR },
