@@ -47,8 +47,9 @@ namespace SystemView.ViewModel
             // Get all the physical components
             _allPhysComps = _sysRoom.GetAllPhysicalComponents();
 
-            // Get a list of all the Microphone and Output physical components
-            List<PhysicalComponent> micPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Microphone).ToList();
+            // Get a list of all the Microphone and Output physical components (a GreenRiver's
+            // built-in mics are BasicMicrophones)
+            List<PhysicalComponent> micPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Microphone || physComp.PhysicalComponentType == PhysicalComponentType.BasicMicrophone).ToList();
             List<PhysicalComponent> outputPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Output).ToList();
 
             _micsDictionary = new Dictionary<uint,PhysicalComponent>();
