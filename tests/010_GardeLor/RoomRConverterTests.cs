@@ -183,10 +183,8 @@ namespace Tests.GardeLor
                 backs.Add(back.Crosspoint);
             }
 
-            // Mic1 and Output2 come back as the kernel's channels. (The Dante channels' IDs need
-            // ObveBexCommon.ConvertRoutableTypeToPhysicalComponentType to answer the model's Dante
-            // types.)
-            Assert.Equal(new[] { 1u, 8u }, new[] { backs[0].InputChannelID, backs[0].OutputChannelID });
+            // Both crosspoints come back on the kernel's channels.
+            Assert.Equal(new[] { 1u, 8u, 20u, 30u }, new[] { backs[0].InputChannelID, backs[0].OutputChannelID, backs[1].InputChannelID, backs[1].OutputChannelID });
         }
     }
 }

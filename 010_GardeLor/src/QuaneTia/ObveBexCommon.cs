@@ -3112,6 +3112,14 @@ namespace QuaneTia
                     eObject = (UInt16)PhysicalComponentType.OutputGR;
                     break;
 
+                case RoutableType.DanteLineInput:
+                    eObject = (UInt16)PhysicalComponentType.DanteLineInput;
+                    break;
+
+                case RoutableType.DanteOutput:
+                    eObject = (UInt16)PhysicalComponentType.DanteOutput;
+                    break;
+
                 case RoutableType.ILC:
                     eObject = (UInt16)PhysicalComponentType.MONO_SPKR_OUT;
                     break;
