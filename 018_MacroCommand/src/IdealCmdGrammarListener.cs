@@ -1575,7 +1575,7 @@ namespace MacroCommand {
             return value;
         }
         /// <summary>
-        /// Only enum, decimal, ushort and byte properties are mapped; any other type returns a
+        /// Only enum, decimal, ushort, byte and bool properties are mapped; any other type returns a
         /// tuple with null types, which callers treat as unknown.
         /// </summary>
         private Tuple<uint, Type, Type> GetPropertyIDAndType(Type parentType, string propertyName) {
@@ -1594,6 +1594,11 @@ namespace MacroCommand {
                 } else if (pt == typeof(Byte) || pt == typeof(sbyte)) {
                     uint retValue = ModelWalker.GetPropertyConstantsFromParent<Byte>(parentType, propertyName).PropertyID;
                     return new Tuple<uint, Type, Type>(retValue, pt, pt);
+                } else if (pt == typeof(bool)) {
+                    // As on a model location: the display type (WFilter.Enable's EBoolean) and the real type,
+                    // which differ, so a filter's value goes out as the byte its mapped type (CFilter) holds.
+                    uint retValue = ModelWalker.GetPropertyConstantsFromParent<Byte>(parentType, propertyName).PropertyID;
+                    return new Tuple<uint, Type, Type>(retValue, ReflectionHelpers.GetDisplayType(propInfo), pt);
                 }
             }
             return new Tuple<uint, Type, Type>(0, null, null);

@@ -44,6 +44,20 @@ namespace Tests.MacroCommand
         }
 
         [Fact]
+        public void AFiltersEnableGoesOutAsTheByteItsStatementReadsAndItsReadBackFormGivesTheSamePacket()
+        {
+            var typed = ToPacket("set Mic1.Filter1 FilterType PEQ, Frequency 1000, FilterGain 3, Bandwidth 1, Enable True", UtahPlatforms.GreenRiver);
+            var peq = new global::IxteLix.CPeqFilterCmd();
+            Assert.True(peq.SetPacketData(typed));
+            Assert.Equal((byte)1, peq.Enable);
+            Assert.Equal(new[] { 1000m, 3m, 1m }, new[] { peq.Frequency, peq.FilterGain, peq.Bandwidth });
+
+            // As BinaryToIdealCmdText writes it back (its location text goes through Utahsystem, which can't load here).
+            var readBack = ToPacket("set Mic1.Filter1 FilterType PEQ,Frequency 1000.00, FilterGain 3.00, Bandwidth 1.00, Enable True", UtahPlatforms.GreenRiver);
+            Assert.Equal(global::RmrProtocol.C1Packet.PacketToByteArray(typed), global::RmrProtocol.C1Packet.PacketToByteArray(readBack));
+        }
+
+        [Fact]
         public void ACrossoverTakesTheIdsItsStatementReadsAndTheRangesItsSettersClampTo()
         {
             Type crossover = SuggestionGenerator.GetFilterType(FilterTypes.Bessel);
