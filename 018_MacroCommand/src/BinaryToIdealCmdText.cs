@@ -132,7 +132,7 @@ namespace MacroCommand
             // parse.
             EFilterType type = 0;
             StringBuilder sb = new StringBuilder();
-            Type objType = typeof(CShelvingFilterCmd);
+            Type objType = typeof(CFilter);
             CShelvingFilterCmd shelvingFilter = new CShelvingFilterCmd();
             if (shelvingFilter.SetPacketData(packet))
             {
@@ -189,7 +189,7 @@ namespace MacroCommand
                     FILTERTYPE, EFilterType.CDHorn.GetDescription());
 
                 // Frequency (Hz)
-                Type objType = typeof(CHornFilterCmd);
+                Type objType = typeof(CFilter);
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
                 var snapValue = propertyConst.SnapValueInRange(cBandPassFilterCmd.Frequency);
                 sb.AppendFormat("{0} {1}", FREQUENCY, snapValue.ToString(string.Format("F{0}", propertyConst.Precision), new CultureInfo("En-us")));
@@ -281,7 +281,7 @@ namespace MacroCommand
                     FILTERTYPE, ((EFilterType)cPassFilterCmd.Type).GetDescription());
 
                 // Frequency (Hz)
-                Type objType = typeof(CPassFilterCmd);
+                Type objType = typeof(CFilter);
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
                 var snapValue = propertyConst.SnapValueInRange(cPassFilterCmd.Frequency);
                 sb.AppendFormat("{0} {1}", FREQUENCY, snapValue.ToString(string.Format("F{0}", propertyConst.Precision), new CultureInfo("En-us")));
@@ -351,7 +351,7 @@ namespace MacroCommand
                 // Notch filters always write the notch filter type, whatever the packet holds.
                 sb.AppendFormat("{0} {1} {2} {3}, ", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
                     FILTERTYPE, EFilterType.Notch.GetDescription());
-                Type objType = typeof(CNotchFilterCmd);
+                Type objType = typeof(CFilter);
                 // Frequency (Hz)
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
                 var snapValue = propertyConst.SnapValueInRange(notchFilterCmd.Frequency);
@@ -387,7 +387,7 @@ namespace MacroCommand
                 sb.AppendFormat("{0} {1} {2} {3},", EAbbreviationId.TimpCmdFilter.GetDescription(), strLocation,
                     FILTERTYPE, EFilterType.PEQ.GetDescription());
                 // Frequency (Hz)
-                Type objType = typeof(CPeqFilterCmd);
+                Type objType = typeof(CFilter);
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
                 var snapValue = propertyConst.SnapValueInRange(peqFilterCmd.Frequency);
                 sb.AppendFormat("{0} {1}", FREQUENCY, snapValue.ToString(string.Format("F{0}", propertyConst.Precision), new CultureInfo("En-us")));
