@@ -38,6 +38,8 @@ namespace SystemView.ViewModel
             // Connector info comes only from the first device in stack order, so at least one
             // device must exist or devices[0] throws.
             _outputConnectorInfoObjs = _kernel.GetConnectorInfoObjects(devices[0].ID, Common.Devices.DeviceInfo.ConnectorType.LineOutput);
+            // A GreenRiver's outputs are on LineOutputGR connectors (none on other devices)
+            _outputConnectorInfoObjs.AddRange(_kernel.GetConnectorInfoObjects(devices[0].ID, Common.Devices.DeviceInfo.ConnectorType.LineOutputGR));
 
             // Get a list of file name and the component names to check for naming conflicts.
             _compareNameList = Utilities.GetEPAFileNameConflictList(_kernel);
@@ -48,9 +50,9 @@ namespace SystemView.ViewModel
             _allPhysComps = _sysRoom.GetAllPhysicalComponents();
 
             // Get a list of all the Microphone and Output physical components (a GreenRiver's
-            // built-in mics are BasicMicrophones)
+            // built-in mics are BasicMicrophones, its outputs OutputGRs)
             List<PhysicalComponent> micPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Microphone || physComp.PhysicalComponentType == PhysicalComponentType.BasicMicrophone).ToList();
-            List<PhysicalComponent> outputPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Output).ToList();
+            List<PhysicalComponent> outputPhysComps = _allPhysComps.Where(physComp => physComp.PhysicalComponentType == PhysicalComponentType.Output || physComp.PhysicalComponentType == PhysicalComponentType.OutputGR).ToList();
 
             _micsDictionary = new Dictionary<uint,PhysicalComponent>();
             _outputsDictionary = new Dictionary<uint, PhysicalComponent>();
