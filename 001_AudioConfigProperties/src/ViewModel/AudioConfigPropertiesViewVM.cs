@@ -370,8 +370,10 @@ namespace AudioConfigProperties.ViewModel
             }
             else
             {
-                // Only the resource list is cleared on this path; _selectedVMs and _selectedUCs
-                // keep what they held from the previous target.
+                // The resource list, the selection and the panels from the previous target are all
+                // cleared on this path.
+                _selectedVMs.Clear();
+                DisposeAndClearSelectedUCs();
                 _audioConfigResourceVMs.Clear();
                 _contentVisibility = Visibility.Hidden;
                 _noAudioConfigsMessageVisibility = Visibility.Visible;
@@ -1037,10 +1039,13 @@ namespace AudioConfigProperties.ViewModel
             }
 
             // Refresh the view items selected to update UI...
-            object castedObject = ((_selectedUCs[0] as FrameworkElement).DataContext);
-            if (castedObject != null && castedObject is PropertyBaseVM)
+            foreach (UIElement element in _selectedUCs)
             {
-                (castedObject as PropertyBaseVM).RefreshAllProperties();
+                object castedObject = ((element as FrameworkElement).DataContext);
+                if (castedObject != null && castedObject is PropertyBaseVM)
+                {
+                    (castedObject as PropertyBaseVM).RefreshAllProperties();
+                }
             }
         }
 
