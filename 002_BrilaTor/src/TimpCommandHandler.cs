@@ -60,8 +60,10 @@ namespace BrilaTor
         {
             if (_Client != null)
             {
-                _Client.Close();
+                // Dropped before it is closed, so its failing read finds it replaced.
+                TcpClient oldClient = _Client;
                 _Client = null;
+                oldClient.Close();
             }
             _ZeroDataCount = 0;
             _Client = new TcpClient();
@@ -112,7 +114,7 @@ namespace BrilaTor
                     // Set before the first read so that SendCommand works as soon as the handshake
                     // ends.
                     _Connected = true;
-                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient.GetStream());
+                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), Tuple.Create(tcpClient, tcpClient.GetStream()));
                 }
                 catch (Exception ex)
                 {
@@ -123,9 +125,10 @@ namespace BrilaTor
         }
         private void OnDataReceived(IAsyncResult ar)
         {
-            NetworkStream networkStream = ar.AsyncState as NetworkStream;
-            if (networkStream != null)
+            Tuple<TcpClient, NetworkStream> state = ar.AsyncState as Tuple<TcpClient, NetworkStream>;
+            if (state != null)
             {
+                NetworkStream networkStream = state.Item2;
                 try
                 {
                     int bytesInread = networkStream.EndRead(ar);
@@ -140,7 +143,7 @@ namespace BrilaTor
                     // Reading stops at 100 consecutive empty reads. 99 empty reads keep reading;
                     // the 100th reports "Device not responding" and closes.
                     if (_ZeroDataCount < 100)
-                        _Client.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), _Client.GetStream());
+                        networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), state);
                     else
                     {
                         SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
@@ -149,6 +152,9 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
+                    // A read from a client that has since been replaced or dropped leaves the current one alone.
+                    if (_Client != state.Item1)
+                        return;
                     // The client is closed before listeners are told, so they see Connected as
                     // false.
                     DisconnectFromDevice();
