@@ -17,6 +17,7 @@ namespace BrilaTor
         #region Vars
         private string _Address;
         private TcpClient _Client;
+        private NetworkStream _Stream;
         private bool _Connected;
 
         private int _Port;
@@ -57,6 +58,8 @@ namespace BrilaTor
         /// </summary>
         public void ConnectToDevice()
         {
+            // Cleared before the old client is closed, so its failing read finds it replaced.
+            _Stream = null;
             if (_Client != null)
             {
                 _Client.Close();
@@ -111,6 +114,7 @@ namespace BrilaTor
                     // Set before the first read so that SendFirmware works as soon as the
                     // handshake ends.
                     _Connected = true;
+                    _Stream = tcpClient.GetStream();
                     tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient.GetStream());
                 }
                 catch (Exception ex)
@@ -148,6 +152,9 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
+                    // A read left over from an earlier connection must not close the current one.
+                    if (networkStream != _Stream)
+                        return;
                     // The client is closed before listeners are told.
                     DisconnectFromDevice();
                     SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
