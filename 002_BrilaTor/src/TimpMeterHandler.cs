@@ -58,8 +58,10 @@ namespace BrilaTor
         {
             if (_Client != null)
             {
-                _Client.Close();
+                // Dropped before it is closed, so its failing receive finds it replaced.
+                UdpClient oldClient = _Client;
                 _Client = null;
+                oldClient.Close();
             }
             try
             {
@@ -137,7 +139,7 @@ namespace BrilaTor
                     // Receiving stops at 100 consecutive empty datagrams. The 100th reports
                     // "Device not responding" and closes.
                     if (_ZeroDataCount < 100)
-                        _Client.BeginReceive(new AsyncCallback(OnReceiveData), (UdpState)(ar.AsyncState));
+                        u.BeginReceive(new AsyncCallback(OnReceiveData), (UdpState)(ar.AsyncState));
                     else
                     {
                         HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
@@ -146,6 +148,9 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
+                    // A receive on a client that has since been replaced or dropped is ignored.
+                    if (_Client != u)
+                        return;
                     // The client is closed before listeners are told.
                     DisconnectFromDevice();
                     HandleData(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
