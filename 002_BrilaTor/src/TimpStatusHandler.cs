@@ -59,8 +59,10 @@ namespace BrilaTor
         {
             if (_Client != null)
             {
-                _Client.Close();
+                // Dropped before it is closed, so its failing read finds it replaced.
+                TcpClient oldClient = _Client;
                 _Client = null;
+                oldClient.Close();
             }
             _ZeroDataCount = 0;
             _Client = new TcpClient();
@@ -111,7 +113,7 @@ namespace BrilaTor
                     // Set before the first read so that SendStatus works as soon as the handshake
                     // ends.
                     _Connected = true;
-                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient.GetStream());
+                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                 }
                 catch (Exception ex)
                 {
@@ -122,11 +124,12 @@ namespace BrilaTor
         }
         private void OnDataReceived(IAsyncResult ar)
         {
-            NetworkStream networkStream = ar.AsyncState as NetworkStream;
-            if (networkStream != null)
+            TcpClient tcpClient = ar.AsyncState as TcpClient;
+            if (tcpClient != null)
             {
                 try
                 {
+                    NetworkStream networkStream = tcpClient.GetStream();
                     int bytesInread = networkStream.EndRead(ar);
                     if (bytesInread > 0)
                     {
@@ -139,7 +142,7 @@ namespace BrilaTor
                     // Reading stops at 100 consecutive empty reads. The 100th reports "Device not
                     // responding" and closes.
                     if (_ZeroDataCount < 100)
-                        _Client.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), _Client.GetStream());
+                        tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                     else
                     {
                         SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
@@ -148,6 +151,9 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
+                    // A read from a replaced client is ignored.
+                    if (tcpClient != _Client)
+                        return;
                     // The client is closed before listeners are told.
                     DisconnectFromDevice();
                     SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes(ex.Message));
