@@ -45,6 +45,7 @@ namespace BrilaTor
         private Thread _SendQueueThread;
         private Thread _RecQueueThread;
         private bool _QuitThread;
+        private NetworkStream _ReadStream;
         private ILogger _recvLogger;
         private ILogger _sendLogger;
 
@@ -101,6 +102,7 @@ namespace BrilaTor
             DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.ConnectionPending;
 
             if (_TcpClient != null) Disconnect();
+            _QuitThread = false;
 
             try
             {
@@ -133,6 +135,7 @@ namespace BrilaTor
         {
             // Set first so that both queue loops leave on their next check.
             _QuitThread = true;
+            _ReadStream = null;
             lock (_SendCommandQueue.SyncRoot)
             {
                 _SendCommandQueue.Clear();
@@ -229,6 +232,7 @@ namespace BrilaTor
                 try
                 {
                     tcpClient.EndConnect(ar);
+                    _ReadStream = tcpClient.GetStream();
                     // The stream itself is passed as state, so OnReceiveData reads the stream of
                     // the connection that was set up here.
                     tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnReceiveData), tcpClient.GetStream());
@@ -288,9 +292,11 @@ namespace BrilaTor
                 }
                 catch (Exception ex)
                 {
-                    // Any read error notifies DeviceDisconnected with the exception text and tears
-                    // the tunnel down.
-                    Disconnect(ex.Message);
+                    // A read error on the current connection notifies DeviceDisconnected with the
+                    // exception text and tears the tunnel down; one on a connection already closed
+                    // by Disconnect or Connect is ignored.
+                    if (networkStream == _ReadStream)
+                        Disconnect(ex.Message);
                 }
             }
         }
@@ -361,11 +367,16 @@ namespace BrilaTor
         /// </summary>
         private void SendQueueThread()
         {
-            while ((_SendCommandQueue.Count != 0) && !_QuitThread)
+            while (!_QuitThread)
             {
                 KeyValuePair<DataTunnelCommon.EDataType, byte[]> command;
                 lock (_SendCommandQueue.SyncRoot)
                 {
+                    if (_SendCommandQueue.Count == 0)
+                    {
+                        _SendQueueThread = null;
+                        break;
+                    }
                     command = (KeyValuePair<DataTunnelCommon.EDataType, byte[]>)_SendCommandQueue.Dequeue();
                 }
                 this._sendLogger.Debug("[TDTsend]");
@@ -403,8 +414,11 @@ namespace BrilaTor
 
             try
             {
-                this._SendQueueThread.Abort();
-                this._SendQueueThread = null;
+                if (this._SendQueueThread == Thread.CurrentThread)
+                {
+                    this._SendQueueThread.Abort();
+                    this._SendQueueThread = null;
+                }
             }
             catch
             {
@@ -436,17 +450,20 @@ namespace BrilaTor
         /// </summary>
         private void StartSendThread()
         {
-            if (this._SendQueueThread == null || !this._SendQueueThread.IsAlive)
+            lock (_SendCommandQueue.SyncRoot)
             {
-                try
+                if (this._SendQueueThread == null || !this._SendQueueThread.IsAlive)
                 {
-                    ThreadStart spt = new ThreadStart(SendQueueThread);
-                    _SendQueueThread = new Thread(spt);
-                    _SendQueueThread.Name = "TimpanogosSendQueueThread";
-                    _SendQueueThread.Priority = ThreadPriority.Normal;
-                    _SendQueueThread.Start();
+                    try
+                    {
+                        ThreadStart spt = new ThreadStart(SendQueueThread);
+                        _SendQueueThread = new Thread(spt);
+                        _SendQueueThread.Name = "TimpanogosSendQueueThread";
+                        _SendQueueThread.Priority = ThreadPriority.Normal;
+                        _SendQueueThread.Start();
+                    }
+                    catch { }
                 }
-                catch { }
             }
         }
         #endregion

@@ -92,6 +92,49 @@ namespace Tests.BrilaTor
                 tunnel.SendCommandToDevice(connection, DataTunnelCommon.EDataType.Command, connectPacket));
         }
 
+        /// <summary>
+        /// The tunnel stayed dead after a Disconnect before, and the old link's failing read told
+        /// listeners of a disconnect and could close the new link.
+        /// </summary>
+        [Fact]
+        public void TimpanogosTunnel_ConnectsAgainAfterADisconnect()
+        {
+            byte[] connectPacket = { 0xED, 0xFE, 0x02, 0x00 };
+            byte[] packet = { 0xED, 0xFE, 0x11, 0x07 };
+            byte[] answer = { 0xED, 0xFE, 0x11, 0x07, 0x01 };
+            int port = FreePort();
+            StandInSettings settings = new StandInSettings
+            {
+                Address = "127.0.0.1",
+                SessionPort = port,
+                Answer = chunk => chunk.SequenceEqual(packet) ? answer : null,
+            };
+
+            using (StandIn device = new StandIn(settings))
+            {
+                TimpanogosDeviceTunnel tunnel = new TimpanogosDeviceTunnel("127.0.0.1", port, connectPacket);
+                var received = new BlockingCollection<byte[]>();
+                var disconnects = new BlockingCollection<string>();
+                tunnel.DataReceived += (connectionString, devType, status, dataType, data) => received.Add(data);
+                tunnel.DeviceDisconnected += message => disconnects.Add(message);
+                tunnel.Connect();
+                Assert.True(device.SessionData.TryTake(out _, Timeout), "no connect packet");
+
+                tunnel.Disconnect();
+                // Lets the old receive thread end, so Connect starts a new one.
+                System.Threading.Thread.Sleep(100);
+                tunnel.Connect();
+                Assert.True(device.SessionData.TryTake(out byte[] again, Timeout), "no connect packet after the reconnect");
+                Assert.Equal(connectPacket, again);
+
+                tunnel.SendMessage(DataTunnelCommon.EDataType.Command, packet);
+                Assert.True(received.TryTake(out byte[] reply, Timeout), "no answer after the reconnect");
+                Assert.Equal(answer, reply);
+                Assert.Empty(disconnects);
+                tunnel.Disconnect();
+            }
+        }
+
         private static BlockingCollection<DataTunnelCommon.EStatusValue> Statuses(ConvergeDeviceTunnel tunnel)
         {
             var statuses = new BlockingCollection<DataTunnelCommon.EStatusValue>();
