@@ -101,7 +101,7 @@ namespace CalsaFen
             bool convSuccess = true;
             byte[] convertedData = null;
             // Converge, Interact and NetStream always get RoomR bytes. Only Timpanogos goes
-            // through the DevicesToLocate and DeviceLanguage selection.
+            // through the DeviceLanguage selection.
             switch (deviceType)
             {
                 case C1LocatorCommon.EDeviceType.Converge:
@@ -111,7 +111,7 @@ namespace CalsaFen
                     break;
 
                 case C1LocatorCommon.EDeviceType.Timpanogos:
-                    ConvertDataToByteArray(data, ref convSuccess, ref convertedData);
+                    convSuccess = ConvertDataToByteArray(data, out convertedData);
                     break;
 
                 case C1LocatorCommon.EDeviceType.None:

@@ -76,6 +76,31 @@ namespace Tests.CalsaFen
             }
         }
 
+        [Fact]
+        public void SetDiscoveryData_S_GivesTimpanogosItsLanguageWhileInteractIsLocatedToo()
+        {
+            StandInSettings settings = new StandInSettings { Address = "127.0.0.1", DiscoveryPort = C1LocatorCommon.TimpanogosListenPort, DiscoveryReply = EpaDiscoveryReply() };
+
+            using (StandIn device = new StandIn(settings))
+            using (ConversionLocator locator = new ConversionLocator())
+            {
+                locator.DevicesToLocate = C1LocatorCommon.EDeviceType.Interact | C1LocatorCommon.EDeviceType.Timpanogos;
+                locator.DeviceLanguage = ConversionLocator.EDeviceLanguage.Epa;
+                locator.NetworkCardAddress = IPAddress.Loopback;
+                locator.SetDiscoveryData_S(C1LocatorCommon.EDeviceType.Timpanogos, new global::IxteLix.CDiscovery().GetPacketData());
+                locator.StartLocating();
+
+                Assert.True(locator.SendDiscoveryToSpecificIP("127.0.0.1"));
+
+                // The Timpanogos probe is an EPA frame, not RoomR bytes.
+                Assert.True(device.Probes.TryTake(out var probe, 5000), "no probe");
+                ObveBex.CommPacketStructure frame = new ObveBex.CommPacketStructure();
+                Assert.True(frame.SetDataFromStream(probe.Data));
+                Assert.Equal((byte)global::GardeLor.Constants.EPayloadType.DISCOVERYCmd, frame.CommandType);
+                locator.StopLocating();
+            }
+        }
+
         /// <summary>
         /// Locates the stand-in answering with reply; returns the arrivals and data the locator
         /// raises after the first arrival.
