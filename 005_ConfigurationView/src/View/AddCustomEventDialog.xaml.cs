@@ -130,6 +130,7 @@ namespace ConfigurationView.View
         private void ExecuteOKCommand(object param)
         {
             uint eventIDNum;
+            bool checkDuplicate = _isAdd;
             //check to make sure its a valid number and between 1 -255, reject double entries
             try
             {
@@ -138,7 +139,7 @@ namespace ConfigurationView.View
                 // A changed ID in edit mode is checked against the list like a new one, so it
                 // cannot take another event's number.
                 if (!_isAdd && (eventIDNum != Convert.ToUInt32(_originalEditEventNumber)))
-                    _isAdd = true;
+                    checkDuplicate = true;
             }
             catch
             {
@@ -150,7 +151,7 @@ namespace ConfigurationView.View
 
             // An unchanged ID in edit mode skips this check because its own ID is already in the
             // list.
-            if (_isAdd && _existingEventIDList.Contains(eventIDNum))
+            if (checkDuplicate && _existingEventIDList.Contains(eventIDNum))
             {
                 C1MessageBox.Show(Properties.Resources.ExistsError, Properties.Resources.ErrorTitle, MessageBoxButton.OK);
                 return;
