@@ -65,8 +65,8 @@ namespace ConfigurationView.View
         #region mouse handlers
 
         /// <summary>
-        /// A middle click toggles edit mode at once; otherwise only the second press of a double
-        /// click toggles it.
+        /// A middle click toggles edit mode at once; otherwise the second press of a double click
+        /// toggles it, here only for buttons other than left and right.
         /// </summary>
         protected override void OnMouseDown(MouseButtonEventArgs e)
         {
@@ -76,7 +76,7 @@ namespace ConfigurationView.View
                 return;
             }
 
-            if (e.ClickCount == 2)
+            if (e.ClickCount == 2 && e.ChangedButton != MouseButton.Left && e.ChangedButton != MouseButton.Right)
             {
                 IsInEditMode = !IsInEditMode;
             }
@@ -84,8 +84,8 @@ namespace ConfigurationView.View
 
 
         /// <summary>
-        /// This toggle runs alongside the one in OnMouseDown, so a single double click may flip the
-        /// mode twice.
+        /// Left and right double clicks toggle edit mode here; OnMouseDown leaves those buttons to
+        /// this handler.
         /// </summary>
         protected override void OnPreviewMouseDoubleClick(MouseButtonEventArgs e)
         {
