@@ -158,8 +158,8 @@ namespace ConfigurationView.ViewModel
         }
 
         /// <summary>
-        /// Port "A" comes first; within a port pins sort by PinNumber. Equal pins and two ports
-        /// that are not "A" both return 1, so the order does not hold both ways.
+        /// Port "A" comes first, then the other ports in ordinal order; within a port pins sort
+        /// by PinNumber. Equal pins return 0.
         /// </summary>
         private int OrderByPortNumber(GPIOPin pin1, GPIOPin pin2)
         {
@@ -167,13 +167,17 @@ namespace ConfigurationView.ViewModel
             {
                 if (pin1.Port == "A")
                     return -1;
-                return 1;
+                if (pin2.Port == "A")
+                    return 1;
+                return string.CompareOrdinal(pin1.Port, pin2.Port);
             }
             else
             {
                 if (pin1.PinNumber < pin2.PinNumber)
                     return -1;
-                return 1;
+                if (pin1.PinNumber > pin2.PinNumber)
+                    return 1;
+                return 0;
             }
         }
         #endregion private functions
