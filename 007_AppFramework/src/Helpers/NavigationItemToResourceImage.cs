@@ -49,6 +49,9 @@ namespace AppFramework.Helpers
             throw new Exception("The method or operation is not implemented.");
         }
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Convert Bitmap to ImageSource
         /// </summary>
@@ -60,11 +63,19 @@ namespace AppFramework.Helpers
             {
                 // Int32Rect.Empty takes the whole bitmap, and empty size options keep its own
                 // pixel size.
-                return Imaging.CreateBitmapSourceFromHBitmap(
-                   bitmap.GetHbitmap(),
-                   IntPtr.Zero,
-                   Int32Rect.Empty,
-                   BitmapSizeOptions.FromEmptyOptions());
+                IntPtr hBitmap = bitmap.GetHbitmap();
+                try
+                {
+                    return Imaging.CreateBitmapSourceFromHBitmap(
+                       hBitmap,
+                       IntPtr.Zero,
+                       Int32Rect.Empty,
+                       BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
             }
             return null;
         }
