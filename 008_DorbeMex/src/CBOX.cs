@@ -652,7 +652,7 @@ namespace DorbeMex
 									
 			// Each field becomes one line: beginning, 0, parameter number, value, then CRLF. For
 			// example, with ID 5 and BOX_BN 12.5 the line is "0,5,0,1,12.5". The text is appended,
-			// and numbers use the current culture's formatting.
+			// and numbers use the invariant culture's formatting.
 			GetEPAConfigString( configBeginning, ref configString );
 		}
 
@@ -664,13 +664,13 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString( string configBeginning, ref string configString )
 		{
 												//Box Number
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,0, BOX_BXN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,0, BOX_BXN );
 												//Block Number
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,1, BOX_BN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,1, BOX_BN );
 												//Parameter Number
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,2, BOX_PN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,2, BOX_PN );
 												//Parameter Value Length
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,3, BOX_MSGL );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,3, BOX_MSGL );
 												//Parameter Value
 			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,4, BOX_MSG );
 		}
