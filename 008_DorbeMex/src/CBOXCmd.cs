@@ -46,7 +46,7 @@ namespace DorbeMex
 		/// <param name="boxcmd">The CBOXCmd To Copy</param>
 		public CBOXCmd( CBOXCmd boxcmd ) : this()
 		{
-			// this() builds and defaults a fresh box first, and SetValues then replaces it.
+			// this() builds and defaults a fresh box first, and SetValues then loads it from the other box.
 			SetValues( boxcmd );
 		}
 
@@ -74,9 +74,11 @@ namespace DorbeMex
 		/// <param name="boxcmd">The CBOXCmd To Copy</param>
 		public void SetValues( CBOXCmd boxcmd )
 		{
-			// This copies the reference, so both commands share one CBOX and a change through
-			// either one shows in both.
-			BOX  = boxcmd.BOX;
+			// This copies the box's data into this command's own CBOX, so the two commands stay
+			// independent.
+			C1Packet.SPayload payload;
+			boxcmd.BOX.GetPayloadData( out payload );
+			BOX.SetPayloadData( payload );
 		}
 
 		/// <summary>
