@@ -638,7 +638,18 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_BAUD_RATE.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_DATA_BITS.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_STOP_BITS.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_PARITY.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_FLOW_CONTROL.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.SERIAL_PORT_ECHO.GetHashCode();
+                hash = hash * 31 + this._BoxDevSERIAL_PORT.ID.GetHashCode();
+                return hash;
+            }
         }
 
 
