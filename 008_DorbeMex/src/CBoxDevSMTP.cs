@@ -473,8 +473,8 @@ namespace DorbeMex
 		}
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
-			payload += SMTP_EMAIL_GROUP;
-			payload += SMTP_EMAIL_ROUTING;
+			payload += SMTP_EMAIL_GROUP.PadRight((int)SMTP_EMAIL_GROUP_MaxParameterSize);
+			payload += SMTP_EMAIL_ROUTING.PadRight((int)SMTP_EMAIL_ROUTING_MaxParameterSize);
 			payload += C1Packet.ConvertNumberToString(SMTP_ENABLE, SMTP_ENABLE_MaxParameterSize, SMTP_ENABLE.ToString().Length);
 		}
 		public virtual void SetEPACommandPayload(string payload)
