@@ -559,7 +559,15 @@ namespace DorbeMex
 
 		public override int GetHashCode()
 		{
-			return(base.GetHashCode());
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (_DEFAULTCMD.DEFAULTCMD_BXN == 0 ? 0F : _DEFAULTCMD.DEFAULTCMD_BXN).GetHashCode();
+				hash = hash * 31 + (_DEFAULTCMD.DEFAULTCMD_MSGL == 0 ? 0F : _DEFAULTCMD.DEFAULTCMD_MSGL).GetHashCode();
+				hash = hash * 31 + (_DEFAULTCMD.DEFAULTCMD_MSG == null ? 0 : _DEFAULTCMD.DEFAULTCMD_MSG.GetHashCode());
+				hash = hash * 31 + _DEFAULTCMD.ID.GetHashCode();
+				return(hash);
+			}
 		}
 		
 		// Method Check for Valid data
