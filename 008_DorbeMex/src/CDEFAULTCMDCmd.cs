@@ -55,9 +55,12 @@ namespace DorbeMex
 		// Method Set values
 		public void SetValues(CDEFAULTCMDCmd defaultcmdcmd)
 		{
-			// The inner object is assigned by reference, so both commands then share the same
+			// The inner object is copied through its payload, so each command keeps its own
 			// CDEFAULTCMD.
-			this.DEFAULTCMD = defaultcmdcmd.DEFAULTCMD;
+			C1Packet.SPayload sourcePayload;
+			defaultcmdcmd.DEFAULTCMD.GetPayloadData(out sourcePayload);
+			this.DEFAULTCMD = new CDEFAULTCMD();
+			this.DEFAULTCMD.SetPayloadData(sourcePayload);
 		}
 	
 		public override bool Equals(object other)
