@@ -511,14 +511,14 @@ namespace DorbeMex
             payloadLength = String.Format("{0}", payloadLen);
         }
         /// <summary>
-        /// The port takes a fixed 6-character field and the length a 4-character field. Status and
-        /// message are appended as they are. The result is appended to whatever payload already
-        /// holds.
+        /// The port takes a fixed 6-character field and the length a 4-character field. Status is
+        /// padded or cut to its fixed 32-character field and the message is appended as it is. The
+        /// result is appended to whatever payload already holds.
         /// </summary>
         public virtual void GetEPACommandPayload(ref string payload)
         {
             payload = payload + C1Packet.ConvertNumberToString(DISCOVERY_PA, DISCOVERY_PA_MaxParameterSize, DISCOVERY_PA.ToString().Length);
-            payload = payload + DISCOVERY_ST;
+            payload = payload + DISCOVERY_ST.PadRight((int)DISCOVERY_ST_MaxParameterSize).Substring(0, (int)DISCOVERY_ST_MaxParameterSize);
             payload = payload + C1Packet.ConvertNumberToString(DISCOVERY_MSGL, DISCOVERY_MSGL_MaxParameterSize, DISCOVERY_MSGL.ToString().Length);
             payload = payload + DISCOVERY_MSG;
         }

@@ -1,6 +1,7 @@
 using ObveBex;
 using Xunit;
 using C1Packet = RmrProtocol.C1Packet;
+using CDiscovery = RmrProtocol.CDiscovery;
 using CMacroDelay = RmrProtocol.CMacroDelay;
 using CSetValue = RmrProtocol.CSetValue;
 using CEPCmd = DorbeMex.CEPCmd;
@@ -26,6 +27,19 @@ namespace Tests.DorbeMex
             CMacroDelay back = new CMacroDelay();
             Assert.True(back.SetPacketData(packet));
             Assert.Equal(250, back.DelayTime);
+        }
+
+        [Fact]
+        public void DiscoveryGoesToAnEpaFrameAndBackWithItsPort()
+        {
+            CDiscovery discovery = new CDiscovery();
+            discovery.VTable.AuthenticationPort = 4000;
+
+            Assert.True(CommandConverter.ConvertToEPA(discovery.GetPacketData(), out byte[] frame));
+            Assert.True(CommandConverter.ConvertFromEpa(0, 1, frame, out C1Packet.SPacket packet));
+            CDiscovery back = new CDiscovery();
+            Assert.True(back.SetPacketData(packet));
+            Assert.Equal(4000, back.VTable.AuthenticationPort);
         }
 
         [Fact]
