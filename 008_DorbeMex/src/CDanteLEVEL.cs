@@ -189,7 +189,7 @@ namespace DorbeMex
 
 		public override int GetHashCode()
 		{
-			return(base.GetHashCode());
+			return(this._DanteLEVEL.ID.GetHashCode());
 		}
 		
 		// Method Check for Valid data
