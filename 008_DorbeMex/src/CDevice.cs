@@ -142,8 +142,11 @@ namespace DorbeMex
         public void SetValues(CDevice device)
         {
             ObjectID = device.ObjectID;
-            // Assigned by reference, so this device then shares the source's CLocationID.
-            LocationID = device.LocationID;
+            // Copied through its payload, so this device gets its own CLocationID.
+            C1Packet.SPayload locationIDPayload;
+            device.LocationID.GetPayloadData(out locationIDPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationIDPayload, false);
         }
         public override bool Equals(Object other)
         {
@@ -153,7 +156,7 @@ namespace DorbeMex
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _Device.ObjectID.GetHashCode();
         }
         public virtual bool IsValid()
         {
@@ -355,7 +358,7 @@ namespace DorbeMex
                     }
                     else if (obj is CDevice)
                     {
-                        // SetValues also takes obj's LocationID by reference.
+                        // SetValues also copies obj's LocationID.
                         SetValues((CDevice)obj);
                         
                         result = true;
