@@ -451,7 +451,7 @@ namespace DorbeMex
             ((((((other is CEP) && (_EP.EP_EPT == ((CEP) other)._EP.EP_EPT)) && (_EP.EP_EPN == ((CEP) other)._EP.EP_EPN)) && ((_EP.EP_BN == ((CEP) other)._EP.EP_BN) && (_EP.EP_PN == ((CEP) other)._EP.EP_PN))) && ((_EP.EP_PV == ((CEP) other)._EP.EP_PV) && (_EP.EP_MSGL == ((CEP) other)._EP.EP_MSGL))) && (_EP.EP_MSG == ((CEP) other)._EP.EP_MSG)) && (_EP.ID == ((CEP) other)._EP.ID);
 
         public override int GetHashCode() => 
-            base.GetHashCode();
+            unchecked((((((((17 * 31 + (_EP.EP_EPT + 0f).GetHashCode()) * 31 + (_EP.EP_EPN + 0f).GetHashCode()) * 31 + (_EP.EP_BN + 0f).GetHashCode()) * 31 + (_EP.EP_PN + 0f).GetHashCode()) * 31 + (_EP.EP_PV + 0f).GetHashCode()) * 31 + (_EP.EP_MSGL + 0f).GetHashCode()) * 31 + (_EP.EP_MSG == null ? 0 : _EP.EP_MSG.GetHashCode())) * 31 + _EP.ID.GetHashCode());
 
         protected void OnPropertyChanged(string name)
         {
