@@ -171,7 +171,14 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _EPCF.EPCF_MSGL.GetHashCode();
+                hash = hash * 31 + (_EPCF.EPCF_MSG == null ? 0 : _EPCF.EPCF_MSG.GetHashCode());
+                hash = hash * 31 + _EPCF.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
