@@ -107,9 +107,9 @@ namespace DorbeMex
                     // Unwraps the nested payload; SetPayloadData then rejects it unless its type
                     // is 19.
                     C1Packet.SPayload epcfPayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
-                    // isCopy is false, so the ID is taken from the packet. A false return does not
-                    // change success; only an exception yields false here.
-                    EPCF.SetPayloadData(epcfPayload, false);
+                    // isCopy is false, so the ID is taken from the packet. A false return or an
+                    // exception yields false here.
+                    success = EPCF.SetPayloadData(epcfPayload, false);
                 }
                 catch
                 {
