@@ -104,9 +104,9 @@ namespace DorbeMex
                 {
                     UInt32 index = 0;
                     C1Packet.SPayload epPayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
-                    // isCopy is false, so the ID is taken from the packet. A false return does not
-                    // change success; only an exception yields false here.
-                    EP.SetPayloadData(epPayload, false);
+                    // isCopy is false, so the ID is taken from the packet. A false return or an
+                    // exception yields false here.
+                    success = EP.SetPayloadData(epPayload, false);
                 }
                 catch
                 {
