@@ -556,7 +556,10 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return ((int)_EPR.ID * 397) ^ (_EPR.EPR_MSG != null ? _EPR.EPR_MSG.GetHashCode() : 0);
+            }
         }
 
         public virtual bool IsValid()
