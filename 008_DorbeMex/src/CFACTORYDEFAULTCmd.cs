@@ -59,7 +59,7 @@ namespace DorbeMex
 
     override public int GetHashCode()
     {
-      return base.GetHashCode();
+      return _FACTORYDEFAULT.GetHashCode();
     }
         
     /// <summary>
