@@ -59,7 +59,7 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.m_clsGP.ID.GetHashCode();
         }
 
         public virtual void GetEPACommandPayload(ref string payload)
