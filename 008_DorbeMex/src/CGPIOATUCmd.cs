@@ -32,9 +32,11 @@ namespace DorbeMex
 		/// </summary>
 		public CGPIOATUCmd( CGPIOATUCmd gpioatucmd ) : this()
 		{
-			// This function assumes that classes in this document are immutable.
-			// Therefore, reusing the reference is safe.
-			SetValues( gpioatucmd );
+			// The element's values are copied into this command's own element, so the two
+			// commands do not share one CGPIOATU.
+			C1Packet.SPayload	temp0;
+			gpioatucmd.GPIOATU.GetPayloadData( out temp0 );
+			_GPIOATU.SetPayloadData( temp0, false );
 		}
 
 		/// <summary>
