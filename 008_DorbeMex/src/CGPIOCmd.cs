@@ -32,9 +32,10 @@ namespace DorbeMex
 		/// </summary>
 		public CGPIOCmd( CGPIOCmd gpiocmd ) : this()
 		{
-			// This function assumes that classes in this document are immutable.
-			// Therefore, reusing the reference is safe.
-			SetValues( gpiocmd );
+			// The element is copied through its payload, so the two commands do not share one CGPIO.
+			C1Packet.SPayload	temp0;
+			gpiocmd.GPIO.GetPayloadData( out temp0 );
+			_GPIO.SetPayloadData( temp0, false );
 		}
 
 		/// <summary>
