@@ -576,7 +576,16 @@ namespace DorbeMex
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _GPIOI.GPIOI_BXN.GetHashCode();
+				hash = hash * 31 + _GPIOI.GPIOI_IC.GetHashCode();
+				hash = hash * 31 + _GPIOI.GPIOI_MSGL.GetHashCode();
+				hash = hash * 31 + (_GPIOI.GPIOI_MSG == null ? 0 : _GPIOI.GPIOI_MSG.GetHashCode());
+				hash = hash * 31 + _GPIOI.ID.GetHashCode();
+				return hash;
+			}
 		}
 		public virtual bool IsValid()
 		{
