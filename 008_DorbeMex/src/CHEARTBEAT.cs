@@ -250,7 +250,14 @@ namespace DorbeMex {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + (_HEARTBEAT.HEARTBEAT_BXN == 0.0F ? 0 : _HEARTBEAT.HEARTBEAT_BXN.GetHashCode());
+				hash = hash * 31 + (_HEARTBEAT.HEARTBEAT_MSGL == 0.0F ? 0 : _HEARTBEAT.HEARTBEAT_MSGL.GetHashCode());
+				hash = hash * 31 + (_HEARTBEAT.HEARTBEAT_MSG == null ? 0 : _HEARTBEAT.HEARTBEAT_MSG.GetHashCode());
+				hash = hash * 31 + _HEARTBEAT.ID.GetHashCode();
+				return hash;
+			}
 		}
 
 		public virtual bool IsValid() {
