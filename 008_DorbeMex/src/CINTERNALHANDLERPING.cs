@@ -543,7 +543,16 @@ namespace DorbeMex
 		public override int
 		GetHashCode()
 		{
-			return base.GetHashCode();
+			// Built from the same fields Equals compares; zero floats hash alike so 0 and -0 agree.
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (_INTERNALHANDLERPING.INTERNALHANDLERPING_TN == 0 ? 0 : _INTERNALHANDLERPING.INTERNALHANDLERPING_TN.GetHashCode());
+				hash = hash * 31 + (_INTERNALHANDLERPING.INTERNALHANDLERPING_MSGL == 0 ? 0 : _INTERNALHANDLERPING.INTERNALHANDLERPING_MSGL.GetHashCode());
+				hash = hash * 31 + (_INTERNALHANDLERPING.INTERNALHANDLERPING_MSG == null ? 0 : _INTERNALHANDLERPING.INTERNALHANDLERPING_MSG.GetHashCode());
+				hash = hash * 31 + _INTERNALHANDLERPING.ID.GetHashCode();
+				return hash;
+			}
 		}
 		
 		public virtual bool
