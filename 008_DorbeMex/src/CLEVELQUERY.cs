@@ -396,7 +396,10 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return ((int)_LEVELQUERY.ID * 397) ^ (_LEVELQUERY.LEVELQUERY_MSG != null ? _LEVELQUERY.LEVELQUERY_MSG.GetHashCode() : 0);
+            }
         }
         
         public virtual bool IsValid()
