@@ -21,8 +21,7 @@ namespace DorbeMex
         }
 
         /// <summary>
-        /// Copy constructor. The copy ends up sharing the source's CLEVELQUERY instance instead of
-        /// holding its own.
+        /// Copy constructor. The copy holds its own CLEVELQUERY instance with the source's values.
         /// </summary>
         public CLEVELQUERYCmd(CLEVELQUERYCmd levelquerycmd)
             : this()
@@ -60,8 +59,10 @@ namespace DorbeMex
         // SetValues method
         public void SetValues(CLEVELQUERYCmd levelquerycmd)
         {
-            // Assigns the reference, so both commands then read and change the same object.
-            LEVELQUERY = levelquerycmd.LEVELQUERY;
+            // Copies the values through the payload, so each command keeps its own object.
+            C1Packet.SPayload payload;
+            levelquerycmd.LEVELQUERY.GetPayloadData(out payload);
+            LEVELQUERY.SetPayloadData(payload, false);
         }
 
         // Equal method
