@@ -573,7 +573,16 @@ namespace DorbeMex
         // GetHashCode method
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_LOADSTAT.LOADSTAT_BXN == 0f ? 0 : _LOADSTAT.LOADSTAT_BXN.GetHashCode());
+                hash = hash * 31 + (_LOADSTAT.LOADSTAT_FT == 0f ? 0 : _LOADSTAT.LOADSTAT_FT.GetHashCode());
+                hash = hash * 31 + (_LOADSTAT.LOADSTAT_MSGL == 0f ? 0 : _LOADSTAT.LOADSTAT_MSGL.GetHashCode());
+                hash = hash * 31 + (_LOADSTAT.LOADSTAT_MSG == null ? 0 : _LOADSTAT.LOADSTAT_MSG.GetHashCode());
+                hash = hash * 31 + _LOADSTAT.ID.GetHashCode();
+                return hash;
+            }
         }
 
         // IsValid method
