@@ -21,8 +21,7 @@ namespace DorbeMex
         }
 
         /// <summary>
-        /// Copy constructor. The copy ends up sharing the source's CLOADSTAT instance instead of
-        /// holding its own.
+        /// Copy constructor. The copy holds its own CLOADSTAT instance with the source's values.
         /// </summary>
         public CLOADSTATCmd(CLOADSTATCmd loadstatcmd)
             : this()
@@ -61,8 +60,10 @@ namespace DorbeMex
         // SetValues method
         public void SetValues(CLOADSTATCmd loadstatcmd)
         {
-            // Assigns the reference, so both commands then read and change the same object.
-            LOADSTAT = loadstatcmd.LOADSTAT;
+            // Copies the values, so each command keeps its own object.
+            C1Packet.SPayload payload;
+            loadstatcmd.LOADSTAT.GetPayloadData(out payload);
+            LOADSTAT.SetPayloadData(payload, false);
         }
 
         // Equal method
