@@ -127,7 +127,7 @@ namespace DorbeMex
                     UInt32 offset = 0;
 				C1Packet.SPayload payload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref offset);
 				// isCopy defaults to false, so the id is also taken from the packet.
-				this.CLRMATRIX.SetPayloadData(payload);
+				success = this.CLRMATRIX.SetPayloadData(payload);
                 }
                 catch
                 {
