@@ -71,8 +71,10 @@ namespace DorbeMex
 
 		public void SetValues(CMCCFCmd mccfcmd)
 		{
-			// Copies the reference, so both commands share one CMCCF instance.
-			MCCF = mccfcmd.MCCF;
+			// Copies the contents into this command's own CMCCF instance, ID included.
+			C1Packet.SPayload pMCCF;
+			mccfcmd.MCCF.GetPayloadData(out pMCCF);
+			MCCF.SetPayloadData(pMCCF, false);
 		}
 
 		/// <summary>
@@ -99,7 +101,7 @@ namespace DorbeMex
 
 		public override int GetHashCode()
 		{
-			return (base.GetHashCode());
+			return (_MCCF.ID.GetHashCode());
 		}
 
 		/// <summary>
