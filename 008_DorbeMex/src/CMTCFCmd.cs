@@ -51,8 +51,10 @@ namespace DorbeMex
         }
         public void SetValues(CMTCFCmd mtcfcmd)
         {
-            // Copies the reference, so both commands then share and modify one CMTCF.
-            MTCF = mtcfcmd.MTCF;
+            // Copies the record's data, so each command keeps its own CMTCF.
+            C1Packet.SPayload payload;
+            mtcfcmd.MTCF.GetPayloadData(out payload);
+            MTCF.SetPayloadData(payload);
         }
         public override bool Equals(object other)
         {
