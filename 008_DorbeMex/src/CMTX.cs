@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 
 namespace DorbeMex {
@@ -425,17 +426,17 @@ namespace DorbeMex {
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
-		/// Appends one line per parameter 0 to 7 to configString. Numbers use the current culture's
+		/// Appends one line per parameter 0 to 7 to configString. Numbers use invariant culture
 		/// formatting, and the message is written verbatim, including any commas or line breaks.
 		/// </summary>
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString) {
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, MTX_EPTI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, MTX_EPNI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, MTX_EPTO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 3, MTX_EPNO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 4, MTX_CPAT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 5, MTX_CPAV);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 6, MTX_MSGL);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 0, MTX_EPTI);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 1, MTX_EPNI);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 2, MTX_EPTO);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 3, MTX_EPNO);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 4, MTX_CPAT);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 5, MTX_CPAV);
+			configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 6, MTX_MSGL);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 7, MTX_MSG);
 		}
 		/// <summary>
