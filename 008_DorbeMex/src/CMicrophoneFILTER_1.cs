@@ -468,8 +468,8 @@ namespace DorbeMex
 			// FILTER_1_BYPASS
 			FILTER_1_BYPASS = System.Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref iLoc, FILTER_1_BYPASS_MaxParameterSize));
 
-			// FILTER_1_ALL
-			FILTER_1_ALL = payload.Substring(iLoc, (int)FILTER_1_ALL_MaxParameterSize);
+			// FILTER_1_ALL: up to 3 characters, fewer when the payload ends sooner
+			FILTER_1_ALL = payload.Substring(iLoc, Math.Min((int)FILTER_1_ALL_MaxParameterSize, payload.Length - iLoc));
 			iLoc += ((int)FILTER_1_ALL_MaxParameterSize);
 		}
 
