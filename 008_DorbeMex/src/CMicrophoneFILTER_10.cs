@@ -98,7 +98,7 @@ namespace DorbeMex
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _MicrophoneFILTER_10.ID.GetHashCode();
 		}
 
 		public virtual bool IsValid()
