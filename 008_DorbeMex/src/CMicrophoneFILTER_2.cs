@@ -1076,7 +1076,7 @@ namespace DorbeMex
 		/// <summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _MicrophoneFILTER_2.FILTER_2_TYPE.GetHashCode() ^ _MicrophoneFILTER_2.FILTER_2_FCY.GetHashCode() ^ _MicrophoneFILTER_2.FILTER_2_GAIN.GetHashCode() ^ _MicrophoneFILTER_2.FILTER_2_BW.GetHashCode() ^ _MicrophoneFILTER_2.FILTER_2_BYPASS.GetHashCode() ^ (_MicrophoneFILTER_2.FILTER_2_ALL ?? String.Empty).GetHashCode() ^ _MicrophoneFILTER_2.ID.GetHashCode();
 		}
 		
 		/// <summary>
@@ -1301,9 +1301,8 @@ namespace DorbeMex
 			FILTER_2_GAIN = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_2_GAIN_MaxParameterSize));
 			FILTER_2_BW = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_2_BW_MaxParameterSize));
 			FILTER_2_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_2_BYPASS_MaxParameterSize));
-			// Takes exactly 3 characters; if fewer remain, Substring throws
-			// ArgumentOutOfRangeException.
-			FILTER_2_ALL = payload.Substring (offset, (int) FILTER_2_ALL_MaxParameterSize);
+			// Takes up to 3 characters, fewer when the payload ends sooner.
+			FILTER_2_ALL = payload.Substring (offset, Math.Min((int) FILTER_2_ALL_MaxParameterSize, payload.Length - offset));
 			offset += (int) FILTER_2_ALL_MaxParameterSize;
 		}
 		/// <summary>
