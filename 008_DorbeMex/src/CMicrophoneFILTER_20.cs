@@ -228,7 +228,7 @@ namespace DorbeMex
 		/// <summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _MicrophoneFILTER_20.ID.GetHashCode();
 		}
 		
 		/// <summary>
