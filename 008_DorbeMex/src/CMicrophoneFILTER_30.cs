@@ -184,7 +184,7 @@ namespace DorbeMex
         /// <returns>The hash code for this CMicrophoneFILTER_30 object.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _MicrophoneFILTER_30.ID.GetHashCode();
         }
         /// <summary>
         /// Checks to see if the data on the interface is valid
