@@ -690,7 +690,15 @@ namespace DorbeMex
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = _MicrophoneLEVEL.LEVEL_GAIN_FINE.GetHashCode();
+				hash = hash * 31 + _MicrophoneLEVEL.LEVEL_MUTE.GetHashCode();
+				hash = hash * 31 + _MicrophoneLEVEL.LEVEL_PHAN_PWR.GetHashCode();
+				hash = hash * 31 + _MicrophoneLEVEL.LEVEL_GAIN_COARSE.GetHashCode();
+				hash = hash * 31 + _MicrophoneLEVEL.ID.GetHashCode();
+				return hash;
+			}
 		}
 		
 		public virtual bool IsValid()
