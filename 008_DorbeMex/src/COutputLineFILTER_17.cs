@@ -176,7 +176,7 @@ namespace DorbeMex
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _OutputLineFILTER_17.ID.GetHashCode();
 		}
 		
 		/// <summary>
