@@ -124,7 +124,7 @@ namespace DorbeMex
 			
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _OutputLineFILTER_2.ID.GetHashCode();
 		}
 
         public virtual Boolean IsValid()
