@@ -123,7 +123,7 @@ namespace DorbeMex
 			
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _OutputLineFILTER_20.ID.GetHashCode();
 		}
 
         public virtual Boolean IsValid()
