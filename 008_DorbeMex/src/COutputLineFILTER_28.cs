@@ -158,7 +158,7 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this._OutputLineFILTER_28.ID.GetHashCode();
         }
 
         public virtual bool IsValid()
