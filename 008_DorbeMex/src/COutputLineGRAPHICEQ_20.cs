@@ -136,7 +136,7 @@ namespace DorbeMex
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return this._OutputLineGRAPHICEQ_20.ID.GetHashCode();
 		}
 		public virtual bool IsValid()
 		{
