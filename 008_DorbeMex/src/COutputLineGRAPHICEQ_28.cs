@@ -228,12 +228,12 @@ namespace DorbeMex
         }
 
         /// <summary>
-        /// Override of GetHashCode to base method on inherited class.
+        /// Override of GetHashCode based on the stored id value, matching Equals.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_28.ID.GetHashCode();
         }
 
         /// <summary>
