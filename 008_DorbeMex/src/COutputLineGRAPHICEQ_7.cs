@@ -544,7 +544,14 @@ namespace DorbeMex
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                float gain = this._OutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN;
+                int hash = this._OutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION.GetHashCode();
+                hash = hash * 31 + (gain == 0.0f ? 0.0f : gain).GetHashCode();
+                hash = hash * 31 + this._OutputLineGRAPHICEQ_7.ID.GetHashCode();
+                return hash;
+            }
         }
     #endregion
 
