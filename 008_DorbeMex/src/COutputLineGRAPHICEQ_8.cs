@@ -544,7 +544,9 @@ namespace DorbeMex
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this._OutputLineGRAPHICEQ_8.GRAPHICEQ_8_ACTION.GetHashCode() ^
+                   (this._OutputLineGRAPHICEQ_8.GRAPHICEQ_8_GAIN == 0.0f ? 0 : this._OutputLineGRAPHICEQ_8.GRAPHICEQ_8_GAIN.GetHashCode()) ^
+                   this._OutputLineGRAPHICEQ_8.ID.GetHashCode();
         }
     #endregion
 
@@ -664,12 +666,12 @@ namespace DorbeMex
         
         /// <summary>
         /// This appends to configString, so the caller decides whether to clear it first. The gain
-        /// is formatted with the current culture's decimal separator.
+        /// is formatted with the invariant culture's decimal point.
         /// </summary>
         public virtual void GetEPAConfigString(String configBeginning, ref String configString)
         {
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 42, (UInt16)1, this.GRAPHICEQ_8_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 42, (UInt16)2, this.GRAPHICEQ_8_GAIN);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 42, (UInt16)2, this.GRAPHICEQ_8_GAIN);
         }
         
         /// <summary>

@@ -15,6 +15,27 @@ namespace Tests.DorbeMex
     public class MendsH5Tests
     {
         [Fact]
+        public void OutputGainIsWrittenWithAPointUnderADecimalCommaCulture()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                COutputLineGRAPHICEQ_8 band = new COutputLineGRAPHICEQ_8();
+                band.GRAPHICEQ_8_GAIN = -1.5f;
+                string config = string.Empty;
+
+                band.GetEPAConfigString("7,1,", ref config);
+
+                Assert.EndsWith("7,1,42,2,-1.5\r\n", config);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
+        [Fact]
         public void FilterWithTheConvertersOneCharacterTextGoesToItsEpaTextAndBack()
         {
             // RoomRConverter sets FILTER_n_ALL to "0", shorter than the 3-character field.
