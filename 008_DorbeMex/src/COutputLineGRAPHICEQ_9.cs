@@ -296,7 +296,9 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_9.GRAPHICEQ_9_ACTION.GetHashCode()
+                   ^ (_OutputLineGRAPHICEQ_9.GRAPHICEQ_9_GAIN.GetHashCode() * 31)
+                   ^ (_OutputLineGRAPHICEQ_9.ID.GetHashCode() * 17);
         }
 
         public virtual bool IsValid()
