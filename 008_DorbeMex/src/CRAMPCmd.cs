@@ -40,9 +40,11 @@ using System.ComponentModel;
 		}
 		public void SetValues(CRAMPCmd rampcmd)
 		{
-			// Replaces the whole RAMP with the source's, so the defaults and the ID of 1 set by
-			// the constructor do not survive.
-			_RAMP = rampcmd.RAMP;
+			// Copies the source's RAMP data into this command's own RAMP, so the source's values
+			// replace the defaults set by the constructor.
+			C1Packet.SPayload rampPayload;
+			rampcmd.RAMP.GetPayloadData(out rampPayload);
+			_RAMP.SetPayloadData(rampPayload);
 		}
 
 		public override bool Equals(object other)
@@ -52,7 +54,7 @@ using System.ComponentModel;
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _RAMP.ID.GetHashCode();
 		}
 		public virtual bool IsValid()
 		{
