@@ -59,7 +59,10 @@ namespace DorbeMex
 
         public void SetValues(CRAMPINFORMATIONCmd rampinformationcmd)
         {
-            RAMPINFORMATION = rampinformationcmd.RAMPINFORMATION;
+            C1Packet.SPayload payload;
+
+            rampinformationcmd.RAMPINFORMATION.GetPayloadData(out payload);
+            RAMPINFORMATION.SetPayloadData(payload);
         }
 
         public override bool Equals(object other)
