@@ -397,7 +397,15 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_RESET.RESET_BXN == 0.0f ? 0 : _RESET.RESET_BXN.GetHashCode());
+                hash = hash * 31 + (_RESET.RESET_MSGL == 0.0f ? 0 : _RESET.RESET_MSGL.GetHashCode());
+                hash = hash * 31 + (_RESET.RESET_MSG == null ? 0 : _RESET.RESET_MSG.GetHashCode());
+                hash = hash * 31 + _RESET.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
