@@ -58,9 +58,12 @@ namespace DorbeMex
 
         public void SetValues(CRESETCmd resetcmd)
         {
-            // CRESET is a class, so this shares the source's object and changes made through
-            // either command show in both.
-            RESET = resetcmd.RESET;
+            // The source's values are copied through a payload into a new CRESET, so the two
+            // commands do not share one object.
+            C1Packet.SPayload payload;
+            resetcmd.RESET.GetPayloadData(out payload);
+            RESET = new CRESET();
+            RESET.SetPayloadData(payload);
         }
 
         public override bool Equals(object other)
@@ -81,7 +84,7 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _RESET.GetHashCode();
         }
 
         public virtual bool IsValid()
