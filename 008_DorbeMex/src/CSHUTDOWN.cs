@@ -565,7 +565,15 @@ namespace DorbeMex
     /// <returns>Hash code</returns>
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + (_SHUTDOWN.SHUTDOWN_BXN == 0 ? 0f : _SHUTDOWN.SHUTDOWN_BXN).GetHashCode();
+        hash = hash * 31 + (_SHUTDOWN.SHUTDOWN_MSGL == 0 ? 0f : _SHUTDOWN.SHUTDOWN_MSGL).GetHashCode();
+        hash = hash * 31 + (_SHUTDOWN.SHUTDOWN_MSG == null ? 0 : _SHUTDOWN.SHUTDOWN_MSG.GetHashCode());
+        hash = hash * 31 + _SHUTDOWN.ID.GetHashCode();
+        return hash;
+      }
     } // End GetHashCode()
 
     /// <summary>
