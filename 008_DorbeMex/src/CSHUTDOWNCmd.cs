@@ -76,7 +76,9 @@ namespace DorbeMex
     /// </summary>
     public void SetValues(CSHUTDOWNCmd shutdowncmd)
     {
-      SHUTDOWN = shutdowncmd.SHUTDOWN;
+      C1Packet.SPayload payload;
+      shutdowncmd.SHUTDOWN.GetPayloadData(out payload);
+      SHUTDOWN.SetPayloadData(payload, false);
     } // End SetValues(CSHUTDOWNCmd)
 
     /// <summary>
