@@ -547,7 +547,17 @@ namespace DorbeMex
         /// </summary>
         /// <returns> The hashcode </returns>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_VBOXTABLE.VBOXTABLE_BT == 0 ? 0 : _VBOXTABLE.VBOXTABLE_BT.GetHashCode());
+                hash = hash * 31 + (_VBOXTABLE.VBOXTABLE_DID == 0 ? 0 : _VBOXTABLE.VBOXTABLE_DID.GetHashCode());
+                hash = hash * 31 + (_VBOXTABLE.VBOXTABLE_BL == 0 ? 0 : _VBOXTABLE.VBOXTABLE_BL.GetHashCode());
+                hash = hash * 31 + (_VBOXTABLE.VBOXTABLE_MSGL == 0 ? 0 : _VBOXTABLE.VBOXTABLE_MSGL.GetHashCode());
+                hash = hash * 31 + (_VBOXTABLE.VBOXTABLE_MSG == null ? 0 : _VBOXTABLE.VBOXTABLE_MSG.GetHashCode());
+                hash = hash * 31 + _VBOXTABLE.ID.GetHashCode();
+                return hash;
+            }
         }
     
         /// <summary>
