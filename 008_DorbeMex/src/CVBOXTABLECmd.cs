@@ -63,9 +63,10 @@ namespace DorbeMex
         /// </summary>
         /// <param name="vboxtablecmd"> The instance which to match </param>
         public void SetValues(CVBOXTABLECmd vboxtablecmd) {
-            // Copies the reference and not the values. Both commands then share one record, and a
-            // change through either is seen by both.
-            VBOXTABLE = vboxtablecmd.VBOXTABLE;
+            // Copies the values into this command's own record, so the two commands stay independent.
+            C1Packet.SPayload vboxtable_pl;
+            vboxtablecmd.VBOXTABLE.GetPayloadData(out vboxtable_pl);
+            VBOXTABLE.SetPayloadData(vboxtable_pl);
         }
 
         public override bool Equals(object other) {
