@@ -622,7 +622,17 @@ namespace DorbeMex
       }
       public override int GetHashCode()
       {
-         return base.GetHashCode();
+         unchecked
+         {
+            int hash = 17;
+            hash = hash * 31 + _VERSION.VERSION_BXN.GetHashCode();
+            hash = hash * 31 + _VERSION.VERSION_DT.GetHashCode();
+            hash = hash * 31 + _VERSION.VERSION_DTN.GetHashCode();
+            hash = hash * 31 + _VERSION.VERSION_MSGL.GetHashCode();
+            hash = hash * 31 + (_VERSION.VERSION_MSG == null ? 0 : _VERSION.VERSION_MSG.GetHashCode());
+            hash = hash * 31 + _VERSION.ID.GetHashCode();
+            return hash;
+         }
       }
       public virtual bool IsValid() 
       {
