@@ -72,9 +72,11 @@ namespace DorbeMex
       ///<param name="versioncmd">The object to copy from</param>
       public void SetValues(CVERSIONCmd versioncmd) 
       {
-         // Shares the other command's CVERSION instance instead of copying it. A change made
-         // through either command is seen by both.
-         this.VERSION = versioncmd.VERSION;
+         // Copies the values of the other command's CVERSION into this command's own instance,
+         // so later changes made through either command are not seen by the other.
+         C1Packet.SPayload temp_VERSION;
+         versioncmd.VERSION.GetPayloadData(out temp_VERSION);
+         this.VERSION.SetPayloadData(temp_VERSION);
       }
 
       ///<summary>
@@ -94,7 +96,7 @@ namespace DorbeMex
       ///</summary>
       public override int GetHashCode()
       {
-         return base.GetHashCode();
+         return this._VERSION.GetHashCode();
       }
 
       ///<Summary>
