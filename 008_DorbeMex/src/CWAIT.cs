@@ -144,7 +144,10 @@ namespace DorbeMex
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (this._WAIT.ID.GetHashCode() * 397) ^ (this._WAIT.WAIT_MSG == null ? 0 : this._WAIT.WAIT_MSG.GetHashCode());
+            }
         }
 
         public virtual bool IsValid()
