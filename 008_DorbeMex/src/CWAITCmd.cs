@@ -42,9 +42,11 @@ namespace DorbeMex
 
         public void SetValues(CWAITCmd waitcmd)
         {
-            // Assigns the reference, so both commands then share one CWAIT. Later changes made
-            // through either command show in both.
-            WAIT = waitcmd.WAIT;
+            // Copies the wait's data into this command's own CWAIT, so later changes made
+            // through either command stay in that command.
+            C1Packet.SPayload waitPayload;
+            waitcmd.WAIT.GetPayloadData(out waitPayload);
+            WAIT.SetPayloadData(waitPayload);
         }
 		
         public override bool Equals(object other)
