@@ -979,7 +979,7 @@ namespace DorbeMex
                     C1Packet.SPayload payload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref offset);
 
                     // isCopy stays false, so the received ID replaces the local one.
-                    AUTHENTICATION.SetPayloadData(payload);
+                    isSuccess = AUTHENTICATION.SetPayloadData(payload);
                 }
                 catch
                 {
