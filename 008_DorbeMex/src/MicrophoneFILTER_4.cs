@@ -866,7 +866,7 @@ namespace DorbeMex
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _MicrophoneFILTER_4.FILTER_4_TYPE.GetHashCode() ^ _MicrophoneFILTER_4.FILTER_4_FCY.GetHashCode() ^ _MicrophoneFILTER_4.FILTER_4_GAIN.GetHashCode() ^ _MicrophoneFILTER_4.FILTER_4_BW.GetHashCode() ^ _MicrophoneFILTER_4.FILTER_4_BYPASS.GetHashCode() ^ (_MicrophoneFILTER_4.FILTER_4_ALL ?? string.Empty).GetHashCode() ^ _MicrophoneFILTER_4.ID.GetHashCode();
 		}
 		
         public virtual bool IsValid()
@@ -1066,9 +1066,8 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
             FILTER_4_GAIN = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_GAIN_MaxParameterSize));
             FILTER_4_BW = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_BW_MaxParameterSize));
             FILTER_4_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_BYPASS_MaxParameterSize));
-            // At least 35 characters are needed here, otherwise Substring throws
-            // ArgumentOutOfRangeException.
-            FILTER_4_ALL = payload.Substring(offset, (int)3);
+            // ALL takes up to 3 characters, as many as remain after the numeric fields.
+            FILTER_4_ALL = payload.Substring(offset, Math.Min((int)3, payload.Length - offset));
             offset += (int)3;
 		}
 		
