@@ -2356,7 +2356,7 @@ namespace ObveBex
             }
 
             eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(outputIDNode.Type);
-            eobj.EP.EP_EPN = outputIDNode.ObjectID;
+            eobj.EP.EP_EPN = outputIDNode.ObjectID + 1; // EPA is 1-based
             // Needs EP_EPT to be set first, because filter block numbers depend on it.
             GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, ID);
             eobj.EP.EP_PN = GetEPAParameterNumberFromRoomr(ID.Type, robj.PropertyID);
@@ -2415,7 +2415,7 @@ namespace ObveBex
             // The number of queries sent is robj.Count.
             for (var i = 0; i < robj.Count; i++)
             {
-                var deviceIDNode = robj.Meter[i].LocationID.IDNode[i];
+                var deviceIDNode = robj.Meter[i].LocationID.IDNode[0];
                 var endpointIDNode = robj.Meter[i].LocationID.IDNode[robj.Meter[i].LocationID.Count - 1];
                 eobj.LEVELQUERY.LEVELQUERY_BXN = deviceIDNode.ObjectID;
                 eobj.LEVELQUERY.LEVELQUERY_EPT = GetEPAEndPointTypeFromRoomr(endpointIDNode.Type);
@@ -2634,9 +2634,9 @@ namespace ObveBex
                     if (valPct == (ushort)Common.Utahsystem.PhysicalComponentType.DeviceDante_rx
                         || valPct == (ushort)Common.Utahsystem.PhysicalComponentType.DeviceDante_tx)
                     {
-                        // Dante matching here steps 256 per connector. For example, index 5 on
-                        // connector 2 gives 261.
-                        if ((pc.DanteIndex + (256 * (pc.DanteConnectorNumber - 1))) == (int)epaChannelNumber)
+                        // Dante matching here steps 64 per connector. For example, index 5 on
+                        // connector 2 gives 69.
+                        if ((pc.DanteIndex + (64 * (pc.DanteConnectorNumber - 1))) == (int)epaChannelNumber)
                         {
                             valPcId = pc.ID;
                         }
