@@ -2,6 +2,7 @@ namespace DorbeMex
 {
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Runtime.InteropServices;
     using System.Text;
 
@@ -327,7 +328,7 @@ namespace DorbeMex
             const ushort blockNumber = (ushort)0;
             // Each line starts with "0,<ID>,", then the block version, the parameter number and
             // the value. For example, ID 1 with box number 12.5 gives "0,1,0,0,12.5\r\n". Floats
-            // are formatted with the current culture.
+            // are formatted with the invariant culture.
             string configBeginning = string.Format("{0},{1},", blockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
@@ -338,9 +339,9 @@ namespace DorbeMex
             const ushort blockVersion = (ushort)0;
 
             // Lines are appended, so the caller's existing text is kept.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 0, UPLOAD_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 1, UPLOAD_FT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 2, UPLOAD_MSGL);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 0, UPLOAD_BXN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 1, UPLOAD_FT);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 2, UPLOAD_MSGL);
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 3, UPLOAD_MSG);
         }
 
@@ -547,9 +548,9 @@ namespace DorbeMex
 
         public void SetValues(CUPLOADCmd uploadcmd)
         {
-            // Afterwards both commands refer to the same CUPLOAD instance, so a change made
-            // through one shows through the other.
-            UPLOAD = uploadcmd.UPLOAD;
+            // The values are copied into this command's own CUPLOAD instance, so the two
+            // commands stay independent.
+            UPLOAD.SetValues(uploadcmd.UPLOAD);
         }
 
         public override bool Equals(object other)
