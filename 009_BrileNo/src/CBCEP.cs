@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace BrileNo
@@ -1045,7 +1046,7 @@ namespace BrileNo
 
         public virtual bool IsValid()
         {
-            return IsValidBCEP_BXN(_BCEP.BCEP_BXN) || IsValidBCEP_EPT(_BCEP.BCEP_EPT) || IsValidBCEP_EPN(_BCEP.BCEP_EPN) || IsValidBCEP_BN(_BCEP.BCEP_BN) || IsValidBCEP_PN(_BCEP.BCEP_PN) || IsValidBCEP_PV(_BCEP.BCEP_PV) || IsValidBCEP_MSGL(_BCEP.BCEP_MSGL) || IsValidBCEP_MSG(_BCEP.BCEP_MSG) || IsValidID(_BCEP.ID);
+            return IsValidBCEP_BXN(_BCEP.BCEP_BXN) && IsValidBCEP_EPT(_BCEP.BCEP_EPT) && IsValidBCEP_EPN(_BCEP.BCEP_EPN) && IsValidBCEP_BN(_BCEP.BCEP_BN) && IsValidBCEP_PN(_BCEP.BCEP_PN) && IsValidBCEP_PV(_BCEP.BCEP_PV) && IsValidBCEP_MSGL(_BCEP.BCEP_MSGL) && IsValidBCEP_MSG(_BCEP.BCEP_MSG) && IsValidID(_BCEP.ID);
         }
 
 
@@ -1193,15 +1194,15 @@ namespace BrileNo
         {
             // Each line holds the prefix, 0, the parameter number and the value. With the default
             // prefix and ID 5, a BXN of 12.50 gives "0,5,0,0,12.50" followed by CR LF. The value
-            // uses the current culture's decimal separator. The third column matches the
+            // always uses a period as the decimal separator. The third column matches the
             // *_ParameterNumber values.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, this.BCEP_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, this.BCEP_EPT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, this.BCEP_EPN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 3, this.BCEP_BN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 4, this.BCEP_PN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 5, this.BCEP_PV);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 6, this.BCEP_MSGL);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 0, this.BCEP_BXN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 1, this.BCEP_EPT);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 2, this.BCEP_EPN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 3, this.BCEP_BN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 4, this.BCEP_PN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 5, this.BCEP_PV);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0, 6, this.BCEP_MSGL);
             // The message is written as it stands, so any commas or line breaks in it appear in
             // the line unchanged.
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 7, this.BCEP_MSG);
