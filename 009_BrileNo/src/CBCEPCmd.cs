@@ -164,7 +164,7 @@ namespace BrileNo
         /// <returns>The hash code for the Object.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _BCEP == null ? 0 : _BCEP.ID.GetHashCode();
         }
 
         /// <summary>
