@@ -412,7 +412,14 @@ namespace BrileNo
 
         public override Int32 GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                Int32 hash = 17;
+                hash = hash * 31 + _BXCF.BXCF_MSGL.GetHashCode();
+                hash = hash * 31 + (_BXCF.BXCF_MSG == null ? 0 : _BXCF.BXCF_MSG.GetHashCode());
+                hash = hash * 31 + _BXCF.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual Boolean IsValid()
