@@ -798,7 +798,20 @@ namespace BrileNo
 		/// <returns>the hash code for the object</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_MAC_ADDRESS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_MAC_ADDRESS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_IP_ADDRESS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_IP_ADDRESS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_LINK_STATUS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_LINK_STATUS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_BDNAME1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.DANTE_EXP_BDNAME2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_EXP.ID.GetHashCode();
+				return hash;
+			}
 		}
 
 		/// <summary>
