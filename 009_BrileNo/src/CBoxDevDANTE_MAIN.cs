@@ -991,7 +991,20 @@ namespace BrileNo
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_MAC_ADDRESS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_MAC_ADDRESS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_IP_ADDRESS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_IP_ADDRESS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_LINK_STATUS1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_LINK_STATUS2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_BDNAME1.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.DANTE_MAIN_BDNAME2.GetHashCode();
+				hash = hash * 31 + _BoxDevDANTE_MAIN.ID.GetHashCode();
+				return hash;
+			}
 		}
 		public virtual bool IsValid()
 		{
