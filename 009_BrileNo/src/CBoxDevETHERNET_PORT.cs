@@ -653,7 +653,19 @@ namespace BrileNo
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_DHCP_ENABLE.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_STATIC_IP.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_SUBNET_MASK.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_GATEWAY_IP.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_DNS_IP.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_ALT_DNS_IP.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ETHERNET_PORT_DOMAIN_NAME.GetHashCode();
+                hash = hash * 31 + _BoxDevETHERNET_PORT.ID.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
