@@ -656,7 +656,16 @@ namespace BrileNo
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_DHCP_ENABLE.GetHashCode();
+				hash = hash * 31 + (_BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_STATIC_IP == null ? 0 : _BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_STATIC_IP.GetHashCode());
+				hash = hash * 31 + (_BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_SUBNET_MASK == null ? 0 : _BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_SUBNET_MASK.GetHashCode());
+				hash = hash * 31 + (_BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_GATEWAY_IP == null ? 0 : _BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_GATEWAY_IP.GetHashCode());
+				hash = hash * 31 + _BoxDevREDUNDANT_ETHERNET_PORT.ID.GetHashCode();
+				return hash;
+			}
 		}
 
 		public virtual bool IsValid()
