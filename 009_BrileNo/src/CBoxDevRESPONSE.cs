@@ -364,7 +364,7 @@ namespace BrileNo
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (_BoxDevRESPONSE.RESPONSE_MASK == null ? 0 : _BoxDevRESPONSE.RESPONSE_MASK.GetHashCode()) ^ _BoxDevRESPONSE.ID.GetHashCode();
 		}
 		/// <summary>
 		/// Returns true if any of the property values is within bounds.
