@@ -378,13 +378,13 @@ namespace BrileNo
         }
 
         /// <summary>
-        /// Appends to payload. The group and routing text go in as they are; only SMTP_ENABLE is
-        /// formatted to its 3-character width. The ID is not part of the command string.
+        /// Appends to payload. The group and routing text are padded with spaces to their 64-character
+        /// width; SMTP_ENABLE is formatted to its 3-character width. The ID is not part of the command string.
         /// </summary>
         public virtual void GetEPACommandPayload(ref string payload)
         {
-            payload += SMTP_EMAIL_GROUP;
-            payload += SMTP_EMAIL_ROUTING;
+            payload += SMTP_EMAIL_GROUP.PadRight((int)SMTP_EMAIL_GROUP_MaxParameterSize);
+            payload += SMTP_EMAIL_ROUTING.PadRight((int)SMTP_EMAIL_ROUTING_MaxParameterSize);
             payload += C1Packet.ConvertNumberToString((double)(decimal)SMTP_ENABLE, SMTP_ENABLE_MaxParameterSize, SMTP_ENABLE.ToString().Length);
         }
 
@@ -396,9 +396,9 @@ namespace BrileNo
         public virtual void SetEPACommandPayload(string payload)
         {
             Int32 offset = 0;
-            SMTP_EMAIL_GROUP = payload.Substring(offset, (int)SMTP_EMAIL_GROUP_MaxParameterSize);
+            SMTP_EMAIL_GROUP = payload.Substring(offset, (int)SMTP_EMAIL_GROUP_MaxParameterSize).TrimEnd(' ');
             offset += (int)SMTP_EMAIL_GROUP_MaxParameterSize;
-            SMTP_EMAIL_ROUTING = payload.Substring(offset, (int)SMTP_EMAIL_ROUTING_MaxParameterSize);
+            SMTP_EMAIL_ROUTING = payload.Substring(offset, (int)SMTP_EMAIL_ROUTING_MaxParameterSize).TrimEnd(' ');
             offset += (int)SMTP_EMAIL_ROUTING_MaxParameterSize;
             // A number outside 0–255 makes Convert.ToByte throw before the setter's clamp can
             // apply.
