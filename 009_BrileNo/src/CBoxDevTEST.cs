@@ -171,7 +171,14 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_BoxDevTEST.TEST_FAILOVER == null ? 0 : _BoxDevTEST.TEST_FAILOVER.GetHashCode());
+                hash = hash * 31 + (_BoxDevTEST.TEST_SYSTEM == null ? 0 : _BoxDevTEST.TEST_SYSTEM.GetHashCode());
+                hash = hash * 31 + _BoxDevTEST.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
