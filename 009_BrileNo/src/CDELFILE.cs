@@ -655,7 +655,16 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _DELFILE.DELFILE_BXN.GetHashCode();
+                hash = hash * 31 + _DELFILE.DELFILE_FT.GetHashCode();
+                hash = hash * 31 + _DELFILE.DELFILE_MSGL.GetHashCode();
+                hash = hash * 31 + (_DELFILE.DELFILE_MSG == null ? 0 : _DELFILE.DELFILE_MSG.GetHashCode());
+                hash = hash * 31 + _DELFILE.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
