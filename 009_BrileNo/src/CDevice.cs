@@ -243,7 +243,7 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _Device.ObjectID.GetHashCode();
         }
 
         public virtual bool IsValid()
