@@ -497,12 +497,17 @@ namespace BrileNo
 
 #pragma warning disable 1591
         /// <summary>
-        /// The hash comes from the instance, not from the fields compared in Equals, so two equal
-        /// objects normally hash differently.
+        /// The hash comes from the fields compared in Equals, so two equal objects hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int Hash = _GPIOATU.GPIOATU_MSGL.GetHashCode();
+                Hash = (Hash * 397) ^ (_GPIOATU.GPIOATU_MSG == null ? 0 : _GPIOATU.GPIOATU_MSG.GetHashCode());
+                Hash = (Hash * 397) ^ _GPIOATU.ID.GetHashCode();
+                return Hash;
+            }
         }
 #pragma warning restore 1591
 
