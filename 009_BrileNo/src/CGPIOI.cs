@@ -2,6 +2,7 @@ namespace BrileNo
 {
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Runtime.InteropServices;
     using System.Text;
 
@@ -639,13 +640,13 @@ namespace BrileNo
 
         /// <summary>
         /// Writes one line per parameter: prefix, sub-block 0, parameter number, value. ID gets no
-        /// line of its own. Values use the current culture's number format.
+        /// line of its own. Numeric values use the invariant culture's number format.
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString = configString + string.Format("{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 0, this.GPIOI_BXN });
-            configString = configString + string.Format("{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 1, this.GPIOI_IC });
-            configString = configString + string.Format("{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 2, this.GPIOI_MSGL });
+            configString = configString + string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 0, this.GPIOI_BXN });
+            configString = configString + string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 1, this.GPIOI_IC });
+            configString = configString + string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 2, this.GPIOI_MSGL });
             configString = configString + string.Format("{0}{1},{2},{3}\r\n", new object[] { configBeginning, (ushort) 0, (ushort) 3, this.GPIOI_MSG });
         }
 
