@@ -191,7 +191,7 @@ namespace BrileNo
         // Getting around compiler warning.
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _MicrophoneFILTER_17.ID.GetHashCode();
         }
 
         // Interface Methods
