@@ -195,7 +195,7 @@ namespace BrileNo
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _MicrophoneFILTER_27.ID.GetHashCode();
         }
 
         /// <summary>
