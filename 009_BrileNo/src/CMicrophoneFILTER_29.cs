@@ -195,7 +195,7 @@ namespace BrileNo
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _MicrophoneFILTER_29.ID.GetHashCode();
         }
 
         /// <summary>
