@@ -96,7 +96,7 @@ namespace BrileNo
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _MicrophoneFILTER_7.ID.GetHashCode();
         }
 
         public virtual bool IsValid()
