@@ -206,7 +206,14 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _OutputLineDELAY.DELAY_ENABLE.GetHashCode();
+                hash = hash * 31 + _OutputLineDELAY.DELAY_VALUE.GetHashCode();
+                hash = hash * 31 + _OutputLineDELAY.ID.GetHashCode();
+                return hash;
+            }
         }
 
 		public virtual bool IsValid()
