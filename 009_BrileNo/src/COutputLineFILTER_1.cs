@@ -1146,9 +1146,8 @@ namespace BrileNo
             FILTER_1_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_GAIN_MaxParameterSize);
             FILTER_1_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_BW_MaxParameterSize);
             FILTER_1_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, FILTER_1_BYPASS_MaxParameterSize));
-            // Takes exactly 3 characters. If fewer remain, Substring throws
-            // ArgumentOutOfRangeException, and the fields already set keep their new values.
-            FILTER_1_ALL = payload.Substring(index, (int)FILTER_1_ALL_MaxParameterSize);
+            // Takes up to 3 characters, fewer when the payload ends sooner.
+            FILTER_1_ALL = payload.Substring(index, Math.Min((int)FILTER_1_ALL_MaxParameterSize, payload.Length - index));
             index += (int)FILTER_1_ALL_MaxParameterSize;
         }
         

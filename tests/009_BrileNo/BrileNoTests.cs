@@ -149,5 +149,25 @@ namespace Tests.BrileNo
             Assert.Equal(sent, back);
             Assert.NotEqual(System.Activator.CreateInstance(sent.GetType()), back);
         }
+
+        // Text shorter than its fixed EPA width (the box's 64-character SMTP group and routing, an
+        // output filter's 3-character ALL) goes to EPA command text and reads back the same.
+        [Fact]
+        public void ShortFixedWidthTextRoundTripsThroughEpaText()
+        {
+            var smtp = new CBoxDevSMTP { SMTP_EMAIL_GROUP = "ops", SMTP_EMAIL_ROUTING = "desk", SMTP_ENABLE = 1 };
+            string text = string.Empty;
+            smtp.GetEPACommandPayload(ref text);
+            var smtpBack = new CBoxDevSMTP();
+            smtpBack.SetEPACommandPayload(text);
+            Assert.Equal(smtp, smtpBack);
+
+            var filter = new COutputLineFILTER_1 { FILTER_1_TYPE = 1, FILTER_1_ALL = "A" };
+            text = string.Empty;
+            filter.GetEPACommandPayload(ref text);
+            var filterBack = new COutputLineFILTER_1();
+            filterBack.SetEPACommandPayload(text);
+            Assert.Equal(filter, filterBack);
+        }
     }
 }
