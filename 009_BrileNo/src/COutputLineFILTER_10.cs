@@ -203,7 +203,7 @@ namespace BrileNo
         //----------------------------------------------------------------------
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineFILTER_10.ID.GetHashCode();
         }
                 
 		//------------------------------------------------------
