@@ -143,7 +143,7 @@ namespace BrileNo
         /// <summary>HashCode method.</summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineFILTER_19.ID.GetHashCode();
         }
 
         /// <summary>determines if all the variables in the OutputLine object are valid.</summary>
