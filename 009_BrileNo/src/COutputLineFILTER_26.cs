@@ -152,7 +152,7 @@ using System.Windows;
         /// <summary>Hash code function.</summary>
         /// <returns>The hash code for this instance.</returns>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _OutputLineFILTER_26.ID.GetHashCode();
 		}
         /// <summary>Is this property group instance valid.</summary>
         /// <returns>True if the property group is valid, otherwise false.</returns>
