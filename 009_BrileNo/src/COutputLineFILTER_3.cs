@@ -778,8 +778,8 @@ namespace BrileNo
             FILTER_3_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_MaxParameterSize);
             FILTER_3_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BW_MaxParameterSize);
             FILTER_3_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_MaxParameterSize));
-            // Takes exactly 3 characters, and a payload that ends sooner makes Substring throw.
-            FILTER_3_ALL = payload.Substring(offset, (int)COutputLineFILTER_3.FILTER_3_ALL_MaxParameterSize);
+            // Takes up to 3 characters, fewer when the payload ends sooner.
+            FILTER_3_ALL = payload.Substring(offset, Math.Min((int)COutputLineFILTER_3.FILTER_3_ALL_MaxParameterSize, payload.Length - offset));
             offset += (int)COutputLineFILTER_3.FILTER_3_ALL_MaxParameterSize;
         }
         #endregion //Publics
