@@ -103,7 +103,7 @@ namespace BrileNo
         /// <returns>The Hashcode</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineFILTER_30.ID.GetHashCode();
         }
         /// <summary>
         /// Checks this datatype's values and determines if at least one of the values is valid
