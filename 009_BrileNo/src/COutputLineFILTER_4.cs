@@ -468,7 +468,18 @@ namespace BrileNo
 
          public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _OutputLineFILTER_4.FILTER_4_TYPE.GetHashCode();
+                hash = hash * 31 + _OutputLineFILTER_4.FILTER_4_FCY.GetHashCode();
+                hash = hash * 31 + _OutputLineFILTER_4.FILTER_4_GAIN.GetHashCode();
+                hash = hash * 31 + _OutputLineFILTER_4.FILTER_4_BW.GetHashCode();
+                hash = hash * 31 + _OutputLineFILTER_4.FILTER_4_BYPASS.GetHashCode();
+                hash = hash * 31 + (_OutputLineFILTER_4.FILTER_4_ALL == null ? 0 : _OutputLineFILTER_4.FILTER_4_ALL.GetHashCode());
+                hash = hash * 31 + _OutputLineFILTER_4.ID.GetHashCode();
+                return hash;
+            }
         }        
         
         /// <summary>
