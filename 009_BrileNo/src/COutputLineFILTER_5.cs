@@ -130,7 +130,7 @@ namespace BrileNo
 
          public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineFILTER_5.ID.GetHashCode();
         }        
         
         /// <summary>
