@@ -221,7 +221,7 @@ namespace BrileNo
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineFILTER_9.ID.GetHashCode();
         }
 
         /// <summary>
