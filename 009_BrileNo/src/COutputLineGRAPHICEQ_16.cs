@@ -175,7 +175,7 @@ namespace BrileNo
         // Returns this instance hash code.
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_16.ID.GetHashCode();
         }
 
         // Checks whether this instance is valid.
