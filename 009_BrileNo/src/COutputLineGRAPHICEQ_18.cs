@@ -160,7 +160,7 @@ namespace BrileNo
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_18.ID.GetHashCode();
         }
         /// <summary>
         /// Determines whether the entire object is valid
