@@ -159,7 +159,7 @@ namespace BrileNo
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_19.ID.GetHashCode();
         }
         /// <summary>
         /// Determines whether the entire object is valid
