@@ -273,7 +273,13 @@ namespace BrileNo
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _OutputLineGRAPHICEQ_2.GRAPHICEQ_2_ACTION.GetHashCode();
+                hash = hash * 31 + _OutputLineGRAPHICEQ_2.GRAPHICEQ_2_GAIN.GetHashCode();
+                hash = hash * 31 + _OutputLineGRAPHICEQ_2.ID.GetHashCode();
+                return hash;
+            }
         }
         /// <summary>
         /// Determines whether the entire object is valid
