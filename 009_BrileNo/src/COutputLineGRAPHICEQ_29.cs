@@ -123,7 +123,7 @@ namespace BrileNo
         /// <summary>Returns a hash code for the output line graphiceq</summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _OutputLineGRAPHICEQ_29.ID.GetHashCode();
         }
 
         /// <summary>Returns true if values of output line graphiceq are valid</summary>
