@@ -195,7 +195,13 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _OutputLineGRAPHICEQ_8.GRAPHICEQ_8_ACTION.GetHashCode();
+                hash = (hash * 397) ^ _OutputLineGRAPHICEQ_8.GRAPHICEQ_8_GAIN.GetHashCode();
+                hash = (hash * 397) ^ _OutputLineGRAPHICEQ_8.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
