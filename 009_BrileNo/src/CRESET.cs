@@ -189,7 +189,15 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _RESET.RESET_BXN.GetHashCode();
+                hash = hash * 31 + _RESET.RESET_MSGL.GetHashCode();
+                hash = hash * 31 + _RESET.RESET_MSG.GetHashCode();
+                hash = hash * 31 + _RESET.ID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
