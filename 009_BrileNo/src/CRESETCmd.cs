@@ -48,7 +48,7 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _RESET.GetHashCode();
         }
 
         public virtual bool IsValid()
