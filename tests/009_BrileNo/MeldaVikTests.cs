@@ -90,5 +90,98 @@ namespace Tests.BrileNo
                 System.IO.File.Delete(file);
             }
         }
+
+        // A global port packet goes out as a GP frame (command type 14, not SHUTDOWN's 25), and
+        // the device's answer to it converts back to a Dante global port command.
+        [Fact]
+        public void GlobalPortPacketConvertsToGpFrameAndBack()
+        {
+            C1Packet.SPacket packet = new global::RmrProtocol_V2.CDanteGlobalPortCmd().GetPacketData();
+            packet.Payload.Header.PayloadType = (ushort)global::RmrProtocol_V2.Constants.EPayloadType.GP;
+
+            byte[] frame;
+            Assert.True(CommandConverter.ConvertToEPA(packet, out frame, 1));
+            var text = new CommPacketStructure();
+            text.SetDataFromStream(frame);
+            Assert.Equal((byte)global::BrileNo.Constants.EPayloadType.GPCmd, text.CommandType);
+
+            C1Packet.SPacket back;
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::BrileNo.Constants.EDevices.GR256, 1, frame, out back));
+            Assert.True(new global::RmrProtocol_V2.CDanteGlobalPortCmd().SetPacketData(back));
+        }
+
+        // A filter answered as an EP command on microphone 1's first filter (block 7, parameter 6)
+        // carries the filter type first, as the EP writer puts it: horn "7 f bypass", notch
+        // "11 f bw bypass", PEQ "6 f gain bw bypass".
+        [Theory]
+        [InlineData("7 1000 1")]
+        [InlineData("11 1000 0.5 1")]
+        [InlineData("6 1000 -3 0.5 1")]
+        public void EpFilterAnswerReadsTheValuesAfterTheTypeWord(string message)
+        {
+            var ep = new global::BrileNo.CEPCmd();
+            ep.EP.EP_EPT = 1;
+            ep.EP.EP_EPN = 1;
+            ep.EP.EP_BN = 7;
+            ep.EP.EP_PN = 6;
+            ep.EP.EP_MSG = message;
+            ep.EP.EP_MSGL = message.Length + 1;
+            string payload = string.Empty;
+            ep.GetEPACommandPayload(ref payload);
+
+            C1Packet.SPacket back;
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::BrileNo.Constants.EDevices.GR256, 1, Frame(global::BrileNo.Constants.EPayloadType.EPCmd, payload), out back));
+            decimal frequency, bandwidth = 0.5m, gain = -3m;
+            switch (message[0])
+            {
+                case '7':
+                    var horn = new global::RmrProtocol_V2.CHornFilterCmd();
+                    Assert.True(horn.SetPacketData(back));
+                    frequency = horn.Frequency;
+                    break;
+                case '1':
+                    var notch = new global::RmrProtocol_V2.CNotchFilterCmd();
+                    Assert.True(notch.SetPacketData(back));
+                    frequency = notch.Frequency;
+                    bandwidth = notch.Bandwidth;
+                    break;
+                default:
+                    var peq = new global::RmrProtocol_V2.CPeqFilterCmd();
+                    Assert.True(peq.SetPacketData(back));
+                    frequency = peq.Frequency;
+                    gain = peq.Gain;
+                    bandwidth = peq.Bandwidth;
+                    break;
+            }
+            Assert.Equal(1000m, frequency);
+            Assert.Equal(0.5m, bandwidth);
+            Assert.Equal(-3m, gain);
+        }
+
+        // An EPR answer for output 1's bypass (endpoint type 7, number 1, block 1, parameter 4) is
+        // mapped by its endpoint type, so it reads as the output's bypass property.
+        [Fact]
+        public void EprAnswerForAnOutputMapsItsPropertyByEndpointType()
+        {
+            var epr = new global::BrileNo.CEPRCmd();
+            epr.EPR.EPR_EPT = 7;
+            epr.EPR.EPR_EPN = 1;
+            epr.EPR.EPR_BN = 1;
+            epr.EPR.EPR_PN = 4;
+            epr.EPR.EPR_PV = 1;
+            string payload = string.Empty;
+            epr.GetEPACommandPayload(ref payload);
+
+            C1Packet.SPacket back;
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::BrileNo.Constants.EDevices.GR256, 1, Frame(global::BrileNo.Constants.EPayloadType.EPRCmd, payload), out back));
+            var value = new global::RmrProtocol_V2.CSetValue();
+            Assert.True(value.SetPacketData(back));
+            Assert.Equal((uint)global::RmrProtocol_V2.Constants.EProperties.OutputBypassAll, value.PropertyID);
+        }
+
+        private static byte[] Frame(global::BrileNo.Constants.EPayloadType type, string payload)
+        {
+            return new CommPacketStructure { CommandType = (byte)type, PacketType = 2, Status = 1, PayloadData = payload }.GetDataStream();
+        }
     }
 }

@@ -463,7 +463,7 @@ namespace MeldaVik
                 command.GetEPACommandPayload(ref payload);
 
                 CommPacketStructure container = new CommPacketStructure();
-                container.CommandType = 25;
+                container.CommandType = 14;
                 container.PacketType = 2;
                 container.PayloadData = payload;
 
@@ -2700,7 +2700,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CBCEPCmd eobj, ref CSetValue robj, byte did, byte boxType)
         {
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(eobj.BCEP.BCEP_BXN, eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, boxType);
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             // The value is sent as a 4-byte single, in BitConverter's machine byte order. For
             // example, 1.5 becomes 00 00 C0 3F on little-endian hosts.
@@ -2744,7 +2744,7 @@ namespace MeldaVik
         }
 
         /// <summary>
-        /// EP layout for horn: [group] frequency, with no type word.
+        /// EP layout for horn: [group] type frequency. The type word is skipped.
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CHornFilterCmd robj, byte did, byte boxType)
         {
@@ -2755,11 +2755,12 @@ namespace MeldaVik
             {
                 robj.GroupName = MsgInfo[index++];
             }
+            index++;
             robj.Frequency = Convert.ToDecimal(MsgInfo[index++]);
         }
 
         /// <summary>
-        /// EP layout for notch: [group] frequency bandwidth.
+        /// EP layout for notch: [group] type frequency bandwidth. The type word is skipped.
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CNotchFilterCmd robj, byte did, byte boxType)
         {
@@ -2770,6 +2771,7 @@ namespace MeldaVik
             {
                 robj.GroupName = MsgInfo[index++];
             }
+            index++;
             robj.Frequency = Convert.ToDecimal(MsgInfo[index++]);
             robj.Bandwidth = Convert.ToDecimal(MsgInfo[index++]);
         }
@@ -2791,7 +2793,7 @@ namespace MeldaVik
         }
 
         /// <summary>
-        /// EP layout for PEQ: [group] frequency gain bandwidth.
+        /// EP layout for PEQ: [group] type frequency gain bandwidth. The type word is skipped.
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CPeqFilterCmd robj, byte did, byte boxType)
         {
@@ -2802,6 +2804,7 @@ namespace MeldaVik
             {
                 robj.GroupName = MsgInfo[index++];
             }
+            index++;
             robj.Frequency = Convert.ToDecimal(MsgInfo[index++]);
             robj.Gain = Convert.ToDecimal(MsgInfo[index++]);
             robj.Bandwidth = Convert.ToDecimal(MsgInfo[index++]);
@@ -2894,7 +2897,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPRCmd eobj, ref CSetValue robj, byte did, byte boxType)
         {
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EPR.EPR_EPT, eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, boxType);
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPT, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             byte[] stringBytes = BitConverter.GetBytes(Convert.ToSingle(eobj.EPR.EPR_PV));
             robj.ValueArrayLength = (uint)stringBytes.Length;
