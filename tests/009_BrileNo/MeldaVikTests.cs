@@ -179,6 +179,30 @@ namespace Tests.BrileNo
             Assert.Equal((uint)global::RmrProtocol_V2.Constants.EProperties.OutputBypassAll, value.PropertyID);
         }
 
+        // An EP answer for output 1 (endpoint type 7, number 1) lands on the box's first output,
+        // index 0 as on the GR256.
+        [Theory]
+        [InlineData(global::BrileNo.Constants.EDevices.GR512)]
+        public void EpAnswerForOutputOneLandsOnTheFirstOutput(global::BrileNo.Constants.EDevices box)
+        {
+            var ep = new global::BrileNo.CEPCmd();
+            ep.EP.EP_EPT = 7;
+            ep.EP.EP_EPN = 1;
+            ep.EP.EP_BN = 1;
+            ep.EP.EP_PN = 1;
+            ep.EP.EP_PV = -3;
+            string payload = string.Empty;
+            ep.GetEPACommandPayload(ref payload);
+
+            C1Packet.SPacket back;
+            Assert.True(CommandConverter.ConvertFromEpa((byte)box, 1, Frame(global::BrileNo.Constants.EPayloadType.EPCmd, payload), out back));
+            var value = new global::RmrProtocol_V2.CSetValue();
+            Assert.True(value.SetPacketData(back));
+            var output = value.LocationID.IDNode[value.LocationID.Count - 1];
+            Assert.Equal((ushort)global::RmrProtocol_V2.Constants.EObjects.OutputLine, output.Type);
+            Assert.Equal(0u, output.ObjectID);
+        }
+
         private static byte[] Frame(global::BrileNo.Constants.EPayloadType type, string payload)
         {
             return new CommPacketStructure { CommandType = (byte)type, PacketType = 2, Status = 1, PayloadData = payload }.GetDataStream();

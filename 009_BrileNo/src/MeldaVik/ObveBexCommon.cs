@@ -1319,13 +1319,13 @@ namespace MeldaVik
                                 }
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.OutputLine:
-                                locationId = gr512.GetOutputGR(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr512.GetOutputGR(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.DanteInputCard:
-                                locationId = gr512.GetDanteInput(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr512.GetDanteInput(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.DanteOutputCard:
-                                locationId = gr512.GetDanteOutput(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr512.GetDanteOutput(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.BoxDev:
                                 locationId = gr512.Device.LocationID;
@@ -3117,10 +3117,10 @@ namespace MeldaVik
                     if (componentType == (ushort)Common.Utahsystem.PhysicalComponentType.DanteLineInput ||
                         componentType == (ushort)Common.Utahsystem.PhysicalComponentType.DanteOutput)
                     {
-                        // Dante channels are matched by index within the connector plus 256 for
+                        // Dante channels are matched by index within the connector plus 64 for
                         // each earlier connector. For example, connector 2 with index 5 gives 5 +
-                        // 256 * 1 = 261. Other types are matched on DeviceConnectorIndex + 1.
-                        if (pc.DanteIndex + 256 * (pc.DanteConnectorNumber - 1) == epaChannelNumber)
+                        // 64 * 1 = 69. Other types are matched on DeviceConnectorIndex + 1.
+                        if (pc.DanteIndex + 64 * (pc.DanteConnectorNumber - 1) == epaChannelNumber)
                         {
                             physicalId = pc.ID;
                             break;
