@@ -1222,6 +1222,8 @@ namespace MeldaVik
             while (endingIdx + 1 < ary.Length)
             {
                 endingIdx = Array.IndexOf(cmdArray, (byte)0x02, startingIdx);
+                if (endingIdx < 0)
+                    break;
                 int cmdLength = (endingIdx - startingIdx) + 1;
                 var tmp = new byte[cmdLength];
                 Array.Copy(cmdArray, startingIdx, tmp, 0, cmdLength);
