@@ -203,6 +203,48 @@ namespace Tests.BrileNo
             Assert.Equal(0u, output.ObjectID);
         }
 
+        // A design whose first custom event holds a command that cannot be a macro (discovery)
+        // and whose second translates (a reset) fails, rather than being written without the
+        // first event's row.
+        [Fact]
+        public void CustomEventThatFailsToTranslateFailsTheConversion()
+        {
+            var config = new global::RmrProtocol_V2.CAudioConfiguration { Name = "Audio_Config_1" };
+            config.ConvergeMatrixEvents = new[]
+            {
+                new global::RmrProtocol_V2.CConvergeMatrixEvent { EventID = 1, ConvMatrixEvtCommands = new[] { new global::RmrProtocol_V2.CConvMatrixEvtCommand { TargetDevice = "box", Command = Command(new global::RmrProtocol_V2.CDiscovery().GetPacketData()) } } },
+                new global::RmrProtocol_V2.CConvergeMatrixEvent { EventID = 2, ConvMatrixEvtCommands = new[] { new global::RmrProtocol_V2.CConvMatrixEvtCommand { TargetDevice = "box", Command = Command(new global::RmrProtocol_V2.CSystemReset().GetPacketData()) } } },
+            };
+            var kernel = new global::RmrProtocol_V2.CKernel();
+            kernel.SystemRoom.Subrooms = new[] { new global::RmrProtocol_V2.CSubroom { Name = "Room", AudioConfigurations = new[] { config } } };
+            Assert.Equal(RoomRConverter.EErrorCodes.CustomEventTranslationFailed, ConvertToCsv(kernel));
+        }
+
+        // Converts the design, with one GR256, inside a folder of its own (the converter joins
+        // file names with a backslash, so here they land beside "out"): the error when the
+        // conversion fails, None when it succeeds.
+        private static RoomRConverter.EErrorCodes ConvertToCsv(global::RmrProtocol_V2.CKernel kernel)
+        {
+            kernel.Devices = new[] { new global::RmrProtocol_V2.CDevice { DeviceID = 1, DeviceType = (ushort)global::RmrProtocol_V2.Constants.EDevices.GreenRiver256 } };
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            try
+            {
+                var error = RoomRConverter.EErrorCodes.None;
+                return RoomRConverter.ConvertToCSV(kernel, System.IO.Path.Combine(folder, "out"), ref error) ? RoomRConverter.EErrorCodes.None : error;
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(folder))
+                    System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        private static global::RmrProtocol_V2.CCommand Command(C1Packet.SPacket packet)
+        {
+            byte[] bytes = C1Packet.PacketToByteArray(packet);
+            return new global::RmrProtocol_V2.CCommand { Cmd = bytes, CmdLength = (uint)bytes.Length };
+        }
+
         private static byte[] Frame(global::BrileNo.Constants.EPayloadType type, string payload)
         {
             return new CommPacketStructure { CommandType = (byte)type, PacketType = 2, Status = 1, PayloadData = payload }.GetDataStream();

@@ -794,12 +794,16 @@ namespace MeldaVik
                         else
                             {
                             error = EErrorCodes.CustomEventTranslationFailed;
-                            // This only leaves the inner command loop. The outer event loop keeps
-                            // going and can overwrite retVal with true, so a later success can
-                            // hide this failure from the caller.
+                            // This leaves the inner command loop, and the check after that loop
+                            // leaves the outer event loop, so the failure reaches the caller.
                             break;
                             }
                         }
+                    }
+
+                if (!retVal)
+                    {
+                    break;
                     }
                 }
 
