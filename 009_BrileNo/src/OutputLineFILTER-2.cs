@@ -578,10 +578,10 @@ namespace BrileNo
 			this.FILTER_2_GAIN = (decimal)C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_GAIN_MaxParameterSize);
 			this.FILTER_2_BW = (decimal)C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_BW_MaxParameterSize);
 			this.FILTER_2_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber (payload, ref startLoc, FILTER_2_BYPASS_MaxParameterSize));
-			// Takes exactly 3 characters. Substring throws if fewer than 3 characters remain after
-			// the numeric fields.
-			this.FILTER_2_ALL = payload.Substring(startLoc, 3);
-			startLoc += 3;
+			// Takes up to 3 characters, or fewer if fewer remain after the numeric fields.
+			int allLength = Math.Min(3, payload.Length - startLoc);
+			this.FILTER_2_ALL = payload.Substring(startLoc, allLength);
+			startLoc += allLength;
 		}
 		#endregion
 

@@ -36,6 +36,21 @@ namespace Tests.BrileNo
             Assert.Equal(1, fromText.LEVEL_MUTE);
         }
 
+        // An output filter block with its text field left empty (the default) goes to EPA command
+        // text and reads back.
+        [Fact]
+        public void OutputLineFilterWithEmptyTextRoundTripsThroughEpaText()
+        {
+            var filter = new COutputLineFILTER_2();
+            filter.FILTER_2_FCY = 2000m;
+            string text = string.Empty;
+            filter.GetEPACommandPayload(ref text);
+            var back = new COutputLineFILTER_2();
+            back.SetEPACommandPayload(text);
+            Assert.Equal(2000m, back.FILTER_2_FCY);
+            Assert.Equal(string.Empty, back.FILTER_2_ALL);
+        }
+
         // Command packets carry version 2's numbers: RESET is packet type 12 around block 151,
         // WAIT (modelled on version 1, where it was 153) is block 157.
         [Theory]
