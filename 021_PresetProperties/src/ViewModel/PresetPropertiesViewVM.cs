@@ -234,6 +234,8 @@ namespace PresetProperties.ViewModel
             }
             else
             {
+                _selectedItemList.Clear();
+                _selectedItems.Clear();
                 _presetResources.Clear();
                 SelectedChannelContent = null;
                 SelectedFullContent = null;
@@ -832,15 +834,14 @@ namespace PresetProperties.ViewModel
                 }
             }
 
-            // Only the first panel is refreshed after pasting. Its DataContext must be a
+            // Every panel is refreshed after pasting. A panel's DataContext must be a
             // PropertyBaseVM for the new values to show.
-            var dataContext = (SelectedItems[0] as FrameworkElement).DataContext;
-            if (dataContext != null)
+            foreach (var selectedItem in SelectedItems)
             {
+                var dataContext = (selectedItem as FrameworkElement).DataContext;
                 if (dataContext is PropertyBaseVM)
                 {
-                    var propertyBaseVM = dataContext as PropertyBaseVM;
-                    propertyBaseVM.RefreshAllProperties();
+                    (dataContext as PropertyBaseVM).RefreshAllProperties();
                 }
             }
 
