@@ -143,7 +143,7 @@ namespace BrilaTor
                     // Reading stops at 100 consecutive empty reads. The 100th reports "Device not
                     // responding" and closes.
                     if (_ZeroDataCount < 100)
-                        _Client.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), _Client.GetStream());
+                        networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), networkStream);
                     else
                     {
                         SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
