@@ -231,6 +231,7 @@ namespace BrilaTor
 
             int nPort = Convert.ToInt32(connectionString.Substring(nEnd+1, connectionString.Length-nEnd-1));
             
+            Disconnect();
             _DevTunnel = new TimpanogosDeviceTunnel(s, nPort, data);
             _DevTunnel.DataReceived += new DataTunnelCommon.DataReceivedDelegate(DevTunnel_DataReceived);
             _DevTunnel.DeviceDisconnected += new DataTunnelCommon.DisconnectedDelegate(DevTunnel_DeviceDisconnected);
