@@ -1200,12 +1200,12 @@ namespace DorbeMex
 		{
 			// Appends one CRLF-terminated line for each parameter 1 to 6, numbered as in the
 			// *_ParameterNumber properties; the ID appears only in the prefix. Text is appended,
-			// so the caller clears configString first if needed. Numbers are formatted with the
-			// current culture.
+			// so the caller clears configString first if needed. Floats are formatted with the
+			// invariant culture.
 			configString += string.Format("{0}{1},{2},{3}\r\n", (String)configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
 		}
