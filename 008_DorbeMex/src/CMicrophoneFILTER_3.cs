@@ -988,15 +988,15 @@ namespace DorbeMex
                 configBeginning, (UInt16)9, 1, FILTER_3_TYPE);
 
             /* Add FILTER_3_FCY string */
-            configString += string.Format("{0}{1},{2},{3}\r\n", 
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", 
                 configBeginning, (UInt16)9, 2, FILTER_3_FCY);
 
             /* Add FILTER_3_GAIN string */
-            configString += string.Format("{0}{1},{2},{3}\r\n", 
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", 
                 configBeginning, (UInt16)9, 3, FILTER_3_GAIN);
 
             /* Add FILTER_3_BW string */
-            configString += string.Format("{0}{1},{2},{3}\r\n", 
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", 
                 configBeginning, (UInt16)9, 4, FILTER_3_BW);
 
             /* Add FILTER_3_BYPASS string */
