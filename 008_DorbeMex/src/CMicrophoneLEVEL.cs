@@ -791,7 +791,7 @@ namespace DorbeMex
 		{
 			// Appends one line per parameter: prefix, sub-block 1, parameter number, value. With
 			// ID 7 and mute on, the mute line is "1,7,1,2,1\r\n".
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 1, LEVEL_GAIN_FINE);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 1, 1, LEVEL_GAIN_FINE);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 2, LEVEL_MUTE);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 3, LEVEL_PHAN_PWR);
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 5, LEVEL_GAIN_COARSE);
