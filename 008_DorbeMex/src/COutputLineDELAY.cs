@@ -163,7 +163,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)68, (UInt16)1, DELAY_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)68, (UInt16)2, DELAY_VALUE);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)68, (UInt16)2, DELAY_VALUE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
