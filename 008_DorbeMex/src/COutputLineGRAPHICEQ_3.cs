@@ -643,8 +643,8 @@ namespace DorbeMex
             // 1.
             configString += string.Format("{0}{1}{2}{3}{4}{5}\r\n", configBeginning, (UInt16)37, ',', 0x0001, ',', GRAPHICEQ_3_ACTION);            
             // With ID 5 and gain 1.5 the line is "37,5,37,2,1.5". The gain is formatted with the
-            // current culture.
-            configString += string.Format("{0}{1}{2}{3}{4}{5}\r\n", configBeginning, (UInt16)37, ',', 0x0002, ',', GRAPHICEQ_3_GAIN);  
+            // invariant culture.
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{5}\r\n", configBeginning, (UInt16)37, ',', 0x0002, ',', GRAPHICEQ_3_GAIN);  
         }
 
         /// <summary>
