@@ -163,7 +163,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)38, (UInt16)1, GRAPHICEQ_4_ACTION);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)38, (UInt16)2, GRAPHICEQ_4_GAIN);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)38, (UInt16)2, GRAPHICEQ_4_GAIN);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
