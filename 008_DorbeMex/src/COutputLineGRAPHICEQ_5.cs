@@ -641,7 +641,7 @@ namespace DorbeMex
         {
             // Sub-block 39 is this band's number in every EPA string here. Example: ID 7, action
             // 2, gain -3.5 gives "39,7,39,1,2\r\n39,7,39,2,-3.5\r\n", with the gain formatted in
-            // the current culture.
+            // the invariant culture.
             string sysmonBlock = string.Format("{0},{1},", (ushort)39, ID);
 
             GetEPAConfigString(sysmonBlock, ref configString);
@@ -652,7 +652,7 @@ namespace DorbeMex
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)39, (ushort)1, GRAPHICEQ_5_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)39, (ushort)2, GRAPHICEQ_5_GAIN);
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)39, (ushort)2, GRAPHICEQ_5_GAIN);
 
         }
 
