@@ -641,7 +641,7 @@ namespace DorbeMex
         {
             // Sub-block 40 is this band's number in every EPA string here. Example: ID 7, action
             // 1, gain 6 gives "40,7,40,1,1\r\n40,7,40,2,6\r\n", with the gain formatted in the
-            // current culture.
+            // invariant culture.
             string sysmonBlock = string.Format("{0},{1},", (ushort)40, ID);
 
             GetEPAConfigString(sysmonBlock, ref configString);
@@ -652,7 +652,7 @@ namespace DorbeMex
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)40, (ushort)1, GRAPHICEQ_6_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)40, (ushort)2, GRAPHICEQ_6_GAIN);
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)40, (ushort)2, GRAPHICEQ_6_GAIN);
 
         }
 
