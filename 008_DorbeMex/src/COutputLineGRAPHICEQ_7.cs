@@ -671,12 +671,12 @@ namespace DorbeMex
         
         /// <summary>
         /// This appends to configString, so the caller decides whether to clear it first. The gain
-        /// is formatted with the current culture's decimal separator.
+        /// is formatted with the invariant culture's decimal point.
         /// </summary>
         public virtual void GetEPAConfigString(String configBeginning, ref String configString)
         {
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 41, (UInt16)1, this.GRAPHICEQ_7_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 41, (UInt16)2, this.GRAPHICEQ_7_GAIN);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 41, (UInt16)2, this.GRAPHICEQ_7_GAIN);
         }
         
         /// <summary>
