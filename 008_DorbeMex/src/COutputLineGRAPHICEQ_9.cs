@@ -397,10 +397,10 @@ namespace DorbeMex
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            // String.Format uses the current culture, so the gain's decimal separator follows the
-            // thread culture.
+            // The gain is formatted with the invariant culture, so its decimal separator is a
+            // point whatever the thread culture.
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_ACTION_ParameterNumber, (byte)GRAPHICEQ_9_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_GAIN_ParameterNumber, (float)GRAPHICEQ_9_GAIN);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_GAIN_ParameterNumber, (float)GRAPHICEQ_9_GAIN);
         }
 
         /// <summary>
