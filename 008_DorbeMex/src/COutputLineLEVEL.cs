@@ -539,9 +539,9 @@ namespace DorbeMex
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            // String.Format uses the current culture, so the gain's decimal separator follows the
-            // thread culture. The byte fields print as plain integers.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_GAIN_ParameterNumber, LEVEL_GAIN);
+            // The gain is formatted with the invariant culture, so its decimal separator is a
+            // point whatever the thread culture. The byte fields print as plain integers.
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_GAIN_ParameterNumber, LEVEL_GAIN);
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_MUTE_ParameterNumber, LEVEL_MUTE);
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_POLARITY_ParameterNumber, LEVEL_POLARITY);
             configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, Constants.LEVEL_MICLINE_ParameterNumber, LEVEL_MICLINE);
