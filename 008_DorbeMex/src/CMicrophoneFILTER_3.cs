@@ -1128,9 +1128,8 @@ namespace DorbeMex
             /* Get FILTER_3_BYPASS from payload*/
             FILTER_3_BYPASS = Convert.ToByte( C1Packet.ConvertStringToNumber(payload, ref index, FILTER_3_BYPASS_MaxParameterSize) );
             /* Get FILTER_3_ALL from payload */
-            FILTER_3_ALL = payload.Substring(index, 3);
-            // The final 3 characters are taken as FILTER_3_ALL. Substring throws
-            // ArgumentOutOfRangeException if fewer than 3 characters remain.
+            FILTER_3_ALL = payload.Substring(index, Math.Min(3, payload.Length - index));
+            // Up to 3 characters are taken as FILTER_3_ALL, fewer when the payload ends sooner.
             index += 3;
 
         }
