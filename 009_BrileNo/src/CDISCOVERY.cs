@@ -269,7 +269,7 @@ namespace BrileNo
         public virtual void GetEPACommandPayload(ref string payload)
         {
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_PA, Constants.DISCOVERY_PA_MaxParameterSize, DISCOVERY_PA.ToString().Length);
-            payload += DISCOVERY_ST;
+            payload += DISCOVERY_ST.PadRight((int)Constants.DISCOVERY_ST_MaxParameterSize);
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_VDID, Constants.DISCOVERY_VDID_MaxParameterSize, DISCOVERY_VDID.ToString().Length);
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_MSGL, Constants.DISCOVERY_MSGL_MaxParameterSize, DISCOVERY_MSGL.ToString().Length);
             payload += DISCOVERY_MSG;

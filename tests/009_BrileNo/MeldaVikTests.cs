@@ -91,6 +91,25 @@ namespace Tests.BrileNo
             }
         }
 
+        // A version-2 DISCOVERY with a status shorter than its 32-character EPA field becomes an
+        // EPA frame that converts back with the same port and status.
+        [Fact]
+        public void DiscoveryWithShortStatusConvertsToEpaFrameAndBack()
+        {
+            var discovery = new global::RmrProtocol_V2.CDiscovery();
+            discovery.VTable.AuthenticationPort = 23;
+            discovery.StatusMessage = "OK";
+
+            byte[] frame;
+            Assert.True(CommandConverter.ConvertToEPA(discovery.GetPacketData(), out frame, 1));
+            C1Packet.SPacket back;
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::BrileNo.Constants.EDevices.GR256, 1, frame, out back));
+            var restored = new global::RmrProtocol_V2.CDiscovery();
+            Assert.True(restored.SetPacketData(back));
+            Assert.Equal(23, (int)restored.VTable.AuthenticationPort);
+            Assert.Equal("OK", restored.StatusMessage.TrimEnd());
+        }
+
         // A global port packet goes out as a GP frame (command type 14, not SHUTDOWN's 25), and
         // the device's answer to it converts back to a Dante global port command.
         [Fact]
