@@ -706,9 +706,8 @@ namespace BrileNo
             FILTER_4_GAIN = (decimal)C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_GAIN_MaxParameterSize);
             FILTER_4_BW = (decimal)C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_BW_MaxParameterSize);
             FILTER_4_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref strPosn, FILTER_4_BYPASS_MaxParameterSize));
-            // FILTER_4_ALL is taken as exactly 3 characters. Substring throws
-            // ArgumentOutOfRangeException if fewer remain.
-            FILTER_4_ALL = payload.Substring(strPosn, 3);
+            // FILTER_4_ALL takes up to 3 characters, fewer when the payload ends sooner.
+            FILTER_4_ALL = payload.Substring(strPosn, Math.Min(3, payload.Length - strPosn));
             strPosn += 3;
         }
         #endregion

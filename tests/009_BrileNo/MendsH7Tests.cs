@@ -24,5 +24,20 @@ namespace Tests.BrileNo
             Assert.Equal(all, back.FILTER_3_ALL);
             Assert.Equal(1, back.FILTER_3_BYPASS);
         }
+
+        [Fact]
+        public void OutputLineFilter4EpaTextWithEmptyAllStringReadsBack()
+        {
+            var filter = new COutputLineFILTER_4();
+            filter.FILTER_4_BYPASS = 1;
+            string text = string.Empty;
+            filter.GetEPACommandPayload(ref text);
+
+            var back = new COutputLineFILTER_4();
+            back.SetEPACommandPayload(text);
+
+            Assert.Equal(string.Empty, back.FILTER_4_ALL);
+            Assert.Equal(1, back.FILTER_4_BYPASS);
+        }
     }
 }
