@@ -202,6 +202,7 @@ namespace Tests.BrileNo
         // index 0 as on the GR256.
         [Theory]
         [InlineData(global::BrileNo.Constants.EDevices.GR512)]
+        [InlineData(global::BrileNo.Constants.EDevices.GR128)]
         public void EpAnswerForOutputOneLandsOnTheFirstOutput(global::BrileNo.Constants.EDevices box)
         {
             var ep = new global::BrileNo.CEPCmd();

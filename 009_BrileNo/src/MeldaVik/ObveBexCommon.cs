@@ -1357,13 +1357,13 @@ namespace MeldaVik
                                 }
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.OutputLine:
-                                locationId = gr64.GetOutputGR(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr64.GetOutputGR(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.DanteInputCard:
-                                locationId = gr64.GetDanteInput(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr64.GetDanteInput(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.DanteOutputCard:
-                                locationId = gr64.GetDanteOutput(Convert.ToUInt16(epn)).LocationID;
+                                locationId = gr64.GetDanteOutput(Convert.ToUInt16(epn - 1)).LocationID;
                                 break;
                             case RmrProtocol_V2.Constants.EObjects.BoxDev:
                                 locationId = gr64.Device.LocationID;
