@@ -240,6 +240,19 @@ namespace Tests.BrileNo
             Assert.Equal(RoomRConverter.EErrorCodes.CustomEventTranslationFailed, ConvertToCsv(kernel));
         }
 
+        // Likewise a design whose first macro holds the discovery and whose second the reset.
+        [Fact]
+        public void MacroThatFailsToTranslateFailsTheConversion()
+        {
+            var kernel = new global::RmrProtocol_V2.CKernel();
+            kernel.SystemRoom.Macros = new[]
+            {
+                new global::RmrProtocol_V2.CMacro { Name = "First", BinaryCommands = new[] { Command(new global::RmrProtocol_V2.CDiscovery().GetPacketData()) } },
+                new global::RmrProtocol_V2.CMacro { Name = "Second", BinaryCommands = new[] { Command(new global::RmrProtocol_V2.CSystemReset().GetPacketData()) } },
+            };
+            Assert.Equal(RoomRConverter.EErrorCodes.MacroTranslationFailed, ConvertToCsv(kernel));
+        }
+
         // Converts the design, with one GR256, inside a folder of its own (the converter joins
         // file names with a backslash, so here they land beside "out"): the error when the
         // conversion fails, None when it succeeds.

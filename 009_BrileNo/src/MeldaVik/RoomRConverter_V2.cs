@@ -54,9 +54,9 @@ namespace MeldaVik
                         else
                         {
                             error = EErrorCodes.MacroTranslationFailed; 
-                            // The first failing command ends this macro only. The macro is still
-                            // added with the commands before it, and the outer loop goes on to the
-                            // next macro.
+                            // The first failing command ends this macro, which is still added
+                            // with the commands before it, and the check after that stops the
+                            // outer loop, so the failure reaches the caller.
                             break;
                         }
                     }
@@ -64,6 +64,10 @@ namespace MeldaVik
                 // Commands with a null or empty Cmd never reach the list, so a macro with no
                 // usable commands is stored with an empty list.
                 _Macros.Add(curMacro.Name, cmdlist);
+                if (!rtn)
+                {
+                    break;
+                }
             }
             return rtn;
         }
