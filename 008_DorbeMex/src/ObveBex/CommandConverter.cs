@@ -398,12 +398,12 @@ namespace ObveBex
 
         /// <summary>
         /// Unlike the EP and EPR paths, the box number comes from the packet rather than _Did. The
-        /// property id is built from endpoint number, block and parameter, not endpoint type.
+        /// property id is built from endpoint type, block and parameter.
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CBCEPCmd eobj, ref CSetValue robj)
         {
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(eobj.BCEP.BCEP_BXN, eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, _BoxType);
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             // BitConverter uses the host byte order and the width of BCEP_PV's type. The length
             // recorded is whatever GetBytes returns, for example 4 for a float.
@@ -453,9 +453,7 @@ namespace ObveBex
         private static void CopyEPACmdToRoomRCmd(CEPRCmd eobj, ref CSetValue robj)
         {
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(_Did, eobj.EPR.EPR_EPT, eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, _BoxType);
-            // The property id is derived from EPR_EPN where the EP path uses the endpoint type.
-            // This mapping is kept as is.
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPT, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             Byte[] aValueArray = System.BitConverter.GetBytes(eobj.EPR.EPR_PV);
             robj.ValueArrayLength = (uint)aValueArray.Length;
@@ -691,7 +689,7 @@ namespace ObveBex
                 ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
                 CommPacketStructure packet = new CommPacketStructure();
-                packet.CommandType = 0x19;
+                packet.CommandType = 0x0E;
                 packet.PacketType = 0x02;
                 packet.PayloadData = epaMessage;
                 epaPacket = packet.GetDataStream();
@@ -1253,8 +1251,7 @@ namespace ObveBex
                 ObveBexCommon.CopyRoomRCmdToEPACmd(robj, ref eobj);
                 eobj.GetEPACommandPayload(ref epaMessage);
                 CommPacketStructure packet = new CommPacketStructure();
-                // Shutdown uses command type 0x19, the same as the global port command. The
-                // payload alone distinguishes them.
+                // Shutdown uses command type 0x19 (SHUTDOWNCmd); the global port command uses 0x0E.
                 packet.CommandType = 0x19;
                 packet.PacketType = 0x02;
                 packet.PayloadData = epaMessage;
