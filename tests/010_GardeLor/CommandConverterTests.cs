@@ -163,5 +163,83 @@ namespace Tests.GardeLor
             Assert.True(back.SetPacketData(packet));
             Assert.Equal(7.5m, back.DelayTime);
         }
+
+        [Fact]
+        public void BCEP_and_EPR_answers_for_an_output_mute_read_the_property_by_end_point_type()
+        {
+            var gr = new CGreenRiver { OutputGRCount = 6 };
+            gr.GRDevice.DeviceID = 1;
+            // Output 1 of box 1 (end point type 7, number 2), level block 1, parameter 2 (mute), on.
+            var bcep = new global::GardeLor.CBCEPCmd();
+            bcep.BCEP.BCEP_BXN = 1;
+            bcep.BCEP.BCEP_EPT = 7;
+            bcep.BCEP.BCEP_EPN = 2;
+            bcep.BCEP.BCEP_BN = 1;
+            bcep.BCEP.BCEP_PN = 2;
+            bcep.BCEP.BCEP_PV = 1;
+            var epr = new global::GardeLor.CEPRCmd();
+            epr.EPR.EPR_EPT = 7;
+            epr.EPR.EPR_EPN = 2;
+            epr.EPR.EPR_BN = 1;
+            epr.EPR.EPR_PN = 2;
+            epr.EPR.EPR_PV = 1;
+            string bcepPayload = string.Empty, eprPayload = string.Empty;
+            bcep.GetEPACommandPayload(ref bcepPayload);
+            epr.GetEPACommandPayload(ref eprPayload);
+            foreach (var (type, payload) in new[] { (global::GardeLor.Constants.EPayloadType.BCEPCmd, bcepPayload), (global::GardeLor.Constants.EPayloadType.EPRCmd, eprPayload) })
+            {
+                var reply = new CommPacketStructure { CommandType = (byte)type, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, Status = 1, PayloadData = payload };
+                Assert.True(CommandConverter.ConvertFromEpa(1, 1, reply.GetDataStream(), out C1Packet.SPacket packet));
+                var value = new CSetValue();
+                Assert.True(value.SetPacketData(packet));
+                Assert.Equal(gr.GetOutputGR(1).LocationID.IDNode.Last().Type, value.LocationID.IDNode.Last().Type);
+                Assert.Equal(gr.GetOutputGR(1).LocationID.IDNode.Last().ObjectID, value.LocationID.IDNode.Last().ObjectID);
+                Assert.Equal(CChannel.Mute_PropertyID, value.PropertyID);
+            }
+        }
+
+        // EP filter answers on channel 3's first filter block, as ObveBexCommon's EP writers lay
+        // them out: filter type (7 horn, 11 notch, 6 PEQ), then its values, then enable.
+        [Theory]
+        [InlineData("7 1000 1")]
+        [InlineData("11 1000 0.5 1")]
+        [InlineData("6 1000 -3 0.5 1")]
+        public void Horn_notch_and_PEQ_answers_in_EP_frames_read_the_values_after_the_filter_type(string message)
+        {
+            var ep = new global::GardeLor.CEPCmd();
+            ep.EP.EP_EPT = 1;
+            ep.EP.EP_EPN = 3;
+            ep.EP.EP_BN = 7;
+            ep.EP.EP_PN = (decimal)global::GardeLor.Constants.PatchPropertyEnums.PATCH_PROP_PREAMPTYPELABEL;
+            ep.EP.EP_MSG = message;
+            ep.EP.EP_MSGL = message.Length + 1;
+            string payload = string.Empty;
+            ep.GetEPACommandPayload(ref payload);
+            var reply = new CommPacketStructure { CommandType = (byte)global::GardeLor.Constants.EPayloadType.EPCmd, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, Status = 1, PayloadData = payload };
+
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, reply.GetDataStream(), out C1Packet.SPacket packet));
+            decimal frequency, bandwidth = 0.5m, gain = -3m;
+            switch (message.Split(' ')[0])
+            {
+                case "7":
+                    var horn = new CHornFilterCmd();
+                    Assert.True(horn.SetPacketData(packet));
+                    frequency = horn.Frequency;
+                    break;
+                case "11":
+                    var notch = new CNotchFilterCmd();
+                    Assert.True(notch.SetPacketData(packet));
+                    (frequency, bandwidth) = (notch.Frequency, notch.Bandwidth);
+                    break;
+                default:
+                    var peq = new CPeqFilterCmd();
+                    Assert.True(peq.SetPacketData(packet));
+                    (frequency, gain, bandwidth) = (peq.Frequency, peq.FilterGain, peq.Bandwidth);
+                    break;
+            }
+            Assert.Equal(1000m, frequency);
+            Assert.Equal(0.5m, bandwidth);
+            Assert.Equal(-3m, gain);
+        }
     }
 }

@@ -596,10 +596,8 @@ namespace QuaneTia
             // The box number for this location comes from BCEP_BXN, not the did argument, so the
             // reply is attributed to the box named in the message.
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(eobj.BCEP.BCEP_BXN, eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, boxType, isSwitch, false, eobj.BCEP.BCEP_PN);
-            // The endpoint number is passed where GetRoomrPropertyIdFromEPA takes its first
-            // argument. The EPR copy does the same, while the EP copy passes the endpoint type
-            // there.
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPN, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
+            // GetRoomrPropertyIdFromEPA takes the endpoint type first, as in the EP and EPR copies.
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.BCEP.BCEP_EPT, eobj.BCEP.BCEP_BN, eobj.BCEP.BCEP_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
 
             // The value goes out as the 4 bytes of a float in the machine's byte order, whatever
@@ -706,7 +704,8 @@ namespace QuaneTia
             {
                 robj.GroupName = temp[index++];
             }
-            // A horn filter carries only a frequency after the group name.
+            // A horn filter carries its type, then a frequency, after the group name.
+            index++;    //Type not change
             robj.Frequency = Convert.ToDecimal(temp[index++]);
         }
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CNotchFilterCmd robj, byte did, byte boxType)
@@ -737,7 +736,8 @@ namespace QuaneTia
             {
                 robj.GroupName = temp[index++];
             }
-            // Notch field order: frequency, then bandwidth.
+            // Notch field order: type, frequency, then bandwidth.
+            index++;    //Type not change
             robj.Frequency = Convert.ToDecimal(temp[index++]);
             robj.Bandwidth = Convert.ToDecimal(temp[index++]);
         }
@@ -801,7 +801,8 @@ namespace QuaneTia
             {
                 robj.GroupName = temp[index++];
             }
-            // PEQ field order: frequency, gain, bandwidth.
+            // PEQ field order: type, frequency, gain, bandwidth.
+            index++;    //Type not change
             robj.Frequency = Convert.ToDecimal(temp[index++]);
             robj.FilterGain = Convert.ToDecimal(temp[index++]);
             robj.Bandwidth = Convert.ToDecimal(temp[index++]);
@@ -940,7 +941,7 @@ namespace QuaneTia
             }
             
             robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EPR.EPR_EPT, eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, boxType, isSwitch, false, eobj.EPR.EPR_PN);
-            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
+            robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPT, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
 
             var value = BitConverter.GetBytes(Convert.ToSingle(eobj.EPR.EPR_PV));
