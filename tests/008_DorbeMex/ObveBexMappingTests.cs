@@ -12,7 +12,7 @@ using EpaConstants = DorbeMex.Constants;
 
 namespace Tests.DorbeMex
 {
-    public class MendsH5Tests
+    public class ObveBexMappingTests
     {
         private static CIDNode Node(uint objectID, EObjects type)
         {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests.BrileNo
 {
-    public class MendsH7Tests
+    public class OutputLineFilterTextTests
     {
         // The EPA text ends with the filter's ALL string as it is; one shorter than its 3
         // characters, as the default empty one, reads back.
