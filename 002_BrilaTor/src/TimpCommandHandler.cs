@@ -114,7 +114,7 @@ namespace BrilaTor
                     // Set before the first read so that SendCommand works as soon as the handshake
                     // ends.
                     _Connected = true;
-                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), Tuple.Create(tcpClient, tcpClient.GetStream()));
+                    tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                 }
                 catch (Exception ex)
                 {
@@ -125,12 +125,12 @@ namespace BrilaTor
         }
         private void OnDataReceived(IAsyncResult ar)
         {
-            Tuple<TcpClient, NetworkStream> state = ar.AsyncState as Tuple<TcpClient, NetworkStream>;
-            if (state != null)
+            TcpClient tcpClient = ar.AsyncState as TcpClient;
+            if (tcpClient != null)
             {
-                NetworkStream networkStream = state.Item2;
                 try
                 {
+                    NetworkStream networkStream = tcpClient.GetStream();
                     int bytesInread = networkStream.EndRead(ar);
                     if (bytesInread > 0)
                     {
@@ -143,7 +143,7 @@ namespace BrilaTor
                     // Reading stops at 100 consecutive empty reads. 99 empty reads keep reading;
                     // the 100th reports "Device not responding" and closes.
                     if (_ZeroDataCount < 100)
-                        networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), state);
+                        networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                     else
                     {
                         SendMessageUp(C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DeviceDisconnected, System.Text.Encoding.UTF8.GetBytes("Device not responding"));
@@ -153,7 +153,7 @@ namespace BrilaTor
                 catch (Exception ex)
                 {
                     // A read from a client that has since been replaced or dropped leaves the current one alone.
-                    if (_Client != state.Item1)
+                    if (_Client != tcpClient)
                         return;
                     // The client is closed before listeners are told, so they see Connected as
                     // false.
