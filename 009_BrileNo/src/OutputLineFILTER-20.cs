@@ -95,7 +95,7 @@ namespace BrileNo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this._OutputLineFILTER_20.ID.GetHashCode();
         }
 
         public virtual bool IsValid()
