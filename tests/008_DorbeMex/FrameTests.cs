@@ -37,6 +37,21 @@ namespace Tests.DorbeMex
         }
 
         [Fact]
+        public void IncomingFrameWithAShortPayloadIsLoggedWithoutThrowing()
+        {
+            // An endpoint read-back whose payload is shorter than the decoder's fixed fields, as
+            // the locator logs every incoming frame before converting it.
+            CommPacketStructure frame = new CommPacketStructure();
+            frame.CommandType = (byte)Constants.EPayloadType.EPRCmd;
+            frame.PacketType = (byte)Constants.EPacketType.TypeResponse;
+            frame.PayloadData = "1";
+            CommPacketStructure received = new CommPacketStructure();
+            Assert.True(received.SetDataFromStream(frame.GetDataStream()));
+
+            Assert.Equal(string.Empty, received.OutputTranslatedString(true));
+        }
+
+        [Fact]
         public void StreamWithoutFrameBytesIsRefused()
         {
             CommPacketStructure frame = new CommPacketStructure();

@@ -11,7 +11,7 @@ namespace Tests.GardeLor
     public class CommPacketStructureTests
     {
         // Start byte, revision 3, key, two 12-digit addresses, command 32, packet type 4, status 1,
-        // response 0, format, serial and packet id, page 1 of 1; then length, payload and end byte.
+        // response 0, format, packet id and serial id, page 1 of 1; then length, payload and end byte.
         private const string Header = "0003" + "0000" + "000000000000" + "000000000000" + "0032" + "0004" + "01" + "00" + "0" + "0000" + "0000" + "0001" + "0001";
 
         private static byte[] Frame(string lengthAndPayload, params byte[] tail)

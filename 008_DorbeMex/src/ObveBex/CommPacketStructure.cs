@@ -122,8 +122,8 @@ namespace ObveBex
             CopyToArray(ref destination, ref index, _Status,               _StatusBytesPerField);
             CopyToArray(ref destination, ref index, _Response,             _ResponseBytesPerField);
             CopyToArray(ref destination, ref index, _CommandFormat,        _CommandFormatBytesPerField);
-            CopyToArray(ref destination, ref index, _SerialCommandId,      _SerialCommandIdBytesPerField);
             CopyToArray(ref destination, ref index, _PacketIdNumber,       _PacketIdNumberBytesPerField);
+            CopyToArray(ref destination, ref index, _SerialCommandId,      _SerialCommandIdBytesPerField);
             CopyToArray(ref destination, ref index, _TotalPages,           _TotalPagesBytesPerField);
             CopyToArray(ref destination, ref index, _PageNumber,           _PageNumberBytesPerField);
             // A payload made only of '0' characters, or with no characters at all, counts as
@@ -253,8 +253,16 @@ namespace ObveBex
             result += String.Format("Payload Length      = {0}{1}", _PayloadData.Length, _Nl);
             result += String.Format("Payload Data        = {0}", _Nl);
             // The payload text depends on the command type, and most decoders expect a payload
-            // long enough for their fixed fields.
-            string payload = ConvertPayloadData();
+            // long enough for their fixed fields; a shorter one is logged as its raw text.
+            string payload;
+            try
+            {
+                payload = ConvertPayloadData();
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                payload = String.Format("                      {0}{1}", _PayloadData.Trim('\0'), _Nl);
+            }
             payload += String.Format("End Of Frame        = 0x{0:X2}{1}{1}", _EndOfFrame, _Nl);
             if (_CommandType != (byte)DorbeMex.Constants.EPayloadType.TELNETCmd)
             {
