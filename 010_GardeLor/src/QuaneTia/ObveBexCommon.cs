@@ -3137,7 +3137,7 @@ namespace QuaneTia
                     break;
 
                 case RoutableType.DANTE_IN:
-                    eObject = (UInt16)PhysicalComponentType.MONO_SPKR_OUT;
+                    eObject = (UInt16)PhysicalComponentType.DANTE_IN;
                     break;
 
                 case RoutableType.DANTE_OUT:
@@ -3778,7 +3778,7 @@ namespace QuaneTia
                 //RMR allows the meter point to be on LineIn, etc. But, there is an issue
                 //with the EPTT. It only allows it to be on the meter is allowed, so the
                 //board number fix is neccessary
-                CIDNode boardNumFix = robj.Meter[i].LocationID.IDNode[i];
+                CIDNode boardNumFix = robj.Meter[i].LocationID.IDNode[0];
                 CIDNode outPointFix = robj.Meter[i].LocationID.IDNode[robj.Meter[i].LocationID.Count - 1];
                 eobj.LEVELQUERY.LEVELQUERY_BXN = boardNumFix.ObjectID;
                 eobj.LEVELQUERY.LEVELQUERY_EPT = GetEPAEndPointTypeFromRoomr(outPointFix.Type);
