@@ -30,7 +30,10 @@ namespace Model
         public XElement Serialize()
         {
             XElement cmdElem = new XElement("Command");
-            cmdElem.Add(new XAttribute("CommandString", _commandString));
+            if (_commandString != null)
+            {
+                cmdElem.Add(new XAttribute("CommandString", _commandString));
+            }
             return cmdElem;
         }
 
