@@ -193,8 +193,16 @@ namespace Model
 					(uint)crosspointElement.Attribute("OutputID"), (RoutableType)(int)crosspointElement.Attribute("OutputRoutableType"),
 				   (string)crosspointElement.Attribute("Attenuation"), ((CrosspointType)(int)crosspointElement.Attribute("CrosspointType"))));
 			}
-			// The output-keyed crosspoint dictionary is not filled here.
+			// The output-keyed crosspoint dictionary is filled from the same crosspoints.
 			this._crosspoints.Add((uint)crosspointDictElement.Attribute("InputID"), crosspointDict);
+			foreach (Crosspoint xmlCp in crosspointDict.Values)
+			{
+				if (!_crosspointsOutputs.ContainsKey(xmlCp.OutputID))
+				{
+					_crosspointsOutputs.Add(xmlCp.OutputID, new Dictionary<uint, Crosspoint>());
+				}
+				_crosspointsOutputs[xmlCp.OutputID][(uint)crosspointDictElement.Attribute("InputID")] = xmlCp;
+			}
 		}
 
 		foreach (XElement gatingGroupPropObjsElement in audioConfigElement.Element("GatingGroupPropsObjects").Elements("GatingGroupProps"))
@@ -1240,7 +1248,10 @@ namespace Model
 					// Dante channels are kept in _basePropObjs, not _propertyObjs. The return
 					// skips the shared name and ID step below because both were already set on the
 					// protocol object.
-					_basePropObjs.Add(dInput.ID, iwDInput);
+					if (!_basePropObjs.ContainsKey(dInput.ID))
+					{
+						_basePropObjs.Add(dInput.ID, iwDInput);
+					}
 
 					return;
 
@@ -1251,7 +1262,10 @@ namespace Model
 					dOutput.ID = logicalComponent.ID;
 
 					IWBase iwDOutput = new WDanteOutput(dOutput);
-					_basePropObjs.Add(dOutput.ID, iwDOutput);
+					if (!_basePropObjs.ContainsKey(dOutput.ID))
+					{
+						_basePropObjs.Add(dOutput.ID, iwDOutput);
+					}
 					return;
 			}
 
@@ -1401,10 +1415,13 @@ namespace Model
 						channelPropObj.DsObject().GetPayloadData(out bufferedDataStruct);
 						break;
 					case Constants.EDataType.BEAM_FORMING_MICROPHONE_PROP_DATA:
+						channelPropObj.DsObject().GetPayloadData(out bufferedDataStruct);
 						break;
 					case Constants.EDataType.DANTE_INPUT_PROP_DATA:
+						channelPropObj.DsObject().GetPayloadData(out bufferedDataStruct);
 						break;
 					case Constants.EDataType.DANTE_OUTPUT_PROP_DATA:
+						channelPropObj.DsObject().GetPayloadData(out bufferedDataStruct);
 						break;
 				}
 
@@ -2125,9 +2142,9 @@ namespace Model
 				cEvtAct.EventID = kp.Key.Value;
 				cEvtAct.EventType = (ushort)kp.Key.Key;
 				KeyValuePair<Common.Utahsystem.EventType, uint> kpAct = new KeyValuePair<Common.Utahsystem.EventType, uint>(kp.Key.Key, kp.Key.Value);
-				// Only actions that have a CCommand are written out. The text part is read from
-				// _eventActions under the same key, which must therefore hold that key too.
-				if (_eventActionsCmds.ContainsKey(kpAct))
+				// Only actions that have both a CCommand and a text part in _eventActions under
+				// the same key are written out.
+				if (_eventActions.ContainsKey(kpAct))
 				{
 					cEvtAct.Cmd = _eventActions[kpAct];
 					cEvtAct.EventCommand = this._eventActionsCmds[kpAct];
@@ -2135,6 +2152,7 @@ namespace Model
 				}
 			}
 		}
+		Array.Resize(ref cEventActionArray, x);
 		return cEventActionArray;
 	}
 
@@ -2173,8 +2191,8 @@ namespace Model
 	}
 
 	/// <summary>
-	/// Sorts by EventID in ascending order. It never returns 0, so equal IDs do not occur here
-	/// because the dictionary keys are unique.
+	/// Sorts by EventID in ascending order. Equal IDs, such as an element compared with itself,
+	/// give 0.
 	/// </summary>
 	private int OrderByKey(ConvergeMatrixEvent e1, ConvergeMatrixEvent e2)
 	{
@@ -2184,7 +2202,7 @@ namespace Model
 		}
 		else
 		{
-			return -1;
+			return e1.EventID.CompareTo(e2.EventID);
 		}
 	}
 
