@@ -478,7 +478,7 @@ namespace Model
                 new XAttribute("DeviceType", (int)ProductID),
 				new XAttribute("Name", Name),
                 new XAttribute("OrderIndex", OrderIndex),
-				new XAttribute("DeviceTypeName", DeviceTypeName),
+				new XAttribute("DeviceTypeName", DeviceTypeName ?? string.Empty),
 				new XAttribute("DID", DID),
 				new XAttribute ("BaudRate", (int)BaudRate),
                 new XAttribute("FlowControl", (int)FlowControl),
