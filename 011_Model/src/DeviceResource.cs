@@ -38,8 +38,8 @@ namespace Model
 		}
 
 		/// <summary>
-		/// IsEnabled is not read from the protocol object, so it stays false on this path. The
-		/// constructor above defaults it to true.
+		/// IsEnabled is not read from the protocol object; it defaults to true, as in the
+		/// constructor above.
 		/// </summary>
 		public DeviceResource(CDeviceResource cDevRes)
 		{
@@ -49,6 +49,7 @@ namespace Model
 			_subroomID = cDevRes.SubroomID;
 
 			_name = cDevRes.Name;
+			_isEnabled = true;
 		}
 		#region XML Serialization ISerialize
 		/// <summary>
