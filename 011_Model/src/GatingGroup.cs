@@ -48,7 +48,7 @@ namespace Model
 				new XAttribute ("ID", _ID),
 				new XAttribute("DevResPoolID", _devResPoolID),
 				new XAttribute("SubroomID", _subroomID),
-				new XAttribute("Name", _name) );
+				new XAttribute("Name", _name ?? string.Empty) );
 		}
 		#endregion
 
