@@ -437,12 +437,13 @@ namespace Model
             }
             foreach (CRoomChannel cRoomChannel in cPhysRoom.RoomChannels)
             {
-                new RoomChannel(cRoomChannel.KernelChannelID, 
+                RoomChannel channel = new RoomChannel(cRoomChannel.KernelChannelID, 
                     cRoomChannel.ID, 
                     (RoomChannelType)cRoomChannel.RoomChannelType, 
                     cRoomChannel.IsChannelOwner, 
                     getRoomChannelNamesDelegate,
                     string.Empty);
+                _roomChannels.Add(channel.ID, channel);
             }
             foreach (CDeviceResource cDevRes in cPhysRoom.DeviceResources)
             {
@@ -1001,7 +1002,10 @@ namespace Model
                 physComp.X = (Decimal)dropLocation.X;
                 physComp.Y = (Decimal)dropLocation.Y;
 
-                PhysicalComponentModified(physComponentID);
+                if (PhysicalComponentModified != null)
+                {
+                    PhysicalComponentModified(physComponentID);
+                }
             }
         }
 
@@ -3212,14 +3216,13 @@ namespace Model
         #region Update Physical Component
         internal void DeletePLinkDevice(uint plinkDevID)
         {
-            // Only the first component with the matching device ID is removed; any others from the
-            // same device remain.
-            PhysicalComponent physComp = _physicalComponents
+            // Every component with the matching device ID is removed.
+            List<PhysicalComponent> physComps = _physicalComponents
                 .Where(pair => pair.Value.pLinkDevID == plinkDevID)
                 .Select(pair => pair.Value)
-                .FirstOrDefault();
+                .ToList();
 
-            if (physComp != null)
+            foreach (PhysicalComponent physComp in physComps)
             {
                 DeletePhysicalComponent(physComp.ID);
             }
