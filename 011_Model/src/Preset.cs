@@ -249,6 +249,7 @@ namespace Model
 
                         // delete some properties objects so the component state can be generated again.
                         List<uint> componentIDs = new List<uint>();
+                        componentIDs.Add(ID);
                         DeletePropertyObjects(componentIDs, Config.ComponentType.LogicalComponent);
                     }
                     break;
@@ -261,7 +262,7 @@ namespace Model
                         DeleteAECRef(ID);
 
                         List<uint> componentIDs = new List<uint>();
-
+                        componentIDs.Add(ID);
                         DeletePropertyObjects(componentIDs, Config.ComponentType.DeviceResource);
                     }
                     break;

@@ -84,5 +84,28 @@ namespace Tests.Model
                 Assert.True(location.Equals(setValue.LocationID));
             }
         }
+
+        /// <summary>
+        /// A channel taken out of a preset loses its settings there, so adding it back builds them
+        /// afresh rather than bringing back the old ones.
+        /// </summary>
+        [Fact]
+        public void ChannelRemovedFromAPresetLeavesNoSettingsBehind()
+        {
+            var preset = (Preset)RuntimeHelpers.GetUninitializedObject(typeof(Preset));
+            foreach (string name in new[] { "_propertyObjs", "_basePropObjs", "_aecRefs" })
+            {
+                FieldInfo field = typeof(Config).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                field.SetValue(preset, Activator.CreateInstance(field.FieldType));
+            }
+            typeof(Preset).GetMethod("InitLists", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preset, null);
+            var mic = new LogicalComponent(3, "Mic3", string.Empty, LogicalComponentType.BasicMicrophone, 3, DeviceInfo.ProductID.GreenRiver64, 0, 2);
+            preset.AddLogicalComponent(mic, Config.ComponentType.LogicalComponent);
+            Assert.Single(preset.GetAllChannelPropertyObjects());
+
+            preset.RemoveItemFromPreset(Preset.PresetIncludeType.LogicalComponent, mic.ID);
+
+            Assert.Empty(preset.GetAllChannelPropertyObjects());
+        }
     }
 }
