@@ -44,8 +44,8 @@ namespace Model
             // only from attributes that are present, so missing ones stay at the C# defaults
             // (null, false).
             TimeZone = TimeZoneInfo.Local;
-            UserName = "lornedex";
-            StackPassword = "converge";
+            UserName = String.Empty;
+            StackPassword = String.Empty;
             StackName = String.Empty;
             UsesNetworkTime = false;
             NTP_TimeServer1 = String.Empty;
