@@ -461,6 +461,10 @@ namespace Model
                     newAudioConfig.Name = newConfigName;
                     newAudioConfig.ID = _nextAudioConfigID++;
                     _audioConfigs.Add(newAudioConfig.ID, newAudioConfig);
+
+                    // notify the view
+                    if (AudioConfigsChanged != null)
+                        AudioConfigsChanged();
                 }
             }
         }
