@@ -544,6 +544,7 @@ namespace FileUpConvert
                             {
                                 case 0:
                                 case 1:
+                                    success = false;
                                     break;
 
                                 case 2:
