@@ -295,16 +295,22 @@ namespace FileUpConvert
             }
             #endregion
             #region CEPCFCmd
-            // Only the V1 and V3 forms of CEPCFCmd are tested. A V2 CEPCFCmd matches none of the
-            // branches in this method and leaves the ref values unchanged.
+            // The V1, V2 and V3 forms of CEPCFCmd are each tested, as for the earlier commands.
             if (oldCommand is DorbeMex.CEPCFCmd)
             {
                 epackletv1 = (oldCommand as DorbeMex.CEPCFCmd).GetPacketData();
                 version = epackletv1.Header.PacketVersion;
-                // The V1 CEPCFCmd is paired with a V2 object, like the earlier commands, even
-                // though this command has no V2 input branch.
+                // The V1 CEPCFCmd is paired with a V2 object, like the earlier commands.
                 newCommand = new BrileNo.CEPCFCmd();
                 payloadType = (GardeLor.Constants.EPayloadType)epackletv1.Payload.Header.PayloadType;
+                return;
+            }
+            if (oldCommand is BrileNo.CEPCFCmd)
+            {
+                epackletv2 = (oldCommand as BrileNo.CEPCFCmd).GetPacketData();
+                version = epackletv2.Header.PacketVersion;
+                newCommand = new BrileNo.CEPCFCmd();
+                payloadType = (GardeLor.Constants.EPayloadType)epackletv2.Payload.Header.PayloadType;
                 return;
             }
             if (oldCommand is GardeLor.CEPCFCmd)
