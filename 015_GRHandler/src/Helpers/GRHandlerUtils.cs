@@ -17,7 +17,7 @@ namespace GRHandler.Helpers
         /// <summary>
         /// Packs the files of fileDirectory and of its direct subdirectories into a randomly named
         /// .tgz, created inside fileDirectory. The result is the archive path with NoError, or an
-        /// empty path with ArchiveCreationFailure when a directory pass returns false.
+        /// empty path with ArchiveCreationFailure when a directory pass returns false or throws.
         /// </summary>
         public static Tuple<string, GRHandlerReturnCodes> CompressTranslatedFiles(string solutionName, string fileDirectory)
             {
@@ -74,6 +74,8 @@ namespace GRHandler.Helpers
             catch (Exception eX)
                 {
                 _logger.Error(eX.ToString());
+                Directory.SetCurrentDirectory(origDirectory);
+                return new Tuple<string, GRHandlerReturnCodes>(string.Empty, GRHandlerReturnCodes.ArchiveCreationFailure);
                 }
             finally
                 {
@@ -131,7 +133,7 @@ namespace GRHandler.Helpers
                 {
                 try
                     {
-                    FileStream fsFile = new FileStream(fileName, FileMode.Open);
+                    FileStream fsFile = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                     data = new byte[fsFile.Length];
                     fsFile.Read(data, 0, (int)fsFile.Length);
                     fsFile.Close();
