@@ -241,16 +241,16 @@ namespace KernelManager
 						Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType> applicationVersion = new Serializer().GetFileVersionAndCardTypeInfo(_applicationMajorVersion, cmdGetSysFile.SystemFile, 1u);
 						if (applicationVersion == null)
 						{
-							// These two raises have no null check, unlike the one below, so they
-							// throw NullReferenceException if no handler is subscribed.
-							FailedSDFImportEvent(FailedToImportSDFReasons.IncompatibleFileVersion, 1);
+							// These two raises are skipped when no handler is subscribed, like the
+							// one below.
+							if (FailedSDFImportEvent != null) FailedSDFImportEvent(FailedToImportSDFReasons.IncompatibleFileVersion, 1);
 							return;
 						}
 						// Only the major version must match the application; minor and build parts
 						// are not compared here.
 						if (applicationVersion.Item1 != _applicationMajorVersion)
 						{
-							FailedSDFImportEvent(FailedToImportSDFReasons.IncompatibleFileVersion, (uint) applicationVersion.Item1);
+							if (FailedSDFImportEvent != null) FailedSDFImportEvent(FailedToImportSDFReasons.IncompatibleFileVersion, (uint) applicationVersion.Item1);
 							return;
 						}
 
@@ -321,7 +321,7 @@ namespace KernelManager
 			// Deactivate the running values wrapper and change the tabbed control so that it isn't active.
 			if (this._runningValuesWrapper != null)
 			{
-				this.RunningValuesWrapperStatusEvt.Invoke(RunningValuesWrapperStatus.Inactive);
+				if (this.RunningValuesWrapperStatusEvt != null) this.RunningValuesWrapperStatusEvt.Invoke(RunningValuesWrapperStatus.Inactive);
 
 				DeactivateRunningValuesWrapper();
 

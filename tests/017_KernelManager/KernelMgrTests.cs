@@ -93,5 +93,36 @@ namespace Tests.KernelManager
             Assert.Equal(0, changes);
             Assert.Null(mgr.RunningValuesWrapper);
         }
+
+        /// <summary>
+        /// A system file whose version can't be read, arriving while nothing listens for import
+        /// failures (no screen subscribes), is dropped and leaves the open design as it was.
+        /// </summary>
+        [Fact]
+        public void IncomingSystemFileOfUnreadableVersionIsDroppedWithNoFailureListener()
+        {
+            KernelMgr mgr = NewKernelMgr();
+            IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
+            C1Packet.SPacket inner;
+            C1Packet.InitPacket(out inner, (ushort)8, (ushort)1);
+            inner.Payload.Payload = new byte[] { 1, 2, 3 };
+            C1Packet.CalculatePacketLength(ref inner);
+            byte[] file = C1Packet.PacketToByteArray(inner);
+            var answer = new global::IxteLix.CGetSystemFileCmd { SuccessStatus = true, BinaryFilename = "stack.sdf", SystemFileLength = (uint)file.Length, SystemFile = file };
+            FieldInfo connected = typeof(CommunicationManager).GetField("_isConnected", BindingFlags.NonPublic | BindingFlags.Instance);
+            connected.SetValue(CommunicationManager.Instance, true);
+            try
+            {
+                typeof(KernelMgr).GetMethod("HandleIncomingSDF", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(mgr, new object[] { answer.GetPacketData(), "stack.sdf", true });
+            }
+            finally
+            {
+                connected.SetValue(CommunicationManager.Instance, false);
+            }
+
+            Assert.Same(wrapper, mgr.ActiveKernelWrapper);
+            Assert.Null(mgr.RunningValuesWrapper);
+        }
     }
 }
