@@ -491,7 +491,6 @@ namespace MacroCommand
                             case EDataType.Float:
                                 {
                                     RoomrPropertyConst<decimal> constraints = ModelWalker.GetPropertyConstantsFromParent<decimal>(roomModel, strLocation, propertyName);
-                                    // This is zero with a scale of one, so it prints as "0.0".
                                     decimal qValue = new decimal(0, 0, 0, false, 1);
                                     if (constraints != null)
                                     {
@@ -503,6 +502,7 @@ namespace MacroCommand
                                     }
                                     else
                                     {
+                                        qValue = Convert.ToDecimal(valueObj);
                                         sb.AppendFormat(" {0}", qValue.ToString("F1", culture));
                                     }
                                     break;
