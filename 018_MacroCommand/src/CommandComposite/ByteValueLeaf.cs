@@ -37,6 +37,12 @@ namespace MacroCommand.CommandComposite
             : this(vlf._name)
         {
             _value = vlf._value;
+            DefaultValue = vlf.DefaultValue;
+            Max = vlf.Max;
+            Min = vlf.Min;
+            Increment = vlf.Increment;
+            Precesion = vlf.Precesion;
+            PropertyId = vlf.PropertyId;
         }
 
         /// <summary>
