@@ -145,13 +145,13 @@ namespace MacroCommand.CommandComposite
 
         /// <summary>
         /// Text that cannot be converted, including null-free garbage or overflow, falls back to
-        /// DefaultValue instead of throwing. The conversion uses the current culture.
+        /// DefaultValue instead of throwing. The conversion uses the invariant culture, matching ToString.
         /// </summary>
         public void SetSelected(string floatString)
         {
             try
             {
-                decimal floatValue = Convert.ToDecimal(floatString);
+                decimal floatValue = Convert.ToDecimal(floatString, CultureInfo.InvariantCulture);
 
                 Value = floatValue;
             }
