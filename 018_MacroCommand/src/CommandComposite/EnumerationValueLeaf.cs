@@ -134,8 +134,8 @@ namespace MacroCommand.CommandComposite
         private List<NameValuePair> GetNameValue(Type enumType)
         {
             List<NameValuePair> nameValues = new List<NameValuePair>();
-            // For a Nullable enum, or a type that is not an enum, the list holds a single null
-            // entry and no members.
+            // For a Nullable enum the list holds a null entry followed by the members; for a type
+            // that is not an enum it holds a single null entry and no members.
             Type nutype = Nullable.GetUnderlyingType(_enumType) ?? _enumType;
 
             //check if null value is allowed
@@ -143,14 +143,14 @@ namespace MacroCommand.CommandComposite
             {
                 nameValues.Add(null);
             }
-            else
+            if (nutype.IsEnum)
             {
-                foreach (object obj in Enum.GetValues(_enumType))
+                foreach (object obj in Enum.GetValues(nutype))
                 {
                     // Gets the UI dataBinded name and Value from enum
 
                     string name = obj.ToString();
-                    object[] attribs = (_enumType.GetField(name).GetCustomAttributes(typeof(DescriptionAttribute), false));
+                    object[] attribs = (nutype.GetField(name).GetCustomAttributes(typeof(DescriptionAttribute), false));
                     if (attribs != null && attribs.Length > 0)
                     {
                         name = ((DescriptionAttribute)attribs[0]).Description;
@@ -187,12 +187,12 @@ namespace MacroCommand.CommandComposite
                     int intValue = 0;
                     if (int.TryParse(strVal, out intValue))
                     {
-                        IEnumerable<NameValuePair> values = _enumeration.Where(nvp => CompareAsInt(intValue, nvp.Value));
+                        IEnumerable<NameValuePair> values = _enumeration.Where(nvp => nvp != null && CompareAsInt(intValue, nvp.Value));
                         SelectedValue = values.FirstOrDefault();
                     }
                     else
                     {
-                        var values = _enumeration.Where(nvp => nvp.Name.Equals(strVal));
+                        var values = _enumeration.Where(nvp => nvp != null && nvp.Name.Equals(strVal));
                         SelectedValue = values.FirstOrDefault();
                     }
 
@@ -220,7 +220,7 @@ namespace MacroCommand.CommandComposite
             {
                 // Enum values match by value equality with a stored member. No match clears the
                 // selection to null.
-                var values = _enumeration.Where(nvp => nvp.Value.Equals(newvalue));
+                var values = _enumeration.Where(nvp => nvp != null && nvp.Value.Equals(newvalue));
                 SelectedValue = values.FirstOrDefault();
             }
             
