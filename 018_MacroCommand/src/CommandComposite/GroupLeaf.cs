@@ -25,6 +25,8 @@ namespace MacroCommand.CommandComposite
         public GroupLeaf(GroupLeaf grp)
             : this(grp.Name)
         {
+            _groupId = grp._groupId;
+            _locgicalGroupType = grp._locgicalGroupType;
 
           
         }
