@@ -989,14 +989,13 @@ namespace MacroCommand
         public static uint GetObjectPropertyID(IRoomResources roomModel, string parentLocation, string propertyName, string displayAlias = "")
         {
             Tuple<Type, object> instanceData = ModelWalker.GetModelInstanceOfLocation(roomModel, parentLocation);
-            if (instanceData == null)
+            if (instanceData == null || instanceData.Item2 == null)
             {
                 return 0;
             }
 
-            // Item2 may be null when the location did not resolve, which throws here. This method
-            // uses the runtime type of the instance, while GetPropertyNameFromIdType uses the
-            // walked declared type.
+            // This method uses the runtime type of the instance, while GetPropertyNameFromIdType
+            // uses the walked declared type.
             Type parentType = instanceData.Item2.GetType();
 
             // handle command type
