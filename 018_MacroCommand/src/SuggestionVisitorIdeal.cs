@@ -42,7 +42,7 @@ namespace MacroCommand
         public SuggestionVisitorIdeal()
         {
             _roomModel = null;
-            _errorReporter = null;            
+            _errorReporter = new PriveVel.NullErrorReporter();
             _locationStr = String.Empty;
             _commandId = TimpCommandId.NONE;
             _filterType = FilterTypes.None;
@@ -1246,7 +1246,8 @@ namespace MacroCommand
         /// </summary>
         private bool HaveFilterLocation(string _locationStr)
         {
-            return ModelWalker.GetModelInstanceOfLocation(_roomModel, _locationStr).Item1 == typeof(WFilter);
+            Tuple<Type, object> locType = ModelWalker.GetModelInstanceOfLocation(_roomModel, _locationStr);
+            return locType != null && locType.Item1 == typeof(WFilter);
         }
 
         protected IList<ICmdViewModel> AddSuggestion(IList<ICmdViewModel> suggestionList, IEnumerable<ICmdViewModel> suggestions)
