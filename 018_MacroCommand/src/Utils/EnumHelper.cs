@@ -44,20 +44,20 @@ namespace MacroCommand.Utils
 
         public static string GetDisplayValue<T>(T value)
         {
-            DisplayNameAttribute[] descriptionAttributes = value.GetType().GetField(value.ToString()).
-                GetCustomAttributes(typeof(DisplayNameAttribute), false) as DisplayNameAttribute[];
+            DescriptionAttribute[] descriptionAttributes = value.GetType().GetField(value.ToString()).
+                GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
             if (descriptionAttributes == null)
             {
                 return string.Empty;
             }
             else if (descriptionAttributes.Length == 0)
             {
-                // Falls back to the member name when there is no DisplayNameAttribute.
+                // Falls back to the member name when there is no DescriptionAttribute.
                 return value.ToString();
             }
             else
             {
-                return descriptionAttributes[0].DisplayName;
+                return descriptionAttributes[0].Description;
             }
         }
 
