@@ -20,6 +20,8 @@ namespace MacroCommand.Utils
             // Parsed with a fixed en-US culture, so results do not depend on the machine's locale.
             // Text such as "300" throws OverflowException, which ConvertToBytes reports as out of
             // range. Non-numeric text throws FormatException.
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToByte(value, new CultureInfo("en-US"));
         }
 
@@ -32,6 +34,8 @@ namespace MacroCommand.Utils
         public static sbyte Convert(string value, sbyte defValue)
         {
             // The range is -128 to 127, so "-129" overflows the same way.
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToSByte(value, new CultureInfo("en-US"));
         }
 
@@ -72,6 +76,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static ushort Convert(string value, ushort defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToUInt16(value, new CultureInfo("en-US"));
         }
 
@@ -83,6 +89,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static short Convert(string value, short defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToInt16(value, new CultureInfo("en-US"));
         }
 
@@ -94,6 +102,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static uint Convert(string value, uint defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToUInt32(value, new CultureInfo("en-US"));
         }
 
@@ -105,6 +115,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static int Convert(string value, int defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToInt32(value, new CultureInfo("en-US"));
         }
 
@@ -116,6 +128,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static ulong Convert(string value, ulong defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToUInt64(value, new CultureInfo("en-US"));
         }
 
@@ -127,6 +141,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static long Convert(string value, long defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToInt64(value, new CultureInfo("en-US"));
         }
 
@@ -140,6 +156,8 @@ namespace MacroCommand.Utils
         {
             // With en-US the comma is a group separator, so "1.5" gives 1.5 but "1,5" gives 15.
             // The same applies to double and decimal.
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToSingle(value, new CultureInfo("en-US"));
         }
 
@@ -151,6 +169,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static double Convert(string value, double defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToDouble(value, new CultureInfo("en-US"));
         }
 
@@ -162,6 +182,8 @@ namespace MacroCommand.Utils
         /// <returns>converted value</returns>
         public static decimal Convert(string value, decimal defValue)
         {
+            if (string.IsNullOrWhiteSpace(value))
+                return defValue;
             return System.Convert.ToDecimal(value, new CultureInfo("en-US"));
         }
 
