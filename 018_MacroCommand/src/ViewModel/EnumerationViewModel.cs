@@ -37,7 +37,7 @@ namespace MacroCommand.ViewModel
             Enum val = initValue as Enum;
             var selected =
                 from nvp in _enumeration
-                where nvp.Value.Equals(val)
+                where nvp != null && nvp.Value.Equals(val)
                 select nvp;
 
             this.SelectedValue = selected.FirstOrDefault();
