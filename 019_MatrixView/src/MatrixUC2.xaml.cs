@@ -148,6 +148,8 @@ namespace Matrix.View
 
             DrawBlackLines(MatrixCanvas);
             DrawWhiteLines(MatrixCanvas);
+            _selectedX = NO_CELL;
+            _selectedY = NO_CELL;
         }
 
         /// <summary>
@@ -565,7 +567,11 @@ namespace Matrix.View
         public void matrixVM_RefreshMatrixRequest()
         {
             UIServices.SetBusyState();
+            int selectedX = _selectedX, selectedY = _selectedY;
             DrawMatrixGrid();
+            // The redraw cleared the outline; the selected cell is outlined again.
+            if (selectedX != NO_CELL)
+                matrixVM_SelectedCrosspointChangeEvt(selectedY, selectedX);
         }
             
 
@@ -641,9 +647,9 @@ namespace Matrix.View
             CalculateVisibleCells(new System.Windows.Point(0, 0),
                      new System.Windows.Point(MainSV.ViewportWidth + 0, MainSV.ViewportHeight + 0),
                      out leftX, out topY, out rightX, out bottomY);
-            // This call has no null check, so it throws when no owner has subscribed to
-            // ScrollChangedEvt.
-            ScrollChangedEvt(leftX, topY, rightX, bottomY);
+            // The owner is told only when it has subscribed to ScrollChangedEvt.
+            if (ScrollChangedEvt != null)
+                ScrollChangedEvt(leftX, topY, rightX, bottomY);
         }
         #endregion
     }
