@@ -116,7 +116,7 @@ namespace PropertyChannels.ViewModel
             switch (e.PropertyName)
             {
                 case "Enable":
-                    RaisePropertyChanged("Enable");
+                    RaisePropertyChanged("Enabled");
                     RaisePropertyChanged("DelayEnableIndeterminate");
                     break;
 
@@ -162,7 +162,12 @@ namespace PropertyChannels.ViewModel
             {
                 foreach (IWChannel channel in e.NewItems)
                 {
-                    channel.PropertyChanged += new PropertyChangedEventHandler(WDelay_PropertyChanged);
+                    IHaveWDelay channelWithILevel = channel as IHaveWDelay;
+                    if (channelWithILevel != null)
+                    {
+                        _delays.Add(channelWithILevel.WDelay);
+                        channelWithILevel.WDelay.PropertyChanged += new PropertyChangedEventHandler(WDelay_PropertyChanged);
+                    }
                 }
             }
 
@@ -170,7 +175,12 @@ namespace PropertyChannels.ViewModel
             {
                 foreach (IWChannel channel in e.OldItems)
                 {
-                    channel.PropertyChanged -= new PropertyChangedEventHandler(WDelay_PropertyChanged);
+                    IHaveWDelay channelWithILevel = channel as IHaveWDelay;
+                    if (channelWithILevel != null)
+                    {
+                        _delays.Remove(channelWithILevel.WDelay);
+                        channelWithILevel.WDelay.PropertyChanged -= new PropertyChangedEventHandler(WDelay_PropertyChanged);
+                    }
                 }
             }
         }
