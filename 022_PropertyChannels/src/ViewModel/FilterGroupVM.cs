@@ -439,6 +439,7 @@ Filters[i].Enable) {
 			set {
 				_phasePathVisibility = value;
 				RaisePropertyChanged("PhasePathVisibility");
+				RaisePropertyChanged("PhasePath");
 			}
 		}
 
@@ -450,6 +451,7 @@ Filters[i].Enable) {
 			set {
 				_filterPathVisibility = value;
 				RaisePropertyChanged("FilterPathVisibility");
+				RaisePropertyChanged("FilterPath");
 			}
 		}
 
