@@ -175,34 +175,45 @@ namespace PropertyChannels.ViewModel
             {
                 case "GateRatio":
                     GateRatio = AverageGateRatio();
+                    RaisePropertyChanged("GateRatio");
                     break;
 
                 case "GateMode":
                     GateMode = GetCommonGateMode();
+                    RaisePropertyChanged("GateMode");
+                    RaisePropertyChanged("SelectedGateMode");
                     break;
 
                 case "GateHold":
                     GateHold = AverageGateHold();
+                    RaisePropertyChanged("GateHold");
                     break;
 
                 case "OffAttenuation":
                     OffAttenuation = AverageOffAttenuation();
+                    RaisePropertyChanged("OffAttenuation");
                     break;
 
                 case "DecayRate":
                     DecayRate = GetCommonDecayRate();
+                    RaisePropertyChanged("DecayRate");
+                    RaisePropertyChanged("SelectedDecayRate");
                     break;
 
                 case "AmbientLevel":
                     AmbientLevel = AverageAmbientLevel();
+                    RaisePropertyChanged("AmbientLevel");
                     break;
 
                 case "AdaptiveAmbientEnable":
                     AdaptiveAmbientEnable = GetCommonAdaptiveAmbientEnable();
+                    RaisePropertyChanged("AdaptiveAmbientEnable");
+                    RaisePropertyChanged("SelectedAdaptiveAmbientRadioButton");
                     break;
 
                 case "ChairmanOverrideEnable":
                     ChairmanOverrideEnable = GetCommonChairmanOverrideEnable();
+                    RaisePropertyChanged("ChairmanOverrideEnable");
                     break;
             }
             _remoteChange = false;
