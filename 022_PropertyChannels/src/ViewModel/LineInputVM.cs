@@ -68,6 +68,12 @@ namespace PropertyChannels.ViewModel
                 channel.WAutomaticGainControl.PropertyChanged += new PropertyChangedEventHandler(WAutomaticGainControl_PropertyChanged);
             } 
 
+			if (_channels.Count > 0)
+			{
+				_gainMinCommon = AverageGainMin();
+				_gainMaxCommon = AverageGainMax();
+			}
+
 			_vChannel = new LineInput();
 			ViewChannel.DataContext = this;
 
@@ -111,11 +117,9 @@ namespace PropertyChannels.ViewModel
 				foreach (WInput item in e.NewItems)
 				{
 					item.PropertyChanged += new PropertyChangedEventHandler(channel_PropertyChanged);
-					// Items added later send their AGC changes to channel_PropertyChanged, while
-					// items present at construction send them to
-					// WAutomaticGainControl_PropertyChanged, so the two paths raise different
-					// properties.
-					item.WAutomaticGainControl.PropertyChanged += new PropertyChangedEventHandler(channel_PropertyChanged); 
+					// Items added later send their AGC changes to
+					// WAutomaticGainControl_PropertyChanged, like items present at construction.
+					item.WAutomaticGainControl.PropertyChanged += new PropertyChangedEventHandler(WAutomaticGainControl_PropertyChanged); 
 				}
 			}
 
@@ -124,7 +128,7 @@ namespace PropertyChannels.ViewModel
 				foreach (WInput item in e.OldItems)
 				{
 					item.PropertyChanged -= new PropertyChangedEventHandler(channel_PropertyChanged);
-					item.WAutomaticGainControl.PropertyChanged -= new PropertyChangedEventHandler(channel_PropertyChanged);
+					item.WAutomaticGainControl.PropertyChanged -= new PropertyChangedEventHandler(WAutomaticGainControl_PropertyChanged);
 				}
 			}
 		}
@@ -154,7 +158,15 @@ namespace PropertyChannels.ViewModel
                     break;
 
 				case "AutomaticGainControlEnable":
-					RaisePropertyChanged("AutomaticGainControl");
+					RaisePropertyChanged("AutomaticGainControlStatus");
+					break;
+
+				case "GainMin":
+					GainMin = AverageGainMin();
+					break;
+
+				case "GainMax":
+					GainMax = AverageGainMax();
 					break;
 
 				default:
@@ -359,7 +371,8 @@ namespace PropertyChannels.ViewModel
 			get { return _gainMinCommon; }
             set {
 				// The stored value is the only source for the getter; it is updated and announced
-				// before channels are written, and it is not read back from the channels.
+				// before channels are written, and it is loaded from the channels at construction
+				// and when they change.
 				_gainMinCommon = value;
 				RaisePropertyChanged("GainMin");
 
