@@ -237,7 +237,7 @@ namespace PropertyChannels.ViewModel
                     break;
                 // SpeechLevelEnable is exposed to the view under the name AutomaticLevelControl.
                 case "SpeechLevelEnable":
-                    RaisePropertyChanged("AutomaticLevelControlStatus");
+                    RaisePropertyChanged("AutomaticLevelControlEnable");
                     break;
                 // These microphone-level fields are part of the gate settings, so they refresh
                 // GateStatus, not a property of their own.
