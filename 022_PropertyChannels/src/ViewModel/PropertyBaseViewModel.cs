@@ -507,6 +507,10 @@ namespace PropertyChannels.ViewModel
 
         private void ExecuteApplyRefAllCommand(object e)
         {
+            if (Reference == null)
+            {
+                return;
+            }
             // Shows the busy cursor because applying to many channels can take a while.
             UIServices.SetBusyState();
             // Apply to all channels.
@@ -520,7 +524,7 @@ namespace PropertyChannels.ViewModel
                     // cleared afterwards.
                     _channels[0].GroupID = (this.GroupID);
                     _channels[0].GroupName = (Name);
-                    // Reference must not be null here. Nothing in this method checks it.
+                    // Reference was checked for null at the start of this method.
                     _channels[0].SetPayloadData(Reference.Payload, true);
                     _channels[0].GroupName = string.Empty;
                     _channels[0].GroupID = 0;
@@ -542,7 +546,7 @@ namespace PropertyChannels.ViewModel
         {
             // Needs at least two channels. With one channel the reference would just be that
             // channel itself.
-            return (_channels.Count > 1);
+            return (_channels.Count > 1) && (Reference != null);
         }
 
         #endregion
