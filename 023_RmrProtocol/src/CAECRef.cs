@@ -143,7 +143,9 @@ namespace RmrProtocol
       LogicalComponentID = aecref.LogicalComponentID;
       FirstOutputID = aecref.FirstOutputID;
       SecondOutputID = aecref.SecondOutputID;
-      LocationID = aecref.LocationID;
+      C1Packet.SPayload locationidPayload;
+      aecref.LocationID.GetPayloadData (out locationidPayload);
+      LocationID.SetPayloadData (locationidPayload, false);
     }
 
     public override bool Equals (Object other)
@@ -157,7 +159,14 @@ namespace RmrProtocol
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + _AECRef.LogicalComponentID.GetHashCode ();
+        hash = hash * 31 + _AECRef.FirstOutputID.GetHashCode ();
+        hash = hash * 31 + _AECRef.SecondOutputID.GetHashCode ();
+        return hash;
+      }
     }
 
     public virtual bool IsValid()
