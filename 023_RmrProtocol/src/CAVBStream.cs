@@ -432,7 +432,10 @@ namespace RmrProtocol
             StreamStatus = avbstream.StreamStatus;
             ID = avbstream.ID;
             NumberChannels = avbstream.NumberChannels;
-            LocationID = avbstream.LocationID;
+            C1Packet.SPayload locationpayload;
+            avbstream.LocationID.GetPayloadData(out locationpayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationpayload, false);
         }
     
         /// <summary>
