@@ -258,8 +258,6 @@ namespace RmrProtocol
                     {
                         default:
                             bResult = base.SetValue(locationid, propertyid, value);
-                            // The base result is overwritten, so this branch always reports true.
-                            bResult = true;
                             break;
                     }
                 }
