@@ -1704,7 +1704,7 @@ namespace RmrProtocol
 				{
 					if (localObject is CGate)
 						ret = ((CGate)localObject).SetValue(locationid, propertyid, value);
-					if (localObject is CNoiseCancellation)
+					else if (localObject is CNoiseCancellation)
 						ret = ((CNoiseCancellation)localObject).SetValue(locationid, propertyid, value);
 					else
 						ret = base.SetValue(locationid, propertyid, value);

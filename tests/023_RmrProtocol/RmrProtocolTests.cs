@@ -137,6 +137,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void GateOfABeamFormingMicrophoneIsSetByLocationPath()
+        {
+            CBeamFormingMicrophone microphone = new CBeamFormingMicrophone();
+            microphone.SetLocationNodes(new CIDNode[0]);
+
+            Assert.True(microphone.SetValue(microphone.Gate.LocationID, CGate.GateHold_PropertyID, 2.5f));
+            Assert.Equal(2.5f, microphone.Gate.GateHold);
+        }
+
+        [Fact]
         public void ConnectPacketIsBuiltAndParsed()
         {
             CConnect connect = new CConnect();
