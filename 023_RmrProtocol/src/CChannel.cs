@@ -562,7 +562,10 @@ namespace RmrProtocol
             this.Mute = channel.Mute;
             this.GainMax = channel.GainMax;
             this.GainMin = channel.GainMin;
-            this.LocationID = channel.LocationID;
+            C1Packet.SPayload locationPayload;
+            channel.LocationID.GetPayloadData(out locationPayload);
+            this.LocationID = new CLocationID();
+            this.LocationID.SetPayloadData(locationPayload, false);
         }
         public override bool Equals(object other)
         {
@@ -584,11 +587,10 @@ namespace RmrProtocol
         public virtual bool IsValid()
         {
             return (IsValidGain(_Channel.Gain)
-                        || IsValidID(_Channel.ID)
-                        || IsValidName(_Channel.Name)
-                        || IsValidMute(_Channel.Mute)
-                        || IsValidGainMax(_Channel.GainMax)
-                        || IsValidGainMin(_Channel.GainMin)
+                        && IsValidID(_Channel.ID)
+                        && IsValidMute(_Channel.Mute)
+                        && IsValidGainMax(_Channel.GainMax)
+                        && IsValidGainMin(_Channel.GainMin)
                    );
         }
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
