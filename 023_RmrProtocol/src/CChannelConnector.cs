@@ -170,7 +170,7 @@ namespace RmrProtocol {
         }
 
         /// <summary>
-        /// LocationID is assigned, not rebuilt through its own SetValues, and raises no
+        /// LocationID is copied into a new object through its payload data, and raises no
         /// PropertyChanged.
         /// </summary>
         public void SetValues(CChannelConnector channelconnector) {
@@ -180,7 +180,10 @@ namespace RmrProtocol {
             PhysicalComponentType = channelconnector.PhysicalComponentType;
             DeviceID = channelconnector.DeviceID;
             DeviceConnectorType = channelconnector.DeviceConnectorType;
-            LocationID = channelconnector.LocationID;
+            C1Packet.SPayload locationidPayload;
+            channelconnector.LocationID.GetPayloadData(out locationidPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationidPayload, false);
         }
 
         /// <summary>
@@ -200,7 +203,16 @@ namespace RmrProtocol {
             else { return false; }
         }
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + _ChannelConnector.Index.GetHashCode();
+                hash = hash * 31 + _ChannelConnector.PhysRoomID.GetHashCode();
+                hash = hash * 31 + _ChannelConnector.PhysComponentID.GetHashCode();
+                hash = hash * 31 + _ChannelConnector.PhysicalComponentType.GetHashCode();
+                hash = hash * 31 + _ChannelConnector.DeviceID.GetHashCode();
+                hash = hash * 31 + _ChannelConnector.DeviceConnectorType.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid() {
