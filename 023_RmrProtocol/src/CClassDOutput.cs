@@ -337,7 +337,6 @@ namespace RmrProtocol
                         default:
                             // Set the specified property value to the base.
                             ret = base.SetValue(locationid, propertyid, value);
-                            ret = true;
                             break;
                     }
                 }
