@@ -64,7 +64,11 @@ namespace RmrProtocol {
         public void SetValues(CClearMatrix clearmatrix) {
             this.SuccessStatus = clearmatrix.SuccessStatus;
             this.Message = clearmatrix.Message;
-            this.LocationID = clearmatrix.LocationID;
+            C1Packet.SPayload locationid;
+            clearmatrix.LocationID.GetPayloadData(out locationid);
+            CLocationID locationCopy = new CLocationID();
+            locationCopy.SetPayloadData(locationid, false);
+            this.LocationID = locationCopy;
         }
 
         public override bool Equals(object other) {
@@ -76,7 +80,8 @@ namespace RmrProtocol {
             else { return false; }
         }
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return _ClearMatrix.SuccessStatus.GetHashCode() ^
+                   (_ClearMatrix.Message == null ? 0 : _ClearMatrix.Message.GetHashCode());
         }
 
         public virtual bool IsValid() {
