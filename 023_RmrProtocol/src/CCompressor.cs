@@ -301,8 +301,12 @@ namespace RmrProtocol
 	        Gain = compressor.Gain;
 	        Threshold = compressor.Threshold;
 	        GateRatio = compressor.GateRatio;
-            DelayObject = compressor.DelayObject;
-            LocationID = compressor.LocationID;
+            C1Packet.SPayload delaypayload;
+            compressor.DelayObject.GetPayloadData(out delaypayload);
+            DelayObject.SetPayloadData(delaypayload, false);
+            C1Packet.SPayload locationidpayload;
+            compressor.LocationID.GetPayloadData(out locationidpayload);
+            LocationID.SetPayloadData(locationidpayload, false);
         }
 
         /// <summary>
