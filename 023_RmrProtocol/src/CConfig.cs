@@ -864,9 +864,9 @@ namespace RmrProtocol
                         }
                     }
 
+                    C1Packet.SPayload LocationIDPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref offset);
                     if (!isCopy)
                     {
-                        C1Packet.SPayload LocationIDPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref offset);
                         LocationID.SetPayloadData(LocationIDPayload, isCopy);
                     }
 
@@ -1409,9 +1409,9 @@ namespace RmrProtocol
 
         public bool InputsEquals(CInput[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Inputs.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Inputs[i].Equals(other[i]);
                 if (result == false)
@@ -1425,9 +1425,9 @@ namespace RmrProtocol
 
         public bool MicrophonesEquals(CMicrophone[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Microphones.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Microphones[i].Equals(other[i]);
                 if (result == false)
@@ -1441,9 +1441,9 @@ namespace RmrProtocol
 
         public bool OutputsEquals(COutput[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Outputs.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Outputs[i].Equals(other[i]);
                 if (result == false)
@@ -1457,9 +1457,9 @@ namespace RmrProtocol
 
         public bool TelcoReceivesEquals(CTelcoReceive[] other)
         {
-            bool result = true;
+            bool result = other.Length == _TelcoReceives.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _TelcoReceives[i].Equals(other[i]);
                 if (result == false)
@@ -1473,9 +1473,9 @@ namespace RmrProtocol
 
         public bool TelcoTransmitsEquals(CTelcoTransmit[] other)
         {
-            bool result = true;
+            bool result = other.Length == _TelcoTransmits.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _TelcoTransmits[i].Equals(other[i]);
                 if (result == false)
@@ -1489,9 +1489,9 @@ namespace RmrProtocol
 
         public bool SubmixesEquals(CSubmix[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Submixes.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Submixes[i].Equals(other[i]);
                 if (result == false)
@@ -1505,9 +1505,9 @@ namespace RmrProtocol
 
         public bool FadersEquals(CFader[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Faders.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Faders[i].Equals(other[i]);
                 if (result == false)
@@ -1521,9 +1521,9 @@ namespace RmrProtocol
 
         public bool GatingGroupPropsObjsEquals(CGatingGroupProps[] other)
         {
-            bool result = true;
+            bool result = other.Length == _GatingGroupPropsObjs.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _GatingGroupPropsObjs[i].Equals(other[i]);
                 if (result == false)
@@ -1537,9 +1537,9 @@ namespace RmrProtocol
 
         public bool CrosspointsEquals(CCrosspoint[] other)
         {
-            bool result = true;
+            bool result = other.Length == _Crosspoints.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _Crosspoints[i].Equals(other[i]);
                 if (result == false)
@@ -1553,9 +1553,9 @@ namespace RmrProtocol
 
         public bool BasicMicrophonesEquals(CBasicMicrophone[] other)
         {
-            bool result = true;
+            bool result = other.Length == _BasicMicrophones.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _BasicMicrophones[i].Equals(other[i]);
                 if (result == false)
@@ -1578,9 +1578,9 @@ namespace RmrProtocol
 
         public bool AECRefsEquals(CAECRef[] other)
         {
-            bool result = true;
+            bool result = other.Length == _AECRefs.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _AECRefs[i].Equals(other[i]);
                 if (result == false)
@@ -1594,9 +1594,9 @@ namespace RmrProtocol
 
         public bool EventActionsEquals(CEventAction[] other)
         {
-            bool result = true;
+            bool result = other.Length == _EventActions.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _EventActions[i].Equals(other[i]);
                 if (result == false)
@@ -1610,9 +1610,9 @@ namespace RmrProtocol
 
         public bool OutputGRsEquals(COutputGR[] other)
         {
-            bool result = true;
+            bool result = other.Length == _OutputGRs.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _OutputGRs[i].Equals(other[i]);
                 if (result == false)
@@ -1626,9 +1626,9 @@ namespace RmrProtocol
 
         public bool ConvergeMatrixEventsEquals(CConvergeMatrixEvent[] other)
         {
-            bool result = true;
+            bool result = other.Length == _ConvergeMatrixEvents.Length;
 
-            for (int i = 0; i < other.Length; i++)
+            for (int i = 0; result && i < other.Length; i++)
             {
                 result = _ConvergeMatrixEvents[i].Equals(other[i]);
                 if (result == false)

@@ -147,6 +147,24 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void ConfigurationWithAnOutputFewerIsNotEqual()
+        {
+            CKernel kernel = Kernel();
+            CConfig configuration = kernel.PhysicalRooms[0].Subrooms[0].AudioConfigurations[0];
+            COutput second = new COutput();
+            second.ID = 6;
+            second.Name = "Line 2";
+            configuration.Outputs = new COutput[] { configuration.Outputs[0], second };
+            C1Packet.SPayload payload;
+            Assert.True(configuration.GetPayloadData(out payload));
+            CAudioConfiguration shorter = new CAudioConfiguration();
+            Assert.True(shorter.SetPayloadData(payload));
+            shorter.Outputs = new COutput[] { shorter.Outputs[0] };
+
+            Assert.False(configuration.Equals(shorter));
+        }
+
+        [Fact]
         public void ConnectPacketIsBuiltAndParsed()
         {
             CConnect connect = new CConnect();
