@@ -163,7 +163,10 @@ namespace RmrProtocol
             DevicePortIndex = controller.DevicePortIndex;
             X = controller.X;
             Y = controller.Y;
-            LocationID = controller.LocationID;
+            C1Packet.SPayload idsPayload;
+            controller.LocationID.GetPayloadData(out idsPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(idsPayload, false);
         }
         /// <summary>
         /// Float fields are compared exactly, and the location paths must also be equal.
@@ -180,7 +183,14 @@ namespace RmrProtocol
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _Controller.DeviceID.GetHashCode();
+                hash = hash * 31 + _Controller.DevicePortIndex.GetHashCode();
+                hash = hash * 31 + _Controller.X.GetHashCode();
+                hash = hash * 31 + _Controller.Y.GetHashCode();
+                return hash;
+            }
         }
         public virtual bool IsValid()
         {
