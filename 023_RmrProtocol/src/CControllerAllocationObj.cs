@@ -131,7 +131,10 @@ namespace RmrProtocol
             DeviceID = controllerallocationobj.DeviceID;
             PortIndex = controllerallocationobj.PortIndex;
             PhysRoomID = controllerallocationobj.PhysRoomID;
-            LocationID = controllerallocationobj.LocationID;
+            C1Packet.SPayload idsPayload;
+            controllerallocationobj.LocationID.GetPayloadData(out idsPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(idsPayload, false);
         }
         public override bool Equals(object other)
         {
