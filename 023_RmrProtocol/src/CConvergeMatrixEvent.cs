@@ -216,12 +216,12 @@ namespace RmrProtocol
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ((this._ConvergeMatrixEvent.Description == null) ? 0 : this._ConvergeMatrixEvent.Description.GetHashCode()) ^ this._ConvergeMatrixEvent.EventID.GetHashCode();
         }
         public virtual bool IsValid()
         {
             return 
-            this.IsValidDescription(this._ConvergeMatrixEvent.Description) || 
+            this.IsValidDescription(this._ConvergeMatrixEvent.Description) && 
             this.IsValidEventID(this._ConvergeMatrixEvent.EventID);
         }
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
