@@ -625,8 +625,11 @@ namespace RmrProtocol
 			CrosspointType = crosspoint.CrosspointType;
 			
 
-			// The location ID is assigned from the source object, not filled field by field.
-			this.LocationID = crosspoint.LocationID;
+			// The location ID is copied from the source object through its payload, so the two
+			// objects do not share one location ID.
+			C1Packet.SPayload locationidPayload;
+			crosspoint.LocationID.GetPayloadData(out locationidPayload);
+			this.LocationID.SetPayloadData(locationidPayload, false);
 		}
 
 		public override bool Equals(object other)
