@@ -234,7 +234,7 @@ namespace RmrProtocol
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(((int)_DeviceCardPair.DeviceID * 397) ^ _DeviceCardPair.CardTypeID);
         }
         /// <summary>
         ///  This method tests all the object to make sure
