@@ -483,7 +483,10 @@ namespace RmrProtocol
             this.DeviceID = devicepoolresource.DeviceID;
             this.PhysRoomID = devicepoolresource.PhysRoomID;
             this.DevicePoolResourceType = devicepoolresource.DevicePoolResourceType;
-            this.LocationID = devicepoolresource.LocationID;
+            C1Packet.SPayload locationidpayload;
+            devicepoolresource.LocationID.GetPayloadData(out locationidpayload);
+            this.LocationID = new CLocationID();
+            this.LocationID.SetPayloadData(locationidpayload, false);
         }
         public override bool Equals(object other)
         {
@@ -497,7 +500,16 @@ namespace RmrProtocol
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this._DevicePoolResource.Index.GetHashCode();
+                hash = hash * 31 + this._DevicePoolResource.ID.GetHashCode();
+                hash = hash * 31 + this._DevicePoolResource.DeviceID.GetHashCode();
+                hash = hash * 31 + this._DevicePoolResource.PhysRoomID.GetHashCode();
+                hash = hash * 31 + this._DevicePoolResource.DevicePoolResourceType.GetHashCode();
+                return hash;
+            }
         }
         /// <summary>
         ///  This method tests all the object to make sure
