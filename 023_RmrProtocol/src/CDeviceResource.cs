@@ -450,7 +450,15 @@ namespace RmrProtocol
 	    }
 
 	    public override int GetHashCode(){
-		    return base.GetHashCode();
+		    unchecked {
+			    int hash = _DeviceResource.Name.GetHashCode();
+			    hash = hash * 31 + _DeviceResource.ID.GetHashCode();
+			    hash = hash * 31 + _DeviceResource.PropertyID.GetHashCode();
+			    hash = hash * 31 + _DeviceResource.DevicePoolResourceID.GetHashCode();
+			    hash = hash * 31 + _DeviceResource.SubroomID.GetHashCode();
+			    hash = hash * 31 + _DeviceResource.DeviceResourceType.GetHashCode();
+			    return hash;
+		    }
 	    }
 
 	    /// <summary>
