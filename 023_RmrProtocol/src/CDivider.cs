@@ -503,7 +503,10 @@ namespace RmrProtocol
             Bottom = divider.Bottom;
             GPIOPinID = divider.GPIOPinID;
             // Containted objects
-            LocationID = divider.LocationID;
+            C1Packet.SPayload locationIDpayload;
+            divider.LocationID.GetPayloadData(out locationIDpayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationIDpayload, false);
         }
 
         public override bool Equals(object other)
@@ -528,7 +531,18 @@ namespace RmrProtocol
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_Divider.Name == null ? 0 : _Divider.Name.GetHashCode());
+                hash = hash * 31 + _Divider.ID.GetHashCode();
+                hash = hash * 31 + _Divider.Left.GetHashCode();
+                hash = hash * 31 + _Divider.Right.GetHashCode();
+                hash = hash * 31 + _Divider.Top.GetHashCode();
+                hash = hash * 31 + _Divider.Bottom.GetHashCode();
+                hash = hash * 31 + _Divider.GPIOPinID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
