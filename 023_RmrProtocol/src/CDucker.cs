@@ -115,7 +115,7 @@ namespace RmrProtocol
                     // only that first nested payload is read and passed to the base class.
                     C1Packet.SPayload childPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref offset);
 
-                    base.SetPayloadData(childPayload, isCopy);
+                    bResult = base.SetPayloadData(childPayload, isCopy);
                 }
                 catch
                 {
@@ -302,9 +302,7 @@ namespace RmrProtocol
                 {
                     default:
                         isset = base.SetValue(locationid, propertyid, value);
-                        // The result reported to the caller is always true here, whatever the base
-                        // call returned.
-                        isset = true;
+                        // The result reported to the caller is whatever the base call returned.
                         break;
                 }
             }
