@@ -858,7 +858,7 @@ namespace RmrProtocol
 
         /// <summary>
         /// Copies through the setters, so each field raises PropertyChanged. The location is
-        /// assigned directly and raises no event. A null argument throws.
+        /// copied into a new instance and raises no event. A null argument throws.
         /// </summary>
         public void SetValues(CEthernetValues ethernetvalues)
         {
@@ -871,7 +871,11 @@ namespace RmrProtocol
             SubnetMask = ethernetvalues.SubnetMask;
             DHCPEnable = ethernetvalues.DHCPEnable;
             DNSEnable = ethernetvalues.DNSEnable;
-            LocationID = ethernetvalues.LocationID;
+            CLocationID locationcopy = new CLocationID();
+            C1Packet.SPayload locationpayload;
+            ethernetvalues.LocationID.GetPayloadData(out locationpayload);
+            locationcopy.SetPayloadData(locationpayload, false);
+            LocationID = locationcopy;
         }
 
         /// <summary>
