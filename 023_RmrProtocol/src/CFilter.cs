@@ -487,7 +487,10 @@ namespace RmrProtocol
 			FilterType = filter.FilterType;
 			ID = filter.ID;
 			Bypass = filter.Bypass;
-			LocationID = filter.LocationID;
+			C1Packet.SPayload locationpayload;
+			filter.LocationID.GetPayloadData( out locationpayload );
+			LocationID = new CLocationID();
+			LocationID.SetPayloadData( locationpayload, false );
 		}
 
 		//Compare this Filter object with another for equality.
