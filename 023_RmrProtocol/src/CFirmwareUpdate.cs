@@ -200,11 +200,11 @@ namespace RmrProtocol
 		public virtual bool IsValid()
 		{
 			return	!( 
-						!IsValidName( _FirmwareUpdate.Name ) &&
-						!IsValidSuccessStatus( _FirmwareUpdate.SuccessStatus ) &&
-						!IsValidFirmware( _FirmwareUpdate.Firmware ) &&
-						!IsValidFirmwareLength( _FirmwareUpdate.FirmwareLength ) &&
-						!IsValidMessage( _FirmwareUpdate.Message ) &&
+						!IsValidName( _FirmwareUpdate.Name ) ||
+						!IsValidSuccessStatus( _FirmwareUpdate.SuccessStatus ) ||
+						!IsValidFirmware( _FirmwareUpdate.Firmware ) ||
+						!IsValidFirmwareLength( _FirmwareUpdate.FirmwareLength ) ||
+						!IsValidMessage( _FirmwareUpdate.Message ) ||
 						!IsValidFirmwareType( _FirmwareUpdate.FirmwareType ) 
 					 ); 
 		}
