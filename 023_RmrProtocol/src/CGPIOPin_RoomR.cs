@@ -65,7 +65,7 @@ namespace RmrProtocol
 
         public virtual bool IsValid()
         {
-            return (IsValidName(this._GPIOPin.Name) | IsValidID(this._GPIOPin.ID) | IsValidDeviceID(this._GPIOPin.DeviceID) | IsValidGPIOPort(this._GPIOPin.GPIOPort) | IsValidPinNumber(this._GPIOPin.PinNumber) | IsValidPhysRoomID(this._GPIOPin.PhysRoomID) | IsValidGPIOPinType(this._GPIOPin.GPIOPinType));
+            return (IsValidName(this._GPIOPin.Name) && IsValidID(this._GPIOPin.ID) && IsValidDeviceID(this._GPIOPin.DeviceID) && IsValidGPIOPort(this._GPIOPin.GPIOPort) && IsValidPinNumber(this._GPIOPin.PinNumber) && IsValidPhysRoomID(this._GPIOPin.PhysRoomID) && IsValidGPIOPinType(this._GPIOPin.GPIOPinType));
         }
 
         /// <summary>
