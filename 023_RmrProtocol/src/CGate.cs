@@ -336,7 +336,10 @@ namespace RmrProtocol
 			GateHold = gate.GateHold;
 			ID = gate.ID;
 			OverrideEnable = gate.OverrideEnable;
-			LocationID = gate.LocationID;
+			C1Packet.SPayload locationidpayload;
+			gate.LocationID.GetPayloadData(out locationidpayload);
+			LocationID = new CLocationID();
+			LocationID.SetPayloadData(locationidpayload, false);
 		}
 
 
