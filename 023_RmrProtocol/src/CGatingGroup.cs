@@ -389,7 +389,11 @@ namespace RmrProtocol
             this.DevResPoolID = gatinggroup.DevResPoolID;
             this.SubroomID = gatinggroup.SubroomID;
             // This goes through the LocationID property, so no notice is raised for the location.
-            this.LocationID = gatinggroup.LocationID;
+            RmrProtocol.C1Packet.SPayload locationPayload;
+            gatinggroup.LocationID.GetPayloadData(out locationPayload);
+            CLocationID location = new CLocationID();
+            location.SetPayloadData(locationPayload, false);
+            this.LocationID = location;
         }
 
         public override Boolean Equals(Object other)
@@ -412,7 +416,15 @@ namespace RmrProtocol
 
         public override Int32 GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                Int32 hash = 17;
+                hash = hash * 31 + (_GatingGroup.Name == null ? 0 : _GatingGroup.Name.GetHashCode());
+                hash = hash * 31 + _GatingGroup.ID.GetHashCode();
+                hash = hash * 31 + _GatingGroup.DevResPoolID.GetHashCode();
+                hash = hash * 31 + _GatingGroup.SubroomID.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
