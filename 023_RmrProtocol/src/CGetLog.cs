@@ -173,7 +173,7 @@ namespace RmrProtocol
 
         public virtual bool IsValid()
         {
-            return (IsValidName(_GetLog.Name) || IsValidSuccessStatus(_GetLog.SuccessStatus) || IsValidSystemLog(_GetLog.SystemLog) || IsValidSystemLogLength(_GetLog.SystemLogLength) || IsValidMessage(_GetLog.Message));
+            return (IsValidName(_GetLog.Name) && IsValidSuccessStatus(_GetLog.SuccessStatus) && IsValidSystemLog(_GetLog.SystemLog) && IsValidSystemLogLength(_GetLog.SystemLogLength) && IsValidMessage(_GetLog.Message));
         }
 
         /// <summary>
