@@ -168,7 +168,7 @@ namespace RmrProtocol
 
         public virtual bool IsValid()
         {
-            return (IsValidSuccessStatus(_GetSystemFileCmd.SuccessStatus) || IsValidBinaryFilename(_GetSystemFileCmd.BinaryFilename) || IsValidSystemFileLength(_GetSystemFileCmd.SystemFileLength) || IsValidSystemFile(_GetSystemFileCmd.SystemFile) || IsValidMessage(_GetSystemFileCmd.Message));
+            return (IsValidSuccessStatus(_GetSystemFileCmd.SuccessStatus) && IsValidBinaryFilename(_GetSystemFileCmd.BinaryFilename) && IsValidSystemFileLength(_GetSystemFileCmd.SystemFileLength) && IsValidSystemFile(_GetSystemFileCmd.SystemFile) && IsValidMessage(_GetSystemFileCmd.Message));
         }
 
         /// <summary>
