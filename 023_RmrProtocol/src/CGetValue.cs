@@ -236,9 +236,13 @@ namespace RmrProtocol
             this.Message = getvalue.Message;
             this.GroupID = getvalue.GroupID;
             this.GroupType = getvalue.GroupType;
-            // Assigns the reference, so both objects share one CLocationID. A change made through
-            // either one shows in both.
-            this.LocationID = getvalue.LocationID;
+            // Copies into a fresh CLocationID through its payload, so the two objects do not share
+            // one.
+            C1Packet.SPayload locationid;
+            getvalue.LocationID.GetPayloadData(out locationid);
+            CLocationID copy = new CLocationID();
+            copy.SetPayloadData(locationid);
+            this.LocationID = copy;
         }
 
         /// <summary>
@@ -262,7 +266,19 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _GetValue.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _GetValue.PropertyID.GetHashCode();
+                hash = hash * 31 + _GetValue.PropertyTypeID.GetHashCode();
+                hash = hash * 31 + _GetValue.PropertyIndex.GetHashCode();
+                hash = hash * 31 + _GetValue.ValueArrayLength.GetHashCode();
+                hash = hash * 31 + (_GetValue.Message == null ? 0 : _GetValue.Message.GetHashCode());
+                hash = hash * 31 + _GetValue.GroupID.GetHashCode();
+                hash = hash * 31 + _GetValue.GroupType.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
@@ -353,8 +369,8 @@ namespace RmrProtocol
                     this.GroupType = BitConverter.ToUInt16(packet.Payload.Payload, (int)index);
                     index = index + (uint)0x02;
                     C1Packet.SPayload locationid = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
-                    // Applied to the current instance, which SetValues may have shared with
-                    // another CGetValue.
+                    // Applied to the current instance, which the LocationID setter may have shared
+                    // with another CGetValue.
                     LocationID.SetPayloadData(locationid);
                 }
                 catch
