@@ -286,7 +286,7 @@ namespace RmrProtocol
         }
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _GlobalSystem.ID.GetHashCode();
 		}
 
 
