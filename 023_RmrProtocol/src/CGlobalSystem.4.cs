@@ -32,14 +32,23 @@ namespace RmrProtocol
                 C1Packet.SPayload buildingStringPayload = C1Packet.CreateStringPayload(_GlobalSystem.BuildingString, 0);
                 C1Packet.SPayload regionStringPayload = C1Packet.CreateStringPayload(_GlobalSystem.RegionString, 0);
                 C1Packet.SPayload snmpPayload;
-                _SNMP.GetPayloadData(out snmpPayload);
+                if (!_SNMP.GetPayloadData(out snmpPayload))
+                {
+                    return false;
+                }
                 C1Packet.SPayload[] commandPayloads = new C1Packet.SPayload[commandCount];
                 for (Int32 commandIndex = 0; commandIndex < commandCount; commandIndex++)
                 {
-                    _CommandList[commandIndex].GetPayloadData(out commandPayloads[commandIndex]);
+                    if (!_CommandList[commandIndex].GetPayloadData(out commandPayloads[commandIndex]))
+                    {
+                        return false;
+                    }
                 }
                 C1Packet.SPayload locationIDPayload;
-                _LocationID.GetPayloadData(out locationIDPayload);
+                if (!_LocationID.GetPayloadData(out locationIDPayload))
+                {
+                    return false;
+                }
 
                 UInt32 index = 0;
                 // The leading 4 bytes hold the ID, which is written first. This sum must cover
