@@ -296,11 +296,11 @@ namespace RmrProtocol {
 			return equal;
 		}
 		public bool CommandListEquals(CCommand[] other){
-			bool equal = true;
+			bool equal = other.Length == _CommandList.Length;
 			
-			// Compares element by element over the length of other and stops at the first
-			// mismatch. An empty array gives true.
-			for(int i = 0; i < other.Length; ++i) {
+			// Lists of different length are unequal; otherwise compares element by element and
+			// stops at the first mismatch. Two empty lists give true.
+			for(int i = 0; equal && i < other.Length; ++i) {
 				equal = _CommandList[i].Equals(other[i]);
 				if(equal == false) {
 					break;
