@@ -114,7 +114,14 @@ namespace RmrProtocol {
 		}
 		
 		public override Int32 GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				Int32 hash = _GpioOutputPinUpdate.SuccessStatus.GetHashCode();
+				hash = hash * 31 + _GpioOutputPinUpdate.OutputConnector;
+				hash = hash * 31 + _GpioOutputPinUpdate.OutputPinNumber;
+				hash = hash * 31 + _GpioOutputPinUpdate.OutputPinState;
+				hash = hash * 31 + (_GpioOutputPinUpdate.Message == null ? 0 : _GpioOutputPinUpdate.Message.GetHashCode());
+				return hash;
+			}
 		}
 		
 		public virtual Boolean IsValid() {
