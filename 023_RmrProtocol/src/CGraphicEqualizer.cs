@@ -231,17 +231,17 @@ namespace RmrProtocol
 
 		public virtual bool IsValid()
 		{
-			return IsValidEqFilter(_GraphicEqualizer.EqFilter[0]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[1]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[2]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[3]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[4]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[5]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[6]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[7]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[8]) ||
-				IsValidEqFilter(_GraphicEqualizer.EqFilter[9]) ||
-				IsValidID(_GraphicEqualizer.ID) ||
+			return IsValidEqFilter(_GraphicEqualizer.EqFilter[0]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[1]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[2]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[3]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[4]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[5]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[6]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[7]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[8]) &&
+				IsValidEqFilter(_GraphicEqualizer.EqFilter[9]) &&
+				IsValidID(_GraphicEqualizer.ID) &&
 				IsValidEnable(_GraphicEqualizer.Enable);
 		}
 
