@@ -85,7 +85,10 @@ namespace RmrProtocol
 		public void SetValues(CIDList idlist)
 		{
 			ID = idlist.ID;
-			LocationID = idlist.LocationID;
+			C1Packet.SPayload locationPayload ;
+			idlist.LocationID.GetPayloadData(out locationPayload);
+			LocationID = new CLocationID();
+			LocationID.SetPayloadData(locationPayload, false);
 		}
 
 		public override bool Equals(Object other)
