@@ -44,9 +44,11 @@ namespace RmrProtocol
         public void SetValues(CInput input)
         {
             base.SetValues(input);
-            // Assigns the other input's AGC instance rather than copying its values, so both
-            // inputs then share one AGC object.
-            AGC = input.AGC;
+            // Copies the other input's AGC, with its location path, into this input's own AGC
+            // object.
+            C1Packet.SPayload agc;
+            input.AGC.GetPayloadData(out agc);
+            _AGC.SetPayloadData(agc, false);
         }
 
         public override bool Equals(object other)
@@ -276,7 +278,6 @@ namespace RmrProtocol
                 if (child is CInput)
                 {
                     ret = base.SetValue(locationid, propertyid, value);
-                    ret = true;
                 }
                 else if (child is CAutomaticGainControl)
                     ret = ((CAutomaticGainControl)child).SetValue(locationid, propertyid, value);
