@@ -803,7 +803,11 @@ namespace RmrProtocol
             DeviceType = logicalcomponent.DeviceType;
             DeviceDID = logicalcomponent.DeviceDID;
             DeviceConnectorIndex = logicalcomponent.DeviceConnectorIndex;
-            LocationID = logicalcomponent.LocationID;
+            C1Packet.SPayload locationidpayload;
+            logicalcomponent.LocationID.GetPayloadData( out locationidpayload );
+            CLocationID locationid = new CLocationID();
+            locationid.SetPayloadData( locationidpayload, false );
+            LocationID = locationid;
         }
         /// <summary>
         /// Equalses the specified object.
@@ -850,13 +854,12 @@ namespace RmrProtocol
         /// </returns>
         public virtual bool IsValid()
         {
-            return ( IsValidName( _LogicalComponent.Name ) ||
-                IsValidID( _LogicalComponent.ID ) ||
-                IsValidPhysicalComponentID( _LogicalComponent.PhysicalComponentID ) ||
-                IsValidDanteConnectorNumber( _LogicalComponent.DanteConnectorNumber ) ||
-                IsValidLogicalComponentType( _LogicalComponent.LogicalComponentType ) ||
-                IsValidDeviceType( _LogicalComponent.DeviceType ) ||
-                IsValidDeviceDID( _LogicalComponent.DeviceDID ) ||
+            return ( IsValidName( _LogicalComponent.Name ) &&
+                IsValidID( _LogicalComponent.ID ) &&
+                IsValidPhysicalComponentID( _LogicalComponent.PhysicalComponentID ) &&
+                IsValidLogicalComponentType( _LogicalComponent.LogicalComponentType ) &&
+                IsValidDeviceType( _LogicalComponent.DeviceType ) &&
+                IsValidDeviceDID( _LogicalComponent.DeviceDID ) &&
                 IsValidDeviceConnectorIndex( _LogicalComponent.DeviceConnectorIndex ) );
         }
         /// <summary>
