@@ -274,8 +274,16 @@ namespace RmrProtocol
             InputGroupType = matrixcmd.InputGroupType;
             OutputGroupID = matrixcmd.OutputGroupID;
             OutputGroupType = matrixcmd.OutputGroupType;
-            Crosspoint = matrixcmd.Crosspoint;
-            LocationID = matrixcmd.LocationID;
+            C1Packet.SPayload crosspointPayload;
+            matrixcmd.Crosspoint.GetPayloadData(out crosspointPayload);
+            CCrosspoint crosspoint = new CCrosspoint();
+            crosspoint.SetPayloadData(crosspointPayload);
+            Crosspoint = crosspoint;
+            C1Packet.SPayload locationIDPayload;
+            matrixcmd.LocationID.GetPayloadData(out locationIDPayload);
+            CLocationID locationID = new CLocationID();
+            locationID.SetPayloadData(locationIDPayload);
+            LocationID = locationID;
         }
 
         public override bool Equals(object other)
