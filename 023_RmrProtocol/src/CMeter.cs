@@ -296,9 +296,11 @@ namespace RmrProtocol
             Gain = meter.Gain;
             MeterGranularity = meter.MeterGranularity;
             MeterType = meter.MeterType;
-            // LocationID is assigned through its property, so this object ends up holding whatever
-            // instance the source's property returns.
-            LocationID = meter.LocationID;
+            // LocationID is copied through its payload, so this object holds its own instance.
+            C1Packet.SPayload locationIDPayload;
+            meter.LocationID.GetPayloadData(out locationIDPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationIDPayload, false);
         }
 
         /// <summary>
