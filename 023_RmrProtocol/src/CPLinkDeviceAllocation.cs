@@ -451,7 +451,14 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
- 	        return base.GetHashCode();
+ 	        unchecked
+            {
+                int hash = (int)_PLinkDeviceAllocation.DeviceID;
+                hash = (hash * 31) + _PLinkDeviceAllocation.Index;
+                hash = (hash * 31) + (int)_PLinkDeviceAllocation.PhysRoomID;
+                hash = (hash * 31) + (int)_PLinkDeviceAllocation.PLinkDeviceID;
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
