@@ -629,10 +629,19 @@ namespace RmrProtocol
             return other is CPhoneBookEntry && this._PhoneBookEntry.Name == ((CPhoneBookEntry)other)._PhoneBookEntry.Name && this._PhoneBookEntry.PhoneNumber == ((CPhoneBookEntry)other)._PhoneBookEntry.PhoneNumber && this._PhoneBookEntry.HasValidData == ((CPhoneBookEntry)other)._PhoneBookEntry.HasValidData && this._PhoneBookEntry.ID == ((CPhoneBookEntry)other)._PhoneBookEntry.ID && this._PhoneBookEntry.SpeedDial == ((CPhoneBookEntry)other)._PhoneBookEntry.SpeedDial && this._LocationID.Equals(((CPhoneBookEntry)other)._LocationID);
         }
 
-        //method is implemented to shut off warning only
+        //hash is built from the same stored fields that Equals compares
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _PhoneBookEntry.Name.GetHashCode();
+                hash = hash * 31 + _PhoneBookEntry.PhoneNumber.GetHashCode();
+                hash = hash * 31 + _PhoneBookEntry.HasValidData.GetHashCode();
+                hash = hash * 31 + _PhoneBookEntry.ID.GetHashCode();
+                hash = hash * 31 + _PhoneBookEntry.SpeedDial.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
