@@ -523,7 +523,10 @@ namespace RmrProtocol
 			DeviceType = physicalcomponent.DeviceType;
 			DeviceDID = physicalcomponent.DeviceDID;
 			DeviceConnectorIndex = physicalcomponent.DeviceConnectorIndex;
-			LocationID = physicalcomponent.LocationID;
+			C1Packet.SPayload localPayloadLocationID;
+			physicalcomponent.LocationID.GetPayloadData( out localPayloadLocationID );
+			LocationID = new CLocationID();
+			LocationID.SetPayloadData( localPayloadLocationID, false );
 		}
 		/// <summary>
 		/// Determines whether specified object is equal to the current object.
