@@ -2107,9 +2107,9 @@ namespace RmrProtocol
 				    }
                     // Under isCopy the room keeps its own LocationID rather than the one carried
                     // in the packet.
+                    C1Packet.SPayload LocationIDPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
                     if (!isCopy)
                     {
-					    C1Packet.SPayload LocationIDPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
 					    LocationID.SetPayloadData(LocationIDPayload, isCopy);
                     }
 				    _SubroomsCount = ReadCount(payload.Payload, ref index);
@@ -3046,8 +3046,8 @@ namespace RmrProtocol
 	    /// </summary>
 	    public bool TimedEventsEquals(CTimedEvent[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _TimedEvents.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _TimedEvents[i].Equals(other[i]);
 			    if (!equals)
@@ -3060,8 +3060,8 @@ namespace RmrProtocol
 
 	    public bool VirtualReferencesEquals(CVirtualReference[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _VirtualReferences.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _VirtualReferences[i].Equals(other[i]);
 			    if (!equals)
@@ -3074,8 +3074,8 @@ namespace RmrProtocol
 
 	    public bool CommandsEquals(CCommand[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _Commands.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _Commands[i].Equals(other[i]);
 			    if (!equals)
@@ -3098,8 +3098,8 @@ namespace RmrProtocol
 
 	    public bool SubroomsEquals(CSubroom[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _Subrooms.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _Subrooms[i].Equals(other[i]);
 			    if (!equals)
@@ -3112,8 +3112,8 @@ namespace RmrProtocol
 
 	    public bool PhysicalComponentsEquals(CPhysicalComponent[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _PhysicalComponents.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _PhysicalComponents[i].Equals(other[i]);
 			    if (!equals)
@@ -3126,8 +3126,8 @@ namespace RmrProtocol
 
 	    public bool DividersEquals(CDivider[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _Dividers.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _Dividers[i].Equals(other[i]);
 			    if (!equals)
@@ -3140,8 +3140,8 @@ namespace RmrProtocol
 
 	    public bool ComponentGroupsEquals(CComponentGroup[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _ComponentGroups.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _ComponentGroups[i].Equals(other[i]);
 			    if (!equals)
@@ -3154,8 +3154,8 @@ namespace RmrProtocol
 
 	    public bool LogicalComponentsEquals(CLogicalComponent[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _LogicalComponents.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _LogicalComponents[i].Equals(other[i]);
 			    if (!equals)
@@ -3168,8 +3168,8 @@ namespace RmrProtocol
 
 	    public bool RoomChannelsEquals(CRoomChannel[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _RoomChannels.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _RoomChannels[i].Equals(other[i]);
 			    if (!equals)
@@ -3182,8 +3182,8 @@ namespace RmrProtocol
 
 	    public bool DeviceResourcesEquals(CDeviceResource[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _DeviceResources.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _DeviceResources[i].Equals(other[i]);
 			    if (!equals)
@@ -3196,8 +3196,8 @@ namespace RmrProtocol
 
 	    public bool GPIOStatusPinsEquals(CGPIOPin[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _GPIOStatusPins.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _GPIOStatusPins[i].Equals(other[i]);
 			    if (!equals)
@@ -3210,8 +3210,8 @@ namespace RmrProtocol
 
 	    public bool GPIOControlPinsEquals(CGPIOPin[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _GPIOControlPins.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _GPIOControlPins[i].Equals(other[i]);
 			    if (!equals)
@@ -3224,8 +3224,8 @@ namespace RmrProtocol
 
 	    public bool GatingGroupsEquals(CGatingGroup[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _GatingGroups.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _GatingGroups[i].Equals(other[i]);
 			    if (!equals)
@@ -3238,8 +3238,8 @@ namespace RmrProtocol
 
 	    public bool MacrosEquals(CMacro[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _Macros.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _Macros[i].Equals(other[i]);
 			    if (!equals)
@@ -3252,8 +3252,8 @@ namespace RmrProtocol
 
 	    public bool ControllersEquals(CController[] other)
 	    {
-		    bool equals = true;
-		    for (int i = 0; i < other.Length; i++)
+		    bool equals = _Controllers.Length == other.Length;
+		    for (int i = 0; equals && i < other.Length; i++)
 		    {
 			    equals = _Controllers[i].Equals(other[i]);
 			    if (!equals)
