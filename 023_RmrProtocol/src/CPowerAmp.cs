@@ -66,7 +66,7 @@ namespace RmrProtocol {
             {
                 if ( IsValidPolarity(value) )
 				{
-                    _PowerAmp.Polarity = value;
+                    _PowerAmp.Polarity = (value == (byte)2) ? (byte)(_PowerAmp.Polarity == (byte)0 ? 1 : 0) : value;
                     OnPropertyChanged("Polarity");
                 }
             }
@@ -368,9 +368,9 @@ namespace RmrProtocol {
 
         public override bool IsValid()
         {
-            return base.IsValid() || 
-                IsValidPolarity(_PowerAmp.Polarity) || 
-                IsValidImpedance(_PowerAmp.Impedance) || 
+            return base.IsValid() && 
+                IsValidPolarity(_PowerAmp.Polarity) && 
+                IsValidImpedance(_PowerAmp.Impedance) && 
                 IsValidSoftClipEnable(_PowerAmp.SoftClipEnable);
         }
         
@@ -771,37 +771,37 @@ namespace RmrProtocol {
                         ret = ((CCompressor)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CAdaptiveVolume)
+                    else if(localobj is CAdaptiveVolume)
                     {
                         ret = ((CAdaptiveVolume)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CFeedbackElimination)
+                    else if(localobj is CFeedbackElimination)
                     {
                         ret = ((CFeedbackElimination)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CNoiseGate)
+                    else if(localobj is CNoiseGate)
                     {
                         ret = ((CNoiseGate)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CSoundMask)
+                    else if(localobj is CSoundMask)
                     {
                         ret = ((CSoundMask)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CDelay)
+                    else if(localobj is CDelay)
                     {
                         ret = ((CDelay)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CGraphicEqualizer)
+                    else if(localobj is CGraphicEqualizer)
                     {
                         ret = ((CGraphicEqualizer)localobj).SetValue(locationid, propertyid, value);
                     }
                     
-                    if(localobj is CLimiter)
+                    else if(localobj is CLimiter)
                     {
                         ret = ((CLimiter)localobj).SetValue(locationid, propertyid, value);
                     }

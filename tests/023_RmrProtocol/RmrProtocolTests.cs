@@ -186,5 +186,15 @@ namespace Tests.RmrProtocol
             Assert.Equal((ushort)5000, parsed.Connection.CommandPort);
             Assert.False(new CDisconnect().SetPacketData(packet));
         }
+
+        [Fact]
+        public void PowerAmpReportsAValueSetOnItsCompressor()
+        {
+            CPowerAmp amp = new CTimpanogos8x8Amp().GetPowerAmp(0);
+
+            Assert.True(amp.SetValue(amp.Compressor.LocationID, CCompressor.Threshold_PropertyID, -20f));
+            Assert.Equal(-20f, amp.Compressor.Threshold);
+        }
+
     }
 }
