@@ -375,8 +375,11 @@ namespace RmrProtocol
 
 			EnergySaverEnable = powerampcommon.EnergySaverEnable;
 
-			// The source's LocationID object is assigned rather than rebuilt field by field.
-			LocationID = powerampcommon.LocationID;
+			// The source's LocationID is rebuilt from its payload, so the two objects do not share it.
+			C1Packet.SPayload locationid_Payload;
+			powerampcommon.LocationID.GetPayloadData(out locationid_Payload);
+			LocationID = new CLocationID();
+			LocationID.SetPayloadData(locationid_Payload, false);
 		}
 
 		// ---------------------------------------------------------
@@ -759,8 +762,7 @@ namespace RmrProtocol
 							}
 							break;
 						default:
-							retVal = false;
-							break;
+							return false;
 					}
 					retVal = true;
 				}
