@@ -165,7 +165,9 @@ namespace RmrProtocol
             this.IsChannelOwner = roomchannel.IsChannelOwner;
             this.KernelChannelID = roomchannel.KernelChannelID;
             this.RoomChannelType = roomchannel.RoomChannelType;
-            this.LocationID = roomchannel.LocationID;
+            C1Packet.SPayload locID;
+            roomchannel.LocationID.GetPayloadData(out locID);
+            this.LocationID.SetPayloadData(locID, false);
         }
 
         public override bool Equals(Object other)
@@ -182,7 +184,16 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _RoomChannel.ID.GetHashCode();
+                hash = hash * 31 + _RoomChannel.PropertyID.GetHashCode();
+                hash = hash * 31 + _RoomChannel.IsChannelOwner.GetHashCode();
+                hash = hash * 31 + _RoomChannel.KernelChannelID.GetHashCode();
+                hash = hash * 31 + _RoomChannel.RoomChannelType.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual Boolean IsValid()
