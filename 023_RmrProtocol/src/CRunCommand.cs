@@ -110,7 +110,13 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = 17;
+            hash = hash * 31 + _RunCommand.SuccessStatus.GetHashCode();
+            hash = hash * 31 + _RunCommand.ID.GetHashCode();
+            hash = hash * 31 + _RunCommand.CommandType.GetHashCode();
+            hash = hash * 31 + (_RunCommand.CommandName == null ? 0 : _RunCommand.CommandName.GetHashCode());
+            hash = hash * 31 + (_RunCommand.Message == null ? 0 : _RunCommand.Message.GetHashCode());
+            return hash;
         }
 
         public virtual Boolean IsValid()
