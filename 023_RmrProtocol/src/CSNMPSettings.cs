@@ -1134,10 +1134,14 @@ namespace RmrProtocol
 			SNMPPrivacyKey[18] = 0;
 			SNMPPrivacyKey[19] = 0;
 			ID = 0; 
-			Context = ""; 
-			PrivateCommunity = ""; 
-			PublicCommunity = ""; 
-			UserName = ""; 
+			_SNMPSettings.Context = ""; 
+			OnPropertyChanged("Context");
+			_SNMPSettings.PrivateCommunity = ""; 
+			OnPropertyChanged("PrivateCommunity");
+			_SNMPSettings.PublicCommunity = ""; 
+			OnPropertyChanged("PublicCommunity");
+			_SNMPSettings.UserName = ""; 
+			OnPropertyChanged("UserName");
 			AuthenticationEnable = 0; 
 			PrivacyEnable = 0; 
 			ManagerPort = 0; 
