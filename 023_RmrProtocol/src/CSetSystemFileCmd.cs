@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
@@ -114,6 +115,7 @@ namespace RmrProtocol
                 (this._SetSystemFileCmd.SuccessStatus == ((CSetSystemFileCmd)other)._SetSystemFileCmd.SuccessStatus) &&
                 (this._SetSystemFileCmd.BinaryFilename == ((CSetSystemFileCmd)other)._SetSystemFileCmd.BinaryFilename) &&
                 (this._SetSystemFileCmd.SDFValueArrayLength == ((CSetSystemFileCmd)other)._SetSystemFileCmd.SDFValueArrayLength) &&
+                this._SetSystemFileCmd.SDFValueArray.SequenceEqual(((CSetSystemFileCmd)other)._SetSystemFileCmd.SDFValueArray) &&
                 (this._SetSystemFileCmd.Message == ((CSetSystemFileCmd)other)._SetSystemFileCmd.Message));
         }
 
