@@ -320,15 +320,15 @@ namespace RmrProtocol
 
         public virtual bool IsValid()
         {
-            return (IsValidSuccessStatus(_SetValue.SuccessStatus) ||
-                IsValidPropertyID(_SetValue.PropertyID) ||
-                IsValidPropertyTypeID(_SetValue.PropertyTypeID) ||
-                IsValidPropertyIndex(_SetValue.PropertyIndex) ||
-                IsValidValueArrayLength(_SetValue.ValueArrayLength) ||
-                IsValidValueArray(_SetValue.ValueArray) ||
-                IsValidMessage(_SetValue.Message) ||
-                IsValidGroupName(_SetValue.GroupName) ||
-                IsValidGroupID(_SetValue.GroupID) ||
+            return (IsValidSuccessStatus(_SetValue.SuccessStatus) &&
+                IsValidPropertyID(_SetValue.PropertyID) &&
+                IsValidPropertyTypeID(_SetValue.PropertyTypeID) &&
+                IsValidPropertyIndex(_SetValue.PropertyIndex) &&
+                IsValidValueArrayLength(_SetValue.ValueArrayLength) &&
+                IsValidValueArray(_SetValue.ValueArray) &&
+                IsValidMessage(_SetValue.Message) &&
+                IsValidGroupName(_SetValue.GroupName) &&
+                IsValidGroupID(_SetValue.GroupID) &&
                 IsValidGroupType(_SetValue.GroupType));
         }
 
