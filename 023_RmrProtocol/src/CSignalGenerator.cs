@@ -631,7 +631,9 @@ namespace RmrProtocol
 			this.SweepEndFrequency			= signalgenerator.SweepEndFrequency;
 			this.SweepIncrementFrequency	= signalgenerator.SweepIncrementFrequency;
 			this.SweepStartFrequency		= signalgenerator.SweepStartFrequency;
-			this.LocationID					= signalgenerator.LocationID;
+			C1Packet.SPayload				locationpayload;
+			signalgenerator.LocationID.GetPayloadData(out locationpayload);
+			this.LocationID.SetPayloadData(locationpayload, false);
 		}
 		public override bool Equals(Object other)
 		{
