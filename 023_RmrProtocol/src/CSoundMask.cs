@@ -325,9 +325,13 @@ namespace RmrProtocol
             this.ID = soundmask.ID;
             this.Enable = soundmask.Enable;
             this.Level = soundmask.Level;
-            // LocationID is assigned without validation. ID and LocationID are both taken from the
-            // source along with the settings.
-            this.LocationID = soundmask.LocationID;
+            // LocationID is copied into a new instance without validation. ID and LocationID are
+            // both taken from the source along with the settings.
+            C1Packet.SPayload loLocationIDPayload;
+            soundmask.LocationID.GetPayloadData(out loLocationIDPayload);
+            CLocationID loLocationID = new CLocationID();
+            loLocationID.SetPayloadData(loLocationIDPayload, false);
+            this.LocationID = loLocationID;
         }
 
         public override bool Equals(object other)
