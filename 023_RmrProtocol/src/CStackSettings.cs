@@ -795,9 +795,11 @@ namespace RmrProtocol
 			TimeZone = stacksettings.TimeZone;
 			StackName = stacksettings.StackName;
 			UserName = stacksettings.UserName;
-			// CLocationID is a reference type, so both objects share one instance afterwards.
-			// SetLocationNodes on either one changes the other.
-			LocationID = stacksettings.LocationID;
+			// CLocationID is a reference type, so the location is copied through its payload and
+			// each object keeps its own instance.
+			C1Packet.SPayload locationIDPayload;
+			stacksettings.LocationID.GetPayloadData(out locationIDPayload);
+			LocationID.SetPayloadData(locationIDPayload, false);
 		}
 
 		/// <summary>
@@ -1071,7 +1073,7 @@ namespace RmrProtocol
 					{
 						if (obj is CStackSettings)
 						{
-							// This copies every field, including the LocationID reference, into
+							// This copies every field, including the location, into
 							// this object.
 							SetValues((CStackSettings)obj);
 							bRet = true;
