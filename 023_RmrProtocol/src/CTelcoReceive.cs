@@ -872,9 +872,11 @@ namespace RmrProtocol
             RingerLevel = telcoreceive.RingerLevel;
             LastNumberDialed = telcoreceive.LastNumberDialed;
             LocalNumber = telcoreceive.LocalNumber;
-            // This assigns the other object's NoiseCancellation reference without calling
-            // SetValues on it.
-            NoiseCancellation = telcoreceive.NoiseCancellation;
+            // The other object's noise cancellation values are copied into this object's own
+            // child through its payload.
+            C1Packet.SPayload noisePayload;
+            telcoreceive.NoiseCancellation.GetPayloadData(out noisePayload);
+            NoiseCancellation.SetPayloadData(noisePayload, true);
         } // SetValues
 
         //---------------------------------------------------------------------
@@ -898,29 +900,29 @@ namespace RmrProtocol
         public override bool IsValid()
         {
             return (base.IsValid()
-                || IsValidTelcoAdaptMode(_TelcoReceive.TelcoAdaptMode)
-                || IsValidAutoAnswerRings(_TelcoReceive.AutoAnswerRings)
-                || IsValidRingerSelection(_TelcoReceive.RingerSelection)
-                || IsValidAutoDisconnect(_TelcoReceive.AutoDisconnect)
-                || IsValidHookFlashDuration(_TelcoReceive.HookFlashDuration)
-                || IsValidRingCadence(_TelcoReceive.RingCadence)
-                || IsValidRingOnTime(_TelcoReceive.RingOnTime)
-                || IsValidRingOffTime(_TelcoReceive.RingOffTime)
-                || IsValidAudibleConnectEnable(_TelcoReceive.AudibleConnectEnable)
-                || IsValidAutoAnswerEnable(_TelcoReceive.AutoAnswerEnable)
-                || IsValidClearEffectEnable(_TelcoReceive.ClearEffectEnable)
-                || IsValidEchoCancellationEnable(_TelcoReceive.EchoCancellationEnable)
-                || IsValidReceiveBoostEnable(_TelcoReceive.ReceiveBoostEnable)
-                || IsValidReceiveReductionEnable(_TelcoReceive.ReceiveReductionEnable)
-                || IsValidRingerEnable(_TelcoReceive.RingerEnable)
-                || IsValidTelcoLevelControlEnable(_TelcoReceive.TelcoLevelControlEnable)
-                || IsValidAudibleConnectLevel(_TelcoReceive.AudibleConnectLevel)
-                || IsValidDialToneLevel(_TelcoReceive.DialToneLevel)
-                || IsValidDTMFLevel(_TelcoReceive.DTMFLevel)
-                || IsValidReceiveBoostLevel(_TelcoReceive.ReceiveBoostLevel)
-                || IsValidRingerLevel(_TelcoReceive.RingerLevel)
-                || IsValidLastNumberDialed(_TelcoReceive.LastNumberDialed)
-                || IsValidLocalNumber(_TelcoReceive.LocalNumber));
+                && IsValidTelcoAdaptMode(_TelcoReceive.TelcoAdaptMode)
+                && IsValidAutoAnswerRings(_TelcoReceive.AutoAnswerRings)
+                && IsValidRingerSelection(_TelcoReceive.RingerSelection)
+                && IsValidAutoDisconnect(_TelcoReceive.AutoDisconnect)
+                && IsValidHookFlashDuration(_TelcoReceive.HookFlashDuration)
+                && IsValidRingCadence(_TelcoReceive.RingCadence)
+                && IsValidRingOnTime(_TelcoReceive.RingOnTime)
+                && IsValidRingOffTime(_TelcoReceive.RingOffTime)
+                && IsValidAudibleConnectEnable(_TelcoReceive.AudibleConnectEnable)
+                && IsValidAutoAnswerEnable(_TelcoReceive.AutoAnswerEnable)
+                && IsValidClearEffectEnable(_TelcoReceive.ClearEffectEnable)
+                && IsValidEchoCancellationEnable(_TelcoReceive.EchoCancellationEnable)
+                && IsValidReceiveBoostEnable(_TelcoReceive.ReceiveBoostEnable)
+                && IsValidReceiveReductionEnable(_TelcoReceive.ReceiveReductionEnable)
+                && IsValidRingerEnable(_TelcoReceive.RingerEnable)
+                && IsValidTelcoLevelControlEnable(_TelcoReceive.TelcoLevelControlEnable)
+                && IsValidAudibleConnectLevel(_TelcoReceive.AudibleConnectLevel)
+                && IsValidDialToneLevel(_TelcoReceive.DialToneLevel)
+                && IsValidDTMFLevel(_TelcoReceive.DTMFLevel)
+                && IsValidReceiveBoostLevel(_TelcoReceive.ReceiveBoostLevel)
+                && IsValidRingerLevel(_TelcoReceive.RingerLevel)
+                && IsValidLastNumberDialed(_TelcoReceive.LastNumberDialed)
+                && IsValidLocalNumber(_TelcoReceive.LocalNumber));
         } // IsValid
 
         //---------------------------------------------------------------------
