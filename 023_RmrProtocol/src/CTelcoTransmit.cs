@@ -272,7 +272,6 @@ namespace RmrProtocol
                     switch (propertyid) {
                     default:
                         ret = base.SetValue(locationid, propertyid, value);
-                        ret = true;
                         break;
                     }
                 }
