@@ -140,7 +140,19 @@ namespace RmrProtocol
                 _TransferFile.Message == ((CTransferFile)other)._TransferFile.Message );
         }
 
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_TransferFile.Name == null ? 0 : _TransferFile.Name.GetHashCode());
+                hash = hash * 31 + _TransferFile.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _TransferFile.ToDevice.GetHashCode();
+                hash = hash * 31 + _TransferFile.FileType.GetHashCode();
+                hash = hash * 31 + (_TransferFile.Message == null ? 0 : _TransferFile.Message.GetHashCode());
+                return hash;
+            }
+        }
 
         public virtual bool IsValid()
         {
