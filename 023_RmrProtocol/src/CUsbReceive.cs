@@ -175,9 +175,13 @@ namespace RmrProtocol
       this.Gain = usbreceive.Gain;
       this.GainMax = usbreceive.GainMax;
       this.GainMin = usbreceive.GainMin;
-      // AGC and LocationID go through setters that do not validate and raise no PropertyChanged.
-      this.AGC = usbreceive.AGC;
-      this.LocationID = usbreceive.LocationID;
+      // AGC and LocationID are copied into this object's own children through their payloads.
+      C1Packet.SPayload agcpayload;
+      usbreceive.AGC.GetPayloadData(out agcpayload);
+      this.AGC.SetPayloadData(agcpayload, false);
+      C1Packet.SPayload locationidpayload;
+      usbreceive.LocationID.GetPayloadData(out locationidpayload);
+      this.LocationID.SetPayloadData(locationidpayload, false);
     }
 
     public override bool Equals(object other)
@@ -193,7 +197,7 @@ namespace RmrProtocol
 
     public virtual bool IsValid()
     {
-      return !(!IsValidID(_UsbReceive.ID) && !IsValidName(_UsbReceive.Name) && !IsValidMute(_UsbReceive.Mute) && !IsValidGain(_UsbReceive.Gain) && !IsValidGainMax(_UsbReceive.GainMax) && !IsValidGainMin(_UsbReceive.GainMin));
+      return IsValidID(_UsbReceive.ID) && IsValidName(_UsbReceive.Name) && IsValidMute(_UsbReceive.Mute) && IsValidGain(_UsbReceive.Gain) && IsValidGainMax(_UsbReceive.GainMax) && IsValidGainMin(_UsbReceive.GainMin);
     }         
     public virtual bool GetPayloadData(out C1Packet.SPayload payload)
     {
