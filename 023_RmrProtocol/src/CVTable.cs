@@ -56,9 +56,8 @@ namespace RmrProtocol
 				if (IsValidName(value))
 				{
 					_VTable.Name = value;
-					// Each scalar setter throws away the device array and refills it with
-					// _VTableDeviceCount new default devices. So devices must always be assigned
-					// after the scalar properties.
+					// Each scalar setter refills the device array with _VTableDeviceCount new
+					// default devices only when its length does not match that count.
 					SetVTableDeviceArray();
 					this.OnPropertyChanged("Name");
 				}
@@ -182,7 +181,7 @@ namespace RmrProtocol
 			this.Status = vtable.Status;
 			this.Count = vtable.Count;
 			this.AuthenticationPort = vtable.AuthenticationPort;
-			// This must stay after the four setters above, since each of them rebuilds the device
+			// This must stay after the four setters above, since each of them may rebuild the device
 			// array. The array is shared with the source, not cloned.
 			this.VTableDevice = vtable.VTableDevice;
 
@@ -315,7 +314,7 @@ namespace RmrProtocol
 								break;
 							}
 							// Devices are filled only after Name, Status, Count and
-							// AuthenticationPort have been set, because those setters would
+							// AuthenticationPort have been set, because those setters could
 							// replace the array again.
 							_VTableDeviceCount = vTableDeviceCount;
 							_VTableDevice = new CVTableDevice[_VTableDeviceCount];
@@ -387,6 +386,8 @@ namespace RmrProtocol
 		}
 		private void SetVTableDeviceArray()
 		{
+			if ((_VTableDevice != null) && (_VTableDevice.Length == _VTableDeviceCount))
+				return;
 			_VTableDevice = new CVTableDevice[_VTableDeviceCount];
 			for (int index = 0; index < _VTableDeviceCount; index++)
 				_VTableDevice[index] = new CVTableDevice();
@@ -395,6 +396,8 @@ namespace RmrProtocol
 		public Boolean VTableDeviceEquals(CVTableDevice[] other)
 		{
 			Boolean equal = true;
+			if (other.Length != _VTableDevice.Length)
+				return (false);
 			for (int index = 0; index < other.Length; index++)
 			{
 				equal = _VTableDevice[index].Equals(other[index]);

@@ -196,5 +196,17 @@ namespace Tests.RmrProtocol
             Assert.Equal(-20f, amp.Compressor.Threshold);
         }
 
+        [Fact]
+        public void VTableKeepsItsDevicesWhenItsNameIsSet()
+        {
+            CVTableDevice device = new CVTableDevice();
+            device.Name = "Box 1";
+            CVTable table = new CVTable();
+            table.VTableDevice = new CVTableDevice[] { device };
+
+            table.Name = "Site";
+            Assert.Same(device, table.VTableDevice[0]);
+            Assert.False(table.Equals(new CVTable()));
+        }
     }
 }
