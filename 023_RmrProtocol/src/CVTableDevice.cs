@@ -1396,7 +1396,19 @@ namespace RmrProtocol
         ///*****************************************************************
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _VTableDevice.Name.GetHashCode();
+                hash = hash * 31 + _VTableDevice.IPAddress.GetHashCode();
+                hash = hash * 31 + _VTableDevice.MacAddress.GetHashCode();
+                hash = hash * 31 + _VTableDevice.GLinkOrder;
+                hash = hash * 31 + _VTableDevice.DeviceType;
+                hash = hash * 31 + _VTableDevice.NumberBeamFormers;
+                hash = hash * 31 + _VTableDevice.NumberCobraNets;
+                hash = hash * 31 + _VTableDevice.NumberAVBs;
+                return hash;
+            }
         }
 
         ///*****************************************************************
