@@ -197,9 +197,9 @@ namespace RmrProtocol
         public void SetValues(CVersion version)
         {
             this.ID = version.ID; this.Major = version.Major; this.Minor = version.Minor; this.Revision = version.Revision; this.Build = version.Build;
-            // This assigns the other instance's LocationID to this property instead of calling
-            // SetValues on it.
-            this.LocationID = version.LocationID;
+            // This copies the other instance's LocationID values into this instance's own
+            // LocationID instead of sharing the object.
+            this.LocationID.SetValues(version.LocationID);
         }
         public override bool Equals(object other)
         {
