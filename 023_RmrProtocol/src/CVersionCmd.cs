@@ -178,7 +178,17 @@ namespace RmrProtocol
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this._VersionCmd.SuccessStatus.GetHashCode();
+                hash = hash * 31 + this._VersionCmd.DeviceID.GetHashCode();
+                hash = hash * 31 + this._VersionCmd.DeviceType.GetHashCode();
+                hash = hash * 31 + this._VersionCmd.DeviceTypeNumber.GetHashCode();
+                hash = hash * 31 + (this._VersionCmd.VersionString == null ? 0 : this._VersionCmd.VersionString.GetHashCode());
+                hash = hash * 31 + (this._VersionCmd.Message == null ? 0 : this._VersionCmd.Message.GetHashCode());
+                return hash;
+            }
         }
         public virtual bool IsValid()
         {
