@@ -280,7 +280,11 @@ namespace RmrProtocol
 			Name = virtualreference.Name;
 			VirtualReferenceOutput = virtualreference.VirtualReferenceOutput;
 			ID = virtualreference.ID;
-			LocationID = virtualreference.LocationID;
+			CLocationID locationid = new CLocationID();
+			C1Packet.SPayload locationid_payload;
+			virtualreference.LocationID.GetPayloadData(out locationid_payload);
+			locationid.SetPayloadData(locationid_payload, false);
+			LocationID = locationid;
 		}
 
 		/// <summary>
