@@ -106,7 +106,9 @@ namespace RmrProtocol
             DomainName               = voipdialplan.DomainName;               
             ID                       = voipdialplan.ID;                       
 
-            LocationID = voipdialplan.LocationID;
+            C1Packet.SPayload locationpayload;
+            voipdialplan.LocationID.GetPayloadData(out locationpayload);
+            LocationID.SetPayloadData(locationpayload, false);
         }
 
         #endregion Overloaded Operators
@@ -130,7 +132,15 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _VoipDialPlan.ID.GetHashCode();
+                hash = (hash * 31) + _VoipDialPlan.SendKey;
+                hash = (hash * 31) + _VoipDialPlan.DialTimeout;
+                hash = (hash * 31) + (_VoipDialPlan.DialPlanString == null ? 0 : _VoipDialPlan.DialPlanString.GetHashCode());
+                hash = (hash * 31) + (_VoipDialPlan.DomainName == null ? 0 : _VoipDialPlan.DomainName.GetHashCode());
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
