@@ -472,16 +472,16 @@ namespace RmrProtocol
 
 		public virtual bool IsValid()
 		{
-			return (!((IsValidSipPrivateCert(_VoipTLS.SipPrivateCert) == false) &&
-				  (IsValidSipLocalCert(_VoipTLS.SipLocalCert) == false) &&
-					(IsValidSipCACerts(_VoipTLS.SipCACerts[0]) == false) &&
-					(IsValidSipCACerts(_VoipTLS.SipCACerts[1]) == false) &&
-					(IsValidSipCACerts(_VoipTLS.SipCACerts[2]) == false) &&
-					(IsValidSipCACerts(_VoipTLS.SipCACerts[3]) == false) &&
-					(IsValidSipCACerts(_VoipTLS.SipCACerts[4]) == false) &&
-				  (IsValidNumCACerts(_VoipTLS.NumCACerts) == false) &&
-				  (IsValidID(_VoipTLS.ID) == false) &&
-				  (IsValidZippedCertsLength(_VoipTLS.ZippedCertsLength) == false)) ||
+			return ((IsValidSipPrivateCert(_VoipTLS.SipPrivateCert) == true) &&
+				  (IsValidSipLocalCert(_VoipTLS.SipLocalCert) == true) &&
+					(IsValidSipCACerts(_VoipTLS.SipCACerts[0]) == true) &&
+					(IsValidSipCACerts(_VoipTLS.SipCACerts[1]) == true) &&
+					(IsValidSipCACerts(_VoipTLS.SipCACerts[2]) == true) &&
+					(IsValidSipCACerts(_VoipTLS.SipCACerts[3]) == true) &&
+					(IsValidSipCACerts(_VoipTLS.SipCACerts[4]) == true) &&
+				  (IsValidNumCACerts(_VoipTLS.NumCACerts) == true) &&
+				  (IsValidID(_VoipTLS.ID) == true) &&
+				  (IsValidZippedCertsLength(_VoipTLS.ZippedCertsLength) == true) &&
 				  (IsValidZippedCerts(_VoipTLS.ZippedCerts) == true));
 		}
 
