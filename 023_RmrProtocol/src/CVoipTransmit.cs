@@ -257,7 +257,6 @@ namespace RmrProtocol
                         default :
                             {
                                 returnValue = base.SetValue(locationid, propertyid, value);
-                                returnValue = true;
                                 break;
                             }
                     }
