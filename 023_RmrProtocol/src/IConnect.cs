@@ -141,9 +141,18 @@ namespace RmrProtocol
 		{
 				SuccessStatus = connect.SuccessStatus;
 				Message = connect.Message;
-				// This copies the reference, not the values, so both objects then share one
-				// CConnection and a change through either is seen by both.
-				Connection = connect.Connection;
+				// This copies the values into a new CConnection, so the two objects do not share one.
+				if( connect.Connection == null )
+				{
+					Connection = null;
+				}
+				else
+				{
+					C1Packet.SPayload sConnection;
+					connect.Connection.GetPayloadData(out sConnection);
+					Connection = new CConnection();
+					Connection.SetPayloadData(sConnection);
+				}
 		}
 
 		/// <summary>
