@@ -208,5 +208,16 @@ namespace Tests.RmrProtocol
             Assert.Same(device, table.VTableDevice[0]);
             Assert.False(table.Equals(new CVTable()));
         }
+
+        [Fact]
+        public void EachAvbVersionIsFoundByItsOwnPath()
+        {
+            CAVB avb = new CAVB();
+            avb.SetLocationNodes(new CIDNode[0]);
+
+            Assert.Same(avb.BlackfinVersion, avb.GetLocalObject(avb.BlackfinVersion.LocationID));
+            Assert.Same(avb.FpgaVersion, avb.GetLocalObject(avb.FpgaVersion.LocationID));
+            Assert.Same(avb.XMOSVersion, avb.GetLocalObject(avb.XMOSVersion.LocationID));
+        }
     }
 }

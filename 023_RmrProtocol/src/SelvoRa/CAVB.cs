@@ -942,15 +942,15 @@ namespace RmrProtocol
             Linked = 0;
 
             BlackfinVersion.SetDefaultValues();
-            // The ID is set after SetDefaultValues so the reset does not overwrite it. All four
-            // versions get ID 1.
+            // The ID is set after SetDefaultValues so the reset does not overwrite it. Each of the
+            // four versions gets its own ID, 1 to 4.
             BlackfinVersion.ID = 1;
             FpgaVersion.SetDefaultValues();
-            FpgaVersion.ID = 1;
+            FpgaVersion.ID = 2;
             Version.SetDefaultValues();
-            Version.ID = 1;
+            Version.ID = 3;
             XMOSVersion.SetDefaultValues();
-            XMOSVersion.ID = 1;
+            XMOSVersion.ID = 4;
 
             // A stream replaced by null through SetListeners or the array setter is recreated here
             // before use.
