@@ -347,9 +347,9 @@ namespace RmrProtocol
             bool retVal = false;
 
             retVal = base.IsValid();
-            retVal = retVal || IsValidPhantomPowerEnable(_BasicMicrophone.PhantomPowerEnable);
-            retVal = retVal || IsValidSpeechLevelEnable(_BasicMicrophone.SpeechLevelEnable);
-            retVal = retVal || IsValidCoarseGain(_BasicMicrophone.CoarseGain);
+            retVal = retVal && IsValidPhantomPowerEnable(_BasicMicrophone.PhantomPowerEnable);
+            retVal = retVal && IsValidSpeechLevelEnable(_BasicMicrophone.SpeechLevelEnable);
+            retVal = retVal && IsValidCoarseGain(_BasicMicrophone.CoarseGain);
 
             return retVal;
         }
@@ -677,18 +677,20 @@ namespace RmrProtocol
                             // Convert.ToByte throws for values that do not fit in a byte. Valid
                             // bytes still pass through the setter's range check.
                             PhantomPowerEnable = Convert.ToByte(value);
+                            retVal = true;
                             break;
                         case 0x100A4:
                             SpeechLevelEnable = Convert.ToByte(value);
+                            retVal = true;
                             break;
                         case 0x100A5:
                             CoarseGain = Convert.ToByte(value);
+                            retVal = true;
                             break;
                         default:
                             retVal = base.SetValue(locationid, propertyid, value);
                             break;
                     }
-                    retVal = true;
                 }
                 else
                 {
