@@ -363,9 +363,11 @@ namespace RmrProtocol
 			CmdID = command.CmdID;
 			CmdLength = command.CmdLength;
 			
-			// Both objects now share one CLocationID, so a later SetLocationNodes on either
-			// changes the address of both.
-			LocationID = command.LocationID;
+			// The LocationID is copied through its payload, so each object keeps its own
+			// CLocationID.
+			C1Packet.SPayload locationidPayload;
+			command.LocationID.GetPayloadData( out locationidPayload );
+			LocationID.SetPayloadData( locationidPayload, false );
 		}
 		/********************************************************************/
 		public override bool Equals( object other )
@@ -389,8 +391,8 @@ namespace RmrProtocol
 		/********************************************************************/
 		virtual public bool IsValid()
 		{
-			if( IsValidCmd( _Command.Cmd ) == false &&
-				IsValidCmdID( _Command.CmdID ) == false &&
+			if( IsValidCmd( _Command.Cmd ) == false ||
+				IsValidCmdID( _Command.CmdID ) == false ||
 				IsValidCmdLength( _Command.CmdLength ) == false )
 			{
 				return false;
