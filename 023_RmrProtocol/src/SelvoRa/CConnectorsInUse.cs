@@ -175,7 +175,14 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _ConnectorsInUse.DeviceID.GetHashCode();
+                hash = hash * 31 + _ConnectorsInUse.DeviceConnectorType.GetHashCode();
+                hash = hash * 31 + _ConnectorsInUse.ConnectorBitFlags.GetHashCode();
+                return hash;
+            }
         }
         
         public virtual bool IsValid()
