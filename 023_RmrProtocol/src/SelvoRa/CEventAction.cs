@@ -156,8 +156,12 @@ namespace RmrProtocol
             this.EventType = eventaction.EventType;
             this.Cmd = eventaction.Cmd;
 
-            this.EventCommand = eventaction.EventCommand;
-            this.LocationID = eventaction.LocationID;
+            C1Packet.SPayload tmpPayload_EventCommand;
+            eventaction.EventCommand.GetPayloadData(out tmpPayload_EventCommand);
+            this.EventCommand.SetPayloadData(tmpPayload_EventCommand, false);
+            C1Packet.SPayload tmpPayload_LocationID;
+            eventaction.LocationID.GetPayloadData(out tmpPayload_LocationID);
+            this.LocationID.SetPayloadData(tmpPayload_LocationID, false);
         }
         public override bool Equals(object other)
         {
@@ -394,7 +398,11 @@ namespace RmrProtocol
                     {
                         if (obj is CEventAction)
                         {
+                            C1Packet.SPayload ownLocation;
+                            this.LocationID.GetPayloadData(out ownLocation);
                             this.SetValues((CEventAction)obj);
+                            this.LocationID.SetPayloadData(ownLocation, false);
+                            this.SetLocationNodes(this.LocationID.IDNode, false);
                             retVal = true;
                         }
                     }
