@@ -119,7 +119,10 @@ namespace RmrProtocol
         public void SetValues(CGLink glink)
         {
             ID = glink.ID;
-            LocationID = glink.LocationID;
+            C1Packet.SPayload locationIDPayload;
+            glink.LocationID.GetPayloadData(out locationIDPayload);
+            LocationID = new CLocationID();
+            LocationID.SetPayloadData(locationIDPayload, false);
         }
 
         public override bool Equals(object other)
@@ -131,7 +134,7 @@ namespace RmrProtocol
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _GLink.ID.GetHashCode();
         }
 
         public virtual bool IsValid()
