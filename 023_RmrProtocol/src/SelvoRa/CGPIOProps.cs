@@ -459,9 +459,11 @@ namespace RmrProtocol
                         case 154:
                             retval = ID;
                             break;
+                        case 0x0001001C:
                         case 65692:
                             retval = HighCommand;
                             break;
+                        case 0x0001001D:
                         case 65693:
                             retval = LowCommand;
                             break;
@@ -501,9 +503,11 @@ namespace RmrProtocol
                             // here.
                             ID = Convert.ToUInt32(value);
                             break;
+                        case 0x0001001C:
                         case 65692:
                             HighCommand = Convert.ToString(value);
                             break;
+                        case 0x0001001D:
                         case 65693:
                             LowCommand = Convert.ToString(value);
                             break;
