@@ -527,9 +527,9 @@ CommandStringsEquals(((CMacro)other)._CommandStrings)
                         }
                     }
 
+                    C1Packet.SPayload locationIDData = C1Packet.ByteArrayToPayload(payload.Payload, ref payloadptr);
                     if (!isCopy)
                     {
-                        C1Packet.SPayload locationIDData = C1Packet.ByteArrayToPayload(payload.Payload, ref payloadptr);
                         LocationID.SetPayloadData(locationIDData, isCopy);
                     }
 
