@@ -195,18 +195,22 @@ namespace RmrProtocol
                     }
                     else
                     {
-                        // The count and array are replaced only after the bound check passes.
-                        _MeterCount = metercount;
-                        _Meter = new CMeter[_MeterCount];
-                        for (int i = 0; i < _MeterCount; i++)
+                        // The count and array are replaced only after every meter entry parses.
+                        CMeter[] meters = new CMeter[metercount];
+                        for (int i = 0; i < metercount; i++)
                         {
                             C1Packet.SPayload meterpayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref offset);
-                            Meter[i] = new CMeter();
-                            if (!Meter[i].SetPayloadData(meterpayload, false))
+                            meters[i] = new CMeter();
+                            if (!meters[i].SetPayloadData(meterpayload, false))
                             {
                                 ret = false;
                                 break;
                             }
+                        }
+                        if (ret)
+                        {
+                            _MeterCount = metercount;
+                            _Meter = meters;
                         }
                     }
                 }
