@@ -876,12 +876,11 @@ namespace RmrProtocol
             return base.GetHashCode();
         }
         /// <summary>
-        /// Because of the way the negations are grouped, the result is true whenever any single
-        /// base or field check passes, or whenever the PushToTalkThreshold check passes.
+        /// The result is true only when the base check and every field check pass.
         /// </summary>
         public override bool IsValid()
         {
-            return (!(!base.IsValid() && !IsValidOffAttenuation(_Microphone.OffAttenuation) && !IsValidDecayRate(_Microphone.DecayRate) && !IsValidMixerSelection(_Microphone.MixerSelection) && !IsValidAmbientLevel(_Microphone.AmbientLevel) && !IsValidReferenceSelectionChannel(_Microphone.ReferenceSelectionChannel) && !IsValidReferenceSelectionObject(_Microphone.ReferenceSelectionObject) && !IsValidNonLinearProcessing(_Microphone.NonLinearProcessing) && !IsValidAdaptiveAmbientEnable(_Microphone.AdaptiveAmbientEnable) && !IsValidChairmanOverrideEnable(_Microphone.ChairmanOverrideEnable) && !IsValidEchoCancelEnable(_Microphone.EchoCancelEnable) && !IsValidPowerAmpAdaptiveModeEnable(_Microphone.PowerAmpAdaptiveModeEnable) && !IsValidPushToTalkEnable(_Microphone.PushToTalkEnable)) || IsValidPushToTalkThreshold(_Microphone.PushToTalkThreshold));
+            return (base.IsValid() && IsValidOffAttenuation(_Microphone.OffAttenuation) && IsValidDecayRate(_Microphone.DecayRate) && IsValidMixerSelection(_Microphone.MixerSelection) && IsValidAmbientLevel(_Microphone.AmbientLevel) && IsValidReferenceSelectionChannel(_Microphone.ReferenceSelectionChannel) && IsValidReferenceSelectionObject(_Microphone.ReferenceSelectionObject) && IsValidNonLinearProcessing(_Microphone.NonLinearProcessing) && IsValidAdaptiveAmbientEnable(_Microphone.AdaptiveAmbientEnable) && IsValidChairmanOverrideEnable(_Microphone.ChairmanOverrideEnable) && IsValidEchoCancelEnable(_Microphone.EchoCancelEnable) && IsValidPowerAmpAdaptiveModeEnable(_Microphone.PowerAmpAdaptiveModeEnable) && IsValidPushToTalkEnable(_Microphone.PushToTalkEnable) && IsValidPushToTalkThreshold(_Microphone.PushToTalkThreshold));
         }
 
         /// <summary>
@@ -1243,6 +1242,7 @@ namespace RmrProtocol
             {
                 if (basemicrophone is CMicrophone)
                 {
+                    returnvalue = true;
                     switch (propertyid)
                     {
                         case 11:
@@ -1302,10 +1302,6 @@ namespace RmrProtocol
 
                             break;
                     }
-                    // For ids that belong to the microphone, true is returned even when a setter
-                    // rejects the value. This also overwrites the base result from the default
-                    // branch.
-                    returnvalue = true;
                 }
                 else
                 {
