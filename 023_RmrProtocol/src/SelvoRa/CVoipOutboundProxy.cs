@@ -469,7 +469,11 @@ public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 		FQDN = voipoutboundproxy.FQDN;
 		ID = voipoutboundproxy.ID;
 		Enable = voipoutboundproxy.Enable;
-		LocationID = voipoutboundproxy.LocationID;
+		C1Packet.SPayload payloadLocationID;
+		voipoutboundproxy.LocationID.GetPayloadData(out payloadLocationID);
+		CLocationID locationID = new CLocationID();
+		locationID.SetPayloadData(payloadLocationID, false);
+		LocationID = locationID;
 	}
 
 	public override Boolean Equals(Object other)
