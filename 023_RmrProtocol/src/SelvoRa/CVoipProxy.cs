@@ -817,9 +817,13 @@ namespace RmrProtocol
             ID = voipproxy.ID;
             SipAuthenticationEnable = voipproxy.SipAuthenticationEnable;
             FQDN = voipproxy.FQDN;
-            VoipTLS = voipproxy.VoipTLS;
-            VoipOutboundProxy = voipproxy.VoipOutboundProxy;
-            LocationID = voipproxy.LocationID;
+            C1Packet.SPayload payloadChild;
+            voipproxy.VoipTLS.GetPayloadData(out payloadChild);
+            VoipTLS.SetPayloadData(payloadChild, false);
+            voipproxy.VoipOutboundProxy.GetPayloadData(out payloadChild);
+            VoipOutboundProxy.SetPayloadData(payloadChild, false);
+            voipproxy.LocationID.GetPayloadData(out payloadChild);
+            LocationID.SetPayloadData(payloadChild, false);
         }
         #endregion
 
@@ -1069,8 +1073,8 @@ namespace RmrProtocol
 
         /// <summary>
         /// Uses the same prefix rule as GetLocalObject. On a direct hit only a CVoipProxy is
-        /// accepted. Its values are copied into this instance through SetValues, which also assigns
-        /// the source's TLS, outbound-proxy and LocationID objects here.
+        /// accepted. Its values are copied into this instance through SetValues, while this
+        /// instance keeps its own LocationID and passes it down to its children.
         /// </summary>
         public virtual Boolean SetLocalObject(CLocationID locationid, Object obj)
         {
@@ -1104,7 +1108,11 @@ namespace RmrProtocol
                         // Object hit
                         if (obj is CVoipProxy)
                         {
+                            C1Packet.SPayload payloadOwnLocation;
+                            LocationID.GetPayloadData(out payloadOwnLocation);
                             SetValues((CVoipProxy)obj);
+                            LocationID.SetPayloadData(payloadOwnLocation, false);
+                            SetLocationNodes(LocationID.IDNode, false);
                             bIsSuccessful = true;
                         }
                     }
