@@ -1813,7 +1813,10 @@ public UInt16 SipNoAnswerTimeout
 		CallControlLog = voipcommon.CallControlLog;
 		SIPLog = voipcommon.SIPLog;
 		
-		LocationID = voipcommon.LocationID;
+		C1Packet.SPayload locationPayload;
+		voipcommon.LocationID.GetPayloadData(out locationPayload);
+		LocationID = new CLocationID();
+		LocationID.SetPayloadData(locationPayload, false);
 	}
 	
 	/// <summary>
@@ -2277,6 +2280,7 @@ public UInt16 SipNoAnswerTimeout
 					if (obj is CVoipCommon)
 					{
 						this.SetValues((CVoipCommon)obj);
+						this.LocationID = currentlocationid;
 						
 						success = true;
 					}
