@@ -202,7 +202,7 @@ namespace RmrProtocol_V2
         /// \result The hash code.
         public override int  GetHashCode()
         {
-            return base.GetHashCode();
+            return (_DanteOutput.Name ?? string.Empty).GetHashCode() ^ _DanteOutput.ID.GetHashCode();
         }
 
         /// \brief Convert to a string
