@@ -271,7 +271,14 @@ namespace RmrProtocol_V2
         /// \result The hash code.
         public override int  GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _Delay.ID.GetHashCode();
+                hash = hash * 31 + _Delay.Enable.GetHashCode();
+                hash = hash * 31 + _Delay.DelayTiming.GetHashCode();
+                return hash;
+            }
         }
 
         /// \brief Test to see if all the required information is set to contruct a valid payload
