@@ -314,7 +314,21 @@ namespace RmrProtocol_V2
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _PeqFilterCmd.Frequency.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.Bandwidth.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.ID.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.Bypass.GetHashCode();
+                hash = hash * 31 + (_PeqFilterCmd.Message == null ? 0 : _PeqFilterCmd.Message.GetHashCode());
+                hash = hash * 31 + (_PeqFilterCmd.GroupName == null ? 0 : _PeqFilterCmd.GroupName.GetHashCode());
+                hash = hash * 31 + _PeqFilterCmd.GroupID.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.GroupType.GetHashCode();
+                hash = hash * 31 + _PeqFilterCmd.Gain.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid()
