@@ -442,7 +442,7 @@ namespace IxteLix
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return unchecked((int)(_AECRef.ID ^ (_AECRef.LogicalComponentID * 31) ^ (_AECRef.FirstOutputID * 961) ^ (_AECRef.SecondOutputID * 29791)));
 		}
 
 		public virtual bool IsValid()
@@ -545,6 +545,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications) _SendNotification = true;
 					bresult = false;
 				}
 			}
