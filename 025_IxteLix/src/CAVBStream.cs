@@ -523,6 +523,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications) _SendNotification = true;
 					valid = false;
 				}
 			}
