@@ -336,6 +336,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications) _SendNotification = true;
 					bresult = false;
 				}
 			}
