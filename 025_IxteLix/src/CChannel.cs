@@ -798,7 +798,7 @@ namespace IxteLix
         /// </summary>
         public virtual bool IsValid()
         {
-            return !(!IsValidGain(_Channel.Gain) && !IsValidID(_Channel.ID) && !IsValidName(_Channel.Name) && !IsValidMute(_Channel.Mute) && !IsValidGainMax(_Channel.GainMax) && !IsValidGainMin(_Channel.GainMin)) || IsValidSecondaryName(_Channel.SecondaryName);
+            return IsValidGain(_Channel.Gain) && IsValidID(_Channel.ID) && (IsValidName(_Channel.Name) || _Channel.Name == String.Empty) && IsValidMute(_Channel.Mute) && IsValidGainMax(_Channel.GainMax) && IsValidGainMin(_Channel.GainMin) && IsValidSecondaryName(_Channel.SecondaryName);
         }
         /// <summary>
         /// Retrieves the payload data of the object.
@@ -915,6 +915,7 @@ namespace IxteLix
                 {
                     // Fields read before the failure keep their new values; the object is not
                     // rolled back.
+                    _SendNotification = true;
                     bSucceeded = false;
                 }
             }

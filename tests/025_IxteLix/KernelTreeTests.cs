@@ -82,5 +82,26 @@ namespace Tests.IxteLix
             Assert.True(output.SetValue(output.Limiter.LocationID, CLimiter.Threshold_PropertyID, -9m));
             Assert.Equal(-9m, output.Limiter.Threshold);
         }
+
+        [Fact]
+        public void InputStillReportsChangesAfterACutShortQuietLoad()
+        {
+            // The wrappers (RoomRWrappers WInput.SetPayloadData) load with notifications off.
+            C1Packet.SPayload channel;
+            new CChannel().GetPayloadData(out channel);
+            channel.Payload = new byte[8];
+            C1Packet.CalculatePayloadLength(ref channel);
+            C1Packet.SPayload payload;
+            new CInput().GetPayloadData(out payload);
+            payload.Payload = C1Packet.PayloadToByteArray(channel);
+            C1Packet.CalculatePayloadLength(ref payload);
+
+            CInput input = new CInput();
+            Assert.False(input.SetPayloadData(payload, false, false));
+            bool raised = false;
+            input.PropertyChanged += (s, e) => raised = true;
+            input.Gain = -6m;
+            Assert.True(raised);
+        }
     }
 }
