@@ -413,6 +413,8 @@ namespace IxteLix
                 catch
                 {
                     isDeserialized = false;
+                    if (!sendNotifications)
+                        _SendNotification = true;
                 }
             }
             else
