@@ -385,12 +385,12 @@ namespace IxteLix
 
 		public override int GetHashCode()
 		{
-			return(base.GetHashCode()); 
+			return unchecked((int)_Command.ID * 31 * 31 + _Command.CmdID * 31 + (int)_Command.CmdLength);
 		}
 
 		public virtual bool IsValid()
 		{
-			return !(!IsValidCmd(_Command.Cmd) && !IsValidID(_Command.ID) && !IsValidCmdID(_Command.CmdID)) || IsValidCmdLength(_Command.CmdLength);
+			return IsValidCmd(_Command.Cmd) && IsValidID(_Command.ID) && IsValidCmdID(_Command.CmdID) && IsValidCmdLength(_Command.CmdLength);
 		}
 
         // Payload operations
