@@ -323,6 +323,8 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications)
+						_SendNotification = true;
 					success = false;
 				}
 			}
