@@ -1419,6 +1419,7 @@ namespace IxteLix
 	        	{
 	        		// An exception, for instance from a payload shorter than 61 bytes, returns
 	        		// false. Fields read before the failure keep their new values.
+	        		if(!sendNotifications)	_SendNotification = true;
 	        		_result = false;
 	        	}
 	        }
