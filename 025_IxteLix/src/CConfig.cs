@@ -1287,8 +1287,8 @@ namespace IxteLix
                 try
                 {
                     // Notifications from this object stay off for the whole parse. The flag is
-                    // restored, and one "Config" change is raised, only at the end of the try
-                    // block.
+                    // restored at the end of the try block, where one "Config" change is raised,
+                    // or in the catch.
                     if(!sendNotifications) _SendNotification = false;
 
                     uint parsePtr = 0;
@@ -1323,12 +1323,12 @@ namespace IxteLix
 					{
 						C1Packet.SPayload inputsPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref parsePtr);
 						Inputs[i] = new CInput();
-						// On a failed element the loop stops, but parsing goes on with the next
-						// count. Later arrays are still filled while the result is already false.
+						// On a failed element the loop goes on, so every slot is filled and parsing
+						// stays aligned. Later arrays are still filled while the result is false.
 						if (!Inputs[i].SetPayloadData(inputsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_MicrophonesCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1340,7 +1340,7 @@ namespace IxteLix
 						if (!Microphones[i].SetPayloadData(microphonesPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_OutputsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1352,7 +1352,7 @@ namespace IxteLix
 						if (!Outputs[i].SetPayloadData(outputsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_TelcoReceivesCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1364,7 +1364,7 @@ namespace IxteLix
 						if (!TelcoReceives[i].SetPayloadData(telcoReceivesPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_TelcoTransmitsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1376,7 +1376,7 @@ namespace IxteLix
 						if (!TelcoTransmits[i].SetPayloadData(telcoTransmitsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_SubmixesCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1388,7 +1388,7 @@ namespace IxteLix
 						if (!Submixes[i].SetPayloadData(submixesPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_FadersCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1400,7 +1400,7 @@ namespace IxteLix
 						if (!Faders[i].SetPayloadData(fadersPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_GatingGroupPropsObjsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1412,7 +1412,7 @@ namespace IxteLix
 						if (!GatingGroupPropsObjs[i].SetPayloadData(gatingGroupPropsObjsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_CrosspointsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1424,7 +1424,7 @@ namespace IxteLix
 						if (!Crosspoints[i].SetPayloadData(crosspointsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_BasicMicrophonesCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1436,7 +1436,7 @@ namespace IxteLix
 						if (!BasicMicrophones[i].SetPayloadData(basicMicrophonesPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					// The location sub-payload is always consumed to keep parsePtr aligned, even
@@ -1455,7 +1455,7 @@ namespace IxteLix
 						if (!DanteInput[i].SetPayloadData(danteInputPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_AECRefsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1467,7 +1467,7 @@ namespace IxteLix
 						if (!AECRefs[i].SetPayloadData(aECRefsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_EventActionsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1479,7 +1479,7 @@ namespace IxteLix
 						if (!EventActions[i].SetPayloadData(eventActionsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_OutputGRsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1491,7 +1491,7 @@ namespace IxteLix
 						if (!OutputGRs[i].SetPayloadData(outputGRsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_ConvergeMatrixEventsCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1503,7 +1503,7 @@ namespace IxteLix
 						if (!ConvergeMatrixEvents[i].SetPayloadData(convergeMatrixEventsPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
 					_DanteOutputCount = ReadElementCount(payload.Payload, ref parsePtr);
@@ -1515,7 +1515,7 @@ namespace IxteLix
 						if (!DanteOutput[i].SetPayloadData(danteOutputPayload, isCopy, sendNotifications))
 						{
 							ret = false;
-							break;
+							continue;
 						}
 					}
                     // The single "Config" notification replaces the per-property notifications
@@ -1531,6 +1531,7 @@ namespace IxteLix
                     // Any parse error, including a count larger than the remaining bytes, ends
                     // here with false. Arrays already replaced keep their new contents.
                     ret = false;
+                    if(!sendNotifications) _SendNotification = true;
                 }
             }
             else
@@ -2176,12 +2177,12 @@ namespace IxteLix
 			}
 		}
 		/// <summary>
-		/// Walks other's length and stops at the first element that differs.
+		/// Compares lengths, then walks other's length and stops at the first element that differs.
 		/// </summary>
 		public bool InputsEquals(CInput[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Inputs.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Inputs[i].Equals(other[i]);
 				if (!ret) break;
@@ -2190,8 +2191,8 @@ namespace IxteLix
 		}
 		public bool MicrophonesEquals(CMicrophone[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Microphones.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Microphones[i].Equals(other[i]);
 				if (!ret) break;
@@ -2200,8 +2201,8 @@ namespace IxteLix
 		}
 		public bool OutputsEquals(COutput[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Outputs.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Outputs[i].Equals(other[i]);
 				if (!ret) break;
@@ -2210,8 +2211,8 @@ namespace IxteLix
 		}
 		public bool TelcoReceivesEquals(CTelcoReceive[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _TelcoReceives.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _TelcoReceives[i].Equals(other[i]);
 				if (!ret) break;
@@ -2220,8 +2221,8 @@ namespace IxteLix
 		}
 		public bool TelcoTransmitsEquals(CTelcoTransmit[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _TelcoTransmits.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _TelcoTransmits[i].Equals(other[i]);
 				if (!ret) break;
@@ -2230,8 +2231,8 @@ namespace IxteLix
 		}
 		public bool SubmixesEquals(CSubmix[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Submixes.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Submixes[i].Equals(other[i]);
 				if (!ret) break;
@@ -2240,8 +2241,8 @@ namespace IxteLix
 		}
 		public bool FadersEquals(CFader[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Faders.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Faders[i].Equals(other[i]);
 				if (!ret) break;
@@ -2250,8 +2251,8 @@ namespace IxteLix
 		}
 		public bool GatingGroupPropsObjsEquals(CGatingGroupProps[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _GatingGroupPropsObjs.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _GatingGroupPropsObjs[i].Equals(other[i]);
 				if (!ret) break;
@@ -2260,8 +2261,8 @@ namespace IxteLix
 		}
 		public bool CrosspointsEquals(CCrosspoint[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _Crosspoints.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _Crosspoints[i].Equals(other[i]);
 				if (!ret) break;
@@ -2270,8 +2271,8 @@ namespace IxteLix
 		}
 		public bool BasicMicrophonesEquals(CBasicMicrophone[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _BasicMicrophones.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _BasicMicrophones[i].Equals(other[i]);
 				if (!ret) break;
@@ -2286,8 +2287,8 @@ namespace IxteLix
 		}
 		public bool DanteInputEquals(CDanteInput[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _DanteInput.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _DanteInput[i].Equals(other[i]);
 				if (!ret) break;
@@ -2296,8 +2297,8 @@ namespace IxteLix
 		}
 		public bool AECRefsEquals(CAECRef[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _AECRefs.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _AECRefs[i].Equals(other[i]);
 				if (!ret) break;
@@ -2306,8 +2307,8 @@ namespace IxteLix
 		}
 		public bool EventActionsEquals(CEventAction[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _EventActions.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _EventActions[i].Equals(other[i]);
 				if (!ret) break;
@@ -2316,8 +2317,8 @@ namespace IxteLix
 		}
 		public bool OutputGRsEquals(COutputGR[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _OutputGRs.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _OutputGRs[i].Equals(other[i]);
 				if (!ret) break;
@@ -2326,8 +2327,8 @@ namespace IxteLix
 		}
 		public bool ConvergeMatrixEventsEquals(CConvergeMatrixEvent[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _ConvergeMatrixEvents.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _ConvergeMatrixEvents[i].Equals(other[i]);
 				if (!ret) break;
@@ -2336,8 +2337,8 @@ namespace IxteLix
 		}
 		public bool DanteOutputEquals(CDanteOutput[] other)
 		{
-			bool ret = true;
-			for (int i = 0; i < other.Length; ++i)
+			bool ret = (other.Length == _DanteOutput.Length);
+			for (int i = 0; ret && i < other.Length; ++i)
 			{
 				ret = _DanteOutput[i].Equals(other[i]);
 				if (!ret) break;

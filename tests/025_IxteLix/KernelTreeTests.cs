@@ -103,5 +103,37 @@ namespace Tests.IxteLix
             input.Gain = -6m;
             Assert.True(raised);
         }
+
+        [Fact]
+        public void ConfigReadsOnPastAnInputItCannotRead()
+        {
+            CInput second = new CInput();
+            second.ID = 2;
+            second.Name = "Mic 2";
+            COutputGR output = new COutputGR();
+            output.ID = 3;
+            output.Name = "Line 3";
+            CAudioConfiguration config = new CAudioConfiguration();
+            config.Inputs = new CInput[] { new UnreadableInput(), second };
+            config.OutputGRs = new COutputGR[] { output };
+            C1Packet.SPayload payload;
+            Assert.True(config.GetPayloadData(out payload));
+
+            CAudioConfiguration copy = new CAudioConfiguration();
+            Assert.False(copy.SetPayloadData(payload, false, true));
+            Assert.Equal("Mic 2", copy.Inputs[1].Name);
+            Assert.Equal("Line 3", copy.OutputGRs[0].Name);
+        }
+
+        /// <summary>An input written with a payload type this reader does not take.</summary>
+        private class UnreadableInput : CInput
+        {
+            public override bool GetPayloadData(out C1Packet.SPayload payload)
+            {
+                bool ok = base.GetPayloadData(out payload);
+                payload.Header.PayloadType = 0;
+                return ok;
+            }
+        }
     }
 }
