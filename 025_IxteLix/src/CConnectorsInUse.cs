@@ -610,6 +610,7 @@ namespace IxteLix
                 }
                 catch
                 {
+                    _SendNotification = true;
                     t_result = false;
                 }
             }
