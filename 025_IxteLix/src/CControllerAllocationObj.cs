@@ -345,6 +345,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (sendNotifications == false)
+                        this._SendNotification = true;
                     retVal = false;
                 }
             }
