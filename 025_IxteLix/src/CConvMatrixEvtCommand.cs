@@ -335,7 +335,14 @@ namespace IxteLix
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = _ConvMatrixEvtCommand.Index.GetHashCode();
+				hash = hash * 31 + (_ConvMatrixEvtCommand.TargetDevice == null ? 0 : _ConvMatrixEvtCommand.TargetDevice.GetHashCode());
+				hash = hash * 31 + _ConvMatrixEvtCommand.IsLocalTarget.GetHashCode();
+				hash = hash * 31 + (_ConvMatrixEvtCommand.TextCommand == null ? 0 : _ConvMatrixEvtCommand.TextCommand.GetHashCode());
+				return hash;
+			}
 		}
 
         public virtual bool IsValid()
@@ -456,6 +463,9 @@ namespace IxteLix
 				catch
 				{
 					// Fields decoded before the failure keep their new values.
+					if (!sendNotifications)
+						_SendNotification = true;
+
 					result = false;
 				}
 				
