@@ -171,7 +171,7 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this._ConvergeMatrixEvent.Description.GetHashCode() ^ this._ConvergeMatrixEvent.EventID.GetHashCode();
         }
 
         public virtual bool IsValid()
@@ -291,6 +291,8 @@ namespace IxteLix
                 catch
                 {
                     retVal = false;
+                    if (sendNotifications == false)
+                        this._SendNotification = true;
                 }
             }
             else
