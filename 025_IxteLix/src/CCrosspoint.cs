@@ -664,6 +664,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retval = false;
                 }
             }
