@@ -180,7 +180,14 @@ public class CDanteGlobalPortCmd: IDanteGlobalPortCmd, INotifyPropertyChanged
     //     Hash for the instance.
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        unchecked
+        {
+            int hash = 17;
+            hash = hash * 31 + this._DanteGlobalPortCmd.SuccessStatus.GetHashCode();
+            hash = hash * 31 + this._DanteGlobalPortCmd.ID.GetHashCode();
+            hash = hash * 31 + (this._DanteGlobalPortCmd.Message == null ? 0 : this._DanteGlobalPortCmd.Message.GetHashCode());
+            return hash;
+        }
     }
 
 
