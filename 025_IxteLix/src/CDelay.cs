@@ -515,6 +515,7 @@ namespace IxteLix
 			{
 				// Fields read before the failure keep their new values.
 				success = false;
+				if(!sendNotifications) _SendNotification = true;
 			}
       }
       else
