@@ -413,7 +413,16 @@ namespace IxteLix
         // Just because Equals is overridden.
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _DevCard.ID.GetHashCode();
+                hash = hash * 31 + _DevCard.DeviceID.GetHashCode();
+                hash = hash * 31 + _DevCard.DeviceSlot.GetHashCode();
+                hash = hash * 31 + _DevCard.DevCardType.GetHashCode();
+                hash = hash * 31 + _DevCard.DanteChannelCount.GetHashCode();
+                return hash;
+            }
         }
 
 
@@ -514,6 +523,7 @@ namespace IxteLix
                 }
                 catch
                 {
+                    _SendNotification = true;
                     retval = false;
                 }
             }
