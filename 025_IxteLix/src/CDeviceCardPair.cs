@@ -220,7 +220,7 @@ namespace IxteLix
         // Just because Equals is overridden.
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((int)_DeviceCardPair.DeviceID * 31 + _DeviceCardPair.CardTypeID);
         }
 
 
