@@ -884,6 +884,7 @@ namespace IxteLix
                 }
                 catch
                 {
+                    _SendNotification = true;
                     success = false;
                 }
             }
