@@ -389,6 +389,7 @@ namespace IxteLix
 
                 catch
                 {
+                    if (!sendNotifications) _SendNotification = true;
                     returnValue = false;
                 }
             }
