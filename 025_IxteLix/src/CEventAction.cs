@@ -435,9 +435,9 @@ namespace IxteLix
         virtual public bool IsValid()
         {
             return (IsValidID(_EventAction.ID)
-                    || IsValidEventID(_EventAction.EventID)
-                    || IsValidEventType(_EventAction.EventType)
-                    || IsValidCmd(_EventAction.Cmd));
+                    && IsValidEventID(_EventAction.EventID)
+                    && IsValidEventType(_EventAction.EventType)
+                    && (IsValidCmd(_EventAction.Cmd) || _EventAction.Cmd == String.Empty));
                     
         }
 
