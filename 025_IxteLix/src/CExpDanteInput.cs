@@ -464,6 +464,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retVal = false;
                 }
             }
