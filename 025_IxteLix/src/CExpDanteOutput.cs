@@ -196,7 +196,13 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (_ExpDanteOutput.Name ?? string.Empty).GetHashCode();
+                hash = (hash * 31) + _ExpDanteOutput.ID.GetHashCode();
+                hash = (hash * 31) + (_ExpDanteOutput.SecondaryName ?? string.Empty).GetHashCode();
+                return hash;
+            }
         }
 
         public override string ToString()
@@ -317,6 +323,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retvar = false;
                 }
             }
