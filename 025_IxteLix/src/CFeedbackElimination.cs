@@ -1067,6 +1067,7 @@ namespace IxteLix
                 catch
                 {
                     // Fields set before the exception keep their new values.
+                    if (!sendNotifications) _SendNotification = true;
                     retval = false;
                 }
             }
