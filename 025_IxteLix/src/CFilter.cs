@@ -925,6 +925,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications) _SendNotification = true;
 					retval = false;
 				}
 			}
