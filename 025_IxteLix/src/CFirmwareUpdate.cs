@@ -275,11 +275,11 @@ namespace IxteLix
         // IsValid
         public virtual bool IsValid()
         {
-            return (!((IsValidName(_FirmwareUpdate.Name) == false) &&
-                     (IsValidSuccessStatus(_FirmwareUpdate.SuccessStatus) == false) &&
-                     (IsValidFirmware(_FirmwareUpdate.Firmware) == false) &&
-                     (IsValidFirmwareLength(_FirmwareUpdate.FirmwareLength) == false) &&
-                     (IsValidMessage(_FirmwareUpdate.Message) == false)) ||
+            return ((IsValidName(_FirmwareUpdate.Name) == true) &&
+                     (IsValidSuccessStatus(_FirmwareUpdate.SuccessStatus) == true) &&
+                     (IsValidFirmware(_FirmwareUpdate.Firmware) == true) &&
+                     (IsValidFirmwareLength(_FirmwareUpdate.FirmwareLength) == true) &&
+                     (IsValidMessage(_FirmwareUpdate.Message) == true) &&
                      (IsValidFirmwareType(_FirmwareUpdate.FirmwareType) == true));
         }
 
