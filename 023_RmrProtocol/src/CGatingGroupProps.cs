@@ -569,12 +569,11 @@ namespace RmrProtocol
                     count += 4;
 
                     C1Packet.SPayload local_LocationID;
-                    // With isCopy set, no location payload is read and LocationID keeps its
-                    // current value. The mic count must then follow the group ID directly, at
-                    // offset 8.
+                    // The location payload is always stepped over; with isCopy set, LocationID
+                    // keeps its current value.
+                    local_LocationID = C1Packet.ByteArrayToPayload(payload.Payload, ref count);
                     if (!isCopy)
                     {
-                        local_LocationID = C1Packet.ByteArrayToPayload(payload.Payload, ref count);
                         LocationID.SetPayloadData(local_LocationID, isCopy);
                     }
 
