@@ -268,8 +268,8 @@ namespace IxteLix
                         throw new ArgumentOutOfRangeException("payload", "Command count exceeds the remaining payload length.");
                     this._ConvMatrixEvtCommandsCount = convMatrixEvtCommandsCount;
                     this.ConvMatrixEvtCommands = new CConvMatrixEvtCommand[this._ConvMatrixEvtCommandsCount];
-                    // Each command is parsed from its own sub-payload. The first failure stops the
-                    // loop and makes the method return false.
+                    // Each command is parsed from its own sub-payload. A failed command makes the
+                    // method return false; the loop goes on, so every slot is filled.
                     for (int i = 0; i < this._ConvMatrixEvtCommandsCount; ++i)
                     {
                         C1Packet.SPayload ConvMatrixEvtCommandsPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);
@@ -277,7 +277,7 @@ namespace IxteLix
                         if (this.ConvMatrixEvtCommands[i].SetPayloadData(ConvMatrixEvtCommandsPayload, isCopy, sendNotifications) == false)
                         {
                             retVal = false;
-                            break;
+                            continue;
                         }
                     }
 
