@@ -1163,6 +1163,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if( !sendNotifications )
+                        _SendNotification = true;
                     rValue = false;
                 }
             }
