@@ -1241,12 +1241,12 @@ namespace IxteLix
                     {                        
                         C1Packet.SPayload AudioConfigurationsPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref index);                        
                         AudioConfigurations[i] = new CAudioConfiguration();                        
-                        // When a child fails to decode, the loop stops and the result becomes
-                        // false.
+                        // When a child fails to decode, the result becomes false and the loop
+                        // goes on, so every slot is filled and the presets stay aligned.
                         if(!AudioConfigurations[i].SetPayloadData(AudioConfigurationsPayload, isCopy, sendNotifications))
                         {                            
                             bStatus = false;
-                            break;
+                            continue;
                         }
                     }                    
                     uint presetsCount = BitConverter.ToUInt32(payload.Payload, (int)index);
@@ -1265,7 +1265,7 @@ namespace IxteLix
                         if(!Presets[i].SetPayloadData(PresetsPayload, isCopy, sendNotifications))
                         {                            
                             bStatus = false;
-                            break;
+                            continue;
                         }
                     }
 					// This restores notifications after a silent decode. It replaces the

@@ -125,6 +125,26 @@ namespace Tests.IxteLix
             Assert.Equal("Line 3", copy.OutputGRs[0].Name);
         }
 
+        [Fact]
+        public void SubroomReadsOnPastAConfigItCannotFullyRead()
+        {
+            CAudioConfiguration first = new CAudioConfiguration();
+            first.ID = 1;
+            first.Inputs = new CInput[] { new UnreadableInput() };
+            CAudioConfiguration second = new CAudioConfiguration();
+            second.ID = 2;
+            second.Name = "Config 2";
+            CSubroom subroom = new CSubroom();
+            subroom.ID = 1;
+            subroom.AudioConfigurations = new CAudioConfiguration[] { first, second };
+            C1Packet.SPayload payload;
+            Assert.True(subroom.GetPayloadData(out payload));
+
+            CSubroom copy = new CSubroom();
+            Assert.False(copy.SetPayloadData(payload, false, true));
+            Assert.Equal("Config 2", copy.AudioConfigurations[1].Name);
+        }
+
         /// <summary>An input written with a payload type this reader does not take.</summary>
         private class UnreadableInput : CInput
         {
