@@ -146,7 +146,14 @@ namespace IxteLix
         // GetHashCode
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _FirmwareUpgradeStatus.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _FirmwareUpgradeStatus.PercentComplete.GetHashCode();
+                hash = hash * 31 + (_FirmwareUpgradeStatus.Message == null ? 0 : _FirmwareUpgradeStatus.Message.GetHashCode());
+                return hash;
+            }
         }
 
         // IsValid
