@@ -120,7 +120,7 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _GLink.ID.GetHashCode();
         }
 
         // This function is used to determine if the properties are validly set.
@@ -194,6 +194,7 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications) _SendNotification = true;
                     returnstatus = false;
                 }
             }
