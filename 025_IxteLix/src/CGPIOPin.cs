@@ -582,7 +582,16 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _GPIOPin.ID.GetHashCode();
+                hash = hash * 31 + _GPIOPin.DeviceID.GetHashCode();
+                hash = hash * 31 + _GPIOPin.PinNumber.GetHashCode();
+                hash = hash * 31 + _GPIOPin.PhysRoomID.GetHashCode();
+                hash = hash * 31 + _GPIOPin.GPIOPinType.GetHashCode();
+                return hash;
+            }
         }
 
         public override string ToString()
@@ -756,6 +765,7 @@ namespace IxteLix
                     // A short or malformed buffer makes BitConverter or ByteArrayToPayload throw.
                     // Fields decoded before that point keep their new values, so a false result
                     // can leave the pin partly updated.
+                    if (sendNotifications == false) _SendNotification = true;
                     returnValue = false;
                 }
             }
