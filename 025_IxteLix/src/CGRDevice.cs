@@ -3216,6 +3216,8 @@ namespace IxteLix
                 catch
                 {
                     // Fields applied before the exception stay applied. Nothing is rolled back.
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     success = false;
                 }
             }
