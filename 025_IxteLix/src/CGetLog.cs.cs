@@ -197,10 +197,10 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 	public virtual bool IsValid()
 	{
 		return IsValidName(_GetLog.Name)
-			|| IsValidSuccessStatus(_GetLog.SuccessStatus)
-			|| IsValidSystemLog(_GetLog.SystemLog)
-			|| IsValidSystemLogLength(_GetLog.SystemLogLength)
-			|| IsValidMessage(_GetLog.Message);
+			&& IsValidSuccessStatus(_GetLog.SuccessStatus)
+			&& IsValidSystemLog(_GetLog.SystemLog)
+			&& IsValidSystemLogLength(_GetLog.SystemLogLength)
+			&& IsValidMessage(_GetLog.Message);
 	}
 
 	/// <summary>
