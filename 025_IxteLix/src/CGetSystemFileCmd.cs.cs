@@ -189,10 +189,10 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 	public virtual bool IsValid()
 	{
 		return IsValidSuccessStatus(_GetSystemFileCmd.SuccessStatus)
-			|| IsValidBinaryFilename(_GetSystemFileCmd.BinaryFilename)
-			|| IsValidSystemFileLength(_GetSystemFileCmd.SystemFileLength)
-			|| IsValidSystemFile(_GetSystemFileCmd.SystemFile)
-			|| IsValidMessage(_GetSystemFileCmd.Message);
+			&& IsValidBinaryFilename(_GetSystemFileCmd.BinaryFilename)
+			&& IsValidSystemFileLength(_GetSystemFileCmd.SystemFileLength)
+			&& IsValidSystemFile(_GetSystemFileCmd.SystemFile)
+			&& IsValidMessage(_GetSystemFileCmd.Message);
 	}
 
 	/// <summary>
