@@ -297,6 +297,7 @@ namespace IxteLix
     public bool CommandListEquals(CCommand[] other)
     {
       bool status = true;
+      if (other.Length != _CommandList.Length) return false;
       for (int i = 0; i < other.Length; i++)
       {
         status = _CommandList[i].Equals(other[i]);
