@@ -608,6 +608,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     success = false;
                 }
             }
