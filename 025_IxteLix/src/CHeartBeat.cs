@@ -164,7 +164,13 @@ namespace IxteLix
     /// <returns></returns>
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int h = _HeartBeat.SuccessStatus.GetHashCode();
+        h = h * 31 + _HeartBeat.ID.GetHashCode();
+        h = h * 31 + (_HeartBeat.Message == null ? 0 : _HeartBeat.Message.GetHashCode());
+        return h;
+      }
     }
 		
     public virtual bool IsValid()
