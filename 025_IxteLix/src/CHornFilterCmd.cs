@@ -296,7 +296,19 @@ namespace IxteLix
     /// <returns></returns>
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + _HornFilterCmd.Frequency.GetHashCode();
+        hash = hash * 31 + _HornFilterCmd.SuccessStatus.GetHashCode();
+        hash = hash * 31 + _HornFilterCmd.ID.GetHashCode();
+        hash = hash * 31 + _HornFilterCmd.Enable.GetHashCode();
+        hash = hash * 31 + (_HornFilterCmd.Message ?? string.Empty).GetHashCode();
+        hash = hash * 31 + (_HornFilterCmd.GroupName ?? string.Empty).GetHashCode();
+        hash = hash * 31 + _HornFilterCmd.GroupID.GetHashCode();
+        hash = hash * 31 + _HornFilterCmd.GroupType.GetHashCode();
+        return hash;
+      }
     }
 		
     public virtual bool IsValid()
