@@ -288,6 +288,8 @@ namespace IxteLix
         catch
         {
           // Any read failure returns false. Fields set before it keep their new values.
+          if (!sendNotifications)
+            _SendNotification = true;
           bRtn = false;
         }
       }
