@@ -151,7 +151,7 @@ namespace IxteLix
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode(); 
+            return _IDNode.ObjectID.GetHashCode() ^ (_IDNode.Type.GetHashCode() << 16);
         }
         
         public virtual bool IsValid()
@@ -213,6 +213,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     ret = false;
                 }
             }
