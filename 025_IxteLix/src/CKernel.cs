@@ -2733,6 +2733,7 @@ namespace IxteLix
 					// ReadArrayCount. Arrays and fields read before the failure keep their new
 					// contents.
 					l_Loaded = false;
+					if (!sendNotifications) _SendNotification = true;
 				}
 			}
 			else
@@ -3891,8 +3892,9 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
-			// Compares position by position over the length of other. other must not be longer
-			// than this kernel's array, or the indexing throws IndexOutOfRangeException.
+			// Compares position by position after checking that both arrays have the same
+			// length.
+			if (other.Length != _BeamFormingMicrophones.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _BeamFormingMicrophones[i].Equals(other[i]);
@@ -3908,6 +3910,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _Devices.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _Devices[i].Equals(other[i]);
@@ -3923,6 +3926,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _CobraNets.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _CobraNets[i].Equals(other[i]);
@@ -3946,6 +3950,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _PhysicalRooms.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _PhysicalRooms[i].Equals(other[i]);
@@ -3969,6 +3974,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _DanteBoxes.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _DanteBoxes[i].Equals(other[i]);
@@ -3984,6 +3990,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _ConnectorsInUseArray.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _ConnectorsInUseArray[i].Equals(other[i]);
@@ -3999,6 +4006,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _DevicePoolResources.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _DevicePoolResources[i].Equals(other[i]);
@@ -4014,6 +4022,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _AllocatedConnectors.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _AllocatedConnectors[i].Equals(other[i]);
@@ -4029,6 +4038,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _PLinkDeviceAllocations.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _PLinkDeviceAllocations[i].Equals(other[i]);
@@ -4044,6 +4054,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _GPIOPins.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _GPIOPins[i].Equals(other[i]);
@@ -4059,6 +4070,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _KernelRoomChannels.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _KernelRoomChannels[i].Equals(other[i]);
@@ -4082,6 +4094,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _ControllerAllocationObjArray.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _ControllerAllocationObjArray[i].Equals(other[i]);
@@ -4097,6 +4110,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _DeviceCardPairArray.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _DeviceCardPairArray[i].Equals(other[i]);
@@ -4112,6 +4126,7 @@ namespace IxteLix
 		{
 			bool l_Equals = true;
 
+			if (other.Length != _DevCardArray.Length) return false;
 			for (int i = 0; i < other.Length; i++)
 			{
 				l_Equals = _DevCardArray[i].Equals(other[i]);

@@ -1,0 +1,23 @@
+using IxteLix;
+using Xunit;
+
+namespace Tests.IxteLix
+{
+    public class KernelCompareTests
+    {
+        [Fact]
+        public void KernelsWithMoreOrFewerPartsAreNotEqual()
+        {
+            CKernel empty = new CKernel();
+            CKernel withDevice = new CKernel();
+            withDevice.Devices = new CGRDevice[] { new CGRDevice() };
+            CKernel withRoom = new CKernel();
+            withRoom.PhysicalRooms = new CPhysicalRoom[] { new CPhysicalRoom() };
+
+            Assert.False(withDevice.Equals(empty));
+            Assert.False(empty.Equals(withDevice));
+            Assert.False(withRoom.Equals(empty));
+            Assert.False(empty.Equals(withRoom));
+        }
+    }
+}
