@@ -1049,6 +1049,8 @@ namespace IxteLix
                     // reads past the end. Fields decoded before the failure keep their new values,
                     // so the object can be partly updated even though false is returned.
                     success = false;
+                    if (!sendNotifications)
+                        _SendNotification = true;
                 }
             }
             else { success = false; }
