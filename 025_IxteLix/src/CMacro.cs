@@ -430,6 +430,7 @@ namespace IxteLix
                 catch
                 {
                     ret = false;
+                    if (!sendNotifications) _SendNotification = true;
                 }
             }
             else
