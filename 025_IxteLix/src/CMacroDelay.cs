@@ -133,7 +133,13 @@ namespace IxteLix
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _MacroDelay.DelayTime.GetHashCode();
+                hash = (hash * 397) ^ _MacroDelay.SuccessStatus.GetHashCode();
+                hash = (hash * 397) ^ _MacroDelay.ID.GetHashCode();
+                return hash;
+            }
         }
         public virtual bool IsValid()
         {
