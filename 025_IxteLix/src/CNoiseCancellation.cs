@@ -532,6 +532,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (sendNotifications == false) _SendNotification = true;
 					ret = false;
 				}
 			}

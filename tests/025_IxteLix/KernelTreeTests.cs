@@ -105,6 +105,30 @@ namespace Tests.IxteLix
         }
 
         [Fact]
+        public void NoiseCancellationStillReportsChangesAfterACutShortQuietLoad()
+        {
+            // WTelcoReceive.SetPayloadData loads the channel, and so its noise cancellation, with
+            // notifications off.
+            C1Packet.SPayload input, cancellation, payload;
+            new CInput().GetPayloadData(out input);
+            new CNoiseCancellation().GetPayloadData(out cancellation);
+            cancellation.Payload = new byte[3];
+            C1Packet.CalculatePayloadLength(ref cancellation);
+            new CTelcoReceive().GetPayloadData(out payload);
+            payload.Payload = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(
+                System.Linq.Enumerable.Concat(C1Packet.PayloadToByteArray(input), new byte[2]),
+                C1Packet.PayloadToByteArray(cancellation)));
+            C1Packet.CalculatePayloadLength(ref payload);
+
+            CTelcoReceive channel = new CTelcoReceive();
+            channel.SetPayloadData(payload, false, false);
+            bool raised = false;
+            channel.NoiseCancellation.PropertyChanged += (s, e) => raised = true;
+            channel.NoiseCancellation.NoiseCancellationLevel = 10;
+            Assert.True(raised);
+        }
+
+        [Fact]
         public void ConfigReadsOnPastAnInputItCannotRead()
         {
             CInput second = new CInput();
