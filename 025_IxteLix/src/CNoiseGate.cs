@@ -737,6 +737,8 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (sendNotifications == false)
+						_SendNotification = true;
 					result = false;
 				}
 			}
