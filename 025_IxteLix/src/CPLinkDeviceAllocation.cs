@@ -637,7 +637,16 @@ namespace IxteLix
     /// </summary>
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + _PLinkDeviceAllocation.ID.GetHashCode();
+        hash = hash * 31 + _PLinkDeviceAllocation.DeviceID.GetHashCode();
+        hash = hash * 31 + _PLinkDeviceAllocation.Index.GetHashCode();
+        hash = hash * 31 + _PLinkDeviceAllocation.PhysRoomID.GetHashCode();
+        hash = hash * 31 + _PLinkDeviceAllocation.PLinkDeviceID.GetHashCode();
+        return hash;
+      }
     }
 
     /// <summary>
@@ -780,6 +789,8 @@ namespace IxteLix
         {
           // A payload that is too short makes BitConverter or the indexer throw, and the method
           // returns false. Fields assigned before the failure keep their new values.
+          if (!sendNotifications)
+            _SendNotification = true;
           result = false;
         }
       }
