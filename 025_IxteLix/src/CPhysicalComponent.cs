@@ -1184,6 +1184,8 @@ namespace IxteLix {
                         OnPropertyChanged("PhysicalComponent");
                     }
                 } catch {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     // Fields are applied as they are read. A failure partway, such as a short
                     // array or a float that cannot convert to decimal, returns false with earlier
                     // fields already changed.
