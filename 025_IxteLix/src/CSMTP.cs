@@ -388,6 +388,7 @@ namespace IxteLix
                 {
                     // A failure partway through can leave earlier fields already updated while
                     // later ones keep their old values.
+                    _SendNotification = true;
                     success = false;
                 }
             }
