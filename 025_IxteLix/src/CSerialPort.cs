@@ -501,6 +501,7 @@ namespace IxteLix
                     // Short or malformed buffers end here. Fields assigned before the failure keep
                     // their new values.
                     success = false;
+                    if (!sendNotifications) _SendNotification = true;
                 }
             }
             else
