@@ -234,10 +234,10 @@ namespace IxteLix
         public virtual bool IsValid()
         {
 	        return (
-				(IsValidSuccessStatus(_SetSystemFileCmd.SuccessStatus)) ||
-				(IsValidBinaryFilename(_SetSystemFileCmd.BinaryFilename)) ||
-				(IsValidSDFValueArray(_SetSystemFileCmd.SDFValueArray)) ||
-				(IsValidSDFValueArrayLength(_SetSystemFileCmd.SDFValueArrayLength)) ||
+				(IsValidSuccessStatus(_SetSystemFileCmd.SuccessStatus)) &&
+				(IsValidBinaryFilename(_SetSystemFileCmd.BinaryFilename)) &&
+				(IsValidSDFValueArray(_SetSystemFileCmd.SDFValueArray)) &&
+				(IsValidSDFValueArrayLength(_SetSystemFileCmd.SDFValueArrayLength)) &&
 				(IsValidMessage(_SetSystemFileCmd.Message)) 
 			);
         }
