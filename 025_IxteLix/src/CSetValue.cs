@@ -341,16 +341,29 @@ namespace IxteLix {
 		
         // Override the Object.GetHashCode() method:
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + _SetValue.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _SetValue.ID.GetHashCode();
+                hash = hash * 31 + _SetValue.PropertyID.GetHashCode();
+                hash = hash * 31 + _SetValue.PropertyTypeID.GetHashCode();
+                hash = hash * 31 + _SetValue.PropertyIndex.GetHashCode();
+                hash = hash * 31 + _SetValue.ValueArrayLength.GetHashCode();
+                hash = hash * 31 + (_SetValue.Message != null ? _SetValue.Message.GetHashCode() : 0);
+                hash = hash * 31 + (_SetValue.GroupName != null ? _SetValue.GroupName.GetHashCode() : 0);
+                hash = hash * 31 + _SetValue.GroupID.GetHashCode();
+                hash = hash * 31 + _SetValue.GroupType.GetHashCode();
+                return hash;
+            }
         }
 
         public virtual bool IsValid() {
-            return !(!IsValidSuccessStatus(_SetValue.SuccessStatus) && !IsValidID(_SetValue.ID) &&
-				!IsValidPropertyID(_SetValue.PropertyID) &&
-				!IsValidPropertyTypeID(_SetValue.PropertyTypeID) && !IsValidPropertyIndex(_SetValue.PropertyIndex) &&
-				!IsValidValueArrayLength(_SetValue.ValueArrayLength) &&
-				!IsValidValueArray(_SetValue.ValueArray) && !IsValidMessage(_SetValue.Message) &&
-				!IsValidGroupName(_SetValue.GroupName) && !IsValidGroupID(_SetValue.GroupID) &&
+            return !(!IsValidSuccessStatus(_SetValue.SuccessStatus) || !IsValidID(_SetValue.ID) ||
+				!IsValidPropertyID(_SetValue.PropertyID) ||
+				!IsValidPropertyTypeID(_SetValue.PropertyTypeID) || !IsValidPropertyIndex(_SetValue.PropertyIndex) ||
+				!IsValidValueArrayLength(_SetValue.ValueArrayLength) ||
+				!IsValidValueArray(_SetValue.ValueArray) || !IsValidMessage(_SetValue.Message) ||
+				!IsValidGroupName(_SetValue.GroupName) || !IsValidGroupID(_SetValue.GroupID) ||
 				!IsValidGroupType(_SetValue.GroupType));
         }
 
