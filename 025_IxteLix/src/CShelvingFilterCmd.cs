@@ -341,7 +341,22 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // LocationID is left out so the hash does not depend on how CLocationID hashes.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _ShelvingFilterCmd.Frequency.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.FilterGain.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.Type.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.ID.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.Enable.GetHashCode();
+                hash = hash * 31 + (_ShelvingFilterCmd.Message == null ? 0 : _ShelvingFilterCmd.Message.GetHashCode());
+                hash = hash * 31 + (_ShelvingFilterCmd.GroupName == null ? 0 : _ShelvingFilterCmd.GroupName.GetHashCode());
+                hash = hash * 31 + _ShelvingFilterCmd.GroupID.GetHashCode();
+                hash = hash * 31 + _ShelvingFilterCmd.GroupType.GetHashCode();
+                return hash;
+            }
 
         }
 
