@@ -1258,6 +1258,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retVal = false;
                 }
             }
