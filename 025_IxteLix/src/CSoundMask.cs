@@ -789,6 +789,10 @@ namespace IxteLix
                     // and the method then returns false. Fields read before the failure keep their
                     // new values.
                     status = false;
+                    if (!sendNotifications)
+                    {
+                        _SendNotification = true;
+                    }
                 }
             }
             else
