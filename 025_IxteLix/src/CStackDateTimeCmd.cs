@@ -220,7 +220,15 @@ namespace IxteLix
         /// <returns>A 32-bit signed integer hash code.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _StackDateTimeCmd.Time.GetHashCode();
+                hash = hash * 31 + _StackDateTimeCmd.SuccessStatus.GetHashCode();
+                hash = hash * 31 + _StackDateTimeCmd.ToDevice.GetHashCode();
+                hash = hash * 31 + (_StackDateTimeCmd.Message == null ? 0 : _StackDateTimeCmd.Message.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
