@@ -827,6 +827,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     ret_val = false;
                 }
             }
