@@ -659,6 +659,7 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if(sendNotifications == false) _SendNotification = true;
                     success = false;
                 }
             }
