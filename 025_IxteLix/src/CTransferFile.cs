@@ -155,10 +155,19 @@ namespace IxteLix
 			         && _TransferFile.Message == ((CTransferFile)other)._TransferFile.Message;
 		}
 
-		/// <summary> Base GetHashCode function. </summary>
+		/// <summary> GetHashCode function built from the same values that Equals compares. </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (_TransferFile.Name == null ? 0 : _TransferFile.Name.GetHashCode());
+				hash = hash * 31 + _TransferFile.SuccessStatus.GetHashCode();
+				hash = hash * 31 + _TransferFile.ToDevice.GetHashCode();
+				hash = hash * 31 + _TransferFile.FileType.GetHashCode();
+				hash = hash * 31 + (_TransferFile.Message == null ? 0 : _TransferFile.Message.GetHashCode());
+				return hash;
+			}
 		}
 
 		/// <summary> Returns a textual representation of this class depending on the name property of the class. </summary>
