@@ -451,6 +451,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (sendNotifications == false) _SendNotification = true;
 					status = false;
 				}
 			}
