@@ -106,7 +106,9 @@ namespace IxteLix {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            int hash = this._VTableCmd.SuccessStatus.GetHashCode();
+            hash = hash * 31 + (this._VTableCmd.Message == null ? 0 : this._VTableCmd.Message.GetHashCode());
+            return hash;
         }
 
         public virtual bool IsValid() {
