@@ -1735,6 +1735,7 @@ namespace IxteLix
 			{
 				// An exception part way through leaves the fields already parsed in place; nothing
 				// is rolled back.
+				if(!(sendNotifications)) _SendNotification = true;
 				success = false;
 			}
             
