@@ -502,7 +502,7 @@ public class CVersion : IVersion, INotifyPropertyChanged
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return _Version.ID.GetHashCode() ^ (_Version.Major << 24) ^ (_Version.Minor << 16) ^ (_Version.Revision << 8) ^ _Version.Build;
 	}
 
 	public virtual bool IsValid()
@@ -598,6 +598,7 @@ public class CVersion : IVersion, INotifyPropertyChanged
 			}
 			catch
 			{
+				if(!sendNotifications) _SendNotification = true;
 				rv = false;
 			}
 		}
