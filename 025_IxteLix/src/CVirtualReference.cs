@@ -247,7 +247,7 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _VirtualReference.ID.GetHashCode() ^ _VirtualReference.VirtualReferenceOutput.GetHashCode() ^ (_VirtualReference.Name ?? string.Empty).GetHashCode();
         }
 
         /// <summary>
@@ -360,6 +360,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retVal = false;
                 }
             }
