@@ -609,6 +609,7 @@ namespace IxteLix
 				}
 				catch
 				{
+					if (!sendNotifications) _SendNotification = true;
 					success = false;
 				}
 			}
