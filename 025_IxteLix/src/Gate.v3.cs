@@ -287,7 +287,10 @@ namespace IxteLix {
                         _SendNotification = true;
                         OnPropertyChanged("Gate");//Fire off the notification now.
                     }
-                } catch { success = false; }
+                } catch {
+                    success = false;
+                    if (!sendNotifications) _SendNotification = true;
+                }
             } else { success = false; }
             return success;
         }
