@@ -105,6 +105,9 @@ namespace IxteLix
                 }
                 catch
                 {
+                    // Turn notifications back on.
+                    if (sendNotifications == false)
+                        _SendNotification = true;
                     returnValue = false;
                 }
 
