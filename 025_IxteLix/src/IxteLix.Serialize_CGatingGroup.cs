@@ -540,7 +540,15 @@ namespace IxteLix
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (_GatingGroup.Name == null ? 0 : _GatingGroup.Name.GetHashCode());
+                hash = hash * 31 + _GatingGroup.ID.GetHashCode();
+                hash = hash * 31 + _GatingGroup.DevResPoolID.GetHashCode();
+                hash = hash * 31 + _GatingGroup.SubroomID.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -669,6 +677,8 @@ namespace IxteLix
                 }
                 catch
                 {
+                    if (!sendNotifications)
+                        _SendNotification = true;
                     retVal = false;
                 }
             }
