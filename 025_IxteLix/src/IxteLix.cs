@@ -347,7 +347,7 @@ namespace IxteLix {
 
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return _PassFilterCmd.Frequency.GetHashCode() ^ _PassFilterCmd.Type.GetHashCode() ^ _PassFilterCmd.SuccessStatus.GetHashCode() ^ _PassFilterCmd.ID.GetHashCode() ^ _PassFilterCmd.Enable.GetHashCode() ^ (_PassFilterCmd.Message ?? String.Empty).GetHashCode() ^ (_PassFilterCmd.GroupName ?? String.Empty).GetHashCode() ^ _PassFilterCmd.GroupID.GetHashCode() ^ _PassFilterCmd.GroupType.GetHashCode();
         } // GetHashCode
 
         public virtual bool IsValid() {
@@ -1071,7 +1071,7 @@ namespace IxteLix {
 
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return _PeqFilterCmd.Frequency.GetHashCode() ^ _PeqFilterCmd.FilterGain.GetHashCode() ^ _PeqFilterCmd.Bandwidth.GetHashCode() ^ _PeqFilterCmd.SuccessStatus.GetHashCode() ^ _PeqFilterCmd.ID.GetHashCode() ^ _PeqFilterCmd.Enable.GetHashCode() ^ (_PeqFilterCmd.Message ?? String.Empty).GetHashCode() ^ (_PeqFilterCmd.GroupName ?? String.Empty).GetHashCode() ^ _PeqFilterCmd.GroupID.GetHashCode() ^ _PeqFilterCmd.GroupType.GetHashCode();
         } // GetHashCode
 
         public virtual bool IsValid() {
