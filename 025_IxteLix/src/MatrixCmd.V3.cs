@@ -433,7 +433,22 @@ namespace IxteLix
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _MatrixCmd.SuccessStatus.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.ID.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.Query.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.UseAttenuation.GetHashCode();
+				hash = hash * 31 + ( _MatrixCmd.Message == null ? 0 : _MatrixCmd.Message.GetHashCode() );
+				hash = hash * 31 + ( _MatrixCmd.InputGroupName == null ? 0 : _MatrixCmd.InputGroupName.GetHashCode() );
+				hash = hash * 31 + ( _MatrixCmd.OutputGroupName == null ? 0 : _MatrixCmd.OutputGroupName.GetHashCode() );
+				hash = hash * 31 + _MatrixCmd.InputGroupID.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.InputGroupType.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.OutputGroupID.GetHashCode();
+				hash = hash * 31 + _MatrixCmd.OutputGroupType.GetHashCode();
+				return hash;
+			}
 		}
 
 		public virtual bool IsValid()
