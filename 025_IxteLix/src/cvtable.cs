@@ -842,6 +842,7 @@ namespace IxteLix
 				}
 				catch 
 				{
+					_SendNotification = true;
 					isSuccessful = false;
 				}
 			}
