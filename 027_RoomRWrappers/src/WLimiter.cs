@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using RoomRWrappers.Helper;
 using CommMgr.Interfaces;
@@ -18,7 +19,7 @@ namespace RoomRWrappers
     /// </summary>
     [RmrTypeMap(typeof(CLimiter))]
     [DisplayName("Limiter")]
-    public class WLimiter
+    public class WLimiter : INotifyPropertyChanged, IDisposable
     {
         #region Fields
 
