@@ -10,7 +10,7 @@ namespace RoomRWrappers
     /// Wrapping virtual reference object.
     /// </summary>
     [RmrTypeMap(typeof(CVirtualReference))]
-    public class WVirtualReference
+    public class WVirtualReference : INotifyPropertyChanged
     {
         #region Members
         
@@ -27,6 +27,7 @@ namespace RoomRWrappers
 
         public WVirtualReference(XElement wVirtualReferenceElement)
         {            
+            _dsVirtualReference = new CVirtualReference();
             ConstructorInitializer();
         }
 
