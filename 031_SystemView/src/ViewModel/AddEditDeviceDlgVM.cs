@@ -84,7 +84,7 @@ namespace SystemView.ViewModel
             //
             //trim whitespace from client UI - device name enterted
             //
-            DeviceName = DeviceName.Trim();
+            DeviceName = (DeviceName ?? string.Empty).Trim();
 
             // Only edit mode writes anything back; in add mode OK just closes and leaves creation
             // to whoever handles RequestClose.
