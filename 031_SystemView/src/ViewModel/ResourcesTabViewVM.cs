@@ -193,10 +193,6 @@ namespace SystemView.ViewModel
 
 					_groupsUC2 = new ComponentGroupEditorCoreUC2();
 
-					// Needs at least one device; an empty ID list throws here.
-					List<UInt32> deviceIds = _kernel.GetDeviceIDs();
-					var device = _kernel.GetDevice(deviceIds[0]);
-
 					_groupsVM2 = new ComponentGroupEditorVM2(_kernel, 10000, _kernelWrapper);
 					_groupsUC2.DataContext = _groupsVM2;
 					_groupsVM2.SelectedCrosspointChangedEvt += _groupsUC2.matrixVM_SelectedCrosspointChangeEvt;
