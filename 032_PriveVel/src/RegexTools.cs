@@ -21,7 +21,7 @@ namespace PriveVel
         /// </summary>
         public static string AddLineSeperator(string s)
         {
-            if (Regex.IsMatch(s, @"\;$|^//.*"))
+            if (Regex.IsMatch(s, @"\;$|^\s*//.*"))
             {
                 return s;
             }

@@ -10,6 +10,7 @@ namespace Tests.PriveVel
         [InlineData("SET x // note", "SET x ;// note")]
         [InlineData("SET x;", "SET x;")]
         [InlineData("// whole line", "// whole line")]
+        [InlineData("  \t// indented whole line", "  \t// indented whole line")]
         public void AddLineSeperatorTerminatesStatementBeforeComment(string input, string expected)
         {
             Assert.Equal(expected, RegexTools.AddLineSeperator(input));
