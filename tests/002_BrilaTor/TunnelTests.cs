@@ -26,6 +26,17 @@ namespace Tests.BrilaTor
             return port;
         }
 
+        /// <summary>A stand-in on loopback that answers packet with answer.</summary>
+        private static StandInSettings Answering(int port, byte[] packet, byte[] answer)
+        {
+            return new StandInSettings
+            {
+                Address = "127.0.0.1",
+                SessionPort = port,
+                Answer = chunk => chunk.SequenceEqual(packet) ? answer : null,
+            };
+        }
+
         private static BlockingCollection<(C1LocatorCommon.EDeviceType Type, DataTunnelCommon.EStatusValue Status, byte[] Data)> Listen(DataTunnel tunnel)
         {
             var received = new BlockingCollection<(C1LocatorCommon.EDeviceType, DataTunnelCommon.EStatusValue, byte[])>();
@@ -40,12 +51,7 @@ namespace Tests.BrilaTor
             byte[] packet = { 0xED, 0xFE, 0x11, 0x07 };
             byte[] answer = { 0xED, 0xFE, 0x11, 0x07, 0x01 };
             int port = FreePort();
-            StandInSettings settings = new StandInSettings
-            {
-                Address = "127.0.0.1",
-                SessionPort = port,
-                Answer = chunk => chunk.SequenceEqual(packet) ? answer : null,
-            };
+            StandInSettings settings = Answering(port, packet, answer);
             string connection = "127.0.0.1:" + port;
 
             using (StandIn device = new StandIn(settings))
@@ -103,12 +109,7 @@ namespace Tests.BrilaTor
             byte[] packet = { 0xED, 0xFE, 0x11, 0x07 };
             byte[] answer = { 0xED, 0xFE, 0x11, 0x07, 0x01 };
             int port = FreePort();
-            StandInSettings settings = new StandInSettings
-            {
-                Address = "127.0.0.1",
-                SessionPort = port,
-                Answer = chunk => chunk.SequenceEqual(packet) ? answer : null,
-            };
+            StandInSettings settings = Answering(port, packet, answer);
 
             using (StandIn device = new StandIn(settings))
             {
