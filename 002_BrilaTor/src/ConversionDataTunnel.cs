@@ -427,7 +427,7 @@ namespace BrilaTor
 
             C1Packet.SPacket data2 = C1Packet.ByteArrayToPacket(data, ref uNewCounter);
             // Only a header with this exact signature counts as RoomR.
-            if(data2.Header.PacketSignature == 18369618753251835629ul)
+            if(data2.Header.PacketSignature == C1Packet.PacketSignature)
             {
                 bIsRoomR = true;
             }

@@ -496,7 +496,7 @@ namespace FileUpConvert
             // The packet parse is tried first on every input; only when this signature matches is
             // the array treated as a full packet, so any other first bytes fall through to the
             // bare payload check below.
-            if (packet.Header.PacketSignature == 18369618753251835629ul)
+            if (packet.Header.PacketSignature == C1Packet.PacketSignature)
             {
                 // We found a Packet structure. The one C1Packet writes packet version 1 for every
                 // protocol version; the command's version is its payload's.
