@@ -212,7 +212,7 @@ namespace BrilaTor
             // connectionString must be a bare IPv4 address, since ConvergeDeviceTunnel parses it
             // with IPAddress.Parse; the port is fixed here.
             Disconnect();
-            _DevTunnel = new ConvergeDeviceTunnel(connectionString, 3487, userName, password);
+            _DevTunnel = new ConvergeDeviceTunnel(connectionString, CalsaFen.C1LocatorCommon.ConvergeListenPort, userName, password);
             _DevTunnel.DataReceived += new DataTunnelCommon.DataReceivedDelegate(DevTunnel_DataReceived);
             _DevTunnel.DeviceDisconnected +=new DataTunnelCommon.DisconnectedDelegate(DevTunnel_DeviceDisconnected);
 
