@@ -142,7 +142,7 @@ namespace BrilaTor
 
                     // Reading stops at 100 consecutive empty reads. 99 empty reads keep reading;
                     // the 100th reports "Device not responding" and closes.
-                    if (_ZeroDataCount < 100)
+                    if (_ZeroDataCount < DataTunnelCommon.MaxZeroDataCount)
                         networkStream.BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                     else
                     {

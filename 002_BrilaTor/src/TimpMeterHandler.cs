@@ -138,7 +138,7 @@ namespace BrilaTor
 
                     // Receiving stops at 100 consecutive empty datagrams. The 100th reports
                     // "Device not responding" and closes.
-                    if (_ZeroDataCount < 100)
+                    if (_ZeroDataCount < DataTunnelCommon.MaxZeroDataCount)
                         u.BeginReceive(new AsyncCallback(OnReceiveData), (UdpState)(ar.AsyncState));
                     else
                     {

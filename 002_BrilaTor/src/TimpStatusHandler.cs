@@ -141,7 +141,7 @@ namespace BrilaTor
 
                     // Reading stops at 100 consecutive empty reads. The 100th reports "Device not
                     // responding" and closes.
-                    if (_ZeroDataCount < 100)
+                    if (_ZeroDataCount < DataTunnelCommon.MaxZeroDataCount)
                         tcpClient.GetStream().BeginRead(_Buffer, 0, _Buffer.Length, new AsyncCallback(OnDataReceived), tcpClient);
                     else
                     {
