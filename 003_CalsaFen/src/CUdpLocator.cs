@@ -46,8 +46,7 @@ namespace CalsaFen
                 // Calls made while already running do nothing. StopLocating sets _Done so that the
                 // next call starts again.
                 _Done = false;
-                // These two bytes equal _SyncHeader and _ConvergeFamily.
-                byte[] sendBuf = { 0x77, 0x04 };
+                byte[] sendBuf = { _SyncHeader, _ConvergeFamily };
                 SetDiscoverySendBuffer(sendBuf);
                 StartLocating("ConvergeDiscoverThread");
             }
