@@ -184,8 +184,7 @@ namespace BrilaTor
         public DataTunnelCommon.EStatusValue SendMessage(DataTunnelCommon.EDataType dataType, string message)
         {
             // Strings are sent as their UTF-8 bytes.
-            DataTunnelCommon.EStatusValue ret = SendMessage(dataType, Encoding.UTF8.GetBytes(message));
-            return ret;
+            return SendMessage(dataType, Encoding.UTF8.GetBytes(message));
         }
 
         #endregion
