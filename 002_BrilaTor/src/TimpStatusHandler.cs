@@ -163,11 +163,11 @@ namespace BrilaTor
         private void HandleData(C1LocatorCommon.EDeviceType devType, int bytesReceived, DataTunnelCommon.EStatusValue status)
         {
             // Copies the full 8192 bytes, then cuts the copy to the count read.
-            byte[] meters = new byte[_Buffer.Length];
-            _Buffer.CopyTo(meters, 0);
-            Array.Resize<byte>(ref meters, bytesReceived);
+            byte[] data = new byte[_Buffer.Length];
+            _Buffer.CopyTo(data, 0);
+            Array.Resize<byte>(ref data, bytesReceived);
 
-            SendMessageUp(devType, status, meters);
+            SendMessageUp(devType, status, data);
         }
         private void SendMessageUp(CalsaFen.C1LocatorCommon.EDeviceType devType, DataTunnelCommon.EStatusValue status, byte[] data)
         {
