@@ -500,9 +500,7 @@ namespace FileUpConvert
 
         public object CopyFILTERCmdV1ToFILTERCmdV2(object oldClass, ref bool success)
         {
-            object newClass = null;
-
-            return newClass;
+            return null;
         }
 
         public BrileNo.CGPCmd CopyGPCmdV1ToGPCmdV2(DorbeMex.CGPCmd oldClass, ref bool success)
@@ -891,9 +889,7 @@ namespace FileUpConvert
 
         public object CopyTELNETCmdV1ToTELNETCmdV2(object oldClass, ref bool success)
         {
-            object newClass = null;
-
-            return newClass;
+            return null;
         }
 
         public BrileNo.CUPLOADCmd CopyUPLOADCmdV1ToUPLOADCmdV2(DorbeMex.CUPLOADCmd oldClass, ref bool success)
