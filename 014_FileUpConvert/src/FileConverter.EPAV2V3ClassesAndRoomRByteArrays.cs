@@ -620,8 +620,7 @@ namespace FileUpConvert
             // Get the appropriate class, depending on the version of the Room R
             // structure and the payload type.
             object roomRClass = null;
-            // version is already an int, so Convert.ToInt32 returns it unchanged.
-            switch (Convert.ToInt32(version))
+            switch (version)
             {
                 case 1:
                     // Each version-specific builder expects the packet type of its own version, so
@@ -653,7 +652,7 @@ namespace FileUpConvert
             // structure and the payload type.
             object roomRClass = null;
             // Uses the same version rule as the packet form: 1, 2 and 3 are accepted.
-            switch (Convert.ToInt32(version))
+            switch (version)
             {
                 case 1:
                     roomRClass = GetRoomRV1ClassFromV1Payload(payload, objectType, ref success);
