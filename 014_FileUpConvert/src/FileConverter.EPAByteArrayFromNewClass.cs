@@ -33,7 +33,7 @@ namespace FileUpConvert
             // The old header is read from originalCommand using the layout of oldVersion.
             // oldVersion is an int and newVersion is a ushort, so the two arrive with different
             // types.
-            object droppedCommPacketStructure = GetCommPacketStructure(originalCommand, oldVersion);
+            object oldCommPacketStructure = GetCommPacketStructure(originalCommand, oldVersion);
             // The new structure's runtime type depends only on newVersion, and the arms cast it to
             // the CommPacketStructure of the matching namespace. Mapping a version to a different
             // structure type here would make the arm casts throw.
@@ -43,7 +43,7 @@ namespace FileUpConvert
             // the arms, copied header values could replace the fields the arms set. The switch
             // still runs when this copy has lowered success, so a packet can be built and returned
             // with success already false.
-            CopyOldCommPacketStructureToNewCommPacketStructure(oldVersion, newVersion, droppedCommPacketStructure, newCommPacketStructure, ref success);
+            CopyOldCommPacketStructureToNewCommPacketStructure(oldVersion, newVersion, oldCommPacketStructure, newCommPacketStructure, ref success);
             // The outer switch picks the command and the inner switch picks the target namespace.
             // Each inner arm keeps the same order: fill the payload from newClass, set
             // CommandType, set PacketType to CMD, set PayloadData, then take the data stream.
