@@ -412,7 +412,7 @@ namespace RmrProtocol
 	    /// in place rather than replaced.
 	    /// </summary>
 	    public virtual void SetDefaultValues(){
-		    Name = (String)("");
+		    Name = "";
 		    ID = (UInt32)(0);
 		    PropertyID = (UInt32)(0);
 		    DevicePoolResourceID = (UInt32)(0);

@@ -52,8 +52,8 @@ namespace RmrProtocol
         }
 
 	    public virtual void SetDefaultValues(){
-		    SuccessStatus = (bool)(false);
-		    Message = (String)("");
+		    SuccessStatus = false;
+		    Message = "";
 	    }
 
 	    public void SetValues(CDisconnect disconnect){

@@ -66,8 +66,8 @@ namespace RmrProtocol
 	    /// VTable is reset in place, not replaced.
 	    /// </summary>
 	    public virtual void SetDefaultValues(){
-		    SuccessStatus = (bool)(false);
-		    Message = (String)("");
+		    SuccessStatus = false;
+		    Message = "";
 		    VTable.SetDefaultValues();
 	    }
 
