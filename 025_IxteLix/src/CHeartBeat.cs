@@ -102,7 +102,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (UInt32)value;
+        var v = value;
         // Values above 4294967000 are clamped rather than rejected. For example, 4294967295 is
         // stored as 4294967000 and still raises the ID notification.
         if (v > 4294967000) v = 4294967000;

@@ -89,7 +89,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (decimal)value;
+        var v = value;
         // The value is clamped to 20..20000 first. IsValidFrequency then rejects values not on a
         // 0.01 step, leaving the old value. For example, 1000.005 becomes 1000005 thousandths,
         // which is not a multiple of 10, so it is ignored; 25000 becomes 20000 and is kept.
@@ -130,7 +130,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (UInt32)value;
+        var v = value;
         if (v > 4294967000) v = 4294967000;
         if (v < 0) v = 0;
         if (IsValidID(v))
@@ -150,7 +150,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (byte)value;
+        var v = value;
         // Clamped to 0..2. For example, 7 is stored as 2.
         if (v > 2) v = 2;
         if (v < 0) v = 0;
@@ -210,7 +210,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (UInt32)value;
+        var v = value;
         if (v > 4294967000) v = 4294967000;
         if (v < 0) v = 0;
         if (IsValidGroupID(v))
@@ -230,7 +230,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (UInt16)value;
+        var v = value;
         if (v > 65535) v = 65535;
         if (v < 0) v = 0;
         if (IsValidGroupType(v))

@@ -81,7 +81,7 @@ namespace IxteLix
 		  
       set
       {
-        var v = (UInt32)value;
+        var v = value;
         // Clamped to ID_Max. For example, 4294967295 is stored as 4294967000.
         if (v > 4294967000) v = 4294967000;
         if (v < 0) v = 0;

@@ -91,7 +91,7 @@ namespace IxteLix
             get { return _SMTP.EmailGroup; }
             // The setter silently drops an invalid value, so the old value stays and no event is
             // raised. A valid value raises the event even when it equals the current one.
-            set { string group = (string)value; if (IsValidEmailGroup(group)){ _SMTP.EmailGroup = group; OnPropertyChanged("EmailGroup"); } }
+            set { string group = value; if (IsValidEmailGroup(group)){ _SMTP.EmailGroup = group; OnPropertyChanged("EmailGroup"); } }
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace IxteLix
         {
             get { return _SMTP.EmailRoute; }
             // Same rule as EmailGroup: null or more than 64 characters is ignored.
-            set { string route = (string)value; if (IsValidEmailRoute(route)) { _SMTP.EmailRoute = route; OnPropertyChanged("EmailRoute"); } }
+            set { string route = value; if (IsValidEmailRoute(route)) { _SMTP.EmailRoute = route; OnPropertyChanged("EmailRoute"); } }
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace IxteLix
         public bool UseSMTP
         {
             get { return _SMTP.UseSMTP; }
-            set { bool useSmtp = (bool)value; if (IsValidUseSMTP(useSmtp)) { _SMTP.UseSMTP = useSmtp; OnPropertyChanged("UseSMTP"); } }
+            set { bool useSmtp = value; if (IsValidUseSMTP(useSmtp)) { _SMTP.UseSMTP = useSmtp; OnPropertyChanged("UseSMTP"); } }
         }
         #endregion
 

@@ -69,7 +69,7 @@ namespace IxteLix
 			{
 				// Out-of-range input is clamped rather than rejected. A value of 9 is stored as 4
 				// and still raises a notification.
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.BaudRate_Max) v = CSerialPort.BaudRate_Max;
 				if (v < CSerialPort.BaudRate_Min) v = CSerialPort.BaudRate_Min;
 				if (IsValidBaudRate(v))
@@ -102,7 +102,7 @@ namespace IxteLix
 			}
 			set
 			{
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.FlowControl_Max) v = CSerialPort.FlowControl_Max;
 				if (v < CSerialPort.FlowControl_Min) v = CSerialPort.FlowControl_Min;
 				if (IsValidFlowControl(v))
@@ -135,7 +135,7 @@ namespace IxteLix
 			}
 			set
 			{
-				uint v = (uint)value;
+				uint v = value;
 				// Values above ID_Max are clamped to it, so 4294967295 is stored as 4294967000.
 				if (v > CSerialPort.ID_Max) v = CSerialPort.ID_Max;
 				if (v < CSerialPort.ID_Min) v = CSerialPort.ID_Min;
@@ -170,7 +170,7 @@ namespace IxteLix
 			set
 			{
 				// Clamping to 8..10 means a DataBits of 7, or of 0, is stored as 8.
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.DataBits_Max) v = CSerialPort.DataBits_Max;
 				if (v < CSerialPort.DataBits_Min) v = CSerialPort.DataBits_Min;
 				if (IsValidDataBits(v))
@@ -203,7 +203,7 @@ namespace IxteLix
 			}
 			set
 			{
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.StopBits_Max) v = CSerialPort.StopBits_Max;
 				if (v < CSerialPort.StopBits_Min) v = CSerialPort.StopBits_Min;
 				if (IsValidStopBits(v))
@@ -236,7 +236,7 @@ namespace IxteLix
 			}
 			set
 			{
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.Parity_Max) v = CSerialPort.Parity_Max;
 				if (v < CSerialPort.Parity_Min) v = CSerialPort.Parity_Min;
 				if (IsValidParity(v))
@@ -269,7 +269,7 @@ namespace IxteLix
 			}
 			set
 			{
-				byte v = (byte)value;
+				byte v = value;
 				if (v > CSerialPort.Echo_Max) v = CSerialPort.Echo_Max;
 				if (v < CSerialPort.Echo_Min) v = CSerialPort.Echo_Min;
 				if (IsValidEcho(v))

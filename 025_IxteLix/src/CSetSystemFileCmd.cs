@@ -69,7 +69,7 @@ namespace IxteLix
 			}
 			set
 			{
-				bool v = (bool)value;
+				bool v = value;
 				if (IsValidSuccessStatus(v))
 				{
 					_SetSystemFileCmd.SuccessStatus = v;
@@ -90,7 +90,7 @@ namespace IxteLix
 			}
 			set
 			{
-				string v = (string)value;
+				string v = value;
 				// Null, or more than 256 characters, is ignored: the previous value stays and no
 				// notification is raised.
 				if (IsValidBinaryFilename(v))
@@ -136,7 +136,7 @@ namespace IxteLix
 			}
 			set
 			{
-				uint v = (uint)value;
+				uint v = value;
 				// Lengths above 4294967000 are clamped to it.
 				if (v > 4294967000) v = 4294967000;
 				if (v < 0) v = 0;
@@ -160,7 +160,7 @@ namespace IxteLix
 			}
 			set
 			{
-				string v = (string)value;
+				string v = value;
 				if (IsValidMessage(v))
 				{
 					_SetSystemFileCmd.Message = v;
