@@ -1879,12 +1879,12 @@ namespace IxteLix
             // Values are scaled by 1000 and rounded to whole numbers, which turns the 0.5 step
             // into a test for multiples of 500. For example, 7.5 gives 7500 and passes, while 7.3
             // gives 7300, leaves 300 and fails. 20.0 is accepted explicitly as the upper limit.
-            if((Convert.ToInt64((decimal)(delaytime * 1000)) < Convert.ToInt64((decimal)(0.0M * 1000))) ||
-            	 (Convert.ToInt64((decimal)(delaytime * 1000)) > Convert.ToInt64((decimal)(20.0M * 1000))))
+            if((Convert.ToInt64(delaytime * 1000) < Convert.ToInt64(0.0M * 1000)) ||
+            	 (Convert.ToInt64(delaytime * 1000) > Convert.ToInt64(20.0M * 1000)))
             {
                 _result = false;            
             }
-            else if((Convert.ToInt64((decimal)(delaytime * 1000)) % Convert.ToInt64((decimal)(0.5M * 1000)) != 0) &&
+            else if((Convert.ToInt64(delaytime * 1000) % Convert.ToInt64(0.5M * 1000) != 0) &&
             	 (Convert.ToDecimal(delaytime) != Convert.ToDecimal(20.0M)))
             {
                 _result = false;
@@ -2009,12 +2009,12 @@ namespace IxteLix
             bool _result = true;
             // Same scaling as IsValidDelayTime: 12.5 gives 12500 and passes, while 12.7 gives
             // 12700 and fails.
-            if((Convert.ToInt64((decimal)(gain * 1000)) < Convert.ToInt64((decimal)(0.0M * 1000))) ||
-            	 (Convert.ToInt64((decimal)(gain * 1000)) > Convert.ToInt64((decimal)(20.0M * 1000))))
+            if((Convert.ToInt64(gain * 1000) < Convert.ToInt64(0.0M * 1000)) ||
+            	 (Convert.ToInt64(gain * 1000) > Convert.ToInt64(20.0M * 1000)))
             {
                 _result = false;            
             }
-            else if((Convert.ToInt64((decimal)(gain * 1000)) % Convert.ToInt64((decimal)(0.5M * 1000)) != 0) &&
+            else if((Convert.ToInt64(gain * 1000) % Convert.ToInt64(0.5M * 1000) != 0) &&
             	 (Convert.ToDecimal(gain) != Convert.ToDecimal(20.0M)))
             {
                 _result = false;

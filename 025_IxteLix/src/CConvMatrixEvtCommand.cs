@@ -305,7 +305,7 @@ namespace IxteLix
         {
             Index = (ushort)Index_Default;
             TargetDevice = "";
-            IsLocalTarget = (bool)IsLocalTarget_Default;
+            IsLocalTarget = IsLocalTarget_Default;
             TextCommand = "";
             // ID is set after Command.SetDefaultValues so the reset does not overwrite it.
             Command.SetDefaultValues();

@@ -144,7 +144,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (bool)false;
+            return false;
         }
     }
 
@@ -261,7 +261,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (bool)false;
+            return false;
         }
     }
 
@@ -371,7 +371,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (bool)false;
+            return false;
         }
     }
 

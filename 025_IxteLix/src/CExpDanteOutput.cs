@@ -520,7 +520,7 @@ namespace IxteLix
 
             // Length counts UTF-16 characters, not encoded bytes, so the UTF-8 packet form can be
             // longer than 256 bytes.
-            if ((name == null) || (name.Length < (int) 0) || (name.Length > 256))
+            if ((name == null) || (name.Length < 0) || (name.Length > 256))
             {
                 retvar = false;
             }
@@ -551,7 +551,7 @@ namespace IxteLix
         {
             bool retvar = true;
 
-            if ((secondaryname == null) || (secondaryname.Length < (int) 0) || (secondaryname.Length > 64))
+            if ((secondaryname == null) || (secondaryname.Length < 0) || (secondaryname.Length > 64))
             {
                 retvar = false;
             }

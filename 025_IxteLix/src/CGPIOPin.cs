@@ -282,7 +282,7 @@ namespace IxteLix
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static Boolean Name_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean Name_ReadOnly { get { return false; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
@@ -328,7 +328,7 @@ namespace IxteLix
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static Boolean ID_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean ID_ReadOnly { get { return false; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
@@ -370,7 +370,7 @@ namespace IxteLix
         /// <summary>
         /// Device ID
         /// </summary>
-        public static Boolean DeviceID_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean DeviceID_ReadOnly { get { return false; } }
 
         /// <summary>
         /// Device ID
@@ -412,7 +412,7 @@ namespace IxteLix
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static Boolean GPIOPort_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean GPIOPort_ReadOnly { get { return false; } }
 
         /// <summary>
         /// GPIO Port, A or B
@@ -436,7 +436,7 @@ namespace IxteLix
 
         public static Byte PinNumber_Precision { get { return (Byte)1; } }
 
-        public static Boolean PinNumber_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean PinNumber_ReadOnly { get { return false; } }
 
         public static UInt32 PinNumber_ArrayCount { get { return (UInt32)0; } }
 
@@ -472,7 +472,7 @@ namespace IxteLix
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static Boolean PhysRoomID_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean PhysRoomID_ReadOnly { get { return false; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
@@ -514,7 +514,7 @@ namespace IxteLix
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static Boolean GPIOPinType_ReadOnly { get { return (Boolean)false; } }
+        public static Boolean GPIOPinType_ReadOnly { get { return false; } }
 
         /// <summary>
         /// Enumeration

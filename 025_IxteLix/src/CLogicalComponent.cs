@@ -1401,7 +1401,7 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((name == null) || (name.Length < (int)0) || (name.Length > 256))
+            if ((name == null) || (name.Length < 0) || (name.Length > 256))
             { isvalid = false; }
 
             return (isvalid);
@@ -1534,7 +1534,7 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((secondaryname == null) || (secondaryname.Length < (int)0) || (secondaryname.Length > 64))
+            if ((secondaryname == null) || (secondaryname.Length < 0) || (secondaryname.Length > 64))
             { isvalid = false; }
 
             return (isvalid);

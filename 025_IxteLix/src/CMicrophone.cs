@@ -122,10 +122,10 @@ namespace IxteLix
                 decimal x = value;
 
                 // Out-of-range input is clamped, not rejected. 75 becomes 60 and -3 becomes 0.
-                if( x > (decimal)( OffAttenuation_Max ) )
-                    x = (decimal)( OffAttenuation_Max );
-                if( x < (decimal)( OffAttenuation_Min ) )
-                    x = (decimal)( OffAttenuation_Min );
+                if( x > OffAttenuation_Max )
+                    x = OffAttenuation_Max;
+                if( x < OffAttenuation_Min )
+                    x = OffAttenuation_Min;
 
                 // Clamping has already pinned x into 0..60, so only the 0.5 step can fail here. An
                 // off-step value such as 12.3 is ignored without a notification, and the previous
@@ -195,10 +195,10 @@ namespace IxteLix
 
                 // Clamped into -80..0 first, so -95 becomes -80. Only the 0.5 step check can still
                 // reject the value.
-                if( x > (decimal)( AmbientLevel_Max ) )
-                    x = (decimal)( AmbientLevel_Max );
-                if( x < (decimal)( AmbientLevel_Min ) )
-                    x = (decimal)( AmbientLevel_Min );
+                if( x > AmbientLevel_Max )
+                    x = AmbientLevel_Max;
+                if( x < AmbientLevel_Min )
+                    x = AmbientLevel_Min;
 
                 if( IsValidAmbientLevel( x ) )
                 {
@@ -439,10 +439,10 @@ namespace IxteLix
 
                 // Clamped into -100..0 first, so 5 becomes 0 and -130 becomes -100. The step check
                 // then decides.
-                if( x > (decimal)( PushToTalkThreshold_Max ) )
-                    x = (decimal)( PushToTalkThreshold_Max );
-                if( x < (decimal)( PushToTalkThreshold_Min ) )
-                    x = (decimal)( PushToTalkThreshold_Min );
+                if( x > PushToTalkThreshold_Max )
+                    x = PushToTalkThreshold_Max;
+                if( x < PushToTalkThreshold_Min )
+                    x = PushToTalkThreshold_Min;
 
                 if( IsValidPushToTalkThreshold( x ) )
                 {
@@ -1430,13 +1430,13 @@ namespace IxteLix
             // gives 12500, and 12500 % 500 = 0, so it is valid. 12.3 gives 12300, remainder 300,
             // so it is invalid. Convert.ToInt64 rounds to the nearest integer, so an input within
             // half a thousandth of a step also passes and is stored as given.
-            if( Convert.ToInt64( offattenuation * 1000 ) < Convert.ToInt64( (decimal)( 0.00M ) ) ||
-                Convert.ToInt64( offattenuation * 1000 ) > Convert.ToInt64( (decimal)( 60000.00M ) ) )
+            if( Convert.ToInt64( offattenuation * 1000 ) < Convert.ToInt64( 0.00M ) ||
+                Convert.ToInt64( offattenuation * 1000 ) > Convert.ToInt64( 60000.00M ) )
             {
                 rValue = false;
             }
-            else if( ( Convert.ToInt64( offattenuation * 1000 ) ) % Convert.ToInt64( (decimal)( 500.00M ) ) != 0 && 
-                    offattenuation != (decimal)( 60.00M ) )
+            else if( ( Convert.ToInt64( offattenuation * 1000 ) ) % Convert.ToInt64( 500.00M ) != 0 && 
+                    offattenuation != 60.00M )
             {
                 rValue = false;
             }
@@ -1491,13 +1491,13 @@ namespace IxteLix
         {
             bool rValue = true;
 
-            if( Convert.ToInt64( ambientlevel * 1000 ) < Convert.ToInt64( (decimal)( -80000.00M ) ) ||
-                Convert.ToInt64( ambientlevel * 1000 ) > Convert.ToInt64( (decimal)( 0.00M ) ) )
+            if( Convert.ToInt64( ambientlevel * 1000 ) < Convert.ToInt64( -80000.00M ) ||
+                Convert.ToInt64( ambientlevel * 1000 ) > Convert.ToInt64( 0.00M ) )
             {
                 rValue = false;
             }
-            else if( ( Convert.ToInt64( ambientlevel * 1000 ) ) % Convert.ToInt64( (decimal)( 500.00M ) ) != 0 && 
-                    ambientlevel != (decimal)( 0.00M ) )
+            else if( ( Convert.ToInt64( ambientlevel * 1000 ) ) % Convert.ToInt64( 500.00M ) != 0 && 
+                    ambientlevel != 0.00M )
             {
                 rValue = false;
             }
@@ -1661,13 +1661,13 @@ namespace IxteLix
         {
             bool rValue = true;
 
-            if( Convert.ToInt64( pushtotalkthreshold * 1000 ) < Convert.ToInt64( (decimal)( -100000.00M ) ) ||
-                Convert.ToInt64( pushtotalkthreshold * 1000 ) > Convert.ToInt64( (decimal)( 0.00M ) ) )
+            if( Convert.ToInt64( pushtotalkthreshold * 1000 ) < Convert.ToInt64( -100000.00M ) ||
+                Convert.ToInt64( pushtotalkthreshold * 1000 ) > Convert.ToInt64( 0.00M ) )
             {
                 rValue = false;
             }
-            else if( ( Convert.ToInt64( pushtotalkthreshold * 1000 ) ) % Convert.ToInt64( (decimal)( 500.00M ) ) != 0 && 
-                    pushtotalkthreshold != (decimal)( 0.00M ) )
+            else if( ( Convert.ToInt64( pushtotalkthreshold * 1000 ) ) % Convert.ToInt64( 500.00M ) != 0 && 
+                    pushtotalkthreshold != 0.00M )
             {
                 rValue = false;
             }

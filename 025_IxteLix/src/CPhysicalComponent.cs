@@ -381,7 +381,7 @@ namespace IxteLix {
         }
 
         public static decimal X_Max {
-            get { return (decimal)50000.00M; }
+            get { return 50000.00M; }
         }
 
         public static decimal X_Min {
@@ -417,7 +417,7 @@ namespace IxteLix {
         }
 
         public static decimal Y_Max {
-            get { return (decimal)50000.00M; }
+            get { return 50000.00M; }
         }
 
         public static decimal Y_Min {
@@ -489,19 +489,19 @@ namespace IxteLix {
         }
 
         public static bool IsEnabled_Max {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public static bool IsEnabled_Min {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public static bool IsEnabled_Default {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public static bool IsEnabled_Increment {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public static byte IsEnabled_Precision {
@@ -777,19 +777,19 @@ namespace IxteLix {
         }
 
         public static bool DanteCard_Max {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public static bool DanteCard_Min {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public static bool DanteCard_Default {
-            get { return (bool)false; }
+            get { return false; }
         }
 
         public static bool DanteCard_Increment {
-            get { return (bool)true; }
+            get { return true; }
         }
 
         public static byte DanteCard_Precision {
