@@ -394,14 +394,12 @@ namespace RmrProtocol
 
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object obj = null;
-			return obj;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		private static byte[] Append(byte[] body, byte[] bytes)

@@ -980,13 +980,11 @@ namespace RmrProtocol
         }
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object _retVal = null;
-            return _retVal;
+            return null;
         }
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool _retVal = false;
-            return _retVal;
+            return false;
         }
     }
 }

@@ -530,8 +530,7 @@ namespace RmrProtocol {
         }
 
         protected virtual Object GetLocalObjectFromChild(CLocationID locationid) {
-            Object result = null;
-            return result;
+            return null;
         }
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, Object obj) {
             bool result = false;

@@ -771,8 +771,7 @@ namespace RmrProtocol
 		/// </summary>
 		virtual protected Object GetLocalObjectFromChild( CLocationID locationid )
 		{
-			Object localobject = null;
-			return localobject;
+			return null;
 		}
 
 		virtual protected bool SetLocalObjectToChild( CLocationID locationid, Object obj )

@@ -472,8 +472,7 @@ namespace RmrProtocol
 
 		virtual protected Object GetLocalObjectFromChild( CLocationID locationid )
 		{
-			Object localobject = null;
-			return localobject;
+			return null;
 		}
 
 		virtual protected bool SetLocalObjectToChild( CLocationID locationid, Object obj )

@@ -821,8 +821,7 @@ namespace RmrProtocol
         /// </summary>
         protected bool IsValidIsSelected(bool isselected)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
         
         /// <summary>

@@ -1138,8 +1138,7 @@ namespace RmrProtocol
 		protected bool IsValidSuccessStatus(bool successstatus) 
 		{
 			// Every bool is accepted.
-			bool bRet = true;
-			return bRet;
+			return true;
 		}
 
 		/// <summary>

@@ -474,13 +474,11 @@ namespace RmrProtocol
         }
         protected virtual object GetLocalObjectFromChild( CLocationID locationid )
         {
-            object result = null;
-            return result;
+            return null;
         }
         protected virtual bool SetLocalObjectToChild( CLocationID locationid, object obj )
         {
-            bool result = false;
-            return result;
+            return false;
         }
         #endregion
 

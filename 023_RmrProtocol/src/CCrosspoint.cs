@@ -1030,14 +1030,12 @@ namespace RmrProtocol
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object result = null;
-			return result;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		#endregion

@@ -483,8 +483,7 @@ namespace RmrProtocol
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
 			// Derived classes override this to resolve locations deeper than this object.
-			object retValue = null;
-			return retValue;
+			return null;
 		}
 
 		// Description : This function is called by the SetLocalObject function when the child
@@ -496,8 +495,7 @@ namespace RmrProtocol
 		// Returns     : .True if setting was successful, otherwise .False
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool success = false;
-			return success;
+			return false;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;

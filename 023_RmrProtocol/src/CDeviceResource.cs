@@ -812,12 +812,10 @@ namespace RmrProtocol
 	    /// overrides this.
 	    /// </summary>
 	    protected virtual Object GetLocalObjectFromChild(CLocationID locationid){
-		    Object returnValue = null;
-		    return returnValue;
+		    return null;
 	    }
 	    protected virtual bool SetLocalObjectToChild(CLocationID locationid, Object obj){
-		    bool returnValue = false;
-		    return returnValue;
+		    return false;
 	    }
 
 	    public event PropertyChangedEventHandler PropertyChanged;

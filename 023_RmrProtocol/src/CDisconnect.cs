@@ -126,8 +126,7 @@ namespace RmrProtocol
 	    }
 
         protected Boolean IsValidSuccessStatus(bool successstatus) {
-            Boolean returnValue = true;
-            return returnValue;
+            return true;
         }
 
         protected Boolean IsValidMessage(String message) {

@@ -990,8 +990,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object Return = null;
-            return Return;
+            return null;
         }
 
         /// <summary>
@@ -999,8 +998,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool Return = false;
-            return Return;
+            return false;
         }
 
         #endregion

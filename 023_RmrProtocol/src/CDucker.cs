@@ -63,8 +63,7 @@ namespace RmrProtocol
 
         public override bool IsValid()
         {
-            bool result = base.IsValid();
-            return result;
+            return base.IsValid();
         }
 
         #endregion

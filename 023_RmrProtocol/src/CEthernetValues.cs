@@ -1423,8 +1423,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object obj = null;
-            return obj;
+            return null;
         }
 
         /// <summary>
@@ -1432,8 +1431,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool rc = false;
-            return rc;
+            return false;
         }
         #endregion
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1035,14 +1035,12 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object retobject = null;
-            return retobject;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool success = false;
-            return success;
+            return false;
         }
 
         #region Property changed support

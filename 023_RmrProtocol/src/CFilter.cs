@@ -941,13 +941,11 @@ namespace RmrProtocol
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild( CLocationID locationid )
 		{
-			object ret = null;
-			return ret;
+			return null;
 		}
 		protected virtual bool SetLocalObjectToChild( CLocationID locationid, object obj )
 		{
-			bool ret = false;
-			return ret;
+			return false;
 		}
 
 	}

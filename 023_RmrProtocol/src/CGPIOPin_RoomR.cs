@@ -512,14 +512,12 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object retObj = null;
-            return retObj;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool retVal = false;
-            return retVal;
+            return false;
         }
 
         #endregion

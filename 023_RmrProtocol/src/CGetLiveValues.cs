@@ -200,8 +200,7 @@ namespace RmrProtocol
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool returnBool = true;
-            return returnBool;
+            return true;
         }
 
         protected bool IsValidID(uint id)

@@ -271,8 +271,7 @@ namespace RmrProtocol
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         protected bool IsValidSystemLog(byte[] systemlog)

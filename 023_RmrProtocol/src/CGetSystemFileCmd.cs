@@ -252,8 +252,7 @@ namespace RmrProtocol
         }
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         protected bool IsValidBinaryFilename(string binaryfilename)

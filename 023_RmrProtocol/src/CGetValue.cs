@@ -387,8 +387,7 @@ namespace RmrProtocol
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         protected bool IsValidPropertyID(uint propertyid)

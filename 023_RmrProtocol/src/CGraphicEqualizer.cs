@@ -575,14 +575,12 @@ namespace RmrProtocol
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object obj_child = null;
-			return obj_child;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool success_return = false;
-			return success_return;
+			return false;
 		}
 
 		#region INotifyPropertyChanged Implementation

@@ -171,8 +171,7 @@ namespace RmrProtocol
 
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool success = true;
-			return success;
+			return true;
 		}
 
 		protected bool IsValidID(UInt32 id)

@@ -1410,8 +1410,7 @@ namespace RmrProtocol
         {
             // This class holds no children, so a longer path does not resolve here unless a
             // derived class overrides this.
-            object objReturn = null;
-            return objReturn;
+            return null;
         }
         /// <summary>
         /// Sets the object in the container heirarchy.  It is expected that the Location Path will match a portion of the object's internal heirarchy.  If a match is found, the object is returned for access, or the path is continued with a child object until the object reached is the object being sought. 
@@ -1423,8 +1422,7 @@ namespace RmrProtocol
         {
             // This class holds no children, so setting through a longer path fails here unless a
             // derived class overrides this.
-            bool bReturn = false;
-            return bReturn;
+            return false;
         }
 #endregion Heirarchy Methods...
 #region INotifyPropartyChanged Implementation...

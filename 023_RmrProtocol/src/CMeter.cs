@@ -725,8 +725,7 @@ namespace RmrProtocol
         {
             // Returning null means a location deeper than this meter finds nothing unless a
             // derived class overrides this.
-            object obj = null;
-            return obj;
+            return null;
         }
 
         /// <summary>
@@ -736,8 +735,7 @@ namespace RmrProtocol
         {
             // Returning false means a set aimed below this meter fails unless a derived class
             // overrides this.
-            bool success = false;
-            return success;
+            return false;
         }
         #endregion
         #endregion

@@ -999,8 +999,7 @@ namespace RmrProtocol
         /// </summary>
         protected bool IsValidHasValidData(bool hasvaliddata)
         {
-            bool result = true;
-            return result;
+            return true;
         }
         /// <summary>
         /// Accepts 0 through 4294967040 inclusive. With an increment of 1, the step check passes
@@ -1051,16 +1050,14 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object localObject = null;
-            return localObject;
+            return null;
         }
         /// <summary>
         /// Without children, setting through a deeper path always fails.
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool result = false;
-            return result;
+            return false;
         }
         #endregion
 

@@ -1172,13 +1172,11 @@ namespace RmrProtocol
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object localObject = null;
-			return localObject;
+			return null;
 		}
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool valueSet = false;
-			return valueSet;
+			return false;
 		}
 		
 		#endregion Other

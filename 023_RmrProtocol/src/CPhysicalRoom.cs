@@ -2767,8 +2767,7 @@ namespace RmrProtocol
 	    protected bool IsValidIsSystemRoom(bool issystemroom)
 	    {
 		    
-		    bool result = true;
-		    return result;
+		    return true;
 	    }
 	    /// <summary>
 	    /// The bounds 0 to 255 cover the whole byte range, so every value passes.

@@ -526,8 +526,7 @@ namespace RmrProtocol
         /// </summary>
         protected Boolean IsValidIsChannelOwner(Boolean ischannelowner)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
         protected Boolean IsValidKernelChannelID(UInt32 kernelchannelid)
         //          VALUEMIN            VALUEMAX          VALUEINCREMENTVALUE          

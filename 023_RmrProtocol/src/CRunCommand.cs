@@ -212,8 +212,7 @@ namespace RmrProtocol
         }
         protected Boolean IsValidSuccessStatus(Boolean successstatus)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
         /// <summary>
         /// Only values above 4294967040 fail.

@@ -2015,16 +2015,14 @@ namespace RmrProtocol
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object result = null;
-			return result;
+			return null;
 		}
 		/// <summary>
 		/// Same hook for writes; a deeper path is never stored here.
 		/// </summary>
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool success = false;
-			return success;
+			return false;
 		}
 
 		#endregion

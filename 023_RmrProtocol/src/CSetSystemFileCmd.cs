@@ -228,8 +228,7 @@ namespace RmrProtocol
 
         protected Boolean IsValidSuccessStatus(Boolean successstatus)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
         /// <summary>
         /// Null and more than 256 characters are rejected; Length counts UTF-16 code units.

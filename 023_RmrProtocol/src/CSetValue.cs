@@ -450,8 +450,7 @@ namespace RmrProtocol
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool bvalid = true;
-            return bvalid;
+            return true;
         }
 
         protected bool IsValidPropertyID(UInt32 propertyid)

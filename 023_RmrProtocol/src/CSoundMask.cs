@@ -734,8 +734,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -743,8 +742,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool result = false;
-            return result;
+            return false;
         }
         #endregion
 

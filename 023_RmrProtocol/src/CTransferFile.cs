@@ -254,14 +254,12 @@ namespace RmrProtocol
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected bool IsValidToDevice(bool todevice)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected bool IsValidFileType(byte filetype)

@@ -185,8 +185,7 @@ namespace RmrProtocol
 
 		protected Boolean IsValidSuccessStatus(Boolean successstatus)
 		{
-			Boolean isValid = true;
-			return (isValid);
+			return true;
 		}
 		protected Boolean IsValidMessage(String message)
 		{

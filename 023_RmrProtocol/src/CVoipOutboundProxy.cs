@@ -901,14 +901,12 @@ public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 	/// </summary>
 	protected virtual Object GetLocalObjectFromChild(CLocationID locationid)
 	{
-		object result = null;
-		return result;
+		return null;
 	}
 
 	protected virtual Boolean SetLocalObjectToChild(CLocationID locationid, Object obj)
 	{
-		Boolean result = false;
-		return result;
+		return false;
 	}
 
 	#region INotifyPropertyChanged Implementation

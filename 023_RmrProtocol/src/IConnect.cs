@@ -282,8 +282,7 @@ namespace RmrProtocol
 		protected bool IsValidSuccessStatus(bool successstatus) 
 		{
 			// Every bool is accepted.
-			bool bRet = true;
-			return bRet;
+			return true;
 		}
 
 		/// <summary>
