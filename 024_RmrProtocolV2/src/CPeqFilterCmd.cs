@@ -482,8 +482,7 @@ namespace RmrProtocol_V2
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         protected bool IsValidID(uint id)
