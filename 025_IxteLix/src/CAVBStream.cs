@@ -880,8 +880,7 @@ namespace IxteLix
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object ret = null;
-			return (ret);
+			return null;
 		}
 
 		/// <summary>
@@ -889,8 +888,7 @@ namespace IxteLix
 		/// </summary>
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool ret = false;
-			return (ret);
+			return false;
 		}
 
 	}

@@ -758,14 +758,12 @@ namespace IxteLix
 
         protected virtual Object GetLocalObjectFromChild(CLocationID locationid)
         {
-            Object ret = null;
-            return ret;
+            return null;
         }
         
         protected virtual Boolean SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            Boolean ret = false;
-            return ret;
+            return false;
         }
         
         public virtual event PropertyChangedEventHandler PropertyChanged;

@@ -1202,13 +1202,11 @@ namespace IxteLix
 
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object obj = null;
-            return obj;
+            return null;
         }
         protected virtual Boolean SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            Boolean bResult = false;
-            return bResult;
+            return false;
         }
 
         #endregion

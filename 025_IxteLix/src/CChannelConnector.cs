@@ -744,16 +744,14 @@ namespace IxteLix
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object returnValue = null;
-            return returnValue;
+            return null;
         }
         /// <summary>
         /// Base version has no children and always returns false.
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool returnValue = false;
-            return returnValue;
+            return false;
         }
   
   

@@ -545,14 +545,12 @@ namespace IxteLix
 
 		protected virtual object GetLocalObjectFromChild( CLocationID locationid )
 		{
-			object result = null;
-			return result;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild( CLocationID locationid, object obj )
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

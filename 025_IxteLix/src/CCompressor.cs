@@ -2185,8 +2185,7 @@ namespace IxteLix
 		{
         	// The base class has no children, so a longer location id never resolves here unless a
         	// derived class overrides this.
-        	object _result = null;
-        	return _result;
+        	return null;
         }
 		#endregion Method: GetLocalObjectFromChild(CLocationID locationid)
 
@@ -2207,8 +2206,7 @@ namespace IxteLix
 		{
         	// Likewise, nothing below this object can be set in the base class, so the result is
         	// false.
-        	bool _result = false;
-        	return _result;
+        	return false;
 	    }
         #endregion Method: SetLocalObjectToChild(CLocationID locationid, object obj)
 

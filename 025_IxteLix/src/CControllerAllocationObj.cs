@@ -651,13 +651,11 @@ namespace IxteLix
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object value = null;
-            return (value);
+            return null;
         }
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool retVal = false;
-            return (retVal);
+            return false;
         }
 
         // INotifyPropertyChanged management routines

@@ -507,8 +507,7 @@ namespace IxteLix
         }
         protected bool IsValidIsLocalTarget(bool islocaltarget)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 		protected bool IsValidTextCommand(String textcommand)
 		{

@@ -578,8 +578,7 @@ namespace IxteLix
 		}
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		protected bool IsValidID(UInt32 id)
 		{

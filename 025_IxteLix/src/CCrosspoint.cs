@@ -990,14 +990,12 @@ namespace IxteLix
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object retObject = null;
-            return retObject;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, Object obj)
         {
-            bool retBool = false;
-            return retBool;
+            return false;
         }
 
         #region INotifyPropertyChanged Members

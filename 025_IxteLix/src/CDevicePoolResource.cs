@@ -333,14 +333,12 @@ namespace IxteLix
 
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object obj = null;
-            return obj;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool set = false;
-            return set;
+            return false;
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

@@ -1152,14 +1152,12 @@ namespace IxteLix
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
             // Hook for subclasses with nested objects; this class has none.
-            object child = null;
-            return child;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool objset = false;
-            return objset;
+            return false;
         }
 
 

@@ -184,8 +184,7 @@ namespace IxteLix
         protected bool IsValidSuccessStatus(Boolean successstatus)
         {
             // Every Boolean is accepted.
-            Boolean valid = true;
-            return valid;
+            return true;
         }
 
         // --Message methods.

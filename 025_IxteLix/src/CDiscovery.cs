@@ -274,8 +274,7 @@ namespace IxteLix
         /// <summary>Checks the value to see if it is valid.</summary>
         protected bool IsValidSuccessStatus(Boolean successstatus)
         {
-            Boolean valid = true;
-            return valid;
+            return true;
         }
 
         // --Message methods.

@@ -720,14 +720,12 @@ namespace IxteLix
         virtual protected object GetLocalObjectFromChild(CLocationID locationid)
         {
             // This class has no child objects, so every deeper path ends with null here.
-            object foundobj = null;
-            return foundobj;
+            return null;
         }
 
         virtual protected bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool retVal = false;
-            return retVal;
+            return false;
         }
 
         #endregion Auxiliary Methods

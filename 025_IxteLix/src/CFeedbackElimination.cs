@@ -1414,15 +1414,13 @@ namespace IxteLix
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object retVal = null;
-            return retVal;
+            return null;
         }
 
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool retVal = false;
-            return retVal;
+            return false;
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

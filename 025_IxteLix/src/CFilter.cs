@@ -1310,14 +1310,12 @@ namespace IxteLix
 	{
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object retval = null;
-			return retval;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool retval = false;
-			return retval;
+			return false;
 		}
 	}	// end Protected Virtual Methods
 	#endregion Protected Virtual Methods

@@ -480,13 +480,11 @@ namespace IxteLix {
         }
 
         protected virtual Object GetLocalObjectFromChild(CLocationID locationid) {
-            Object value = null;
-            return value;
+            return null;
         }
 
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, Object obj) {
-            bool success = false;
-            return success;
+            return false;
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

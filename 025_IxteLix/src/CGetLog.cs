@@ -302,8 +302,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 
 	protected bool IsValidSuccessStatus(bool successstatus)
 	{
-		bool IsValid = true;
-		return IsValid;
+		return true;
 	}
 
 	protected bool IsValidSystemLog(byte[] systemlog)

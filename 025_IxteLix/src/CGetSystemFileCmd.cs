@@ -285,8 +285,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 
 	protected bool IsValidSuccessStatus(bool successstatus)
 	{
-		bool IsValid = true;
-		return IsValid;
+		return true;
 	}
 
 	protected bool IsValidBinaryFilename(string binaryfilename)

@@ -449,8 +449,7 @@ namespace IxteLix
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         protected bool IsValidID(uint id)

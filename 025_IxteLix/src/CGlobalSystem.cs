@@ -627,8 +627,7 @@ namespace IxteLix
     // Enforce global data constraints
     protected bool IsValidSuccessStatus(bool successstatus)
     {
-      bool status = true;
-      return status;
+      return true;
     }
     protected bool IsValidOutputConnector(byte outputconnector)
     {

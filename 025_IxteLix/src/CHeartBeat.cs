@@ -245,8 +245,7 @@ namespace IxteLix
 		
     protected bool IsValidSuccessStatus(bool successstatus)
     {
-      var bRtn = true;
-      return bRtn;
+      return true;
     }
 
     protected bool IsValidID(UInt32 id)

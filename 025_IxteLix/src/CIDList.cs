@@ -490,14 +490,12 @@ namespace IxteLix
     /// </summary>
     protected virtual object GetLocalObjectFromChild(CLocationID locationid)
     {
-      object obj = null;
-      return obj;
+      return null;
     }
 
     protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
     {
-      bool bRtn = false;
-      return bRtn;
+      return false;
     }
     #endregion
 

@@ -212,8 +212,7 @@ namespace IxteLix
         }
         protected Boolean IsValidSuccessStatus(Boolean successstatus)
         {
-            bool ret = true;
-            return ret;
+            return true;
         }
         protected Boolean IsValidID(UInt32 id)
         {

@@ -588,8 +588,7 @@ namespace IxteLix
 
 		protected bool IsValidSuccessStatus( bool successstatus )
 		{
-			bool statusvalue = true;
-			return statusvalue;
+			return true;
 		}
 
 		/// <summary>
@@ -611,14 +610,12 @@ namespace IxteLix
 
 		protected bool IsValidQuery( bool query )
 		{
-			bool queryvalue = true;
-			return queryvalue;
+			return true;
 		}
 
 		protected bool IsValidUseAttenuation( bool useattenuation )
 		{
-			bool useattenuationvalue = true;
-			return useattenuationvalue;
+			return true;
 		}
 
 		/// <summary>

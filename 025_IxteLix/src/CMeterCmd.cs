@@ -329,8 +329,7 @@ namespace IxteLix
 
 		protected bool IsValidSuccessStatus( bool successstatus )
 		{
-			bool statusvalue = true;
-			return statusvalue;
+			return true;
 		}
 
 		protected bool IsValidCount( System.Byte count )

@@ -1022,8 +1022,7 @@ namespace IxteLix
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object result = null; 			
-			return result;
+			return null;
 		}
 		
 		/// <summary>
@@ -1031,8 +1030,7 @@ namespace IxteLix
 		/// </summary>
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 		
         public virtual event PropertyChangedEventHandler PropertyChanged;

@@ -276,8 +276,7 @@ namespace IxteLix
 		// Validate a bool that must be either 'true' or 'false'
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool success = true;
-			return success;
+			return true;
 		}
 		
 		// Validate a uint that can range from 0 to 4294967000
@@ -569,8 +568,7 @@ namespace IxteLix
 		// Validate a bool that must be either 'true' or 'false'
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool success = true;
-			return success;
+			return true;
 		}
 		
 		// Validate a uint that can range from 0 to 4294967000
@@ -861,8 +859,7 @@ namespace IxteLix
 		// Validate a bool that must be either 'true' or 'false'
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool success = true;
-			return success;
+			return true;
 		}
 		
 		// Validate a uint that can range from 0 to 4294967000

@@ -438,8 +438,7 @@ namespace IxteLix
         /// <returns>True if valid, false otherwise</returns>
         protected bool IsValidUseSMTP(bool usesmtp)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
         #endregion
 

@@ -822,14 +822,12 @@ namespace IxteLix
 		/// </summary>
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
 		{
-			object obj = null;
-			return obj;
+			return null;
 		}
 
 		protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
 		{
-			bool success = false;
-			return success;
+			return false;
 		}
 
         /////////////////////////////////////////////

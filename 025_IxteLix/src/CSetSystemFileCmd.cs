@@ -322,8 +322,7 @@ namespace IxteLix
         // Validations:
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool isvalid = true;
-            return isvalid;
+            return true;
         }
         protected bool IsValidBinaryFilename(string binaryfilename)
         {

@@ -503,8 +503,7 @@ namespace IxteLix {
         }
 
         protected bool IsValidSuccessStatus(bool successstatus) {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         protected bool IsValidID(uint id) {

@@ -1139,8 +1139,7 @@ namespace IxteLix
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object tempObject = null;
-            return tempObject;
+            return null;
         }
 
         /// <summary>
@@ -1148,8 +1147,7 @@ namespace IxteLix
         /// </summary>
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, object obj)
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
 
         /// <summary>

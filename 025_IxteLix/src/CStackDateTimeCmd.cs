@@ -348,8 +348,7 @@ namespace IxteLix
         protected bool IsValidSuccessStatus(bool successstatus)
         {
             // SuccessStatus and ToDevice accept any value.
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>
@@ -357,8 +356,7 @@ namespace IxteLix
         /// </summary>        
         protected bool IsValidToDevice(bool todevice)
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>

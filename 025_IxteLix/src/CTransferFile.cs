@@ -278,14 +278,12 @@ namespace IxteLix
 		/// <summary> The IsValidSuccessStatus function detects whether the passed value is valid to be stored in the SuccessStatus property. </summary>
 		protected bool IsValidSuccessStatus(bool successstatus)
 		{
-			bool ret_val = true;
-			return ret_val;
+			return true;
 		}
 		/// <summary> The IsValidToDevice function detects whether the passed value is valid to be stored in the ToDevice property. </summary>
 		protected bool IsValidToDevice(bool todevice)
 		{
-			bool ret_val = true;
-			return ret_val;
+			return true;
 		}
 		/// <summary> The IsValidFileType function detects whether the passed value is valid to be stored in the FileType property. </summary>
 		protected bool IsValidFileType(byte filetype)

@@ -324,8 +324,7 @@ public class CVersionCmd : IVersionCmd, INotifyPropertyChanged
 
 	protected bool IsValidSuccessStatus(bool successstatus)
 	{
-		bool rv = true;
-		return rv;
+		return true;
 	}
 
 	protected bool IsValidDeviceID(UInt32 deviceid)

@@ -873,8 +873,7 @@ namespace IxteLix
 		
 		protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object obj = null;
-            return obj;
+            return null;
         }
         
         protected virtual bool SetLocalObjectToChild(CLocationID locationid, Object obj)

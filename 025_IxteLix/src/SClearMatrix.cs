@@ -242,8 +242,7 @@ namespace IxteLix
 
         protected bool IsValidSuccessStatus(bool successstatus)
         {
-            bool status = true;
-            return status;
+            return true;
         }
 
         protected bool IsValidID(uint id)
