@@ -492,23 +492,17 @@ namespace ObveBex
 
         private static bool ParseTimedEvents(RmrProtocol.CTimedEvent[] timedEvents, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseVirtualReferences(RmrProtocol.CVirtualReference[] virtualReferences, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseCommands(RmrProtocol.CCommand[] commands, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         /// <summary>
@@ -631,58 +625,42 @@ namespace ObveBex
 
         private static bool ParseInputs(string subroomName, string configName, RmrProtocol.CInput[] inputs, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseMicrophones(string subroomName, string configName, RmrProtocol.CMicrophone[] microphones, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseOutputs(string subroomName, string configName, RmrProtocol.COutput[] outputs, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseTelcoReceives(string subroomName, string configName, RmrProtocol.CTelcoReceive[] telcoReceives, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseTelcoTransmits(string subroomName, string configName, RmrProtocol.CTelcoTransmit[] telcoTransmits, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseSubmixes(string subroomName, string configName, RmrProtocol.CSubmix[] submixs, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseFaders(string subroomName, string configName, RmrProtocol.CFader[] faders, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseGatingGroupPropsObjs(string subroomName, string configName, RmrProtocol.CGatingGroupProps[] gatingGroupProps, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseCrosspoints(RmrProtocol.CPhysicalRoom room, string subroomName, string configName,
@@ -742,9 +720,7 @@ namespace ObveBex
 
         private static bool ParseAECRefs(string subroomName, string configName, RmrProtocol.CAECRef[] aECRefs, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseEventActions(string subroomName, string configName, RmrProtocol.CEventAction[] eventActions, ref EErrorCodes error)
@@ -963,16 +939,12 @@ namespace ObveBex
 
         private static bool ParsePhysicalComponents(RmrProtocol.CPhysicalComponent[] physicalComponents, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseDividers(RmrProtocol.CDivider[] dividers, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseComponentGroups(RmrProtocol.CComponentGroup[] componentGroups, ref EErrorCodes error)
@@ -1062,23 +1034,17 @@ namespace ObveBex
 
         private static bool ParseLogicalComponents(RmrProtocol.CLogicalComponent[] logicalComponents, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseRoomChannels(RmrProtocol.CRoomChannel[] roomChannels, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseDeviceResources(RmrProtocol.CDeviceResource[] deviceResources, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         /// <summary>
@@ -1116,9 +1082,7 @@ namespace ObveBex
 
         private static bool ParseGatingGroups(RmrProtocol.CGatingGroup[] gatingGroups, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
 
         private static bool ParseMacros(RmrProtocol.CMacro[] macros, ref EErrorCodes error)
@@ -1170,9 +1134,7 @@ namespace ObveBex
 
         private static bool ParseControllers(RmrProtocol.CController[] controllers, ref EErrorCodes error)
         {
-            bool ok = true;
-
-            return ok;
+            return true;
         }
         //
         private static void CopyRoomRToEPA(RmrProtocol.CBasicMicrophone robj, ref DorbeMex.CMicrophone eobj)
@@ -4148,9 +4110,7 @@ namespace ObveBex
             Random random = new Random((int)(DateTime.Now.Ticks & 0xFFFFFFFF));
 
             // The name is the random number in hex, e.g. 255 becomes "FF".
-            string destDir = String.Format("{0:X}", random.Next());
-
-            return destDir;
+            return String.Format("{0:X}", random.Next());
         }
 
         private static void WriteGpioMiddleFile(FileStream fs)
