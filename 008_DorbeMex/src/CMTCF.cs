@@ -383,8 +383,7 @@ namespace DorbeMex
         #region IsValid Helpers
         public virtual bool IsValid()
         {
-            bool valid = IsValidMTCF_MSGL(_MTCF.MTCF_MSGL) || IsValidMTCF_MSG(_MTCF.MTCF_MSG) || IsValidID(_MTCF.ID);
-            return valid;
+            return IsValidMTCF_MSGL(_MTCF.MTCF_MSGL) || IsValidMTCF_MSG(_MTCF.MTCF_MSG) || IsValidID(_MTCF.ID);
         }
         #endregion IsValid Helpers
         #region GetPayloadData Helpers

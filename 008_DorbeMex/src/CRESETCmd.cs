@@ -89,8 +89,7 @@ namespace DorbeMex
 
         public virtual bool IsValid()
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         public virtual C1Packet.SPacket GetPacketData()

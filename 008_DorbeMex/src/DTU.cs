@@ -585,8 +585,7 @@ namespace DorbeMex
         /// </summary>
         public virtual bool IsValid()
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>

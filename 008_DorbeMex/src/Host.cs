@@ -926,8 +926,7 @@ namespace DorbeMex
         /// </summary>
         public virtual bool IsValid()
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>
