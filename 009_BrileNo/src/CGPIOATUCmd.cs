@@ -143,8 +143,7 @@ namespace BrileNo
         public virtual bool IsValid()
         {
             // Always true; the inner object is not checked.
-            bool Result = true;
-            return Result;
+            return true;
         }
 
         /// <summary>

@@ -181,8 +181,7 @@ namespace BrileNo
         // Checks whether this instance is valid.
         public virtual Boolean IsValid()
         {
-            Boolean valid = IsValidID(_OutputLineGRAPHICEQ_12.ID);
-            return valid;
+            return IsValidID(_OutputLineGRAPHICEQ_12.ID);
         }
 
         // Gets the payload data for this instance.
