@@ -3455,16 +3455,16 @@ namespace QuaneTia
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
             // Both variables start as the last node. The parent is taken one level up only when
             // the last node is a Filter or a Router.
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
+            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
             // The endpoint number on the device is 1-based.
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("0 0 0 0");
 
@@ -3495,15 +3495,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CCrossoverFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2} {3} {4}", (Int32)robj.Type, robj.Frequency, robj.Slope, (Int32)robj.FilterSubType, robj.Enable);
@@ -3521,15 +3521,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CCrossoverFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} {2} {3} {4}", (Int32)robj.Type, robj.Frequency, robj.Slope, (Int32)robj.FilterSubType, robj.Enable);
 
@@ -3663,15 +3663,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CHornFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2}", (Byte)EFilterTypes.CDHorn, robj.Frequency, robj.Enable);
@@ -3689,15 +3689,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CHornFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} 0 0 {2}", (Byte)EFilterTypes.CDHorn, robj.Frequency, robj.Enable);
 
@@ -3721,22 +3721,22 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CGetValue robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The node for the property (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the node the property needs to be set on.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the node the property needs to be set on.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DSPGeneratorPreset || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.AudioPresence||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Delay || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.NoiseCancellation||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Csp_HostCip)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
+            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
             // The model's channels (an endpoint type the mapping knows) are numbered from 1, as
             // the set path and the CSV number them; the other get types keep their number.
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (eobj.EP.EP_EPT != 0 ? 1 : 0);
-            GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, lastNode, lastButKentNode);
-            eobj.EP.EP_PN = GetEPAParameterNumberFromRoomr(lastNode.Type, robj.PropertyID, false,lastButKentNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (eobj.EP.EP_EPT != 0 ? 1 : 0);
+            GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, lastNode, lastButOneNode);
+            eobj.EP.EP_PN = GetEPAParameterNumberFromRoomr(lastNode.Type, robj.PropertyID, false,lastButOneNode.Type);
             eobj.EP.EP_MSG = "";
             eobj.EP.EP_MSGL = AdjustMSGL(eobj.EP.EP_MSG.Length);
         }
@@ -3823,15 +3823,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CNotchFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2} {3}", (Byte)EFilterTypes.Notch, robj.Frequency, robj.Bandwidth, robj.Enable);
@@ -3849,15 +3849,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CNotchFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} 0 {2} {3}", (Byte)EFilterTypes.Notch, robj.Frequency, robj.Bandwidth, robj.Enable);
 
@@ -3874,17 +3874,17 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CPassFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
 
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2}", (Byte)robj.Type, robj.Frequency, robj.Enable);
@@ -3900,15 +3900,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CPassFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} 0 0 {2}", robj.Type, robj.Frequency, robj.Enable);
 
@@ -3925,15 +3925,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CPeqFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2} {3} {4}", (Byte)EFilterTypes.PEQ, robj.Frequency, robj.FilterGain, robj.Bandwidth, robj.Enable);
@@ -3951,15 +3951,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CPeqFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} {2} {3} {4}", (Byte)EFilterTypes.PEQ, robj.Frequency, robj.FilterGain, robj.Bandwidth, robj.Enable);
 
@@ -4028,7 +4028,7 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CSetValue robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The node for the property (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//parent to the node the property needs to be set on.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//parent to the node the property needs to be set on.
 
           
 
@@ -4038,7 +4038,7 @@ namespace QuaneTia
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.GRDevice || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.GraphicEqualizer ||
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.DSPGeneratorPreset)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
             // These objects sit two levels below their endpoint, so the grandparent node is used.
@@ -4047,13 +4047,13 @@ namespace QuaneTia
                 (robj.LocationID.IDNode[robj.LocationID.Count - 2].Type == (Int32)Constants.EObjects.MeterBridge &&
                 robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Delay))
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 3];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 3];
             }
 
-            bool isInput = lastButKentNode.Type == (Int32)Constants.EObjects.Channel;
+            bool isInput = lastButOneNode.Type == (Int32)Constants.EObjects.Channel;
 
-            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, lastNode, robj.LocationID.IDNode[robj.LocationID.Count - 2]);
             eobj.EP.EP_PN = GetEPAParameterNumberFromRoomr(lastNode.Type, robj.PropertyID, isInput, robj.LocationID.IDNode[robj.LocationID.Count - 2].Type);
 
@@ -4090,15 +4090,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CShelvingFilterCmd robj, ref CEPCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.EP.EP_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.EP.EP_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.EP.EP_BN = GetBlockNumberForFilter(eobj.EP.EP_EPT, lastNode.ObjectID, false);
             eobj.EP.EP_PN = (decimal)6.0;
             eobj.EP.EP_MSG = String.Format("{0} {1} {2} 0 {3}", robj.Type, robj.Frequency, robj.FilterGain, robj.Enable);
@@ -4116,15 +4116,15 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CShelvingFilterCmd robj, ref CFILTERCmd eobj)
         {
             CIDNode lastNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//The location id for the filter (always last)
-            CIDNode lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
+            CIDNode lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 1];//Parent to the location id for the filter whose location id was provided.
 
             if (robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Filter || robj.LocationID.IDNode[robj.LocationID.Count - 1].Type == (Int32)Constants.EObjects.Router)
             {
-                lastButKentNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
+                lastButOneNode = robj.LocationID.IDNode[robj.LocationID.Count - 2];
             }
 
-            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButKentNode.Type);
-            eobj.FILTER.FILTER_EPN = lastButKentNode.ObjectID + (decimal)1.0;
+            eobj.FILTER.FILTER_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr(lastButOneNode.Type);
+            eobj.FILTER.FILTER_EPN = lastButOneNode.ObjectID + (decimal)1.0;
             eobj.FILTER.FILTER_FN = GetBlockNumberForFilter(eobj.FILTER.FILTER_EPT, lastNode.ObjectID, true);
             eobj.FILTER.FILTER_MSG = String.Format("{0} {1} {2} 0 {3}", robj.Type, robj.Frequency, robj.FilterGain, robj.Enable);
 
