@@ -4177,22 +4177,22 @@ namespace ObveBex
             Dictionary<string, List<DorbeMex.CMicrophone>>.KeyCollection micKeys = RoomRComponents.Microphones.Keys;
             Dictionary<string, List<DorbeMex.COutputLine>>.KeyCollection outputKeys = RoomRComponents.Outputs.Keys;
 
-            List<string> eyes = new List<string>();
+            List<string> keys = new List<string>();
 
             foreach (string key in micKeys)
             {
-                eyes.Add(key);
+                keys.Add(key);
             }
 
             foreach (string key in outputKeys)
             {
-                if (!eyes.Contains(key))
+                if (!keys.Contains(key))
                 {
-                    eyes.Add(key);
+                    keys.Add(key);
                 }
             }
 
-            return eyes;
+            return keys;
         }
 
         /// <summary>
@@ -4203,22 +4203,22 @@ namespace ObveBex
             Dictionary<string, List<RmrProtocol.CEventAction>>.KeyCollection controlKeys = RoomRComponents.GpioControlActions.Keys;
             Dictionary<string, List<RmrProtocol.CEventAction>>.KeyCollection statusKeys = RoomRComponents.GpioStatusActions.Keys;
 
-            List<string> eyes = new List<string>();
+            List<string> keys = new List<string>();
 
             foreach (string key in controlKeys)
             {
-                eyes.Add(key);
+                keys.Add(key);
             }
 
             foreach (string key in statusKeys)
             {
-                if (!eyes.Contains(key))
+                if (!keys.Contains(key))
                 {
-                    eyes.Add(key);
+                    keys.Add(key);
                 }
             }
 
-            return eyes;
+            return keys;
         }
 
         /// <summary>
@@ -4226,14 +4226,14 @@ namespace ObveBex
         /// </summary>
         private static List<UInt32> GetBoxKeys(Dictionary<UInt32, DorbeMex.CBoxDev> dict)
         {
-            List<UInt32> eyes = new List<uint>();
+            List<UInt32> keys = new List<uint>();
 
             foreach (KeyValuePair<UInt32, DorbeMex.CBoxDev> kvp in dict)
             {
-                eyes.Add(kvp.Key);
+                keys.Add(kvp.Key);
             }
 
-            return eyes;
+            return keys;
         }
 
         /// <summary>
