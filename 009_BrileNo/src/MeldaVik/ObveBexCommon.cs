@@ -459,21 +459,21 @@ namespace MeldaVik
         /// </summary>
         internal static ushort GetDeviceTypeFromEPA(float deviceType)
         {
-            ushort reversionValue = 0;
+            ushort ret = 0;
             switch ((BrileNo.Constants.EDevices)(int)deviceType)
             {
                 case BrileNo.Constants.EDevices.GR128:
-                    reversionValue = 0;
+                    ret = 0;
                     break;
                 case BrileNo.Constants.EDevices.GR256:
-                    reversionValue = (ushort)RmrProtocol_V2.Constants.EDevices.GreenRiver256;
+                    ret = (ushort)RmrProtocol_V2.Constants.EDevices.GreenRiver256;
                     break;
                 case BrileNo.Constants.EDevices.GR512:
-                    reversionValue = (ushort)RmrProtocol_V2.Constants.EDevices.GreenRiver512;
+                    ret = (ushort)RmrProtocol_V2.Constants.EDevices.GreenRiver512;
                     break;
             }
 
-            return reversionValue;
+            return ret;
         }
 
         /// <summary>
@@ -481,21 +481,21 @@ namespace MeldaVik
         /// </summary>
         internal static float GetDeviceTypeFromRoomR(ushort deviceType)
         {
-            float reversionValue = 0;
+            float ret = 0;
             switch ((RmrProtocol_V2.Constants.EDevices)deviceType)
             {
                 case RmrProtocol_V2.Constants.EDevices.GreenRiver256:
-                    reversionValue = (int)BrileNo.Constants.EDevices.GR256;
+                    ret = (int)BrileNo.Constants.EDevices.GR256;
                     break;
                 case RmrProtocol_V2.Constants.EDevices.GreenRiver512:
-                    reversionValue = (int)BrileNo.Constants.EDevices.GR512;
+                    ret = (int)BrileNo.Constants.EDevices.GR512;
                     break;
                 case RmrProtocol_V2.Constants.EDevices.GreenRiver64:
-                    reversionValue = (int)BrileNo.Constants.EDevices.GR128;
+                    ret = (int)BrileNo.Constants.EDevices.GR128;
                     break;
             }
 
-            return reversionValue;
+            return ret;
         }
 
         /// <summary>
