@@ -567,7 +567,7 @@ namespace ObveBex
 
         private static void CopyEPACmdToRoomRCmd(CSHUTDOWNCmd eobj, ref CSystemShutdown robj)
         {
-            robj.ID = (uint)eobj.SHUTDOWN.ID;
+            robj.ID = eobj.SHUTDOWN.ID;
             robj.Message = eobj.SHUTDOWN.SHUTDOWN_MSG.Trim('\0');
         }
 
