@@ -2849,7 +2849,7 @@ namespace MeldaVik
                 MsgInfo = eobj.EP.EP_MSG.Trim('\0').Split(new char[] { ' ', ',' });
                 if (GroupTypes.ContainsKey(MsgInfo[0]))
                 {
-                    eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)((RmrProtocol_V2.Constants.EObjects)GroupTypes[MsgInfo[0]]));
+                    eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)GroupTypes[MsgInfo[0]]);
                     eobj.EP.EP_EPN = 1;
                 }
             }
@@ -3239,7 +3239,7 @@ namespace MeldaVik
                 string[] groupInfo = eobj.EP.EP_MSG.Trim('\0').Split(new char[] { ' ', ',' });
                 if (GroupTypes.ContainsKey(groupInfo[0]))
                 {
-                    eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)((RmrProtocol_V2.Constants.EObjects)GroupTypes[groupInfo[0]]));
+                    eobj.EP.EP_EPT = ObveBexCommon.GetEPAEndPointTypeFromRoomr((ushort)GroupTypes[groupInfo[0]]);
                     eobj.EP.EP_EPN = 1;
                 }
             }
