@@ -991,7 +991,7 @@ namespace MeldaVik
         private static void SetBoxDev(uint type, uint did, CBoxDev dev)
         {
             // 0x10 is 16, so this key layout matches GetBoxDev.
-            SetBoxDev((UInt32)((type << 0x10) | did), dev);
+            SetBoxDev((type << 0x10) | did, dev);
         }
 
         private static void SetBoxDev(uint key, CBoxDev dev)
