@@ -1325,7 +1325,7 @@ namespace QuaneTia
 
                 robj.Meter[i] = new CMeter();
                 robj.Meter[i].LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, result.Item2, result.Item3, 0, boxType, isSwitch, false, 0);
-                robj.Meter[i].MeterType = (byte)result.Item4;
+                robj.Meter[i].MeterType = result.Item4;
                 string tempValue = temp[1].Substring(index, 2);
                 // Each byte is read as a signed value, so "F6" becomes -10, not 246.
                 robj.Meter[i].Gain = (decimal)sbyte.Parse(tempValue, System.Globalization.NumberStyles.HexNumber);
