@@ -3553,7 +3553,7 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(CDeleteFiles robj, ref CDELFILECmd eobj)
         {
             eobj.DELFILE.DELFILE_BXN = robj.ID;
-            eobj.DELFILE.DELFILE_FT = GetFileTypeFromCommandType((Byte)robj.CommandType);
+            eobj.DELFILE.DELFILE_FT = GetFileTypeFromCommandType(robj.CommandType);
             eobj.DELFILE.DELFILE_MSG = robj.FileName;
             eobj.DELFILE.DELFILE_MSGL = AdjustMSGL(eobj.DELFILE.DELFILE_MSG.Length);
         }
@@ -4159,7 +4159,7 @@ namespace QuaneTia
 
             // robj.Time is taken as seconds and converted to 100-ns ticks since year 1. The date
             // is sent as the text "month day year hour minute second".
-            DateTime t2 = new DateTime((long)((long)robj.Time * 1000 * 10000));
+            DateTime t2 = new DateTime((long)robj.Time * 1000 * 10000);
 
             dateTime = t2.Month + " " + t2.Day + " " + t2.Year + " " + t2.Hour + " " + t2.Minute + " " + t2.Second;
 
@@ -4356,13 +4356,13 @@ namespace QuaneTia
 
         internal static uint GetRoomrLogicalChannelFromEPA(CPhysicalRoom room, UInt16 routableType, uint epaChannelNumber, CKernel kernel)
         {
-            UInt16 physicalComponentType = ObveBexCommon.ConvertRoutableTypeToPhysicalComponentType((ushort)routableType);
+            UInt16 physicalComponentType = ObveBexCommon.ConvertRoutableTypeToPhysicalComponentType(routableType);
 
             // UInt32.MaxValue means "not found". It is also what the method returns when there is
             // no match.
             uint physicalComponentId = UInt32.MaxValue;
 
-            UInt16 logicalComponentType = ObveBexCommon.ConvertRoutableTypeToLogicalComponentType((ushort)routableType);
+            UInt16 logicalComponentType = ObveBexCommon.ConvertRoutableTypeToLogicalComponentType(routableType);
 
             uint logicalComponentId = UInt32.MaxValue;
 
