@@ -389,7 +389,7 @@ namespace Common
             OutputGR = 0x0008,
 
             None = -1,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             // VirtualOutput is 9, after OutputGR, so it indexes PhysicalComponentDefaultBaseName as 011's Kernel does.
             VirtualOutput = 0x0009,
             ANALOG_METER = 0x0028,
@@ -453,7 +453,7 @@ namespace Common
             DanteOutput = 0x0100,
 
             OutputGR = 0x0200,
-            // Members that callers use (issue 9). Those that callers combine into masks or pass as a filter
+            // Members that callers use. Those that callers combine into masks or pass as a filter
             // take the free single bits 0x0400 to 0x1000000; the names of the other product line, which
             // its converters cast to ushort, take 0xFF01 up; the rest take multiples of 0x2000000, which
             // share no bit with any single-bit member. No value equals another member's.
@@ -540,7 +540,7 @@ namespace Common
         {
             RoomInputChannel = 0,
             RoomOutputChannel = 1,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             RCtype_Telco = 2,
         }
 
@@ -555,7 +555,7 @@ namespace Common
         {
             Submix = 1,
             Fader = 2,
-            // Members that callers use (issue 9); single bits, as GetDeviceResources matches by bit.
+            // Members that callers use; single bits, as GetDeviceResources matches by bit.
             CameraPresetBase = 4,
             CrossPointDestination = 8,
             DisplayPowerBase = 16,
@@ -582,7 +582,7 @@ namespace Common
             Fader,
             GatingGroup,
             None = 0xFFFF,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             CrosspointDestination = 3,
             SourceRouter = 4,
         };
@@ -609,7 +609,7 @@ namespace Common
             BeamformingMic = 10,
             GatingGroup = 11,
             None = 0,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             ANR_Microphone = 12,
             AddressableFarSpkAudioBlade = 13,
             AddressableLineOut = 14,
@@ -641,7 +641,7 @@ namespace Common
             DeviceResource = 2,
             GatingGroup = 3,
             None = 0,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             Clock = 4,
             Mixer = 5,
             SignalProcessing = 6,
@@ -678,7 +678,7 @@ namespace Common
             DanteLineInput = 0x0800,
             DanteOutput = 0x1000,
             OutputGR = 0x2000,
-            // Members that callers use (issue 9). RoutableType is compared whole, never masked, so these
+            // Members that callers use. RoutableType is compared whole, never masked, so these
             // take consecutive values from 0x4000, above every bit member and inside the 16 bits that a
             // crosspoint or group carries it in (the casts to ushort keep them whole).
             Any = 0x4000,
@@ -768,7 +768,7 @@ namespace Common
             GPIOLow = 2,
             Timer = 3,
             Logical = 4,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             GPIOInputActivated = 5,
             GPIOOutputActivated = 6,
         }
@@ -783,7 +783,7 @@ namespace Common
             Daily = 1,
             Weekly = 2,
             Monthly = 3,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             CUSTOM_BI_WEEKLY_RECURRENCE = 4,
             CUSTOM_WEEKLY_RECURRENCE = 5,
         }
@@ -800,7 +800,7 @@ namespace Common
             Fourth = 3,
             Last = 4,
             Specific = 5,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             None = 6,
         }
 
@@ -830,7 +830,7 @@ namespace Common
         {
             Control = 0,
             Status = 1,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             OutputPullDown = 2,
         }
 
@@ -852,7 +852,7 @@ namespace Common
         {
             GPIODivider = 0,
             NonGPIODivider = 1,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             Function = 2,
         }
 
@@ -872,7 +872,7 @@ namespace Common
             Planning = 0,
             RunningValues = 1,
             MacroRecorder = 2,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             AUDIO_DSP = 3,
         }
 
@@ -902,7 +902,7 @@ namespace Common
             NonGated,
             PreAEC,
             Clear,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             Audio = 6,
             AudioUsb = 7,
             CP_ATTENUATE = 8,
@@ -936,7 +936,7 @@ namespace Common
             Preset = 1,
             Configuration = 2,
             Script = 3,
-            // Members that callers use (issue 9); each value collides with no other member.
+            // Members that callers use; each value collides with no other member.
             Custom = 4,
             File = 5,
             Media = 6,

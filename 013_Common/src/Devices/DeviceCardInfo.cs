@@ -25,7 +25,7 @@ namespace Common.Devices
             DanteCard128,
             [System.ComponentModel.Description(DANTE_CARD_64_NAME)]
             DanteCard64,
-            // A member that a caller uses (issue 9); its value collides with no other member.
+            // A member that a caller uses; its value collides with no other member.
             TesiraForteDante = 6,
         };
 

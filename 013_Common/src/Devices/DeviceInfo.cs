@@ -97,7 +97,7 @@ namespace Common.Devices
       MaxPLinkDevices = 15,
       LineOutputGR = 16,
       DanteChannel = 17,
-      // Members that callers use (issue 9); each value collides with no other member.
+      // Members that callers use; each value collides with no other member.
       CrossPointDestination = 18,
       ExternalAudioSource = 19,
       SourceRouter = 20,
@@ -123,7 +123,7 @@ namespace Common.Devices
       Dante = 4,
       Telco = 5,
       LineOutputGR = 6,
-      // Members that callers use (issue 9); each value collides with no other member.
+      // Members that callers use; each value collides with no other member.
       Aux = 7,
       VideoConferencing = 8,
       VirtualOutput = 9,
