@@ -802,8 +802,6 @@ namespace CommMgr
 
         public bool SubscribePartitionActivationEvts(uint physRoomID, PartitionActivationDelegate partitionActivationHandler, out uint subscriptionID)
         {
-            var returnVal = true;
-
             subscriptionID = this._nextSubscriptionID++;
 
             //setup a new subscription ID (UInt32)
@@ -814,7 +812,7 @@ namespace CommMgr
 
             this._paritionActivSubDictionary[physRoomID].Add(new Subscription(subscriptionID, partitionActivationHandler));
 
-            return returnVal;
+            return true;
         }
 
         public void UnsubscribePartitionActivationEvts(uint subscriptionID)
@@ -824,8 +822,6 @@ namespace CommMgr
 
         public bool SubscribeAudioConfigActivationEvts(uint physRoomID, AudioConfigActivationDelegate audioConfigActivationHandler, out uint subscriptionID)
         {
-            var returnVal = true;
-
             subscriptionID = this._nextSubscriptionID++;
 
             if (!this._audioConfigActivSubDictionary.ContainsKey(physRoomID))
@@ -835,7 +831,7 @@ namespace CommMgr
 
             this._audioConfigActivSubDictionary[physRoomID].Add(new Subscription(subscriptionID, audioConfigActivationHandler));
 
-            return returnVal;
+            return true;
         }
 
         public void UnsubscribeAudioConfigActivationEvts(uint subscriptionID)
@@ -1312,8 +1308,7 @@ namespace CommMgr
         {
             byte[] sPacketByteArray = C1Packet.PacketToByteArray(sPacket);
             uint indexVar = 0;
-            C1Packet.SPacket newSPacket = C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
-            return newSPacket;
+            return C1Packet.ByteArrayToPacket(sPacketByteArray, ref indexVar);
         }
 
         private void ProcessSystemUpdateMessage(BrilaTor.DataTunnelCommon.EStatusValue status)
