@@ -132,9 +132,7 @@ namespace AppFramework.ViewModel
 
         private bool AreAllFieldsValid()
         {
-            bool returnValue = !IsDocumentNameBlank;
-
-            return returnValue;
+            return !IsDocumentNameBlank;
         }
 
         private Common.RelayCommand _cancelCommand;
