@@ -112,7 +112,7 @@ namespace AppFramework.View
                     // The dialog stays open after the error, and focus goes back to the name so it
                     // can be corrected.
                     C1MessageBox.Show(AppFramework.Properties.Resources.ItemNameAlreadyExistsError, AppFramework.Properties.Resources.NameErrDlgTitle);
-                    FocusManager.SetFocusedElement(this, (IInputElement)newItemNameTB);
+                    FocusManager.SetFocusedElement(this, newItemNameTB);
                 }
                 else
                 {
