@@ -44,7 +44,7 @@ namespace AppFramework.View
 
             newItemNameTB.Text = initialPresetName;
             // Only limits what the user types. A longer initial name is kept as given.
-            newItemNameTB.MaxLength = 16;
+            newItemNameTB.MaxLength = Common.Utahsystem.MAX_PRESET_NAME_LENGTH;
             // Defaults are an empty preset that includes both channels and crosspoints.
             useEmptyPreset.IsChecked = true;
             includeChannels.IsChecked = true;

@@ -28,7 +28,7 @@ namespace AppFramework.ViewModel
             // construction.
             SelectedDeviceTypeIndex = 2;
             // The device name box reads this as its MaxLength through a binding.
-            MaxDeviceNameLength = 15;
+            MaxDeviceNameLength = Common.Utahsystem.MAX_DEVICE_NAME_LENGTH;
             DeviceName = Resources.Default_DeviceName;
         }
 
@@ -53,7 +53,7 @@ namespace AppFramework.ViewModel
             }
         }
 
-        public int DocumentNameLength { get { return 32; } }
+        public int DocumentNameLength { get { return Common.Utahsystem.MAX_SOLUTION_NAME_LEN; } }
 
         /// <summary>
         /// Only an empty name counts as blank. A name of spaces is accepted, and a null name is not
@@ -67,7 +67,7 @@ namespace AppFramework.ViewModel
             set { _kernel.Author = value; } 
         }
 
-        public int AuthorLength { get { return 32; } }
+        public int AuthorLength { get { return Common.Utahsystem.MAX_AUTHOR_NAME_LEN; } }
 
         public string MajorVersion
         {
@@ -75,7 +75,7 @@ namespace AppFramework.ViewModel
             set { Kernel.MajorVersion = value; }
         }
 
-        public int MajorVersionLength { get { return 10; } }
+        public int MajorVersionLength { get { return Common.Utahsystem.MAX_MAJOR_VERSION_LEN; } }
 
         public string MinorVersion
         {
@@ -83,7 +83,7 @@ namespace AppFramework.ViewModel
             set { Kernel.MinorVersion = value; }
         }
 
-        public int MinorVersionLength { get { return 10; } }
+        public int MinorVersionLength { get { return Common.Utahsystem.MAX_MINOR_VERSION_LEN; } }
 
         public string Description
         {
@@ -91,7 +91,7 @@ namespace AppFramework.ViewModel
             set { Kernel.Description = value; }
         }
 
-        public int DescriptionLength { get { return 180; } } 
+        public int DescriptionLength { get { return Common.Utahsystem.MAX_DESCRIPTION_LEN; } } 
         
         public List<string> DeviceTypeList { get; private set; }
 
