@@ -126,11 +126,11 @@ namespace CommMgr
                 {
                     switch (DanteMainBoardChannelCount)
                     {
-                        case 64:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER64:
                             return DeviceInfo.ProductID.GreenRiver64;
-                        case 128:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER128:
                             return DeviceInfo.ProductID.GreenRiver128;
-                        case 256:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER256:
                             return DeviceInfo.ProductID.GreenRiver256;
                         default:
                             return DeviceInfo.ProductID.Unknown;
@@ -300,11 +300,11 @@ namespace CommMgr
                 // as no card.
                 switch (ExpansionCardCount)
                 {
-                    case 64:
+                    case DeviceCardInfo.DANTE_CARD_64_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard64;
-                    case 128:
+                    case DeviceCardInfo.DANTE_CARD_128_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard128;
-                    case 256:
+                    case DeviceCardInfo.DANTE_CARD_256_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard256;
                     default:
                         return DeviceCardInfo.DeviceCardType.None;
@@ -494,11 +494,11 @@ namespace CommMgr
                 {
                     switch (RDanteMainBoardChannelCount)
                     {
-                        case 64:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER64:
                             return DeviceInfo.ProductID.GreenRiver64;
-                        case 128:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER128:
                             return DeviceInfo.ProductID.GreenRiver128;
-                        case 256:
+                        case DeviceInfo.DANTE_CHANNELS_GREENRIVER256:
                             return DeviceInfo.ProductID.GreenRiver256;
                         default:
                             return DeviceInfo.ProductID.Unknown;
@@ -666,11 +666,11 @@ namespace CommMgr
                 // Same mapping as ExpansionCardType, applied to the twin's card count.
                 switch (RExpansionCardCount)
                 {
-                    case 64:
+                    case DeviceCardInfo.DANTE_CARD_64_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard64;
-                    case 128:
+                    case DeviceCardInfo.DANTE_CARD_128_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard128;
-                    case 256:
+                    case DeviceCardInfo.DANTE_CARD_256_DANTE_CHANNEL_COUNT:
                         return DeviceCardInfo.DeviceCardType.DanteCard256;
                     default:
                         return DeviceCardInfo.DeviceCardType.None;
