@@ -548,7 +548,7 @@ namespace GRHandler
 			if(DeviceLanguage == EDeviceLanguage.Epa)
 			{
 				//gr hands us this packet as a indicator of internal switching of exchange between
-				//A and B libs see #CM-3348 for details.
+				//A and B libs.
 				//because of the exchange lib does not understand this packet and will throw an exception
 				//we intercept this packet and drop it here
 				if(packet.Payload.Header.PayloadType == (byte) Constants.EPayloadType.DispatchTableRequest)
@@ -742,7 +742,7 @@ namespace GRHandler
 									_pushDataContext.SetSysCmdReply = cmdSetSysFile;
 								}
 
-								//#CMRP450 - Attempts to clean up the logic to allow timeout of CP response to failed activation
+								//Attempts to clean up the logic to allow timeout of CP response to failed activation
 								//so that an update notification of the setsystem message does not cause a hang in comms manager
 								//when the control points fails to activate
 								PushSDF_Step4();
@@ -756,7 +756,7 @@ namespace GRHandler
 						{
 							_logger.Error("[GRHandler] Device rejected file {0} with message: {1}", cmdSetSysFile.BinaryFilename, cmdSetSysFile.Message);
 
-							//#CMRP450 - Failure to push solution message back to comms manager from handler
+							//Failure to push solution message back to comms manager from handler
 							replySPacket = PushSDF_Failure(cmdSetSysFile.BinaryFilename, string.Format("Device rejected file {0}", cmdSetSysFile.BinaryFilename));
 							forwardOn = true;
 						}
@@ -784,7 +784,7 @@ namespace GRHandler
 							if(transferFile.FileType == (byte)  EUploadDownloadFileTypes.VBOX)
 							{
 								_logger.Debug("[GRHandler] Received a response to upload vboxtable.txt");
-                                //#CMRPRO-940 - Handler crashes when virtualbox created & input block
+                                //Handler crashes when virtualbox created & input block
                                 //pulled from GR2CameraFirmware235551 using vboxtable.txt generateed from "Box live" activation of a
                                 //new configuration
                                 //1) New T-Sqeuence would create a mic and source with the new tempory [local] instance id
@@ -881,7 +881,7 @@ namespace GRHandler
 						break;
 					case Constants.EPayloadType.Connect:
 						_logger.Warn("[GRHandler] Received a connection reply sending VTable request.");
-                        //#CMRP184 - Handling failure from the stack where no box is attached.  Doing this
+                        //Handling failure from the stack where no box is attached.  Doing this
                         //will allow us to put up a dialog letting the end user know there is no payload
                         //to connect to
                         CConnect cConnect = decodeTuple.Item2 as CConnect;
@@ -936,7 +936,7 @@ namespace GRHandler
 			}
 			else
 			{
-				//#CMSS-546 - live values may come from multiple boxes, need to queue live value requests
+				//live values may come from multiple boxes, need to queue live value requests
 				//context for filedatacontext should contain connection string
 				FileDataContext lvContext = GetLiveContext();
 				// Step 2 is the reply for the list file. Each listed file is requested separately,
@@ -996,7 +996,7 @@ namespace GRHandler
 				else
 				{
 					//actual firmware A will create up to 50 live values files
-					//under version numbered live value directies, #CMSS-490, we need
+					//under version numbered live value directies, we need
 					//to transfer these to the handler.  Can have up to 50 diretories to visit
 					_logger.Debug("[GRHandler] LiveValues Step 3 -- Received GetLiveValues for {0}", getLiveValues.Name);
 
@@ -1139,8 +1139,7 @@ namespace GRHandler
 					}
 					else if(_pushDataContext.FinisedRunningActiviation(runCmd.CommandName))
 					{
-						//NOTE: activation timeout was added to resolve CMRP450, but has the
-						//same root cause as seen in CMRPRO-832.
+						//NOTE: the activation timeout set in PushSDF_Step4 is cleared here.
 
 						CleanupActivationTimeout();
 						// The success packet must be built before PushSDF_Step5. Step 5 clears
@@ -1319,7 +1318,7 @@ namespace GRHandler
 					transferTool = new FileTransfer.FileTransfer();
 				}
 
-                //#CMSS-449 use the converted tar.gz from solution sent as the firmware transfer to GR
+                //use the converted tar.gz from solution sent as the firmware transfer to GR
 				if(File.Exists(firmwareTgz))
 				{
 					tftpError = transferTool.Put(tftpServerHostName, firmwareTgz);
@@ -1447,7 +1446,7 @@ namespace GRHandler
         /// </summary>
         private Tuple<LiveValuesType, IEnumerable<SPacket>> TranslateLiveValuesToSPacket(string valuesFileName)
         {
-            //#CMRPRO-498 - VBOX information sent after each activation
+            //VBOX information sent after each activation
             //this is being used as class member functions because it is
             //difficult to pass information.  May revisit when clean
             //class member?
@@ -1537,7 +1536,7 @@ namespace GRHandler
 		/// </summary>
 		private void SendVTableRequest(string connectionString)
 		{
-            //#CMRP184 - Check for boxed connected before sending sending VTable
+            //Check for boxed connected before sending sending VTable
             //request that has data
 			CGreenRiver cGR = new CGreenRiver();
 			CGetValue cGetValue = new CGetValue();
@@ -1873,7 +1872,7 @@ namespace GRHandler
 		{
 			bool retVal = true;
 
-            //#CMRP321 - make more concrete comparison between the file being sent and it received.
+            //make more concrete comparison between the file being sent and it received.
 			var md5 = MD5.Create();
 
 			_logger.Debug("[GRHandler][PushSDF][TFTPSingleFile] download The file {0} has a md5sum of {1}",
@@ -1921,7 +1920,7 @@ namespace GRHandler
 			ObveBexCommon.EUploadDownloadFileTypes fileType
 		)
 		{
-            //#CMRP280 - SetFile notification is not correct for Firmware
+            //SetFile notification is not correct for Firmware
 			//The device has something set-up as it transitions from ::conntention a new cmd is sent
 			//as it goes to operation.  This has to do with using the right TFTP Credentials for
 			//firmware download.  Secondly, the firmware can be for the Nav8/Headend and will not be
@@ -1935,7 +1934,7 @@ namespace GRHandler
 
 			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.EStatusValueUnexpected;
 
-			//#CMSS-449 The massaging is now in the device, we simply need to revert back to
+			//The massaging is now in the device, we simply need to revert back to
 			//the sending the packet to the device.
 
 			status = SendToConversionDT(connectionString, EDataType.Command, packet);
@@ -1970,7 +1969,7 @@ namespace GRHandler
 		{
 			_logger.Debug("[GRHandler][PushSDF] Starting PushSDF");
 
-			//@CMRPDEV-289  handle multiple pushes being stalled in the handler causing comms manager to return
+			//handle multiple pushes being stalled in the handler causing comms manager to return
 			//status bar hangs and inability to cancel.  Setup a push data context, create the temp directories etc,
 			//These temp directories need to be created in the application space
 			_pushDataContext = null;
@@ -1978,11 +1977,9 @@ namespace GRHandler
 			// push then find no context, or the new one, and cannot resume the old push's steps.
 			DataTunnelCommon.EStatusValue retVal = DataTunnelCommon.EStatusValue.Success;
 
-			//@CMRPVAM-735 - #1
 			string tempDirName = CreateTempDirectory();
 			Tuple<GRHandlerReturnCodes, string, string> extractTuple = ExtractSolutionFileFromCommand(data, tempDirName);
 
-			//@CMRPVAM-735 - #1
 			if(extractTuple.Item1 == GRHandlerReturnCodes.NoError)
 			{
 				string solutionFile = extractTuple.Item2;
@@ -1990,10 +1987,9 @@ namespace GRHandler
 				string tgzPathFileName = ConvertFileToCSV(connectionString, solutionFile, ref eRoomRConverter);
 				if(!String.IsNullOrWhiteSpace(tgzPathFileName))
 				{
-					//@CMSS-274 successful transaltion of the file
+					//successful transaltion of the file
 					if(eRoomRConverter == QuaneTia.RoomRConverter.EErrorCodes.NoError)
 					{
-						//CMCORE-163 -- #6
 						//we need to attack the solution file to the push data context to remain thread
 						//safe
 						_pushDataContext = new PushDataContext(connectionString, extractTuple.Item3, solutionFile, tgzPathFileName);
@@ -2012,7 +2008,7 @@ namespace GRHandler
 					}
 					else
 					{
-						//@CMSS-187 Error handling for conversion
+						//Error handling for conversion
 						_logger.Error("[GRHandler][PushSDF] FAILED to convert solution file to CSV. Cause: {0}", eRoomRConverter.ToString());
 						SPacket? eTranslationFailed = PushSDF_Failure(Path.GetFileName(extractTuple.Item2), eRoomRConverter.ToString());
 						DataReceived_S(connectionString, EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.DataSendFailed, EDataType.Command, eTranslationFailed.Value);
@@ -2056,7 +2052,7 @@ namespace GRHandler
 					// step 3.
 					if(!TFTPSingleFile(_pushDataContext.ConnectString, _pushDataContext.CsvArchiveName))
 					{
-						//@CMRPDEV-289 - allow tightfloat on the tgz file before sending
+						//allow tightfloat on the tgz file before sending
 						_logger.Error("[GRHandler][PushSDF] FAILED to TFTP transfer {0} to {1}", _pushDataContext.CsvArchiveName, _pushDataContext.ConnectString);
 						status = DataTunnelCommon.EStatusValue.DataSendFailed;
 					}
@@ -2122,9 +2118,9 @@ namespace GRHandler
 		{
 			_logger.Debug("[GRHandler] Entering PushSDF_Step4");
 
-			//#CMRP450 -- We need some form of timeout here to allow us to drop out of the transaction with a failure message
+			//We need some form of timeout here to allow us to drop out of the transaction with a failure message
 			//being delivered to comms manager to finish the whole thing and finish up the transation caused by a failure to activate
-			//CMRPRO-832 used this as part of it's solution.  Token alert this s the true proper approach to things.
+			//Token alert this s the true proper approach to things.
 			DataTunnelCommon.EStatusValue status = DataTunnelCommon.EStatusValue.Success;
 			if(_pushDataContext != null)
 			{
@@ -2200,9 +2196,9 @@ namespace GRHandler
 				StopWaiting();
 				_logger.Debug("[GRHandler][PushSDF] Stop progress spinner");
 
-				//@CMSS-646 Handler will get a busy state if no partner notified of push end
+				//Handler will get a busy state if no partner notified of push end
 				//the solution here is to clear out the contents of the push_context.
-				//@CMRPDEV-289  handle multiple pushes being stalled in the handler causing comms manager to return
+				//handle multiple pushes being stalled in the handler causing comms manager to return
 				//status bar hangs and inability to cancel.
 				_pushDataContext = null;
 				_logger.Debug("[GRHandler] Exiting PushSDF_Step5");
@@ -2256,7 +2252,7 @@ namespace GRHandler
 				try
 				{
 					_logger.Debug("[GRHandler][PushSDF][ExtractSolutionFileFromCommand] Extracting Binary solution from command");
-					//CMRPRO-1009, need to inject virtual did into the kernel once the solution has arrived
+					//need to inject virtual did into the kernel once the solution has arrived
 					//from the HEC.  Solution file from the hec does not have virtual did assigned.
 					byte[] rawSolutionArray = EmbedVirtualDIDInFileContainer(cmd.SDFValueArray);
 					// A null array means the payload was empty or was not a file container. The
