@@ -118,7 +118,7 @@ namespace Model
                 ID          = _ID,
                 Name        = _name,
                 DeviceID    = _deviceID,
-                GPIOPort    = (string) _port,
+                GPIOPort    = _port,
                 PinNumber   = (byte) _pinNumber,
                 PhysRoomID  = _physRoomID,
                 GPIOPinType = (ushort) PinType

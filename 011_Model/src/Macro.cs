@@ -75,8 +75,8 @@ namespace Model
         public Macro(XElement macroElement) : this()
         {
             _macroId = (uint)macroElement.Attribute("MacroID");
-            _name = (string)macroElement.Attribute("Name").Value.ToString();
-            _description = (string)macroElement.Attribute("Description").Value.ToString();
+            _name = macroElement.Attribute("Name").Value.ToString();
+            _description = macroElement.Attribute("Description").Value.ToString();
 
             foreach (XElement cmd in macroElement.Elements())
             {

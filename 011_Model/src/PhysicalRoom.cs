@@ -209,8 +209,8 @@ namespace Model
             _name = (string)physRoomElement.Attribute(XName.Get("Name"));
             _ID = (uint)physRoomElement.Attribute(XName.Get("ID"));
             _isSystemRoom = (bool)physRoomElement.Attribute(XName.Get("IsSystemRoom"));
-            _physRoomWidth = (double)(Double)physRoomElement.Attribute(XName.Get("PhysRoomWidth"));
-            _physRoomHeight = (double)(Double)physRoomElement.Attribute(XName.Get("PhysRoomHeight"));
+            _physRoomWidth = (double)physRoomElement.Attribute(XName.Get("PhysRoomWidth"));
+            _physRoomHeight = (double)physRoomElement.Attribute(XName.Get("PhysRoomHeight"));
             _orderIndex = (int)physRoomElement.Attribute(XName.Get("OrderIndex"));
             // The next-ID counters are restored as saved, so IDs issued after loading continue
             // past the saved ones instead of reusing them.
@@ -3042,7 +3042,7 @@ namespace Model
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name,  string.Empty,
                             LogicalComponentType.DanteLineInput, physComp.ID, physComp.DeviceType,
-                            physComp.DeviceDID, physComp.DeviceConnectorIndex, physComp.CardID, (ushort)physComp.CardIndex, physComp.IsEnabled, physComp.DanteConnectorNum, physComp.DanteIndex);
+                            physComp.DeviceDID, physComp.DeviceConnectorIndex, physComp.CardID, physComp.CardIndex, physComp.IsEnabled, physComp.DanteConnectorNum, physComp.DanteIndex);
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;
                     }
@@ -3051,7 +3051,7 @@ namespace Model
                         newRoutableID = _nextIRoutableID++;
                         logComp = new LogicalComponent(newRoutableID, physComp.Name, string.Empty, 
                             LogicalComponentType.DanteOutput, physComp.ID, physComp.DeviceType,
-                            physComp.DeviceDID, physComp.DeviceConnectorIndex, physComp.CardID, (ushort)physComp.CardIndex, physComp.IsEnabled, physComp.DanteConnectorNum, physComp.DanteIndex);
+                            physComp.DeviceDID, physComp.DeviceConnectorIndex, physComp.CardID, physComp.CardIndex, physComp.IsEnabled, physComp.DanteConnectorNum, physComp.DanteIndex);
                         _logicalComponents.Add(newRoutableID, logComp);
                         break;
                     }
