@@ -342,23 +342,23 @@ namespace Matrix.View
                 return false;
             if (p.Y > MainSV.VerticalOffset + MainSV.ViewportHeight || p.Y > _inputCount * (_cellwidth + _linewidth))
                 return false;
-            if ((int)p.X % ((int)(_cellSeparatorWidth / 2) + (int)_cellwidth + (int)_linewidth - (int)_cellSeparatorWidth + (int)(_cellSeparatorWidth / 2)) == 0 ||
-                (int)p.Y % ((int)(_cellSeparatorWidth / 2) + (int)_cellwidth + (int)_linewidth - (int)_cellSeparatorWidth + (int)(_cellSeparatorWidth / 2)) == 0)
+            if ((int)p.X % ((_cellSeparatorWidth / 2) + (int)_cellwidth + _linewidth - _cellSeparatorWidth + (_cellSeparatorWidth / 2)) == 0 ||
+                (int)p.Y % ((_cellSeparatorWidth / 2) + (int)_cellwidth + _linewidth - _cellSeparatorWidth + (_cellSeparatorWidth / 2)) == 0)
                 return false;
 
             // The cell index is the integer division by cell plus line width, e.g. p.X = 45 in
             // Small gives 45 / 19 = 2.
-            x = (int)p.X / ((int)_cellwidth + (int)_linewidth);
-            y = (int)p.Y / ((int)_cellwidth + (int)_linewidth);
+            x = (int)p.X / ((int)_cellwidth + _linewidth);
+            y = (int)p.Y / ((int)_cellwidth + _linewidth);
             return true;
         }
 
         private void CalculateVisibleCells(Point topLeft, Point bottomRight, out int leftX, out int topY, out int rightX, out int bottomY)
         {
-            leftX = (int)topLeft.X / ((int)_cellwidth + (int)_linewidth);
-            topY = (int)topLeft.Y / ((int)_cellwidth + (int)_linewidth);
-            rightX = (int)bottomRight.X / ((int)_cellwidth + (int)_linewidth);
-            bottomY = (int)bottomRight.Y / ((int)_cellwidth + (int)_linewidth);
+            leftX = (int)topLeft.X / ((int)_cellwidth + _linewidth);
+            topY = (int)topLeft.Y / ((int)_cellwidth + _linewidth);
+            rightX = (int)bottomRight.X / ((int)_cellwidth + _linewidth);
+            bottomY = (int)bottomRight.Y / ((int)_cellwidth + _linewidth);
         }
 
         private void MainSV_PreviewMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs arg)
