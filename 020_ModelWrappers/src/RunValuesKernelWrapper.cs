@@ -126,7 +126,7 @@ namespace ModelWrappers
         public void SetRunningConfig(AudioConfiguration config)
         {
             // Each call adds handlers again, so pair it with ReleaseRunningConfig.
-            _activeCrosspointAudioConfig = (AudioConfiguration)config;
+            _activeCrosspointAudioConfig = config;
             _activeCrosspointAudioConfig.CrosspointChanged += new Config.CrosspointChangeDelegate(activeCrosspointAudioConfig_CrosspointChanged);
             _activeCrosspointAudioConfig.MultipleCrosspointsChanged += new Config.MultipleCrosspointsChangedDelegate(ActiveCrosspointAudioConfig_MultipleCrosspointsChanged);
         }
