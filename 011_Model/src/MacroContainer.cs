@@ -81,8 +81,7 @@ namespace Model
         {
             if (this.Count() > 0)
             {
-                var x = this.Cast<Macro>().Select(m => m.MacroId).Max() + 1;
-                return x;
+                return this.Cast<Macro>().Select(m => m.MacroId).Max() + 1;
             }
             else
                 return 1;

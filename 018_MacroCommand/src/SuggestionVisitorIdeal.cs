@@ -118,8 +118,7 @@ namespace MacroCommand
 
         public override IEnumerable<ICmdViewModel> VisitFactoryrest_stmt(IdealCmdGrammarParser.Factoryrest_stmtContext context)
         {
-            var val = GenerateCommandSuggestionsAndSet(TimpCommandId.FACTORYRESET);
-            return val;
+            return GenerateCommandSuggestionsAndSet(TimpCommandId.FACTORYRESET);
         }
 
         public override IEnumerable<ICmdViewModel> VisitDelete_stmt(IdealCmdGrammarParser.Delete_stmtContext context)
