@@ -91,24 +91,24 @@ namespace ModelWrappers
                     break;
 
                 case EPayloadType.MatrixCmd:
-                    var td19Cmd = payload.Item2 as CMatrixCmd;
-                    var data = td19Cmd.Crosspoint;
+                    var matrixCmd = payload.Item2 as CMatrixCmd;
+                    var data = matrixCmd.Crosspoint;
 
-                    if (td19Cmd != null && (td19Cmd.SuccessStatus || ignoreSuccessStatus))
+                    if (matrixCmd != null && (matrixCmd.SuccessStatus || ignoreSuccessStatus))
                     {
                         // Both group names equal to the empty string means a single crosspoint.
                         // Any other combination is handled as a group fan-out below.
-                        if (td19Cmd.InputGroupName == "" && td19Cmd.OutputGroupName == "")
+                        if (matrixCmd.InputGroupName == "" && matrixCmd.OutputGroupName == "")
                         {
                             // 100000.0m is the attenuation used whenever UseAttenuation is false.
                             // The same default is repeated in each group loop below.
                             decimal attenuation = 100000.0m;
-                            if (td19Cmd.UseAttenuation)
-                                attenuation = td19Cmd.Crosspoint.Attenuation;
+                            if (matrixCmd.UseAttenuation)
+                                attenuation = matrixCmd.Crosspoint.Attenuation;
 
                             // CrosspointType 0 means disconnect. Any other value updates an
                             // existing crosspoint, or adds one if none exists.
-                            if (td19Cmd.Crosspoint.CrosspointType == 0)
+                            if (matrixCmd.Crosspoint.CrosspointType == 0)
                             {
                                 _audioConfig.DeleteCrosspoint(data.InputChannelID, (Common.Utahsystem.RoutableType)data.InputRoutableType, data.OutputChannelID,
                                     (Common.Utahsystem.RoutableType)data.OutputRoutableType, true, true);
@@ -128,15 +128,15 @@ namespace ModelWrappers
                             // When a group reply matches the last group command on both group
                             // names, the crosspoint type and the attenuation, the method returns.
                             // The model is not touched and GroupCommandProcessedEvt is not raised.
-                            if (lastGroupCommand != null && lastGroupCommand.InputGroupName == td19Cmd.InputGroupName && lastGroupCommand.OutputGroupName == td19Cmd.OutputGroupName &&
-                                lastGroupCommand.Crosspoint.CrosspointType == td19Cmd.Crosspoint.CrosspointType && lastGroupCommand.Crosspoint.Attenuation == td19Cmd.Crosspoint.Attenuation)
+                            if (lastGroupCommand != null && lastGroupCommand.InputGroupName == matrixCmd.InputGroupName && lastGroupCommand.OutputGroupName == matrixCmd.OutputGroupName &&
+                                lastGroupCommand.Crosspoint.CrosspointType == matrixCmd.Crosspoint.CrosspointType && lastGroupCommand.Crosspoint.Attenuation == matrixCmd.Crosspoint.Attenuation)
                                 return;
 
                             // Input group name is empty, so one input is routed to every member of
                             // the output group.
-                            if (td19Cmd.InputGroupName == "")
+                            if (matrixCmd.InputGroupName == "")
                             {
-                                List<uint> OutCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(td19Cmd.OutputGroupName).MemberIDs;
+                                List<uint> OutCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(matrixCmd.OutputGroupName).MemberIDs;
                                 Common.Utahsystem.RoutableType InCmp = _kernel.GetSystemRoom().GetLogicalComponent(data.InputChannelID).RoutableType;
                                 // The routable type of the first output member is applied to all
                                 // members. An empty group throws when index 0 is read.
@@ -145,12 +145,12 @@ namespace ModelWrappers
                                 foreach (uint component in OutCmpGroup_MemberIDs)
                                 {
                                     decimal attenuation = 100000.0m;
-                                    if (td19Cmd.UseAttenuation)
-                                        attenuation = td19Cmd.Crosspoint.Attenuation;
+                                    if (matrixCmd.UseAttenuation)
+                                        attenuation = matrixCmd.Crosspoint.Attenuation;
 
                                     // Group connects always store crosspoint type 1, whatever type
                                     // the reply carried. Single crosspoints keep the reply's type.
-                                    if (td19Cmd.Crosspoint.CrosspointType == 0) //disconnect
+                                    if (matrixCmd.Crosspoint.CrosspointType == 0) //disconnect
                                         _audioConfig.DeleteCrosspoint(data.InputChannelID, InCmp, component, OutcmpType, false, true);
                                     else if (_audioConfig.GetCrosspoint(data.InputChannelID, InCmp, component, OutcmpType) != null)
                                         _audioConfig.UpdateCrosspoint(data.InputChannelID, InCmp, component, OutcmpType, attenuation, (Common.Utahsystem.CrosspointType)(1), false, true);
@@ -158,9 +158,9 @@ namespace ModelWrappers
                                         _audioConfig.AddCrosspoint(data.InputChannelID, InCmp, component, OutcmpType, attenuation, (Common.Utahsystem.CrosspointType)(1), false, true);
                                 }
                             }
-                            else if (td19Cmd.OutputGroupName == "")
+                            else if (matrixCmd.OutputGroupName == "")
                             {
-                                List<uint> InCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(td19Cmd.InputGroupName).MemberIDs;
+                                List<uint> InCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(matrixCmd.InputGroupName).MemberIDs;
                                 // The routable type of the first input member is used for every
                                 // input member.
                                 Common.Utahsystem.RoutableType InCMPType = _kernel.GetSystemRoom().GetLogicalComponent(InCmpGroup_MemberIDs[0]).RoutableType;
@@ -169,9 +169,9 @@ namespace ModelWrappers
                                 foreach (uint component in InCmpGroup_MemberIDs)
                                 {
                                     decimal attenuation = 100000.0m;
-                                    if (td19Cmd.UseAttenuation)
-                                        attenuation = td19Cmd.Crosspoint.Attenuation;
-                                    if (td19Cmd.Crosspoint.CrosspointType == 0) //disconnect
+                                    if (matrixCmd.UseAttenuation)
+                                        attenuation = matrixCmd.Crosspoint.Attenuation;
+                                    if (matrixCmd.Crosspoint.CrosspointType == 0) //disconnect
                                         _audioConfig.DeleteCrosspoint(component, InCMPType, data.OutputChannelID, OutCMP, false, true);
                                     else if (_audioConfig.GetCrosspoint(component, InCMPType, data.OutputChannelID, OutCMP) != null)
                                         _audioConfig.UpdateCrosspoint(component, InCMPType, data.OutputChannelID, OutCMP, attenuation, (Common.Utahsystem.CrosspointType)(1), false, true);
@@ -181,7 +181,7 @@ namespace ModelWrappers
                             }
                             else // none are null
                             {
-                                List<uint> OutCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(td19Cmd.OutputGroupName).MemberIDs;
+                                List<uint> OutCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(matrixCmd.OutputGroupName).MemberIDs;
                                 // Despite its name, InCmp holds the routable type of the first
                                 // output member. It is passed as the output type below.
                                 Common.Utahsystem.RoutableType InCmp = _kernel.GetSystemRoom().GetLogicalComponent(OutCmpGroup_MemberIDs[0]).RoutableType;
@@ -189,15 +189,15 @@ namespace ModelWrappers
                                 {
                                     // The input group is looked up again on every outer pass and
                                     // returns the same members each time.
-                                    List<uint> InCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(td19Cmd.InputGroupName).MemberIDs;
+                                    List<uint> InCmpGroup_MemberIDs = _kernel.GetSystemRoom().GetComponentGroup(matrixCmd.InputGroupName).MemberIDs;
                                     Common.Utahsystem.RoutableType InCmpType = _kernel.GetSystemRoom().GetLogicalComponent(InCmpGroup_MemberIDs[0]).RoutableType;
 
                                     foreach (uint inComp in InCmpGroup_MemberIDs)
                                     {
                                         decimal attenuation = 100000.0m;
-                                        if (td19Cmd.UseAttenuation)
-                                            attenuation = td19Cmd.Crosspoint.Attenuation;
-                                        if (td19Cmd.Crosspoint.CrosspointType == 0) //disconnect
+                                        if (matrixCmd.UseAttenuation)
+                                            attenuation = matrixCmd.Crosspoint.Attenuation;
+                                        if (matrixCmd.Crosspoint.CrosspointType == 0) //disconnect
                                             _audioConfig.DeleteCrosspoint(inComp, InCmpType, component, InCmp, false, true);
                                         else if (_audioConfig.GetCrosspoint(inComp, InCmpType, component, InCmp) != null)
                                             _audioConfig.UpdateCrosspoint(inComp, InCmpType, component, InCmp, attenuation, (Common.Utahsystem.CrosspointType)(1), false, true);
