@@ -2,6 +2,7 @@ using Common.Helpers;
 using IxteLix;
 using static RmrProtocol.C1Packet;
 using IxteLix.Constants;
+using RoomRWrappers.Enumerations;
 using RoomRWrappers.Interfaces;
 using System.Collections.Generic;
 using Model;
@@ -403,7 +404,7 @@ namespace ModelWrappers
                             chPlugin.AllowSendingCommands = false;
                             // Horn replies carry no type of their own, so the fixed filter type
                             // byte is written first.
-                            chPlugin.SetValue(horn.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)7);
+                            chPlugin.SetValue(horn.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.CDHorn);
                             chPlugin.SetValue(horn.LocationID, (uint)EPropertyID.PropertyIDFrequency, horn.Frequency);
                             chPlugin.SetValue(horn.LocationID, (uint)EPropertyID.PropertyIDFilterEnable, horn.Enable);
                             chPlugin.AllowSendingCommands = true;
@@ -417,7 +418,7 @@ namespace ModelWrappers
                                 if (chPlugin != null)
                                 {
                                     chPlugin.AllowSendingCommands = false;
-                                    chPlugin.SetValue(SetChannelId(horn.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)7);
+                                    chPlugin.SetValue(SetChannelId(horn.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.CDHorn);
                                     chPlugin.SetValue(SetChannelId(horn.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFrequency, horn.Frequency);
                                     chPlugin.SetValue(SetChannelId(horn.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterEnable, horn.Enable);
                                     chPlugin.AllowSendingCommands = true;
@@ -441,7 +442,7 @@ namespace ModelWrappers
                             chPlugin.AllowSendingCommands = false;
                             // Notch replies also write a fixed filter type byte, then frequency,
                             // bandwidth and enable.
-                            chPlugin.SetValue(notch.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)11);
+                            chPlugin.SetValue(notch.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.Notch);
                             chPlugin.SetValue(notch.LocationID, (uint)EPropertyID.PropertyIDFrequency, notch.Frequency);
                             chPlugin.SetValue(notch.LocationID, (uint)EPropertyID.PropertyIDFilterBandwidth, notch.Bandwidth);
                             chPlugin.SetValue(notch.LocationID, (uint)EPropertyID.PropertyIDFilterEnable, notch.Enable);
@@ -456,7 +457,7 @@ namespace ModelWrappers
                                 if (chPlugin != null)
                                 {
                                     chPlugin.AllowSendingCommands = false;
-                                    chPlugin.SetValue(SetChannelId(notch.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)11);
+                                    chPlugin.SetValue(SetChannelId(notch.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.Notch);
                                     chPlugin.SetValue(SetChannelId(notch.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFrequency, notch.Frequency);
                                     chPlugin.SetValue(SetChannelId(notch.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterBandwidth, notch.Bandwidth);
                                     chPlugin.SetValue(SetChannelId(notch.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterEnable, notch.Enable);
@@ -519,7 +520,7 @@ namespace ModelWrappers
                             chPlugin.AllowSendingCommands = false;
                             // PEQ writes a fixed filter type byte, then frequency, gain, bandwidth
                             // and enable.
-                            chPlugin.SetValue(peqFilter.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)6);
+                            chPlugin.SetValue(peqFilter.LocationID, (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.PEQ);
                             chPlugin.SetValue(peqFilter.LocationID, (uint)EPropertyID.PropertyIDFrequency, peqFilter.Frequency);
                             chPlugin.SetValue(peqFilter.LocationID, (uint)EPropertyID.PropertyIDFilterGain, peqFilter.FilterGain);
                             chPlugin.SetValue(peqFilter.LocationID, (uint)EPropertyID.PropertyIDFilterBandwidth, peqFilter.Bandwidth);
@@ -535,7 +536,7 @@ namespace ModelWrappers
                                 if (chPlugin != null)
                                 {
                                     chPlugin.AllowSendingCommands = false;
-                                    chPlugin.SetValue(SetChannelId(peqFilter.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)6);
+                                    chPlugin.SetValue(SetChannelId(peqFilter.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterType, (byte)EFilterType.PEQ);
                                     chPlugin.SetValue(SetChannelId(peqFilter.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFrequency, peqFilter.Frequency);
                                     chPlugin.SetValue(SetChannelId(peqFilter.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterGain, peqFilter.FilterGain);
                                     chPlugin.SetValue(SetChannelId(peqFilter.LocationID, chPlugin.LocationID), (uint)EPropertyID.PropertyIDFilterBandwidth, peqFilter.Bandwidth);
