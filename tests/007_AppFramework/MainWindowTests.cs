@@ -41,7 +41,7 @@ namespace Tests.AppFramework
             Assert.True(minHeight > 0 && minWidth > 0);
 
             string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            string dataHome = Path.Combine(Path.GetTempPath(), "h07-first-" + Guid.NewGuid().ToString("N"));
+            string dataHome = Path.Combine(Path.GetTempPath(), "appframework-first-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             try
             {

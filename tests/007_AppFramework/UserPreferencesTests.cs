@@ -11,7 +11,7 @@ namespace Tests.AppFramework
         public void SavedPlacementIsReadBackAndSizeKeptAtLeastTheMinimum()
         {
             string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            string dataHome = Path.Combine(Path.GetTempPath(), "h07-prefs-" + Guid.NewGuid().ToString("N"));
+            string dataHome = Path.Combine(Path.GetTempPath(), "appframework-prefs-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dataHome);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             try
