@@ -45,7 +45,7 @@ namespace Tests.ComponentGroupMgr
             PhysicalRoom room = SystemRoom(kernel);
             ComponentGroup group = Podium(room);
 
-            var vm = new ComponentGroupEditorVM2(kernel, 10000, null);
+            var vm = new ComponentGroupEditorVM2(kernel, SYSTEM_ROOM_ID, null);
 
             Assert.Equal(new[] { "Mic 1", "Mic 2", "Out 1" }, vm.ComponentNames);
             Assert.True(vm.IsMember(0, 0));
@@ -63,7 +63,7 @@ namespace Tests.ComponentGroupMgr
         {
             Kernel kernel = new Kernel(true, Kernel.UtahMode.OFF);
             ComponentGroup group = Podium(SystemRoom(kernel));
-            var vm = new ComponentGroupEditorVM2(kernel, 10000, null);
+            var vm = new ComponentGroupEditorVM2(kernel, SYSTEM_ROOM_ID, null);
             var selected = new List<(int, int)>();
             vm.SelectedCrosspointChangedEvt += (y, x) => selected.Add((y, x));
             int refreshes = 0;
