@@ -2703,7 +2703,7 @@ namespace Model
         {
             // ID of 10000 means it's a system room - but since this matching ID cannot so to the physical room ID
             // constructor, we're hard coding a matching ID (not ideal but it works)
-            uint newSubroomID = (_ID == 10000) ? 10001 : _nextSubroomID++;
+            uint newSubroomID = (_ID == SYSTEM_ROOM_ID) ? SYS_SUBROOM_ID : _nextSubroomID++;
 
             if (subroomName == null)
             {
@@ -3071,7 +3071,7 @@ namespace Model
             // notified, wherever the component sits.
             foreach (KeyValuePair<uint, Subroom> subroom in _subrooms)
             {
-                if (subroom.Value.ContainsPoint((Double)X, (Double)Y) || subroom.Value.SubroomID == 10001)
+                if (subroom.Value.ContainsPoint((Double)X, (Double)Y) || subroom.Value.SubroomID == SYS_SUBROOM_ID)
                 {
                     subroomsThisLogCompResideIn.Add(subroom.Value);
                 }
