@@ -212,7 +212,7 @@ namespace RmrProtocol
     {
       bool pass = true;
 
-      if (payload.Header.PayloadType == 93)
+      if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AECRef)
       {
         try
         {

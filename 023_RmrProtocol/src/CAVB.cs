@@ -1106,7 +1106,7 @@ namespace RmrProtocol
         {
             bool retValue = true;
             // Type 57 is the identifier SetPayloadData checks on the way back in.
-            C1Packet.InitPayload( out payload, 57, 1 );
+            C1Packet.InitPayload( out payload, (ushort)Constants.EPayloadType.AVB, 1 );
 
             try
             {
@@ -1252,7 +1252,7 @@ namespace RmrProtocol
 
             // Only payload type 57, the type GetPayloadData writes, is accepted. Any other type
             // returns false and changes nothing.
-            if( payload.Header.PayloadType == 57 )
+            if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.AVB )
             {
                 try
                 {

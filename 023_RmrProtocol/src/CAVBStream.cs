@@ -692,7 +692,7 @@ namespace RmrProtocol
         {
             bool success = true;
     
-            C1Packet.InitPayload(out payload, 61, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.AVBStream, 1);
             
             try
             {
@@ -749,7 +749,7 @@ namespace RmrProtocol
             bool success = true;
     
             // Any payload type other than 61 is refused without touching any field.
-            if(payload.Header.PayloadType == 61)
+            if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.AVBStream)
             {
                 try 
                 { 

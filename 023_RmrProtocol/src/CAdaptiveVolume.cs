@@ -285,7 +285,7 @@ namespace RmrProtocol
     {
       bool pass = true;
 
-      if (payload.Header.PayloadType == 31)
+      if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AdaptiveVolume)
       {
         try
         {

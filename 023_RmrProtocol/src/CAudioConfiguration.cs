@@ -53,7 +53,7 @@ namespace RmrProtocol
             bool bResult = true;
             // The packet is tagged type 79, version 1; SetPayloadData accepts only type 79, so
             // both sides must change together.
-            C1Packet.InitPayload(out payload, 79, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.AudioConfiguration, 1);
             try
             {
                 C1Packet.SPayload payloadConfig;
@@ -82,7 +82,7 @@ namespace RmrProtocol
         public override bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool bResult = true;
-            if (payload.Header.PayloadType == 79)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AudioConfiguration)
             {
                 try
                 {

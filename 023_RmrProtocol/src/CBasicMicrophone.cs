@@ -372,7 +372,7 @@ namespace RmrProtocol
         {
             bool retVal = true;
             // The payload type 0x37 set here is the only type that SetPayloadData accepts.
-            C1Packet.InitPayload(out payload, 0x37, 0x01);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.BasicMicrophone, 0x01);
 
             try
             {
@@ -439,7 +439,7 @@ namespace RmrProtocol
         public override bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool retVal = true;
-            if (payload.Header.PayloadType == 0x37)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.BasicMicrophone)
             {
                 try
                 {

@@ -1280,7 +1280,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 			
-			C1Packet.InitPayload(out payload, 39, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.BeamFormingMicrophone, 1);
 			
 			try
 			{
@@ -1402,7 +1402,7 @@ namespace RmrProtocol
 			bool success = true;
 			// Only payload type 39 is accepted, the same type GetPayloadData stamps in
 			// InitPayload. Any other type fails without touching this object.
-			if (payload.Header.PayloadType == 39)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.BeamFormingMicrophone)
 			{
 				try
 				{

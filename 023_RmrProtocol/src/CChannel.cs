@@ -597,7 +597,7 @@ namespace RmrProtocol
         {
             bool _retVal = true;
 
-            C1Packet.InitPayload(out payload, 11, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Channel, 1);
 
             try
             {
@@ -645,7 +645,7 @@ namespace RmrProtocol
 
             // Only payload type 11, the type GetPayloadData writes, is accepted; any other type
             // returns false without changing anything.
-            if (11 == payload.Header.PayloadType)
+            if ((ushort)Constants.EPayloadType.Channel == payload.Header.PayloadType)
             {
                 try
                 {

@@ -230,7 +230,7 @@ namespace RmrProtocol {
         /// </summary>
         public virtual bool GetPayloadData(out C1Packet.SPayload payload) {
             bool result = true;
-            C1Packet.InitPayload(out payload, 0x57, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ChannelConnector, 1);
 
             try {
                 C1Packet.SPayload locationidPayload;
@@ -276,7 +276,7 @@ namespace RmrProtocol {
         /// </summary>
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
             bool result = true;
-            if (payload.Header.PayloadType == 0x57) {
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ChannelConnector) {
                 try {
                     uint index = 0;
                     // Values are assigned one by one. If a short buffer makes a later read throw,

@@ -90,7 +90,7 @@ namespace RmrProtocol
 
             // The type 58 written here is the value SetPayloadData checks for, so the two numbers
             // must stay equal.
-            C1Packet.InitPayload(out payload, 58, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ClassDOutput, 1);
 
             try
             {
@@ -125,7 +125,7 @@ namespace RmrProtocol
 
             // GetPayloadData tags the packet with type 58, so only a payload built by that method
             // is read; any other type returns false and leaves this object unchanged.
-            if (payload.Header.PayloadType == 58)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ClassDOutput)
             {
                 try
                 {

@@ -124,7 +124,7 @@ namespace RmrProtocol {
         /// </summary>
         public virtual bool SetPacketData(C1Packet.SPacket packet) {
             bool result = true;
-            if (packet.Payload.Header.PayloadType == 0x17) {
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.ClearMatrix) {
                 try {
                     uint index = 0;
                     // Any nonzero first byte reads as true.

@@ -407,7 +407,7 @@ namespace RmrProtocol
 			bool bSuccess = true;
 
 			// Init the payload
-			C1Packet.InitPayload( out payload, 56, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EPayloadType.Command, 1 );
 			try
 			{
 				// Create the command payload
@@ -469,7 +469,7 @@ namespace RmrProtocol
 
 			// Any other payload type is refused without touching this object. Reads must follow
 			// the order GetPayloadData writes.
-			if( payload.Header.PayloadType == 56 )
+			if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.Command )
 			{
 				try
 				{

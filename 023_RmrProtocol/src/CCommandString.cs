@@ -190,7 +190,7 @@ namespace RmrProtocol
 			bool bSuccess = true;
 
 			// Init the payload
-			C1Packet.InitPayload( out payload, 96, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EPayloadType.CommandString, 1 );
 			try
 			{
 				// The CommandString is a string and the payload needs to be created as such.
@@ -238,7 +238,7 @@ namespace RmrProtocol
 			bool bSuccess = true;
 
 			// Any other payload type is refused without touching this object.
-			if( payload.Header.PayloadType == 96 )
+			if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.CommandString )
 			{
 				try
 				{

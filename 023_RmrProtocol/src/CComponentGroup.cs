@@ -428,7 +428,7 @@ namespace RmrProtocol
             uint memberidsSize = 0;
     
             // Type 0x4b is 75, the value SetPayloadData requires.
-            C1Packet.InitPayload(out payload, 0x4b, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ComponentGroup, 1);
             try
             {
                 // Add the string to the payload array
@@ -506,7 +506,7 @@ namespace RmrProtocol
         {
             bool b_return = true;
             uint binPos = 0;
-            if (payload.Header.PayloadType == (uint)75)
+            if (payload.Header.PayloadType == (uint)Constants.EPayloadType.ComponentGroup)
             {
                 try
                 {

@@ -425,7 +425,7 @@ namespace RmrProtocol
         {
             bool result = true;
             // Type 80 must stay equal to the type SetPayloadData accepts, or a round trip fails.
-            C1Packet.InitPayload(out payload, 80, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Config, 1);
             try
             {
                 C1Packet.SPayload Name = C1Packet.CreateStringPayload(_Config.Name, 0);
@@ -715,7 +715,7 @@ namespace RmrProtocol
             bool result = true;
 
             // Same type that GetPayloadData stamps on its output.
-            if (payload.Header.PayloadType == 80)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Config)
             {
                 try
                 {

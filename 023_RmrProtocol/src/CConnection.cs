@@ -1000,7 +1000,7 @@ namespace RmrProtocol
 		{
 			bool bRet = true;
 		 	// Payload type 68 is the value SetPayloadData checks for.
-		 	C1Packet.InitPayload(out payload, 68 , 1 );
+		 	C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Connection , 1 );
 			try
 			{
 			C1Packet.SPayload sUsrName = C1Packet.CreateStringPayload( _Connection.UsrName, 0 );
@@ -1080,7 +1080,7 @@ namespace RmrProtocol
 
             // A payload of any other type is not read, and the call returns false with no field
             // changed.
-            if( payload.Header.PayloadType == 68 )
+            if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.Connection )
 			{
 				try
 				{

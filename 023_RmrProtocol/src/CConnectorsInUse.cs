@@ -193,7 +193,7 @@ namespace RmrProtocol
         {
             bool success = true;
 
-            C1Packet.InitPayload(out payload, 85, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ConnectorsInUse, 1);
 
             try
             {
@@ -240,7 +240,7 @@ namespace RmrProtocol
             bool success = true;
             
             // A payload of any other type is rejected without touching any field.
-            if (payload.Header.PayloadType == 85)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ConnectorsInUse)
             {
                 try 
                 {

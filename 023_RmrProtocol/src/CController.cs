@@ -212,7 +212,7 @@ namespace RmrProtocol
             UInt32 packetSize;
             C1Packet.SPayload idsPayload;
 
-            C1Packet.InitPayload(out payload, 97, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Controller, 1);
             try
             {
                 _LocationID.GetPayloadData(out idsPayload);
@@ -255,7 +255,7 @@ namespace RmrProtocol
             UInt32 src_offset;
             C1Packet.SPayload idsPayload;
 
-            if (payload.Header.PayloadType == 97)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Controller)
             {
                 try
                 {

@@ -165,7 +165,7 @@ namespace RmrProtocol
             UInt32 packetSize;
             C1Packet.SPayload idsPayload;
 
-            C1Packet.InitPayload(out payload, 98, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ControllerAllocationObj, 1);
             try
             {
                 _LocationID.GetPayloadData(out idsPayload);
@@ -205,7 +205,7 @@ namespace RmrProtocol
             UInt32 src_offset;
             C1Packet.SPayload idsPayload;
 
-            if (payload.Header.PayloadType == 98)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ControllerAllocationObj)
             {
                 try
                 {

@@ -653,7 +653,7 @@ namespace RmrProtocol
 			bool result = true;
 			// Payload type 54 is checked again by SetPayloadData, so both methods must use the
 			// same number.
-			C1Packet.InitPayload(out payload, 54, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Crosspoint, 1);
 			try
 			{
 				C1Packet.SPayload locationidPayload;
@@ -693,7 +693,7 @@ namespace RmrProtocol
 		{
 			bool result = true;
 			// Payloads of any other type are rejected before any field is touched.
-			if (payload.Header.PayloadType == 54)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Crosspoint)
 			{
 				try
 				{

@@ -251,7 +251,7 @@ namespace RmrProtocol
             bool bSuccess = true;
 
             // Type 99 is the value SetPayloadData checks for, and the two must stay equal.
-            C1Packet.InitPayload(out payload, 99, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DeviceCardPair, 1);
     
             try 
             {
@@ -283,7 +283,7 @@ namespace RmrProtocol
             bool bSuccess = true;
 
             // Any other payload type changes nothing and returns false.
-            if(payload.Header.PayloadType == 99)
+            if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.DeviceCardPair)
             {
                 try
                 {

@@ -529,7 +529,7 @@ namespace RmrProtocol
             bool bSuccess = true;
 
             // Type 86 is the value SetPayloadData checks for, and the two must stay equal.
-            C1Packet.InitPayload(out payload, 86, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DevicePoolResource, 1);
     
             try 
             {
@@ -575,7 +575,7 @@ namespace RmrProtocol
             bool bSuccess = true;
 
             // Any other payload type changes nothing and returns false.
-            if(payload.Header.PayloadType == 86)
+            if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.DevicePoolResource)
             {
                 try
                 {

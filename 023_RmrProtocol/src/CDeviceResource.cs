@@ -483,7 +483,7 @@ namespace RmrProtocol
 	    public virtual bool GetPayloadData(out C1Packet.SPayload payload){
 		    bool returnValue = true;
 		    // 78 must match the type that SetPayloadData checks for.
-		    C1Packet.InitPayload(out payload, 78, 1);
+		    C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DeviceResource, 1);
 
 		    try	{
 			    C1Packet.SPayload name = 
@@ -534,7 +534,7 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false){
 		    bool returnValue = true;
-		    if(payload.Header.PayloadType == 78){
+		    if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.DeviceResource){
 			    try{
 				    UInt32 index = 0;
 				    // Parsed even when isCopy is true, so that index moves past the name.

@@ -107,7 +107,7 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual bool SetPacketData(C1Packet.SPacket packet){
 		    bool returnValue = true;
-		    if(packet.Payload.Header.PayloadType == 1){
+		    if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.Disconnect){
 			    try{
 				    uint index = 0;
 				    this.SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)index);

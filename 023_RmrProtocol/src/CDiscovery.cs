@@ -132,7 +132,7 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual bool SetPacketData(C1Packet.SPacket packet){
 		    bool returnValue = true;
-		    if(packet.Payload.Header.PayloadType == 0){
+		    if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.Discovery){
 			    try{
 				    uint index = 0;
 				    this.SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)index);

@@ -567,7 +567,7 @@ namespace RmrProtocol
             bool Return = true;
             // Done outside the try, so the out parameter is assigned even when the method returns
             // false.
-            C1Packet.InitPayload(out payload, 74, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Divider, 1);
             try
             {
                 // Fundamental Data Types
@@ -623,7 +623,7 @@ namespace RmrProtocol
         {
             bool Return = true;
             // Any payload type other than 74 is refused with no change to this object.
-            if (payload.Header.PayloadType == 74)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Divider)
             {
                 try
                 {

@@ -76,7 +76,7 @@ namespace RmrProtocol
 
             // Type 59 marks a ducker payload; SetPayloadData rejects any payload whose type is not
             // 59, so both sides must keep the same number.
-            C1Packet.InitPayload(out payload, 59, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Ducker, 1);
 
             try
             {
@@ -105,7 +105,7 @@ namespace RmrProtocol
         {
             bool bResult = true;
 
-            if (payload.Header.PayloadType == 59)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Ducker)
             {
                 try
                 {

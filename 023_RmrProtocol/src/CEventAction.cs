@@ -191,7 +191,7 @@ namespace RmrProtocol
         {
             Boolean retVal = true;
 
-            C1Packet.InitPayload(out payload, 94, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.EventAction, 1);
 
             try
             {
@@ -250,7 +250,7 @@ namespace RmrProtocol
             Boolean retVal = true;
 
             // Must match the type given to InitPayload in GetPayloadData.
-            if (payload.Header.PayloadType == 94)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.EventAction)
             {
                 try
                 {

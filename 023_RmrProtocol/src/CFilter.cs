@@ -531,7 +531,7 @@ namespace RmrProtocol
 			bool success = true;
 
 			// Type 20 is the only type SetPayloadData accepts.
-			C1Packet.InitPayload( out payload, 20, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EPayloadType.Filter, 1 );
 
 			try
 			{
@@ -586,7 +586,7 @@ namespace RmrProtocol
 			bool success = true;
 
 			// Any other payload type is rejected without changing a field.
-			if( payload.Header.PayloadType == 20 )
+			if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.Filter )
 			{
 			uint index = 0;
 				try

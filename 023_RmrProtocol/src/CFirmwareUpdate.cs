@@ -264,7 +264,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 
-			if( packet.Payload.Header.PayloadType == 3 )
+			if( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.FirmwareUpdate )
 			{
 			uint index = 0;
 				try

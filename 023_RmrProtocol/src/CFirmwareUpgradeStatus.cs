@@ -145,7 +145,7 @@ namespace RmrProtocol
 		{
 			bool valid = true;
 
-     		if (packet.Payload.Header.PayloadType == 4)
+     		if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.FirmwareUpgradeStatus)
 			{
 				try
 				{

@@ -149,7 +149,7 @@ namespace RmrProtocol
         {
             bool status = true;
             // Type 0x32 must match the type SetPayloadData checks for, or a round trip fails.
-            C1Packet.InitPayload(out payload, 0x32, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GLink, 1);
 
             try
             {
@@ -192,7 +192,7 @@ namespace RmrProtocol
             bool status = true;
 
             // Checks to see if the payload type matches the type expected
-            if (payload.Header.PayloadType == 0x32)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GLink)
             {
                 try
                 {

@@ -78,7 +78,7 @@ namespace RmrProtocol
         {
             bool retval = true;
 
-            C1Packet.InitPayload(out payload, 89, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GPIOPin, 1);
 
             try
             {
@@ -140,7 +140,7 @@ namespace RmrProtocol
         {
             bool retval = true;
 
-            if (payload.Header.PayloadType == 89)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOPin)
             {
                 try
                 {

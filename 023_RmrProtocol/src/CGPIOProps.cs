@@ -234,7 +234,7 @@ namespace RmrProtocol
         {
             bool retval = true;
 
-            C1Packet.InitPayload(out payload, 53, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GPIOProps, 1);
             try
             {
                 C1Packet.SPayload HighCommandPayload;
@@ -285,7 +285,7 @@ namespace RmrProtocol
             bool retval = true;
 
             // Any payload type other than 53 is rejected without changing this object.
-            if (payload.Header.PayloadType == 53)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOProps)
             {
                 try
                 {

@@ -366,7 +366,7 @@ namespace RmrProtocol
 		{
 			bool valid = true;
 			// Type 45 must match the type that SetPayloadData checks.
-			C1Packet.InitPayload(out payload, 45, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Gate, 1);
 
 			try
 			{
@@ -406,7 +406,7 @@ namespace RmrProtocol
 		{
 			bool valid = true;
 
-			if (payload.Header.PayloadType == 45)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Gate)
 			{
 				try
 				{

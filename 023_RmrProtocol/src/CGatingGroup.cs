@@ -440,7 +440,7 @@ namespace RmrProtocol
             Boolean isValid = true;
 
             //Allocate the memory for the stucture
-            RmrProtocol.C1Packet.InitPayload(out payload, 0x5C);
+            RmrProtocol.C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GatingGroup);
 
             //Fill in the values 
             try
@@ -484,7 +484,7 @@ namespace RmrProtocol
 
             // Only payload type 0x5C is accepted, the same type GetPayloadData writes. Any other
             // type returns false and changes nothing.
-            if (payload.Header.PayloadType == 0x5C)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GatingGroup)
             {
                 try
                 {

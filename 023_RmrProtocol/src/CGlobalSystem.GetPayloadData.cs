@@ -22,7 +22,7 @@ namespace RmrProtocol
             Boolean ret = true;
             // Initialised before the try, so the out parameter is always assigned, even when
             // building fails.
-            C1Packet.InitPayload(out payload, 43, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GlobalSystem, 1);
             try
             {
                 C1Packet.SPayload countryStringPayload = C1Packet.CreateStringPayload(_GlobalSystem.CountryString, 0);

@@ -27,7 +27,7 @@ namespace RmrProtocol
 				// Payload type 43 carries the full global-system layout read below: the ID slot,
 				// six location texts, the SNMP child, 255 command children and, for non-copies,
 				// LocationID.
-				case 43:
+				case (ushort)Constants.EPayloadType.GlobalSystem:
 				{
 					// Every read, decode and nested call runs inside this one try. Any exception
 					// ends the parse and becomes a false return. Properties assigned before the

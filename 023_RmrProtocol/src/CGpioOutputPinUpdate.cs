@@ -169,7 +169,7 @@ namespace RmrProtocol {
 		public virtual Boolean SetPacketData(C1Packet.SPacket packet) {
 			Boolean done = true;
 			
-			if(packet.Payload.Header.PayloadType == 19) {
+			if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GpioOutputPinUpdate) {
 				try {
 					UInt32 offset = 0;
 					// The setters still validate, so an out-of-range value such as connector 12 is

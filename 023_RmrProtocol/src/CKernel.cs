@@ -1941,7 +1941,7 @@ namespace RmrProtocol
 		{
 			bool ret = true;
 			// Type 84 is the only type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, (byte)84, 1);
+			C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.Kernel, 1);
 			try
 			{
 				C1Packet.SPayload Name_PayloadObj = C1Packet.CreateStringPayload(_Kernel.Name, 0);
@@ -2226,7 +2226,7 @@ namespace RmrProtocol
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool ret = true;
-			if (payload.Header.PayloadType == 84)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Kernel)
 			{
 				try
 				{

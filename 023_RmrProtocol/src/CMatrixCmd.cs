@@ -407,7 +407,7 @@ namespace RmrProtocol
 
             // Only payload type 15, the type GetPacketData writes, is decoded. Any other type
             // returns false with no field touched.
-            if (packet.Payload.Header.PayloadType == 15)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MatrixCmd)
             {
                 // A short or malformed buffer throws inside this block and gives false. Fields
                 // assigned before the throw keep their new values, so a failed call can leave the

@@ -353,7 +353,7 @@ namespace RmrProtocol
 
             // The payload is initialized outside the try, so the out parameter is assigned even
             // when building fails.
-            C1Packet.InitPayload(out payload, 70, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.MeterObject, 1);
 
             try
             {
@@ -393,7 +393,7 @@ namespace RmrProtocol
         {
             bool success = true;
 
-            if (payload.Header.PayloadType == 70)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.MeterObject)
             {
                 // A short buffer throws and gives false. Values already set before the throw
                 // remain.

@@ -474,7 +474,7 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            C1Packet.InitPayload(out payload, 88, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.PLinkDeviceAllocation, 1);
 
             try
             {
@@ -524,7 +524,7 @@ namespace RmrProtocol
 
             // Only type 88 is accepted. This is the same type that GetPayloadData stamps on its
             // output.
-            if (payload.Header.PayloadType == 88)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.PLinkDeviceAllocation)
             {
                 try
                 {

@@ -573,7 +573,7 @@ namespace RmrProtocol
 			
 			// The header type 65 set here is the one SetPayloadData requires before it will parse
 			// anything.
-			C1Packet.InitPayload(out payload, 65, (uint)0x1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.PhoneBook, (uint)0x1);
 			
 			try
 			{
@@ -872,7 +872,7 @@ namespace RmrProtocol
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool flag = true;
-			if (payload.Header.PayloadType == 65)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.PhoneBook)
 			{
 				try
 				{

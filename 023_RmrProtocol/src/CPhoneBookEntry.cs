@@ -685,7 +685,7 @@ namespace RmrProtocol
             bool result = true;
 
             // Type 64 is the value SetPayloadData requires before it will parse anything.
-            C1Packet.InitPayload(out payload, 64, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.PhoneBookEntry, 1);
             try
             {
                 C1Packet.SPayload temp, temp2;
@@ -732,7 +732,7 @@ namespace RmrProtocol
         {
             bool result = true;
 
-            if (payload.Header.PayloadType == 64)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.PhoneBookEntry)
             {
                 try
                 {

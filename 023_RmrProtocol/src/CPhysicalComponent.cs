@@ -573,7 +573,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 			// 0x49 is the type SetPayloadData requires before it reads anything.
-			C1Packet.InitPayload( out payload, 0x49, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EPayloadType.PhysicalComponent, 1 );
 			try
 			{
 				C1Packet.SPayload localPayloadName = C1Packet.CreateStringPayload( _PhysicalComponent.Name, 0 );
@@ -665,7 +665,7 @@ namespace RmrProtocol
 
 			// 0x49 is the type GetPayloadData stamps on its payload. Any other type leaves every
 			// field untouched and returns false.
-			if( payload.Header.PayloadType == 0x49 )
+			if( payload.Header.PayloadType == (ushort)Constants.EPayloadType.PhysicalComponent )
 			{
 				try
 				{

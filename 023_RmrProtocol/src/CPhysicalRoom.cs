@@ -1712,7 +1712,7 @@ namespace RmrProtocol
 	    {
 		    bool result = true;
 		    // Type 71 is the type SetPayloadData checks for.
-		    C1Packet.InitPayload(out payload, 71, 1);
+		    C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.PhysicalRoom, 1);
 
 		    // Any exception, including one thrown by a child's serializer, makes the result false.
 		    // The payload may then be left partly filled.
@@ -2022,7 +2022,7 @@ namespace RmrProtocol
 
 		    // Only payload type 71, the type GetPayloadData writes, is accepted. Any other type
 		    // returns false without touching the room.
-		    if(payload.Header.PayloadType == 71)
+		    if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.PhysicalRoom)
 		    {
 			    try
 			    {

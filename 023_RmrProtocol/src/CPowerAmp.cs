@@ -379,7 +379,7 @@ namespace RmrProtocol {
             bool ret = true;
             
             // Payload type 37 marks a power-amp payload. SetPayloadData accepts only this type.
-            C1Packet.InitPayload(out payload, (byte)37, 1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EPayloadType.PowerAmp, 1);
             
             try
             {
@@ -464,7 +464,7 @@ namespace RmrProtocol {
             bool ret = true;
             
             // A payload of any other type is rejected without touching the current values.
-            if(payload.Header.PayloadType == (byte)37)
+            if(payload.Header.PayloadType == (byte)Constants.EPayloadType.PowerAmp)
             {
                 try
                 {

@@ -434,7 +434,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 
-			C1Packet.InitPayload(out payload, (UInt16)49, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.PowerAmpCommon, (UInt16)1);
 
 			try
 			{
@@ -489,7 +489,7 @@ namespace RmrProtocol
 
 			// Only payload type 49, the type written by GetPayloadData, is accepted. Any other
 			// type changes nothing and returns false.
-			if (payload.Header.PayloadType == (UInt16)49)
+			if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.PowerAmpCommon)
 			{
 				try
 				{

@@ -211,7 +211,7 @@ namespace RmrProtocol
             bool retVal = true;
             // Payload type 77 is the tag SetPayloadData requires. It is set before the try, so
             // payload is assigned even when false is returned.
-            C1Packet.InitPayload(out payload, 77, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.RoomChannel, 1);
 
             try
             {
@@ -269,7 +269,7 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            if (payload.Header.PayloadType == 77)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.RoomChannel)
             {
                 try
                 {

@@ -178,7 +178,7 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            if (packet.Payload.Header.PayloadType == 20)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.RunCommand)
             {
                 try
                 {

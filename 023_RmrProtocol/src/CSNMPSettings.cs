@@ -1364,7 +1364,7 @@ namespace RmrProtocol
 		{
 			bool isSuccess = true;
 
-			C1Packet.InitPayload(out payload, 44, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SNMPSettings, 1);
 
 			try
 			{
@@ -1486,7 +1486,7 @@ namespace RmrProtocol
 		{
 			bool isSuccess = true;
 			// Any other payload type is rejected before a field is touched.
-			if (payload.Header.PayloadType == 44)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SNMPSettings)
 			{
 				try
 				{

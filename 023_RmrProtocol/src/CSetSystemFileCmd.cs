@@ -186,7 +186,7 @@ namespace RmrProtocol
         {
             bool retVal = true;
 
-            if (packet.Payload.Header.PayloadType == 11)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SetSystemFileCmd)
             {
                 try
                 {

@@ -401,7 +401,7 @@ namespace RmrProtocol
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 8)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SetValue)
             {
                 try
                 {

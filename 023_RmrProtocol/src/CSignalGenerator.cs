@@ -674,7 +674,7 @@ namespace RmrProtocol
 
 			// Type 30 is the same value SetPayloadData requires, so a payload built here can be
 			// read back by that method.
-			C1Packet.InitPayload(out payload, 30, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SignalGenerator, 1);
 
 			try
 			{
@@ -748,7 +748,7 @@ namespace RmrProtocol
 			bool					rv = true;
 
 			// Only payload type 30 is accepted; any other type returns false with nothing changed.
-			if (payload.Header.PayloadType == 30)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SignalGenerator)
 			{
 				try
 				{

@@ -363,7 +363,7 @@ namespace RmrProtocol
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool result = true;
-            C1Packet.InitPayload(out payload, 34, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SoundMask, 1);
             try
             {
                 C1Packet.SPayload loLocationIDPayload = new C1Packet.SPayload();
@@ -404,7 +404,7 @@ namespace RmrProtocol
         {
             bool result = true;
             // Only payload type 34 is accepted. Any other type returns false and changes nothing.
-            if (payload.Header.PayloadType == 34)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SoundMask)
             {
                 try
                 {

@@ -856,7 +856,7 @@ namespace RmrProtocol
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool ret = true;
-			C1Packet.InitPayload(out payload, 91, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.StackSettings, 1);
 
 			try
 			{
@@ -916,7 +916,7 @@ namespace RmrProtocol
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool bRet = true;
-			if (payload.Header.PayloadType == 91)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.StackSettings)
 			{
 				try
 				{

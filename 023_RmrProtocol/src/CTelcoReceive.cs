@@ -931,7 +931,7 @@ namespace RmrProtocol
         {
             bool fixed_data = true;
             // init payload
-            C1Packet.InitPayload(out payload, 16, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.TelcoReceive, 1);
 
             try
             {  // to pack the bytes in the payload  -- in the order you want stuff to be sent
@@ -1029,7 +1029,7 @@ namespace RmrProtocol
             bool fixed_data = true;
 
             // make sure we have the correct payload type
-            if (payload.Header.PayloadType == 16)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.TelcoReceive)
             {
                 try
                 {  // to unpack the bytes in the payload 

@@ -388,7 +388,7 @@ namespace RmrProtocol
             bool retval = true;
             // The payload is created with type 69 before the try, so the out parameter is set even
             // if serialisation fails.
-            C1Packet.InitPayload(out payload, 69, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.TimedEvents, 1);
 
             try
             {
@@ -514,7 +514,7 @@ namespace RmrProtocol
 
             // 69 is the payload type written by GetPayloadData. Any other type is rejected before
             // any field is touched.
-            if (payload.Header.PayloadType == 69)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.TimedEvents)
             {
                 try
                 {  

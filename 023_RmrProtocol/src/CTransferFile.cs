@@ -203,7 +203,7 @@ namespace RmrProtocol
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool result = true;
-            if (packet.Payload.Header.PayloadType == 24)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.TransferFile)
             {
                 try
                 {

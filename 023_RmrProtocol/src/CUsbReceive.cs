@@ -203,7 +203,7 @@ namespace RmrProtocol
     {
       bool valid = true;
       // Payload type 25 marks a USB receive object. SetPayloadData accepts only this type.
-      C1Packet.InitPayload(out payload, 25, 1);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.UsbReceive, 1);
       try
       {
         C1Packet.SPayload name = C1Packet.CreateStringPayload(_UsbReceive.Name, 0);
@@ -247,7 +247,7 @@ namespace RmrProtocol
       bool valid = true;
       // Type 25 is the type GetPayloadData writes. Any other type is rejected without changing the
       // object.
-      if (payload.Header.PayloadType == 25)
+      if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.UsbReceive)
       {
         try
         {

@@ -214,7 +214,7 @@ namespace RmrProtocol
 		{
 			bool status = true;
 			// Type 62 is the only type SetPayloadData accepts; the two must stay in step.
-			C1Packet.InitPayload(out payload, 62, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VTable, 1);
 
 			try
 			{
@@ -278,7 +278,7 @@ namespace RmrProtocol
 			// set payload based on payload type
 			switch (payload.Header.PayloadType)
 			{
-				case (62):
+				case ((ushort)Constants.EPayloadType.VTable):
 					{
 						try
 						{

@@ -149,7 +149,7 @@ namespace RmrProtocol
 
 			switch (packet.Payload.Header.PayloadType)
 			{
-				case (12):
+				case ((ushort)Constants.EPayloadType.VTableCmd):
 					{
 						try
 						{

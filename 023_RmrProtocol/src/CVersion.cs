@@ -235,7 +235,7 @@ namespace RmrProtocol
             bool status = true;
             uint index;
 
-            C1Packet.InitPayload(out payload, 40, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Version, 1);
             try
             {
                 C1Packet.SPayload payload_LocationID;
@@ -278,7 +278,7 @@ namespace RmrProtocol
             bool status = true;
             uint index;
 
-            if (payload.Header.PayloadType == 40)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Version)
             {
                 try
                 {

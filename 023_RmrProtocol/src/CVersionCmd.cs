@@ -242,7 +242,7 @@ namespace RmrProtocol
             bool status = true;
             uint index;
 
-            if (packet.Payload.Header.PayloadType == 16)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.VersionCmd)
             {
                 try
                 {

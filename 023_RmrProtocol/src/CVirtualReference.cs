@@ -324,7 +324,7 @@ namespace RmrProtocol
 
 			UInt32 index = 0;
 
-			C1Packet.InitPayload(out payload, 52, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VirtualReference, 1);
 
 			try
 			{
@@ -380,7 +380,7 @@ namespace RmrProtocol
 
 			// Only payload type 52, the type GetPayloadData writes, is accepted. Any other type
 			// returns false and changes nothing.
-			if (payload.Header.PayloadType == 52)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VirtualReference)
 			{
 				try
 				{

@@ -510,7 +510,7 @@ public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 		Boolean result = true;
 
 		// initialize payload
-		C1Packet.InitPayload(out payload, 48, 1);
+		C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VoipOutboundProxy, 1);
 
 		try
 		{
@@ -575,7 +575,7 @@ public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 		Boolean result						= true;
 
 		// check payload type
-		if (payload.Header.PayloadType == 48)
+		if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VoipOutboundProxy)
 		{
 			try
 			{

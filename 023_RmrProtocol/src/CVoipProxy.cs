@@ -876,7 +876,7 @@ namespace RmrProtocol
         {
             Boolean bIsSet = true;
 
-            if (payload.Header.PayloadType == 28)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VoipProxy)
             {
                 try
                 {
@@ -937,7 +937,7 @@ namespace RmrProtocol
         public virtual Boolean GetPayloadData(out C1Packet.SPayload payload)
         {
             Boolean bGetDataSuccess = true;
-            C1Packet.InitPayload(out payload, 28, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VoipProxy, 1);
 
             try
             {

@@ -56,7 +56,7 @@ namespace RmrProtocol
             bool returnValue = true;
             // Type 18 tags the packet as this object's payload; SetPayloadData rejects any payload
             // whose type is not 18, so both places must keep the same value.
-            C1Packet.InitPayload(out payload, 18, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VoipTransmit, 1);
             try
             {
                 C1Packet.SPayload OutputObjectPayload;
@@ -88,7 +88,7 @@ namespace RmrProtocol
         public override bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool returnValue = true;
-            if (payload.Header.PayloadType == 18)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VoipTransmit)
             {
                 try
                 {

@@ -244,7 +244,7 @@ namespace RmrProtocol
 
             // A packet of any other type is not read, and the call returns false with no field
             // changed.
-            if( packet.Payload.Header.PayloadType == 2 )
+            if( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.Connect )
 			{
 				try
 				{
