@@ -472,7 +472,7 @@ namespace RmrProtocol_V2
 		{
 			bool rtn = true;
 			// Payload type 36 is the value SetPayloadData checks for.
-			C1Packet.InitPayload(out payload, 36, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GraphicEqualizer, 2);
 			try
 			{
 				C1Packet.SPayload LocationID_Payload;
@@ -557,7 +557,7 @@ namespace RmrProtocol_V2
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rtn = true;
-			if (payload.Header.PayloadType == 36)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GraphicEqualizer)
 			{
 				try
 				{
