@@ -504,7 +504,7 @@ namespace IxteLix
 			UInt32											startIndex = 0;
 			C1Packet.SPayload								locationpayload;
 
-			if (payload.Header.PayloadType == 93) //93
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AECRef) //93
 			{
 				try
 				{

@@ -526,7 +526,7 @@ namespace IxteLix
             Boolean retval = true;
             // Type 57 is the same value SetPayloadData requires, so a payload built here is
             // accepted there.
-            C1Packet.InitPayload(out payload, 57, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.AVB, 3);
             try
             {
                 C1Packet.SPayload pBASE;
@@ -612,7 +612,7 @@ namespace IxteLix
         public override Boolean SetPayloadData(C1Packet.SPayload payload, Boolean isCopy = false, Boolean sendNotifications = true)
         {
             Boolean retval = true;
-            if (payload.Header.PayloadType == 57)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AVB)
             {
                 try
                 {

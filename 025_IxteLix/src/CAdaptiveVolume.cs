@@ -391,7 +391,7 @@ namespace IxteLix
             Boolean success = true;
 
             // The type 31 set here is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, 31, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.AdaptiveVolume, 3);
 
             try
             {
@@ -436,7 +436,7 @@ namespace IxteLix
 
             // Only payload type 31, the type GetPayloadData writes, is read. Any other type
             // returns false without changing anything.
-            if (payload.Header.PayloadType == 31)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AdaptiveVolume)
             {
                 try
                 {

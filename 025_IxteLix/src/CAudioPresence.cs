@@ -304,7 +304,7 @@ namespace IxteLix
 			UInt32											startIndex = 0;
 			C1Packet.SPayload								locationpayload;
 
-			if (payload.Header.PayloadType == 110) //110
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.AudioPresence) //110
 			{
 				try
 				{

@@ -811,7 +811,7 @@ namespace IxteLix
             C1Packet.SPayload SecondaryNamePayload;
             C1Packet.SPayload LocationIDPayload;
 
-            C1Packet.InitPayload(out payload, 11, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Channel, 3);
             try
             {
                 namePayload = C1Packet.CreateStringPayload(_Channel.Name, 0);
@@ -866,7 +866,7 @@ namespace IxteLix
 
             Boolean bSucceeded = true;
             // Only payload type 11, the type GetPayloadData writes, is accepted.
-            if (payload.Header.PayloadType == 11)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Channel)
             {
 
                 try

@@ -318,7 +318,7 @@ namespace IxteLix
         {
             bool isSerialized = true;
             // The type passed here, 87, is the only type SetPayloadData accepts.
-            C1Packet.InitPayload(out payload, 87, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ChannelConnector, 3);
             try
             {
                 C1Packet.SPayload locationidTemp;
@@ -369,7 +369,7 @@ namespace IxteLix
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool isDeserialized = true;
-            if (payload.Header.PayloadType == 87)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ChannelConnector)
             {
                 try
                 {

@@ -1267,7 +1267,7 @@ namespace IxteLix
 
         	// Initialized before the try, so the out parameter is assigned even when an exception
         	// makes the method return false. Type 21 is the value SetPayloadData checks for.
-        	C1Packet.InitPayload(out payload,21,3);
+        	C1Packet.InitPayload(out payload,(ushort)Constants.EPayloadType.Compressor,3);
 
         	try
         	{
@@ -1358,7 +1358,7 @@ namespace IxteLix
         	bool _result = true;
 
         	// Any other payload type returns false without touching a field.
-        	if(payload.Header.PayloadType == 21)
+        	if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.Compressor)
         	{
 	        	try
 	        	{

@@ -997,7 +997,7 @@ namespace IxteLix
         {
             bool ret = true;
             // Type 80 is the type SetPayloadData requires when reading the payload back.
-            C1Packet.InitPayload(out payload,80,3);
+            C1Packet.InitPayload(out payload,(ushort)Constants.EPayloadType.Config,3);
             try
             {
                 // The name is stored as its own sub-payload, so its length is carried in that
@@ -1281,7 +1281,7 @@ namespace IxteLix
             bool ret = true;
             // Only payload type 80 is accepted, the same type GetPayloadData creates. Any other
             // type returns false without touching this config.
-            if (payload.Header.PayloadType == 80) // Config
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Config) // Config
             {
 
                 try

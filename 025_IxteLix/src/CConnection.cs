@@ -145,7 +145,7 @@ namespace IxteLix
         /// </summary>
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
-            C1Packet.InitPayload(out payload, (ushort)68, (ushort)3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Connection, (ushort)3);
             C1Packet.SPayload sUsrName = C1Packet.CreateStringPayload(_Connection.UsrName, 0);
             C1Packet.SPayload sPassword = C1Packet.CreateStringPayload(_Connection.Password, 0);
             uint offset = 0;
@@ -177,7 +177,7 @@ namespace IxteLix
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
         {
             bool bRet = true;
-            if (payload.Header.PayloadType == 68)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Connection)
             {
                 _SendNotification = sendNotifications;
                 try

@@ -522,7 +522,7 @@ namespace IxteLix
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool t_result = true;
-            C1Packet.InitPayload(out payload, 85, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ConnectorsInUse, 3);
 
             try
             {
@@ -570,7 +570,7 @@ namespace IxteLix
 
             // Only payload type 85 is accepted, which is the type GetPayloadData writes. Anything
             // else returns false without touching the object.
-            if (payload.Header.PayloadType == 85)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ConnectorsInUse)
             {
                 try
                 {

@@ -359,7 +359,7 @@ namespace IxteLix
 
 			// 0x66 is the type SetPayloadData checks; a payload of any other type is refused
 			// there.
-			C1Packet.InitPayload(out payload, 0x66, 0x03);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ConvMatrixEvtCommand, 0x03);
 
 			try
 			{
@@ -421,7 +421,7 @@ namespace IxteLix
 			bool result = true;
 			
 			
-			if (payload.Header.PayloadType == (UInt16)0x66)
+			if (payload.Header.PayloadType == (UInt16)Constants.EPayloadType.ConvMatrixEvtCommand)
 			{
 				try
 				{

@@ -480,7 +480,7 @@ namespace IxteLix
 			
 			// The payload type must be 0x1F, as written by GetPacketData; anything else returns
 			// false with no field touched.
-			if (packet.Payload.Header.PayloadType == (UInt16)0x1F)
+			if (packet.Payload.Header.PayloadType == (UInt16)Constants.EPayloadType.CrossoverFilterCmd)
 			{
 				try
 				{

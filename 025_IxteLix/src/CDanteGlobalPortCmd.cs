@@ -242,7 +242,7 @@ public class CDanteGlobalPortCmd: IDanteGlobalPortCmd, INotifyPropertyChanged
     {
         bool ret = true;
         // Any other payload type returns false and leaves every field unchanged.
-        if (packet.Payload.Header.PayloadType == 21)
+        if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DanteGlobalPortCmd)
         {
             // Fields are assigned as they are read. A read that throws part-way leaves the earlier
             // fields updated and returns false.

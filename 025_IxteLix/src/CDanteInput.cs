@@ -521,7 +521,7 @@ public class CDanteInput: IDanteInput, INotifyPropertyChanged
     {
         bool ret = true;
         // Type 83 must match the type that SetPayloadData accepts.
-        C1Packet.InitPayload(out payload, 83, 3);
+        C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DanteInput, 3);
 
         try
         {
@@ -568,7 +568,7 @@ public class CDanteInput: IDanteInput, INotifyPropertyChanged
     public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
     {
         bool ret = true;
-        if (payload.Header.PayloadType == 83)
+        if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.DanteInput)
         {
             try
             {

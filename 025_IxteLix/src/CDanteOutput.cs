@@ -521,7 +521,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         bool ret = true;
         // Type 106 must match the type that SetPayloadData accepts.
-        C1Packet.InitPayload(out payload, 106, 3);
+        C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DanteOutput, 3);
 
         try
         {
@@ -568,7 +568,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
     {
         bool ret = true;
-        if (payload.Header.PayloadType == 106)
+        if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.DanteOutput)
         {
             try
             {

@@ -443,7 +443,7 @@ namespace IxteLix
             bool retval = true;
             // The payload type 113 must match the check in SetPayloadData, or this object's own
             // payload will not read back.
-            C1Packet.InitPayload(out payload, 113, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DevCard, 3);
             try
             {
                 UInt32 tmpIndex = 0;
@@ -482,7 +482,7 @@ namespace IxteLix
         {
             bool retval = true;
             // Any other payload type returns false and leaves every field unchanged.
-            if (payload.Header.PayloadType == 113)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.DevCard)
             {
                 // A payload shorter than 14 bytes makes BitConverter throw partway through. Fields
                 // read before the throw keep their new values, and the method returns false.

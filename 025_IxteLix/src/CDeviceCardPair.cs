@@ -237,7 +237,7 @@ namespace IxteLix
         {
             bool retval = true;
             // Type 99 must match the check in SetPayloadData for the payload to read back.
-            C1Packet.InitPayload(out payload, 99, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DeviceCardPair, 3);
             try
             {
                 UInt32 tmpIndex = 0;
@@ -266,7 +266,7 @@ namespace IxteLix
         {
             bool retval = true;
             // Payloads of other types return false and change nothing.
-            if (payload.Header.PayloadType == 99)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.DeviceCardPair)
             {
                 try
                 {

@@ -795,7 +795,7 @@ namespace IxteLix
         {
             bool success = true;
             // Type 78 must match the check in SetPayloadData, which refuses any other type.
-            C1Packet.InitPayload(out payload, 78, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.DeviceResource, 3);
             try
             {
                 C1Packet.SPayload stringname = C1Packet.CreateStringPayload(_DeviceResource.Name, 0); 
@@ -849,7 +849,7 @@ namespace IxteLix
         {
             bool success = true;
             // Any other payload type is refused without touching the fields.
-            if (payload.Header.PayloadType == 78)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.DeviceResource)
             {
                 try
                 {

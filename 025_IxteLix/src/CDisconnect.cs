@@ -153,7 +153,7 @@ namespace IxteLix
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 1)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.Disconnect)
             {
                 try
                 {

@@ -236,7 +236,7 @@ namespace IxteLix
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 0)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.Discovery)
             {
                 try
                 {

@@ -285,7 +285,7 @@ namespace IxteLix
         {
             bool returnValue = true;
 
-            C1Packet.InitPayload(out payload, 74, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Divider, 3);
             try
             {
                 C1Packet.SPayload temp;
@@ -339,7 +339,7 @@ namespace IxteLix
             bool returnValue = true;
             // Only payload type 74 is accepted, the same type GetPayloadData writes. Any other
             // type returns false and leaves every field unchanged.
-            if (payload.Header.PayloadType == 74)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Divider)
             {
                 try
                 {

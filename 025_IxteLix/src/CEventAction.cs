@@ -452,7 +452,7 @@ namespace IxteLix
 
             // Type 94 is the tag SetPayloadData checks before reading, so the two values must stay
             // the same.
-            C1Packet.InitPayload(out payload, 94, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.EventAction, 3);
 
             try
             {
@@ -523,7 +523,7 @@ namespace IxteLix
 
             // Only payloads tagged 94 are read. Any other type returns false without touching this
             // object.
-            if (payload.Header.PayloadType == 94)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.EventAction)
             {
                 try
                 {

@@ -357,7 +357,7 @@ namespace IxteLix
             Boolean result = true;
 
             // Type 111 is the tag SetPayloadData checks, so the two values must stay the same.
-            C1Packet.InitPayload(out payload, 111, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ExpDanteInput, 3);
 
             try
             {
@@ -417,7 +417,7 @@ namespace IxteLix
         {
             bool retVal = true;
 
-            if (payload.Header.PayloadType == 111)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ExpDanteInput)
             {
                 try
                 {

@@ -231,7 +231,7 @@ namespace IxteLix
         {
             bool retvar = true;
             // 0x70 is the payload type that SetPayloadData requires, so the two must stay in step.
-            C1Packet.InitPayload(out payload, 0x70, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.ExpDanteOutput, 3);
 
             uint offset = 0;
 
@@ -278,7 +278,7 @@ namespace IxteLix
         {
             bool retvar = true;
 
-            if (payload.Header.PayloadType == 0x70) // Make sure we are dealing with the correct object
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.ExpDanteOutput) // Make sure we are dealing with the correct object
             {
                 try
                 {

@@ -972,7 +972,7 @@ namespace IxteLix
         {
             bool retVal = true;
             // The type 32 here must match the check in SetPayloadData.
-            RmrProtocol.C1Packet.InitPayload(out payload, 32, 3);
+            RmrProtocol.C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.FeedbackElimination, 3);
 
             try
             {
@@ -1022,7 +1022,7 @@ namespace IxteLix
         {
             bool retval = true;
             // Any other payload type is refused, and nothing is changed.
-            if (payload.Header.PayloadType == 32)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.FeedbackElimination)
             {
                 try
                 {

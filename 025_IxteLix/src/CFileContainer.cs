@@ -139,7 +139,7 @@ namespace IxteLix
         public virtual bool SetPacketData(RmrProtocol.C1Packet.SPacket packet)
         {
             bool retVal = true;
-            if (packet.Payload.Header.PayloadType == 26)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.FileContainer)
             {
                 try
                 {

@@ -845,7 +845,7 @@ namespace IxteLix
 		{
 			bool retval = true;
 			// Payload type 20 is the only type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 20, 3);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Filter, 3);
 			try
 			{
 				C1Packet.SPayload locationidPayload;
@@ -885,7 +885,7 @@ namespace IxteLix
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
 		{
 			bool retval = true;
-			if (payload.Header.PayloadType == 20)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Filter)
 			{
 				try
 				{

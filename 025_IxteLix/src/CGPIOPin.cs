@@ -630,7 +630,7 @@ namespace IxteLix
         {
             Boolean returnValue = true;
             // 89 marks this payload as a pin, and SetPayloadData rejects any other type.
-            C1Packet.InitPayload(out payload, 89, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GPIOPin, 3);
 
             try
             {
@@ -703,7 +703,7 @@ namespace IxteLix
 
             // Only payload type 89, the type GetPayloadData produces, is accepted. Any other type
             // returns false and changes nothing.
-            if (payload.Header.PayloadType == 89)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOPin)
             {
                 try
                 {

@@ -2940,7 +2940,7 @@ namespace IxteLix
             bool success = true;
             // Payload type 42 is the value SetPayloadData checks before reading anything, so the
             // two must change together.
-            C1Packet.InitPayload(out payload, 42, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GRDevice, 3);
             try
             {
                 C1Packet.SPayload tempPayload;
@@ -3095,7 +3095,7 @@ namespace IxteLix
         {
             bool success = true;
             // Only payload type 42 is read. Any other type returns false without touching a field.
-            if (payload.Header.PayloadType == 42)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GRDevice)
             {
                 try
                 {

@@ -233,7 +233,7 @@ namespace IxteLix {
 
         public virtual bool GetPayloadData(out C1Packet.SPayload payload) {
             bool success = true;
-            C1Packet.InitPayload(out payload, 45, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Gate, 3);
             try {
                 C1Packet.SPayload locationPayload;
                 _LocationID.GetPayloadData(out locationPayload);
@@ -262,7 +262,7 @@ namespace IxteLix {
             bool success = true;
             // Only payload type 45 is accepted, the same type GetPayloadData writes. Any other
             // type returns false and changes nothing.
-            if (payload.Header.PayloadType == 45) {
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Gate) {
                 try {
                     // Per-property events are held back while the fields are loaded. A single
                     // "Gate" event then fires once loading succeeds.

@@ -583,7 +583,7 @@ namespace IxteLix
         {
             bool retVal = true;
 
-            C1Packet.InitPayload(out payload, 92, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GatingGroup, 3);
 
             try
             {
@@ -631,7 +631,7 @@ namespace IxteLix
         {
             bool retVal = true;
 
-            if (payload.Header.PayloadType == 92)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GatingGroup)
             {
                 try
                 {

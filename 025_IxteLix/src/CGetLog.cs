@@ -251,7 +251,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 		bool result = true;
 		// Only payload type 9 is accepted. Any other type returns false without touching the
 		// fields.
-		if(packet.Payload.Header.PayloadType == 9)
+		if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GetLog)
 		{
 			try
 			{

@@ -243,7 +243,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 		bool result = true;
 		// Only payload type 10 is accepted. Any other type returns false without touching the
 		// fields.
-		if(packet.Payload.Header.PayloadType == 10)
+		if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GetSystemFileCmd)
 		{
 			try
 			{

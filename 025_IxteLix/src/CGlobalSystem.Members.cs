@@ -155,7 +155,7 @@ namespace IxteLix
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool ret = true;
-            C1Packet.InitPayload(out payload, 43, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GlobalSystem, 3);
             try
             {
                 C1Packet.SPayload[] parts = new C1Packet.SPayload[6 + 1 + CommandCount + 1];

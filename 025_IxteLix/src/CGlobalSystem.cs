@@ -595,7 +595,7 @@ namespace IxteLix
     {
       bool status = true;
       // Any other payload type is rejected without touching the fields.
-      if (packet.Payload.Header.PayloadType == 0x13)
+      if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GpioOutputPinUpdate)
       {
         // A payload too short for the fields throws and returns false. Fields assigned before the
         // throw keep their new values.

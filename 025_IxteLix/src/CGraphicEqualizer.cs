@@ -450,7 +450,7 @@ namespace IxteLix
             bool success = true;
 
             // Type 36 is the value SetPayloadData requires before it reads anything back.
-            C1Packet.InitPayload(out payload, 36, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.GraphicEqualizer, 3);
 
             try
             {
@@ -540,7 +540,7 @@ namespace IxteLix
         {
             bool success = true;
 
-            if (payload.Header.PayloadType == 36)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.GraphicEqualizer)
             {
                 try
                 {

@@ -213,7 +213,7 @@ namespace IxteLix
     public virtual bool SetPacketData(SPacket packet)
     {
       var bRtn = true;
-      if (packet.Payload.Header.PayloadType == 25)
+      if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.HeartBeat)
       {
         try
         {

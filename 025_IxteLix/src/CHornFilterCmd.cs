@@ -375,7 +375,7 @@ namespace IxteLix
     public virtual bool SetPacketData(SPacket packet)
     {
       var bRtn = true;
-      if (packet.Payload.Header.PayloadType == 30)
+      if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.HornFilterCmd)
       {
         try
         {

@@ -221,7 +221,7 @@ namespace IxteLix
       bool bRtn = true;
       // Initialised before the try, so the out payload is assigned even when building fails. Type
       // 82 must match SetPayloadData.
-      InitPayload(out payload, 82 /* CIDList */, 3);
+      InitPayload(out payload, (ushort)Constants.EPayloadType.IDList /* CIDList */, 3);
 
       try
       {
@@ -252,7 +252,7 @@ namespace IxteLix
     public virtual bool SetPayloadData(SPayload payload, bool isCopy = false, bool sendNotifications = true)
     {
       bool bRtn = true;
-      if (payload.Header.PayloadType == 82 /* CIDList */)
+      if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.IDList /* CIDList */)
       {
         try
         {

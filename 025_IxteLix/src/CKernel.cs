@@ -2187,7 +2187,7 @@ namespace IxteLix
 			bool l_Loaded = true;
 
 			// 84 must equal the type SetPayloadData checks, or the payload is refused on reading.
-			C1Packet.InitPayload(out payload, 84, 3);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Kernel, 3);
 
 			try
 			{
@@ -2470,7 +2470,7 @@ namespace IxteLix
 
 			// 84 is the payload type GetPayloadData writes. Any other type returns false before
 			// anything in this kernel is changed.
-			if (payload.Header.PayloadType == 84)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Kernel)
 			{
 				// When sendNotifications is false, every setter below stays silent and a single
 				// "Kernel" event is raised at the end instead. When it is true, _SendNotification

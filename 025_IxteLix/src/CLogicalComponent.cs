@@ -878,7 +878,7 @@ namespace IxteLix
             bool success = true;
             // RmrPayloadMacros.h
             // LGL_PAYLOAD_TYPE ^ 'L', ^ 'G', ^ 'L', ^ '?',
-            C1Packet.InitPayload(out payload, 76, 3); /**< Required line for each creation **/
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.LogicalComponent, 3); /**< Required line for each creation **/
 
             /****************************************************************/
             /****                            TOP                         ****/
@@ -976,7 +976,7 @@ namespace IxteLix
             bool success = true;
             // RmrPayloadMacros.h
             // LGL_PAYLOAD_TYPE ^ 'L', ^ 'G', ^ 'L', ^ '?',
-            if (payload.Header.PayloadType == 76) /**< Required line for each creation **/
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.LogicalComponent) /**< Required line for each creation **/
             {
             
                 /****************************************************************/

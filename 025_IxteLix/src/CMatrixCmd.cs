@@ -537,7 +537,7 @@ namespace IxteLix
 		public virtual bool SetPacketData( SPacket packet )
 		{
 			bool returnvalue = true;
-			if( packet.Payload.Header.PayloadType == 15 )
+			if( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MatrixCmd )
 			{
 				try
 				{

@@ -276,7 +276,7 @@ namespace IxteLix
 		public virtual bool SetPacketData( SPacket packet )
 		{
 			bool returnvalue = true;
-			if( packet.Payload.Header.PayloadType == 6 )
+			if( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MeterCmd )
 			{
 				try
 				{

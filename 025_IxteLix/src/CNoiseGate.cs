@@ -661,7 +661,7 @@ namespace IxteLix
 		{
 			bool result = true;
 			// Payload type 33 is the only type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 33, 3);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.NoiseGate, 3);
 			try
 			{
 			    C1Packet.SPayload locationidpayload;
@@ -699,7 +699,7 @@ namespace IxteLix
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
 		{
 			bool result = true;
-			if(payload.Header.PayloadType == 33)
+			if(payload.Header.PayloadType == (ushort)Constants.EPayloadType.NoiseGate)
 			{
                 try
 				{

@@ -680,7 +680,7 @@ namespace IxteLix
       // The type 88 set here is the only type SetPayloadData accepts back.
       C1Packet.InitPayload(
         out payload,
-        88,
+        (ushort)Constants.EPayloadType.PLinkDeviceAllocation,
         3
       );
       try
@@ -739,7 +739,7 @@ namespace IxteLix
 
       // Only payload type 88 is accepted, which is the type GetPayloadData writes. Any other type
       // returns false and leaves every field unchanged.
-      if (payload.Header.PayloadType == 88)
+      if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.PLinkDeviceAllocation)
       {
         try
         {

@@ -236,7 +236,7 @@ namespace IxteLix
 
 			// This type code must equal the one passed to InitPacket in GetPacketData. Any other
 			// packet is rejected without touching the properties.
-			if (packet.Payload.Header.PayloadType == 14)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SystemDefault)
 			{
 				// Deserialize payload into properties in structure.
 				try
@@ -534,7 +534,7 @@ namespace IxteLix
 		{
 			bool success = true;
 
-			if (packet.Payload.Header.PayloadType == 5)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SystemReset)
 			{
 				// Deserialize payload into properties in structure.
 				try
@@ -825,7 +825,7 @@ namespace IxteLix
 		{
 			bool success = true;
 
-			if (packet.Payload.Header.PayloadType == 13)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SystemShutdown)
 			{
 				// Deserialize payload into properties in structure.
 				try

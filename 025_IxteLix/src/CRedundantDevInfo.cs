@@ -106,7 +106,7 @@ namespace IxteLix
             #region Init
             bool success = true;
             // Type 105 must match the check in SetPayloadData, or packed data cannot be read back.
-            C1Packet.InitPayload(out payload, 105, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.RedundantDevInfo, 3);
             #endregion Init
 
             try
@@ -146,7 +146,7 @@ namespace IxteLix
             #endregion Init
 
             // Packets of any other type are rejected, leaving the current values untouched.
-            if (payload.Header.PayloadType == 105)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.RedundantDevInfo)
             {
                 try
                 {

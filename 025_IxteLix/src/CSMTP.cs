@@ -315,7 +315,7 @@ namespace IxteLix
         {
             bool success = true;
             // Type 107 with three fields, the same type SetPayloadData checks for.
-            InitPayload(out payload, 107, 3);
+            InitPayload(out payload, (ushort)Constants.EPayloadType.SMTP, 3);
             try
             {
                 SPayload EmailGroup_payload = CreateStringPayload(_SMTP.EmailGroup, 0);
@@ -357,7 +357,7 @@ namespace IxteLix
             bool success = true;
             // Only payload type 107 is accepted. Any other type returns false and leaves every
             // field untouched.
-            if (payload.Header.PayloadType == 107)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SMTP)
             {
                 try
                 {

@@ -392,7 +392,7 @@ namespace IxteLix
         {
             bool success = true; // Hope. 
             // Type 103 is the value SetPayloadData requires; the two must stay in step.
-            C1Packet.InitPayload(out payload, 103, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SerialPort, 3);
             try
             {
 
@@ -448,7 +448,7 @@ namespace IxteLix
         {
             bool success = true; // hope
             // Payloads of any other type are refused without touching the object.
-            if (payload.Header.PayloadType == 103)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SerialPort)
             {
                 try
                 {

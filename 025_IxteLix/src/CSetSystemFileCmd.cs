@@ -284,7 +284,7 @@ namespace IxteLix
         {
             bool success = true; // hope
 			// SetSystemFileCmd is payload type 11
-            if (packet.Payload.Header.PayloadType == 11)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SetSystemFileCmd)
             {
 
 				try

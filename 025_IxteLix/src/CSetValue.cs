@@ -442,7 +442,7 @@ namespace IxteLix {
             // leaves every field untouched. A true result does not mean every field was taken,
             // since setters silently ignore values they reject, such as a Message over 256
             // characters.
-            if (packet.Payload.Header.PayloadType == 8) {
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SetValue) {
                 try {
                     // Receive payload without payloads alloc mem for payload
                     uint count = 0;

@@ -434,7 +434,7 @@ namespace IxteLix
             bool bConversionOk = true;
             // Only type 28 is decoded. Any other packet returns false and leaves every property
             // untouched.
-            if(packet.Payload.Header.PayloadType == (byte)28)
+            if(packet.Payload.Header.PayloadType == (byte)Constants.EPayloadType.ShelvingFilterCmd)
             {
                 // Fields are assigned through the setters in the order GetPacketData writes them.
                 // Out-of-range values are clamped, values off the 0.01 step keep the previous

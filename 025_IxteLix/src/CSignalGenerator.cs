@@ -1133,7 +1133,7 @@ namespace IxteLix
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             Boolean retVal = true;
-            C1Packet.InitPayload(out payload, 30, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SignalGenerator, 3);
             try
             {
                 // The LocationID payload is built first because its length is needed to size the
@@ -1194,7 +1194,7 @@ namespace IxteLix
             Boolean retVal = true;
             // Only payload type 30 is accepted, which is the type GetPayloadData writes. Any other
             // type returns false and changes nothing.
-            if (payload.Header.PayloadType == (UInt32)30)
+            if (payload.Header.PayloadType == (UInt32)Constants.EPayloadType.SignalGenerator)
             {
                 try
                 {

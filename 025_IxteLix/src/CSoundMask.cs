@@ -679,7 +679,7 @@ namespace IxteLix
             bool status = true;
 
             // Type 34 is the value SetPayloadData checks for, so both must change together.
-            C1Packet.InitPayload(out payload, 34, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.SoundMask, 3);
 
             try
             {
@@ -732,7 +732,7 @@ namespace IxteLix
         {
             bool status = true;
 
-            if (payload.Header.PayloadType == 34)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.SoundMask)
             {
                 try
                 {

@@ -288,7 +288,7 @@ namespace IxteLix
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool status = true;
-            if (packet.Payload.Header.PayloadType == 34)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.StackDateTimeCmd)
             {
                 try
                 {

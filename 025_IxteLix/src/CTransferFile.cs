@@ -228,7 +228,7 @@ namespace IxteLix
 			bool status = true;
 			// Only payload type 24 is parsed. Any other type returns false and leaves the object
 			// unchanged.
-			if (packet.Payload.Header.PayloadType == 24)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.TransferFile)
 			{
 				try
 				{

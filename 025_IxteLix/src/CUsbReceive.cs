@@ -354,7 +354,7 @@ namespace IxteLix
 		{
 			bool status = true;
 			// Payload type 0x19 must match the type that SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 0x19, 3);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.UsbReceive, 3);
 			try
 			{
 				C1Packet.SPayload name_payload = C1Packet.CreateStringPayload(_UsbReceive.Name, 0);
@@ -402,7 +402,7 @@ namespace IxteLix
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
 		{
 			bool status = true;
-			if (payload.Header.PayloadType == 0x19)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.UsbReceive)
 			{
 				try
 				{

@@ -151,7 +151,7 @@ namespace IxteLix {
 
         public virtual bool SetPacketData (C1Packet.SPacket packet) {
             bool retval = true;
-            if (packet.Payload.Header.PayloadType == 12) {
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.VTableCmd) {
                 try {
                     uint dataindex = 0;
                     this.SuccessStatus = BitConverter.ToBoolean (packet.Payload.Payload, (int)dataindex);

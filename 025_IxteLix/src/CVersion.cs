@@ -518,7 +518,7 @@ public class CVersion : IVersion, INotifyPropertyChanged
 	{
 		bool rv = true;
 		// Payload type 40 is the value SetPayloadData checks for, so the two must stay equal.
-		C1Packet.InitPayload(out payload, 40, 3);
+		C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Version, 3);
 		try {
 		C1Packet.SPayload destPayloadLocationID;
 		_LocationID.GetPayloadData(out destPayloadLocationID);
@@ -554,7 +554,7 @@ public class CVersion : IVersion, INotifyPropertyChanged
 	public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false, bool sendNotifications = true)
 	{
 		bool rv = true;
-		if (payload.Header.PayloadType == 40)
+		if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.Version)
 		{
 			try
 			{

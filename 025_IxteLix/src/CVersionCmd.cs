@@ -275,7 +275,7 @@ public class CVersionCmd : IVersionCmd, INotifyPropertyChanged
 	public virtual bool SetPacketData(C1Packet.SPacket packet)
 	{
 		bool rv = true;
-		if (packet.Payload.Header.PayloadType == 16)
+		if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.VersionCmd)
 		{
 			// Each field is assigned as soon as it is read. A packet too short to finish still
 			// leaves the earlier fields changed while the method returns false.

@@ -281,7 +281,7 @@ namespace IxteLix
         {
             bool retVal;
             retVal = true;
-            C1Packet.InitPayload(out payload, 52, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VirtualReference, 3);
             try
             {
                 C1Packet.SPayload
@@ -318,7 +318,7 @@ namespace IxteLix
         {
             bool retVal;
             retVal = true;
-            if (payload.Header.PayloadType == 52)
+            if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VirtualReference)
             {
                 try
                 {

@@ -523,7 +523,7 @@ namespace IxteLix
         {
             bool success = true;
             // Type 48 is the value SetPayloadData checks before it reads anything.
-            C1Packet.InitPayload(out payload, 48, 3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VoipOutboundProxy, 3);
             
             try
             {
@@ -572,7 +572,7 @@ namespace IxteLix
             
 			// Only payload type 48 is accepted, the same type GetPayloadData writes. Any other
 			// type returns false and leaves every value untouched.
-			if (payload.Header.PayloadType == 48)
+			if (payload.Header.PayloadType == (ushort)Constants.EPayloadType.VoipOutboundProxy)
 			{
 				try
 				{

@@ -316,7 +316,7 @@ namespace IxteLix
 
             // Only payload type 33 is accepted. Any other type returns false and leaves every
             // field unchanged.
-            if (packet.Payload.Header.PayloadType == 33)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.ClearFilter)
             {
                 try
                 {

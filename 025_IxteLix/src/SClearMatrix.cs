@@ -208,7 +208,7 @@ namespace IxteLix
             bool status = true;
 
             // Only payload type 23 is accepted. Other types return false with no fields touched.
-            if (packet.Payload.Header.PayloadType == 23)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.ClearMatrix)
             {
                 try
                 {
