@@ -205,7 +205,7 @@ namespace RoomRWrappers.Helper
 				
 				// Suffixes with no matching field are left out of the dictionary rather than
 				// mapped to null.
-				if (((FieldInfo)null != fi) && !dict.ContainsKey(s))
+				if ((null != fi) && !dict.ContainsKey(s))
 				{
 					dict.Add(s, fi);
 				}

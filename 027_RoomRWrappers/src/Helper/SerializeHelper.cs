@@ -14,34 +14,34 @@ namespace RoomRWrappers.Helper
 			switch (inCh.GetType().ToString())
 			{
 				case "IxteLix.CMicrophone":
-					((CMicrophone)(inCh as CMicrophone)).GetPayloadData(out payload);
+					(inCh as CMicrophone).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CBasicMicrophone":
-					((CBasicMicrophone)(inCh as CBasicMicrophone)).GetPayloadData(out payload);
+					(inCh as CBasicMicrophone).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CBeamFormingMicrophone":
-					((CBeamFormingMicrophone)(inCh as CBeamFormingMicrophone)).GetPayloadData(out payload);
+					(inCh as CBeamFormingMicrophone).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CInput":
-					((CInput)(inCh as CInput)).GetPayloadData(out payload);
+					(inCh as CInput).GetPayloadData(out payload);
 					break;
 				case "IxteLix.COutput":
-					((COutput)(inCh as COutput)).GetPayloadData(out payload);
+					(inCh as COutput).GetPayloadData(out payload);
 					break;
 				case "IxteLix.COutputGR":
-					((COutputGR)(inCh as COutputGR)).GetPayloadData(out payload);
+					(inCh as COutputGR).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CFader":
-					((CFader)(inCh as CFader)).GetPayloadData(out payload);
+					(inCh as CFader).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CSubmix":
-					((CSubmix)(inCh as CSubmix)).GetPayloadData(out payload);
+					(inCh as CSubmix).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CTelcoTransmit":
-					((CTelcoTransmit)(inCh as CTelcoTransmit)).GetPayloadData(out payload);
+					(inCh as CTelcoTransmit).GetPayloadData(out payload);
 					break;
 				case "IxteLix.CTelcoReceive":
-					((CTelcoReceive)(inCh as CTelcoReceive)).GetPayloadData(out payload);
+					(inCh as CTelcoReceive).GetPayloadData(out payload);
 					break;
 			}
 			// An empty payload, including one from an unmatched type, yields null instead of an
