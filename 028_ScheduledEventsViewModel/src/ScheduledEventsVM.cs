@@ -46,7 +46,7 @@ namespace ScheduledEvents.ViewModel
             _physRoom = _kernel.GetPhysicalRoom(physRoomID);
             _scheduledEventItems = _physRoom.GetAllScheduledEvents();
 
-            ((ModelNotifyChanged)_kernel).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(kernel_PropertyChanged);
+            _kernel.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(kernel_PropertyChanged);
 
             _selectedScheduledEventValue = null;
         }
