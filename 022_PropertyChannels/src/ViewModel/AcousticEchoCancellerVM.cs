@@ -35,7 +35,7 @@ namespace PropertyChannels.ViewModel
             _channels.CollectionChanged += _automaticGainControls_CollectionChanged;
             foreach (IWChannel item in _channels)
             {
-                (item as INotifyPropertyChanged).PropertyChanged += channel_PropertyChanged;
+                item.PropertyChanged += channel_PropertyChanged;
             }
 
             //view
