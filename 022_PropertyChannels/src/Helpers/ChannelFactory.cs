@@ -22,56 +22,46 @@ namespace PropertyChannels.Helpers
                 case "WMicrophone":
                     // Panels that accept a layout type are always given Adorner here.
                     var micLineInput = new MicLineInputVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiMicLineInputElement = micLineInput.ViewChannel;
-                    return uiMicLineInputElement;
+                    return micLineInput.ViewChannel;
 
                 case "WBasicMicrophone":
                     // Only this constructor and the output ones take IPropertyBase, so the channel
                     // is cast; if it does not implement that interface the cast throws
                     // InvalidCastException instead of returning null.
                     var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
-                    UIElement basicUiMicLineInputElement = basicMicLineInput.ViewChannel;
-                    return basicUiMicLineInputElement;
+                    return basicMicLineInput.ViewChannel;
 
                 case "WInput":
                     var lineInput = new LineInputVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiLineInputElement = lineInput.ViewChannel;
-                    return uiLineInputElement;
+                    return lineInput.ViewChannel;
 
                 case "WOutput":
                     var output = new OutputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
-                    UIElement uiOutputElement = output.ViewChannel;
-                    return uiOutputElement;
+                    return output.ViewChannel;
 
                 case "WOutputGR":
                     var outputGR = new OutputGRVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
-                    UIElement uiOutputGRElement = outputGR.ViewChannel;
-                    return uiOutputGRElement;
+                    return outputGR.ViewChannel;
 
                 case "WSubmix":
                     var submix = new SubmixVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiSubmixElement = submix.ViewChannel;
-                    return uiSubmixElement;
+                    return submix.ViewChannel;
 
                 case "WFader":
                     var fader = new FaderVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiFaderElement = fader.ViewChannel;
-                    return uiFaderElement;
+                    return fader.ViewChannel;
 
                 case "WTelcoReceive":
                     var telcoRx = new TelcoRxVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiTelcoRxElement = telcoRx.ViewChannel;
-                    return uiTelcoRxElement;
+                    return telcoRx.ViewChannel;
 
                 case "WTelcoTransmit":
                     var telcoTx = new TelcoTxVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiTelcoTxElement = telcoTx.ViewChannel;
-                    return uiTelcoTxElement;
+                    return telcoTx.ViewChannel;
 
                 case "WBeamFormingMicrophone":
                     var beamFormingMic = new BeamFormingMicrophoneVM(propertyChannel, propertyChannel.Channel, EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiBeamFormingMicElement = beamFormingMic.ViewChannel;
-                    return uiBeamFormingMicElement;
+                    return beamFormingMic.ViewChannel;
 
                 default:
                     return null;
@@ -91,33 +81,27 @@ namespace PropertyChannels.Helpers
             {
                 case "WMicrophone":
                     var micLineInput = new MicLineInputVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiMicLineInputElement = micLineInput.ViewChannel;
-                    return uiMicLineInputElement;
+                    return micLineInput.ViewChannel;
 
                 case "WBasicMicrophone":
                     var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
-                    UIElement basicUiMicLineInputElement = basicMicLineInput.ViewChannel;
-                    return basicUiMicLineInputElement;
+                    return basicMicLineInput.ViewChannel;
 
                 case "WInput":
                     var lineInput = new LineInputVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiLineInputElement = lineInput.ViewChannel;
-                    return uiLineInputElement;
+                    return lineInput.ViewChannel;
 
                 case "WOutput":
                     var output = new OutputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
-                    UIElement uiOutputElement = output.ViewChannel;
-                    return uiOutputElement;
+                    return output.ViewChannel;
 
                 case "WOutputGR":
                     var outputGR = new OutputGRVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
-                    UIElement uiOutputGRElement = outputGR.ViewChannel;
-                    return uiOutputGRElement;
+                    return outputGR.ViewChannel;
 
                 case "WBeamFormingMicrophone":
                     var beamFormingMic = new BeamFormingMicrophoneVM(propertyGroup, propertyGroup.Channels[0], EExtendedPropertiesLayoutType.Adorner);
-                    UIElement uiBeamFormingMicElement = beamFormingMic.ViewChannel;
-                    return uiBeamFormingMicElement;                    
+                    return beamFormingMic.ViewChannel;                    
                 default:
                     return null;
             }

@@ -457,8 +457,7 @@ namespace PropertyChannels.ViewModel
 
         private decimal GetDelayLengthMin()
         {
-            decimal ret = 0;
-            return ret;
+            return 0;
         }
 
         public decimal DelayLength_Max
@@ -469,9 +468,7 @@ namespace PropertyChannels.ViewModel
         private decimal GetDelayLengthMax()
         {
             // The length range is 0 to 100, with a major step of 1 and a minor step of 0.01.
-            decimal ret = 100;
-
-            return ret;
+            return 100;
         }
 
         public decimal DelayLengthMajorIncrement
@@ -481,9 +478,7 @@ namespace PropertyChannels.ViewModel
 
         private decimal GetDelayLengthMajorIncrement()
         {
-            decimal ret = 1;
-
-            return ret;
+            return 1;
         }
         public decimal DelayLengthMinorIncrement
         {
@@ -492,9 +487,7 @@ namespace PropertyChannels.ViewModel
 
         private decimal GetDelayLengthMinorIncrement()
         {
-            decimal ret = 0.01m;
-
-            return ret;
+            return 0.01m;
         }
 
         private ELengthUnit _lengthUnit = ELengthUnit.Milliseconds;
@@ -578,8 +571,7 @@ namespace PropertyChannels.ViewModel
 
         private decimal GetTemperatureMin()
         {
-            decimal ret = 0;
-            return ret;
+            return 0;
         }
 
         public decimal Temperature_Max
@@ -590,9 +582,7 @@ namespace PropertyChannels.ViewModel
         private decimal GetTemperatureMax()
         {
             // The temperature range is 0 to 100 in steps of 1, whatever the selected unit.
-            decimal ret = 100;
-
-            return ret;
+            return 100;
         }
 
         public decimal TemperatureIncrement
@@ -602,9 +592,7 @@ namespace PropertyChannels.ViewModel
 
         private decimal GetTemperatureIncrement()
         {
-            decimal ret = 1;
-
-            return ret;
+            return 1;
         }
         #endregion - FrequencyDelay
 
