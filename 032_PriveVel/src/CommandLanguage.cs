@@ -51,8 +51,7 @@ namespace PriveVel
         {
             // Same terminator step that GenerateParser applies, exposed so callers can store or
             // send the terminated text.
-            var output = RegexTools.AddLineSeperator(text);
-            return output;
+            return RegexTools.AddLineSeperator(text);
         }
 
         /// <summary>
