@@ -328,7 +328,7 @@ namespace SystemView.ViewModel
                     // The filter uses the product of the first listed device, so the kernel must
                     // contain at least one device.
                     Device dev = _kernel.GetDevice(dList[0]);
-                    _matrixVM = new Matrix.ViewModel.MatrixUCVM(_kernel, _macRecKernelWrapper, _kernel.GetSystemRoom(), 10001, _configID,
+                    _matrixVM = new Matrix.ViewModel.MatrixUCVM(_kernel, _macRecKernelWrapper, _kernel.GetSystemRoom(), Utahsystem.SYS_SUBROOM_ID, _configID,
                         new ViewFilterProj.ViewModel.GRViewFilter(dev.ProductID), true, false, false);
                     _matrixUC.DataContext = _matrixVM;
                     _matrixVM.SelectedCrosspointChangedEvt += _matrixUC.matrixVM_SelectedCrosspointChangeEvt;

@@ -120,7 +120,7 @@ namespace SystemView.ViewModel
                 if (_macroEditorUC == null)
                 {
                     _macroEditorUC = new MacroEditorFrame();
-                    _macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
+                    _macroContainerEditorVM = new MacroEditorFrameVM(_kernel, Common.Utahsystem.SYSTEM_ROOM_ID, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
                     _macroEditorUC.DataContext = _macroContainerEditorVM;
                 }
 				return _macroEditorUC;
@@ -193,7 +193,7 @@ namespace SystemView.ViewModel
 
 					_groupsUC2 = new ComponentGroupEditorCoreUC2();
 
-					_groupsVM2 = new ComponentGroupEditorVM2(_kernel, 10000, _kernelWrapper);
+					_groupsVM2 = new ComponentGroupEditorVM2(_kernel, Common.Utahsystem.SYSTEM_ROOM_ID, _kernelWrapper);
 					_groupsUC2.DataContext = _groupsVM2;
 					_groupsVM2.SelectedCrosspointChangedEvt += _groupsUC2.matrixVM_SelectedCrosspointChangeEvt;
 					_groupsVM2.RefreshMatrixRequest         += _groupsUC2.matrixVM_RefreshMatrixRequest;
@@ -214,7 +214,7 @@ namespace SystemView.ViewModel
 					}
 
 					_macroEditorUC = new MacroEditorFrame();
-					_macroContainerEditorVM = new MacroEditorFrameVM(_kernel, 10000, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
+					_macroContainerEditorVM = new MacroEditorFrameVM(_kernel, Common.Utahsystem.SYSTEM_ROOM_ID, PriveVel.UtahPlatforms.GreenRiver, PriveVel.CmdEditorSupported.MacroEditor);
 					_macroEditorUC.DataContext = _macroContainerEditorVM;
 					this.RaisePropertyChanged("MacroEditorControl");
 					break;
@@ -225,7 +225,7 @@ namespace SystemView.ViewModel
 					if (_timersUC == null)
 					{
 						_timersUC = new ScheduledEventsUC();
-						_timersVM = new ScheduledEventsVM(_kernel, 10000);
+						_timersVM = new ScheduledEventsVM(_kernel, Common.Utahsystem.SYSTEM_ROOM_ID);
 						_timersUC.DataContext = _timersVM;
 					}
 					this.RaisePropertyChanged("TimersUserControl");
@@ -261,8 +261,8 @@ namespace SystemView.ViewModel
 
 					_macroRecorderTabView = new MacroRecorderTabView();
 					// The cast throws if the first audio configuration is not a Config.
-					uint presetBankID = ((Config)_kernel.GetSystemRoom().GetSubroom(10001).GetFirstAudioConfiguration()).ID;
-					_macroRecorderVM = new MacroRecorderVM(_kernelMgr, 10000, 10001, presetBankID);
+					uint presetBankID = ((Config)_kernel.GetSystemRoom().GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID).GetFirstAudioConfiguration()).ID;
+					_macroRecorderVM = new MacroRecorderVM(_kernelMgr, Common.Utahsystem.SYSTEM_ROOM_ID, Common.Utahsystem.SYS_SUBROOM_ID, presetBankID);
 					_macroRecorderTabView.DataContext = _macroRecorderVM;
 					this.RaisePropertyChanged("MacroRecorderControl");
 					break;
