@@ -158,8 +158,8 @@ namespace RoomRWrappers.Helper
 
 		public static PropertyInfo GetPropertyByName(this object obj, string propertyName)
 		{
-			Type tdd = obj.GetType();
-			return tdd.GetProperty(propertyName);
+			Type objType = obj.GetType();
+			return objType.GetProperty(propertyName);
 		}
 
 #if IXTELIX_CONSTANTS_CLASS
@@ -196,11 +196,11 @@ namespace RoomRWrappers.Helper
 			{
 				// For each suffix, only the first field whose name contains "name_suffix" is kept;
 				// e.g. name "Gain" with suffix "Max" matches "Gain_Max".
-				IEnumerable<FieldInfo> fff = finfo.Where(f => f.Name.Contains(String.Format("{0}_{1}", propertyName, s)));
+				IEnumerable<FieldInfo> suffixFields = finfo.Where(f => f.Name.Contains(String.Format("{0}_{1}", propertyName, s)));
 				FieldInfo fi = null;
-				if (fff != null)
+				if (suffixFields != null)
 				{
-					fi = fff.FirstOrDefault();
+					fi = suffixFields.FirstOrDefault();
 				}
 				
 				// Suffixes with no matching field are left out of the dictionary rather than
