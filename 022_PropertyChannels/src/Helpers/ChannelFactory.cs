@@ -25,10 +25,7 @@ namespace PropertyChannels.Helpers
                     return micLineInput.ViewChannel;
 
                 case "WBasicMicrophone":
-                    // Only this constructor and the output ones take IPropertyBase, so the channel
-                    // is cast; if it does not implement that interface the cast throws
-                    // InvalidCastException instead of returning null.
-                    var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    var basicMicLineInput = new BasicMicLineInputVM(propertyChannel, propertyChannel.Channel);
                     return basicMicLineInput.ViewChannel;
 
                 case "WInput":
@@ -36,11 +33,11 @@ namespace PropertyChannels.Helpers
                     return lineInput.ViewChannel;
 
                 case "WOutput":
-                    var output = new OutputVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    var output = new OutputVM(propertyChannel, propertyChannel.Channel);
                     return output.ViewChannel;
 
                 case "WOutputGR":
-                    var outputGR = new OutputGRVM((IPropertyBase)propertyChannel, propertyChannel.Channel);
+                    var outputGR = new OutputGRVM(propertyChannel, propertyChannel.Channel);
                     return outputGR.ViewChannel;
 
                 case "WSubmix":
@@ -84,7 +81,7 @@ namespace PropertyChannels.Helpers
                     return micLineInput.ViewChannel;
 
                 case "WBasicMicrophone":
-                    var basicMicLineInput = new BasicMicLineInputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    var basicMicLineInput = new BasicMicLineInputVM(propertyGroup, propertyGroup.Channels[0]);
                     return basicMicLineInput.ViewChannel;
 
                 case "WInput":
@@ -92,11 +89,11 @@ namespace PropertyChannels.Helpers
                     return lineInput.ViewChannel;
 
                 case "WOutput":
-                    var output = new OutputVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    var output = new OutputVM(propertyGroup, propertyGroup.Channels[0]);
                     return output.ViewChannel;
 
                 case "WOutputGR":
-                    var outputGR = new OutputGRVM((IPropertyBase)propertyGroup, propertyGroup.Channels[0]);
+                    var outputGR = new OutputGRVM(propertyGroup, propertyGroup.Channels[0]);
                     return outputGR.ViewChannel;
 
                 case "WBeamFormingMicrophone":
