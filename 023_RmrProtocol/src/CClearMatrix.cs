@@ -95,7 +95,7 @@ namespace RmrProtocol {
         /// </summary>
         public virtual C1Packet.SPacket GetPacketData() {
             C1Packet.SPacket request;
-            C1Packet.InitPacket(out request, 0x17, 1);
+            C1Packet.InitPacket(out request, (ushort)Constants.EPayloadType.ClearMatrix, 1);
             C1Packet.SPayload clearmatrix = C1Packet.CreateStringPayload(_ClearMatrix.Message, 0);
 
             C1Packet.SPayload locationid;

@@ -83,7 +83,7 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual C1Packet.SPacket GetPacketData(){
 		    C1Packet.SPacket packet;
-		    C1Packet.InitPacket(out packet, 1, 1);
+		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Disconnect, 1);
 		    C1Packet.SPayload message = 
 			    C1Packet.CreateStringPayload(this._Disconnect.Message, 0 /*UTF8*/);
 		    uint index = 0;

@@ -105,7 +105,7 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual C1Packet.SPacket GetPacketData(){
 		    C1Packet.SPacket packet;
-		    C1Packet.InitPacket(out packet, 0, 1);
+		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Discovery, 1);
 		    C1Packet.SPayload message = 
 			    C1Packet.CreateStringPayload(this._Discovery.Message, 0 /*UTF8*/);
 		    C1Packet.SPayload vtable;

@@ -215,7 +215,7 @@ namespace RmrProtocol
 			C1Packet.SPacket packet;
 
 			// Type 3 is the only type SetPacketData accepts.
-			C1Packet.InitPacket( out packet, 3, 1 );
+			C1Packet.InitPacket( out packet, (ushort)Constants.EPayloadType.FirmwareUpdate, 1 );
 			C1Packet.SPayload namepayload = C1Packet.CreateStringPayload( _FirmwareUpdate.Name, 0 );
 			C1Packet.SPayload firmwarepayload;
 

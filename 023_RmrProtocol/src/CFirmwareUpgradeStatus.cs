@@ -118,7 +118,7 @@ namespace RmrProtocol
 			C1Packet.SPacket packet;
 			// Type 4 here must match the type that SetPacketData checks, or packets built here
 			// will not read back.
-			C1Packet.InitPacket(out packet, 4, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FirmwareUpgradeStatus, 1);
      		C1Packet.SPayload stringpayload = C1Packet.CreateStringPayload(_FirmwareUpgradeStatus.Message, 0);
 
 			uint offset = 0;

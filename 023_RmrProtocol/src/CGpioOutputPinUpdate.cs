@@ -138,7 +138,7 @@ namespace RmrProtocol {
 		/// </summary>
 		public virtual C1Packet.SPacket GetPacketData() {
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, 19, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GpioOutputPinUpdate, 1);
 			C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_GpioOutputPinUpdate.Message, 0);
 			UInt32 offset = 0;
 			// 4 covers the one-byte boolean plus the three byte fields. For example, a nested

@@ -341,7 +341,7 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 15, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.MatrixCmd, 1);
 
             //Convert the strings to payloads
             C1Packet.SPayload MessagePayload = C1Packet.CreateStringPayload(_MatrixCmd.Message, 0);

@@ -135,7 +135,7 @@ namespace RmrProtocol
             uint dataoffset = 0;
 
             // Packet type 20 is the tag SetPacketData checks.
-            C1Packet.InitPacket(out packet, 20, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RunCommand, 1);
 
             C1Packet.SPayload namePayload = C1Packet.CreateStringPayload(_RunCommand.CommandName, 0);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_RunCommand.Message, 0);

@@ -141,7 +141,7 @@ namespace RmrProtocol
             uint dataoffset = 0;
 
             // Packet type 11 is the tag SetPacketData checks.
-            C1Packet.InitPacket(out packet, 11, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetSystemFileCmd, 1);
 
             C1Packet.SPayload binaryFilenamePayload = C1Packet.CreateStringPayload(_SetSystemFileCmd.BinaryFilename, 0);
             // The array payload, type 9, wraps this object's own array instance.

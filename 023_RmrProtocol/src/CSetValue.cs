@@ -335,7 +335,7 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 8, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetValue, 1);
             C1Packet.SPayload payload;
             C1Packet.InitPayload(out payload, 9, 1);
             payload.Payload = _SetValue.ValueArray;

@@ -172,7 +172,7 @@ namespace RmrProtocol
         {
             C1Packet.SPacket packet;           
             // The type 24 here is the value SetPacketData requires.
-            C1Packet.InitPacket(out packet, 24, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.TransferFile, 1);
             C1Packet.SPayload nameheaderpayload = C1Packet.CreateStringPayload( _TransferFile.Name, 0);
             C1Packet.SPayload messageheaderpayload = C1Packet.CreateStringPayload(_TransferFile.Message, 0);
             uint orgindex = 0;

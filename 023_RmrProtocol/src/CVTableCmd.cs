@@ -115,7 +115,7 @@ namespace RmrProtocol
 		{
 			C1Packet.SPacket packet;
 			// Type 12 is the only type SetPacketData accepts.
-			C1Packet.InitPacket(out packet, 12, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.VTableCmd, 1);
 
 			C1Packet.SPayload MessageString = C1Packet.CreateStringPayload(_VTableCmd.Message, 0);
 			C1Packet.SPayload VTablePayload;

@@ -206,7 +206,7 @@ namespace RmrProtocol
             C1Packet.SPacket packet;
             uint index;
 
-            C1Packet.InitPacket(out packet, 16, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.VersionCmd, 1);
             C1Packet.SPayload tempVersionString = C1Packet.CreateStringPayload(this._VersionCmd.VersionString, 0);
             C1Packet.SPayload tempMessage = C1Packet.CreateStringPayload(this._VersionCmd.Message, 0);
 

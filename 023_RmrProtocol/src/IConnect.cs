@@ -194,7 +194,7 @@ namespace RmrProtocol
 		{
 			C1Packet.SPacket data;
 			// Payload type 2 is the value SetPacketData checks for.
-			C1Packet.InitPacket(out data, 2, 1);
+			C1Packet.InitPacket(out data, (ushort)Constants.EPayloadType.Connect, 1);
 
 			C1Packet.SPayload sMessage = C1Packet.CreateStringPayload(_Connect.Message, 0);
             C1Packet.SPayload sConnection;
