@@ -409,7 +409,7 @@ namespace IxteLix
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, 0x1F, 0x03);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.CrossoverFilterCmd, 0x03);
 
 			C1Packet.SPayload Messagepayload = C1Packet.CreateStringPayload(_CrossoverFilterCmd.Message, 0);
 			C1Packet.SPayload GroupNamepayload = C1Packet.CreateStringPayload(_CrossoverFilterCmd.GroupName, 0);

@@ -207,7 +207,7 @@ public class CDanteGlobalPortCmd: IDanteGlobalPortCmd, INotifyPropertyChanged
     {
         C1Packet.SPacket packet;
         // Type 21 here must match the type that SetPacketData accepts.
-        C1Packet.InitPacket(out packet, 21, 3);
+        C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DanteGlobalPortCmd, 3);
 
         // Get string payload
         C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_DanteGlobalPortCmd.Message, 0);

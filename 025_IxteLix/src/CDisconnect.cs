@@ -133,7 +133,7 @@ namespace IxteLix
         {
             C1Packet.SPacket packet;
             // Type 1 must match the check in SetPacketData.
-            C1Packet.InitPacket(out packet, 1, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Disconnect, 3);
             C1Packet.SPayload messagestring = C1Packet.CreateStringPayload(_Disconnect.Message, 0);
 
             UInt32 startidx = 0;

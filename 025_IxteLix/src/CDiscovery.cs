@@ -205,7 +205,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 0, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Discovery, 3);
             C1Packet.SPayload messagestring = C1Packet.CreateStringPayload(_Discovery.Message, 0); 
             C1Packet.SPayload statusstring = C1Packet.CreateStringPayload(_Discovery.StatusMessage, 0); 
             C1Packet.SPayload didstring = C1Packet.CreateStringPayload(_Discovery.VirtualDID, 0); 

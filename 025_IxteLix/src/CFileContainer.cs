@@ -116,7 +116,7 @@ namespace IxteLix
         {
             RmrProtocol.C1Packet.SPacket packet;
             // Type 26 must match the check in SetPacketData.
-            RmrProtocol.C1Packet.InitPacket(out packet, 26, 3);
+            RmrProtocol.C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FileContainer, 3);
 
             RmrProtocol.C1Packet.SPayload subPayload;
             _Version.GetPayloadData(out subPayload);

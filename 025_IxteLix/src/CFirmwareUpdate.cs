@@ -293,7 +293,7 @@ namespace IxteLix
             C1Packet.SPayload payloadmessage;
             C1Packet.SPayload payloadtimedevent;
 
-            C1Packet.InitPacket(out packet, 3, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FirmwareUpdate, 3);
 
             payloadname = C1Packet.CreateStringPayload(_FirmwareUpdate.Name, 0);
 

@@ -170,7 +170,7 @@ namespace IxteLix
             C1Packet.SPacket packet;
             C1Packet.SPayload payloadmessage;
 
-            C1Packet.InitPacket(out packet, 4, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FirmwareUpgradeStatus, 3);
 
             payloadmessage = C1Packet.CreateStringPayload(_FirmwareUpgradeStatus.Message, 0);
 

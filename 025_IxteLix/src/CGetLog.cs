@@ -211,7 +211,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 	public virtual C1Packet.SPacket GetPacketData()
 	{
 		C1Packet.SPacket packet;
-		C1Packet.InitPacket(out packet, 9, 3);
+		C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GetLog, 3);
 		C1Packet.SPayload Name = C1Packet.CreateStringPayload(_GetLog.Name, 0);
 
 		C1Packet.SPayload payloadSystemLog;

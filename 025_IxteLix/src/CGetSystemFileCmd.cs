@@ -203,7 +203,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 	public virtual C1Packet.SPacket GetPacketData()
 	{
 		C1Packet.SPacket packet;
-		C1Packet.InitPacket(out packet, 10, 3);
+		C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GetSystemFileCmd, 3);
 
 		C1Packet.SPayload BinaryFilename = C1Packet.CreateStringPayload(_GetSystemFileCmd.BinaryFilename, 0);
 

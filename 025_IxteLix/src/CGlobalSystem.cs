@@ -571,7 +571,7 @@ namespace IxteLix
     {
       C1Packet.SPacket packet;
       // Payload type 0x13 is the same type that SetPacketData requires.
-      C1Packet.InitPacket(out packet, 0x13, 0x3);
+      C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GpioOutputPinUpdate, 0x3);
       C1Packet.SPayload pmessage = C1Packet.CreateStringPayload(_GpioOutputPinUpdate.Message, 0x0);
       uint i = 0;
       // Layout is [status][connector][pin][state][string payload]: 1 byte for the bool plus 3 byte

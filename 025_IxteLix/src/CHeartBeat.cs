@@ -185,7 +185,7 @@ namespace IxteLix
     {
       SPacket packet;
       // Type 25 must match the check in SetPacketData, or a packet built here will not read back.
-      InitPacket(out packet, 25 /*Heartbeat */, 3);
+      InitPacket(out packet, (ushort)Constants.EPayloadType.HeartBeat, 3);
       
       var messageKids = CreateStringPayload(_HeartBeat.Message);
       

@@ -328,7 +328,7 @@ namespace IxteLix
     {
       SPacket packet;
       // Type 30 must match the check in SetPacketData.
-      InitPacket(out packet, 30 /*Hornfiltercmd */, 3);
+      InitPacket(out packet, (ushort)Constants.EPayloadType.HornFilterCmd, 3);
       
       var messageKids = CreateStringPayload(_HornFilterCmd.Message);
       var groupnameKids = CreateStringPayload(_HornFilterCmd.GroupName);

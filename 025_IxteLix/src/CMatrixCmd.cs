@@ -472,7 +472,7 @@ namespace IxteLix
 			SPacket packet;
 			// 15 is the payload type that SetPacketData requires. A packet with any other type is
 			// refused there.
-			InitPacket( out packet, 15, 3 );
+			InitPacket( out packet, (ushort)Constants.EPayloadType.MatrixCmd, 3 );
 			SPayload messagepayload = CreateStringPayload( _MatrixCmd.Message, 0 );
 			SPayload inputgroupnamepayload = CreateStringPayload( _MatrixCmd.InputGroupName, 0 );
 			SPayload outputgroupnamepayload = CreateStringPayload( _MatrixCmd.OutputGroupName, 0 );

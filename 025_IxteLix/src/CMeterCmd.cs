@@ -238,7 +238,7 @@ namespace IxteLix
 		{
 			SPacket packet;
 			// 6 is the payload type that SetPacketData requires.
-			InitPacket( out packet, 6, 3 );
+			InitPacket( out packet, (ushort)Constants.EPayloadType.MeterCmd, 3 );
 			SPayload messagepayload = CreateStringPayload( _MeterCmd.Message, 0 );
 			uint meterTotalSize = 0;
 			SPayload[] meterpayload = new SPayload[_Meter.Length];

@@ -206,7 +206,7 @@ namespace IxteLix
 		{                                            
 			// Allocate new packet.
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket(out packet, 14, 3);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SystemDefault, 3);
 
 			// Serialize properties from structure into byte array.
 			C1Packet.SPayload structure;
@@ -509,7 +509,7 @@ namespace IxteLix
 			// Allocate new packet.
 			C1Packet.SPacket packet;
 			// The type code 5 must match the check in SetPacketData.
-			C1Packet.InitPacket(out packet, 5, 3);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SystemReset, 3);
 
 			// Serialize properties from structure into byte array.
 			C1Packet.SPayload structure;
@@ -800,7 +800,7 @@ namespace IxteLix
 			// Allocate new packet.
 			C1Packet.SPacket packet;
 			// The type code 13 must match the check in SetPacketData.
-			C1Packet.InitPacket(out packet, 13, 3);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SystemShutdown, 3);
 
 			// Serialize properties from structure into byte array.
 			C1Packet.SPayload structure;

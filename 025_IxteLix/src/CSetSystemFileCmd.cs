@@ -246,7 +246,7 @@ namespace IxteLix
         {
 		    C1Packet.SPacket packet;
 		    // Type 11 must match the check in SetPacketData.
-		    C1Packet.InitPacket(out packet, 11, 3);
+		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetSystemFileCmd, 3);
 			C1Packet.SPayload tempBinaryFilename = C1Packet.CreateStringPayload(_SetSystemFileCmd.BinaryFilename, 0);
 			C1Packet.SPayload tempSDFValueArray;
 			C1Packet.InitPayload(out tempSDFValueArray, 9, 1);

@@ -370,7 +370,7 @@ namespace IxteLix {
         public virtual C1Packet.SPacket GetPacketData() {
             C1Packet.SPacket packet;
             // Payload type 8 is the value SetPacketData requires before it will parse.
-            C1Packet.InitPacket(out packet, 8, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetValue, 3);
 
             // Packet Payloads to be converted to byte[]
             C1Packet.SPayload spayload0;

@@ -378,7 +378,7 @@ namespace IxteLix
         {
             C1Packet.SPacket Packet;
             // Payload type 28 is the value SetPacketData requires, so change both together.
-            C1Packet.InitPacket(out Packet, 28, 3);
+            C1Packet.InitPacket(out Packet, (ushort)Constants.EPayloadType.ShelvingFilterCmd, 3);
             C1Packet.SPayload bufMessage;
             bufMessage = C1Packet.CreateStringPayload(_ShelvingFilterCmd.Message, 0);
             C1Packet.SPayload bufGroupName;

@@ -250,7 +250,7 @@ namespace IxteLix
             C1Packet.SPacket packet;
             
             // Type 34 is what SetPacketData checks for, so both must change together.
-            C1Packet.InitPacket(out packet, 34, 3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.StackDateTimeCmd, 3);
             
             C1Packet.SPayload tempPayload;
             

@@ -195,7 +195,7 @@ namespace IxteLix
 		{
 			C1Packet.SPacket packet;
 			// Payload type 24 must match the type that SetPacketData accepts.
-			C1Packet.InitPacket(out packet, 24, 3);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.TransferFile, 3);
 			C1Packet.SPayload name_payload = C1Packet.CreateStringPayload(_TransferFile.Name, 0);
 			C1Packet.SPayload message_payload = C1Packet.CreateStringPayload(_TransferFile.Message, 0);
 

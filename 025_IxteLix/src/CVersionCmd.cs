@@ -238,7 +238,7 @@ public class CVersionCmd : IVersionCmd, INotifyPropertyChanged
 
 		C1Packet.SPacket rv;
 		// Payload type 16 is the value SetPacketData checks for, so the two must stay equal.
-		C1Packet.InitPacket(out rv, 16, 3);
+		C1Packet.InitPacket(out rv, (ushort)Constants.EPayloadType.VersionCmd, 3);
 
 		payload = C1Packet.CreateStringPayload(_VersionCmd.VersionString, 0);
 		C1Packet.SPayload payloadMessage = C1Packet.CreateStringPayload(_VersionCmd.Message, 0);

@@ -269,7 +269,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packetData;
-            C1Packet.InitPacket(out packetData, 33, 3);
+            C1Packet.InitPacket(out packetData, (ushort)Constants.EPayloadType.ClearFilter, 3);
 
             C1Packet.SPayload messagedata = C1Packet.CreateStringPayload(_ClearFilter.Message, 0);
             C1Packet.SPayload groupnamedata = C1Packet.CreateStringPayload(_ClearFilter.GroupName, 0);

@@ -175,7 +175,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packetData;
-            C1Packet.InitPacket(out packetData, 23, 3);
+            C1Packet.InitPacket(out packetData, (ushort)Constants.EPayloadType.ClearMatrix, 3);
 
             C1Packet.SPayload messagedata = C1Packet.CreateStringPayload(_ClearMatrix.Message, 0);
             C1Packet.SPayload locationiddata;
