@@ -248,7 +248,7 @@ namespace RmrProtocol
       {
         CIDNode newNode = new CIDNode();
         newNode.ObjectID = SecondOutputID;
-        newNode.Type = 83;
+        newNode.Type = (ushort)Constants.EObjects.AECRef;
 
         CIDNode[] dest = new CIDNode[nodes.Length + 1];
 

@@ -1341,7 +1341,7 @@ namespace RmrProtocol
                 // parent.
                 CIDNode nodeID = new CIDNode();
                 nodeID.ObjectID = ID;
-                nodeID.Type = 47;
+                nodeID.Type = (ushort)Constants.EObjects.AVB;
 
                 CIDNode[] nodesWithID = new CIDNode[nodes.Length + 1];
 

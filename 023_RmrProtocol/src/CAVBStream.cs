@@ -810,7 +810,7 @@ namespace RmrProtocol
                 // Uses the current ID, so ID must be set before this call for the path to name
                 // this object.
                 node.ObjectID = ID;
-                node.Type = 51;
+                node.Type = (ushort)Constants.EObjects.AVBStream;
 
                 CIDNode[] tmp = new CIDNode[nodes.Length + 1];
 

@@ -326,7 +326,7 @@ namespace RmrProtocol
       {
         CIDNode newNode = new CIDNode();
         newNode.ObjectID = ID;
-        newNode.Type = 21;
+        newNode.Type = (ushort)Constants.EObjects.AdaptiveVolume;
 
         CIDNode[] dest = new CIDNode[nodes.Length + 1];
 

@@ -116,7 +116,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = this.ID;
-                node.Type = 69;
+                node.Type = (ushort)Constants.EObjects.AudioConfiguration;
 
                 CIDNode[] new_IDNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -491,7 +491,7 @@ namespace RmrProtocol
                 //construct node
                 CIDNode IDNode = new CIDNode();
                 IDNode.ObjectID = ID;
-                IDNode.Type = 45;
+                IDNode.Type = (ushort)Constants.EObjects.BasicMicrophone;
 
                 //copy the memberCIDNode[] nodes to new list
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];

@@ -702,7 +702,7 @@ namespace RmrProtocol
                 CIDNode node = new CIDNode();
                 // Takes ID as it is now; a later change to ID does not rebuild the path.
                 node.ObjectID = ID;
-                node.Type = 1;
+                node.Type = (ushort)Constants.EObjects.Channel;
                 // The path is copied into a new array one element longer than nodes. This leaves
                 // the caller's array untouched and puts this channel's own node last. nodes must
                 // not be null.

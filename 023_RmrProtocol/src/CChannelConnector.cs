@@ -318,7 +318,7 @@ namespace RmrProtocol {
             if (addNode) {
                 CIDNode ln = new CIDNode();
                 ln.ObjectID = DeviceID;
-                ln.Type = 0x4D;
+                ln.Type = (ushort)Constants.EObjects.ChannelConnector;
                 // The caller's array is copied, not extended, so it stays unchanged.
                 CIDNode[] myNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++) {

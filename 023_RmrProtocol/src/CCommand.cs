@@ -531,7 +531,7 @@ namespace RmrProtocol
 				CIDNode nodeCommand = new CIDNode();
 				// The node takes the current CmdID, so CmdID must be set before this is called.
 				nodeCommand.ObjectID = this.CmdID;
-				nodeCommand.Type = 46;
+				nodeCommand.Type = (ushort)Constants.EObjects.Command;
 
 				// Change the size of the node array and append 1
 				CIDNode[] idnode = new CIDNode[ nodes.Length + 1 ];

@@ -285,7 +285,7 @@ namespace RmrProtocol
 				CIDNode nodeCommandString = new CIDNode();
 				// ObjectID is always 1 here, while CCommand takes its CmdID.
 				nodeCommandString.ObjectID = 1;
-				nodeCommandString.Type = 86;
+				nodeCommandString.Type = (ushort)Constants.EObjects.CommandString;
 
 				// Change the size of the node array and append 1
 				CIDNode[] idnode = new CIDNode[ nodes.Length + 1 ];

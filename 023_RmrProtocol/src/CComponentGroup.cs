@@ -593,7 +593,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 65;
+                node.Type = (ushort)Constants.EObjects.ComponentGroup;
                 CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

@@ -947,7 +947,7 @@ namespace RmrProtocol
             {
                 CIDNode newNode = new CIDNode();
                 newNode.ObjectID = ID;
-                newNode.Type = 70;
+                newNode.Type = (ushort)Constants.EObjects.Config;
 
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -281,7 +281,7 @@ namespace RmrProtocol
             {
                 CIDNode idnode = new CIDNode();
                 idnode.ObjectID = DeviceID;
-                idnode.Type = 75;
+                idnode.Type = (ushort)Constants.EObjects.ConnectorsInUse;
 
                 // The device's own node is appended after the parent path. A null nodes array
                 // throws here.

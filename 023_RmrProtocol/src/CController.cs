@@ -302,7 +302,7 @@ namespace RmrProtocol
             {
                 tempNode = new CIDNode();
                 tempNode.ObjectID = DeviceID;
-                tempNode.Type = 87;
+                tempNode.Type = (ushort)Constants.EObjects.Controller;
 
                 tempNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

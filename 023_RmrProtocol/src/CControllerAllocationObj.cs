@@ -248,7 +248,7 @@ namespace RmrProtocol
             {
                 tempNode = new CIDNode();
                 tempNode.ObjectID = PhysRoomID;
-                tempNode.Type = 88;
+                tempNode.Type = (ushort)Constants.EObjects.ControllerAllocationObj;
 
                 tempNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

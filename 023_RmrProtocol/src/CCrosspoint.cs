@@ -737,7 +737,7 @@ namespace RmrProtocol
 			{
 				CIDNode idNode = new CIDNode();
 				idNode.ObjectID = this.OutputChannelID;
-				idNode.Type = (ushort)44;
+				idNode.Type = (ushort)Constants.EObjects.Crosspoint;
 				CIDNode[] idNodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

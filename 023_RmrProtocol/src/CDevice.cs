@@ -2993,7 +2993,7 @@ namespace RmrProtocol
                 // The node carries this device's ID, so ID must be set before the path is built. A
                 // later change to ID does not update the stored node.
                 objectIDNode.ObjectID = this.ID;
-                objectIDNode.Type = 32;
+                objectIDNode.Type = (ushort)Constants.EObjects.Device;
 
                 // The new array is one node longer than the parent path, with this device's own
                 // node appended at the end. The caller's array is not changed.

@@ -637,7 +637,7 @@ namespace RmrProtocol
                 // the path.
                 CIDNode idnode = new CIDNode();
                 idnode.ObjectID = ID;
-                idnode.Type = 76;
+                idnode.Type = (ushort)Constants.EObjects.DevicePoolResource;
 
                 // The caller's array is left as it is. A new array one longer holds the parent
                 // nodes followed by this object's node, so a 2-node parent path gives Count 3 with

@@ -581,7 +581,7 @@ namespace RmrProtocol
 			    //add a new node
 			    CIDNode node = new CIDNode();
 			    node.ObjectID = ID;
-			    node.Type = (byte)68;
+			    node.Type = (byte)Constants.EObjects.DeviceResource;
 			    CIDNode[] locationidnode = new CIDNode[nodes.Length + 1];
 			    for(int i = 0; i < nodes.Length; ++i){
 				    locationidnode[i] = nodes[i];

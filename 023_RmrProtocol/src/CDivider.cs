@@ -684,7 +684,7 @@ namespace RmrProtocol
                 CIDNode thisNode = new CIDNode();
                 // The ID is captured now, so a later change to ID does not update the stored path.
                 thisNode.ObjectID = ID;
-                thisNode.Type = 64;
+                thisNode.Type = (ushort)Constants.EObjects.Divider;
                 CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];
                 for (int n = 0; n < nodes.Length; ++n)
                 {

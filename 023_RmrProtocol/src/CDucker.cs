@@ -143,7 +143,7 @@ namespace RmrProtocol
                 zoneIDNode.ObjectID = this.ID;
                 // Type 49 is the node type this object appends for itself; lookups compare nodes,
                 // so the same type must be used wherever this location is matched.
-                zoneIDNode.Type = 49;
+                zoneIDNode.Type = (ushort)Constants.EObjects.Ducker;
 
                 // The new path is the parent's nodes plus one node for this object at the end,
                 // e.g. a parent path of 3 nodes gives this object 4.

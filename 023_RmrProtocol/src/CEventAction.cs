@@ -303,7 +303,7 @@ namespace RmrProtocol
                 // Takes EventID at call time. If EventID changes later, the path stays as it was
                 // until this method is called again.
                 tmpIDNode.ObjectID = EventID;
-                tmpIDNode.Type = 84;
+                tmpIDNode.Type = (ushort)Constants.EObjects.EventAction;
                 CIDNode[] idNodes = new CIDNode[nodes.Length + 1];
                 for (int x = 0; x < nodes.Length; ++x)
                 {

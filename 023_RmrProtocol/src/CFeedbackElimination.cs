@@ -693,7 +693,7 @@ namespace RmrProtocol
             {
                 CIDNode childnode = new CIDNode();
                 childnode.ObjectID = _FeedbackElimination.ID;
-                childnode.Type = 22;
+                childnode.Type = (ushort)Constants.EObjects.FeedbackElimination;
                 // The new path is the caller's path plus one node for this object, built from the
                 // current ID with type 22. Set ID before calling, or the node carries a stale
                 // value.

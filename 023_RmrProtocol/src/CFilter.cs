@@ -650,7 +650,7 @@ namespace RmrProtocol
 				CIDNode filternode = new CIDNode();
 				// The node records ID as it is now, so ID should be set before this call.
 				filternode.ObjectID = ID;
-				filternode.Type = 10;
+				filternode.Type = (ushort)Constants.EObjects.Filter;
 
 				CIDNode[] filternodearray = new CIDNode[nodes.Length + 1];
 				for ( int i = 0; i < nodes.Length; i++ )

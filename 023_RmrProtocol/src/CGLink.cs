@@ -244,7 +244,7 @@ namespace RmrProtocol
                 // Add this object's IDNode to the list
                 CIDNode idNode = new CIDNode();
                 idNode.ObjectID = ID;
-                idNode.Type = 40;
+                idNode.Type = (ushort)Constants.EObjects.GLink;
 
                 // Copy contents of the original nodes array into the new nodes array
                 // and append the current object ID node as the last entry.

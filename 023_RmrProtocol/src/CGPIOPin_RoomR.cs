@@ -203,7 +203,7 @@ namespace RmrProtocol
             {
                 CIDNode newNode = new CIDNode();
                 newNode.ObjectID = this.ID;
-                newNode.Type = 79;
+                newNode.Type = (ushort)Constants.EObjects.GPIOPin;
 
                 CIDNode[] tmpNodes = new CIDNode[nodes.Length + 1];
 

@@ -346,7 +346,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 43;
+                node.Type = (ushort)Constants.EObjects.GPIOProps;
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; ++i)
                 {

@@ -453,7 +453,7 @@ namespace RmrProtocol
 			{
 				CIDNode me = new CIDNode();
 				me.ObjectID = ID;
-  				me.Type = 35; // Corresponding to Gate
+  				me.Type = (ushort)Constants.EObjects.Gate; // Corresponding to Gate
 				CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -532,7 +532,7 @@ namespace RmrProtocol
                 objN7.ObjectID = ID;
                 // The new last node is built from the current ID, so ID must be set before this
                 // call.
-                objN7.Type = 0x52;
+                objN7.Type = (ushort)Constants.EObjects.GatingGroup;
                 // The caller's array is copied, not changed. For example, 3 incoming nodes give a
                 // path of 4. Count is a byte, so more than 255 nodes would wrap.
                 CIDNode[] tempIDNode7 = new CIDNode[nodes.Length + 1];

@@ -15,7 +15,7 @@ namespace RmrProtocol {
 			if(addNode) {
 				CIDNode myNode = new CIDNode();
 				myNode.ObjectID = this.ID;
-				myNode.Type = 33;
+				myNode.Type = (ushort)Constants.EObjects.GlobalSystem;
 				
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 				

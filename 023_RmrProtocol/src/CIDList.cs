@@ -187,7 +187,7 @@ namespace RmrProtocol
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 72;
+				node.Type = (ushort)Constants.EObjects.IDList;
 
 				CIDNode[] newNodes = new CIDNode[nodes.Length+1];
 

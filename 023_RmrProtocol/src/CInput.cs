@@ -144,7 +144,7 @@ namespace RmrProtocol
                 CIDNode cIDNode = new CIDNode();
                 cIDNode.ObjectID = ID;
                 // Type 2 marks the node added for an input in the location path.
-                cIDNode.Type = 2;
+                cIDNode.Type = (ushort)Constants.EObjects.Input;
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 
                 for (int i = 0; i < nodes.Length; i++)

@@ -439,7 +439,7 @@ namespace RmrProtocol
                 // ObjectID 1 and type 60.
                 CIDNode node = new CIDNode(); //Adding a meter to the end of the id node list
                 node.ObjectID = 1;
-                node.Type = 60;
+                node.Type = (ushort)Constants.EObjects.Meter;
 
                 // The caller's array is left untouched; a new array one longer holds the copied
                 // nodes plus the meter node. A null array throws.

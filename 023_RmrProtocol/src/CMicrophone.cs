@@ -1035,7 +1035,7 @@ namespace RmrProtocol
                 // Create this node.
                 CIDNode thisnode = new CIDNode();
                 thisnode.ObjectID = ID;
-                thisnode.Type = 4;
+                thisnode.Type = (ushort)Constants.EObjects.Microphone;
 
                 // Create the nodes array
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

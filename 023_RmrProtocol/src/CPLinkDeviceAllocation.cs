@@ -576,7 +576,7 @@ namespace RmrProtocol
                 // node.
                 CIDNode node = new CIDNode();
                 node.ObjectID = PLinkDeviceID;
-                node.Type = 0x4E; // 78
+                node.Type = (ushort)Constants.EObjects.PLinkDeviceAllocation; // 78
 
                 // The caller's nodes are copied first and this allocation's node goes last, so it
                 // becomes the deepest level of the path. A null array throws here.

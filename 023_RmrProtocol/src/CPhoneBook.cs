@@ -1021,7 +1021,7 @@ namespace RmrProtocol
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 55;
+				node.Type = (ushort)Constants.EObjects.PhoneBook;
 
 				// A parent path of 2 nodes gives a 3-node path whose last node is this book. An
 				// empty parent path gives a 1-node path.

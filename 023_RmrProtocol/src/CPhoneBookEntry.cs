@@ -790,7 +790,7 @@ namespace RmrProtocol
             {
                 CIDNode newNode = new CIDNode();
                 newNode.ObjectID = ID;
-                newNode.Type = 54;
+                newNode.Type = (ushort)Constants.EObjects.PhoneBookEntry;
                 CIDNode[] nodeArray = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

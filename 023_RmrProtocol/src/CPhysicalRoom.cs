@@ -2282,7 +2282,7 @@ namespace RmrProtocol
             {
                 CIDNode idnode = new CIDNode();
                 idnode.ObjectID = ID;
-                idnode.Type = 61;
+                idnode.Type = (ushort)Constants.EObjects.PhysicalRoom;
                 // A new array is built, so the caller's nodes array is never modified. A null
                 // nodes throws here.
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

@@ -529,7 +529,7 @@ namespace RmrProtocol {
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 27;
+                node.Type = (ushort)Constants.EObjects.PowerAmp;
                 
                 // A new array is built, so the caller's node array is left unchanged.
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

@@ -548,7 +548,7 @@ namespace RmrProtocol
 				// The node captures ID at call time, so ID must already be set before this call. A
 				// later ID change does not update the path.
 				idNode.ObjectID = ID;
-				idNode.Type = 39;
+				idNode.Type = (ushort)Constants.EObjects.PowerAmpCommon;
 
 				// The result is the caller's path with this object's node (type 39) appended as
 				// the last element.

@@ -329,7 +329,7 @@ namespace RmrProtocol
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = this.ID;
-                node.Type = 67;
+                node.Type = (ushort)Constants.EObjects.RoomChannel;
                 CIDNode[] dest = new CIDNode[nodes.Length + 1];
 
                 for (int i = 0; i < nodes.Length; i++)

@@ -1614,7 +1614,7 @@ namespace RmrProtocol
 			{
 				CIDNode id = new CIDNode();
 				id.ObjectID = ID;
-				id.Type = 34;
+				id.Type = (ushort)Constants.EObjects.SNMPSettings;
 				CIDNode []newNodes = new CIDNode[nodes.Length+1];
 				for (int i = 0; i < nodes.Length; ++i)
 				{

@@ -826,7 +826,7 @@ namespace RmrProtocol
 			{
 				CIDNode					node = new CIDNode();
 				node.ObjectID = this.ID;
-				node.Type = 20;
+				node.Type = (ushort)Constants.EObjects.SignalGenerator;
 				// Needs nodes to be non-null. The copy leaves room for the appended node at the
 				// end.
 				CIDNode[]				idnode = new CIDNode[nodes.Length + 1];

@@ -454,7 +454,7 @@ namespace RmrProtocol
             {
                 CIDNode loIDNode = new CIDNode();
                 loIDNode.ObjectID = ID;
-                loIDNode.Type = 24;
+                loIDNode.Type = (ushort)Constants.EObjects.SoundMask;
                 // The new path is the given nodes followed by one node for this object, with type
                 // 24 and ObjectID set to the current ID. The ID is captured now, so a later ID
                 // change does not update the node.

@@ -984,7 +984,7 @@ namespace RmrProtocol
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = 1;
-				node.Type = 81;
+				node.Type = (ushort)Constants.EObjects.StackSettings;
 				
 				// A null nodes array throws here.
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

@@ -1103,7 +1103,7 @@ namespace RmrProtocol
                 // this object's ID.
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 6;
+                node.Type = (ushort)Constants.EObjects.TelcoReceive;
 
                 // expand the node array
                 CIDNode[] new_nodes = new CIDNode[nodes.Length + 1];

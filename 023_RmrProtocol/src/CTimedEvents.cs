@@ -636,7 +636,7 @@ namespace RmrProtocol
                 CIDNode idNode = new CIDNode();
                 idNode.ObjectID = this.ID;
                 // 59 is the node type recorded for this object in the path.
-                idNode.Type = 59;
+                idNode.Type = (ushort)Constants.EObjects.TimedEvents;
 
                 // The parent path is copied into a longer array with this object's node appended,
                 // so the caller's array is not modified. For example, a path of 3 parent nodes

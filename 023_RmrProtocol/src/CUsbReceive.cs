@@ -300,7 +300,7 @@ namespace RmrProtocol
         // parent path, so the caller's array is not changed.
         CIDNode newnode = new CIDNode();
         newnode.ObjectID = this.ID;
-        newnode.Type = 15;
+        newnode.Type = (ushort)Constants.EObjects.UsbReceive;
         CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
         for (int i = 0; i < nodes.Length; i++)
           newnodes[i] = nodes[i];

@@ -326,7 +326,7 @@ namespace RmrProtocol
             {
                 CIDNode new_node = new CIDNode();
                 new_node.ObjectID = this.ID;
-                new_node.Type = 30;
+                new_node.Type = (ushort)Constants.EObjects.Version;
 
                 CIDNode[] temp = new CIDNode[(nodes.Length + 1)];
                 for (int i = 0; i < nodes.Length; i++)

@@ -435,7 +435,7 @@ namespace RmrProtocol
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 42;
+				node.Type = (ushort)Constants.EObjects.VirtualReference;
 
 				CIDNode[] new_nodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; ++i)

@@ -638,7 +638,7 @@ public class CVoipOutboundProxy : IVoipOutboundProxy, INotifyPropertyChanged
 			// add specific CIDNode (instance/array index) to the end of a passed in list to create a new LocationID
 			CIDNode newNode					= new CIDNode();
 			newNode.ObjectID				= ID;
-			newNode.Type					= 38;
+			newNode.Type					= (ushort)Constants.EObjects.VoipOutboundProxy;
 
 			CIDNode[] tempNodes				= new CIDNode[nodes.Length + 1];
 			for (int x = 0; x < nodes.Length; x++)

@@ -1002,7 +1002,7 @@ namespace RmrProtocol
             {
                 CIDNode newnode = new CIDNode();
                 newnode.ObjectID = ID;
-                newnode.Type = 18;
+                newnode.Type = (ushort)Constants.EObjects.VoipProxy;
                 CIDNode[] idnodenew = new CIDNode[nodes.Length + 1];
 
                 for (int i = 0; i < nodes.Length; i++)

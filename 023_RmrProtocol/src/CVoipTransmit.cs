@@ -119,7 +119,7 @@ namespace RmrProtocol
                 // This object's own node goes last, so the location path runs from the root of the
                 // device tree down to this transmit output.
                 thisIDNode.ObjectID = this.ID;
-                thisIDNode.Type = 8;
+                thisIDNode.Type = (ushort)Constants.EObjects.VoipTransmit;
                 // Copy into an array one longer than the parent path, e.g. a path of 3 parent
                 // nodes becomes 4 with this node at index 3.
                 CIDNode[] tempNodeList = new CIDNode[nodes.Length + 1];
