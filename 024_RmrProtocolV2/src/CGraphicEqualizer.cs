@@ -621,7 +621,7 @@ namespace RmrProtocol_V2
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 26;
+				node.Type = (ushort)Constants.EObjects.GraphicEqualizer;
 				// Builds a new array, so the caller's nodes array is not modified.
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 				C1Packet.SPayload tempPayload;
