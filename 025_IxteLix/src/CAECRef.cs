@@ -564,7 +564,7 @@ namespace IxteLix
 			{
 				CIDNode							mynode = new CIDNode();
 				mynode.ObjectID = ID;
-				mynode.Type = 83; //83
+				mynode.Type = (ushort)Constants.EObjects.AECRef; //83
 				CIDNode[]						temp = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -694,7 +694,7 @@ namespace IxteLix
             {
                 CIDNode idnode = new CIDNode();
                 idnode.ObjectID = ID;
-                idnode.Type = 47;
+                idnode.Type = (ushort)Constants.EObjects.AVB;
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++) { temp[i] = nodes[i]; }
                 temp[temp.Length - 1] = idnode;

@@ -496,7 +496,7 @@ namespace IxteLix
 	            thisnode.ObjectID = ID;
 	            // Appends this object as the last node in the chain, keyed by its current ID. The
 	            // ID should be set before this is called.
-	            thisnode.Type = 21;
+	            thisnode.Type = (ushort)Constants.EObjects.AdaptiveVolume;
 	            
 	            CIDNode[] tempnodes = new CIDNode[nodes.Length + 1];
 	            for(int ctr = 0; ctr < nodes.Length; ctr++)

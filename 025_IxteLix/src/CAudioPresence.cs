@@ -352,7 +352,7 @@ namespace IxteLix
 				CIDNode							mynode = new CIDNode();
 				mynode.ObjectID = ID;
 				// Type 100 tags this object's own node, which is always appended last in the path.
-				mynode.Type = 100; //100
+				mynode.Type = (ushort)Constants.EObjects.AudioPresence; //100
 				CIDNode[]						temp = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

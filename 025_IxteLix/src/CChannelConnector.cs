@@ -436,7 +436,7 @@ namespace IxteLix
                 // this node.
                 CIDNode currNode = new CIDNode();
                 currNode.ObjectID = this.ID;
-                currNode.Type = 77;
+                currNode.Type = (ushort)Constants.EObjects.ChannelConnector;
 
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 

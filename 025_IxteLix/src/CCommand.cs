@@ -532,7 +532,7 @@ namespace IxteLix
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 46;
+				node.Type = (ushort)Constants.EObjects.Command;
 				CIDNode[] newnode = new CIDNode[nodes.Length + 1];
 				for( int i = 0; i < nodes.Length; i++ )
 				{

@@ -342,7 +342,7 @@ namespace IxteLix
 				// Same path-building rule as CCommand, with node type 86 for this class.
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 86;
+				node.Type = (ushort)Constants.EObjects.CommandString;
 				CIDNode[] newnode = new CIDNode[nodes.Length + 1];
 				for( int i = 0; i < nodes.Length; i++ )
 				{

@@ -1555,7 +1555,7 @@ namespace IxteLix
                 // call or the children get a stale path.
                 CIDNode idn = new CIDNode();
                 idn.ObjectID = ID;
-                idn.Type = 70;
+                idn.Type = (ushort)Constants.EObjects.Config;
                 // Example: a two-node parent path gives a three-node path, with this config's node
                 // last.
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

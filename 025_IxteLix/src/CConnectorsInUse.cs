@@ -629,7 +629,7 @@ namespace IxteLix
             {
                 CIDNode t_idNode = new CIDNode();
                 t_idNode.ObjectID = this.ID;
-                t_idNode.Type = 75;
+                t_idNode.Type = (ushort)Constants.EObjects.ConnectorsInUse;
 
                 // Builds a path one node longer than nodes and puts this object's own node,
                 // {ObjectID = ID, Type = 75}, last. For example, two parent nodes give a Count of

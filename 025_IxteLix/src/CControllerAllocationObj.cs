@@ -368,7 +368,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = this.ID;
-                node.Type = 88;
+                node.Type = (ushort)Constants.EObjects.ControllerAllocationObj;
                 // create temp new array
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 // copy values

@@ -687,7 +687,7 @@ namespace IxteLix
                 //Add our node to the nodes collection..
                 CIDNode IDNode = new CIDNode();
                 IDNode.ObjectID = ID;
-                IDNode.Type = 44;
+                IDNode.Type = (ushort)Constants.EObjects.Crosspoint;
 
                 // The caller's array is not modified; a new array one slot longer holds the parent
                 // nodes in order, with this crosspoint's node last.

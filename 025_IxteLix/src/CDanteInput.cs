@@ -632,7 +632,7 @@ public class CDanteInput: IDanteInput, INotifyPropertyChanged
             CIDNode node = new CIDNode();
             node.ObjectID = ID;
             // 73 marks an input node; the output class uses 96.
-            node.Type = 73;
+            node.Type = (ushort)Constants.EObjects.DanteInput;
             // Builds a new array so the caller's nodes array is not modified. A parent path [A, B]
             // becomes [A, B, this] with Count 3.
             CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];

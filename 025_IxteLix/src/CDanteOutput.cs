@@ -631,7 +631,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
             CIDNode node = new CIDNode();
             node.ObjectID = ID;
             // 96 marks an output node; the input class uses 73.
-            node.Type = 96;
+            node.Type = (ushort)Constants.EObjects.DanteOutput;
             // Builds a new array so the caller's nodes array is not modified. A parent path [A, B]
             // becomes [A, B, this] with Count 3.
             CIDNode[] locationNodes = new CIDNode[nodes.Length + 1];

@@ -906,7 +906,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 68;
+                node.Type = (ushort)Constants.EObjects.DeviceResource;
                 CIDNode[] n = new CIDNode[nodes.Length + 1];
                 for(int i=0;i<nodes.Length;i++)
                 {

@@ -411,7 +411,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 0x40;
+                node.Type = (ushort)Constants.EObjects.Divider;
 
                 CIDNode[] newArray = new CIDNode[nodes.Length + 1];
                 for (int index = 0; index < nodes.Length; ++index)

@@ -598,7 +598,7 @@ namespace IxteLix
             {
                 CIDNode module = new CIDNode();
                 module.ObjectID = ID;
-                module.Type = 84;
+                module.Type = (ushort)Constants.EObjects.EventAction;
 
                 // The caller's array is copied, not changed. For example, a parent path of 2 nodes
                 // gives 3 nodes, and the last one is this action.

@@ -487,7 +487,7 @@ namespace IxteLix
             {
                 CIDNode module = new CIDNode();
                 module.ObjectID = ID;
-                module.Type = 101;
+                module.Type = (ushort)Constants.EObjects.ExpDanteInput;
 
                 CIDNode[] nodeArray = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

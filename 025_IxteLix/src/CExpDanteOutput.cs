@@ -347,7 +347,7 @@ namespace IxteLix
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ID;
-                node.Type = 102;
+                node.Type = (ushort)Constants.EObjects.ExpDanteOutput;
 
                 // Copies the parent nodes into a new array, so the caller's array is left
                 // unchanged.

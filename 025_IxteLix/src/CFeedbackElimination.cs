@@ -1090,7 +1090,7 @@ namespace IxteLix
             {
                 CIDNode tempNode = new CIDNode();
                 tempNode.ObjectID = ID;
-                tempNode.Type = 22;
+                tempNode.Type = (ushort)Constants.EObjects.FeedbackElimination;
                 // Works on a new array, so the caller's nodes array is not modified. A null array
                 // throws.
                 CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];

@@ -946,7 +946,7 @@ namespace IxteLix
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 10;
+				node.Type = (ushort)Constants.EObjects.Filter;
 				CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -784,7 +784,7 @@ namespace IxteLix
                 // ID is read now, so set ID before calling. A later ID change is not reflected in
                 // the node.
                 thisNode.ObjectID = ID;
-                thisNode.Type = 79;
+                thisNode.Type = (ushort)Constants.EObjects.GPIOPin;
 
                 // A new array is built so the caller's array is not modified.
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

@@ -3241,7 +3241,7 @@ namespace IxteLix
                 // The device's own node uses ID, so ID must be set before this runs. A later
                 // change of ID reaches LocationID only when this method is called again.
                 idnode.ObjectID = ID;
-                idnode.Type = 32;
+                idnode.Type = (ushort)Constants.EObjects.GRDevice;
 
                 // The path is the parent path with this device appended last. Three parent nodes
                 // give a four-node path.

@@ -305,7 +305,7 @@ namespace IxteLix {
                 CIDNode node = new CIDNode();
                 // The new node takes the current ID, so ID must be set before this is called.
                 node.ObjectID = ID;
-                node.Type = 35;
+                node.Type = (ushort)Constants.EObjects.Gate;
                 CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; ++i) {
                     tempNodes[i] = nodes[i];

@@ -705,7 +705,7 @@ namespace IxteLix
                 //  copy the nodearray and then set the values of the last entry in the array ...
                 CIDNode thisNode = new CIDNode();
                 thisNode.ObjectID = ID;
-                thisNode.Type = 82;
+                thisNode.Type = (ushort)Constants.EObjects.GatingGroup;
                 // The new array leaves the caller's array untouched. Paths must stay within 255
                 // nodes, because Count is stored as a byte.
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

@@ -22,7 +22,7 @@ namespace IxteLix
         // sits at index 2.
         CIDNode ID = new CIDNode();
         ID.ObjectID = this.ID;
-        ID.Type = 0x21; // 33;
+        ID.Type = (ushort)Constants.EObjects.GlobalSystem; // 33;
 
         // The nodes go into a new array one slot longer, so the caller's array is not modified.
         CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

@@ -2762,7 +2762,7 @@ namespace IxteLix
 				// The ID is captured now. Changing ID later does not update the chain until this
 				// method runs again.
 				l_Node.ObjectID = this.ID;
-				l_Node.Type = 74;	// Kernel type.
+				l_Node.Type = (ushort)Constants.EObjects.Kernel;	// Kernel type.
 				// A new array of length n + 1 is built, so the parent's array is left unchanged.
 				CIDNode[] l_IDNode = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)

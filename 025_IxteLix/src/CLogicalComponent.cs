@@ -1074,7 +1074,7 @@ namespace IxteLix
                 // The node captures the ID value at this moment. Setting ID later does not update
                 // the path, so ID must be assigned before this is called.
                 node.ObjectID = ID;
-                node.Type = 66;
+                node.Type = (ushort)Constants.EObjects.LogicalComponent;
                 // A new array one longer than the parent path is built. The caller's array is left
                 // unchanged and this object's node is always last. A null nodes argument throws
                 // here.

@@ -757,7 +757,7 @@ namespace IxteLix
 				// path. The caller's array is copied and left unchanged.
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 23;
+				node.Type = (ushort)Constants.EObjects.NoiseGate;
 				CIDNode[] tempnodes = new CIDNode[nodes.Length+1];
 				for(int i = 0; i< nodes.Length; i++)
 				{

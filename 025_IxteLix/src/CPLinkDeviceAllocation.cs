@@ -816,7 +816,7 @@ namespace IxteLix
         // The ID is read at call time, so a later change to ID is not reflected in the stored path
         // until this method runs again.
         thisid.ObjectID = ID;
-        thisid.Type = 78;
+        thisid.Type = (ushort)Constants.EObjects.PLinkDeviceAllocation;
 
         // The new path is the given nodes plus one node of type 78 carrying this object's ID. For
         // example, 2 parent nodes give a path of Count 3 with this object last. A null nodes array

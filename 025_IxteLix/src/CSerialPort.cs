@@ -521,7 +521,7 @@ namespace IxteLix
 			{
 				CIDNode temp = new CIDNode();
 				temp.ObjectID = ID;
-				temp.Type = 93;
+				temp.Type = (ushort)Constants.EObjects.SerialPort;
 
 				// A new array leaves the caller's nodes untouched. For example, 2 parent nodes
 				// give a path of 3.

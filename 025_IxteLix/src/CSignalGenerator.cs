@@ -1279,7 +1279,7 @@ namespace IxteLix
             {
                 CIDNode lastNode = new CIDNode();
                 lastNode.ObjectID = this.ID;
-                lastNode.Type = 0x14; //CSignalGenerator = 20
+                lastNode.Type = (ushort)Constants.EObjects.SignalGenerator; //CSignalGenerator = 20
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (Int32 x = 0; x < nodes.Length; x++)
                 {

@@ -813,7 +813,7 @@ namespace IxteLix
             {
                 CIDNode tempNode = new CIDNode();
                 tempNode.ObjectID = ID;
-                tempNode.Type = 24;
+                tempNode.Type = (ushort)Constants.EObjects.SoundMask;
                 
                 // The incoming path is copied into an array one element longer, and this object's
                 // node, carrying its ID and type 24, goes at the end. The caller's array is left

@@ -850,7 +850,7 @@ namespace IxteLix
                 CIDNode node = new CIDNode();
 
                 node.ObjectID = ID;
-                node.Type = 81;
+                node.Type = (ushort)Constants.EObjects.StackSettings;
 
                 // The new path is the parent's nodes in order with this object's node last. The
                 // caller's array is not changed.

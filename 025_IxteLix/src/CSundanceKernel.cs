@@ -686,7 +686,7 @@ namespace IxteLix
                 tempNode.ObjectID = ID;
                 // The node carries this kernel's ID, so children that append their own nodes are
                 // found under this kernel's path.
-                tempNode.Type = 99;
+                tempNode.Type = (ushort)Constants.EObjects.SundanceKernel;
 
                 // transfer all old nodes and the new one into a new array
                 CIDNode[] tempIDNode = new CIDNode[nodes.Length + 1];

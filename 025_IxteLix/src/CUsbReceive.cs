@@ -473,7 +473,7 @@ namespace IxteLix
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ID;
-				node.Type = 0x0F;
+				node.Type = (ushort)Constants.EObjects.UsbReceive;
 				// A new array is built so that the caller's array is never modified. A null nodes
 				// argument throws.
 				CIDNode[] nodes_temp = new CIDNode[nodes.Length + 1];

@@ -621,7 +621,7 @@ public class CVersion : IVersion, INotifyPropertyChanged
 		{
 			CIDNode node = new CIDNode();
 			node.ObjectID = ID;
-			node.Type = 30;
+			node.Type = (ushort)Constants.EObjects.Version;
 			int i;
 			CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];
 

@@ -383,7 +383,7 @@ namespace IxteLix
             {
                 CIDNode newNode = new CIDNode();
                 newNode.ObjectID = ID;
-                newNode.Type = 42;
+                newNode.Type = (ushort)Constants.EObjects.VirtualReference;
 
                 // copy the incoming id nodes to the newnodes
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

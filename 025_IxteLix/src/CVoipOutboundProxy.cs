@@ -630,7 +630,7 @@ namespace IxteLix
                 // The node takes the ID as it is at call time. A later ID change does not update
                 // the location path.
                 thisNode.ObjectID = ID;
-                thisNode.Type = 38;
+                thisNode.Type = (ushort)Constants.EObjects.VoipOutboundProxy;
 
                 CIDNode[] localnodes;
                 localnodes = new CIDNode[nodes.Length + 1];
