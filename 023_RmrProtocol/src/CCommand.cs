@@ -412,7 +412,7 @@ namespace RmrProtocol
 			{
 				// Create the command payload
 				C1Packet.SPayload commandPayload;
-				C1Packet.InitPayload( out commandPayload, 9, 1 );
+				C1Packet.InitPayload( out commandPayload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1 );
 				commandPayload.Payload = _Command.Cmd;
 				C1Packet.CalculatePayloadLength( ref commandPayload );
 

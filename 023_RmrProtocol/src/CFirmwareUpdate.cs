@@ -219,7 +219,7 @@ namespace RmrProtocol
 			C1Packet.SPayload namepayload = C1Packet.CreateStringPayload( _FirmwareUpdate.Name, 0 );
 			C1Packet.SPayload firmwarepayload;
 
-			C1Packet.InitPayload( out firmwarepayload, 9, 1 );
+			C1Packet.InitPayload( out firmwarepayload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1 );
 			// The firmware array is referenced, not copied, into the nested payload.
 			firmwarepayload.Payload = _FirmwareUpdate.Firmware;
 			C1Packet.CalculatePayloadLength( ref firmwarepayload );

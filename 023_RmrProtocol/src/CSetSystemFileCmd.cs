@@ -145,7 +145,7 @@ namespace RmrProtocol
 
             C1Packet.SPayload binaryFilenamePayload = C1Packet.CreateStringPayload(_SetSystemFileCmd.BinaryFilename, 0);
             // The array payload, type 9, wraps this object's own array instance.
-            C1Packet.SPayload SDFValueArrayPayload; C1Packet.InitPayload(out SDFValueArrayPayload, 9, 1); SDFValueArrayPayload.Payload = _SetSystemFileCmd.SDFValueArray; C1Packet.CalculatePayloadLength(ref SDFValueArrayPayload);
+            C1Packet.SPayload SDFValueArrayPayload; C1Packet.InitPayload(out SDFValueArrayPayload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1); SDFValueArrayPayload.Payload = _SetSystemFileCmd.SDFValueArray; C1Packet.CalculatePayloadLength(ref SDFValueArrayPayload);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_SetSystemFileCmd.Message, 0);
 
             // Layout: SuccessStatus (1), file name payload, array payload, declared length (4),

@@ -337,7 +337,7 @@ namespace RmrProtocol
             C1Packet.SPacket packet;
             C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetValue, 1);
             C1Packet.SPayload payload;
-            C1Packet.InitPayload(out payload, 9, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
             payload.Payload = _SetValue.ValueArray;
             // Must run after Payload is assigned, since the header length is taken from it.
             C1Packet.CalculatePayloadLength(ref payload);
