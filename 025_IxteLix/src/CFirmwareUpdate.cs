@@ -297,7 +297,7 @@ namespace IxteLix
 
             payloadname = C1Packet.CreateStringPayload(_FirmwareUpdate.Name, 0);
 
-            C1Packet.InitPayload(out newpayload, 9, 1);
+            C1Packet.InitPayload(out newpayload, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
             // The payload refers to the internal firmware array and does not copy it.
             newpayload.Payload = _FirmwareUpdate.Firmware;
             C1Packet.CalculatePayloadLength(ref newpayload);

@@ -215,7 +215,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 		C1Packet.SPayload Name = C1Packet.CreateStringPayload(_GetLog.Name, 0);
 
 		C1Packet.SPayload payloadSystemLog;
-		C1Packet.InitPayload(out payloadSystemLog, 9, 1);
+		C1Packet.InitPayload(out payloadSystemLog, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
 		payloadSystemLog.Payload = _GetLog.SystemLog;
 		C1Packet.CalculatePayloadLength(ref payloadSystemLog);
 

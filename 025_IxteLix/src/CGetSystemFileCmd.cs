@@ -208,7 +208,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 		C1Packet.SPayload BinaryFilename = C1Packet.CreateStringPayload(_GetSystemFileCmd.BinaryFilename, 0);
 
 		C1Packet.SPayload payloadSystemFile;
-		C1Packet.InitPayload(out payloadSystemFile, 9, 1);
+		C1Packet.InitPayload(out payloadSystemFile, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
 		payloadSystemFile.Payload = _GetSystemFileCmd.SystemFile;
 		C1Packet.CalculatePayloadLength(ref payloadSystemFile);
 

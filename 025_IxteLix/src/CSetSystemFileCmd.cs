@@ -249,7 +249,7 @@ namespace IxteLix
 		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.SetSystemFileCmd, 3);
 			C1Packet.SPayload tempBinaryFilename = C1Packet.CreateStringPayload(_SetSystemFileCmd.BinaryFilename, 0);
 			C1Packet.SPayload tempSDFValueArray;
-			C1Packet.InitPayload(out tempSDFValueArray, 9, 1);
+			C1Packet.InitPayload(out tempSDFValueArray, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
 			tempSDFValueArray.Payload = _SetSystemFileCmd.SDFValueArray;
 			C1Packet.CalculatePayloadLength(ref tempSDFValueArray);
 			C1Packet.SPayload tempMessage = C1Packet.CreateStringPayload(_SetSystemFileCmd.Message, 0);

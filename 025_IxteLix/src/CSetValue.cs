@@ -374,7 +374,7 @@ namespace IxteLix {
 
             // Packet Payloads to be converted to byte[]
             C1Packet.SPayload spayload0;
-            C1Packet.InitPayload(out spayload0, 9, 1);
+            C1Packet.InitPayload(out spayload0, (ushort)Constants.EPayloadType.VariableLengthByteArray, 1);
             spayload0.Payload = _SetValue.ValueArray;
             C1Packet.CalculatePayloadLength(ref spayload0);
 
