@@ -12,6 +12,8 @@ using EpaConstants = DorbeMex.Constants;
 
 namespace Tests.DorbeMex
 {
+    // Shares the ObveBex command converter's static kernel with other classes of this collection.
+    [Collection("ObveBex converters")]
     public class ObveBexMappingTests
     {
         private static CIDNode Node(uint objectID, EObjects type)

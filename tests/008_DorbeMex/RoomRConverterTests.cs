@@ -5,6 +5,8 @@ using Xunit;
 
 namespace Tests.DorbeMex
 {
+    // Shares the ObveBex command converter's static kernel with other classes of this collection.
+    [Collection("ObveBex converters")]
     public class RoomRConverterTests
     {
         [Fact]
