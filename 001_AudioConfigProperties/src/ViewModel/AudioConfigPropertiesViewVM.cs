@@ -601,14 +601,14 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         bfm = new BeamFormingMicrophoneVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
                                     }
-                                    _selectedUCs.Add(bfm.ViewChannel as UIElement);
+                                    _selectedUCs.Add(bfm.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.Fader:
                                 {
                                     PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                     FaderVM faderVM = new FaderVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
-                                    _selectedUCs.Add(faderVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(faderVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.LineInput:
@@ -624,7 +624,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         lineInputVM = new LineInputVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
                                     }
-                                    _selectedUCs.Add(lineInputVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(lineInputVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.Microphone:
@@ -640,7 +640,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         micLineInputVM = new MicLineInputVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
                                     }
-                                    _selectedUCs.Add(micLineInputVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(micLineInputVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.BasicMicrophone:
@@ -658,7 +658,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         micLineInputVM = new BasicMicLineInputVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime);
                                     }
-                                    _selectedUCs.Add(micLineInputVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(micLineInputVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.Output:
@@ -675,7 +675,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         outputVM = new OutputVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime);
                                     }
-                                    _selectedUCs.Add(outputVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(outputVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.OutputGR:
@@ -691,14 +691,14 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         outputGRVM = new OutputGRVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime);
                                     }
-                                    _selectedUCs.Add(outputGRVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(outputGRVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.Submix:
                                 {
                                     PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                     SubmixVM submixVM = new SubmixVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
-                                    _selectedUCs.Add(submixVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(submixVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.TelcoRx:
@@ -714,7 +714,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         telcoRxVM = new TelcoRxVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
                                     }
-                                    _selectedUCs.Add(telcoRxVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(telcoRxVM.ViewChannel);
                                     break;
                                 }
                                 case PropertyResourceType.TelcoTx:
@@ -730,7 +730,7 @@ namespace AudioConfigProperties.ViewModel
                                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVM.ID);
                                         telcoTxVM = new TelcoTxVM(propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid);
                                     }
-                                    _selectedUCs.Add(telcoTxVM.ViewChannel as UIElement);
+                                    _selectedUCs.Add(telcoTxVM.ViewChannel);
                                     break;
                                 }
                             }
@@ -843,7 +843,7 @@ namespace AudioConfigProperties.ViewModel
                     // A null result from the as-cast makes the next line throw, so the type passed
                     // in must derive from PropertyBaseVM.
                     PropertyBaseVM propertyBaseVM = Activator.CreateInstance(flowChannelVMType, propertyListAdHocGroupVM, propertyListAdHocGroupVM.Channels.ElementAt(0), EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime) as PropertyBaseVM;
-                    _selectedUCs.Add(propertyBaseVM.ViewChannel as UIElement);
+                    _selectedUCs.Add(propertyBaseVM.ViewChannel);
                 }
                 else
                 {
@@ -851,13 +851,13 @@ namespace AudioConfigProperties.ViewModel
                     {
                         PropertyListGroupVM propertyListGroupVM = new PropertyListGroupVM(_physRoom, _audioConfiguration, _physRoom.GetComponentGroup(resourceVMs[0].Name));
                         PropertyBaseVM propertyBaseVM = Activator.CreateInstance(flowChannelVMType, propertyListGroupVM, propertyListGroupVM.Channels.ElementAt(0), EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime) as PropertyBaseVM;
-                        _selectedUCs.Add(propertyBaseVM.ViewChannel as UIElement);
+                        _selectedUCs.Add(propertyBaseVM.ViewChannel);
                     }
                     else
                     {
                         PropertyListChannelVM propertyListChannelVM = new PropertyListChannelVM(_physRoom, _audioConfiguration, resourceVMs[0].ID);
                         PropertyBaseVM propertyBaseVM = Activator.CreateInstance(flowChannelVMType, propertyListChannelVM, propertyListChannelVM.Channel, EExtendedPropertiesLayoutType.Grid, EditMode, CanEditRuntime) as PropertyBaseVM;
-                        _selectedUCs.Add(propertyBaseVM.ViewChannel as UIElement);
+                        _selectedUCs.Add(propertyBaseVM.ViewChannel);
                     }
                 }
             }
