@@ -190,7 +190,7 @@ namespace CalsaFen
             index += 3;    // skip "filler"
             // The IP address is little-endian, first byte lowest: bytes C0 A8 01 0A give
             // 0x0A01A8C0.
-            _IpAddress = (ulong)infoArray[index];
+            _IpAddress = infoArray[index];
             _IpAddress |= ((ulong)infoArray[index + 1]) << 8;
             _IpAddress |= ((ulong)infoArray[index + 2]) << 16;
             _IpAddress |= ((ulong)infoArray[index + 3]) << 24;
@@ -273,7 +273,7 @@ namespace CalsaFen
             // little-endian, like IpAddress.
             index += 1;    // skip "filler"
             // usb IP address
-            _UsbIpAddress = (ulong)infoArray[index];
+            _UsbIpAddress = infoArray[index];
             _UsbIpAddress |= ((ulong)infoArray[index + 1]) << 8;
             _UsbIpAddress |= ((ulong)infoArray[index + 2]) << 16;
             _UsbIpAddress |= ((ulong)infoArray[index + 3]) << 24;
@@ -413,7 +413,7 @@ namespace CalsaFen
             _Name = TrimAtNull(_Name);
             // The serial number is little-endian here, the reverse of the Converge serial: bytes
             // 40 E2 01 00 give 123456.
-            _SerialNumber = (ulong)infoArray[index];
+            _SerialNumber = infoArray[index];
             _SerialNumber |= ((ulong)infoArray[index + 1]) << 8;
             _SerialNumber |= ((ulong)infoArray[index + 2]) << 16;
             _SerialNumber |= ((ulong)infoArray[index + 3]) << 24;

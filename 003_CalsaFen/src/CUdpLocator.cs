@@ -34,7 +34,7 @@ namespace CalsaFen
 
         #endregion
 
-        private const byte _SyncHeader = (byte)0x77;
+        private const byte _SyncHeader = 0x77;
 
         private const byte _ConvergeFamily = 0x04;
 
