@@ -589,7 +589,7 @@ namespace CommMgr
             C1Networking.CFirmwareUpdate cFirmwareUpdate = new C1Networking.CFirmwareUpdate();
             cFirmwareUpdate.Name = Path.GetFileName(firmwarePath);
             cFirmwareUpdate.Firmware = new byte[16];
-            cFirmwareUpdate.FirmwareLength = (uint)16;
+            cFirmwareUpdate.FirmwareLength = 16;
             C1Packet.SPacket sPacket = cFirmwareUpdate.GetPacketData();
 
             BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
