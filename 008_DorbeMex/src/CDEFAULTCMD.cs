@@ -583,7 +583,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DEFAULTCMD, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DEFAULTCMD, 1);
 
 			try
 			{
@@ -596,8 +596,8 @@ namespace DorbeMex
                 // Each field takes 4 bytes. For example, a string payload of length 10 gives 4 + 4
                 // + 10 + 4 = 22 bytes.
                 UInt32 payloadDataLength = ((2 * (UInt32)4) +  // BXN,MSGL
-                                            (UInt32)DEFAULTCMD_MSGPayload.Header.PayloadLength)
-                                            + (UInt32)4;         // ID
+                                            DEFAULTCMD_MSGPayload.Header.PayloadLength)
+                                            + 4;         // ID
 
 				// Create byte array to hold all parameters payloads
 				payload.Payload = new byte[payloadDataLength];
@@ -606,13 +606,13 @@ namespace DorbeMex
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.DEFAULTCMD_BXN);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)4; // All integers and floats will use 4 bytes
+                Offset += 4; // All integers and floats will use 4 bytes
 
                 //Add DEFAULTCMD_MSGL to payload
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.DEFAULTCMD_MSGL);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)4; // All integers and floats will use 4 bytes
+                Offset += 4; // All integers and floats will use 4 bytes
                                 
                 //Add DEFAULTCMD_MSG to payload
                 C1Packet.PayloadToByteArray(DEFAULTCMD_MSGPayload).CopyTo(payload.Payload, Offset);
@@ -622,7 +622,7 @@ namespace DorbeMex
                 // Convert value to byte array
                 byteArray = System.BitConverter.GetBytes(this._DEFAULTCMD.ID);
                 byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-                Offset += (UInt32)4;
+                Offset += 4;
 	
                 // Calculate length of payload and return it as method output
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -649,10 +649,10 @@ namespace DorbeMex
                     // BXN and MSGL are assigned whether or not isCopy is set. Only the ID depends
                     // on it.
                     DEFAULTCMD_BXN = BitConverter.ToSingle(payload.Payload, (int)Offset);
-                    Offset += (UInt32)4;
+                    Offset += 4;
 
                     DEFAULTCMD_MSGL = BitConverter.ToSingle(payload.Payload, (int)Offset);
-                    Offset += (UInt32)4;
+                    Offset += 4;
 
                     // Take remaining data and extract DEFAULTCMD_MSG payload
                     C1Packet.SPayload DEFAULTCMD_MSGPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref Offset);
@@ -668,7 +668,7 @@ namespace DorbeMex
 					    // because its offset depends on the message length.
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)4;
+					Offset += 4;
 
 				}
 				catch

@@ -567,7 +567,7 @@ namespace DorbeMex
         {
             // The group index and ID go into the prefix, so ID is never written as a line of its
             // own.
-            string objectIDString = string.Format("{0},{1},", (UInt16)Constants.DELFILE_BlockNumber, ID); // GROUPINDEX.*
+            string objectIDString = string.Format("{0},{1},", Constants.DELFILE_BlockNumber, ID); // GROUPINDEX.*
             GetEPAConfigString(objectIDString, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -575,16 +575,16 @@ namespace DorbeMex
             // One line per parameter: prefix, block ID, parameter number, value, then CRLF.
             // Numbers use the current culture. Lines are appended to whatever configString already
             // holds.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.DELFILE_BlockNumber, 0, DELFILE_BXN); // BLOCKID.*,0,0
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.DELFILE_BlockNumber, 1, DELFILE_FT); // BLOCKID.*,0,1
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.DELFILE_BlockNumber, 2, DELFILE_MSGL); // BLOCKID.*,0,2
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.DELFILE_BlockNumber, 3, DELFILE_MSG); // BLOCKID.*,0,3
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 0, DELFILE_BXN); // BLOCKID.*,0,0
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 1, DELFILE_FT); // BLOCKID.*,0,1
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 2, DELFILE_MSGL); // BLOCKID.*,0,2
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 3, DELFILE_MSG); // BLOCKID.*,0,3
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike GetEPAConfigString, this overwrites configString instead of appending to it.
-            configString = string.Format("{0},{1}", (UInt16)Constants.DELFILE_BlockNumber, ID); // GROUPINDEX.!{GROUPINDEXKEY}
+            configString = string.Format("{0},{1}", Constants.DELFILE_BlockNumber, ID); // GROUPINDEX.!{GROUPINDEXKEY}
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

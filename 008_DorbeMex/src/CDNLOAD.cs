@@ -206,16 +206,16 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool ret = true;
-			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DNLOAD, (byte)0x01);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DNLOAD, 0x01);
 			try
 			{
 				C1Packet.SPayload statusMessagePayload = C1Packet.CreateStringPayload(_DNLOAD.DNLOAD_MSG, 0);
-				uint uIndex = (uint)0;
+				uint uIndex = 0;
 				// Three 4-byte floats, then the nested string payload, then a 4-byte ID. For a
 				// string payload of length 20, that is 12 + 20 + 4 = 36 bytes.
-				uint totalSize = (uint)(3 * 4)//3 properties
+				uint totalSize = (3 * 4)//3 properties
 				               + statusMessagePayload.Header.PayloadLength
-				               + (uint)4;
+				               + 4;
 
 				// Allocate memory to hold entire buffer
 				payload.Payload = new byte[totalSize];
@@ -249,7 +249,7 @@ namespace DorbeMex
 			{
 				try
 				{
-					uint uIndex = (uint)0;
+					uint uIndex = 0;
 					// Reads in the same order GetPayloadData writes: BXN, FT, MSGL, name, ID. A
 					// value the setter rejects keeps the old one, and the result still returns
 					// true.
@@ -328,9 +328,9 @@ namespace DorbeMex
 		{
 			// Each number is fitted to its MaxParameterSize in characters. The name goes last with
 			// no length field, because the parser takes everything that remains.
-			payload += C1Packet.ConvertNumberToString(DNLOAD_BXN, (uint)DNLOAD_BXN_MaxParameterSize, DNLOAD_BXN.ToString().Length);
-			payload += C1Packet.ConvertNumberToString(DNLOAD_FT, (uint)DNLOAD_FT_MaxParameterSize, DNLOAD_FT.ToString().Length);
-			payload += C1Packet.ConvertNumberToString(DNLOAD_MSGL, (uint)DNLOAD_MSGL_MaxParameterSize, DNLOAD_MSGL.ToString().Length);
+			payload += C1Packet.ConvertNumberToString(DNLOAD_BXN, DNLOAD_BXN_MaxParameterSize, DNLOAD_BXN.ToString().Length);
+			payload += C1Packet.ConvertNumberToString(DNLOAD_FT, DNLOAD_FT_MaxParameterSize, DNLOAD_FT.ToString().Length);
+			payload += C1Packet.ConvertNumberToString(DNLOAD_MSGL, DNLOAD_MSGL_MaxParameterSize, DNLOAD_MSGL.ToString().Length);
 			payload += DNLOAD_MSG;
 		}
 		public virtual void SetEPACommandPayload(string payload)
@@ -338,9 +338,9 @@ namespace DorbeMex
 			int startIndex = 0;
 			// Fields are read in the same fixed widths and order that GetEPACommandPayload writes
 			// them. startIndex advances past each one.
-			DNLOAD_BXN = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_BXN_MaxParameterSize));
-			DNLOAD_FT = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_FT_MaxParameterSize));
-			DNLOAD_MSGL = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_MSGL_MaxParameterSize));
+			DNLOAD_BXN = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_BXN_MaxParameterSize));
+			DNLOAD_FT = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_FT_MaxParameterSize));
+			DNLOAD_MSGL = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_MSGL_MaxParameterSize));
 			// Everything after the three numeric fields is the name, so a name may contain any
 			// characters.
 			DNLOAD_MSG = payload.Substring(startIndex);

@@ -233,7 +233,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.Dante, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.Dante, 1);
 
 			try
 			{
@@ -243,7 +243,7 @@ namespace DorbeMex
 				UInt32 Offset = 0;
 
 				// Create byte array to hold all parameters payloads
-				UInt32 payloadDataLength = (UInt32)4 + 
+				UInt32 payloadDataLength = 4 + 
 										DANTELEVELpayload.Header.PayloadLength;
 				payload.Payload = new byte[payloadDataLength];
 				byte[] byteArray;
@@ -252,7 +252,7 @@ namespace DorbeMex
 				// Convert value to byte array
 				byteArray = System.BitConverter.GetBytes(this._Dante.ID);
 				byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-				Offset += (UInt32)4;
+				Offset += 4;
 
 				//Add DANTELEVEL to payload
 				C1Packet.PayloadToByteArray(DANTELEVELpayload).CopyTo(payload.Payload, Offset);
@@ -288,7 +288,7 @@ namespace DorbeMex
 					    // returns true.
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)4;
+					Offset += 4;
 
 					// Take remaining data and extract DANTELEVEL payload
 					C1Packet.SPayload DANTELEVELPayload = C1Packet.ByteArrayToPayload(payload.Payload, ref Offset);

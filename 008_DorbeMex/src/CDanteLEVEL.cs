@@ -202,7 +202,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool Result = true;
-			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DanteLEVEL, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.DanteLEVEL, 1);
 
 			try
 			{
@@ -218,7 +218,7 @@ namespace DorbeMex
 				// Convert value to byte array
 				byteArray = System.BitConverter.GetBytes(this._DanteLEVEL.ID);
 				byteArray.CopyTo(payload.Payload, Offset); // Save byte array into payload array
-				Offset += (UInt32)4;
+				Offset += 4;
 	
 				// Calculate length of payload and return it as method output
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -248,7 +248,7 @@ namespace DorbeMex
 					{
 					    ID = BitConverter.ToUInt32(payload.Payload, (int)Offset);
 					}
-					Offset += (UInt32)4;
+					Offset += 4;
 
 				}
 				catch

@@ -584,11 +584,11 @@ namespace DorbeMex
             bool returnValue = true;
 
             // Clear out payload data
-            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.EPR, (byte)1);
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.EPR, 1);
 
             try
             {
-                C1Packet.SPayload localPayload = C1Packet.CreateStringPayload(_EPR.EPR_MSG, (byte)0);
+                C1Packet.SPayload localPayload = C1Packet.CreateStringPayload(_EPR.EPR_MSG, 0);
 
                 UInt32 startIndex = 0;
                 // For example, a message block with PayloadLength 10 gives 24 + 10 + 4 = 38 bytes,
@@ -596,25 +596,25 @@ namespace DorbeMex
                 UInt32 payloadSize = (24 + localPayload.Header.PayloadLength + 4); // 24 bytes for 6 floats + message payload + 4 bytes for ID
                 payload.Payload = new byte[payloadSize];
 
-                BitConverter.GetBytes(_EPR.EPR_EPT).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_EPT).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes(_EPR.EPR_EPN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_EPN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes(_EPR.EPR_BN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_BN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes(_EPR.EPR_PN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_PN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes(_EPR.EPR_PV).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_PV).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes(_EPR.EPR_MSGL).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.EPR_MSGL).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
 
                 // The message goes in as its own nested payload so the reader can find its end
                 // without using EPR_MSGL.
-                C1Packet.PayloadToByteArray(localPayload).CopyTo(payload.Payload, (UInt32)startIndex);
+                C1Packet.PayloadToByteArray(localPayload).CopyTo(payload.Payload, startIndex);
                 startIndex += localPayload.Header.PayloadLength;
 
-                BitConverter.GetBytes(_EPR.ID).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.ID).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(UInt32);
 
                 // This must run after every byte is in place, because it measures the finished

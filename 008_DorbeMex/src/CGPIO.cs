@@ -619,7 +619,7 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)8192;
+                return 8192;
             }
         }
 
@@ -1096,19 +1096,19 @@ namespace DorbeMex
                 payload.Payload = new Byte[size];
                 // BitConverter uses machine byte order, which is little-endian on x86 and x64.
                 // SetPayloadData reads the same offsets back in the same order.
-                BitConverter.GetBytes(_GPIO.GPIO_BXN).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.GPIO_BXN).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes(_GPIO.GPIO_OPC).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.GPIO_OPC).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes(_GPIO.GPIO_OPN).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.GPIO_OPN).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes(_GPIO.GPIO_OPS).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.GPIO_OPS).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes(_GPIO.GPIO_MSGL).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.GPIO_MSGL).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                C1Packet.PayloadToByteArray(GPIO_MSG_payload).CopyTo(payload.Payload, (long)startindex);
+                C1Packet.PayloadToByteArray(GPIO_MSG_payload).CopyTo(payload.Payload, startindex);
                 startindex += GPIO_MSG_payload.Header.PayloadLength;
-                BitConverter.GetBytes(_GPIO.ID).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.ID).CopyTo(payload.Payload, startindex);
                 startindex += 4;
                 C1Packet.CalculatePayloadLength(ref payload);
             }

@@ -451,7 +451,7 @@ namespace DorbeMex {
 			bool Result = true;
 			if(id < 0 || id > 4294967040) {
 				Result = false;
-			} else if((uint)(id - 0) % 1 != 0 && id != 4294967040) {
+			} else if((id - 0) % 1 != 0 && id != 4294967040) {
 					Result = false;
 			
 			}

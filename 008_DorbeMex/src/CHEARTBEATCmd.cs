@@ -27,7 +27,7 @@ namespace DorbeMex {
 		public virtual void SetDefaultValues() {
 			HEARTBEAT.SetDefaultValues();
 			// The heartbeat defaults set ID to 0; a command defaults to ID 1.
-			HEARTBEAT.ID = (uint)1;
+			HEARTBEAT.ID = 1;
 		}
 
 		/// <summary>

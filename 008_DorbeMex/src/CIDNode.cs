@@ -204,7 +204,7 @@ namespace DorbeMex {
 			bool Result = true;
 			if(objectid < 0 || objectid > 4294967040) {
 				Result = false;
-			} else if((uint)(objectid - 0) % 1 != 0 && objectid != 4294967040) {
+			} else if((objectid - 0) % 1 != 0 && objectid != 4294967040) {
 					Result = false;
 			
 			}

@@ -221,121 +221,121 @@ namespace DorbeMex
         /// Ranges are inclusive, and each float field accepts steps of 0.01, checked in
         /// thousandths, between Min and Max. Here that is -999 to 9999.
         /// </summary>
-        public static float LEVELQUERY_NLQ_Max { get { return (float)(9999); } }
-        public static float LEVELQUERY_NLQ_Min { get { return (float)(-999); } }
-        public static float LEVELQUERY_NLQ_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_NLQ_Max { get { return 9999; } }
+        public static float LEVELQUERY_NLQ_Min { get { return -999; } }
+        public static float LEVELQUERY_NLQ_Default { get { return 0; } }
         public static float LEVELQUERY_NLQ_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_NLQ_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_NLQ_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_NLQ_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_NLQ_Precision { get { return 1; } }
+        public static bool LEVELQUERY_NLQ_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_NLQ_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_NLQ_Description { get { return "Number Of Level Queries"; } }
-        public static uint LEVELQUERY_NLQ_ParameterNumber { get { return (uint)(0); } }
-        public static uint LEVELQUERY_NLQ_MaxParameterSize { get { return (uint)(4); } }
-        public static uint LEVELQUERY_NLQ_PropertyID { get { return (uint)(213); } }
+        public static uint LEVELQUERY_NLQ_ParameterNumber { get { return 0; } }
+        public static uint LEVELQUERY_NLQ_MaxParameterSize { get { return 4; } }
+        public static uint LEVELQUERY_NLQ_PropertyID { get { return 213; } }
 
-        public static float LEVELQUERY_BXN_Max { get { return (float)(9999); } }
-        public static float LEVELQUERY_BXN_Min { get { return (float)(-999); } }
-        public static float LEVELQUERY_BXN_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_BXN_Max { get { return 9999; } }
+        public static float LEVELQUERY_BXN_Min { get { return -999; } }
+        public static float LEVELQUERY_BXN_Default { get { return 0; } }
         public static float LEVELQUERY_BXN_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_BXN_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_BXN_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_BXN_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_BXN_Precision { get { return 1; } }
+        public static bool LEVELQUERY_BXN_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_BXN_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_BXN_Description { get { return "Box Number"; } }
-        public static uint LEVELQUERY_BXN_ParameterNumber { get { return (uint)(1); } }
-        public static uint LEVELQUERY_BXN_MaxParameterSize { get { return (uint)(4); } }
-        public static uint LEVELQUERY_BXN_PropertyID { get { return (uint)(214); } }
+        public static uint LEVELQUERY_BXN_ParameterNumber { get { return 1; } }
+        public static uint LEVELQUERY_BXN_MaxParameterSize { get { return 4; } }
+        public static uint LEVELQUERY_BXN_PropertyID { get { return 214; } }
 
         /// <summary>
         /// This field and LEVELQUERY_MT have the narrower range -9 to 99 and a width of 2 in the
         /// command string.
         /// </summary>
-        public static float LEVELQUERY_EPT_Max { get { return (float)(99); } }
-        public static float LEVELQUERY_EPT_Min { get { return (float)(-9); } }
-        public static float LEVELQUERY_EPT_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_EPT_Max { get { return 99; } }
+        public static float LEVELQUERY_EPT_Min { get { return -9; } }
+        public static float LEVELQUERY_EPT_Default { get { return 0; } }
         public static float LEVELQUERY_EPT_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_EPT_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_EPT_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_EPT_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_EPT_Precision { get { return 1; } }
+        public static bool LEVELQUERY_EPT_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_EPT_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_EPT_Description { get { return "End Point Type"; } }
-        public static uint LEVELQUERY_EPT_ParameterNumber { get { return (uint)(2); } }
-        public static uint LEVELQUERY_EPT_MaxParameterSize { get { return (uint)(2); } }
-        public static uint LEVELQUERY_EPT_PropertyID { get { return (uint)(215); } }
+        public static uint LEVELQUERY_EPT_ParameterNumber { get { return 2; } }
+        public static uint LEVELQUERY_EPT_MaxParameterSize { get { return 2; } }
+        public static uint LEVELQUERY_EPT_PropertyID { get { return 215; } }
 
-        public static float LEVELQUERY_EPN_Max { get { return (float)(9999); } }
-        public static float LEVELQUERY_EPN_Min { get { return (float)(-999); } }
-        public static float LEVELQUERY_EPN_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_EPN_Max { get { return 9999; } }
+        public static float LEVELQUERY_EPN_Min { get { return -999; } }
+        public static float LEVELQUERY_EPN_Default { get { return 0; } }
         public static float LEVELQUERY_EPN_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_EPN_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_EPN_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_EPN_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_EPN_Precision { get { return 1; } }
+        public static bool LEVELQUERY_EPN_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_EPN_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_EPN_Description { get { return "End Point Number"; } }
-        public static uint LEVELQUERY_EPN_ParameterNumber { get { return (uint)(3); } }
-        public static uint LEVELQUERY_EPN_MaxParameterSize { get { return (uint)(4); } }
-        public static uint LEVELQUERY_EPN_PropertyID { get { return (uint)(216); } }
+        public static uint LEVELQUERY_EPN_ParameterNumber { get { return 3; } }
+        public static uint LEVELQUERY_EPN_MaxParameterSize { get { return 4; } }
+        public static uint LEVELQUERY_EPN_PropertyID { get { return 216; } }
 
-        public static float LEVELQUERY_MT_Max { get { return (float)(99); } }
-        public static float LEVELQUERY_MT_Min { get { return (float)(-9); } }
-        public static float LEVELQUERY_MT_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_MT_Max { get { return 99; } }
+        public static float LEVELQUERY_MT_Min { get { return -9; } }
+        public static float LEVELQUERY_MT_Default { get { return 0; } }
         public static float LEVELQUERY_MT_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_MT_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MT_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MT_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_MT_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MT_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MT_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MT_Description { get { return "Meter Type"; } }
-        public static uint LEVELQUERY_MT_ParameterNumber { get { return (uint)(4); } }
-        public static uint LEVELQUERY_MT_MaxParameterSize { get { return (uint)(2); } }
-        public static uint LEVELQUERY_MT_PropertyID { get { return (uint)(217); } }
+        public static uint LEVELQUERY_MT_ParameterNumber { get { return 4; } }
+        public static uint LEVELQUERY_MT_MaxParameterSize { get { return 2; } }
+        public static uint LEVELQUERY_MT_PropertyID { get { return 217; } }
 
-        public static float LEVELQUERY_MV_Max { get { return (float)(9999); } }
-        public static float LEVELQUERY_MV_Min { get { return (float)(-999); } }
-        public static float LEVELQUERY_MV_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_MV_Max { get { return 9999; } }
+        public static float LEVELQUERY_MV_Min { get { return -999; } }
+        public static float LEVELQUERY_MV_Default { get { return 0; } }
         public static float LEVELQUERY_MV_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_MV_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MV_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MV_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_MV_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MV_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MV_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MV_Description { get { return "Meter Value"; } }
-        public static uint LEVELQUERY_MV_ParameterNumber { get { return (uint)(5); } }
-        public static uint LEVELQUERY_MV_MaxParameterSize { get { return (uint)(4); } }
-        public static uint LEVELQUERY_MV_PropertyID { get { return (uint)(218); } }
+        public static uint LEVELQUERY_MV_ParameterNumber { get { return 5; } }
+        public static uint LEVELQUERY_MV_MaxParameterSize { get { return 4; } }
+        public static uint LEVELQUERY_MV_PropertyID { get { return 218; } }
 
-        public static float LEVELQUERY_MSGL_Max { get { return (float)(9999); } }
-        public static float LEVELQUERY_MSGL_Min { get { return (float)(-999); } }
-        public static float LEVELQUERY_MSGL_Default { get { return (float)(0); } }
+        public static float LEVELQUERY_MSGL_Max { get { return 9999; } }
+        public static float LEVELQUERY_MSGL_Min { get { return -999; } }
+        public static float LEVELQUERY_MSGL_Default { get { return 0; } }
         public static float LEVELQUERY_MSGL_Increment { get { return (float)(0.01); } }
-        public static byte LEVELQUERY_MSGL_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MSGL_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MSGL_ArrayCount { get { return (uint)(0); } }
+        public static byte LEVELQUERY_MSGL_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MSGL_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MSGL_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MSGL_Description { get { return "Message Length"; } }
-        public static uint LEVELQUERY_MSGL_ParameterNumber { get { return (uint)(6); } }
-        public static uint LEVELQUERY_MSGL_MaxParameterSize { get { return (uint)(4); } }
-        public static uint LEVELQUERY_MSGL_PropertyID { get { return (uint)(219); } }
+        public static uint LEVELQUERY_MSGL_ParameterNumber { get { return 6; } }
+        public static uint LEVELQUERY_MSGL_MaxParameterSize { get { return 4; } }
+        public static uint LEVELQUERY_MSGL_PropertyID { get { return 219; } }
 
         /// <summary>
         /// For the message, Min and Max limit the length in characters, not a numeric value. Its
         /// MaxParameterSize of 0 adds nothing to GetEPAPayloadLength.
         /// </summary>
-        public static uint LEVELQUERY_MSG_Max { get { return (uint)(8192); } }
-        public static uint LEVELQUERY_MSG_Min { get { return (uint)(0); } }
-        public static uint LEVELQUERY_MSG_Default { get { return (uint)(0); } }
-        public static uint LEVELQUERY_MSG_Increment { get { return (uint)(1); } }
-        public static byte LEVELQUERY_MSG_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MSG_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MSG_ArrayCount { get { return (uint)(0); } }
+        public static uint LEVELQUERY_MSG_Max { get { return 8192; } }
+        public static uint LEVELQUERY_MSG_Min { get { return 0; } }
+        public static uint LEVELQUERY_MSG_Default { get { return 0; } }
+        public static uint LEVELQUERY_MSG_Increment { get { return 1; } }
+        public static byte LEVELQUERY_MSG_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MSG_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MSG_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MSG_Description { get { return "Message"; } }
-        public static uint LEVELQUERY_MSG_ParameterNumber { get { return (uint)(7); } }
-        public static uint LEVELQUERY_MSG_MaxParameterSize { get { return (uint)(0); } }
-        public static uint LEVELQUERY_MSG_PropertyID { get { return (uint)(220); } }
+        public static uint LEVELQUERY_MSG_ParameterNumber { get { return 7; } }
+        public static uint LEVELQUERY_MSG_MaxParameterSize { get { return 0; } }
+        public static uint LEVELQUERY_MSG_PropertyID { get { return 220; } }
 
-        public static uint ID_Max { get { return (uint)(4294967040); } }
-        public static uint ID_Min { get { return (uint)(0); } }
-        public static uint ID_Default { get { return (uint)(0); } }
-        public static uint ID_Increment { get { return (uint)(1); } }
-        public static byte ID_Precision { get { return (byte)(1); } }
-        public static bool ID_ReadOnly { get { return (bool)(false); } }
-        public static uint ID_ArrayCount { get { return (uint)(0); } }
+        public static uint ID_Max { get { return 4294967040; } }
+        public static uint ID_Min { get { return 0; } }
+        public static uint ID_Default { get { return 0; } }
+        public static uint ID_Increment { get { return 1; } }
+        public static byte ID_Precision { get { return 1; } }
+        public static bool ID_ReadOnly { get { return false; } }
+        public static uint ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return ""; } }
-        public static uint ID_ParameterNumber { get { return (uint)(0); } }
-        public static uint ID_MaxParameterSize { get { return (uint)(0); } }
-        public static uint ID_PropertyID { get { return (uint)(257); } }
+        public static uint ID_ParameterNumber { get { return 0; } }
+        public static uint ID_MaxParameterSize { get { return 0; } }
+        public static uint ID_PropertyID { get { return 257; } }
 #endregion
 
 
@@ -422,7 +422,7 @@ namespace DorbeMex
         {
             bool retVal = true;
             // Type 159 is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, (byte)159, (ushort)1);
+            C1Packet.InitPayload(out payload, 159, 1);
 		    uint currentIndex = 0;
 
 		    // Any exception only turns the result false. The payload may already be initialised

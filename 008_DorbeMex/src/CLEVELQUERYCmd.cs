@@ -53,7 +53,7 @@ namespace DorbeMex
             LEVELQUERY.SetDefaultValues();
 
             // Runs after the inner defaults, so the ID of 1 replaces whatever ID they set.
-            LEVELQUERY.ID = (uint)1;
+            LEVELQUERY.ID = 1;
         }
 
         // SetValues method

@@ -383,7 +383,7 @@ namespace DorbeMex
         {
             get
             {
-                return ((uint)0x2000);
+                return (0x2000);
             }
         }
         public static uint LOADSTAT_MSG_Min
@@ -460,7 +460,7 @@ namespace DorbeMex
         {
             get
             {
-                return ((uint)0xFFFFFF00);
+                return (0xFFFFFF00);
             }
         }
         public static uint ID_Min

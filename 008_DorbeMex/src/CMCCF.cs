@@ -287,7 +287,7 @@ namespace DorbeMex
 		{
 			int pos = 0;
 			MCCF_MSGL = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref pos, MCCF_MSGL_MaxParameterSize));
-			MCCF_MSG = (string)payload.Substring(pos);
+			MCCF_MSG = payload.Substring(pos);
 		}
 
 		protected bool IsValidMCCF_MSGL(float mccf_msgl)

@@ -95,21 +95,21 @@ namespace DorbeMex
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool MTCF_MSGL_ReadOnly
         {
             get
             {
-                return (bool)false;
+                return false;
             }
         }
         public static uint MTCF_MSGL_ArrayCount
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static string MTCF_MSGL_Description
@@ -123,7 +123,7 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         /// <summary>
@@ -134,14 +134,14 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)4;
+                return 4;
             }
         }
         public static uint MTCF_MSGL_PropertyID
         {
             get
             {
-                return (uint)0x87;
+                return 0x87;
             }
         }
         #endregion MTCF_MSGL
@@ -168,49 +168,49 @@ namespace DorbeMex
             {
                 // Counted in string.Length (UTF-16 units), not payload bytes. The payload is read
                 // back as UTF-8, so 8192 characters can need more than 8192 bytes.
-                return (uint)8192;
+                return 8192;
             }
         }
         public static uint MTCF_MSG_Min
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint MTCF_MSG_Default
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint MTCF_MSG_Increment
         {
             get
             {
-                return (uint)1;
+                return 1;
             }
         }
         public static byte MTCF_MSG_Precision
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool MTCF_MSG_ReadOnly
         {
             get
             {
-                return (bool)false;
+                return false;
             }
         }
         public static uint MTCF_MSG_ArrayCount
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static string MTCF_MSG_Description
@@ -224,7 +224,7 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)1;
+                return 1;
             }
         }
         /// <summary>
@@ -235,14 +235,14 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint MTCF_MSG_PropertyID
         {
             get
             {
-                return (uint)0x88;
+                return 0x88;
             }
         }
         #endregion MTCF_MSG
@@ -269,49 +269,49 @@ namespace DorbeMex
             {
                 // Upper bound enforced by IsValidID. With ID_Increment 1 the mask there leaves it
                 // at 0xffffff00.
-                return (uint)0xffffff00;
+                return 0xffffff00;
             }
         }
         public static uint ID_Min
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint ID_Default
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint ID_Increment
         {
             get
             {
-                return (uint)1;
+                return 1;
             }
         }
         public static byte ID_Precision
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool ID_ReadOnly
         {
             get
             {
-                return (bool)false;
+                return false;
             }
         }
         public static uint ID_ArrayCount
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static string ID_Description
@@ -325,21 +325,21 @@ namespace DorbeMex
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint ID_MaxParameterSize
         {
             get
             {
-                return (uint)0;
+                return 0;
             }
         }
         public static uint ID_PropertyID
         {
             get
             {
-                return (uint)0x101;
+                return 0x101;
             }
         }
         #endregion ID
@@ -353,7 +353,7 @@ namespace DorbeMex
         {
             MTCF_MSGL = (float)0f;
             MTCF_MSG = "";
-            ID = (uint)0;
+            ID = 0;
         }
         public void SetValues(CMTCF mtcf)
         {
@@ -586,7 +586,7 @@ namespace DorbeMex
         {
             bool validID = true;
 
-            if (id < ID_Min || id > (ID_Max & ((uint)0xffffffff - (uint)(1 - ID_Increment))))
+            if (id < ID_Min || id > (ID_Max & (0xffffffff - (1 - ID_Increment))))
             {
                 validID = false;
             }

@@ -1189,7 +1189,7 @@ namespace DorbeMex
 		{
 			// Each line reads "block,ID,block,parameter,value". With ID 5 and TYPE 3 the first
 			// line is "B,5,B,1,3" plus CRLF, where B is the SMICROPHONEFILTER_2 number.
-			string configBeginning = string.Format("{0},{1},", (ushort)Constants.MicrophoneFILTER_2_BlockNumber, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_2_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
@@ -1202,12 +1202,12 @@ namespace DorbeMex
 			// *_ParameterNumber properties; the ID appears only in the prefix. Text is appended,
 			// so the caller clears configString first if needed. Floats are formatted with the
 			// invariant culture.
-			configString += string.Format("{0}{1},{2},{3}\r\n", (String)configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
 		}
 		/// <summary>
 		///  Gets SBlockConfig for group
@@ -1216,7 +1216,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString instead of appending to it.
-			configString = string.Format("{0},{1}", (ushort)Constants.MicrophoneFILTER_2_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_2_BlockNumber, ID);
 		}
 		/// <summary>
 		/// Gets formatted macro string.
@@ -1227,7 +1227,7 @@ namespace DorbeMex
 			string scratchMacroString = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 			// macrostring is left unchanged for any other sub-block number, or for a parameter
 			// number outside 1 to 6.
-			if (subBlockNumber == (uint) Constants.MicrophoneFILTER_2_BlockNumber)
+			if (subBlockNumber == Constants.MicrophoneFILTER_2_BlockNumber)
 			{
 				switch (parameterNumber)
 				{

@@ -304,7 +304,7 @@ namespace DorbeMex
 		{
 			// The prefix goes to an overload that appends nothing, so configString comes back
 			// unchanged.
-			string configBeginning = string.Format("{0},{1},", (ushort)Constants.MicrophoneFILTER_20_BlockNumber, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_20_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
@@ -321,7 +321,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString with "block,ID".
-			configString = string.Format("{0},{1}", (ushort)Constants.MicrophoneFILTER_20_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_20_BlockNumber, ID);
 		}
 		/// <summary>
 		/// Gets formatted macro string.

@@ -894,10 +894,10 @@ namespace DorbeMex
                 offset = 0;
                 // 14 is 1 (TYPE) + 4 (FCY) + 4 (GAIN) + 4 (BW) + 1 (BYPASS). With a string block
                 // of length 5 the buffer is 14 + 5 + 4 = 23 bytes.
-                count = (uint)(14 + tmp.Header.PayloadLength + 4);
+                count = (14 + tmp.Header.PayloadLength + 4);
 
                 payload.Payload = new byte[count];
-                payload.Payload[offset++] = (byte)_MicrophoneFILTER_4.FILTER_4_TYPE;
+                payload.Payload[offset++] = _MicrophoneFILTER_4.FILTER_4_TYPE;
 // BitConverter writes in the host's byte order, and SetPayloadData reads it back the same way.
 BitConverter.GetBytes(_MicrophoneFILTER_4.FILTER_4_FCY).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -905,7 +905,7 @@ BitConverter.GetBytes(_MicrophoneFILTER_4.FILTER_4_GAIN).CopyTo(payload.Payload,
                 offset += 4;
 BitConverter.GetBytes(_MicrophoneFILTER_4.FILTER_4_BW).CopyTo(payload.Payload, offset);
                 offset += 4;
-                payload.Payload[offset++] = (byte)_MicrophoneFILTER_4.FILTER_4_BYPASS;
+                payload.Payload[offset++] = _MicrophoneFILTER_4.FILTER_4_BYPASS;
 // The string block is copied whole, and offset moves on by its PayloadLength so ID lands right
 // after it.
 C1Packet.PayloadToByteArray(tmp).CopyTo(payload.Payload, offset);
@@ -1067,8 +1067,8 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
             FILTER_4_BW = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_BW_MaxParameterSize));
             FILTER_4_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_BYPASS_MaxParameterSize));
             // ALL takes up to 3 characters, as many as remain after the numeric fields.
-            FILTER_4_ALL = payload.Substring(offset, Math.Min((int)3, payload.Length - offset));
-            offset += (int)3;
+            FILTER_4_ALL = payload.Substring(offset, Math.Min(3, payload.Length - offset));
+            offset += 3;
 		}
 		
         /// <summary>

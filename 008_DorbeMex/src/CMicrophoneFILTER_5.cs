@@ -194,7 +194,7 @@ namespace DorbeMex
             {
 
                 offset = 0;
-                count = (uint)(4);
+                count = 4;
 
                 payload.Payload = new byte[count];
 BitConverter.GetBytes(_MicrophoneFILTER_5.ID).CopyTo(payload.Payload, offset);

@@ -156,7 +156,7 @@ namespace DorbeMex
 			{
 				// Parameter numbers 1, 2, 3 and 5 are the third field of each GetEPAConfigString
 				// line and the case labels in GetEPAMacroString.
-				return (uint)(1);
+				return 1;
 			}
 
 		}
@@ -167,7 +167,7 @@ namespace DorbeMex
 			{
 				// This is the character width of this field in the EPA command payload.
 				// GetEPAPayloadLength sums all the widths.
-				return (uint)(8);
+				return 8;
 			}
 
 		}
@@ -276,7 +276,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(2);
+				return 2;
 			}
 
 		}
@@ -285,7 +285,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(3);
+				return 3;
 			}
 
 		}
@@ -394,7 +394,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(3);
+				return 3;
 			}
 
 		}
@@ -403,7 +403,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(6);
+				return 6;
 			}
 
 		}
@@ -512,7 +512,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(5);
+				return 5;
 			}
 
 		}
@@ -521,7 +521,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(6);
+				return 6;
 			}
 
 		}
@@ -587,7 +587,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(1);
+				return 1;
 			}
 
 		}
@@ -632,7 +632,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -642,7 +642,7 @@ namespace DorbeMex
 			get
 			{
 				// A width of zero keeps ID out of the EPA command payload.
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -719,7 +719,7 @@ namespace DorbeMex
 				payload.Payload = new byte[num2];
 				// BitConverter uses machine byte order, and SetPayloadData reads the bytes back
 				// the same way.
-				BitConverter.GetBytes(_MicrophoneLEVEL.LEVEL_GAIN_FINE).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes(_MicrophoneLEVEL.LEVEL_GAIN_FINE).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				payload.Payload[(int)num] = _MicrophoneLEVEL.LEVEL_MUTE;
 				num += 1u;
@@ -727,7 +727,7 @@ namespace DorbeMex
 				num += 1u;
 				payload.Payload[(int)num] = _MicrophoneLEVEL.LEVEL_GAIN_COARSE;
 				num++;
-				BitConverter.GetBytes(_MicrophoneLEVEL.ID).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes(_MicrophoneLEVEL.ID).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				// Runs last, once Payload holds all 11 bytes.
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -897,7 +897,7 @@ namespace DorbeMex
 			{
 				flag = false;
 			}
-			else if ((int)(level_mute - 0) % 1 != 0 && level_mute != 1)
+			else if ((level_mute - 0) % 1 != 0 && level_mute != 1)
 			{
 				flag = false;
 			}
@@ -914,7 +914,7 @@ namespace DorbeMex
 			{
 				flag = false;
 			}
-			else if ((int)(level_phan_pwr - 0) % 1 != 0 && level_phan_pwr != 1)
+			else if ((level_phan_pwr - 0) % 1 != 0 && level_phan_pwr != 1)
 			{
 				flag = false;
 			}
@@ -931,7 +931,7 @@ namespace DorbeMex
 			{
 				flag = false;
 			}
-			else if ((int)(level_gain_coarse - 0) % 1 != 0 && level_gain_coarse != 56)
+			else if ((level_gain_coarse - 0) % 1 != 0 && level_gain_coarse != 56)
 			{
 				flag = false;
 			}

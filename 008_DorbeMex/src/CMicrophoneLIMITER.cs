@@ -91,7 +91,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(1);
+				return 1;
 			}
 
 		}
@@ -136,7 +136,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -145,7 +145,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -196,7 +196,7 @@ namespace DorbeMex
 				// 4 bytes, the ID only.
 				uint num2 = 4;
 				payload.Payload = new byte[num2];
-				BitConverter.GetBytes(_MicrophoneLIMITER.ID).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes(_MicrophoneLIMITER.ID).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				C1Packet.CalculatePayloadLength(ref payload);
 			}

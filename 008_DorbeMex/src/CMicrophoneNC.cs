@@ -90,7 +90,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(1);
+				return 1;
 			}
 
 		}
@@ -135,7 +135,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -144,7 +144,7 @@ namespace DorbeMex
 		{
 			get
 			{
-				return (uint)(0);
+				return 0;
 			}
 
 		}
@@ -195,7 +195,7 @@ namespace DorbeMex
 				// 4 bytes, the ID only.
 				uint num2 = 4;
 				payload.Payload = new byte[num2];
-				BitConverter.GetBytes(_MicrophoneNC.ID).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes(_MicrophoneNC.ID).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				C1Packet.CalculatePayloadLength(ref payload);
 			}

@@ -207,7 +207,7 @@ namespace DorbeMex
 
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_18_BlockNumber, (UInt32)ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_18_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)

@@ -179,8 +179,8 @@ namespace DorbeMex
                 payload.Payload = new byte[(int)length];
                 // BitConverter uses the machine's byte order. On a little-endian host, ID 258
                 // becomes 02 01 00 00.
-                BitConverter.GetBytes(this._OutputLineFILTER_28.ID).CopyTo(payload.Payload, (long)num);
-                num = (uint)((ulong)num + 4UL);
+                BitConverter.GetBytes(this._OutputLineFILTER_28.ID).CopyTo(payload.Payload, num);
+                num = (uint)(num + 4UL);
                 // This runs after the body is filled, so the computed length covers all 4 bytes.
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -195,7 +195,7 @@ namespace DorbeMex
         {
             bool flag = true;
             // Any other payload type returns false and leaves ID unchanged.
-            if ((int)payload.Header.PayloadType == 92)
+            if (payload.Header.PayloadType == 92)
             {
                 try
                 {
@@ -204,7 +204,7 @@ namespace DorbeMex
                     // not touched.
                     if (!isCopy)
                         this.ID = BitConverter.ToUInt32(payload.Payload, (int)num);
-                    num = (uint)((ulong)num + 4UL);
+                    num = (uint)(num + 4UL);
                 }
                 catch
                 {
@@ -220,7 +220,7 @@ namespace DorbeMex
         {
             // ID 7 gives "30,7,". The overload below adds nothing, so configString stays as passed
             // unless a subclass overrides it.
-            string configBeginning = string.Format("{0},{1},", (object)(ushort)30, (object)this.ID);
+            string configBeginning = string.Format("{0},{1},", (ushort)30, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -231,19 +231,19 @@ namespace DorbeMex
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // There is no trailing comma here: ID 7 gives "30,7".
-            configString = string.Format("{0},{1}", (object)(ushort)30, (object)this.ID);
+            configString = string.Format("{0},{1}", (ushort)30, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
-            string.Format("{0},{1},{2},", (object)prefix, (object)subBlockNumber, (object)parameterNumber);
+            string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
         }
 
         public virtual void GetEPAPayloadLength(ref string payloadLength)
         {
             uint maxParameterSize = COutputLineFILTER_28.ID_MaxParameterSize;
             // ID_MaxParameterSize is 0, so this always yields "0".
-            payloadLength = string.Format("{0}", (object)maxParameterSize);
+            payloadLength = string.Format("{0}", maxParameterSize);
         }
 
         public virtual void GetEPACommandPayload(ref string payload)
@@ -270,7 +270,7 @@ namespace DorbeMex
             // With no subscribers the event is null, so return instead of invoking it.
             if (this.PropertyChanged == null)
                 return;
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(name));
+            this.PropertyChanged(this, new PropertyChangedEventArgs(name));
         }
 
         /// <summary>

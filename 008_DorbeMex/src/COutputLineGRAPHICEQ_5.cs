@@ -556,7 +556,7 @@ namespace DorbeMex
             bool success = true;
 
             // This type must stay equal to the one SetPayloadData checks, or a round trip fails.
-            C1Packet.InitPayload(out payload, 101, (byte)1);
+            C1Packet.InitPayload(out payload, 101, 1);
 
             try
             {

@@ -359,7 +359,7 @@ namespace DorbeMex
                 {
                     UInt32 index = 0;
 
-                    GRAPHICEQ_9_ACTION = (byte)payload.Payload[index++];
+                    GRAPHICEQ_9_ACTION = payload.Payload[index++];
                     GRAPHICEQ_9_GAIN = BitConverter.ToSingle(payload.Payload, (int)index);
                     index += sizeof(float);
                     // With isCopy the current ID is kept, so another block's payload can be
@@ -399,7 +399,7 @@ namespace DorbeMex
         {
             // The gain is formatted with the invariant culture, so its decimal separator is a
             // point whatever the thread culture.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_ACTION_ParameterNumber, (byte)GRAPHICEQ_9_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_ACTION_ParameterNumber, GRAPHICEQ_9_ACTION);
             configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_GAIN_ParameterNumber, (float)GRAPHICEQ_9_GAIN);
         }
 

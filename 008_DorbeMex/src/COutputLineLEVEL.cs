@@ -501,9 +501,9 @@ namespace DorbeMex
 
                     LEVEL_GAIN = BitConverter.ToSingle(payload.Payload, (int)index);
                     index += sizeof(float);
-                    LEVEL_MUTE = (byte)payload.Payload[index++];
-                    LEVEL_POLARITY = (byte)payload.Payload[index++];
-                    LEVEL_MICLINE = (byte)payload.Payload[index++];
+                    LEVEL_MUTE = payload.Payload[index++];
+                    LEVEL_POLARITY = payload.Payload[index++];
+                    LEVEL_MICLINE = payload.Payload[index++];
                     // With isCopy the current ID is kept, so another block's settings can be
                     // applied without taking its ID. The index still moves past those 4 bytes.
                     if (!isCopy)

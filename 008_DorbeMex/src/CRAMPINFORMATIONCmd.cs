@@ -97,7 +97,7 @@ namespace DorbeMex
 
             // The packet type is the command code, and the nested payload keeps the parameter's
             // own type; SetPacketData checks the command code.
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RAMPINFORMATIONCmd, (ushort)1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RAMPINFORMATIONCmd, 1);
 
             C1Packet.SPayload payload;
 
@@ -106,11 +106,11 @@ namespace DorbeMex
             uint index = 0;
             // The buffer is sized from the payload header, so PayloadToByteArray must not yield
             // more bytes than that or CopyTo throws.
-            uint size = (uint)payload.Header.PayloadLength;
+            uint size = payload.Header.PayloadLength;
             packet.Payload.Payload = new byte[size];
 
             C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, index);
-            index = index + (uint)payload.Header.PayloadLength;
+            index = index + payload.Header.PayloadLength;
             
 
             // Runs last so the packet length counts the payload just copied in.

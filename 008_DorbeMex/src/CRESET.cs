@@ -420,7 +420,7 @@ namespace DorbeMex
         {
             bool fieldSuccess = true;
 
-            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.RESET, (ushort)1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.RESET, 1);
 
             try
             {
@@ -508,7 +508,7 @@ namespace DorbeMex
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            ushort blockNumber = (ushort)0;
+            ushort blockNumber = 0;
             // Each line starts with block 0 and the ID; ID 1 and box number 0 give
             // "0,1,0,0,0\r\n".
             string configBeginning = string.Format("{0},{1},", blockNumber, this.ID);
@@ -529,7 +529,7 @@ namespace DorbeMex
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            ushort blockNumber = (ushort)0;
+            ushort blockNumber = 0;
             // Unlike GetEPAConfigString this overwrites configString and adds no line break.
             configString = string.Format("{0},{1}", blockNumber, this.ID);
         }

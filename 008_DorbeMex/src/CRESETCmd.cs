@@ -98,7 +98,7 @@ namespace DorbeMex
 
             // The packet type is the command code; the nested payload keeps the RESET parameter
             // type.
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RESETCmd, (ushort)1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RESETCmd, 1);
 
             C1Packet.SPayload payload;
 
@@ -107,11 +107,11 @@ namespace DorbeMex
             uint index = 0;
             // Sized from the payload header, so a longer byte array from PayloadToByteArray makes
             // CopyTo throw.
-            uint size = (uint)payload.Header.PayloadLength;
+            uint size = payload.Header.PayloadLength;
             packet.Payload.Payload = new byte[size];
 
             C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, index);
-            index = index + (uint)payload.Header.PayloadLength;
+            index = index + payload.Header.PayloadLength;
             
 
             // Runs last so the packet length includes the copied payload.

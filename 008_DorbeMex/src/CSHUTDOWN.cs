@@ -804,7 +804,7 @@ namespace DorbeMex
       SHUTDOWN_BXN = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startPos, SHUTDOWN_BXN_MaxParameterSize));
       SHUTDOWN_MSGL = Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startPos, SHUTDOWN_MSGL_MaxParameterSize));
       // Everything after the two numeric fields becomes the message.
-      SHUTDOWN_MSG = payload.Substring((int)startPos);
+      SHUTDOWN_MSG = payload.Substring(startPos);
     } // End SetEPACommandPayload(string)
 
     /// <summary>

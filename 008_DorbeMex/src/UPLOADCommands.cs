@@ -325,7 +325,7 @@ namespace DorbeMex
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            const ushort blockNumber = (ushort)0;
+            const ushort blockNumber = 0;
             // Each line starts with "0,<ID>,", then the block version, the parameter number and
             // the value. For example, ID 1 with box number 12.5 gives "0,1,0,0,12.5\r\n". Floats
             // are formatted with the invariant culture.
@@ -336,7 +336,7 @@ namespace DorbeMex
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            const ushort blockVersion = (ushort)0;
+            const ushort blockVersion = 0;
 
             // Lines are appended, so the caller's existing text is kept.
             configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 0, UPLOAD_BXN);
@@ -347,7 +347,7 @@ namespace DorbeMex
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            const ushort blockVersion = (ushort)0;
+            const ushort blockVersion = 0;
             // This replaces the string instead of appending to it, unlike GetEPAConfigString.
             configString = string.Format("{0},{1}", blockVersion, ID);
         }

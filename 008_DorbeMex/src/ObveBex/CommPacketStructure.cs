@@ -208,7 +208,7 @@ namespace ObveBex
                 ushort payloadDataLength = CopyFromArray(ref dataStream, ref offset, _PayloadLengthBytesPerField);
                 // If the stream ends early, fewer characters are read than the length claims, with
                 // no error.
-                PayloadData = CopyFromArray(ref dataStream, ref offset, (int)payloadDataLength);
+                PayloadData = CopyFromArray(ref dataStream, ref offset, payloadDataLength);
             }
 
             return parsedSuccessully;

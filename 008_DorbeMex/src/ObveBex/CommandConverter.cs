@@ -279,7 +279,7 @@ namespace ObveBex
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CBOXCmd eobj, ref CSetValue robj)
         {
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((byte)_Did, (float)ObveBexCommon.EPropertyTypes.Box, eobj.BOX.BOX_BN, eobj.BOX.BOX_PN, _BoxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(_Did, (float)ObveBexCommon.EPropertyTypes.Box, eobj.BOX.BOX_BN, eobj.BOX.BOX_PN, _BoxType);
             robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA((float)ObveBexCommon.EPropertyTypes.Box, eobj.BOX.BOX_BN, eobj.BOX.BOX_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             if (robj.PropertyID == (uint)RmrProtocol.Constants.EPropertyId.RouterSampleRate)
@@ -1512,7 +1512,7 @@ namespace ObveBex
                 robj.SuccessStatus = (packet.Status == 1);
                 // Discovery and VTable replies also forward the raw status number, not just the
                 // pass or fail flag.
-                robj.VTable.Status = (uint)packet.Status;
+                robj.VTable.Status = packet.Status;
                 roomrPacket = robj.GetPacketData();
             }
             catch
@@ -1956,7 +1956,7 @@ namespace ObveBex
                 RmrProtocol.CVTableCmd robj = new RmrProtocol.CVTableCmd();
                 CopyEPACmdToRoomRCmd(eobj, ref robj);
                 robj.SuccessStatus = (packet.Status == 1);
-                robj.VTable.Status = (uint)packet.Status;
+                robj.VTable.Status = packet.Status;
                 roomrPacket = robj.GetPacketData();
             }
             catch

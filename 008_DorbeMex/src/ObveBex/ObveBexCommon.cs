@@ -25,7 +25,7 @@ namespace ObveBex
         internal enum EPropertyTypes
         {
             Level = DorbeMex.Constants.MicrophoneLEVEL_BlockNumber,
-            Box = (int)DorbeMex.Constants.EObjects.BoxDev
+            Box = DorbeMex.Constants.EObjects.BoxDev
         }
 
         /// <summary>
@@ -1818,7 +1818,7 @@ namespace ObveBex
                 case EBaudRate.Baud_19200: return 19200;
                 case EBaudRate.Baud_38400: return 38400;
                 case EBaudRate.Baud_57600: return 57600;
-                default: return (uint)0;
+                default: return 0;
                 case EBaudRate.Baud_9600: return 9600;
             }
         }
@@ -2050,9 +2050,9 @@ namespace ObveBex
         {
             // Channel IDs must already be physical ones; see GetPhysicalIds.
             eobj.MTX_EPTI = GetEPAEndPointTypeFromRoomr(robj.InputRoutableType);
-            eobj.MTX_EPNI = (float)robj.InputChannelID;
+            eobj.MTX_EPNI = robj.InputChannelID;
             eobj.MTX_EPTO = GetEPAEndPointTypeFromRoomr(robj.OutputRoutableType);
-            eobj.MTX_EPNO = (float)robj.OutputChannelID;
+            eobj.MTX_EPNO = robj.OutputChannelID;
             eobj.MTX_CPAT = ConvertCrosspointTypeToEPACrosspointType(robj.CrosspointType);
             eobj.MTX_CPAV = Convert.ToSingle(robj.Attenuation);
             eobj.MTX_MSG = "";
@@ -2807,7 +2807,7 @@ namespace ObveBex
 
         private static float GetFileTypeFromCommandType(byte fileType)
         {
-            return (float)fileType;
+            return fileType;
         }
         #endregion
     }

@@ -345,13 +345,13 @@ namespace ObveBex
             foreach (RmrProtocol.CDevice device in RoomRComponents.MainObject.Devices)
             {
                 // obtain the 'BoxDev' object
-                DorbeMex.CBoxDev boxDev = GetBoxDev((uint)device.DeviceType, device.DeviceID);
+                DorbeMex.CBoxDev boxDev = GetBoxDev(device.DeviceType, device.DeviceID);
 
                 // copy data from device into 'BoxDev'
                 CopyRoomRToEPA(device, ref boxDev);
 
                 // store the 'BoxDev'
-                SetBoxDev((uint)device.DeviceType, device.DeviceID, boxDev);
+                SetBoxDev(device.DeviceType, device.DeviceID, boxDev);
 
                 // Each device overwrites the single destination row, so the last device in the
                 // list determines the global port destination.
@@ -377,12 +377,12 @@ namespace ObveBex
                     case (byte)Common.Utahsystem.GPIOPinType.Status:
                         // Dictionary.Add throws on a repeated pin number, so two input pins with
                         // the same number abort the conversion with an exception.
-                        RoomRComponents.GpioControl.Add((UInt32)gpio.PinNumber, eptGpio);
+                        RoomRComponents.GpioControl.Add(gpio.PinNumber, eptGpio);
                         break;
                     case (byte)Common.Utahsystem.GPIOPinType.Control:
                         // Output pins are keyed by pin number in a separate dictionary from
                         // inputs, so an input and an output may share a number.
-                        RoomRComponents.GpioStatus.Add((UInt32)gpio.PinNumber, eptGpio);
+                        RoomRComponents.GpioStatus.Add(gpio.PinNumber, eptGpio);
                         break;
                 }
             }
