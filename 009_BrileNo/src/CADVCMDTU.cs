@@ -63,7 +63,7 @@ namespace BrileNo
 			set
 			{
 				// Check for and adjust the value if it exceeds the range.
-				uint val = (uint)value;
+				uint val = value;
 				if (val > ID_Max)
 				{
 					val = ID_Max;
@@ -76,7 +76,7 @@ namespace BrileNo
 				// Assure that the value is valid, and set and notify if it is.
 				if (IsValidID(val))
 				{
-					_ADVCMDTU.ID = (uint)val;
+					_ADVCMDTU.ID = val;
 					OnPropertyChanged("ID");
 				}
 			}
@@ -172,7 +172,7 @@ namespace BrileNo
 			{
 				// ID is parameter 0, and it is the first and only field in the payload
 				// GetPayloadData writes.
-				const uint index = (uint)(0);
+				const uint index = 0;
 				return index;
 			}
 		}
@@ -184,7 +184,7 @@ namespace BrileNo
 			get
 			{
 				// Because this size is 0, GetEPAPayloadLength reports "0" for this structure.
-				const uint size = (uint)(0);
+				const uint size = 0;
 				return size;
 			}
 		}
@@ -274,7 +274,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Initialize the payload.
-			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.ADVCMDTU, (ushort)2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.ADVCMDTU, 2);
 			
 			// Try to get the payload data.
 			try
@@ -370,7 +370,7 @@ namespace BrileNo
 			string configBeginning;
 			// Config lines start with block number 0 and the current ID. For example, ID 5 gives
 			// "0,5,".
-			configBeginning = String.Format("{0},{1},", (ushort)0, (uint)ID);
+			configBeginning = String.Format("{0},{1},", (ushort)0, ID);
 			
 			// Call the version of the function with a configration string beginning and a config string.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -393,7 +393,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Get the configuration string with ID.
-			configString = String.Format("{0},{1}", (ushort)0, (uint)ID);
+			configString = String.Format("{0},{1}", (ushort)0, ID);
 		}
 		
 		/// <summary>
@@ -407,7 +407,7 @@ namespace BrileNo
 		{
 			// Define the macro string prefix to use for all members.
 			string macroPrefix;
-			macroPrefix = String.Format("{0},{1},{2},", prefix, (uint)subBlockNumber, (uint)parameterNumber);
+			macroPrefix = String.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 		}
 
 		/// <summary>
@@ -417,7 +417,7 @@ namespace BrileNo
 		public virtual void GetEPAPayloadLength(ref string payloadLength)
 		{
 			// Get the value to return.
-			uint theValue = (uint)ID_MaxParameterSize;
+			uint theValue = ID_MaxParameterSize;
 			
 			// Set the payload length.
 			payloadLength = String.Format("{0}", theValue);

@@ -147,7 +147,7 @@ namespace BrileNo
 			uint index = 0;
 			
 			// Initialize the packet.
-			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.ADVCMDTUCmd, (ushort)1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.ADVCMDTUCmd, 1);
 			
 			// Get the parameter data for each member of the structure.
 			_ADVCMDTU.GetPayloadData(out subpayload);

@@ -67,7 +67,7 @@ namespace BrileNo
 			set
 			{
 				// Check for and adjust the value if it exceeds the range.
-				decimal val = (decimal)value;
+				decimal val = value;
 				if (val > AUTHENTICATION_MSGL_Max)
 				{
 					val = AUTHENTICATION_MSGL_Max;
@@ -80,7 +80,7 @@ namespace BrileNo
 				// Assure that the value is valid, and set and notify if it is.
 				if (IsValidAUTHENTICATION_MSGL(val))
 				{
-					_AUTHENTICATION.AUTHENTICATION_MSGL = (decimal)val;
+					_AUTHENTICATION.AUTHENTICATION_MSGL = val;
 					OnPropertyChanged("AUTHENTICATION_MSGL");
 				}
 			}
@@ -127,7 +127,7 @@ namespace BrileNo
 			set
 			{
 				// Check for and adjust the value if it exceeds the range.
-				uint val = (uint)value;
+				uint val = value;
 				if (val > ID_Max)
 				{
 					val = ID_Max;
@@ -140,7 +140,7 @@ namespace BrileNo
 				// Assure that the value is valid, and set and notify if it is.
 				if (IsValidID(val))
 				{
-					_AUTHENTICATION.ID = (uint)val;
+					_AUTHENTICATION.ID = val;
 					OnPropertyChanged("ID");
 				}
 			}
@@ -235,7 +235,7 @@ namespace BrileNo
 			{
 				// MSGL is parameter 0 and MSG is parameter 1. This matches the order in the binary
 				// payload and in the config and macro strings.
-				const uint index = (uint)(0);
+				const uint index = 0;
 				return index;
 			}
 		}
@@ -248,7 +248,7 @@ namespace BrileNo
 			{
 				// This width is passed to both ConvertNumberToString and ConvertStringToNumber, so
 				// the EPA text writer and reader agree on how much of the payload the MSGL takes.
-				const uint size = (uint)(4);
+				const uint size = 4;
 				return size;
 			}
 		}
@@ -352,7 +352,7 @@ namespace BrileNo
 		{
 			get
 			{
-				const uint index = (uint)(1);
+				const uint index = 1;
 				return index;
 			}
 		}
@@ -365,7 +365,7 @@ namespace BrileNo
 			{
 				// With MSG and ID both sized 0, the EPA payload length for the whole structure is
 				// 4 + 0 + 0, reported as "4".
-				const uint size = (uint)(0);
+				const uint size = 0;
 				return size;
 			}
 		}
@@ -466,7 +466,7 @@ namespace BrileNo
 		{
 			get
 			{
-				const uint index = (uint)(0);
+				const uint index = 0;
 				return index;
 			}
 		}
@@ -477,7 +477,7 @@ namespace BrileNo
 		{
 			get
 			{
-				const uint size = (uint)(0);
+				const uint size = 0;
 				return size;
 			}
 		}
@@ -578,7 +578,7 @@ namespace BrileNo
 			bool result = true;
 			
 			// Initialize the payload.
-			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.AUTHENTICATION, (ushort)2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.AUTHENTICATION, 2);
 			
 			// Try to get the payload data.
 			try
@@ -703,7 +703,7 @@ namespace BrileNo
 			string configBeginning;
 			// Config lines start with block number 0 and the current ID. For example, ID 1 gives
 			// "0,1,".
-			configBeginning = String.Format("{0},{1},", (ushort)0, (uint)ID);
+			configBeginning = String.Format("{0},{1},", (ushort)0, ID);
 			
 			// Call the version of the function with a configration string beginning and a config string.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -732,7 +732,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Get the configuration string with ID.
-			configString = String.Format("{0},{1}", (ushort)0, (uint)ID);
+			configString = String.Format("{0},{1}", (ushort)0, ID);
 		}
 		
 		/// <summary>
@@ -746,10 +746,10 @@ namespace BrileNo
 		{
 			// Define the macro string prefix to use for all members.
 			string macroPrefix;
-			macroPrefix = String.Format("{0},{1},{2},", prefix, (uint)subBlockNumber, (uint)parameterNumber);
+			macroPrefix = String.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 			
 			// Get the macro strings for each member member.
-			if (subBlockNumber == (uint)0)
+			if (subBlockNumber == 0)
 			{
 				// Only sub-block 0 has members. Parameter 0 yields MSGL and parameter 1 yields the
 				// message. Any other parameter leaves macrostring unchanged. For example, prefix
@@ -757,11 +757,11 @@ namespace BrileNo
 				switch (parameterNumber)
 				{
 					case 0:
-						macrostring = String.Format("{0},{1}", prefix, (decimal)AUTHENTICATION_MSGL);
+						macrostring = String.Format("{0},{1}", prefix, AUTHENTICATION_MSGL);
 						break;
 	
 					case 1:
-						macrostring = String.Format("{0},{1}", prefix, (string)AUTHENTICATION_MSG);
+						macrostring = String.Format("{0},{1}", prefix, AUTHENTICATION_MSG);
 						break;
 	
 				}
@@ -775,7 +775,7 @@ namespace BrileNo
 		public virtual void GetEPAPayloadLength(ref string payloadLength)
 		{
 			// Get the value to return.
-			uint theValue = (uint)AUTHENTICATION_MSGL_MaxParameterSize + (uint)AUTHENTICATION_MSG_MaxParameterSize + (uint)ID_MaxParameterSize;
+			uint theValue = AUTHENTICATION_MSGL_MaxParameterSize + AUTHENTICATION_MSG_MaxParameterSize + ID_MaxParameterSize;
 			
 			// Set the payload length.
 			payloadLength = String.Format("{0}", theValue);
@@ -788,11 +788,11 @@ namespace BrileNo
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
 			// Concatenate the strings.
-			payload = payload + (string)C1Packet.ConvertNumberToString((double)AUTHENTICATION_MSGL, AUTHENTICATION_MSGL_MaxParameterSize, AUTHENTICATION_MSGL.ToString().Length);
+			payload = payload + C1Packet.ConvertNumberToString((double)AUTHENTICATION_MSGL, AUTHENTICATION_MSGL_MaxParameterSize, AUTHENTICATION_MSGL.ToString().Length);
 			// The MSGL number text comes first, and the message follows with no separator.
 			// SetEPACommandPayload reads the number and then takes the rest as the message, so the
 			// message may contain commas and spaces.
-			payload = payload + (string)AUTHENTICATION_MSG;
+			payload = payload + AUTHENTICATION_MSG;
 			
 		}
 		

@@ -145,7 +145,7 @@ namespace BrileNo
 			uint index = 0;
 			
 			// Initialize the packet.
-			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AUTHENTICATIONCmd, (ushort)1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AUTHENTICATIONCmd, 1);
 			
 			// Get the parameter data for each member of the structure.
 			_AUTHENTICATION.GetPayloadData(out subpayload);

@@ -1098,7 +1098,7 @@ namespace BrileNo
                 j += MSG.Header.PayloadLength;
 
                 // BCEP ID
-                BitConverter.GetBytes((UInt32)(_BCEP.ID)).CopyTo(payload.Payload, j); // 4 bytes + 0 pad <- 4 bytes
+                BitConverter.GetBytes(_BCEP.ID).CopyTo(payload.Payload, j); // 4 bytes + 0 pad <- 4 bytes
                 j += 4;
 
                 // Set the Payload Length

@@ -624,21 +624,21 @@ namespace BrileNo
         /// </summary>
         public static UInt32 BOX_MSG_Max
         {
-            get { return (UInt32)8192; }
+            get { return 8192; }
         }
         /// <summary>
         /// Gets the Minimum value for the BOX_MSG member.
         /// </summary>
         public static UInt32 BOX_MSG_Min
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
         /// <summary>
         /// Gets the Default value for the BOX_MSG member.
         /// </summary>
         public static UInt32 BOX_MSG_Default
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
         /// <summary>
         /// Gets the Increment value for the BOX_MSG member.
@@ -707,21 +707,21 @@ namespace BrileNo
         public static UInt32 ID_Max
         {
             // The ID setter clamps to this value.
-            get { return (UInt32)4294967040; }
+            get { return 4294967040; }
         }
         /// <summary>
         /// Gets the Minimum value for the ID member.
         /// </summary>
         public static UInt32 ID_Min
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
         /// <summary>
         /// Gets the Default value for the ID member.
         /// </summary>
         public static UInt32 ID_Default
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
         /// <summary>
         /// Gets the Increment value for the ID member.
@@ -1029,7 +1029,7 @@ configString += string.Format("{0}{1},{2},{3}\r\n",
             // This overwrites rather than appends and has no trailing comma, e.g. "0,1".
             configString = string.Format("{0},{1}", 
                                         (UInt16)0,
-                                        (UInt32)ID);
+                                        ID);
         }
 
         /// <summary>

@@ -535,10 +535,10 @@ namespace BrileNo
                 switch (parameterNumber)
                 {
                     case 0:
-                        macrostring = String.Format("{0},{1}", (String)prefix, (Decimal)BXCF_MSGL);
+                        macrostring = String.Format("{0},{1}", prefix, BXCF_MSGL);
                         break;
                     case 1:
-                        macrostring = String.Format("{0},{1}", (String)prefix, (String)BXCF_MSG);
+                        macrostring = String.Format("{0},{1}", prefix, BXCF_MSG);
                         break;
                     default:
                         break;

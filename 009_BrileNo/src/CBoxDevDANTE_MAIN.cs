@@ -65,35 +65,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS1_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS1_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS1_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_MAC_ADDRESS1_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_MAC_ADDRESS1_ReadOnly
@@ -107,7 +107,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_MAC_ADDRESS1_Description
@@ -125,21 +125,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS1_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS1_PropertyID
 		{
 			get 
 			{
-				return (UInt32)114;
+				return 114;
 			}
 		}
 		#endregion //-DANTE_MAIN_MAC_ADDRESS1-
@@ -166,35 +166,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS2_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS2_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS2_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_MAC_ADDRESS2_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_MAC_ADDRESS2_ReadOnly
@@ -208,7 +208,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_MAC_ADDRESS2_Description
@@ -222,21 +222,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)2;
+				return 2;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS2_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_MAC_ADDRESS2_PropertyID
 		{
 			get 
 			{
-				return (UInt32)115;
+				return 115;
 			}
 		}
 		#endregion //-DANTE_MAIN_MAC_ADDRESS2-
@@ -263,35 +263,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS1_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS1_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS1_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_IP_ADDRESS1_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_IP_ADDRESS1_ReadOnly
@@ -305,7 +305,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_IP_ADDRESS1_Description
@@ -319,21 +319,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)3;
+				return 3;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS1_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS1_PropertyID
 		{
 			get 
 			{
-				return (UInt32)116;
+				return 116;
 			}
 		}
 		#endregion //-DANTE_MAIN_IP_ADDRESS1-
@@ -360,35 +360,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS2_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS2_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS2_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_IP_ADDRESS2_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_IP_ADDRESS2_ReadOnly
@@ -402,7 +402,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_IP_ADDRESS2_Description
@@ -416,21 +416,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)4;
+				return 4;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS2_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_IP_ADDRESS2_PropertyID
 		{
 			get 
 			{
-				return (UInt32)117;
+				return 117;
 			}
 		}
 		#endregion //-DANTE_MAIN_IP_ADDRESS2-
@@ -460,35 +460,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)3;
+				return 3;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS1_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS1_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS1_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_LINK_STATUS1_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_LINK_STATUS1_ReadOnly
@@ -502,7 +502,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_LINK_STATUS1_Description
@@ -516,21 +516,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)5;
+				return 5;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS1_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)3;
+				return 3;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS1_PropertyID
 		{
 			get 
 			{
-				return (UInt32)118;
+				return 118;
 			}
 		}
 		#endregion //-DANTE_MAIN_LINK_STATUS1-
@@ -557,35 +557,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)3;
+				return 3;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS2_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS2_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS2_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_LINK_STATUS2_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_LINK_STATUS2_ReadOnly
@@ -599,7 +599,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_LINK_STATUS2_Description
@@ -613,21 +613,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)6;
+				return 6;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS2_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)3;
+				return 3;
 			}
 		}
 		public static UInt32 DANTE_MAIN_LINK_STATUS2_PropertyID
 		{
 			get 
 			{
-				return (UInt32)119;
+				return 119;
 			}
 		}
 		#endregion //-DANTE_MAIN_LINK_STATUS2-
@@ -654,35 +654,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME1_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME1_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME1_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_BDNAME1_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_BDNAME1_ReadOnly
@@ -696,7 +696,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_BDNAME1_Description
@@ -710,21 +710,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)7;
+				return 7;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME1_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME1_PropertyID
 		{
 			get 
 			{
-				return (UInt32)120;
+				return 120;
 			}
 		}
 		#endregion //-DANTE_MAIN_BDNAME1-
@@ -751,35 +751,35 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME2_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME2_Default
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME2_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  DANTE_MAIN_BDNAME2_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool DANTE_MAIN_BDNAME2_ReadOnly
@@ -793,7 +793,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string DANTE_MAIN_BDNAME2_Description
@@ -807,21 +807,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)8;
+				return 8;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME2_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)50;
+				return 50;
 			}
 		}
 		public static UInt32 DANTE_MAIN_BDNAME2_PropertyID
 		{
 			get 
 			{
-				return (UInt32)121;
+				return 121;
 			}
 		}
 		#endregion //-DANTE_MAIN_BDNAME2-
@@ -860,35 +860,35 @@ namespace BrileNo
 			{
 				// This bound is used both as the clamp in the ID setter and as the upper limit in
 				// IsValidID.
-				return (UInt32)4294967040;
+				return 4294967040;
 			}
 		}
 		public static UInt32 ID_Min
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 ID_Default
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 ID_Increment
 		{
 			get 
 			{
-				return (UInt32)1;
+				return 1;
 			}
 		}
 		public static byte  ID_Precision
 		{
 			get 
 			{
-				return (byte )1;
+				return 1;
 			}
 		}
 		public static bool ID_ReadOnly
@@ -902,7 +902,7 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static string ID_Description
@@ -916,21 +916,21 @@ namespace BrileNo
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 ID_MaxParameterSize
 		{
 			get 
 			{
-				return (UInt32)0;
+				return 0;
 			}
 		}
 		public static UInt32 ID_PropertyID
 		{
 			get 
 			{
-				return (UInt32)286;
+				return 286;
 			}
 		}
 		#endregion //-ID-
@@ -1161,7 +1161,7 @@ namespace BrileNo
 			// Only sub-block 11 with parameters 1 to 8 sets macrostring; any other input leaves it
 			// as it was. The result holds only the prefix and the value, for example "P,aa" for
 			// prefix "P".
-			if (subBlockNumber == (UInt32)11)
+			if (subBlockNumber == 11)
 			{
 				switch (parameterNumber)
 				{

@@ -177,7 +177,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -185,7 +185,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(0); 
+				return 0; 
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -209,7 +209,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(3); 
+				return 3; 
 			}
 		}
 
@@ -257,7 +257,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(132); 
+				return 132; 
 			}
 		}
 
@@ -265,7 +265,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -273,7 +273,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -281,7 +281,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -297,7 +297,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -329,7 +329,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(2); 
+				return 2; 
 			}
 		}
 
@@ -337,7 +337,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -345,7 +345,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(133); 
+				return 133; 
 			}
 		}
 
@@ -353,7 +353,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -361,7 +361,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -369,7 +369,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -385,7 +385,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -417,7 +417,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(3); 
+				return 3; 
 			}
 		}
 
@@ -425,7 +425,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -433,7 +433,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(134); 
+				return 134; 
 			}
 		}
 
@@ -441,7 +441,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -449,7 +449,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -465,7 +465,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -473,7 +473,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -505,7 +505,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(4); 
+				return 4; 
 			}
 		}
 
@@ -513,7 +513,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(20); 
+				return 20; 
 			}
 		}
 
@@ -521,7 +521,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(135); 
+				return 135; 
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(4294967040); 
+				return 4294967040; 
 			}
 		}
 
@@ -537,7 +537,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -545,7 +545,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -553,7 +553,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(1); 
+				return 1; 
 			}
 		}
 
@@ -561,7 +561,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)(1); 
+				return 1; 
 			}
 		}
 
@@ -593,7 +593,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -601,7 +601,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(0); 
+				return 0; 
 			}
 		}
 
@@ -609,7 +609,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)(286); 
+				return 286; 
 			}
 		}
 		
@@ -699,7 +699,7 @@ namespace BrileNo
 			// 1 + 10 + 12 + 9 + 4 = 36 bytes.
 			uint id_p = 1 + spREDUNDANT_ETHERNET_PORT_STATIC_IP.Header.PayloadLength + spREDUNDANT_ETHERNET_PORT_SUBNET_MASK.Header.PayloadLength + spREDUNDANT_ETHERNET_PORT_GATEWAY_IP.Header.PayloadLength + sizeof(uint); 
 			payload.Payload = new byte[id_p]; 
-			payload.Payload[index++] = (byte)_BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_DHCP_ENABLE;
+			payload.Payload[index++] = _BoxDevREDUNDANT_ETHERNET_PORT.REDUNDANT_ETHERNET_PORT_DHCP_ENABLE;
 
 			C1Packet.PayloadToByteArray(spREDUNDANT_ETHERNET_PORT_STATIC_IP).CopyTo(payload.Payload, index);
 			index += spREDUNDANT_ETHERNET_PORT_STATIC_IP.Header.PayloadLength;

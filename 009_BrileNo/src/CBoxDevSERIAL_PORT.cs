@@ -188,27 +188,27 @@ namespace BrileNo
         /// </summary>
         public static UInt32 SERIAL_PORT_BAUD_RATE_Max
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_Max; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_Max; }
         }
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_Min
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_Min; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_Min; }
         }
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_Default
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_Default; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_Default; }
         }
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_Increment
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_Increment; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_Increment; }
         }
 
         public static byte SERIAL_PORT_BAUD_RATE_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_BAUD_RATE_ReadOnly
@@ -218,7 +218,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_BAUD_RATE_Description
@@ -228,17 +228,17 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_BAUD_RATE_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_BAUD_RATE_PropertyID; }
+            get { return Constants.SERIAL_PORT_BAUD_RATE_PropertyID; }
         } 
 
         /// <summary>
@@ -246,27 +246,27 @@ namespace BrileNo
         /// </summary>
         public static byte SERIAL_PORT_DATA_BITS_Max
         {
-            get { return (byte)Constants.SERIAL_PORT_DATA_BITS_Max; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_Max; }
         }
 
         public static byte SERIAL_PORT_DATA_BITS_Min
         {
-            get { return (byte)Constants.SERIAL_PORT_DATA_BITS_Min; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_Min; }
         }
 
         public static byte SERIAL_PORT_DATA_BITS_Default
         {
-            get { return (byte)Constants.SERIAL_PORT_DATA_BITS_Default; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_Default; }
         }
 
         public static byte SERIAL_PORT_DATA_BITS_Increment
         {
-            get { return (byte)Constants.SERIAL_PORT_DATA_BITS_Increment; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_Increment; }
         }
 
         public static byte SERIAL_PORT_DATA_BITS_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_DATA_BITS_ReadOnly
@@ -276,7 +276,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_DATA_BITS_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_DATA_BITS_Description
@@ -286,17 +286,17 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_DATA_BITS_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_DATA_BITS_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_DATA_BITS_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_DATA_BITS_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_DATA_BITS_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_DATA_BITS_PropertyID; }
+            get { return Constants.SERIAL_PORT_DATA_BITS_PropertyID; }
         } 
 
         /// <summary>
@@ -304,27 +304,27 @@ namespace BrileNo
         /// </summary>
         public static byte SERIAL_PORT_STOP_BITS_Max
         {
-            get { return (byte)Constants.SERIAL_PORT_STOP_BITS_Max; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_Max; }
         }
 
         public static byte SERIAL_PORT_STOP_BITS_Min
         {
-            get { return (byte)Constants.SERIAL_PORT_STOP_BITS_Min; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_Min; }
         }
 
         public static byte SERIAL_PORT_STOP_BITS_Default
         {
-            get { return (byte)Constants.SERIAL_PORT_STOP_BITS_Default; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_Default; }
         }
 
         public static byte SERIAL_PORT_STOP_BITS_Increment
         {
-            get { return (byte)Constants.SERIAL_PORT_STOP_BITS_Increment; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_Increment; }
         }
 
         public static byte SERIAL_PORT_STOP_BITS_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_STOP_BITS_ReadOnly
@@ -334,7 +334,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_STOP_BITS_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_STOP_BITS_Description
@@ -344,42 +344,42 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_STOP_BITS_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_STOP_BITS_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_STOP_BITS_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_STOP_BITS_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_STOP_BITS_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_STOP_BITS_PropertyID; }
+            get { return Constants.SERIAL_PORT_STOP_BITS_PropertyID; }
         } 
 
         public static byte SERIAL_PORT_PARITY_Max
         {
-            get { return (byte)Constants.SERIAL_PORT_PARITY_Max; }
+            get { return Constants.SERIAL_PORT_PARITY_Max; }
         }
 
         public static byte SERIAL_PORT_PARITY_Min
         {
-            get { return (byte)Constants.SERIAL_PORT_PARITY_Min; }
+            get { return Constants.SERIAL_PORT_PARITY_Min; }
         }
 
         public static byte SERIAL_PORT_PARITY_Default
         {
-            get { return (byte)Constants.SERIAL_PORT_PARITY_Default; }
+            get { return Constants.SERIAL_PORT_PARITY_Default; }
         }
 
         public static byte SERIAL_PORT_PARITY_Increment
         {
-            get { return (byte)Constants.SERIAL_PORT_PARITY_Increment; }
+            get { return Constants.SERIAL_PORT_PARITY_Increment; }
         }
 
         public static byte SERIAL_PORT_PARITY_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_PARITY_ReadOnly
@@ -389,7 +389,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_PARITY_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_PARITY_Description
@@ -399,42 +399,42 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_PARITY_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_PARITY_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_PARITY_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_PARITY_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_PARITY_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_PARITY_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_PARITY_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_PARITY_PropertyID; }
+            get { return Constants.SERIAL_PORT_PARITY_PropertyID; }
         } 
 
         public static byte SERIAL_PORT_FLOW_CONTROL_Max
         {
-            get { return (byte)Constants.SERIAL_PORT_FLOW_CONTROL_Max; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_Max; }
         }
 
         public static byte SERIAL_PORT_FLOW_CONTROL_Min
         {
-            get { return (byte)Constants.SERIAL_PORT_FLOW_CONTROL_Min; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_Min; }
         }
 
         public static byte SERIAL_PORT_FLOW_CONTROL_Default
         {
-            get { return (byte)Constants.SERIAL_PORT_FLOW_CONTROL_Default; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_Default; }
         }
 
         public static byte SERIAL_PORT_FLOW_CONTROL_Increment
         {
-            get { return (byte)Constants.SERIAL_PORT_FLOW_CONTROL_Increment; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_Increment; }
         }
 
         public static byte SERIAL_PORT_FLOW_CONTROL_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_FLOW_CONTROL_ReadOnly
@@ -444,7 +444,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_FLOW_CONTROL_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_FLOW_CONTROL_Description
@@ -454,42 +454,42 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_FLOW_CONTROL_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_FLOW_CONTROL_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_FLOW_CONTROL_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_FLOW_CONTROL_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_FLOW_CONTROL_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_FLOW_CONTROL_PropertyID; }
+            get { return Constants.SERIAL_PORT_FLOW_CONTROL_PropertyID; }
         } 
 
         public static byte SERIAL_PORT_ECHO_Max
         {
-            get { return (byte)Constants.SERIAL_PORT_ECHO_Max; }
+            get { return Constants.SERIAL_PORT_ECHO_Max; }
         }
 
         public static byte SERIAL_PORT_ECHO_Min
         {
-            get { return (byte)Constants.SERIAL_PORT_ECHO_Min; }
+            get { return Constants.SERIAL_PORT_ECHO_Min; }
         }
 
         public static byte SERIAL_PORT_ECHO_Default
         {
-            get { return (byte)Constants.SERIAL_PORT_ECHO_Default; }
+            get { return Constants.SERIAL_PORT_ECHO_Default; }
         }
 
         public static byte SERIAL_PORT_ECHO_Increment
         {
-            get { return (byte)Constants.SERIAL_PORT_ECHO_Increment; }
+            get { return Constants.SERIAL_PORT_ECHO_Increment; }
         }
 
         public static byte SERIAL_PORT_ECHO_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SERIAL_PORT_ECHO_ReadOnly
@@ -499,7 +499,7 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_ECHO_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string SERIAL_PORT_ECHO_Description
@@ -509,17 +509,17 @@ namespace BrileNo
 
         public static UInt32 SERIAL_PORT_ECHO_ParameterNumber
         {
-            get { return (UInt32)Constants.SERIAL_PORT_ECHO_ParameterNumber; }
+            get { return Constants.SERIAL_PORT_ECHO_ParameterNumber; }
         }
 
         public static UInt32 SERIAL_PORT_ECHO_MaxParameterSize
         {
-            get { return (UInt32)Constants.SERIAL_PORT_ECHO_MaxParameterSize; }
+            get { return Constants.SERIAL_PORT_ECHO_MaxParameterSize; }
         }
 
         public static UInt32 SERIAL_PORT_ECHO_PropertyID
         {
-            get { return (UInt32)Constants.SERIAL_PORT_ECHO_PropertyID; }
+            get { return Constants.SERIAL_PORT_ECHO_PropertyID; }
         } 
 
         /// <summary>
@@ -528,27 +528,27 @@ namespace BrileNo
         /// </summary>
         public static UInt32 ID_Max
         {
-            get { return (UInt32)Constants.ID_Max; }
+            get { return Constants.ID_Max; }
         }
 
         public static UInt32 ID_Min
         {
-            get { return (UInt32)Constants.ID_Min; }
+            get { return Constants.ID_Min; }
         }
 
         public static UInt32 ID_Default
         {
-            get { return (UInt32)Constants.ID_Default; }
+            get { return Constants.ID_Default; }
         }
 
         public static UInt32 ID_Increment
         {
-            get { return (UInt32)Constants.ID_Increment; }
+            get { return Constants.ID_Increment; }
         }
 
         public static byte ID_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool ID_ReadOnly
@@ -558,7 +558,7 @@ namespace BrileNo
 
         public static UInt32 ID_ArrayCount
         {
-            get { return (UInt32)0; }
+            get { return 0; }
         }
 
         public static string ID_Description
@@ -568,7 +568,7 @@ namespace BrileNo
 
         public static UInt32 ID_ParameterNumber
         {
-            get { return (UInt32)Constants.ID_ParameterNumber; }
+            get { return Constants.ID_ParameterNumber; }
         }
 
         /// <summary>
@@ -577,12 +577,12 @@ namespace BrileNo
         /// </summary>
         public static UInt32 ID_MaxParameterSize
         {
-            get { return (UInt32)Constants.ID_MaxParameterSize; }
+            get { return Constants.ID_MaxParameterSize; }
         }
 
         public static UInt32 ID_PropertyID
         {
-            get { return (UInt32)Constants.ID_PropertyID; }
+            get { return Constants.ID_PropertyID; }
         } 
         #endregion
 
@@ -662,7 +662,7 @@ namespace BrileNo
 
             // Payload type 137 is the only type SetPayloadData accepts; the two must stay the
             // same.
-            C1Packet.InitPayload(out payload, (byte)137, (byte)2);
+            C1Packet.InitPayload(out payload, 137, 2);
             try
             {
                 UInt32 payloadIndex = 0;
@@ -707,7 +707,7 @@ namespace BrileNo
             // own ID.
             bool retVal = true;
             // A packet of any other type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == (byte)137)
+            if (payload.Header.PayloadType == 137)
             {
                 try
                 {
@@ -789,26 +789,26 @@ namespace BrileNo
         {
             // Any other sub block, and any parameter number outside 1-6 (including ID's 0), leaves
             // macrostring as it was.
-            if (subBlockNumber == (UInt32)5)
+            if (subBlockNumber == 5)
             {
                 switch (parameterNumber)
                 {
-                    case (UInt32)1:
+                    case 1:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_BAUD_RATE);
                         break;
-                    case (UInt32)2:
+                    case 2:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_DATA_BITS);
                         break;
-                    case (UInt32)3:
+                    case 3:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_STOP_BITS);
                         break;
-                    case (UInt32)4:
+                    case 4:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_PARITY);
                         break;
-                    case (UInt32)5:
+                    case 5:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_FLOW_CONTROL);
                         break;
-                    case (UInt32)6:
+                    case 6:
                         macrostring = string.Format("{0},{1}", prefix, this.SERIAL_PORT_ECHO);
                         break;
                     default:

@@ -243,7 +243,7 @@ namespace BrileNo
 
                 UInt32 offset = 0;
                 // For example, nested payloads of 10 and 12 bytes give 10 + 12 + 1 + 4 = 27 bytes.
-                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + (uint)sizeof(byte) + (uint)sizeof(UInt32);
+                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + sizeof(byte) + sizeof(UInt32);
                 payload.Payload = new byte[payloadLength];
                 C1Packet.PayloadToByteArray(payloadPayload_1).CopyTo(payload.Payload, offset);
                 // Offsets advance by the header length. Each serialized nested payload must
@@ -254,10 +254,10 @@ namespace BrileNo
                 offset += payloadPayload_2.Header.PayloadLength;
 
                 payload.Payload[offset] = _BoxDevSMTP.SMTP_ENABLE;
-                offset += (uint)sizeof(byte);
+                offset += sizeof(byte);
 
                 BitConverter.GetBytes(_BoxDevSMTP.ID).CopyTo(payload.Payload, offset);
-                offset += (uint)sizeof(UInt32);
+                offset += sizeof(UInt32);
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -299,7 +299,7 @@ namespace BrileNo
                     // BitConverter throws and the method returns false.
                     if (!isCopy)
                         ID = BitConverter.ToUInt32(payload.Payload, (Int32)iOffset);
-                    iOffset += (uint)sizeof(UInt32);
+                    iOffset += sizeof(UInt32);
                    }
                 catch
                 {
@@ -321,16 +321,16 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             string configBeginning = string.Format("{0},{1},",
-                                                   ((UInt16)Constants.BoxDev_BlockNumber),
+                                                   (Constants.BoxDev_BlockNumber),
                                                    ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_EMAIL_GROUP_ParameterNumber, SMTP_EMAIL_GROUP);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_EMAIL_ROUTING_ParameterNumber, SMTP_EMAIL_ROUTING);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevSMTP_BlockNumber, (UInt16)Constants.SMTP_ENABLE_ParameterNumber, SMTP_ENABLE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_EMAIL_GROUP_ParameterNumber, SMTP_EMAIL_GROUP);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_EMAIL_ROUTING_ParameterNumber, SMTP_EMAIL_ROUTING);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_ENABLE_ParameterNumber, SMTP_ENABLE);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             configString = string.Format("{0},{1}",
-                                          ((UInt16)Constants.BoxDev_BlockNumber),
+                                          (Constants.BoxDev_BlockNumber),
                                           ID);
         }
 
@@ -353,16 +353,16 @@ namespace BrileNo
             string basestring = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
             switch (subBlockNumber)
             {
-                case ((UInt32)Constants.BoxDevSMTP_BlockNumber):      // Declaration of protocol block SMTP_EMAIL
+                case (Constants.BoxDevSMTP_BlockNumber):      // Declaration of protocol block SMTP_EMAIL
                     switch (parameterNumber)
                     {
-                        case ((UInt32)Constants.SMTP_EMAIL_GROUP_ParameterNumber):     // Declaration of property SMTP_EMAIL_GROUP within SMTP_EMAIL
+                        case (Constants.SMTP_EMAIL_GROUP_ParameterNumber):     // Declaration of property SMTP_EMAIL_GROUP within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_EMAIL_GROUP);
                             break;
-                        case ((UInt32)Constants.SMTP_EMAIL_ROUTING_ParameterNumber):     // Declaration of property SMTP_EMAIL_ROUTING within SMTP_EMAIL
+                        case (Constants.SMTP_EMAIL_ROUTING_ParameterNumber):     // Declaration of property SMTP_EMAIL_ROUTING within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_EMAIL_ROUTING);
                             break;
-                        case ((UInt32)Constants.SMTP_ENABLE_ParameterNumber):     // Declaration of property SMTP_ENABLE within SMTP_EMAIL
+                        case (Constants.SMTP_ENABLE_ParameterNumber):     // Declaration of property SMTP_ENABLE within SMTP_EMAIL
                             macrostring = string.Format("{0},{1}", prefix, SMTP_ENABLE);
                             break;
                     }

@@ -204,7 +204,7 @@ namespace BrileNo
 
                 UInt32 offset = 0;
                 // For example, nested payloads of 8 and 9 bytes give 8 + 9 + 4 = 21 bytes.
-                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + (uint)sizeof(UInt32);
+                UInt32 payloadLength = payloadPayload_1.Header.PayloadLength + payloadPayload_2.Header.PayloadLength + sizeof(UInt32);
                 payload.Payload = new byte[payloadLength];
                 C1Packet.PayloadToByteArray(payloadPayload_1).CopyTo(payload.Payload, offset);
                 // Offsets advance by the header length, so each serialized nested payload must
@@ -214,7 +214,7 @@ namespace BrileNo
                 offset += payloadPayload_2.Header.PayloadLength;
 
                 BitConverter.GetBytes(_BoxDevTEST.ID).CopyTo(payload.Payload, offset);
-                offset += (uint)sizeof(UInt32);
+                offset += sizeof(UInt32);
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -252,7 +252,7 @@ namespace BrileNo
                     // false.
                     if (!isCopy)
                         ID = BitConverter.ToUInt32(payload.Payload, (Int32)iOffset);
-                    iOffset += (uint)sizeof(UInt32);
+                    iOffset += sizeof(UInt32);
                    }
                 catch
                 {
@@ -274,15 +274,15 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             string configBeginning = string.Format("{0},{1},",
-                                                   ((UInt16)Constants.BoxDev_BlockNumber),
+                                                   (Constants.BoxDev_BlockNumber),
                                                    ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevTEST_BlockNumber, (UInt16)Constants.TEST_FAILOVER_ParameterNumber, TEST_FAILOVER);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.BoxDevTEST_BlockNumber, (UInt16)Constants.TEST_SYSTEM_ParameterNumber, TEST_SYSTEM);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevTEST_BlockNumber, Constants.TEST_FAILOVER_ParameterNumber, TEST_FAILOVER);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevTEST_BlockNumber, Constants.TEST_SYSTEM_ParameterNumber, TEST_SYSTEM);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             configString = string.Format("{0},{1}",
-                                          ((UInt16)Constants.BoxDev_BlockNumber),
+                                          (Constants.BoxDev_BlockNumber),
                                           ID);
         }
 
@@ -304,13 +304,13 @@ namespace BrileNo
             string basestring = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
             switch (subBlockNumber)
             {
-                case ((UInt32)Constants.BoxDevTEST_BlockNumber):      // Declaration of protocol block TEST_NAME
+                case (Constants.BoxDevTEST_BlockNumber):      // Declaration of protocol block TEST_NAME
                     switch (parameterNumber)
                     {
-                        case ((UInt32)Constants.TEST_FAILOVER_ParameterNumber):     // Declaration of property TEST_FAILOVER within TEST_NAME
+                        case (Constants.TEST_FAILOVER_ParameterNumber):     // Declaration of property TEST_FAILOVER within TEST_NAME
                             macrostring = string.Format("{0},{1}", prefix, TEST_FAILOVER);
                             break;
-                        case ((UInt32)Constants.TEST_SYSTEM_ParameterNumber):     // Declaration of property TEST_SYSTEM within TEST_NAME
+                        case (Constants.TEST_SYSTEM_ParameterNumber):     // Declaration of property TEST_SYSTEM within TEST_NAME
                             macrostring = string.Format("{0},{1}", prefix, TEST_SYSTEM);
                             break;
                     }

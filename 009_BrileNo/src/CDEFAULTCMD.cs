@@ -55,7 +55,7 @@ namespace BrileNo
 		    get { return _DEFAULTCMD.DEFAULTCMD_BXN; }
 		    // Clamped to -999.00..9999.00 first, then checked against the 0.01 step. An off-step
 		    // value such as 1.005 is dropped with no change and no PropertyChanged.
-		    set { decimal tmp = (decimal)value;
+		    set { decimal tmp = value;
 		        if (tmp > CDEFAULTCMD.DEFAULTCMD_BXN_Max)
 		            tmp =  CDEFAULTCMD.DEFAULTCMD_BXN_Max ;
 		        if (tmp < CDEFAULTCMD.DEFAULTCMD_BXN_Min)
@@ -130,7 +130,7 @@ namespace BrileNo
 		    get { return _DEFAULTCMD.DEFAULTCMD_MSGL; }
 		    // Same rule as DEFAULTCMD_BXN: clamped to -999.00..9999.00, then off-step values are
 		    // dropped silently.
-		    set { decimal tmp = (decimal)value;
+		    set { decimal tmp = value;
 		        if (tmp > CDEFAULTCMD.DEFAULTCMD_MSGL_Max)
 		            tmp =  CDEFAULTCMD.DEFAULTCMD_MSGL_Max ;
 		        if (tmp < CDEFAULTCMD.DEFAULTCMD_MSGL_Min)
@@ -203,7 +203,7 @@ namespace BrileNo
 		public string DEFAULTCMD_MSG
 		{
 		    get { return _DEFAULTCMD.DEFAULTCMD_MSG; }
-		    set { string tmp = (string)value;
+		    set { string tmp = value;
 		        // Not clamped. Null, or text longer than 8192 characters, is dropped and the
 		        // previous message stays.
 		        if (IsValidDEFAULTCMD_MSG(tmp)) {
@@ -274,7 +274,7 @@ namespace BrileNo
 		public uint ID
 		{
 		    get { return _DEFAULTCMD.ID; }
-		    set { uint tmp = (uint)value;
+		    set { uint tmp = value;
 		        if (tmp > CDEFAULTCMD.ID_Max)
 		            tmp =  CDEFAULTCMD.ID_Max ;
 		        if (tmp < CDEFAULTCMD.ID_Min)
@@ -468,7 +468,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.DEFAULTCMD_BlockNumber, ID);
+		    string configBeginning = string.Format("{0},{1},", Constants.DEFAULTCMD_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 		}
@@ -477,22 +477,22 @@ namespace BrileNo
 		{
 		    // Writes one line per parameter: the prefix (sub-block and ID), the sub-block again,
 		    // parameter number 0 to 2, then the value, each ended with CRLF.
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 0, this.DEFAULTCMD_BXN); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 1, this.DEFAULTCMD_MSGL); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.DEFAULTCMD_BlockNumber, 2, this.DEFAULTCMD_MSG); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 0, this.DEFAULTCMD_BXN); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 1, this.DEFAULTCMD_MSGL); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 2, this.DEFAULTCMD_MSG); 
 			
 		}
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)Constants.DEFAULTCMD_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.DEFAULTCMD_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
 		{
 		    string parameterMacroString = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
-		    if (   subBlockNumber == (uint)Constants.DEFAULTCMD_BlockNumber)
+		    if (   subBlockNumber == Constants.DEFAULTCMD_BlockNumber)
 		    {
 		    // The output is "prefix,value". An unknown parameter number or another sub-block
 		    // leaves macrostring as it was.

@@ -252,8 +252,8 @@ namespace BrileNo
             set
             {
                 uint newData = value;
-                if (newData > (uint)0xffffff00) newData = (uint)0xffffff00;
-                if (newData < (uint)0x00000000) newData = (uint)0x00000000;
+                if (newData > 0xffffff00) newData = 0xffffff00;
+                if (newData < 0x00000000) newData = 0x00000000;
 
                 if (IsValidID(newData))
                 {
@@ -623,7 +623,7 @@ namespace BrileNo
             DELFILE_FT = (decimal)0.0;
             DELFILE_MSGL = (decimal)0.0;
             DELFILE_MSG = "";
-            ID = (uint)0;
+            ID = 0;
         }
 
         /// <summary>
@@ -1042,13 +1042,13 @@ namespace BrileNo
         {
             bool isValidID = true;
 
-            if (id < (uint)0x00000000 ||
-                id > (uint)0xffffff00)
+            if (id < 0x00000000 ||
+                id > 0xffffff00)
             {
                 isValidID = false;
             }
             else 
-            if ((id - (uint)0x00000000) % 1 != 0 && id != (uint)0xffffff00) 
+            if ((id - 0x00000000) % 1 != 0 && id != 0xffffff00) 
             {
                 isValidID = false;
             }

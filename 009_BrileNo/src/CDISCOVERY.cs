@@ -117,7 +117,7 @@ namespace BrileNo
             set
             {
                 uint newData = value;
-                if (newData > (uint)0xffffff00) newData = (uint)0xffffff00;
+                if (newData > 0xffffff00) newData = 0xffffff00;
                 _DISCOVERY.ID = newData;
                 OnPropertyChanged("ID");
             }
@@ -269,7 +269,7 @@ namespace BrileNo
         public virtual void GetEPACommandPayload(ref string payload)
         {
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_PA, Constants.DISCOVERY_PA_MaxParameterSize, DISCOVERY_PA.ToString().Length);
-            payload += DISCOVERY_ST.PadRight((int)Constants.DISCOVERY_ST_MaxParameterSize);
+            payload += DISCOVERY_ST.PadRight(Constants.DISCOVERY_ST_MaxParameterSize);
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_VDID, Constants.DISCOVERY_VDID_MaxParameterSize, DISCOVERY_VDID.ToString().Length);
             payload += C1Packet.ConvertNumberToString((double)DISCOVERY_MSGL, Constants.DISCOVERY_MSGL_MaxParameterSize, DISCOVERY_MSGL.ToString().Length);
             payload += DISCOVERY_MSG;
@@ -279,8 +279,8 @@ namespace BrileNo
         {
             int index = 0;
             DISCOVERY_PA = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, Constants.DISCOVERY_PA_MaxParameterSize);
-            DISCOVERY_ST = payload.Substring(index, (int)Constants.DISCOVERY_ST_MaxParameterSize);
-            index += (int)Constants.DISCOVERY_ST_MaxParameterSize;
+            DISCOVERY_ST = payload.Substring(index, Constants.DISCOVERY_ST_MaxParameterSize);
+            index += Constants.DISCOVERY_ST_MaxParameterSize;
             DISCOVERY_VDID = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, Constants.DISCOVERY_VDID_MaxParameterSize);
             DISCOVERY_MSGL = (decimal)C1Packet.ConvertStringToNumber(payload, ref index, Constants.DISCOVERY_MSGL_MaxParameterSize);
             DISCOVERY_MSG = payload.Substring(index);

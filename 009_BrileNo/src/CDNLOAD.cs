@@ -110,65 +110,65 @@ namespace BrileNo
 		}
 		
 		//STATIC FIELDS
-		public static decimal DNLOAD_BXN_Max { get { return (decimal)Constants.DNLOAD_BXN_Max; } }
-		public static decimal DNLOAD_BXN_Min { get { return (decimal)Constants.DNLOAD_BXN_Min; } }
-		public static decimal DNLOAD_BXN_Default { get { return (decimal)Constants.DNLOAD_BXN_Default; } }
-		public static decimal DNLOAD_BXN_Increment { get { return (decimal)Constants.DNLOAD_BXN_Increment; } }
+		public static decimal DNLOAD_BXN_Max { get { return Constants.DNLOAD_BXN_Max; } }
+		public static decimal DNLOAD_BXN_Min { get { return Constants.DNLOAD_BXN_Min; } }
+		public static decimal DNLOAD_BXN_Default { get { return Constants.DNLOAD_BXN_Default; } }
+		public static decimal DNLOAD_BXN_Increment { get { return Constants.DNLOAD_BXN_Increment; } }
 		public static byte DNLOAD_BXN_Precision { get { return 1; } }
 		public static bool DNLOAD_BXN_ReadOnly { get { return false; } }
 		public static uint DNLOAD_BXN_ArrayCount { get { return 0; } }
 		public static string DNLOAD_BXN_Description { get { return "Box Number"; } }
-		public static uint DNLOAD_BXN_ParameterNumber { get { return (uint)Constants.DNLOAD_BXN_ParameterNumber; } }
-		public static uint DNLOAD_BXN_MaxParameterSize { get { return (uint)Constants.DNLOAD_BXN_MaxParameterSize; } }
-		public static uint DNLOAD_BXN_PropertyID { get { return (uint)Constants.DNLOAD_BXN_PropertyID; } }
+		public static uint DNLOAD_BXN_ParameterNumber { get { return Constants.DNLOAD_BXN_ParameterNumber; } }
+		public static uint DNLOAD_BXN_MaxParameterSize { get { return Constants.DNLOAD_BXN_MaxParameterSize; } }
+		public static uint DNLOAD_BXN_PropertyID { get { return Constants.DNLOAD_BXN_PropertyID; } }
 
-		public static decimal DNLOAD_FT_Max { get { return (decimal)Constants.DNLOAD_FT_Max; } }
-		public static decimal DNLOAD_FT_Min { get { return (decimal)Constants.DNLOAD_FT_Min; } }
-		public static decimal DNLOAD_FT_Default { get { return (decimal)Constants.DNLOAD_FT_Default; } }
-		public static decimal DNLOAD_FT_Increment { get { return (decimal)Constants.DNLOAD_FT_Increment; } }
+		public static decimal DNLOAD_FT_Max { get { return Constants.DNLOAD_FT_Max; } }
+		public static decimal DNLOAD_FT_Min { get { return Constants.DNLOAD_FT_Min; } }
+		public static decimal DNLOAD_FT_Default { get { return Constants.DNLOAD_FT_Default; } }
+		public static decimal DNLOAD_FT_Increment { get { return Constants.DNLOAD_FT_Increment; } }
 		public static byte DNLOAD_FT_Precision { get { return 1; } }
 		public static bool DNLOAD_FT_ReadOnly { get { return false; } }
 		public static uint DNLOAD_FT_ArrayCount { get { return 0; } }
 		public static string DNLOAD_FT_Description { get { return "File Type"; } }
-		public static uint DNLOAD_FT_ParameterNumber { get { return (uint)Constants.DNLOAD_FT_ParameterNumber; } }
-		public static uint DNLOAD_FT_MaxParameterSize { get { return (uint)Constants.DNLOAD_FT_MaxParameterSize; } }
-		public static uint DNLOAD_FT_PropertyID { get { return (uint)Constants.DNLOAD_FT_PropertyID; } }
+		public static uint DNLOAD_FT_ParameterNumber { get { return Constants.DNLOAD_FT_ParameterNumber; } }
+		public static uint DNLOAD_FT_MaxParameterSize { get { return Constants.DNLOAD_FT_MaxParameterSize; } }
+		public static uint DNLOAD_FT_PropertyID { get { return Constants.DNLOAD_FT_PropertyID; } }
 
-		public static decimal DNLOAD_MSGL_Max { get { return (decimal)Constants.DNLOAD_MSGL_Max; } }
-		public static decimal DNLOAD_MSGL_Min { get { return (decimal)Constants.DNLOAD_MSGL_Min; } }
-		public static decimal DNLOAD_MSGL_Default { get { return (decimal)Constants.DNLOAD_MSGL_Default; } }
-		public static decimal DNLOAD_MSGL_Increment { get { return (decimal)Constants.DNLOAD_MSGL_Increment; } }
+		public static decimal DNLOAD_MSGL_Max { get { return Constants.DNLOAD_MSGL_Max; } }
+		public static decimal DNLOAD_MSGL_Min { get { return Constants.DNLOAD_MSGL_Min; } }
+		public static decimal DNLOAD_MSGL_Default { get { return Constants.DNLOAD_MSGL_Default; } }
+		public static decimal DNLOAD_MSGL_Increment { get { return Constants.DNLOAD_MSGL_Increment; } }
 		public static byte DNLOAD_MSGL_Precision { get { return 1; } }
 		public static bool DNLOAD_MSGL_ReadOnly { get { return false; } }
 		public static uint DNLOAD_MSGL_ArrayCount { get { return 0; } }
 		public static string DNLOAD_MSGL_Description { get { return "File Name Length"; } }
-		public static uint DNLOAD_MSGL_ParameterNumber { get { return (uint)Constants.DNLOAD_MSGL_ParameterNumber; } }
-		public static uint DNLOAD_MSGL_MaxParameterSize { get { return (uint)Constants.DNLOAD_MSGL_MaxParameterSize; } }
-		public static uint DNLOAD_MSGL_PropertyID { get { return (uint)Constants.DNLOAD_MSGL_PropertyID; } }
+		public static uint DNLOAD_MSGL_ParameterNumber { get { return Constants.DNLOAD_MSGL_ParameterNumber; } }
+		public static uint DNLOAD_MSGL_MaxParameterSize { get { return Constants.DNLOAD_MSGL_MaxParameterSize; } }
+		public static uint DNLOAD_MSGL_PropertyID { get { return Constants.DNLOAD_MSGL_PropertyID; } }
 
-		public static uint DNLOAD_MSG_Max { get { return (uint)Constants.DNLOAD_MSG_Max; } }
-		public static uint DNLOAD_MSG_Min { get { return (uint)Constants.DNLOAD_MSG_Min; } }
-		public static uint DNLOAD_MSG_Default { get { return (uint)Constants.DNLOAD_MSG_Default; } }
-		public static uint DNLOAD_MSG_Increment { get { return (uint)Constants.DNLOAD_MSG_Increment; } }
+		public static uint DNLOAD_MSG_Max { get { return Constants.DNLOAD_MSG_Max; } }
+		public static uint DNLOAD_MSG_Min { get { return Constants.DNLOAD_MSG_Min; } }
+		public static uint DNLOAD_MSG_Default { get { return Constants.DNLOAD_MSG_Default; } }
+		public static uint DNLOAD_MSG_Increment { get { return Constants.DNLOAD_MSG_Increment; } }
 		public static byte DNLOAD_MSG_Precision { get { return 1; } }
 		public static bool DNLOAD_MSG_ReadOnly { get { return false; } }
 		public static uint DNLOAD_MSG_ArrayCount { get { return 0; } }
 		public static string DNLOAD_MSG_Description { get { return "File Name"; } }
-		public static uint DNLOAD_MSG_ParameterNumber { get { return (uint)Constants.DNLOAD_MSG_ParameterNumber; } }
-		public static uint DNLOAD_MSG_MaxParameterSize { get { return (uint)Constants.DNLOAD_MSG_MaxParameterSize; } }
-		public static uint DNLOAD_MSG_PropertyID { get { return (uint)Constants.DNLOAD_MSG_PropertyID; } }
+		public static uint DNLOAD_MSG_ParameterNumber { get { return Constants.DNLOAD_MSG_ParameterNumber; } }
+		public static uint DNLOAD_MSG_MaxParameterSize { get { return Constants.DNLOAD_MSG_MaxParameterSize; } }
+		public static uint DNLOAD_MSG_PropertyID { get { return Constants.DNLOAD_MSG_PropertyID; } }
 
-		public static uint ID_Max { get { return (uint)Constants.ID_Max; } }
-		public static uint ID_Min { get { return (uint)Constants.ID_Min; } }
-		public static uint ID_Default { get { return (uint)Constants.ID_Default; } }
-		public static uint ID_Increment { get { return (uint)Constants.ID_Increment; } }
+		public static uint ID_Max { get { return Constants.ID_Max; } }
+		public static uint ID_Min { get { return Constants.ID_Min; } }
+		public static uint ID_Default { get { return Constants.ID_Default; } }
+		public static uint ID_Increment { get { return Constants.ID_Increment; } }
 		public static byte ID_Precision { get { return 1; } }
 		public static bool ID_ReadOnly { get { return false; } }
 		public static uint ID_ArrayCount { get { return 0; } }
 		public static string ID_Description { get { return ""; } }
-		public static uint ID_ParameterNumber { get { return (uint)Constants.ID_ParameterNumber; } }
-		public static uint ID_MaxParameterSize { get { return (uint)Constants.ID_MaxParameterSize; } }
-		public static uint ID_PropertyID { get { return (uint)Constants.ID_PropertyID; } }
+		public static uint ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+		public static uint ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+		public static uint ID_PropertyID { get { return Constants.ID_PropertyID; } }
 
 		public virtual void SetDefaultValues()
 		{
@@ -206,16 +206,16 @@ namespace BrileNo
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool ret = true;
-			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DNLOAD, (byte)2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DNLOAD, 2);
 			try
 			{
 				C1Packet.SPayload statusMessagePayload = C1Packet.CreateStringPayload(_DNLOAD.DNLOAD_MSG, 0);
-				uint uIndex = (uint)0;
+				uint uIndex = 0;
 				// Three 4-byte floats, then the nested string payload, then a 4-byte ID. For a
 				// string payload of length 20, that is 12 + 20 + 4 = 36 bytes.
-				uint totalSize = (uint)(3 * 4)//3 properties
+				uint totalSize = (3 * 4)//3 properties
 				               + statusMessagePayload.Header.PayloadLength
-				               + (uint)4;
+				               + 4;
 
 				// Allocate memory to hold entire buffer
 				payload.Payload = new byte[totalSize];
@@ -249,7 +249,7 @@ namespace BrileNo
 			{
 				try
 				{
-					uint uIndex = (uint)0;
+					uint uIndex = 0;
 					// Reads in the same order GetPayloadData writes: BXN, FT, MSGL, name, ID. A
 					// value the setter rejects keeps the old one, and the result still returns
 					// true.
@@ -328,9 +328,9 @@ namespace BrileNo
 		{
 			// Each number is fitted to its MaxParameterSize in characters. The name goes last with
 			// no length field, because the parser takes everything that remains.
-			payload += C1Packet.ConvertNumberToString((double)DNLOAD_BXN, (uint)DNLOAD_BXN_MaxParameterSize, DNLOAD_BXN.ToString().Length);
-			payload += C1Packet.ConvertNumberToString((double)DNLOAD_FT, (uint)DNLOAD_FT_MaxParameterSize, DNLOAD_FT.ToString().Length);
-			payload += C1Packet.ConvertNumberToString((double)DNLOAD_MSGL, (uint)DNLOAD_MSGL_MaxParameterSize, DNLOAD_MSGL.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)DNLOAD_BXN, DNLOAD_BXN_MaxParameterSize, DNLOAD_BXN.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)DNLOAD_FT, DNLOAD_FT_MaxParameterSize, DNLOAD_FT.ToString().Length);
+			payload += C1Packet.ConvertNumberToString((double)DNLOAD_MSGL, DNLOAD_MSGL_MaxParameterSize, DNLOAD_MSGL.ToString().Length);
 			payload += DNLOAD_MSG;
 		}
 		public virtual void SetEPACommandPayload(string payload)
@@ -338,9 +338,9 @@ namespace BrileNo
 			int startIndex = 0;
 			// Fields are read in the same fixed widths and order that GetEPACommandPayload writes
 			// them. startIndex advances past each one.
-			DNLOAD_BXN = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_BXN_MaxParameterSize));
-			DNLOAD_FT = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_FT_MaxParameterSize));
-			DNLOAD_MSGL = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, (uint)DNLOAD_MSGL_MaxParameterSize));
+			DNLOAD_BXN = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_BXN_MaxParameterSize));
+			DNLOAD_FT = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_FT_MaxParameterSize));
+			DNLOAD_MSGL = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startIndex, DNLOAD_MSGL_MaxParameterSize));
 			// Everything after the three numeric fields is the name, so a name may contain any
 			// characters.
 			DNLOAD_MSG = payload.Substring(startIndex);

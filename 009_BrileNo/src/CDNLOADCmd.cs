@@ -66,9 +66,9 @@ namespace BrileNo
 		{
 			C1Packet.SPacket packet;
 			C1Packet.SPayload payload;
-			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DNLOADCmd, (byte)0x01);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DNLOADCmd, 0x01);
 			DNLOAD.GetPayloadData(out payload);
-			uint uIndex = (uint)0;
+			uint uIndex = 0;
 			// The packet payload holds exactly the nested message payload and nothing else.
 			uint totalSize = payload.Header.PayloadLength;
 			packet.Payload.Payload = new byte[totalSize];
@@ -87,7 +87,7 @@ namespace BrileNo
 			{
 				try
 				{
-					uint uIndex = (uint)0;
+					uint uIndex = 0;
 					C1Packet.SPayload payload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref uIndex);
 					// isCopy is left false, so the message ID is taken from the packet.
 					DNLOAD.SetPayloadData(payload);

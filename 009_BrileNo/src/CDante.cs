@@ -50,7 +50,7 @@ namespace BrileNo
 		    get { return _Dante.ID; }
 		    // Out-of-range input is clamped to ID_Min..ID_Max instead of rejected. A value above
 		    // ID_Max is stored as ID_Max and still raises PropertyChanged.
-		    set { uint tmp = (uint)value;
+		    set { uint tmp = value;
 		        if (tmp > CDante.ID_Max)
 		            tmp =  CDante.ID_Max ;
 		        if (tmp < CDante.ID_Min)
@@ -242,7 +242,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.Dante_BlockNumber, ID);
+		    string configBeginning = string.Format("{0},{1},", Constants.Dante_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 			// The prefix passed down is this Dante's sub-block and ID, so any level lines are
@@ -256,7 +256,7 @@ namespace BrileNo
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)Constants.Dante_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.Dante_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -265,11 +265,11 @@ namespace BrileNo
 
 		    // Only the DanteLEVEL sub-block is forwarded. A request for any other sub-block leaves
 		    // macrostring unchanged.
-		    if (   subBlockNumber == (uint)Constants.Dante_BlockNumber)
+		    if (   subBlockNumber == Constants.Dante_BlockNumber)
 		    {
 		        
 		    }
-		    else if (   subBlockNumber == (uint)Constants.DanteLEVEL_BlockNumber)
+		    else if (   subBlockNumber == Constants.DanteLEVEL_BlockNumber)
 		    {
 		        _DanteLEVEL.GetEPAMacroString(parameterMacroString, subBlockNumber, parameterNumber, ref macrostring);
 		    }

@@ -49,7 +49,7 @@ namespace BrileNo
 		    get { return _DanteLEVEL.ID; }
 		    // Clamped to ID_Min..ID_Max instead of rejected, so a value above ID_Max is stored as
 		    // ID_Max.
-		    set { uint tmp = (uint)value;
+		    set { uint tmp = value;
 		        if (tmp > CDanteLEVEL.ID_Max)
 		            tmp =  CDanteLEVEL.ID_Max ;
 		        if (tmp < CDanteLEVEL.ID_Min)
@@ -217,7 +217,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-		    string configBeginning = string.Format("{0},{1},", (ushort)Constants.DanteLEVEL_BlockNumber, ID);
+		    string configBeginning = string.Format("{0},{1},", Constants.DanteLEVEL_BlockNumber, ID);
 		    GetEPAConfigString(configBeginning, ref configString);
 			
 		}
@@ -228,7 +228,7 @@ namespace BrileNo
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (ushort)Constants.DanteLEVEL_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.DanteLEVEL_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -101,8 +101,8 @@ namespace BrileNo
             set
             {
                 uint newData = value;
-                if (newData > (uint)0xffffff00) newData = (uint)0xffffff00;
-                if (newData < (uint)0x00000000) newData = (uint)0x00000000;
+                if (newData > 0xffffff00) newData = 0xffffff00;
+                if (newData < 0x00000000) newData = 0x00000000;
 
                 if (IsValidObjectID(newData))
                 {
@@ -218,7 +218,7 @@ namespace BrileNo
         // Methods - Start
         public virtual void SetDefaultValues()
         {
-            ObjectID = (uint)0;
+            ObjectID = 0;
             // Resets the existing CLocationID in place rather than replacing it.
             LocationID.SetDefaultValues();
         }
@@ -515,13 +515,13 @@ namespace BrileNo
         {
             bool isValidObjectID = true;
 
-            if (objectid < (uint)0x00000000 ||
-                objectid > (uint)0xffffff00)
+            if (objectid < 0x00000000 ||
+                objectid > 0xffffff00)
             {
                 isValidObjectID = false;
             }
             else 
-            if ((objectid - (uint)0x00000000) % 1 != 0 && objectid != (uint)0xffffff00) 
+            if ((objectid - 0x00000000) % 1 != 0 && objectid != 0xffffff00) 
             {
                 isValidObjectID = false;
             }

@@ -148,16 +148,16 @@ namespace BrileNo
         }
 
         public static decimal EP_EPT_Max =>
-            (decimal)Constants.EP_EPT_Max;
+            Constants.EP_EPT_Max;
 
         public static decimal EP_EPT_Min =>
-            (decimal)Constants.EP_EPT_Min;
+            Constants.EP_EPT_Min;
 
         public static decimal EP_EPT_Default =>
-            (decimal)Constants.EP_EPT_Default;
+            Constants.EP_EPT_Default;
 
         public static decimal EP_EPT_Increment =>
-            (decimal)Constants.EP_EPT_Increment;
+            Constants.EP_EPT_Increment;
 
         public static byte EP_EPT_Precision =>
             1;
@@ -172,25 +172,25 @@ namespace BrileNo
             "End Point Type";
 
         public static uint EP_EPT_ParameterNumber =>
-            (uint)Constants.EP_EPT_ParameterNumber;
+            Constants.EP_EPT_ParameterNumber;
 
         public static uint EP_EPT_MaxParameterSize =>
-            (uint)Constants.EP_EPT_MaxParameterSize;
+            Constants.EP_EPT_MaxParameterSize;
 
         public static uint EP_EPT_PropertyID =>
-            (uint)Constants.EP_EPT_PropertyID;
+            Constants.EP_EPT_PropertyID;
 
         public static decimal EP_EPN_Max =>
-            (decimal)Constants.EP_EPN_Max;
+            Constants.EP_EPN_Max;
 
         public static decimal EP_EPN_Min =>
-            (decimal)Constants.EP_EPN_Min;
+            Constants.EP_EPN_Min;
 
         public static decimal EP_EPN_Default =>
-            (decimal)Constants.EP_EPN_Default;
+            Constants.EP_EPN_Default;
 
         public static decimal EP_EPN_Increment =>
-            (decimal)Constants.EP_EPN_Increment;
+            Constants.EP_EPN_Increment;
 
         public static byte EP_EPN_Precision =>
             1;
@@ -205,25 +205,25 @@ namespace BrileNo
             "End Point Number";
 
         public static uint EP_EPN_ParameterNumber =>
-            (uint)Constants.EP_EPN_ParameterNumber;
+            Constants.EP_EPN_ParameterNumber;
 
         public static uint EP_EPN_MaxParameterSize =>
-            (uint)Constants.EP_EPN_MaxParameterSize;
+            Constants.EP_EPN_MaxParameterSize;
 
         public static uint EP_EPN_PropertyID =>
-            (uint)Constants.EP_EPN_PropertyID;
+            Constants.EP_EPN_PropertyID;
 
         public static decimal EP_BN_Max =>
-            (decimal)Constants.EP_BN_Max;
+            Constants.EP_BN_Max;
 
         public static decimal EP_BN_Min =>
-            (decimal)Constants.EP_BN_Min;
+            Constants.EP_BN_Min;
 
         public static decimal EP_BN_Default =>
-            (decimal)Constants.EP_BN_Default;
+            Constants.EP_BN_Default;
 
         public static decimal EP_BN_Increment =>
-            (decimal)Constants.EP_BN_Increment;
+            Constants.EP_BN_Increment;
 
         public static byte EP_BN_Precision =>
             1;
@@ -238,25 +238,25 @@ namespace BrileNo
             "Block Number";
 
         public static uint EP_BN_ParameterNumber =>
-            (uint)Constants.EP_BN_ParameterNumber;
+            Constants.EP_BN_ParameterNumber;
 
         public static uint EP_BN_MaxParameterSize =>
-            (uint)Constants.EP_BN_MaxParameterSize;
+            Constants.EP_BN_MaxParameterSize;
 
         public static uint EP_BN_PropertyID =>
-            (uint)Constants.EP_BN_PropertyID;
+            Constants.EP_BN_PropertyID;
 
         public static decimal EP_PN_Max =>
-            (decimal)Constants.EP_PN_Max;
+            Constants.EP_PN_Max;
 
         public static decimal EP_PN_Min =>
-            (decimal)Constants.EP_PN_Min;
+            Constants.EP_PN_Min;
 
         public static decimal EP_PN_Default =>
-            (decimal)Constants.EP_PN_Default;
+            Constants.EP_PN_Default;
 
         public static decimal EP_PN_Increment =>
-            (decimal)Constants.EP_PN_Increment;
+            Constants.EP_PN_Increment;
 
         public static byte EP_PN_Precision =>
             1;
@@ -271,25 +271,25 @@ namespace BrileNo
             "Parameter Number";
 
         public static uint EP_PN_ParameterNumber =>
-            (uint)Constants.EP_PN_ParameterNumber;
+            Constants.EP_PN_ParameterNumber;
 
         public static uint EP_PN_MaxParameterSize =>
-            (uint)Constants.EP_PN_MaxParameterSize;
+            Constants.EP_PN_MaxParameterSize;
 
         public static uint EP_PN_PropertyID =>
-            (uint)Constants.EP_PN_PropertyID;
+            Constants.EP_PN_PropertyID;
 
         public static decimal EP_PV_Max =>
-            (decimal)Constants.EP_PV_Max;
+            Constants.EP_PV_Max;
 
         public static decimal EP_PV_Min =>
-            (decimal)Constants.EP_PV_Min;
+            Constants.EP_PV_Min;
 
         public static decimal EP_PV_Default =>
-            (decimal)Constants.EP_PV_Default;
+            Constants.EP_PV_Default;
 
         public static decimal EP_PV_Increment =>
-            (decimal)Constants.EP_PV_Increment;
+            Constants.EP_PV_Increment;
 
         public static byte EP_PV_Precision =>
             1;
@@ -304,25 +304,25 @@ namespace BrileNo
             "Parameter Value";
 
         public static uint EP_PV_ParameterNumber =>
-            (uint)Constants.EP_PV_ParameterNumber;
+            Constants.EP_PV_ParameterNumber;
 
         public static uint EP_PV_MaxParameterSize =>
-            (uint)Constants.EP_PV_MaxParameterSize;
+            Constants.EP_PV_MaxParameterSize;
 
         public static uint EP_PV_PropertyID =>
-            (uint)Constants.EP_PV_PropertyID;
+            Constants.EP_PV_PropertyID;
 
         public static decimal EP_MSGL_Max =>
-            (decimal)Constants.EP_MSGL_Max;
+            Constants.EP_MSGL_Max;
 
         public static decimal EP_MSGL_Min =>
-            (decimal)Constants.EP_MSGL_Min;
+            Constants.EP_MSGL_Min;
 
         public static decimal EP_MSGL_Default =>
-            (decimal)Constants.EP_MSGL_Default;
+            Constants.EP_MSGL_Default;
 
         public static decimal EP_MSGL_Increment =>
-            (decimal)Constants.EP_MSGL_Increment;
+            Constants.EP_MSGL_Increment;
 
         public static byte EP_MSGL_Precision =>
             1;
@@ -337,28 +337,28 @@ namespace BrileNo
             "Message Length";
 
         public static uint EP_MSGL_ParameterNumber =>
-            (uint)Constants.EP_MSGL_ParameterNumber;
+            Constants.EP_MSGL_ParameterNumber;
 
         public static uint EP_MSGL_MaxParameterSize =>
-            (uint)Constants.EP_MSGL_MaxParameterSize;
+            Constants.EP_MSGL_MaxParameterSize;
 
         public static uint EP_MSGL_PropertyID =>
-            (uint)Constants.EP_MSGL_PropertyID;
+            Constants.EP_MSGL_PropertyID;
 
         /// <summary>
         /// The message limits are character counts and match the check in IsValidEP_MSG.
         /// </summary>
         public static uint EP_MSG_Max =>
-            (uint)Constants.EP_MSG_Max;
+            Constants.EP_MSG_Max;
 
         public static uint EP_MSG_Min =>
-            (uint)Constants.EP_MSG_Min;
+            Constants.EP_MSG_Min;
 
         public static uint EP_MSG_Default =>
-            (uint)Constants.EP_MSG_Default;
+            Constants.EP_MSG_Default;
 
         public static uint EP_MSG_Increment =>
-            (uint)Constants.EP_MSG_Increment;
+            Constants.EP_MSG_Increment;
 
         public static byte EP_MSG_Precision =>
             1;
@@ -373,28 +373,28 @@ namespace BrileNo
             "Message";
 
         public static uint EP_MSG_ParameterNumber =>
-            (uint)Constants.EP_MSG_ParameterNumber;
+            Constants.EP_MSG_ParameterNumber;
 
         public static uint EP_MSG_MaxParameterSize =>
-            (uint)Constants.EP_MSG_MaxParameterSize;
+            Constants.EP_MSG_MaxParameterSize;
 
         public static uint EP_MSG_PropertyID =>
-            (uint)Constants.EP_MSG_PropertyID;
+            Constants.EP_MSG_PropertyID;
 
         /// <summary>
         /// 0xffffff00 is 4294967040, which is also the upper bound used in IsValidID.
         /// </summary>
         public static uint ID_Max =>
-            (uint)Constants.ID_Max;
+            Constants.ID_Max;
 
         public static uint ID_Min =>
-            (uint)Constants.ID_Min;
+            Constants.ID_Min;
 
         public static uint ID_Default =>
-            (uint)Constants.ID_Default;
+            Constants.ID_Default;
 
         public static uint ID_Increment =>
-            (uint)Constants.ID_Increment;
+            Constants.ID_Increment;
 
         public static byte ID_Precision =>
             1;
@@ -409,13 +409,13 @@ namespace BrileNo
             "";
 
         public static uint ID_ParameterNumber =>
-            (uint)Constants.ID_ParameterNumber;
+            Constants.ID_ParameterNumber;
 
         public static uint ID_MaxParameterSize =>
-            (uint)Constants.ID_MaxParameterSize;
+            Constants.ID_MaxParameterSize;
 
         public static uint ID_PropertyID =>
-            (uint)Constants.ID_PropertyID;
+            Constants.ID_PropertyID;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -474,11 +474,11 @@ namespace BrileNo
             // bounds times 1000. For example, 99 becomes 99000 (0x181d8) and -9 becomes -9000.
             // Convert.ToInt64 throws OverflowException for NaN, infinity or results outside the
             // Int64 range, so such input throws instead of returning false.
-            if ((Convert.ToInt64((decimal) (ep_ept * 1000m)) < Convert.ToInt64(-9000)) || (Convert.ToInt64((decimal) (ep_ept * 1000m)) > Convert.ToInt64(0x181d8)))
+            if ((Convert.ToInt64((ep_ept * 1000m)) < Convert.ToInt64(-9000)) || (Convert.ToInt64((ep_ept * 1000m)) > Convert.ToInt64(0x181d8)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_ept * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_ept != 99m))
+            else if (((Convert.ToInt64((ep_ept * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_ept != 99m))
             {
                 flag = false;
             }
@@ -488,11 +488,11 @@ namespace BrileNo
         protected bool IsValidEP_EPN(decimal ep_epn)
         {
             bool flag = true;
-            if ((Convert.ToInt64((decimal) (ep_epn * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((decimal) (ep_epn * 1000m)) > Convert.ToInt64(9999000)))
+            if ((Convert.ToInt64((ep_epn * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((ep_epn * 1000m)) > Convert.ToInt64(9999000)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_epn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_epn != 9999m))
+            else if (((Convert.ToInt64((ep_epn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_epn != 9999m))
             {
                 flag = false;
             }
@@ -502,11 +502,11 @@ namespace BrileNo
         protected bool IsValidEP_BN(decimal ep_bn)
         {
             bool flag = true;
-            if ((Convert.ToInt64((decimal) (ep_bn * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((decimal) (ep_bn * 1000m)) > Convert.ToInt64(9999000)))
+            if ((Convert.ToInt64((ep_bn * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((ep_bn * 1000m)) > Convert.ToInt64(9999000)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_bn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_bn != 9999m))
+            else if (((Convert.ToInt64((ep_bn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_bn != 9999m))
             {
                 flag = false;
             }
@@ -516,11 +516,11 @@ namespace BrileNo
         protected bool IsValidEP_PN(decimal ep_pn)
         {
             bool flag = true;
-            if ((Convert.ToInt64((decimal) (ep_pn * 1000m)) < Convert.ToInt64(-9000)) || (Convert.ToInt64((decimal) (ep_pn * 1000m)) > Convert.ToInt64(0x181d8)))
+            if ((Convert.ToInt64((ep_pn * 1000m)) < Convert.ToInt64(-9000)) || (Convert.ToInt64((ep_pn * 1000m)) > Convert.ToInt64(0x181d8)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_pn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_pn != 99m))
+            else if (((Convert.ToInt64((ep_pn * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_pn != 99m))
             {
                 flag = false;
             }
@@ -532,11 +532,11 @@ namespace BrileNo
             bool flag = true;
             // PV is scaled the same way: -1E+09 to 1E+10 becomes -1E+12 to 1E+13, which still fits
             // in Int64.
-            if ((Convert.ToInt64((decimal) (ep_pv * 1000m)) < Convert.ToInt64(-1E+12m)) || (Convert.ToInt64((decimal) (ep_pv * 1000m)) > Convert.ToInt64(1E+13m)))
+            if ((Convert.ToInt64((ep_pv * 1000m)) < Convert.ToInt64(-1E+12m)) || (Convert.ToInt64((ep_pv * 1000m)) > Convert.ToInt64(1E+13m)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_pv * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_pv != 1E+10m))
+            else if (((Convert.ToInt64((ep_pv * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_pv != 1E+10m))
             {
                 flag = false;
             }
@@ -546,11 +546,11 @@ namespace BrileNo
         protected bool IsValidEP_MSGL(decimal ep_msgl)
         {
             bool flag = true;
-            if ((Convert.ToInt64((decimal) (ep_msgl * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((decimal) (ep_msgl * 1000m)) > Convert.ToInt64(9999000)))
+            if ((Convert.ToInt64((ep_msgl * 1000m)) < Convert.ToInt64(-999000)) || (Convert.ToInt64((ep_msgl * 1000m)) > Convert.ToInt64(9999000)))
             {
                 flag = false;
             }
-            else if (((Convert.ToInt64((decimal) (ep_msgl * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_msgl != 9999m))
+            else if (((Convert.ToInt64((ep_msgl * 1000m)) % Convert.ToInt64(10)) != 0L) && (ep_msgl != 9999m))
             {
                 flag = false;
             }
@@ -592,7 +592,7 @@ namespace BrileNo
         {
             bool flag = true;
             // Type 21 is the same value (0x15) that SetPayloadData requires.
-            C1Packet.InitPayload(out payload, (byte) 21, (byte) 2);
+            C1Packet.InitPayload(out payload, 21, 2);
             try
             {
                 C1Packet.SPayload payload2 = C1Packet.CreateStringPayload(_EP.EP_MSG, 0);

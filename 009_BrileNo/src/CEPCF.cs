@@ -104,41 +104,41 @@ namespace BrileNo
 
         #region Property Constants
         
-        public static decimal EPCF_MSGL_Max { get { return (decimal)Constants.EPCF_MSGL_Max; } }
-        public static decimal EPCF_MSGL_Min { get { return (decimal)Constants.EPCF_MSGL_Min; } }
-        public static decimal EPCF_MSGL_Default { get { return (decimal)Constants.EPCF_MSGL_Default; } }
-        public static decimal EPCF_MSGL_Increment { get { return (decimal)Constants.EPCF_MSGL_Increment; } }
+        public static decimal EPCF_MSGL_Max { get { return Constants.EPCF_MSGL_Max; } }
+        public static decimal EPCF_MSGL_Min { get { return Constants.EPCF_MSGL_Min; } }
+        public static decimal EPCF_MSGL_Default { get { return Constants.EPCF_MSGL_Default; } }
+        public static decimal EPCF_MSGL_Increment { get { return Constants.EPCF_MSGL_Increment; } }
         public static Byte EPCF_MSGL_Precision { get { return 1; } }
         public static bool EPCF_MSGL_ReadOnly { get { return false; } }
         public static UInt32 EPCF_MSGL_ArrayCount { get { return 0; } }
         public static string EPCF_MSGL_Description { get { return "Message Length"; } }
-        public static UInt32 EPCF_MSGL_ParameterNumber { get { return (UInt32)Constants.EPCF_MSGL_ParameterNumber; } }
-        public static UInt32 EPCF_MSGL_MaxParameterSize { get { return (UInt32)Constants.EPCF_MSGL_MaxParameterSize; } }
-        public static UInt32 EPCF_MSGL_PropertyID { get { return (UInt32)Constants.EPCF_MSGL_PropertyID; } }
+        public static UInt32 EPCF_MSGL_ParameterNumber { get { return Constants.EPCF_MSGL_ParameterNumber; } }
+        public static UInt32 EPCF_MSGL_MaxParameterSize { get { return Constants.EPCF_MSGL_MaxParameterSize; } }
+        public static UInt32 EPCF_MSGL_PropertyID { get { return Constants.EPCF_MSGL_PropertyID; } }
         
-        public static UInt32 EPCF_MSG_Max { get { return (UInt32)Constants.EPCF_MSG_Max; } }
-        public static UInt32 EPCF_MSG_Min { get { return (UInt32)Constants.EPCF_MSG_Min; } }
-        public static UInt32 EPCF_MSG_Default { get { return (UInt32)Constants.EPCF_MSG_Default; } }
-        public static UInt32 EPCF_MSG_Increment { get { return (UInt32)Constants.EPCF_MSG_Increment; } }
+        public static UInt32 EPCF_MSG_Max { get { return Constants.EPCF_MSG_Max; } }
+        public static UInt32 EPCF_MSG_Min { get { return Constants.EPCF_MSG_Min; } }
+        public static UInt32 EPCF_MSG_Default { get { return Constants.EPCF_MSG_Default; } }
+        public static UInt32 EPCF_MSG_Increment { get { return Constants.EPCF_MSG_Increment; } }
         public static Byte EPCF_MSG_Precision { get { return 1; } }
         public static bool EPCF_MSG_ReadOnly { get { return false; } }
         public static UInt32 EPCF_MSG_ArrayCount { get { return 0; } }
         public static string EPCF_MSG_Description { get { return "Message"; } }
-        public static UInt32 EPCF_MSG_ParameterNumber { get { return (UInt32)Constants.EPCF_MSG_ParameterNumber; } }
-        public static UInt32 EPCF_MSG_MaxParameterSize { get { return (UInt32)Constants.EPCF_MSG_MaxParameterSize; } }
-        public static UInt32 EPCF_MSG_PropertyID { get { return (UInt32)Constants.EPCF_MSG_PropertyID; } }
+        public static UInt32 EPCF_MSG_ParameterNumber { get { return Constants.EPCF_MSG_ParameterNumber; } }
+        public static UInt32 EPCF_MSG_MaxParameterSize { get { return Constants.EPCF_MSG_MaxParameterSize; } }
+        public static UInt32 EPCF_MSG_PropertyID { get { return Constants.EPCF_MSG_PropertyID; } }
         
-        public static UInt32 ID_Max { get { return (UInt32)Constants.ID_Max; } }
-        public static UInt32 ID_Min { get { return (UInt32)Constants.ID_Min; } }
-        public static UInt32 ID_Default { get { return (UInt32)Constants.ID_Default; } }
-        public static UInt32 ID_Increment { get { return (UInt32)Constants.ID_Increment; } }
+        public static UInt32 ID_Max { get { return Constants.ID_Max; } }
+        public static UInt32 ID_Min { get { return Constants.ID_Min; } }
+        public static UInt32 ID_Default { get { return Constants.ID_Default; } }
+        public static UInt32 ID_Increment { get { return Constants.ID_Increment; } }
         public static Byte ID_Precision { get { return 1; } }
         public static bool ID_ReadOnly { get { return false; } }
         public static UInt32 ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return ""; } }
-        public static UInt32 ID_ParameterNumber { get { return (UInt32)Constants.ID_ParameterNumber; } }
-        public static UInt32 ID_MaxParameterSize { get { return (UInt32)Constants.ID_MaxParameterSize; } }
-        public static UInt32 ID_PropertyID { get { return (UInt32)Constants.ID_PropertyID; } }
+        public static UInt32 ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+        public static UInt32 ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+        public static UInt32 ID_PropertyID { get { return Constants.ID_PropertyID; } }
         #endregion
 
         #endregion

@@ -126,19 +126,19 @@ namespace BrileNo
         /// </summary>
         public static decimal EPR_EPT_Max
         {
-            get { return (decimal)Constants.EPR_EPT_Max; }
+            get { return Constants.EPR_EPT_Max; }
         }
         public static decimal EPR_EPT_Min
         {
-            get { return (decimal)Constants.EPR_EPT_Min; }
+            get { return Constants.EPR_EPT_Min; }
         }
         public static decimal EPR_EPT_Default
         {
-            get { return (decimal)Constants.EPR_EPT_Default; }
+            get { return Constants.EPR_EPT_Default; }
         }
         public static decimal EPR_EPT_Increment
         {
-            get { return (decimal)Constants.EPR_EPT_Increment; }
+            get { return Constants.EPR_EPT_Increment; }
         }
         public static byte EPR_EPT_Precision
         {
@@ -158,34 +158,34 @@ namespace BrileNo
         }
         public static UInt32 EPR_EPT_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_EPT_ParameterNumber; }
+            get { return Constants.EPR_EPT_ParameterNumber; }
         }
         public static UInt32 EPR_EPT_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_EPT_MaxParameterSize; }
+            get { return Constants.EPR_EPT_MaxParameterSize; }
         }
         public static UInt32 EPR_EPT_PropertyID
         {
-            get { return (UInt32)Constants.EPR_EPT_PropertyID; }
+            get { return Constants.EPR_EPT_PropertyID; }
         }
         #endregion
         
         #region EPR_EPN
         public static decimal EPR_EPN_Max
         {
-            get { return (decimal)Constants.EPR_EPN_Max; }
+            get { return Constants.EPR_EPN_Max; }
         }
         public static decimal EPR_EPN_Min
         {
-            get { return (decimal)Constants.EPR_EPN_Min; }
+            get { return Constants.EPR_EPN_Min; }
         }
         public static decimal EPR_EPN_Default
         {
-            get { return (decimal)Constants.EPR_EPN_Default; }
+            get { return Constants.EPR_EPN_Default; }
         }
         public static decimal EPR_EPN_Increment
         {
-            get { return (decimal)Constants.EPR_EPN_Increment; }
+            get { return Constants.EPR_EPN_Increment; }
         }
         public static byte EPR_EPN_Precision
         {
@@ -205,34 +205,34 @@ namespace BrileNo
         }
         public static UInt32 EPR_EPN_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_EPN_ParameterNumber; }
+            get { return Constants.EPR_EPN_ParameterNumber; }
         }
         public static UInt32 EPR_EPN_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_EPN_MaxParameterSize; }
+            get { return Constants.EPR_EPN_MaxParameterSize; }
         }
         public static UInt32 EPR_EPN_PropertyID
         {
-            get { return (UInt32)Constants.EPR_EPN_PropertyID; }
+            get { return Constants.EPR_EPN_PropertyID; }
         }
         #endregion
         
         #region EPR_BN
         public static decimal EPR_BN_Max
         {
-            get { return (decimal)Constants.EPR_BN_Max; }
+            get { return Constants.EPR_BN_Max; }
         }
         public static decimal EPR_BN_Min
         {
-            get { return (decimal)Constants.EPR_BN_Min; }
+            get { return Constants.EPR_BN_Min; }
         }
         public static decimal EPR_BN_Default
         {
-            get { return (decimal)Constants.EPR_BN_Default; }
+            get { return Constants.EPR_BN_Default; }
         }
         public static decimal EPR_BN_Increment
         {
-            get { return (decimal)Constants.EPR_BN_Increment; }
+            get { return Constants.EPR_BN_Increment; }
         }
         public static byte EPR_BN_Precision
         {
@@ -252,34 +252,34 @@ namespace BrileNo
         }
         public static UInt32 EPR_BN_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_BN_ParameterNumber; }
+            get { return Constants.EPR_BN_ParameterNumber; }
         }
         public static UInt32 EPR_BN_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_BN_MaxParameterSize; }
+            get { return Constants.EPR_BN_MaxParameterSize; }
         }
         public static UInt32 EPR_BN_PropertyID
         {
-            get { return (UInt32)Constants.EPR_BN_PropertyID; }
+            get { return Constants.EPR_BN_PropertyID; }
         }
         #endregion
         
         #region EPR_PN
         public static decimal EPR_PN_Max
         {
-            get { return (decimal)Constants.EPR_PN_Max; }
+            get { return Constants.EPR_PN_Max; }
         }
         public static decimal EPR_PN_Min
         {
-            get { return (decimal)Constants.EPR_PN_Min; }
+            get { return Constants.EPR_PN_Min; }
         }
         public static decimal EPR_PN_Default
         {
-            get { return (decimal)Constants.EPR_PN_Default; }
+            get { return Constants.EPR_PN_Default; }
         }
         public static decimal EPR_PN_Increment
         {
-            get { return (decimal)Constants.EPR_PN_Increment; }
+            get { return Constants.EPR_PN_Increment; }
         }
         public static byte EPR_PN_Precision
         {
@@ -299,15 +299,15 @@ namespace BrileNo
         }
         public static UInt32 EPR_PN_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_PN_ParameterNumber; }
+            get { return Constants.EPR_PN_ParameterNumber; }
         }
         public static UInt32 EPR_PN_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_PN_MaxParameterSize; }
+            get { return Constants.EPR_PN_MaxParameterSize; }
         }
         public static UInt32 EPR_PN_PropertyID
         {
-            get { return (UInt32)Constants.EPR_PN_PropertyID; }
+            get { return Constants.EPR_PN_PropertyID; }
         }
         #endregion
         
@@ -316,19 +316,19 @@ namespace BrileNo
         {
             // 10E09m is 1.0e10, ten times the magnitude of the minimum of -1E09f, so the range is
             // not symmetric.
-            get { return (decimal)10E09m; }
+            get { return 10E09m; }
         }
         public static decimal EPR_PV_Min
         {
-            get { return (decimal)Constants.EPR_PV_Min; }
+            get { return Constants.EPR_PV_Min; }
         }
         public static decimal EPR_PV_Default
         {
-            get { return (decimal)Constants.EPR_PV_Default; }
+            get { return Constants.EPR_PV_Default; }
         }
         public static decimal EPR_PV_Increment
         {
-            get { return (decimal)Constants.EPR_PV_Increment; }
+            get { return Constants.EPR_PV_Increment; }
         }
         public static byte EPR_PV_Precision
         {
@@ -348,34 +348,34 @@ namespace BrileNo
         }
         public static UInt32 EPR_PV_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_PV_ParameterNumber; }
+            get { return Constants.EPR_PV_ParameterNumber; }
         }
         public static UInt32 EPR_PV_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_PV_MaxParameterSize; }
+            get { return Constants.EPR_PV_MaxParameterSize; }
         }
         public static UInt32 EPR_PV_PropertyID
         {
-            get { return (UInt32)Constants.EPR_PV_PropertyID; }
+            get { return Constants.EPR_PV_PropertyID; }
         }
         #endregion
         
         #region EPR_MSGL
         public static decimal EPR_MSGL_Max
         {
-            get { return (decimal)Constants.EPR_MSGL_Max; }
+            get { return Constants.EPR_MSGL_Max; }
         }
         public static decimal EPR_MSGL_Min
         {
-            get { return (decimal)Constants.EPR_MSGL_Min; }
+            get { return Constants.EPR_MSGL_Min; }
         }
         public static decimal EPR_MSGL_Default
         {
-            get { return (decimal)Constants.EPR_MSGL_Default; }
+            get { return Constants.EPR_MSGL_Default; }
         }
         public static decimal EPR_MSGL_Increment
         {
-            get { return (decimal)Constants.EPR_MSGL_Increment; }
+            get { return Constants.EPR_MSGL_Increment; }
         }
         public static byte EPR_MSGL_Precision
         {
@@ -395,15 +395,15 @@ namespace BrileNo
         }
         public static UInt32 EPR_MSGL_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_MSGL_ParameterNumber; }
+            get { return Constants.EPR_MSGL_ParameterNumber; }
         }
         public static UInt32 EPR_MSGL_MaxParameterSize
         {
-            get { return (UInt32)Constants.EPR_MSGL_MaxParameterSize; }
+            get { return Constants.EPR_MSGL_MaxParameterSize; }
         }
         public static UInt32 EPR_MSGL_PropertyID
         {
-            get { return (UInt32)Constants.EPR_MSGL_PropertyID; }
+            get { return Constants.EPR_MSGL_PropertyID; }
         }
         #endregion
         
@@ -414,19 +414,19 @@ namespace BrileNo
         /// </summary>
         public static UInt32 EPR_MSG_Max
         {
-            get { return (UInt32)Constants.EPR_MSG_Max; }
+            get { return Constants.EPR_MSG_Max; }
         }
         public static UInt32 EPR_MSG_Min
         {
-            get { return (UInt32)Constants.EPR_MSG_Min; }
+            get { return Constants.EPR_MSG_Min; }
         }
         public static UInt32 EPR_MSG_Default
         {
-            get { return (UInt32)Constants.EPR_MSG_Default; }
+            get { return Constants.EPR_MSG_Default; }
         }
         public static UInt32 EPR_MSG_Increment
         {
-            get { return (UInt32)Constants.EPR_MSG_Increment; }
+            get { return Constants.EPR_MSG_Increment; }
         }
         public static byte EPR_MSG_Precision
         {
@@ -446,7 +446,7 @@ namespace BrileNo
         }
         public static UInt32 EPR_MSG_ParameterNumber
         {
-            get { return (UInt32)Constants.EPR_MSG_ParameterNumber; }
+            get { return Constants.EPR_MSG_ParameterNumber; }
         }
         public static UInt32 EPR_MSG_MaxParameterSize
         {
@@ -456,7 +456,7 @@ namespace BrileNo
         }
         public static UInt32 EPR_MSG_PropertyID
         {
-            get { return (UInt32)Constants.EPR_MSG_PropertyID; }
+            get { return Constants.EPR_MSG_PropertyID; }
         }
         #endregion
         
@@ -468,15 +468,15 @@ namespace BrileNo
         }
         public static UInt32 ID_Min
         {
-            get { return (UInt32)Constants.ID_Min; }
+            get { return Constants.ID_Min; }
         }
         public static UInt32 ID_Default
         {
-            get { return (UInt32)Constants.ID_Default; }
+            get { return Constants.ID_Default; }
         }
         public static UInt32 ID_Increment
         {
-            get { return (UInt32)Constants.ID_Increment; }
+            get { return Constants.ID_Increment; }
         }
         public static byte ID_Precision
         {
@@ -496,15 +496,15 @@ namespace BrileNo
         }
         public static UInt32 ID_ParameterNumber
         {
-            get { return (UInt32)Constants.ID_ParameterNumber; }
+            get { return Constants.ID_ParameterNumber; }
         }
         public static UInt32 ID_MaxParameterSize
         {
-            get { return (UInt32)Constants.ID_MaxParameterSize; }
+            get { return Constants.ID_MaxParameterSize; }
         }
         public static UInt32 ID_PropertyID
         {
-            get { return (UInt32)Constants.ID_PropertyID; }
+            get { return Constants.ID_PropertyID; }
         }
         #endregion
         #endregion
@@ -581,11 +581,11 @@ namespace BrileNo
             bool returnValue = true;
 
             // Clear out payload data
-            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.EPR, (byte)2);
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.EPR, 2);
 
             try
             {
-                C1Packet.SPayload localPayload = C1Packet.CreateStringPayload(_EPR.EPR_MSG, (byte)0);
+                C1Packet.SPayload localPayload = C1Packet.CreateStringPayload(_EPR.EPR_MSG, 0);
 
                 UInt32 startIndex = 0;
                 // For example, a message block with PayloadLength 10 gives 24 + 10 + 4 = 38 bytes,
@@ -593,25 +593,25 @@ namespace BrileNo
                 UInt32 payloadSize = (24 + localPayload.Header.PayloadLength + 4); // 24 bytes for 6 floats + message payload + 4 bytes for ID
                 payload.Payload = new byte[payloadSize];
 
-                BitConverter.GetBytes((float)_EPR.EPR_EPT).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_EPT).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes((float)_EPR.EPR_EPN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_EPN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes((float)_EPR.EPR_BN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_BN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes((float)_EPR.EPR_PN).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_PN).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes((float)_EPR.EPR_PV).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_PV).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
-                BitConverter.GetBytes((float)_EPR.EPR_MSGL).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes((float)_EPR.EPR_MSGL).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(float);
 
                 // The message goes in as its own nested payload so the reader can find its end
                 // without using EPR_MSGL.
-                C1Packet.PayloadToByteArray(localPayload).CopyTo(payload.Payload, (UInt32)startIndex);
+                C1Packet.PayloadToByteArray(localPayload).CopyTo(payload.Payload, startIndex);
                 startIndex += localPayload.Header.PayloadLength;
 
-                BitConverter.GetBytes(_EPR.ID).CopyTo(payload.Payload, (UInt32)startIndex);
+                BitConverter.GetBytes(_EPR.ID).CopyTo(payload.Payload, startIndex);
                 startIndex += sizeof(UInt32);
 
                 // This must run after every byte is in place, because it measures the finished

@@ -74,14 +74,14 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             // The packet is initialized as type EPRCmd, version 1.
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.EPRCmd, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.EPRCmd, 1);
 
             C1Packet.SPayload payload;
             _EPR.GetPayloadData(out payload);
             UInt32 startIndex = 0;
             UInt32 payloadSize = payload.Header.PayloadLength;
             packet.Payload.Payload = new byte[payloadSize];
-            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, (UInt32)startIndex);
+            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, startIndex);
             startIndex += payload.Header.PayloadLength;
 
             C1Packet.CalculatePacketLength(ref packet);

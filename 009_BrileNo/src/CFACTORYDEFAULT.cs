@@ -113,7 +113,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_BXN_Max;
+        return Constants.FACTORYDEFAULT_BXN_Max;
       }
     }
 
@@ -121,7 +121,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_BXN_Min;
+        return Constants.FACTORYDEFAULT_BXN_Min;
       }
     }
 
@@ -129,7 +129,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_BXN_Default;
+        return Constants.FACTORYDEFAULT_BXN_Default;
       }
     }
 
@@ -137,7 +137,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_BXN_Increment;
+        return Constants.FACTORYDEFAULT_BXN_Increment;
       }
     }
 
@@ -177,7 +177,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_BXN_ParameterNumber;
+        return Constants.FACTORYDEFAULT_BXN_ParameterNumber;
       }
     }
 
@@ -185,7 +185,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_BXN_MaxParameterSize;
+        return Constants.FACTORYDEFAULT_BXN_MaxParameterSize;
       }
     }
 
@@ -193,7 +193,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_BXN_PropertyID;
+        return Constants.FACTORYDEFAULT_BXN_PropertyID;
       }
     }
 
@@ -201,7 +201,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_MSGL_Max;
+        return Constants.FACTORYDEFAULT_MSGL_Max;
       }
     }
 
@@ -209,7 +209,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_MSGL_Min;
+        return Constants.FACTORYDEFAULT_MSGL_Min;
       }
     }
 
@@ -217,7 +217,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_MSGL_Default;
+        return Constants.FACTORYDEFAULT_MSGL_Default;
       }
     }
 
@@ -225,7 +225,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.FACTORYDEFAULT_MSGL_Increment;
+        return Constants.FACTORYDEFAULT_MSGL_Increment;
       }
     }
 
@@ -265,7 +265,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSGL_ParameterNumber;
+        return Constants.FACTORYDEFAULT_MSGL_ParameterNumber;
       }
     }
 
@@ -273,7 +273,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSGL_MaxParameterSize;
+        return Constants.FACTORYDEFAULT_MSGL_MaxParameterSize;
       }
     }
 
@@ -281,7 +281,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSGL_PropertyID;
+        return Constants.FACTORYDEFAULT_MSGL_PropertyID;
       }
     }
 
@@ -289,7 +289,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_Max;
+        return Constants.FACTORYDEFAULT_MSG_Max;
       }
     }
 
@@ -297,7 +297,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_Min;
+        return Constants.FACTORYDEFAULT_MSG_Min;
       }
     }
 
@@ -305,7 +305,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_Default;
+        return Constants.FACTORYDEFAULT_MSG_Default;
       }
     }
 
@@ -313,7 +313,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_Increment;
+        return Constants.FACTORYDEFAULT_MSG_Increment;
       }
     }
 
@@ -353,7 +353,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_ParameterNumber;
+        return Constants.FACTORYDEFAULT_MSG_ParameterNumber;
       }
     }
 
@@ -361,7 +361,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_MaxParameterSize;
+        return Constants.FACTORYDEFAULT_MSG_MaxParameterSize;
       }
     }
 
@@ -369,7 +369,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.FACTORYDEFAULT_MSG_PropertyID;
+        return Constants.FACTORYDEFAULT_MSG_PropertyID;
       }
     }
 
@@ -377,7 +377,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Max;
+        return Constants.ID_Max;
       }
     }
 
@@ -385,7 +385,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Min;
+        return Constants.ID_Min;
       }
     }
 
@@ -393,7 +393,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Default;
+        return Constants.ID_Default;
       }
     }
 
@@ -401,7 +401,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Increment;
+        return Constants.ID_Increment;
       }
     }
 
@@ -441,7 +441,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_ParameterNumber;
+        return Constants.ID_ParameterNumber;
       }
     }
 
@@ -449,7 +449,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_MaxParameterSize;
+        return Constants.ID_MaxParameterSize;
       }
     }
 
@@ -457,7 +457,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_PropertyID;
+        return Constants.ID_PropertyID;
       }
     }
     

@@ -109,7 +109,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_EN_Max;
+        return Constants.GP_EN_Max;
       }
     }
 
@@ -117,7 +117,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_EN_Min;
+        return Constants.GP_EN_Min;
       }
     }
 
@@ -125,7 +125,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_EN_Default;
+        return Constants.GP_EN_Default;
       }
     }
 
@@ -133,7 +133,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_EN_Increment;
+        return Constants.GP_EN_Increment;
       }
     }
 
@@ -173,7 +173,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_EN_ParameterNumber;
+        return Constants.GP_EN_ParameterNumber;
       }
     }
 
@@ -181,7 +181,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_EN_MaxParameterSize;
+        return Constants.GP_EN_MaxParameterSize;
       }
     }
 
@@ -189,7 +189,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_EN_PropertyID;
+        return Constants.GP_EN_PropertyID;
       }
     }
 
@@ -197,7 +197,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_MSGL_Max;
+        return Constants.GP_MSGL_Max;
       }
     }
 
@@ -205,7 +205,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_MSGL_Min;
+        return Constants.GP_MSGL_Min;
       }
     }
 
@@ -213,7 +213,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_MSGL_Default;
+        return Constants.GP_MSGL_Default;
       }
     }
 
@@ -221,7 +221,7 @@ namespace BrileNo
     {
       get
       {
-        return (decimal)Constants.GP_MSGL_Increment;
+        return Constants.GP_MSGL_Increment;
       }
     }
 
@@ -261,7 +261,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSGL_ParameterNumber;
+        return Constants.GP_MSGL_ParameterNumber;
       }
     }
 
@@ -269,7 +269,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSGL_MaxParameterSize;
+        return Constants.GP_MSGL_MaxParameterSize;
       }
     }
 
@@ -277,7 +277,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSGL_PropertyID;
+        return Constants.GP_MSGL_PropertyID;
       }
     }
 
@@ -285,7 +285,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_Max;
+        return Constants.GP_MSG_Max;
       }
     }
 
@@ -293,7 +293,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_Min;
+        return Constants.GP_MSG_Min;
       }
     }
 
@@ -301,7 +301,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_Default;
+        return Constants.GP_MSG_Default;
       }
     }
 
@@ -309,7 +309,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_Increment;
+        return Constants.GP_MSG_Increment;
       }
     }
 
@@ -349,7 +349,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_ParameterNumber;
+        return Constants.GP_MSG_ParameterNumber;
       }
     }
 
@@ -357,7 +357,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_MaxParameterSize;
+        return Constants.GP_MSG_MaxParameterSize;
       }
     }
 
@@ -365,7 +365,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.GP_MSG_PropertyID;
+        return Constants.GP_MSG_PropertyID;
       }
     }
 
@@ -373,7 +373,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Max;
+        return Constants.ID_Max;
       }
     }
 
@@ -381,7 +381,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Min;
+        return Constants.ID_Min;
       }
     }
 
@@ -389,7 +389,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Default;
+        return Constants.ID_Default;
       }
     }
 
@@ -397,7 +397,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_Increment;
+        return Constants.ID_Increment;
       }
     }
 
@@ -437,7 +437,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_ParameterNumber;
+        return Constants.ID_ParameterNumber;
       }
     }
 
@@ -445,7 +445,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_MaxParameterSize;
+        return Constants.ID_MaxParameterSize;
       }
     }
 
@@ -453,7 +453,7 @@ namespace BrileNo
     {
       get
       {
-        return (UInt32)Constants.ID_PropertyID;
+        return Constants.ID_PropertyID;
       }
     }
     

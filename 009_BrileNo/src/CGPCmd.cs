@@ -91,7 +91,7 @@ namespace BrileNo
             packet.Payload.Payload = new byte[size];
             // The inner payload is copied into a buffer sized from its own header length. That
             // length must equal the bytes PayloadToByteArray produces, or CopyTo throws.
-            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, (long)startindex);
+            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, startindex);
             startindex += payload.Header.PayloadLength;
             C1Packet.CalculatePacketLength(ref packet);
             return packet;

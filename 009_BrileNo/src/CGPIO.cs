@@ -157,7 +157,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_BXN_Max;
+                return Constants.GPIO_BXN_Max;
             }
         }
 
@@ -165,7 +165,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_BXN_Min;
+                return Constants.GPIO_BXN_Min;
             }
         }
 
@@ -173,7 +173,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_BXN_Default;
+                return Constants.GPIO_BXN_Default;
             }
         }
 
@@ -181,7 +181,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_BXN_Increment;
+                return Constants.GPIO_BXN_Increment;
             }
         }
 
@@ -225,7 +225,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_BXN_ParameterNumber;
+                return Constants.GPIO_BXN_ParameterNumber;
             }
         }
 
@@ -236,7 +236,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_BXN_MaxParameterSize;
+                return Constants.GPIO_BXN_MaxParameterSize;
             }
         }
 
@@ -244,7 +244,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_BXN_PropertyID;
+                return Constants.GPIO_BXN_PropertyID;
             }
         }
 
@@ -255,7 +255,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPC_Max;
+                return Constants.GPIO_OPC_Max;
             }
         }
 
@@ -263,7 +263,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPC_Min;
+                return Constants.GPIO_OPC_Min;
             }
         }
 
@@ -271,7 +271,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPC_Default;
+                return Constants.GPIO_OPC_Default;
             }
         }
 
@@ -279,7 +279,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPC_Increment;
+                return Constants.GPIO_OPC_Increment;
             }
         }
 
@@ -319,7 +319,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPC_ParameterNumber;
+                return Constants.GPIO_OPC_ParameterNumber;
             }
         }
 
@@ -327,7 +327,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPC_MaxParameterSize;
+                return Constants.GPIO_OPC_MaxParameterSize;
             }
         }
 
@@ -335,7 +335,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPC_PropertyID;
+                return Constants.GPIO_OPC_PropertyID;
             }
         }
 
@@ -346,7 +346,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPN_Max;
+                return Constants.GPIO_OPN_Max;
             }
         }
 
@@ -354,7 +354,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPN_Min;
+                return Constants.GPIO_OPN_Min;
             }
         }
 
@@ -362,7 +362,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPN_Default;
+                return Constants.GPIO_OPN_Default;
             }
         }
 
@@ -370,7 +370,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPN_Increment;
+                return Constants.GPIO_OPN_Increment;
             }
         }
 
@@ -410,7 +410,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPN_ParameterNumber;
+                return Constants.GPIO_OPN_ParameterNumber;
             }
         }
 
@@ -418,7 +418,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPN_MaxParameterSize;
+                return Constants.GPIO_OPN_MaxParameterSize;
             }
         }
 
@@ -426,7 +426,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPN_PropertyID;
+                return Constants.GPIO_OPN_PropertyID;
             }
         }
 
@@ -437,7 +437,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPS_Max;
+                return Constants.GPIO_OPS_Max;
             }
         }
 
@@ -445,7 +445,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPS_Min;
+                return Constants.GPIO_OPS_Min;
             }
         }
 
@@ -453,7 +453,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPS_Default;
+                return Constants.GPIO_OPS_Default;
             }
         }
 
@@ -461,7 +461,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_OPS_Increment;
+                return Constants.GPIO_OPS_Increment;
             }
         }
 
@@ -501,7 +501,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPS_ParameterNumber;
+                return Constants.GPIO_OPS_ParameterNumber;
             }
         }
 
@@ -509,7 +509,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPS_MaxParameterSize;
+                return Constants.GPIO_OPS_MaxParameterSize;
             }
         }
 
@@ -517,7 +517,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_OPS_PropertyID;
+                return Constants.GPIO_OPS_PropertyID;
             }
         }
 
@@ -528,7 +528,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_MSGL_Max;
+                return Constants.GPIO_MSGL_Max;
             }
         }
 
@@ -536,7 +536,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_MSGL_Min;
+                return Constants.GPIO_MSGL_Min;
             }
         }
 
@@ -544,7 +544,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_MSGL_Default;
+                return Constants.GPIO_MSGL_Default;
             }
         }
 
@@ -552,7 +552,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GPIO_MSGL_Increment;
+                return Constants.GPIO_MSGL_Increment;
             }
         }
 
@@ -592,7 +592,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSGL_ParameterNumber;
+                return Constants.GPIO_MSGL_ParameterNumber;
             }
         }
 
@@ -600,7 +600,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSGL_MaxParameterSize;
+                return Constants.GPIO_MSGL_MaxParameterSize;
             }
         }
 
@@ -608,7 +608,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSGL_PropertyID;
+                return Constants.GPIO_MSGL_PropertyID;
             }
         }
 
@@ -619,7 +619,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_Max;
+                return Constants.GPIO_MSG_Max;
             }
         }
 
@@ -627,7 +627,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_Min;
+                return Constants.GPIO_MSG_Min;
             }
         }
 
@@ -635,7 +635,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_Default;
+                return Constants.GPIO_MSG_Default;
             }
         }
 
@@ -643,7 +643,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_Increment;
+                return Constants.GPIO_MSG_Increment;
             }
         }
 
@@ -683,7 +683,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_ParameterNumber;
+                return Constants.GPIO_MSG_ParameterNumber;
             }
         }
 
@@ -695,7 +695,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_MaxParameterSize;
+                return Constants.GPIO_MSG_MaxParameterSize;
             }
         }
 
@@ -703,7 +703,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GPIO_MSG_PropertyID;
+                return Constants.GPIO_MSG_PropertyID;
             }
         }
 
@@ -714,7 +714,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
 
@@ -722,7 +722,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
 
@@ -730,7 +730,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
 
@@ -738,7 +738,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
 
@@ -778,7 +778,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
 
@@ -786,7 +786,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
 
@@ -794,7 +794,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
 
@@ -1096,19 +1096,19 @@ namespace BrileNo
                 payload.Payload = new Byte[size];
                 // BitConverter uses machine byte order, which is little-endian on x86 and x64.
                 // SetPayloadData reads the same offsets back in the same order.
-                BitConverter.GetBytes((float)_GPIO.GPIO_BXN).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes((float)_GPIO.GPIO_BXN).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes((float)_GPIO.GPIO_OPC).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes((float)_GPIO.GPIO_OPC).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes((float)_GPIO.GPIO_OPN).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes((float)_GPIO.GPIO_OPN).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes((float)_GPIO.GPIO_OPS).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes((float)_GPIO.GPIO_OPS).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                BitConverter.GetBytes((float)_GPIO.GPIO_MSGL).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes((float)_GPIO.GPIO_MSGL).CopyTo(payload.Payload, startindex);
                 startindex += 4;
-                C1Packet.PayloadToByteArray(GPIO_MSG_payload).CopyTo(payload.Payload, (long)startindex);
+                C1Packet.PayloadToByteArray(GPIO_MSG_payload).CopyTo(payload.Payload, startindex);
                 startindex += GPIO_MSG_payload.Header.PayloadLength;
-                BitConverter.GetBytes(_GPIO.ID).CopyTo(payload.Payload, (long)startindex);
+                BitConverter.GetBytes(_GPIO.ID).CopyTo(payload.Payload, startindex);
                 startindex += 4;
                 C1Packet.CalculatePayloadLength(ref payload);
             }

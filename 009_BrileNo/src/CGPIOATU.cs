@@ -116,7 +116,7 @@ namespace BrileNo
                 // Out-of-range values are clamped rather than rejected, so 10000 is stored as
                 // 9999. A value off the 0.01 step is then rejected, which keeps the old value and
                 // raises no event.
-                decimal NewValue = (decimal)value;
+                decimal NewValue = value;
                 if (NewValue > 9999.00m)
                 {
                     NewValue = 9999.00m;
@@ -142,7 +142,7 @@ namespace BrileNo
             get { return _GPIOATU.GPIOATU_MSG; }
             set
             {
-                string NewValue = (string)value;
+                string NewValue = value;
                 // A null or over-long message is ignored and the previous text is kept. The empty
                 // string is accepted.
                 if (IsValidGPIOATU_MSG(NewValue) == true)
@@ -161,7 +161,7 @@ namespace BrileNo
             get { return _GPIOATU.ID; }
             set
             {
-                uint NewValue = (uint)value;
+                uint NewValue = value;
                 // The clamp uses the same limit as ID_Max and IsValidID.
                 if (NewValue > 4294967040)
                 {
@@ -222,7 +222,7 @@ namespace BrileNo
         /// </summary>
         public static byte GPIOATU_MSGL_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSGL_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSGL_ParameterNumber
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace BrileNo
         {
             // Passed as the field size when the message length is written to and read from the EPA
             // command payload.
-            get { return (uint)4; }
+            get { return 4; }
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSGL_PropertyID
         {
-            get { return (uint)256; }
+            get { return 256; }
         }
         /// <summary>
         /// Gets the maximum value of the GPIOATU_MSG (Message)
@@ -280,7 +280,7 @@ namespace BrileNo
         public static uint GPIOATU_MSG_Max
         {
             // IsValidGPIOATU_MSG uses the same 8192 as a literal.
-            get { return (uint)8192; }
+            get { return 8192; }
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_Min
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_Default
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_Increment
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace BrileNo
         /// </summary>
         public static byte GPIOATU_MSG_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_ParameterNumber
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace BrileNo
         {
             // Zero because the message has no fixed size; it is the remainder of the command
             // payload.
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -362,14 +362,14 @@ namespace BrileNo
         /// </summary>
         public static uint GPIOATU_MSG_PropertyID
         {
-            get { return (uint)257; }
+            get { return 257; }
         }
         /// <summary>
         /// Gets the maximum value of the ID
         /// </summary>
         public static uint ID_Max
         {
-            get { return (uint)4294967040; }
+            get { return 4294967040; }
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_Min
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_Default
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_Increment
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace BrileNo
         /// </summary>
         public static byte ID_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         /// <summary>
@@ -417,7 +417,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_ParameterNumber
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace BrileNo
         public static uint ID_MaxParameterSize
         {
             // Zero because the ID is not written to the EPA command payload.
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace BrileNo
         /// </summary>
         public static uint ID_PropertyID
         {
-            get { return (uint)286; }
+            get { return 286; }
         }
         #endregion
 
@@ -467,7 +467,7 @@ namespace BrileNo
             // Goes through the setters, so each default is validated and raises PropertyChanged.
             GPIOATU_MSGL = 0.00m;
             GPIOATU_MSG = "";
-            ID = (uint)0;
+            ID = 0;
         }
 
         /// <summary>
@@ -775,7 +775,7 @@ namespace BrileNo
         {
             bool Result = true;
             // Only IDs above 4294967040 fail here.
-            if (((id < 0) || (id > (uint)4294967040)))
+            if (((id < 0) || (id > 4294967040)))
             {
                 Result = false;
             }

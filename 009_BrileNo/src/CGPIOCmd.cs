@@ -159,8 +159,8 @@ namespace BrileNo
             // The result of GetPayloadData is ignored, so the packet is built from whatever
             // payload it produced.
             _GPIO.GetPayloadData(out Payload);
-            uint Index = (uint)0;
-            uint PayloadLength = (uint)Payload.Header.PayloadLength;
+            uint Index = 0;
+            uint PayloadLength = Payload.Header.PayloadLength;
             Packet.Payload.Payload = new byte[PayloadLength];
 
             C1Packet.PayloadToByteArray(Payload).CopyTo(Packet.Payload.Payload, Index);

@@ -55,13 +55,13 @@ namespace BrileNo
                 decimal gpioi_bxn = value;
                 // Out-of-range input is clamped rather than rejected, so 12000 becomes 9999 and
                 // -5000 becomes -999.
-                if (gpioi_bxn > (decimal) 9999.00m)
+                if (gpioi_bxn > 9999.00m)
                 {
-                    gpioi_bxn = (decimal) 9999.00m;
+                    gpioi_bxn = 9999.00m;
                 }
-                else if (gpioi_bxn < (decimal) -999.00m)
+                else if (gpioi_bxn < -999.00m)
                 {
-                    gpioi_bxn = (decimal) -999.00m;
+                    gpioi_bxn = -999.00m;
                 }
                 // An off-step value such as 1.005 fails here. The old value stays and no event is
                 // raised.
@@ -81,13 +81,13 @@ namespace BrileNo
             set {
                 decimal gpioi_ic = value;
                 // Clamped to 0–9, matching GPIOI_IC_Min and GPIOI_IC_Max.
-                if (gpioi_ic > (decimal) 9.00m)
+                if (gpioi_ic > 9.00m)
                 {
-                    gpioi_ic = (decimal) 9.00m;
+                    gpioi_ic = 9.00m;
                 }
-                else if (gpioi_ic < (decimal) 0.00m)
+                else if (gpioi_ic < 0.00m)
                 {
-                    gpioi_ic = (decimal) 0.00m;
+                    gpioi_ic = 0.00m;
                 }
                 if (this.IsValidGPIOI_IC(gpioi_ic))
                 {
@@ -103,13 +103,13 @@ namespace BrileNo
             }
             set {
                 decimal gpioi_msgl = value;
-                if (gpioi_msgl > (decimal) 9999.00m)
+                if (gpioi_msgl > 9999.00m)
                 {
-                    gpioi_msgl = (decimal) 9999.00m;
+                    gpioi_msgl = 9999.00m;
                 }
-                else if (gpioi_msgl < (decimal) -999.00m)
+                else if (gpioi_msgl < -999.00m)
                 {
-                    gpioi_msgl = (decimal) -999.00m;
+                    gpioi_msgl = -999.00m;
                 }
                 if (this.IsValidGPIOI_MSGL(gpioi_msgl))
                 {
@@ -727,7 +727,7 @@ namespace BrileNo
             // is a 0.01 step. 12.34 gives 12340 and passes; 12.345 gives 12345 and fails. Digits
             // past the thousandths are rounded by Convert.ToInt64 before the check. The exact
             // maximum is exempt from the step rule.
-            if (((Convert.ToInt64((decimal) (gpioi_bxn * 1000m)) < Convert.ToInt64((decimal) -999000.00m)) || (Convert.ToInt64((decimal) (gpioi_bxn * 1000m)) > Convert.ToInt64((decimal) 9999000.00m))) || (((Convert.ToInt64((decimal) (gpioi_bxn * 1000m)) % Convert.ToInt64((decimal) 10.00m)) != 0) && (gpioi_bxn != 9999.00m)))
+            if (((Convert.ToInt64((gpioi_bxn * 1000m)) < Convert.ToInt64(-999000.00m)) || (Convert.ToInt64((gpioi_bxn * 1000m)) > Convert.ToInt64(9999000.00m))) || (((Convert.ToInt64((gpioi_bxn * 1000m)) % Convert.ToInt64(10.00m)) != 0) && (gpioi_bxn != 9999.00m)))
             {
                 returnValue = false;
             }
@@ -737,7 +737,7 @@ namespace BrileNo
         protected bool IsValidGPIOI_IC(decimal gpioi_ic)
         {
             bool returnValue = true;
-            if (((Convert.ToInt64((decimal) (gpioi_ic * 1000m)) < Convert.ToInt64((decimal) 0.00m)) || (Convert.ToInt64((decimal) (gpioi_ic * 1000m)) > Convert.ToInt64((decimal) 9000.00m))) || (((Convert.ToInt64((decimal) (gpioi_ic * 1000m)) % Convert.ToInt64((decimal) 10.00m)) != 0) && (gpioi_ic != 9.00m)))
+            if (((Convert.ToInt64((gpioi_ic * 1000m)) < Convert.ToInt64(0.00m)) || (Convert.ToInt64((gpioi_ic * 1000m)) > Convert.ToInt64(9000.00m))) || (((Convert.ToInt64((gpioi_ic * 1000m)) % Convert.ToInt64(10.00m)) != 0) && (gpioi_ic != 9.00m)))
             {
                 returnValue = false;
             }
@@ -747,7 +747,7 @@ namespace BrileNo
         protected bool IsValidGPIOI_MSGL(decimal gpioi_msgl)
         {
             bool returnValue = true;
-            if (((Convert.ToInt64((decimal) (gpioi_msgl * 1000m)) < Convert.ToInt64((decimal) -999000.00m)) || (Convert.ToInt64((decimal) (gpioi_msgl * 1000m)) > Convert.ToInt64((decimal) 9999000.00m))) || (((Convert.ToInt64((decimal) (gpioi_msgl * 1000m)) % Convert.ToInt64((decimal) 10.00m)) != 0) && (gpioi_msgl != 9999.00m)))
+            if (((Convert.ToInt64((gpioi_msgl * 1000m)) < Convert.ToInt64(-999000.00m)) || (Convert.ToInt64((gpioi_msgl * 1000m)) > Convert.ToInt64(9999000.00m))) || (((Convert.ToInt64((gpioi_msgl * 1000m)) % Convert.ToInt64(10.00m)) != 0) && (gpioi_msgl != 9999.00m)))
             {
                 returnValue = false;
             }

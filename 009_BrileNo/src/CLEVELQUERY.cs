@@ -221,121 +221,121 @@ namespace BrileNo
         /// Ranges are inclusive, and each decimal field accepts steps of 0.01, checked in
         /// thousandths, between Min and Max. Here that is -999 to 9999.
         /// </summary>
-        public static decimal LEVELQUERY_NLQ_Max { get { return (decimal)Constants.LEVELQUERY_NLQ_Max; } }
-        public static decimal LEVELQUERY_NLQ_Min { get { return (decimal)Constants.LEVELQUERY_NLQ_Min; } }
-        public static decimal LEVELQUERY_NLQ_Default { get { return (decimal)Constants.LEVELQUERY_NLQ_Default; } }
-        public static decimal LEVELQUERY_NLQ_Increment { get { return (decimal)Constants.LEVELQUERY_NLQ_Increment; } }
-        public static byte LEVELQUERY_NLQ_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_NLQ_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_NLQ_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_NLQ_Max { get { return Constants.LEVELQUERY_NLQ_Max; } }
+        public static decimal LEVELQUERY_NLQ_Min { get { return Constants.LEVELQUERY_NLQ_Min; } }
+        public static decimal LEVELQUERY_NLQ_Default { get { return Constants.LEVELQUERY_NLQ_Default; } }
+        public static decimal LEVELQUERY_NLQ_Increment { get { return Constants.LEVELQUERY_NLQ_Increment; } }
+        public static byte LEVELQUERY_NLQ_Precision { get { return 1; } }
+        public static bool LEVELQUERY_NLQ_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_NLQ_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_NLQ_Description { get { return "Number Of Level Queries"; } }
-        public static uint LEVELQUERY_NLQ_ParameterNumber { get { return (uint)Constants.LEVELQUERY_NLQ_ParameterNumber; } }
-        public static uint LEVELQUERY_NLQ_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_NLQ_MaxParameterSize; } }
-        public static uint LEVELQUERY_NLQ_PropertyID { get { return (uint)Constants.LEVELQUERY_NLQ_PropertyID; } }
+        public static uint LEVELQUERY_NLQ_ParameterNumber { get { return Constants.LEVELQUERY_NLQ_ParameterNumber; } }
+        public static uint LEVELQUERY_NLQ_MaxParameterSize { get { return Constants.LEVELQUERY_NLQ_MaxParameterSize; } }
+        public static uint LEVELQUERY_NLQ_PropertyID { get { return Constants.LEVELQUERY_NLQ_PropertyID; } }
 
-        public static decimal LEVELQUERY_BXN_Max { get { return (decimal)Constants.LEVELQUERY_BXN_Max; } }
-        public static decimal LEVELQUERY_BXN_Min { get { return (decimal)Constants.LEVELQUERY_BXN_Min; } }
-        public static decimal LEVELQUERY_BXN_Default { get { return (decimal)Constants.LEVELQUERY_BXN_Default; } }
-        public static decimal LEVELQUERY_BXN_Increment { get { return (decimal)Constants.LEVELQUERY_BXN_Increment; } }
-        public static byte LEVELQUERY_BXN_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_BXN_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_BXN_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_BXN_Max { get { return Constants.LEVELQUERY_BXN_Max; } }
+        public static decimal LEVELQUERY_BXN_Min { get { return Constants.LEVELQUERY_BXN_Min; } }
+        public static decimal LEVELQUERY_BXN_Default { get { return Constants.LEVELQUERY_BXN_Default; } }
+        public static decimal LEVELQUERY_BXN_Increment { get { return Constants.LEVELQUERY_BXN_Increment; } }
+        public static byte LEVELQUERY_BXN_Precision { get { return 1; } }
+        public static bool LEVELQUERY_BXN_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_BXN_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_BXN_Description { get { return "Box Number"; } }
-        public static uint LEVELQUERY_BXN_ParameterNumber { get { return (uint)Constants.LEVELQUERY_BXN_ParameterNumber; } }
-        public static uint LEVELQUERY_BXN_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_BXN_MaxParameterSize; } }
-        public static uint LEVELQUERY_BXN_PropertyID { get { return (uint)Constants.LEVELQUERY_BXN_PropertyID; } }
+        public static uint LEVELQUERY_BXN_ParameterNumber { get { return Constants.LEVELQUERY_BXN_ParameterNumber; } }
+        public static uint LEVELQUERY_BXN_MaxParameterSize { get { return Constants.LEVELQUERY_BXN_MaxParameterSize; } }
+        public static uint LEVELQUERY_BXN_PropertyID { get { return Constants.LEVELQUERY_BXN_PropertyID; } }
 
         /// <summary>
         /// This field and LEVELQUERY_MT have the narrower range -9 to 99 and a width of 2 in the
         /// command string.
         /// </summary>
-        public static decimal LEVELQUERY_EPT_Max { get { return (decimal)Constants.LEVELQUERY_EPT_Max; } }
-        public static decimal LEVELQUERY_EPT_Min { get { return (decimal)Constants.LEVELQUERY_EPT_Min; } }
-        public static decimal LEVELQUERY_EPT_Default { get { return (decimal)Constants.LEVELQUERY_EPT_Default; } }
-        public static decimal LEVELQUERY_EPT_Increment { get { return (decimal)Constants.LEVELQUERY_EPT_Increment; } }
-        public static byte LEVELQUERY_EPT_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_EPT_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_EPT_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_EPT_Max { get { return Constants.LEVELQUERY_EPT_Max; } }
+        public static decimal LEVELQUERY_EPT_Min { get { return Constants.LEVELQUERY_EPT_Min; } }
+        public static decimal LEVELQUERY_EPT_Default { get { return Constants.LEVELQUERY_EPT_Default; } }
+        public static decimal LEVELQUERY_EPT_Increment { get { return Constants.LEVELQUERY_EPT_Increment; } }
+        public static byte LEVELQUERY_EPT_Precision { get { return 1; } }
+        public static bool LEVELQUERY_EPT_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_EPT_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_EPT_Description { get { return "End Point Type"; } }
-        public static uint LEVELQUERY_EPT_ParameterNumber { get { return (uint)Constants.LEVELQUERY_EPT_ParameterNumber; } }
-        public static uint LEVELQUERY_EPT_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_EPT_MaxParameterSize; } }
-        public static uint LEVELQUERY_EPT_PropertyID { get { return (uint)Constants.LEVELQUERY_EPT_PropertyID; } }
+        public static uint LEVELQUERY_EPT_ParameterNumber { get { return Constants.LEVELQUERY_EPT_ParameterNumber; } }
+        public static uint LEVELQUERY_EPT_MaxParameterSize { get { return Constants.LEVELQUERY_EPT_MaxParameterSize; } }
+        public static uint LEVELQUERY_EPT_PropertyID { get { return Constants.LEVELQUERY_EPT_PropertyID; } }
 
-        public static decimal LEVELQUERY_EPN_Max { get { return (decimal)Constants.LEVELQUERY_EPN_Max; } }
-        public static decimal LEVELQUERY_EPN_Min { get { return (decimal)Constants.LEVELQUERY_EPN_Min; } }
-        public static decimal LEVELQUERY_EPN_Default { get { return (decimal)Constants.LEVELQUERY_EPN_Default; } }
-        public static decimal LEVELQUERY_EPN_Increment { get { return (decimal)Constants.LEVELQUERY_EPN_Increment; } }
-        public static byte LEVELQUERY_EPN_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_EPN_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_EPN_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_EPN_Max { get { return Constants.LEVELQUERY_EPN_Max; } }
+        public static decimal LEVELQUERY_EPN_Min { get { return Constants.LEVELQUERY_EPN_Min; } }
+        public static decimal LEVELQUERY_EPN_Default { get { return Constants.LEVELQUERY_EPN_Default; } }
+        public static decimal LEVELQUERY_EPN_Increment { get { return Constants.LEVELQUERY_EPN_Increment; } }
+        public static byte LEVELQUERY_EPN_Precision { get { return 1; } }
+        public static bool LEVELQUERY_EPN_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_EPN_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_EPN_Description { get { return "End Point Number"; } }
-        public static uint LEVELQUERY_EPN_ParameterNumber { get { return (uint)Constants.LEVELQUERY_EPN_ParameterNumber; } }
-        public static uint LEVELQUERY_EPN_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_EPN_MaxParameterSize; } }
-        public static uint LEVELQUERY_EPN_PropertyID { get { return (uint)Constants.LEVELQUERY_EPN_PropertyID; } }
+        public static uint LEVELQUERY_EPN_ParameterNumber { get { return Constants.LEVELQUERY_EPN_ParameterNumber; } }
+        public static uint LEVELQUERY_EPN_MaxParameterSize { get { return Constants.LEVELQUERY_EPN_MaxParameterSize; } }
+        public static uint LEVELQUERY_EPN_PropertyID { get { return Constants.LEVELQUERY_EPN_PropertyID; } }
 
-        public static decimal LEVELQUERY_MT_Max { get { return (decimal)Constants.LEVELQUERY_MT_Max; } }
-        public static decimal LEVELQUERY_MT_Min { get { return (decimal)Constants.LEVELQUERY_MT_Min; } }
-        public static decimal LEVELQUERY_MT_Default { get { return (decimal)Constants.LEVELQUERY_MT_Default; } }
-        public static decimal LEVELQUERY_MT_Increment { get { return (decimal)Constants.LEVELQUERY_MT_Increment; } }
-        public static byte LEVELQUERY_MT_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MT_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MT_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_MT_Max { get { return Constants.LEVELQUERY_MT_Max; } }
+        public static decimal LEVELQUERY_MT_Min { get { return Constants.LEVELQUERY_MT_Min; } }
+        public static decimal LEVELQUERY_MT_Default { get { return Constants.LEVELQUERY_MT_Default; } }
+        public static decimal LEVELQUERY_MT_Increment { get { return Constants.LEVELQUERY_MT_Increment; } }
+        public static byte LEVELQUERY_MT_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MT_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MT_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MT_Description { get { return "Meter Type"; } }
-        public static uint LEVELQUERY_MT_ParameterNumber { get { return (uint)Constants.LEVELQUERY_MT_ParameterNumber; } }
-        public static uint LEVELQUERY_MT_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_MT_MaxParameterSize; } }
-        public static uint LEVELQUERY_MT_PropertyID { get { return (uint)Constants.LEVELQUERY_MT_PropertyID; } }
+        public static uint LEVELQUERY_MT_ParameterNumber { get { return Constants.LEVELQUERY_MT_ParameterNumber; } }
+        public static uint LEVELQUERY_MT_MaxParameterSize { get { return Constants.LEVELQUERY_MT_MaxParameterSize; } }
+        public static uint LEVELQUERY_MT_PropertyID { get { return Constants.LEVELQUERY_MT_PropertyID; } }
 
-        public static decimal LEVELQUERY_MV_Max { get { return (decimal)Constants.LEVELQUERY_MV_Max; } }
-        public static decimal LEVELQUERY_MV_Min { get { return (decimal)Constants.LEVELQUERY_MV_Min; } }
-        public static decimal LEVELQUERY_MV_Default { get { return (decimal)Constants.LEVELQUERY_MV_Default; } }
-        public static decimal LEVELQUERY_MV_Increment { get { return (decimal)Constants.LEVELQUERY_MV_Increment; } }
-        public static byte LEVELQUERY_MV_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MV_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MV_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_MV_Max { get { return Constants.LEVELQUERY_MV_Max; } }
+        public static decimal LEVELQUERY_MV_Min { get { return Constants.LEVELQUERY_MV_Min; } }
+        public static decimal LEVELQUERY_MV_Default { get { return Constants.LEVELQUERY_MV_Default; } }
+        public static decimal LEVELQUERY_MV_Increment { get { return Constants.LEVELQUERY_MV_Increment; } }
+        public static byte LEVELQUERY_MV_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MV_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MV_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MV_Description { get { return "Meter Value"; } }
-        public static uint LEVELQUERY_MV_ParameterNumber { get { return (uint)Constants.LEVELQUERY_MV_ParameterNumber; } }
-        public static uint LEVELQUERY_MV_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_MV_MaxParameterSize; } }
-        public static uint LEVELQUERY_MV_PropertyID { get { return (uint)Constants.LEVELQUERY_MV_PropertyID; } }
+        public static uint LEVELQUERY_MV_ParameterNumber { get { return Constants.LEVELQUERY_MV_ParameterNumber; } }
+        public static uint LEVELQUERY_MV_MaxParameterSize { get { return Constants.LEVELQUERY_MV_MaxParameterSize; } }
+        public static uint LEVELQUERY_MV_PropertyID { get { return Constants.LEVELQUERY_MV_PropertyID; } }
 
-        public static decimal LEVELQUERY_MSGL_Max { get { return (decimal)Constants.LEVELQUERY_MSGL_Max; } }
-        public static decimal LEVELQUERY_MSGL_Min { get { return (decimal)Constants.LEVELQUERY_MSGL_Min; } }
-        public static decimal LEVELQUERY_MSGL_Default { get { return (decimal)Constants.LEVELQUERY_MSGL_Default; } }
-        public static decimal LEVELQUERY_MSGL_Increment { get { return (decimal)Constants.LEVELQUERY_MSGL_Increment; } }
-        public static byte LEVELQUERY_MSGL_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MSGL_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MSGL_ArrayCount { get { return (uint)(0); } }
+        public static decimal LEVELQUERY_MSGL_Max { get { return Constants.LEVELQUERY_MSGL_Max; } }
+        public static decimal LEVELQUERY_MSGL_Min { get { return Constants.LEVELQUERY_MSGL_Min; } }
+        public static decimal LEVELQUERY_MSGL_Default { get { return Constants.LEVELQUERY_MSGL_Default; } }
+        public static decimal LEVELQUERY_MSGL_Increment { get { return Constants.LEVELQUERY_MSGL_Increment; } }
+        public static byte LEVELQUERY_MSGL_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MSGL_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MSGL_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MSGL_Description { get { return "Message Length"; } }
-        public static uint LEVELQUERY_MSGL_ParameterNumber { get { return (uint)Constants.LEVELQUERY_MSGL_ParameterNumber; } }
-        public static uint LEVELQUERY_MSGL_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_MSGL_MaxParameterSize; } }
-        public static uint LEVELQUERY_MSGL_PropertyID { get { return (uint)Constants.LEVELQUERY_MSGL_PropertyID; } }
+        public static uint LEVELQUERY_MSGL_ParameterNumber { get { return Constants.LEVELQUERY_MSGL_ParameterNumber; } }
+        public static uint LEVELQUERY_MSGL_MaxParameterSize { get { return Constants.LEVELQUERY_MSGL_MaxParameterSize; } }
+        public static uint LEVELQUERY_MSGL_PropertyID { get { return Constants.LEVELQUERY_MSGL_PropertyID; } }
 
         /// <summary>
         /// For the message, Min and Max limit the length in characters, not a numeric value. Its
         /// MaxParameterSize of 0 adds nothing to GetEPAPayloadLength.
         /// </summary>
-        public static uint LEVELQUERY_MSG_Max { get { return (uint)Constants.LEVELQUERY_MSG_Max; } }
-        public static uint LEVELQUERY_MSG_Min { get { return (uint)Constants.LEVELQUERY_MSG_Min; } }
-        public static uint LEVELQUERY_MSG_Default { get { return (uint)Constants.LEVELQUERY_MSG_Default; } }
-        public static uint LEVELQUERY_MSG_Increment { get { return (uint)Constants.LEVELQUERY_MSG_Increment; } }
-        public static byte LEVELQUERY_MSG_Precision { get { return (byte)(1); } }
-        public static bool LEVELQUERY_MSG_ReadOnly { get { return (bool)(false); } }
-        public static uint LEVELQUERY_MSG_ArrayCount { get { return (uint)(0); } }
+        public static uint LEVELQUERY_MSG_Max { get { return Constants.LEVELQUERY_MSG_Max; } }
+        public static uint LEVELQUERY_MSG_Min { get { return Constants.LEVELQUERY_MSG_Min; } }
+        public static uint LEVELQUERY_MSG_Default { get { return Constants.LEVELQUERY_MSG_Default; } }
+        public static uint LEVELQUERY_MSG_Increment { get { return Constants.LEVELQUERY_MSG_Increment; } }
+        public static byte LEVELQUERY_MSG_Precision { get { return 1; } }
+        public static bool LEVELQUERY_MSG_ReadOnly { get { return false; } }
+        public static uint LEVELQUERY_MSG_ArrayCount { get { return 0; } }
         public static string LEVELQUERY_MSG_Description { get { return "Message"; } }
-        public static uint LEVELQUERY_MSG_ParameterNumber { get { return (uint)Constants.LEVELQUERY_MSG_ParameterNumber; } }
-        public static uint LEVELQUERY_MSG_MaxParameterSize { get { return (uint)Constants.LEVELQUERY_MSG_MaxParameterSize; } }
-        public static uint LEVELQUERY_MSG_PropertyID { get { return (uint)Constants.LEVELQUERY_MSG_PropertyID; } }
+        public static uint LEVELQUERY_MSG_ParameterNumber { get { return Constants.LEVELQUERY_MSG_ParameterNumber; } }
+        public static uint LEVELQUERY_MSG_MaxParameterSize { get { return Constants.LEVELQUERY_MSG_MaxParameterSize; } }
+        public static uint LEVELQUERY_MSG_PropertyID { get { return Constants.LEVELQUERY_MSG_PropertyID; } }
 
-        public static uint ID_Max { get { return (uint)Constants.ID_Max; } }
-        public static uint ID_Min { get { return (uint)Constants.ID_Min; } }
-        public static uint ID_Default { get { return (uint)Constants.ID_Default; } }
-        public static uint ID_Increment { get { return (uint)Constants.ID_Increment; } }
-        public static byte ID_Precision { get { return (byte)(1); } }
-        public static bool ID_ReadOnly { get { return (bool)(false); } }
-        public static uint ID_ArrayCount { get { return (uint)(0); } }
+        public static uint ID_Max { get { return Constants.ID_Max; } }
+        public static uint ID_Min { get { return Constants.ID_Min; } }
+        public static uint ID_Default { get { return Constants.ID_Default; } }
+        public static uint ID_Increment { get { return Constants.ID_Increment; } }
+        public static byte ID_Precision { get { return 1; } }
+        public static bool ID_ReadOnly { get { return false; } }
+        public static uint ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return ""; } }
-        public static uint ID_ParameterNumber { get { return (uint)Constants.ID_ParameterNumber; } }
-        public static uint ID_MaxParameterSize { get { return (uint)Constants.ID_MaxParameterSize; } }
-        public static uint ID_PropertyID { get { return (uint)Constants.ID_PropertyID; } }
+        public static uint ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+        public static uint ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+        public static uint ID_PropertyID { get { return Constants.ID_PropertyID; } }
 #endregion
 
 
@@ -419,7 +419,7 @@ namespace BrileNo
         {
             bool retVal = true;
             // Type 163 is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, (byte)163, (ushort)2);
+            C1Packet.InitPayload(out payload, 163, 2);
 		    uint currentIndex = 0;
 
 		    // Any exception only turns the result false. The payload may already be initialised

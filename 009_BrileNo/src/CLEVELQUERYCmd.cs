@@ -54,7 +54,7 @@ namespace BrileNo
             LEVELQUERY.SetDefaultValues();
 
             // Runs after the inner defaults, so the ID of 1 replaces whatever ID they set.
-            LEVELQUERY.ID = (uint)1;
+            LEVELQUERY.ID = 1;
         }
 
         // SetValues method

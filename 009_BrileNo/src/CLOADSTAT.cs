@@ -141,28 +141,28 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_BXN_Max;
+                return Constants.LOADSTAT_BXN_Max;
             }
         }
         public static decimal LOADSTAT_BXN_Min
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_BXN_Min;
+                return Constants.LOADSTAT_BXN_Min;
             }
         }
         public static decimal LOADSTAT_BXN_Default
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_BXN_Default;
+                return Constants.LOADSTAT_BXN_Default;
             }
         }
         public static decimal LOADSTAT_BXN_Increment
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_BXN_Increment;
+                return Constants.LOADSTAT_BXN_Increment;
             }
         }
         public static byte LOADSTAT_BXN_Precision
@@ -200,7 +200,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_BXN_ParameterNumber;
+                return Constants.LOADSTAT_BXN_ParameterNumber;
             }
         }
         /// <summary>
@@ -211,42 +211,42 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_BXN_MaxParameterSize;
+                return Constants.LOADSTAT_BXN_MaxParameterSize;
             }
         }
         public static uint LOADSTAT_BXN_PropertyID
         {
             get
             {
-                return (uint)Constants.LOADSTAT_BXN_PropertyID;
+                return Constants.LOADSTAT_BXN_PropertyID;
             }
         }
         public static decimal LOADSTAT_FT_Max
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_FT_Max;
+                return Constants.LOADSTAT_FT_Max;
             }
         }
         public static decimal LOADSTAT_FT_Min
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_FT_Min;
+                return Constants.LOADSTAT_FT_Min;
             }
         }
         public static decimal LOADSTAT_FT_Default
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_FT_Default;
+                return Constants.LOADSTAT_FT_Default;
             }
         }
         public static decimal LOADSTAT_FT_Increment
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_FT_Increment;
+                return Constants.LOADSTAT_FT_Increment;
             }
         }
         public static byte LOADSTAT_FT_Precision
@@ -281,49 +281,49 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_FT_ParameterNumber;
+                return Constants.LOADSTAT_FT_ParameterNumber;
             }
         }
         public static uint LOADSTAT_FT_MaxParameterSize
         {
             get
             {
-                return (uint)Constants.LOADSTAT_FT_MaxParameterSize;
+                return Constants.LOADSTAT_FT_MaxParameterSize;
             }
         }
         public static uint LOADSTAT_FT_PropertyID
         {
             get
             {
-                return (uint)Constants.LOADSTAT_FT_PropertyID;
+                return Constants.LOADSTAT_FT_PropertyID;
             }
         }
         public static decimal LOADSTAT_MSGL_Max
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_MSGL_Max;
+                return Constants.LOADSTAT_MSGL_Max;
             }
         }
         public static decimal LOADSTAT_MSGL_Min
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_MSGL_Min;
+                return Constants.LOADSTAT_MSGL_Min;
             }
         }
         public static decimal LOADSTAT_MSGL_Default
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_MSGL_Default;
+                return Constants.LOADSTAT_MSGL_Default;
             }
         }
         public static decimal LOADSTAT_MSGL_Increment
         {
             get
             {
-                return (decimal)Constants.LOADSTAT_MSGL_Increment;
+                return Constants.LOADSTAT_MSGL_Increment;
             }
         }
         public static byte LOADSTAT_MSGL_Precision
@@ -358,21 +358,21 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSGL_ParameterNumber;
+                return Constants.LOADSTAT_MSGL_ParameterNumber;
             }
         }
         public static uint LOADSTAT_MSGL_MaxParameterSize
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSGL_MaxParameterSize;
+                return Constants.LOADSTAT_MSGL_MaxParameterSize;
             }
         }
         public static uint LOADSTAT_MSGL_PropertyID
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSGL_PropertyID;
+                return Constants.LOADSTAT_MSGL_PropertyID;
             }
         }
         /// <summary>
@@ -383,28 +383,28 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_Max;
+                return Constants.LOADSTAT_MSG_Max;
             }
         }
         public static uint LOADSTAT_MSG_Min
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_Min;
+                return Constants.LOADSTAT_MSG_Min;
             }
         }
         public static uint LOADSTAT_MSG_Default
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_Default;
+                return Constants.LOADSTAT_MSG_Default;
             }
         }
         public static uint LOADSTAT_MSG_Increment
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_Increment;
+                return Constants.LOADSTAT_MSG_Increment;
             }
         }
         public static byte LOADSTAT_MSG_Precision
@@ -439,49 +439,49 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_ParameterNumber;
+                return Constants.LOADSTAT_MSG_ParameterNumber;
             }
         }
         public static uint LOADSTAT_MSG_MaxParameterSize
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_MaxParameterSize;
+                return Constants.LOADSTAT_MSG_MaxParameterSize;
             }
         }
         public static uint LOADSTAT_MSG_PropertyID
         {
             get
             {
-                return (uint)Constants.LOADSTAT_MSG_PropertyID;
+                return Constants.LOADSTAT_MSG_PropertyID;
             }
         }
         public static uint ID_Max
         {
             get
             {
-                return (uint)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
         public static uint ID_Min
         {
             get
             {
-                return (uint)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
         public static uint ID_Default
         {
             get
             {
-                return (uint)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
         public static uint ID_Increment
         {
             get
             {
-                return (uint)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
         public static byte ID_Precision
@@ -516,21 +516,21 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
         public static uint ID_MaxParameterSize
         {
             get
             {
-                return (uint)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
         public static uint ID_PropertyID
         {
             get
             {
-                return (uint)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
         #endregion // End of Accessors

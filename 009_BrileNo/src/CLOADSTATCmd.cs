@@ -55,7 +55,7 @@ namespace BrileNo
 
             // Runs after the inner defaults, which set the ID to 0, so the command starts with ID
             // 1.
-            LOADSTAT.ID = (uint)1;
+            LOADSTAT.ID = 1;
         }
 
         // SetValues method

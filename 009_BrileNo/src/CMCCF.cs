@@ -287,7 +287,7 @@ namespace BrileNo
 		{
 			int pos = 0;
 			MCCF_MSGL = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref pos, MCCF_MSGL_MaxParameterSize));
-			MCCF_MSG = (string)payload.Substring(pos);
+			MCCF_MSG = payload.Substring(pos);
 		}
 
 		protected bool IsValidMCCF_MSGL(decimal mccf_msgl)
@@ -361,41 +361,41 @@ namespace BrileNo
 
 		#region Constants
 
-		public static decimal MCCF_MSGL_Max { get { return (decimal)Constants.MCCF_MSGL_Max; } }
-		public static decimal MCCF_MSGL_Min { get { return (decimal)Constants.MCCF_MSGL_Min; } }
-		public static decimal MCCF_MSGL_Default { get { return (decimal)Constants.MCCF_MSGL_Default; } }
-		public static decimal MCCF_MSGL_Increment { get { return (decimal)Constants.MCCF_MSGL_Increment; } }
+		public static decimal MCCF_MSGL_Max { get { return Constants.MCCF_MSGL_Max; } }
+		public static decimal MCCF_MSGL_Min { get { return Constants.MCCF_MSGL_Min; } }
+		public static decimal MCCF_MSGL_Default { get { return Constants.MCCF_MSGL_Default; } }
+		public static decimal MCCF_MSGL_Increment { get { return Constants.MCCF_MSGL_Increment; } }
 		public static byte MCCF_MSGL_Precision { get { return 1; } }
 		public static bool MCCF_MSGL_ReadOnly { get { return false; } }
 		public static UInt32 MCCF_MSGL_ArrayCount { get { return 0; } }
 		public static string MCCF_MSGL_Description { get { return "File Name Length"; } }
-		public static UInt32 MCCF_MSGL_ParameterNumber { get { return (UInt32)Constants.MCCF_MSGL_ParameterNumber; } }
-		public static UInt32 MCCF_MSGL_MaxParameterSize { get { return (UInt32)Constants.MCCF_MSGL_MaxParameterSize; } }
-		public static UInt32 MCCF_MSGL_PropertyID { get { return (UInt32)Constants.MCCF_MSGL_PropertyID; } }
+		public static UInt32 MCCF_MSGL_ParameterNumber { get { return Constants.MCCF_MSGL_ParameterNumber; } }
+		public static UInt32 MCCF_MSGL_MaxParameterSize { get { return Constants.MCCF_MSGL_MaxParameterSize; } }
+		public static UInt32 MCCF_MSGL_PropertyID { get { return Constants.MCCF_MSGL_PropertyID; } }
 
-		public static UInt32 MCCF_MSG_Max { get { return (UInt32)Constants.MCCF_MSG_Max; } }
-		public static UInt32 MCCF_MSG_Min { get { return (UInt32)Constants.MCCF_MSG_Min; } }
-		public static UInt32 MCCF_MSG_Default { get { return (UInt32)Constants.MCCF_MSG_Default; } }
-		public static UInt32 MCCF_MSG_Increment { get { return (UInt32)Constants.MCCF_MSG_Increment; } }
+		public static UInt32 MCCF_MSG_Max { get { return Constants.MCCF_MSG_Max; } }
+		public static UInt32 MCCF_MSG_Min { get { return Constants.MCCF_MSG_Min; } }
+		public static UInt32 MCCF_MSG_Default { get { return Constants.MCCF_MSG_Default; } }
+		public static UInt32 MCCF_MSG_Increment { get { return Constants.MCCF_MSG_Increment; } }
 		public static byte MCCF_MSG_Precision { get { return 1; } }
 		public static bool MCCF_MSG_ReadOnly { get { return false; } }
 		public static UInt32 MCCF_MSG_ArrayCount { get { return 0; } }
 		public static string MCCF_MSG_Description { get { return "File Name"; } }
-		public static UInt32 MCCF_MSG_ParameterNumber { get { return (UInt32)Constants.MCCF_MSG_ParameterNumber; } }
-		public static UInt32 MCCF_MSG_MaxParameterSize { get { return (UInt32)Constants.MCCF_MSG_MaxParameterSize; } }
-		public static UInt32 MCCF_MSG_PropertyID { get { return (UInt32)Constants.MCCF_MSG_PropertyID; } }
+		public static UInt32 MCCF_MSG_ParameterNumber { get { return Constants.MCCF_MSG_ParameterNumber; } }
+		public static UInt32 MCCF_MSG_MaxParameterSize { get { return Constants.MCCF_MSG_MaxParameterSize; } }
+		public static UInt32 MCCF_MSG_PropertyID { get { return Constants.MCCF_MSG_PropertyID; } }
 
-		public static UInt32 ID_Max { get { return (UInt32)Constants.ID_Max; } }
-		public static UInt32 ID_Min { get { return (UInt32)Constants.ID_Min; } }
-		public static UInt32 ID_Default { get { return (UInt32)Constants.ID_Default; } }
-		public static UInt32 ID_Increment { get { return (UInt32)Constants.ID_Increment; } }
+		public static UInt32 ID_Max { get { return Constants.ID_Max; } }
+		public static UInt32 ID_Min { get { return Constants.ID_Min; } }
+		public static UInt32 ID_Default { get { return Constants.ID_Default; } }
+		public static UInt32 ID_Increment { get { return Constants.ID_Increment; } }
 		public static byte ID_Precision { get { return 1; } }
 		public static bool ID_ReadOnly { get { return false; } }
 		public static UInt32 ID_ArrayCount { get { return 0; } }
 		public static string ID_Description { get { return ""; } }
-		public static UInt32 ID_ParameterNumber { get { return (UInt32)Constants.ID_ParameterNumber; } }
-		public static UInt32 ID_MaxParameterSize { get { return (UInt32)Constants.ID_MaxParameterSize; } }
-		public static UInt32 ID_PropertyID { get { return (UInt32)Constants.ID_PropertyID; } }
+		public static UInt32 ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+		public static UInt32 ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+		public static UInt32 ID_PropertyID { get { return Constants.ID_PropertyID; } }
 
 		#endregion
 	}

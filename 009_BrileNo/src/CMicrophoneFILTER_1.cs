@@ -107,87 +107,87 @@ namespace BrileNo
 		/// <summary>
 		/// These limits repeat the literals in the validity helpers below, so change both together.
 		/// </summary>
-		public static byte FILTER_1_TYPE_Max { get { return (byte)Constants.FILTER_1_TYPE_Max; } }
-		public static byte FILTER_1_TYPE_Min { get { return (byte)Constants.FILTER_1_TYPE_Min; } }
-		public static byte FILTER_1_TYPE_Default { get { return (byte)Constants.FILTER_1_TYPE_Default; } }
-		public static byte FILTER_1_TYPE_Increment { get { return (byte)Constants.FILTER_1_TYPE_Increment; } }
+		public static byte FILTER_1_TYPE_Max { get { return Constants.FILTER_1_TYPE_Max; } }
+		public static byte FILTER_1_TYPE_Min { get { return Constants.FILTER_1_TYPE_Min; } }
+		public static byte FILTER_1_TYPE_Default { get { return Constants.FILTER_1_TYPE_Default; } }
+		public static byte FILTER_1_TYPE_Increment { get { return Constants.FILTER_1_TYPE_Increment; } }
 		public static byte FILTER_1_TYPE_Precision { get { return 1; } }
 		public static bool FILTER_1_TYPE_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_TYPE_ArrayCount { get { return 0; } }
 		public static string FILTER_1_TYPE_Description { get { return "TYPE"; } }
-		public static UInt32 FILTER_1_TYPE_ParameterNumber { get { return (UInt32)Constants.FILTER_1_TYPE_ParameterNumber; } }
+		public static UInt32 FILTER_1_TYPE_ParameterNumber { get { return Constants.FILTER_1_TYPE_ParameterNumber; } }
 		/// <summary>
 		/// The MaxParameterSize values are the fixed field widths of the command payload. Their sum
 		/// is the length reported by GetEPAPayloadLength.
 		/// </summary>
-		public static UInt32 FILTER_1_TYPE_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_TYPE_MaxParameterSize; } }
-		public static UInt32 FILTER_1_TYPE_PropertyID { get { return (UInt32)Constants.FILTER_1_TYPE_PropertyID; } }
-		public static decimal FILTER_1_FCY_Max { get { return (decimal)Constants.FILTER_1_FCY_Max; } }
-		public static decimal FILTER_1_FCY_Min { get { return (decimal)Constants.FILTER_1_FCY_Min; } }
-		public static decimal FILTER_1_FCY_Default { get { return (decimal)Constants.FILTER_1_FCY_Default; } }
-		public static decimal FILTER_1_FCY_Increment { get { return (decimal)Constants.FILTER_1_FCY_Increment; } }
+		public static UInt32 FILTER_1_TYPE_MaxParameterSize { get { return Constants.FILTER_1_TYPE_MaxParameterSize; } }
+		public static UInt32 FILTER_1_TYPE_PropertyID { get { return Constants.FILTER_1_TYPE_PropertyID; } }
+		public static decimal FILTER_1_FCY_Max { get { return Constants.FILTER_1_FCY_Max; } }
+		public static decimal FILTER_1_FCY_Min { get { return Constants.FILTER_1_FCY_Min; } }
+		public static decimal FILTER_1_FCY_Default { get { return Constants.FILTER_1_FCY_Default; } }
+		public static decimal FILTER_1_FCY_Increment { get { return Constants.FILTER_1_FCY_Increment; } }
 		public static byte FILTER_1_FCY_Precision { get { return 2; } }
 		public static bool FILTER_1_FCY_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_FCY_ArrayCount { get { return 0; } }
 		public static string FILTER_1_FCY_Description { get { return "FCY"; } }
-		public static UInt32 FILTER_1_FCY_ParameterNumber { get { return (UInt32)Constants.FILTER_1_FCY_ParameterNumber; } }
-		public static UInt32 FILTER_1_FCY_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_FCY_MaxParameterSize; } }
-		public static UInt32 FILTER_1_FCY_PropertyID { get { return (UInt32)Constants.FILTER_1_FCY_PropertyID; } }
-		public static decimal FILTER_1_GAIN_Max { get { return (decimal)Constants.FILTER_1_GAIN_Max; } }
-		public static decimal FILTER_1_GAIN_Min { get { return (decimal)Constants.FILTER_1_GAIN_Min; } }
-		public static decimal FILTER_1_GAIN_Default { get { return (decimal)Constants.FILTER_1_GAIN_Default; } }
-		public static decimal FILTER_1_GAIN_Increment { get { return (decimal)Constants.FILTER_1_GAIN_Increment; } }
+		public static UInt32 FILTER_1_FCY_ParameterNumber { get { return Constants.FILTER_1_FCY_ParameterNumber; } }
+		public static UInt32 FILTER_1_FCY_MaxParameterSize { get { return Constants.FILTER_1_FCY_MaxParameterSize; } }
+		public static UInt32 FILTER_1_FCY_PropertyID { get { return Constants.FILTER_1_FCY_PropertyID; } }
+		public static decimal FILTER_1_GAIN_Max { get { return Constants.FILTER_1_GAIN_Max; } }
+		public static decimal FILTER_1_GAIN_Min { get { return Constants.FILTER_1_GAIN_Min; } }
+		public static decimal FILTER_1_GAIN_Default { get { return Constants.FILTER_1_GAIN_Default; } }
+		public static decimal FILTER_1_GAIN_Increment { get { return Constants.FILTER_1_GAIN_Increment; } }
 		public static byte FILTER_1_GAIN_Precision { get { return 2; } }
 		public static bool FILTER_1_GAIN_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_GAIN_ArrayCount { get { return 0; } }
 		public static string FILTER_1_GAIN_Description { get { return "GAIN"; } }
-		public static UInt32 FILTER_1_GAIN_ParameterNumber { get { return (UInt32)Constants.FILTER_1_GAIN_ParameterNumber; } }
-		public static UInt32 FILTER_1_GAIN_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_GAIN_MaxParameterSize; } }
-		public static UInt32 FILTER_1_GAIN_PropertyID { get { return (UInt32)Constants.FILTER_1_GAIN_PropertyID; } }
-		public static decimal FILTER_1_BW_Max { get { return (decimal)Constants.FILTER_1_BW_Max; } }
-		public static decimal FILTER_1_BW_Min { get { return (decimal)Constants.FILTER_1_BW_Min; } }
-		public static decimal FILTER_1_BW_Default { get { return (decimal)Constants.FILTER_1_BW_Default; } }
-		public static decimal FILTER_1_BW_Increment { get { return (decimal)Constants.FILTER_1_BW_Increment; } }
+		public static UInt32 FILTER_1_GAIN_ParameterNumber { get { return Constants.FILTER_1_GAIN_ParameterNumber; } }
+		public static UInt32 FILTER_1_GAIN_MaxParameterSize { get { return Constants.FILTER_1_GAIN_MaxParameterSize; } }
+		public static UInt32 FILTER_1_GAIN_PropertyID { get { return Constants.FILTER_1_GAIN_PropertyID; } }
+		public static decimal FILTER_1_BW_Max { get { return Constants.FILTER_1_BW_Max; } }
+		public static decimal FILTER_1_BW_Min { get { return Constants.FILTER_1_BW_Min; } }
+		public static decimal FILTER_1_BW_Default { get { return Constants.FILTER_1_BW_Default; } }
+		public static decimal FILTER_1_BW_Increment { get { return Constants.FILTER_1_BW_Increment; } }
 		public static byte FILTER_1_BW_Precision { get { return 2; } }
 		public static bool FILTER_1_BW_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_BW_ArrayCount { get { return 0; } }
 		public static string FILTER_1_BW_Description { get { return "BW"; } }
-		public static UInt32 FILTER_1_BW_ParameterNumber { get { return (UInt32)Constants.FILTER_1_BW_ParameterNumber; } }
-		public static UInt32 FILTER_1_BW_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_BW_MaxParameterSize; } }
-		public static UInt32 FILTER_1_BW_PropertyID { get { return (UInt32)Constants.FILTER_1_BW_PropertyID; } }
-		public static byte FILTER_1_BYPASS_Max { get { return (byte)Constants.FILTER_1_BYPASS_Max; } }
-		public static byte FILTER_1_BYPASS_Min { get { return (byte)Constants.FILTER_1_BYPASS_Min; } }
-		public static byte FILTER_1_BYPASS_Default { get { return (byte)Constants.FILTER_1_BYPASS_Default; } }
-		public static byte FILTER_1_BYPASS_Increment { get { return (byte)Constants.FILTER_1_BYPASS_Increment; } }
+		public static UInt32 FILTER_1_BW_ParameterNumber { get { return Constants.FILTER_1_BW_ParameterNumber; } }
+		public static UInt32 FILTER_1_BW_MaxParameterSize { get { return Constants.FILTER_1_BW_MaxParameterSize; } }
+		public static UInt32 FILTER_1_BW_PropertyID { get { return Constants.FILTER_1_BW_PropertyID; } }
+		public static byte FILTER_1_BYPASS_Max { get { return Constants.FILTER_1_BYPASS_Max; } }
+		public static byte FILTER_1_BYPASS_Min { get { return Constants.FILTER_1_BYPASS_Min; } }
+		public static byte FILTER_1_BYPASS_Default { get { return Constants.FILTER_1_BYPASS_Default; } }
+		public static byte FILTER_1_BYPASS_Increment { get { return Constants.FILTER_1_BYPASS_Increment; } }
 		public static byte FILTER_1_BYPASS_Precision { get { return 1; } }
 		public static bool FILTER_1_BYPASS_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_BYPASS_ArrayCount { get { return 0; } }
 		public static string FILTER_1_BYPASS_Description { get { return "BYPASS"; } }
-		public static UInt32 FILTER_1_BYPASS_ParameterNumber { get { return (UInt32)Constants.FILTER_1_BYPASS_ParameterNumber; } }
-		public static UInt32 FILTER_1_BYPASS_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_BYPASS_MaxParameterSize; } }
-		public static UInt32 FILTER_1_BYPASS_PropertyID { get { return (UInt32)Constants.FILTER_1_BYPASS_PropertyID; } }
-		public static UInt32 FILTER_1_ALL_Max { get { return (UInt32)Constants.FILTER_1_ALL_Max; } }
-		public static UInt32 FILTER_1_ALL_Min { get { return (UInt32)Constants.FILTER_1_ALL_Min; } }
-		public static UInt32 FILTER_1_ALL_Default { get { return (UInt32)Constants.FILTER_1_ALL_Default; } }
-		public static UInt32 FILTER_1_ALL_Increment { get { return (UInt32)Constants.FILTER_1_ALL_Increment; } }
+		public static UInt32 FILTER_1_BYPASS_ParameterNumber { get { return Constants.FILTER_1_BYPASS_ParameterNumber; } }
+		public static UInt32 FILTER_1_BYPASS_MaxParameterSize { get { return Constants.FILTER_1_BYPASS_MaxParameterSize; } }
+		public static UInt32 FILTER_1_BYPASS_PropertyID { get { return Constants.FILTER_1_BYPASS_PropertyID; } }
+		public static UInt32 FILTER_1_ALL_Max { get { return Constants.FILTER_1_ALL_Max; } }
+		public static UInt32 FILTER_1_ALL_Min { get { return Constants.FILTER_1_ALL_Min; } }
+		public static UInt32 FILTER_1_ALL_Default { get { return Constants.FILTER_1_ALL_Default; } }
+		public static UInt32 FILTER_1_ALL_Increment { get { return Constants.FILTER_1_ALL_Increment; } }
 		public static byte FILTER_1_ALL_Precision { get { return 1; } }
 		public static bool FILTER_1_ALL_ReadOnly { get { return false; } }
 		public static UInt32 FILTER_1_ALL_ArrayCount { get { return 0; } }
 		public static string FILTER_1_ALL_Description { get { return "ALL"; } }
-		public static UInt32 FILTER_1_ALL_ParameterNumber { get { return (UInt32)Constants.FILTER_1_ALL_ParameterNumber; } }
-		public static UInt32 FILTER_1_ALL_MaxParameterSize { get { return (UInt32)Constants.FILTER_1_ALL_MaxParameterSize; } }
-		public static UInt32 FILTER_1_ALL_PropertyID { get { return (UInt32)Constants.FILTER_1_ALL_PropertyID; } }
-		public static UInt32 ID_Max { get { return (UInt32)Constants.ID_Max; } }
-		public static UInt32 ID_Min { get { return (UInt32)Constants.ID_Min; } }
-		public static UInt32 ID_Default { get { return (UInt32)Constants.ID_Default; } }
-		public static UInt32 ID_Increment { get { return (UInt32)Constants.ID_Increment; } }
+		public static UInt32 FILTER_1_ALL_ParameterNumber { get { return Constants.FILTER_1_ALL_ParameterNumber; } }
+		public static UInt32 FILTER_1_ALL_MaxParameterSize { get { return Constants.FILTER_1_ALL_MaxParameterSize; } }
+		public static UInt32 FILTER_1_ALL_PropertyID { get { return Constants.FILTER_1_ALL_PropertyID; } }
+		public static UInt32 ID_Max { get { return Constants.ID_Max; } }
+		public static UInt32 ID_Min { get { return Constants.ID_Min; } }
+		public static UInt32 ID_Default { get { return Constants.ID_Default; } }
+		public static UInt32 ID_Increment { get { return Constants.ID_Increment; } }
 		public static byte ID_Precision { get { return 1; } }
 		public static bool ID_ReadOnly { get { return false; } }
 		public static UInt32 ID_ArrayCount { get { return 0; } }
 		public static string ID_Description { get { return ""; } }
-		public static UInt32 ID_ParameterNumber { get { return (UInt32)Constants.ID_ParameterNumber; } }
-		public static UInt32 ID_MaxParameterSize { get { return (UInt32)Constants.ID_MaxParameterSize; } }
-		public static UInt32 ID_PropertyID { get { return (UInt32)Constants.ID_PropertyID; } }
+		public static UInt32 ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+		public static UInt32 ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+		public static UInt32 ID_PropertyID { get { return Constants.ID_PropertyID; } }
 
 		#endregion // Statics
 

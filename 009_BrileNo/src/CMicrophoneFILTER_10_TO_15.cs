@@ -248,7 +248,7 @@ namespace BrileNo
                 // returns true. A read value goes through the ID setter, so it is clamped and
                 // raises PropertyChanged.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {
@@ -545,7 +545,7 @@ namespace BrileNo
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {
@@ -832,7 +832,7 @@ namespace BrileNo
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {
@@ -1119,7 +1119,7 @@ namespace BrileNo
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {
@@ -1406,7 +1406,7 @@ namespace BrileNo
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {
@@ -1693,7 +1693,7 @@ namespace BrileNo
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
                 try
-                {                    uint index = 0;                    if (!isCopy) { ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
+                {                    uint index = 0;                    if (!isCopy) { ID = System.BitConverter.ToUInt32(payload.Payload, (int)index); }                    index += 4;
                 }
                 catch
                 {

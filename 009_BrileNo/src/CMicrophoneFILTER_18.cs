@@ -251,7 +251,7 @@ namespace BrileNo
                     {
                         // Fewer than four bytes or a null array throws in BitConverter and yields
                         // false. Values above ID_Max are clamped by the setter.
-                        ID = (UInt32)BitConverter.ToUInt32(payload.Payload, (int)offset);
+                        ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
                     }
                     offset += 4;
                     

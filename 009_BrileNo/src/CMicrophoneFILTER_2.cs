@@ -200,7 +200,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_TYPE_Max;
+				return Constants.FILTER_2_TYPE_Max;
 			}
 		}
 		/// <summary>
@@ -211,7 +211,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_TYPE_Min;
+				return Constants.FILTER_2_TYPE_Min;
 			}
 		}
 		/// <summary>
@@ -222,7 +222,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_TYPE_Default;
+				return Constants.FILTER_2_TYPE_Default;
 			}
 		}
 		/// <summary>
@@ -232,7 +232,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_TYPE_Increment;
+				return Constants.FILTER_2_TYPE_Increment;
 			}
 		}
 		/// <summary>
@@ -283,7 +283,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_TYPE_ParameterNumber;
+				return Constants.FILTER_2_TYPE_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -308,7 +308,7 @@ namespace BrileNo
 			get
 			{
 				// Property IDs run from 16 to 21 for the six filter fields and are 257 for ID.
-				return (uint)Constants.FILTER_2_TYPE_PropertyID;
+				return Constants.FILTER_2_TYPE_PropertyID;
 			}
 		}
 		
@@ -320,7 +320,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_FCY_Max;
+				return Constants.FILTER_2_FCY_Max;
 			}
 		}
 		/// <summary>
@@ -331,7 +331,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_FCY_Min;
+				return Constants.FILTER_2_FCY_Min;
 			}
 		}
 		/// <summary>
@@ -342,7 +342,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_FCY_Default;
+				return Constants.FILTER_2_FCY_Default;
 			}
 		}
 		/// <summary>
@@ -352,7 +352,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_FCY_Increment;
+				return Constants.FILTER_2_FCY_Increment;
 			}
 		}
 		/// <summary>
@@ -403,7 +403,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_FCY_ParameterNumber;
+				return Constants.FILTER_2_FCY_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -414,7 +414,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_FCY_MaxParameterSize;
+				return Constants.FILTER_2_FCY_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -425,7 +425,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_FCY_PropertyID;
+				return Constants.FILTER_2_FCY_PropertyID;
 			}
 		}
 		
@@ -437,7 +437,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_GAIN_Max;
+				return Constants.FILTER_2_GAIN_Max;
 			}
 		}
 		/// <summary>
@@ -448,7 +448,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_GAIN_Min;
+				return Constants.FILTER_2_GAIN_Min;
 			}
 		}
 		/// <summary>
@@ -459,7 +459,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_GAIN_Default;
+				return Constants.FILTER_2_GAIN_Default;
 			}
 		}
 		/// <summary>
@@ -469,7 +469,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_GAIN_Increment;
+				return Constants.FILTER_2_GAIN_Increment;
 			}
 		}
 		/// <summary>
@@ -520,7 +520,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_GAIN_ParameterNumber;
+				return Constants.FILTER_2_GAIN_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -531,7 +531,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_GAIN_MaxParameterSize;
+				return Constants.FILTER_2_GAIN_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -542,7 +542,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_GAIN_PropertyID;
+				return Constants.FILTER_2_GAIN_PropertyID;
 			}
 		}
 		
@@ -554,7 +554,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_BW_Max;
+				return Constants.FILTER_2_BW_Max;
 			}
 		}
 		/// <summary>
@@ -565,7 +565,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_BW_Min;
+				return Constants.FILTER_2_BW_Min;
 			}
 		}
 		/// <summary>
@@ -576,7 +576,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_BW_Default;
+				return Constants.FILTER_2_BW_Default;
 			}
 		}
 		/// <summary>
@@ -586,7 +586,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.FILTER_2_BW_Increment;
+				return Constants.FILTER_2_BW_Increment;
 			}
 		}
 		/// <summary>
@@ -637,7 +637,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BW_ParameterNumber;
+				return Constants.FILTER_2_BW_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -648,7 +648,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BW_MaxParameterSize;
+				return Constants.FILTER_2_BW_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -659,7 +659,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BW_PropertyID;
+				return Constants.FILTER_2_BW_PropertyID;
 			}
 		}
 		
@@ -671,7 +671,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_BYPASS_Max;
+				return Constants.FILTER_2_BYPASS_Max;
 			}
 		}
 		/// <summary>
@@ -682,7 +682,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_BYPASS_Min;
+				return Constants.FILTER_2_BYPASS_Min;
 			}
 		}
 		/// <summary>
@@ -693,7 +693,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_BYPASS_Default;
+				return Constants.FILTER_2_BYPASS_Default;
 			}
 		}
 		/// <summary>
@@ -703,7 +703,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (byte)Constants.FILTER_2_BYPASS_Increment;
+				return Constants.FILTER_2_BYPASS_Increment;
 			}
 		}
 		/// <summary>
@@ -754,7 +754,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BYPASS_ParameterNumber;
+				return Constants.FILTER_2_BYPASS_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -765,7 +765,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BYPASS_MaxParameterSize;
+				return Constants.FILTER_2_BYPASS_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -776,7 +776,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_BYPASS_PropertyID;
+				return Constants.FILTER_2_BYPASS_PropertyID;
 			}
 		}
 		
@@ -801,7 +801,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_Min;
+				return Constants.FILTER_2_ALL_Min;
 			}
 		}
 		/// <summary>
@@ -812,7 +812,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_Default;
+				return Constants.FILTER_2_ALL_Default;
 			}
 		}
 		/// <summary>
@@ -822,7 +822,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_Increment;
+				return Constants.FILTER_2_ALL_Increment;
 			}
 		}
 		/// <summary>
@@ -873,7 +873,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_ParameterNumber;
+				return Constants.FILTER_2_ALL_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -884,7 +884,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_MaxParameterSize;
+				return Constants.FILTER_2_ALL_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -895,7 +895,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.FILTER_2_ALL_PropertyID;
+				return Constants.FILTER_2_ALL_PropertyID;
 			}
 		}
 		
@@ -907,7 +907,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Max;
+				return Constants.ID_Max;
 			}
 		}
 		/// <summary>
@@ -918,7 +918,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Min;
+				return Constants.ID_Min;
 			}
 		}
 		/// <summary>
@@ -929,7 +929,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Default;
+				return Constants.ID_Default;
 			}
 		}
 		/// <summary>
@@ -939,7 +939,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Increment;
+				return Constants.ID_Increment;
 			}
 		}
 		/// <summary>
@@ -990,7 +990,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_ParameterNumber;
+				return Constants.ID_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -1014,7 +1014,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_PropertyID;
+				return Constants.ID_PropertyID;
 			}
 		}
 		
@@ -1189,7 +1189,7 @@ namespace BrileNo
 		{
 			// Each line reads "block,ID,block,parameter,value". With ID 5 and TYPE 3 the first
 			// line is "B,5,B,1,3" plus CRLF, where B is the SMICROPHONEFILTER_2 number.
-			string configBeginning = string.Format("{0},{1},", (ushort)Constants.MicrophoneFILTER_2_BlockNumber, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_2_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
@@ -1202,12 +1202,12 @@ namespace BrileNo
 			// *_ParameterNumber properties; the ID appears only in the prefix. Text is appended,
 			// so the caller clears configString first if needed. Numbers are formatted with the
 			// current culture.
-			configString += string.Format("{0}{1},{2},{3}\r\n", (String)configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
 		}
 		/// <summary>
 		///  Gets SBlockConfig for group
@@ -1216,7 +1216,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString instead of appending to it.
-			configString = string.Format("{0},{1}", (ushort)Constants.MicrophoneFILTER_2_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_2_BlockNumber, ID);
 		}
 		/// <summary>
 		/// Gets formatted macro string.
@@ -1227,7 +1227,7 @@ namespace BrileNo
 			string scratchMacroString = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 			// macrostring is left unchanged for any other sub-block number, or for a parameter
 			// number outside 1 to 6.
-			if (subBlockNumber == (uint) Constants.MicrophoneFILTER_2_BlockNumber)
+			if (subBlockNumber == Constants.MicrophoneFILTER_2_BlockNumber)
 			{
 				switch (parameterNumber)
 				{

@@ -83,7 +83,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Max;
+				return Constants.ID_Max;
 			}
 		}
 		/// <summary>
@@ -94,7 +94,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Min;
+				return Constants.ID_Min;
 			}
 		}
 		/// <summary>
@@ -105,7 +105,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Default;
+				return Constants.ID_Default;
 			}
 		}
 		/// <summary>
@@ -115,7 +115,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_Increment;
+				return Constants.ID_Increment;
 			}
 		}
 		/// <summary>
@@ -166,7 +166,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_ParameterNumber;
+				return Constants.ID_ParameterNumber;
 			}
 		}
 		/// <summary>
@@ -177,7 +177,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_MaxParameterSize;
+				return Constants.ID_MaxParameterSize;
 			}
 		}
 		/// <summary>
@@ -188,7 +188,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (uint)Constants.ID_PropertyID;
+				return Constants.ID_PropertyID;
 			}
 		}
 		
@@ -304,7 +304,7 @@ namespace BrileNo
 		{
 			// The prefix goes to an overload that appends nothing, so configString comes back
 			// unchanged.
-			string configBeginning = string.Format("{0},{1},", (ushort)Constants.MicrophoneFILTER_20_BlockNumber, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_20_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
@@ -321,7 +321,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString with "block,ID".
-			configString = string.Format("{0},{1}", (ushort)Constants.MicrophoneFILTER_20_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_20_BlockNumber, ID);
 		}
 		/// <summary>
 		/// Gets formatted macro string.

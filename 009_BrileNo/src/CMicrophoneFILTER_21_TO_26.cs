@@ -66,7 +66,7 @@ namespace BrileNo
                 if (temp > ID_Max) temp = ID_Max;
                 // ID_Min is 0 and no UInt32 is below it, so this line only has an effect if ID_Min
                 // is raised.
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_21.ID = temp;
@@ -144,7 +144,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 // A size of 4 matches the single uint field and the 4 bytes BitConverter.GetBytes
                 // gives for a UInt32. For example, ID 300 becomes 2C 01 00 00 on a little-endian
                 // host.
@@ -308,7 +308,7 @@ namespace BrileNo
             {
                 UInt32 temp = value;
                 if (temp > ID_Max) temp = ID_Max;
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_22.ID = temp;
@@ -374,7 +374,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 payload.Payload = new Byte[size];
                 BitConverter.GetBytes(_MicrophoneFILTER_22.ID).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -517,7 +517,7 @@ namespace BrileNo
             {
                 UInt32 temp = value;
                 if (temp > ID_Max) temp = ID_Max;
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_23.ID = temp;
@@ -583,7 +583,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 payload.Payload = new Byte[size];
                 BitConverter.GetBytes(_MicrophoneFILTER_23.ID).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -726,7 +726,7 @@ namespace BrileNo
             {
                 UInt32 temp = value;
                 if (temp > ID_Max) temp = ID_Max;
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_24.ID = temp;
@@ -792,7 +792,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 payload.Payload = new Byte[size];
                 BitConverter.GetBytes(_MicrophoneFILTER_24.ID).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -935,7 +935,7 @@ namespace BrileNo
             {
                 UInt32 temp = value;
                 if (temp > ID_Max) temp = ID_Max;
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_25.ID = temp;
@@ -1001,7 +1001,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 payload.Payload = new Byte[size];
                 BitConverter.GetBytes(_MicrophoneFILTER_25.ID).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -1144,7 +1144,7 @@ namespace BrileNo
             {
                 UInt32 temp = value;
                 if (temp > ID_Max) temp = ID_Max;
-                if (temp < ID_Min) temp = (UInt32)ID_Min;
+                if (temp < ID_Min) temp = ID_Min;
                 if (IsValidID(temp))
                 {
                     _MicrophoneFILTER_26.ID = temp;
@@ -1210,7 +1210,7 @@ namespace BrileNo
             try
             {
                 UInt32 offset = 0;
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
                 payload.Payload = new Byte[size];
                 BitConverter.GetBytes(_MicrophoneFILTER_26.ID).CopyTo(payload.Payload, offset);
                 offset += 4;

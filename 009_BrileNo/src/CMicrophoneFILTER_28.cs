@@ -110,7 +110,7 @@ namespace BrileNo
         /// <summary>
         /// Gets the precision value of the node address.
         /// </summary>
-        public static byte ID_Precision { get { return (byte)(1); } }
+        public static byte ID_Precision { get { return 1; } }
 
         /// <summary>
         /// Gets the read-only value of the node address.
@@ -120,7 +120,7 @@ namespace BrileNo
         /// <summary>
         /// Gets the array count of the node address.
         /// </summary>
-        public static UInt32 ID_ArrayCount { get { return (UInt32)(0); } }
+        public static UInt32 ID_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// Gets the description of the node address.
@@ -130,17 +130,17 @@ namespace BrileNo
         /// <summary>
         /// Gets the parameter number of the node address.
         /// </summary>
-        public static UInt32 ID_ParameterNumber { get { return (UInt32)(0); } }
+        public static UInt32 ID_ParameterNumber { get { return 0; } }
 
         /// <summary>
         /// Gets the maximum parameter size of the node address.
         /// </summary>
-        public static UInt32 ID_MaxParameterSize { get { return (UInt32)(0); } }
+        public static UInt32 ID_MaxParameterSize { get { return 0; } }
 
         /// <summary>
         /// Gets the property ID of the node address.
         /// </summary>
-        public static UInt32 ID_PropertyID { get { return (UInt32)(0x11E); } }
+        public static UInt32 ID_PropertyID { get { return 0x11E; } }
 
         #endregion
 
@@ -226,9 +226,9 @@ namespace BrileNo
 
             try
             {
-                UInt32 index = (UInt32)(0);
+                UInt32 index = 0;
                 // Four bytes, one per byte of the UInt32 ID; there are no other fields.
-                UInt32 size = (UInt32)(4);
+                UInt32 size = 4;
 
                 payload.Payload = new byte[size];
 
@@ -267,7 +267,7 @@ namespace BrileNo
             {
                 try
                 {
-                    UInt32 index = (UInt32)(0);
+                    UInt32 index = 0;
 
                     // Reads four bytes at offset 0 through the clamping setter. When isCopy is
                     // true ID is not read at all. A null or shorter array throws, which yields
@@ -295,7 +295,7 @@ namespace BrileNo
         {
             // Builds "34,<ID>," with a trailing comma, e.g. ID 5 gives "34,5,", and hands it to
             // the overload as configBeginning.
-            string strConfigString = string.Format("{0},{1},", (int)(0x22), ID);
+            string strConfigString = string.Format("{0},{1},", 0x22, ID);
 
             GetEPAConfigString(strConfigString, ref configString);
         }
@@ -317,7 +317,7 @@ namespace BrileNo
         {
             // Same fields without the trailing comma: ID 5 gives "34,5". The result replaces
             // configString.
-            configString = string.Format("{0},{1}", (int)(0x22), ID);
+            configString = string.Format("{0},{1}", 0x22, ID);
         }
 
         /// <summary>

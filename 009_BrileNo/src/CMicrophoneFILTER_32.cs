@@ -281,7 +281,7 @@ namespace BrileNo
     public virtual void GetEPAConfigString(ref string configString)
     {
       // Get the beginning part
-      string configBeginning = String.Format("{0},{1},", (ushort)Constants.MicrophoneFILTER_32_BlockNumber, ID);
+      string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_32_BlockNumber, ID);
       // The prefix ends with a comma for the fields the overload appends. The base overload leaves
       // configString unchanged.
       GetEPAConfigString(configBeginning, ref configString);
@@ -295,7 +295,7 @@ namespace BrileNo
     public virtual void GetEPAGroupConfigString(ref string configString)
     {
       // Overwrites configString with no trailing comma. For example, ID 7 gives "<pid>,7".
-      configString = String.Format("{0},{1}", (ushort)Constants.MicrophoneFILTER_32_BlockNumber, ID);
+      configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_32_BlockNumber, ID);
     }
 
     // Macro string
@@ -308,7 +308,7 @@ namespace BrileNo
     // This represents EPAOutputMessage payloadLength
     public virtual void GetEPAPayloadLength(ref string payloadLength)
     {
-      uint payloadLengthUint = (uint)ID_MaxParameterSize;
+      uint payloadLengthUint = ID_MaxParameterSize;
       // ID_MaxParameterSize is 0, so this always yields "0".
       payloadLength = String.Format("{0}", payloadLengthUint);
     }

@@ -86,7 +86,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_TYPE_Max;
+                return Constants.FILTER_4_TYPE_Max;
             }
         }
                 
@@ -94,7 +94,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_TYPE_Min;
+                return Constants.FILTER_4_TYPE_Min;
             }
         }
         
@@ -102,7 +102,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_TYPE_Default;
+                return Constants.FILTER_4_TYPE_Default;
             }
         }
         
@@ -110,7 +110,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_TYPE_Increment;
+                return Constants.FILTER_4_TYPE_Increment;
             }
         }
         
@@ -151,7 +151,7 @@ namespace BrileNo
             get
             {
                 // ParameterNumber 1..6 selects the matching case in GetEPAMacroString.
-                return (uint)Constants.FILTER_4_TYPE_ParameterNumber;
+                return Constants.FILTER_4_TYPE_ParameterNumber;
             }
         }
         
@@ -163,7 +163,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_TYPE_MaxParameterSize;
+                return Constants.FILTER_4_TYPE_MaxParameterSize;
             }
         }
         
@@ -171,7 +171,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_TYPE_PropertyID;
+                return Constants.FILTER_4_TYPE_PropertyID;
             }
         }
         
@@ -200,7 +200,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_FCY_Max;
+                return Constants.FILTER_4_FCY_Max;
             }
         }
                 
@@ -208,7 +208,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_FCY_Min;
+                return Constants.FILTER_4_FCY_Min;
             }
         }
         
@@ -216,7 +216,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_FCY_Default;
+                return Constants.FILTER_4_FCY_Default;
             }
         }
         
@@ -227,7 +227,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_FCY_Increment;
+                return Constants.FILTER_4_FCY_Increment;
             }
         }
         
@@ -267,7 +267,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_FCY_ParameterNumber;
+                return Constants.FILTER_4_FCY_ParameterNumber;
             }
         }
         
@@ -275,7 +275,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_FCY_MaxParameterSize;
+                return Constants.FILTER_4_FCY_MaxParameterSize;
             }
         }
         
@@ -283,7 +283,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_FCY_PropertyID;
+                return Constants.FILTER_4_FCY_PropertyID;
             }
         }
         
@@ -308,7 +308,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_GAIN_Max;
+                return Constants.FILTER_4_GAIN_Max;
             }
         }
                 
@@ -316,7 +316,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_GAIN_Min;
+                return Constants.FILTER_4_GAIN_Min;
             }
         }
         
@@ -324,7 +324,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_GAIN_Default;
+                return Constants.FILTER_4_GAIN_Default;
             }
         }
         
@@ -332,7 +332,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_GAIN_Increment;
+                return Constants.FILTER_4_GAIN_Increment;
             }
         }
         
@@ -372,7 +372,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_GAIN_ParameterNumber;
+                return Constants.FILTER_4_GAIN_ParameterNumber;
             }
         }
         
@@ -380,7 +380,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_GAIN_MaxParameterSize;
+                return Constants.FILTER_4_GAIN_MaxParameterSize;
             }
         }
         
@@ -388,7 +388,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_GAIN_PropertyID;
+                return Constants.FILTER_4_GAIN_PropertyID;
             }
         }
         
@@ -413,7 +413,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_BW_Max;
+                return Constants.FILTER_4_BW_Max;
             }
         }
                 
@@ -421,7 +421,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_BW_Min;
+                return Constants.FILTER_4_BW_Min;
             }
         }
         
@@ -429,7 +429,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_BW_Default;
+                return Constants.FILTER_4_BW_Default;
             }
         }
         
@@ -437,7 +437,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.FILTER_4_BW_Increment;
+                return Constants.FILTER_4_BW_Increment;
             }
         }
         
@@ -477,7 +477,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BW_ParameterNumber;
+                return Constants.FILTER_4_BW_ParameterNumber;
             }
         }
         
@@ -485,7 +485,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BW_MaxParameterSize;
+                return Constants.FILTER_4_BW_MaxParameterSize;
             }
         }
         
@@ -493,7 +493,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BW_PropertyID;
+                return Constants.FILTER_4_BW_PropertyID;
             }
         }
         
@@ -518,7 +518,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_BYPASS_Max;
+                return Constants.FILTER_4_BYPASS_Max;
             }
         }
                 
@@ -526,7 +526,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_BYPASS_Min;
+                return Constants.FILTER_4_BYPASS_Min;
             }
         }
         
@@ -534,7 +534,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_BYPASS_Default;
+                return Constants.FILTER_4_BYPASS_Default;
             }
         }
         
@@ -542,7 +542,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.FILTER_4_BYPASS_Increment;
+                return Constants.FILTER_4_BYPASS_Increment;
             }
         }
         
@@ -582,7 +582,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BYPASS_ParameterNumber;
+                return Constants.FILTER_4_BYPASS_ParameterNumber;
             }
         }
         
@@ -590,7 +590,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BYPASS_MaxParameterSize;
+                return Constants.FILTER_4_BYPASS_MaxParameterSize;
             }
         }
         
@@ -598,7 +598,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_BYPASS_PropertyID;
+                return Constants.FILTER_4_BYPASS_PropertyID;
             }
         }
         
@@ -626,7 +626,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_Max;
+                return Constants.FILTER_4_ALL_Max;
             }
         }
                 
@@ -634,7 +634,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_Min;
+                return Constants.FILTER_4_ALL_Min;
             }
         }
         
@@ -642,7 +642,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_Default;
+                return Constants.FILTER_4_ALL_Default;
             }
         }
         
@@ -650,7 +650,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_Increment;
+                return Constants.FILTER_4_ALL_Increment;
             }
         }
         
@@ -690,7 +690,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_ParameterNumber;
+                return Constants.FILTER_4_ALL_ParameterNumber;
             }
         }
         
@@ -698,7 +698,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_MaxParameterSize;
+                return Constants.FILTER_4_ALL_MaxParameterSize;
             }
         }
         
@@ -706,7 +706,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.FILTER_4_ALL_PropertyID;
+                return Constants.FILTER_4_ALL_PropertyID;
             }
         }
         
@@ -734,7 +734,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
                 
@@ -742,7 +742,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
         
@@ -750,7 +750,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
         
@@ -758,7 +758,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
         
@@ -798,7 +798,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
         
@@ -809,7 +809,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
         
@@ -817,7 +817,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
         
@@ -894,10 +894,10 @@ namespace BrileNo
                 offset = 0;
                 // 14 is 1 (TYPE) + 4 (FCY) + 4 (GAIN) + 4 (BW) + 1 (BYPASS). With a string block
                 // of length 5 the buffer is 14 + 5 + 4 = 23 bytes.
-                count = (uint)(14 + tmp.Header.PayloadLength + 4);
+                count = (14 + tmp.Header.PayloadLength + 4);
 
                 payload.Payload = new byte[count];
-                payload.Payload[offset++] = (byte)_MicrophoneFILTER_4.FILTER_4_TYPE;
+                payload.Payload[offset++] = _MicrophoneFILTER_4.FILTER_4_TYPE;
 // BitConverter writes in the host's byte order, and SetPayloadData reads it back the same way.
 BitConverter.GetBytes((float)_MicrophoneFILTER_4.FILTER_4_FCY).CopyTo(payload.Payload, offset);
                 offset += 4;
@@ -905,7 +905,7 @@ BitConverter.GetBytes((float)_MicrophoneFILTER_4.FILTER_4_GAIN).CopyTo(payload.P
                 offset += 4;
 BitConverter.GetBytes((float)_MicrophoneFILTER_4.FILTER_4_BW).CopyTo(payload.Payload, offset);
                 offset += 4;
-                payload.Payload[offset++] = (byte)_MicrophoneFILTER_4.FILTER_4_BYPASS;
+                payload.Payload[offset++] = _MicrophoneFILTER_4.FILTER_4_BYPASS;
 // The string block is copied whole, and offset moves on by its PayloadLength so ID lands right
 // after it.
 C1Packet.PayloadToByteArray(tmp).CopyTo(payload.Payload, offset);
@@ -1068,8 +1068,8 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
             FILTER_4_BYPASS = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref offset, FILTER_4_BYPASS_MaxParameterSize));
             // At least 35 characters are needed here, otherwise Substring throws
             // ArgumentOutOfRangeException.
-            FILTER_4_ALL = payload.Substring(offset, (int)3);
-            offset += (int)3;
+            FILTER_4_ALL = payload.Substring(offset, 3);
+            offset += 3;
 		}
 		
         /// <summary>

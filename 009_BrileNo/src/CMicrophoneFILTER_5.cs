@@ -66,7 +66,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
                 
@@ -74,7 +74,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
         
@@ -82,7 +82,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
         
@@ -90,7 +90,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
         
@@ -130,7 +130,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
         
@@ -138,7 +138,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
         
@@ -146,7 +146,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
         
@@ -194,7 +194,7 @@ namespace BrileNo
             {
 
                 offset = 0;
-                count = (uint)(4);
+                count = 4;
 
                 payload.Payload = new byte[count];
 BitConverter.GetBytes(_MicrophoneFILTER_5.ID).CopyTo(payload.Payload, offset);

@@ -108,7 +108,7 @@ namespace BrileNo
             bool status = true;
             // Type 36 must match the check in SetPayloadData, or this packet cannot be read back
             // by the same class.
-            C1Packet.InitPayload(out payload, (ushort)36, (ushort)2);
+            C1Packet.InitPayload(out payload, 36, 2);
             try
             {
                 uint payloadOffset = 0, payloadLength = sizeof(uint);

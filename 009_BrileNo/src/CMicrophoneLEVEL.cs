@@ -82,7 +82,7 @@ namespace BrileNo
 			get
 			{
 				// Fine gain runs from -65 to 20 in 0.5 steps, which gives 171 accepted values.
-				return (decimal)Constants.LEVEL_GAIN_FINE_Max;
+				return Constants.LEVEL_GAIN_FINE_Max;
 			}
 
 		}
@@ -91,7 +91,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.LEVEL_GAIN_FINE_Min;
+				return Constants.LEVEL_GAIN_FINE_Min;
 			}
 
 		}
@@ -100,7 +100,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.LEVEL_GAIN_FINE_Default;
+				return Constants.LEVEL_GAIN_FINE_Default;
 			}
 
 		}
@@ -109,7 +109,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (decimal)Constants.LEVEL_GAIN_FINE_Increment;
+				return Constants.LEVEL_GAIN_FINE_Increment;
 			}
 
 		}
@@ -156,7 +156,7 @@ namespace BrileNo
 			{
 				// Parameter numbers 1, 2, 3 and 5 are the third field of each GetEPAConfigString
 				// line and the case labels in GetEPAMacroString.
-				return (System.UInt32)Constants.LEVEL_GAIN_FINE_ParameterNumber;
+				return Constants.LEVEL_GAIN_FINE_ParameterNumber;
 			}
 
 		}
@@ -167,7 +167,7 @@ namespace BrileNo
 			{
 				// This is the character width of this field in the EPA command payload.
 				// GetEPAPayloadLength sums all the widths.
-				return (System.UInt32)Constants.LEVEL_GAIN_FINE_MaxParameterSize;
+				return Constants.LEVEL_GAIN_FINE_MaxParameterSize;
 			}
 
 		}
@@ -176,7 +176,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_GAIN_FINE_PropertyID;
+				return Constants.LEVEL_GAIN_FINE_PropertyID;
 			}
 
 		}
@@ -204,7 +204,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_MUTE_Max;
+				return Constants.LEVEL_MUTE_Max;
 			}
 
 		}
@@ -213,7 +213,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_MUTE_Min;
+				return Constants.LEVEL_MUTE_Min;
 			}
 
 		}
@@ -222,7 +222,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_MUTE_Default;
+				return Constants.LEVEL_MUTE_Default;
 			}
 
 		}
@@ -231,7 +231,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_MUTE_Increment;
+				return Constants.LEVEL_MUTE_Increment;
 			}
 
 		}
@@ -276,7 +276,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_MUTE_ParameterNumber;
+				return Constants.LEVEL_MUTE_ParameterNumber;
 			}
 
 		}
@@ -285,7 +285,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_MUTE_MaxParameterSize;
+				return Constants.LEVEL_MUTE_MaxParameterSize;
 			}
 
 		}
@@ -294,7 +294,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_MUTE_PropertyID;
+				return Constants.LEVEL_MUTE_PropertyID;
 			}
 
 		}
@@ -322,7 +322,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_PHAN_PWR_Max;
+				return Constants.LEVEL_PHAN_PWR_Max;
 			}
 
 		}
@@ -331,7 +331,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_PHAN_PWR_Min;
+				return Constants.LEVEL_PHAN_PWR_Min;
 			}
 
 		}
@@ -340,7 +340,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_PHAN_PWR_Default;
+				return Constants.LEVEL_PHAN_PWR_Default;
 			}
 
 		}
@@ -349,7 +349,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_PHAN_PWR_Increment;
+				return Constants.LEVEL_PHAN_PWR_Increment;
 			}
 
 		}
@@ -394,7 +394,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_PHAN_PWR_ParameterNumber;
+				return Constants.LEVEL_PHAN_PWR_ParameterNumber;
 			}
 
 		}
@@ -403,7 +403,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_PHAN_PWR_MaxParameterSize;
+				return Constants.LEVEL_PHAN_PWR_MaxParameterSize;
 			}
 
 		}
@@ -412,7 +412,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_PHAN_PWR_PropertyID;
+				return Constants.LEVEL_PHAN_PWR_PropertyID;
 			}
 
 		}
@@ -440,7 +440,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_GAIN_COARSE_Max;
+				return Constants.LEVEL_GAIN_COARSE_Max;
 			}
 
 		}
@@ -449,7 +449,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_GAIN_COARSE_Min;
+				return Constants.LEVEL_GAIN_COARSE_Min;
 			}
 
 		}
@@ -458,7 +458,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_GAIN_COARSE_Default;
+				return Constants.LEVEL_GAIN_COARSE_Default;
 			}
 
 		}
@@ -467,7 +467,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.Byte)Constants.LEVEL_GAIN_COARSE_Increment;
+				return Constants.LEVEL_GAIN_COARSE_Increment;
 			}
 
 		}
@@ -512,7 +512,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_GAIN_COARSE_ParameterNumber;
+				return Constants.LEVEL_GAIN_COARSE_ParameterNumber;
 			}
 
 		}
@@ -521,7 +521,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_GAIN_COARSE_MaxParameterSize;
+				return Constants.LEVEL_GAIN_COARSE_MaxParameterSize;
 			}
 
 		}
@@ -530,7 +530,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.LEVEL_GAIN_COARSE_PropertyID;
+				return Constants.LEVEL_GAIN_COARSE_PropertyID;
 			}
 
 		}
@@ -560,7 +560,7 @@ namespace BrileNo
 			{
 				// The setter rejects IDs above 4294967040 (0xFFFFFF00), so the top 255 uint values
 				// can never be stored.
-				return (System.UInt32)Constants.ID_Max;
+				return Constants.ID_Max;
 			}
 
 		}
@@ -569,7 +569,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.ID_Min;
+				return Constants.ID_Min;
 			}
 
 		}
@@ -578,7 +578,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.ID_Default;
+				return Constants.ID_Default;
 			}
 
 		}
@@ -587,7 +587,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.ID_Increment;
+				return Constants.ID_Increment;
 			}
 
 		}
@@ -632,7 +632,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.ID_ParameterNumber;
+				return Constants.ID_ParameterNumber;
 			}
 
 		}
@@ -642,7 +642,7 @@ namespace BrileNo
 			get
 			{
 				// A width of zero keeps ID out of the EPA command payload.
-				return (System.UInt32)Constants.ID_MaxParameterSize;
+				return Constants.ID_MaxParameterSize;
 			}
 
 		}
@@ -651,7 +651,7 @@ namespace BrileNo
 		{
 			get
 			{
-				return (System.UInt32)Constants.ID_PropertyID;
+				return Constants.ID_PropertyID;
 			}
 
 		}
@@ -711,7 +711,7 @@ namespace BrileNo
 				payload.Payload = new byte[num2];
 				// BitConverter uses machine byte order, and SetPayloadData reads the bytes back
 				// the same way.
-				BitConverter.GetBytes((float)_MicrophoneLEVEL.LEVEL_GAIN_FINE).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes((float)_MicrophoneLEVEL.LEVEL_GAIN_FINE).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				payload.Payload[(int)num] = _MicrophoneLEVEL.LEVEL_MUTE;
 				num += 1u;
@@ -719,7 +719,7 @@ namespace BrileNo
 				num += 1u;
 				payload.Payload[(int)num] = _MicrophoneLEVEL.LEVEL_GAIN_COARSE;
 				num++;
-				BitConverter.GetBytes(_MicrophoneLEVEL.ID).CopyTo(payload.Payload, checked((long)num));
+				BitConverter.GetBytes(_MicrophoneLEVEL.ID).CopyTo(payload.Payload, checked(num));
 				num += 4u;
 				// Runs last, once Payload holds all 11 bytes.
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -889,7 +889,7 @@ namespace BrileNo
 			{
 				flag = false;
 			}
-			else if ((int)(level_mute - 0) % 1 != 0 && level_mute != 1)
+			else if ((level_mute - 0) % 1 != 0 && level_mute != 1)
 			{
 				flag = false;
 			}
@@ -906,7 +906,7 @@ namespace BrileNo
 			{
 				flag = false;
 			}
-			else if ((int)(level_phan_pwr - 0) % 1 != 0 && level_phan_pwr != 1)
+			else if ((level_phan_pwr - 0) % 1 != 0 && level_phan_pwr != 1)
 			{
 				flag = false;
 			}
@@ -923,7 +923,7 @@ namespace BrileNo
 			{
 				flag = false;
 			}
-			else if ((int)(level_gain_coarse - 0) % 1 != 0 && level_gain_coarse != 56)
+			else if ((level_gain_coarse - 0) % 1 != 0 && level_gain_coarse != 56)
 			{
 				flag = false;
 			}

@@ -1032,38 +1032,38 @@ namespace BrileNo
         }
 
 		// Basic informational and range properties
-		public static UInt32 ID_Max { get { return (UInt32)0xffffff00; } } 
+		public static UInt32 ID_Max { get { return 0xffffff00; } } 
 		/// <summary>
 		/// ID_Min and ID_Default are both 0, so a freshly defaulted line sits at the bottom of its
 		/// ID range. The children, however, get ID 1 in SetDefaultValues.
 		/// </summary>
-		public static UInt32 ID_Min { get { return (UInt32)0; } } 
-		public static UInt32 ID_Default { get { return (UInt32)0; } } 
+		public static UInt32 ID_Min { get { return 0; } } 
+		public static UInt32 ID_Default { get { return 0; } } 
 		/// <summary>
 		/// Increment 1 together with precision 1 means any whole number between ID_Min and ID_Max
 		/// is a valid step.
 		/// </summary>
-		public static UInt32 ID_Increment { get { return (UInt32)1; } } 
+		public static UInt32 ID_Increment { get { return 1; } } 
 		/// <summary>
 		/// Precision 1 matches the whole-number check in IsValidID.
 		/// </summary>
-		public static byte ID_Precision { get { return (byte)1; } } 
-		public static bool ID_ReadOnly { get { return (bool)false; } } 
+		public static byte ID_Precision { get { return 1; } } 
+		public static bool ID_ReadOnly { get { return false; } } 
 		/// <summary>
 		/// 0 marks ID as a single value, not an array.
 		/// </summary>
-		public static UInt32 ID_ArrayCount { get { return (UInt32)0; } } 
+		public static UInt32 ID_ArrayCount { get { return 0; } } 
 		public static string ID_Description { get { return ""; } } 
-		public static UInt32 ID_ParameterNumber { get { return (UInt32)0; } } 
+		public static UInt32 ID_ParameterNumber { get { return 0; } } 
 		/// <summary>
 		/// GetEPAPayloadLength reports this value, so at this level it always prints "0".
 		/// </summary>
-		public static UInt32 ID_MaxParameterSize { get { return (UInt32)0; } } 
+		public static UInt32 ID_MaxParameterSize { get { return 0; } } 
 		/// <summary>
 		/// Fixed identifier for this property. Keep it unchanged, as other code may look properties
 		/// up by it.
 		/// </summary>
-		public static UInt32 ID_PropertyID { get { return (UInt32)286; } } 
+		public static UInt32 ID_PropertyID { get { return 286; } } 
 
         // Generic methods
         public virtual void SetDefaultValues()
@@ -2450,12 +2450,12 @@ namespace BrileNo
             // Starts true and only the checks below can clear it.
             bool valid = true;
             // Range check
-            if (id < (UInt32)0 || id > (UInt32)0xffffff00)
+            if (id < 0 || id > 0xffffff00)
             {
                 valid = false;
             }
             // Precision check, if not max value
-            else if ((id - (UInt32)0) % 1 != 0 && id != 0xffffff00)
+            else if ((id - 0) % 1 != 0 && id != 0xffffff00)
             {
                 valid = false;
             }

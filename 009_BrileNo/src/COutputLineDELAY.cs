@@ -315,14 +315,14 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16) Constants.OutputLineDELAY_BlockNumber, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineDELAY_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineDELAY_BlockNumber, (UInt16) 1, DELAY_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineDELAY_BlockNumber, (UInt16) 2, DELAY_VALUE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16) 1, DELAY_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16) 2, DELAY_VALUE);
 		}
 
 		/// <summary>
@@ -330,7 +330,7 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16) Constants.OutputLineDELAY_BlockNumber, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineDELAY_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -339,7 +339,7 @@ namespace BrileNo
 			string configBeginning = string.Format("{0},{1},{2},", prefix, subBlockNumber, parameterNumber);
 
 			// macrostring is left unchanged for any other block or parameter number.
-			if (subBlockNumber == (UInt16) Constants.OutputLineDELAY_BlockNumber)
+			if (subBlockNumber == Constants.OutputLineDELAY_BlockNumber)
 			{
 				switch (parameterNumber)
 				{

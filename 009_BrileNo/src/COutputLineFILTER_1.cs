@@ -96,27 +96,27 @@ namespace BrileNo
 
         public static byte FILTER_1_TYPE_Max
         {
-            get { return (byte)11; }
+            get { return 11; }
         }
 
         public static byte FILTER_1_TYPE_Min
         {
-            get { return (byte)0; }
+            get { return 0; }
         }
 
         public static byte FILTER_1_TYPE_Default
         {
-            get { return (byte)0; }
+            get { return 0; }
         }
 
         public static byte FILTER_1_TYPE_Increment
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static byte FILTER_1_TYPE_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool FILTER_1_TYPE_ReadOnly
@@ -126,7 +126,7 @@ namespace BrileNo
 
         public static uint FILTER_1_TYPE_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_TYPE_Description
@@ -140,7 +140,7 @@ namespace BrileNo
         /// </summary>
         public static uint FILTER_1_TYPE_ParameterNumber
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
         
         /// <summary>
@@ -149,12 +149,12 @@ namespace BrileNo
         /// </summary>
         public static uint FILTER_1_TYPE_MaxParameterSize
         {
-            get { return (uint)3; }
+            get { return 3; }
         }
         
         public static uint FILTER_1_TYPE_PropertyID
         {
-            get { return (uint)10; }
+            get { return 10; }
         }
         
 		#region value arrays if present
@@ -189,27 +189,27 @@ namespace BrileNo
 
         public static decimal FILTER_1_FCY_Max
         {
-            get { return (decimal)20000.00M; }
+            get { return 20000.00M; }
         }
 
         public static decimal FILTER_1_FCY_Min
         {
-            get { return (decimal)20.00M; }
+            get { return 20.00M; }
         }
 
         public static decimal FILTER_1_FCY_Default
         {
-            get { return (decimal)1000.00M; }
+            get { return 1000.00M; }
         }
 
         public static decimal FILTER_1_FCY_Increment
         {
-            get { return (decimal)0.01M; }
+            get { return 0.01M; }
         }
 
         public static byte FILTER_1_FCY_Precision
         {
-            get { return (byte)2; }
+            get { return 2; }
         }
 
         public static bool FILTER_1_FCY_ReadOnly
@@ -219,7 +219,7 @@ namespace BrileNo
 
         public static uint FILTER_1_FCY_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_FCY_Description
@@ -229,17 +229,17 @@ namespace BrileNo
         
         public static uint FILTER_1_FCY_ParameterNumber
         {
-            get { return (uint)2; }
+            get { return 2; }
         }
         
         public static uint FILTER_1_FCY_MaxParameterSize
         {
-            get { return (uint)10; }
+            get { return 10; }
         }
         
         public static uint FILTER_1_FCY_PropertyID
         {
-            get { return (uint)11; }
+            get { return 11; }
         }
         
 		#region value arrays if present
@@ -273,27 +273,27 @@ namespace BrileNo
 
         public static decimal FILTER_1_GAIN_Max
         {
-            get { return (decimal)15.00M; }
+            get { return 15.00M; }
         }
 
         public static decimal FILTER_1_GAIN_Min
         {
-            get { return (decimal)-15.00M; }
+            get { return -15.00M; }
         }
 
         public static decimal FILTER_1_GAIN_Default
         {
-            get { return (decimal)0.00M; }
+            get { return 0.00M; }
         }
 
         public static decimal FILTER_1_GAIN_Increment
         {
-            get { return (decimal)0.01M; }
+            get { return 0.01M; }
         }
 
         public static byte FILTER_1_GAIN_Precision
         {
-            get { return (byte)2; }
+            get { return 2; }
         }
 
         public static bool FILTER_1_GAIN_ReadOnly
@@ -303,7 +303,7 @@ namespace BrileNo
 
         public static uint FILTER_1_GAIN_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_GAIN_Description
@@ -313,17 +313,17 @@ namespace BrileNo
         
         public static uint FILTER_1_GAIN_ParameterNumber
         {
-            get { return (uint)3; }
+            get { return 3; }
         }
         
         public static uint FILTER_1_GAIN_MaxParameterSize
         {
-            get { return (uint)7; }
+            get { return 7; }
         }
         
         public static uint FILTER_1_GAIN_PropertyID
         {
-            get { return (uint)12; }
+            get { return 12; }
         }
         
 		#region value arrays if present
@@ -355,27 +355,27 @@ namespace BrileNo
 
         public static decimal FILTER_1_BW_Max
         {
-            get { return (decimal)5.00M; }
+            get { return 5.00M; }
         }
 
         public static decimal FILTER_1_BW_Min
         {
-            get { return (decimal)0.05M; }
+            get { return 0.05M; }
         }
 
         public static decimal FILTER_1_BW_Default
         {
-            get { return (decimal)0.33M; }
+            get { return 0.33M; }
         }
 
         public static decimal FILTER_1_BW_Increment
         {
-            get { return (decimal)0.01M; }
+            get { return 0.01M; }
         }
 
         public static byte FILTER_1_BW_Precision
         {
-            get { return (byte)2; }
+            get { return 2; }
         }
 
         public static bool FILTER_1_BW_ReadOnly
@@ -385,7 +385,7 @@ namespace BrileNo
 
         public static uint FILTER_1_BW_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_BW_Description
@@ -395,17 +395,17 @@ namespace BrileNo
         
         public static uint FILTER_1_BW_ParameterNumber
         {
-            get { return (uint)4; }
+            get { return 4; }
         }
         
         public static uint FILTER_1_BW_MaxParameterSize
         {
-            get { return (uint)6; }
+            get { return 6; }
         }
         
         public static uint FILTER_1_BW_PropertyID
         {
-            get { return (uint)13; }
+            get { return 13; }
         }
         
 		#region value arrays if present
@@ -437,27 +437,27 @@ namespace BrileNo
 
         public static byte FILTER_1_BYPASS_Max
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static byte FILTER_1_BYPASS_Min
         {
-            get { return (byte)0; }
+            get { return 0; }
         }
 
         public static byte FILTER_1_BYPASS_Default
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static byte FILTER_1_BYPASS_Increment
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static byte FILTER_1_BYPASS_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool FILTER_1_BYPASS_ReadOnly
@@ -467,7 +467,7 @@ namespace BrileNo
 
         public static uint FILTER_1_BYPASS_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_BYPASS_Description
@@ -477,17 +477,17 @@ namespace BrileNo
         
         public static uint FILTER_1_BYPASS_ParameterNumber
         {
-            get { return (uint)5; }
+            get { return 5; }
         }
         
         public static uint FILTER_1_BYPASS_MaxParameterSize
         {
-            get { return (uint)6; }
+            get { return 6; }
         }
         
         public static uint FILTER_1_BYPASS_PropertyID
         {
-            get { return (uint)14; }
+            get { return 14; }
         }
         
 		#region value arrays if present
@@ -520,27 +520,27 @@ namespace BrileNo
         /// </summary>
         public static uint FILTER_1_ALL_Max
         {
-            get { return (uint)3; }
+            get { return 3; }
         }
 
         public static uint FILTER_1_ALL_Min
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint FILTER_1_ALL_Default
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static uint FILTER_1_ALL_Increment
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte FILTER_1_ALL_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool FILTER_1_ALL_ReadOnly
@@ -550,7 +550,7 @@ namespace BrileNo
 
         public static uint FILTER_1_ALL_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string FILTER_1_ALL_Description
@@ -560,17 +560,17 @@ namespace BrileNo
         
         public static uint FILTER_1_ALL_ParameterNumber
         {
-            get { return (uint)6; }
+            get { return 6; }
         }
         
         public static uint FILTER_1_ALL_MaxParameterSize
         {
-            get { return (uint)3; }
+            get { return 3; }
         }
         
         public static uint FILTER_1_ALL_PropertyID
         {
-            get { return (uint)15; }
+            get { return 15; }
         }
         
 		#region value arrays if present
@@ -604,27 +604,27 @@ namespace BrileNo
 
         public static uint ID_Max
         {
-            get { return (uint)0xFFFFFF00; }
+            get { return 0xFFFFFF00; }
         }
 
         public static uint ID_Min
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Default
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Increment
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte ID_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool ID_ReadOnly
@@ -634,7 +634,7 @@ namespace BrileNo
 
         public static uint ID_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string ID_Description
@@ -644,17 +644,17 @@ namespace BrileNo
         
         public static uint ID_ParameterNumber
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static uint ID_MaxParameterSize
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static uint ID_PropertyID
         {
-            get { return (uint)286; }
+            get { return 286; }
         }
         
 		#region value arrays if present
@@ -679,13 +679,13 @@ namespace BrileNo
         {
             // Every default lies inside its range and on its grid, so each assignment here is
             // accepted.
-            FILTER_1_TYPE = (byte)0;
-            FILTER_1_FCY = (decimal)1000.00M;
-            FILTER_1_GAIN = (decimal)0.00M;
-            FILTER_1_BW = (decimal)0.33M;
-            FILTER_1_BYPASS = (byte)1;
+            FILTER_1_TYPE = 0;
+            FILTER_1_FCY = 1000.00M;
+            FILTER_1_GAIN = 0.00M;
+            FILTER_1_BW = 0.33M;
+            FILTER_1_BYPASS = 1;
             FILTER_1_ALL = "";
-            ID = (uint)0;
+            ID = 0;
         }
                 
 		//------------------------------------------------------
@@ -728,13 +728,13 @@ namespace BrileNo
             // All seven fields, ID included, must match. Decimals compare by value, so 1000.0M
             // equals 1000.00M.
             if (other is COutputLineFILTER_1 
-             && _OutputLineFILTER_1.FILTER_1_TYPE == (byte)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_TYPE
-             && _OutputLineFILTER_1.FILTER_1_FCY == (decimal)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_FCY
-             && _OutputLineFILTER_1.FILTER_1_GAIN == (decimal)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_GAIN
-             && _OutputLineFILTER_1.FILTER_1_BW == (decimal)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_BW
-             && _OutputLineFILTER_1.FILTER_1_BYPASS == (byte)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_BYPASS
-             && _OutputLineFILTER_1.FILTER_1_ALL == (string)((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_ALL
-             && _OutputLineFILTER_1.ID == (uint)((COutputLineFILTER_1)other)._OutputLineFILTER_1.ID)
+             && _OutputLineFILTER_1.FILTER_1_TYPE == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_TYPE
+             && _OutputLineFILTER_1.FILTER_1_FCY == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_FCY
+             && _OutputLineFILTER_1.FILTER_1_GAIN == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_GAIN
+             && _OutputLineFILTER_1.FILTER_1_BW == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_BW
+             && _OutputLineFILTER_1.FILTER_1_BYPASS == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_BYPASS
+             && _OutputLineFILTER_1.FILTER_1_ALL == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.FILTER_1_ALL
+             && _OutputLineFILTER_1.ID == ((COutputLineFILTER_1)other)._OutputLineFILTER_1.ID)
                 return true;
 
             return false;
@@ -788,7 +788,7 @@ namespace BrileNo
 
             // Type 65 must match the check in SetPayloadData, or that method refuses packets built
             // here.
-            C1Packet.InitPayload(out payload, (ushort)65, (ushort)2); // 2 is the protocol version at time of generation
+            C1Packet.InitPayload(out payload, 65, 2); // 2 is the protocol version at time of generation
 
             try { // Use try block to catch payload problems.
 
@@ -813,7 +813,7 @@ namespace BrileNo
                 // Copy each variable in the payload.
 
                 // Parameter #1 FILTER_1_TYPE
-                payload.Payload[destinationIndex] = (byte)_OutputLineFILTER_1.FILTER_1_TYPE;
+                payload.Payload[destinationIndex] = _OutputLineFILTER_1.FILTER_1_TYPE;
                 destinationIndex += 1;
 
                 // Parameter #2 FILTER_1_FCY
@@ -829,7 +829,7 @@ namespace BrileNo
                 destinationIndex += 16;
 
                 // Parameter #5 FILTER_1_BYPASS
-                payload.Payload[destinationIndex] = (byte)_OutputLineFILTER_1.FILTER_1_BYPASS;
+                payload.Payload[destinationIndex] = _OutputLineFILTER_1.FILTER_1_BYPASS;
                 destinationIndex += 1;
 
                 // Parameter #6 FILTER_1_ALL
@@ -883,7 +883,7 @@ namespace BrileNo
                     uint sourceIndex = 0;
 
                     // Parameter #1 FILTER_1_TYPE
-                    FILTER_1_TYPE = (byte)payload.Payload[sourceIndex];
+                    FILTER_1_TYPE = payload.Payload[sourceIndex];
                     sourceIndex += 1;
 
                     // Parameter #2 FILTER_1_FCY
@@ -901,7 +901,7 @@ namespace BrileNo
                     sourceIndex += 16;
 
                     // Parameter #5 FILTER_1_BYPASS
-                    FILTER_1_BYPASS = (byte)payload.Payload[sourceIndex];
+                    FILTER_1_BYPASS = payload.Payload[sourceIndex];
                     sourceIndex += 1;
 
                     // Parameter #6 FILTER_1_ALL
@@ -914,7 +914,7 @@ namespace BrileNo
                     // Parameter #286 ID
                     if ( !isCopy )
                     {
-                        ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)sourceIndex);
+                        ID = System.BitConverter.ToUInt32(payload.Payload, (int)sourceIndex);
                     }
                     sourceIndex += 4;
                 }

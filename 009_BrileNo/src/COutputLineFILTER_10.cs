@@ -86,27 +86,27 @@ namespace BrileNo
 
         public static uint ID_Max
         {
-            get { return (uint)0xFFFFFF00; }
+            get { return 0xFFFFFF00; }
         }
 
         public static uint ID_Min
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Default
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Increment
         {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte ID_Precision
         {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool ID_ReadOnly
@@ -116,7 +116,7 @@ namespace BrileNo
 
         public static uint ID_ArrayCount
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static string ID_Description
@@ -126,17 +126,17 @@ namespace BrileNo
         
         public static uint ID_ParameterNumber
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static uint ID_MaxParameterSize
         {
-            get { return (uint)0; }
+            get { return 0; }
         }
         
         public static uint ID_PropertyID
         {
-            get { return (uint)286; }
+            get { return 286; }
         }
         
 		#region value arrays if present
@@ -160,7 +160,7 @@ namespace BrileNo
         public virtual void SetDefaultValues()
         {
             // 0 is within range, so this assignment is always accepted and raises PropertyChanged.
-            ID = (uint)0;
+            ID = 0;
         }
                 
 		//------------------------------------------------------
@@ -194,7 +194,7 @@ namespace BrileNo
         {
             // Equal only when the other object is a COutputLineFILTER_10 with the same ID.
             if (other is COutputLineFILTER_10 
-             && _OutputLineFILTER_10.ID == (uint)((COutputLineFILTER_10)other)._OutputLineFILTER_10.ID)
+             && _OutputLineFILTER_10.ID == ((COutputLineFILTER_10)other)._OutputLineFILTER_10.ID)
                 return true;
 
             return false;
@@ -241,7 +241,7 @@ namespace BrileNo
 
             // Type 74 must match the check in SetPayloadData, or that method refuses packets built
             // here.
-            C1Packet.InitPayload(out payload, (ushort)74, (ushort)2); // 2 is the protocol version at time of generation
+            C1Packet.InitPayload(out payload, 74, 2); // 2 is the protocol version at time of generation
 
             try { // Use try block to catch payload problems.
 
@@ -303,7 +303,7 @@ namespace BrileNo
                     {
                         // A copy keeps this object's own ID. Otherwise, a payload shorter than 4
                         // bytes throws, and the method returns false.
-                        ID = (uint)System.BitConverter.ToUInt32(payload.Payload, (int)sourceIndex);
+                        ID = System.BitConverter.ToUInt32(payload.Payload, (int)sourceIndex);
                     }
                     sourceIndex += 4;
                 }

@@ -219,7 +219,7 @@ namespace BrileNo
         {
             // With ID 5 the prefix reads "<command code>,5,", ending in a comma, and it is handed
             // to the overload below.
-            string configBeginning = string.Format("{0},{1},", ((UInt16)Constants.OutputLineFILTER_19_BlockNumber), this.ID);
+            string configBeginning = string.Format("{0},{1},", (Constants.OutputLineFILTER_19_BlockNumber), this.ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -232,7 +232,7 @@ namespace BrileNo
         {
             // This holds the same two fields as the config prefix but without the trailing comma,
             // and it replaces configString entirely.
-            configString = string.Format("{0},{1}", ((UInt16)Constants.OutputLineFILTER_19_BlockNumber), this.ID);
+            configString = string.Format("{0},{1}", (Constants.OutputLineFILTER_19_BlockNumber), this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

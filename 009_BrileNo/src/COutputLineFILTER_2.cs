@@ -613,12 +613,12 @@ namespace BrileNo
             // Comparisons are made in thousandths. Convert.ToInt64 rounds to the nearest integer
             // (ties to even), so digits beyond the third decimal are rounded before the range and
             // step checks.
-            if ((Convert.ToInt64((filter_2_fcy) * ((decimal)(1000))) < Convert.ToInt64((FILTER_2_FCY_Min) * ((decimal)(1000)))) ||
-                (Convert.ToInt64((filter_2_fcy) * ((decimal)(1000))) > Convert.ToInt64((FILTER_2_FCY_Max) * ((decimal)(1000)))))
+            if ((Convert.ToInt64((filter_2_fcy) * (1000)) < Convert.ToInt64((FILTER_2_FCY_Min) * (1000))) ||
+                (Convert.ToInt64((filter_2_fcy) * (1000)) > Convert.ToInt64((FILTER_2_FCY_Max) * (1000))))
             {
                 valid = false;
             }
-            else if (!(((Convert.ToInt64((filter_2_fcy) * ((decimal)(1000))) % Convert.ToInt64(FILTER_2_FCY_Increment * 1000)) == 0) || (FILTER_2_FCY_Max == filter_2_fcy)))
+            else if (!(((Convert.ToInt64((filter_2_fcy) * (1000)) % Convert.ToInt64(FILTER_2_FCY_Increment * 1000)) == 0) || (FILTER_2_FCY_Max == filter_2_fcy)))
 			{
 				valid = false;
 			}
@@ -632,12 +632,12 @@ namespace BrileNo
 
             // The step check also holds for negative values. For example, -7.255 gives -7255, and
             // -7255 % 10 = -5, so it is rejected.
-            if ((Convert.ToInt64((filter_2_gain) * ((decimal)(1000))) < Convert.ToInt64((FILTER_2_GAIN_Min) * ((decimal)(1000)))) ||
-                (Convert.ToInt64((filter_2_gain) * ((decimal)(1000))) > Convert.ToInt64((FILTER_2_GAIN_Max) * ((decimal)(1000)))))
+            if ((Convert.ToInt64((filter_2_gain) * (1000)) < Convert.ToInt64((FILTER_2_GAIN_Min) * (1000))) ||
+                (Convert.ToInt64((filter_2_gain) * (1000)) > Convert.ToInt64((FILTER_2_GAIN_Max) * (1000))))
             {
                 valid = false;
             }
-            else if (!(((Convert.ToInt64((filter_2_gain) * ((decimal)(1000))) % Convert.ToInt64(FILTER_2_GAIN_Increment * 1000)) == 0) || (FILTER_2_GAIN_Max == filter_2_gain)))
+            else if (!(((Convert.ToInt64((filter_2_gain) * (1000)) % Convert.ToInt64(FILTER_2_GAIN_Increment * 1000)) == 0) || (FILTER_2_GAIN_Max == filter_2_gain)))
 			{
 				valid = false;
 			}
@@ -649,12 +649,12 @@ namespace BrileNo
         {
             bool valid = true;
 
-            if ((Convert.ToInt64((filter_2_bw) * ((decimal)(1000))) < Convert.ToInt64((FILTER_2_BW_Min) * ((decimal)(1000)))) ||
-                (Convert.ToInt64((filter_2_bw) * ((decimal)(1000))) > Convert.ToInt64((FILTER_2_BW_Max) * ((decimal)(1000)))))
+            if ((Convert.ToInt64((filter_2_bw) * (1000)) < Convert.ToInt64((FILTER_2_BW_Min) * (1000))) ||
+                (Convert.ToInt64((filter_2_bw) * (1000)) > Convert.ToInt64((FILTER_2_BW_Max) * (1000))))
             {
                 valid = false;
             }
-            else if (!(((Convert.ToInt64((filter_2_bw) * ((decimal)(1000))) % Convert.ToInt64(FILTER_2_BW_Increment * 1000)) == 0) || (FILTER_2_BW_Max == filter_2_bw)))
+            else if (!(((Convert.ToInt64((filter_2_bw) * (1000)) % Convert.ToInt64(FILTER_2_BW_Increment * 1000)) == 0) || (FILTER_2_BW_Max == filter_2_bw)))
 			{
 				valid = false;
 			}

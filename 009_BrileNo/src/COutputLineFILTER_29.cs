@@ -34,7 +34,7 @@ public class COutputLineFILTER_29 :IOutputLineFILTER_29, INotifyPropertyChanged
 	public COutputLineFILTER_29(COutputLineFILTER_29 outputlinefilter_29):this()
 	{
 		// this() has already applied the defaults. A null source throws when its ID is read.
-		this.SetValues((COutputLineFILTER_29)outputlinefilter_29);
+		this.SetValues(outputlinefilter_29);
 	}
 		
 	/// <summary>
@@ -178,7 +178,7 @@ public class COutputLineFILTER_29 :IOutputLineFILTER_29, INotifyPropertyChanged
 					// This goes through the setter, so large values clamp and PropertyChanged
 					// fires. A null payload or one shorter than 4 bytes throws, so the call
 					// returns false.
-					this.ID = (System.UInt32)BitConverter.ToUInt32(payload.Payload, (Int32)payloadIdx);
+					this.ID = BitConverter.ToUInt32(payload.Payload, (Int32)payloadIdx);
 				}
 					payloadIdx += sizeof(Int32);
 			}

@@ -47,10 +47,10 @@ namespace BrileNo
                 Byte newValue = value;
                 // The value is clamped to 0..11 before the check, so an out-of-range value is
                 // stored as the nearest bound rather than refused.
-                if (newValue > (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max)
-                    newValue = (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max;
-                else if (newValue < (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min)
-                    newValue = (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min;
                 if (IsValidFILTER_3_TYPE(newValue))
                 {
                     _OutputLineFILTER_3.FILTER_3_TYPE = newValue;
@@ -71,10 +71,10 @@ namespace BrileNo
                 // The value is clamped to 20.00..20000.00 first. After that, only a value off the
                 // 0.01 step is refused, and then the setter keeps the old value and raises no
                 // event. For example, 50000 is stored as 20000.00, but 1000.005 is ignored.
-                if (newValue > (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Max)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Max;
-                else if (newValue < (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Min)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_FCY_Min;
                 if (IsValidFILTER_3_FCY(newValue))
                 {
                     _OutputLineFILTER_3.FILTER_3_FCY = newValue;
@@ -92,10 +92,10 @@ namespace BrileNo
             {
                 Decimal newValue = value;
                 // Range is -15.00..15.00 in steps of 0.01, so -20 is stored as -15.00.
-                if (newValue > (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Max)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Max;
-                else if (newValue < (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Min)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_Min;
                 if (IsValidFILTER_3_GAIN(newValue))
                 {
                     _OutputLineFILTER_3.FILTER_3_GAIN = newValue;
@@ -113,10 +113,10 @@ namespace BrileNo
             {
                 Decimal newValue = value;
                 // Range is 0.05..5.00 in steps of 0.01, so 0.01 is stored as 0.05.
-                if (newValue > (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_BW_Max)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_BW_Max;
-                else if (newValue < (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_BW_Min)
-                    newValue = (Decimal)BrileNo.COutputLineFILTER_3.FILTER_3_BW_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.FILTER_3_BW_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_BW_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.FILTER_3_BW_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_BW_Min;
                 if (IsValidFILTER_3_BW(newValue))
                 {
                     _OutputLineFILTER_3.FILTER_3_BW = newValue;
@@ -134,10 +134,10 @@ namespace BrileNo
             {
                 Byte newValue = value;
                 // Only 0 and 1 are kept, so 7 is stored as 1.
-                if (newValue > (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max)
-                    newValue = (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max;
-                else if (newValue < (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min)
-                    newValue = (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min;
                 if (IsValidFILTER_3_BYPASS(newValue))
                 {
                     _OutputLineFILTER_3.FILTER_3_BYPASS = newValue;
@@ -174,10 +174,10 @@ namespace BrileNo
                 UInt32 newValue = value;
                 // IDs above 0xFFFFFF00 (4294967040) are stored as that maximum rather than
                 // refused.
-                if (newValue > (UInt32)BrileNo.COutputLineFILTER_3.ID_Max)
-                    newValue = (UInt32)BrileNo.COutputLineFILTER_3.ID_Max;
-                else if (newValue < (UInt32)BrileNo.COutputLineFILTER_3.ID_Min)
-                    newValue = (UInt32)BrileNo.COutputLineFILTER_3.ID_Min;
+                if (newValue > BrileNo.COutputLineFILTER_3.ID_Max)
+                    newValue = BrileNo.COutputLineFILTER_3.ID_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_3.ID_Min)
+                    newValue = BrileNo.COutputLineFILTER_3.ID_Min;
                 if (IsValidID(newValue))
                 {
                     _OutputLineFILTER_3.ID = newValue;
@@ -620,7 +620,7 @@ namespace BrileNo
 
                     // Offsets match GetPayloadData: TYPE at 0, FCY at 1, GAIN at 17, BW at 33 and
                     // BYPASS at 49. Each float is read from the first 4 bytes of its 16-byte slot.
-                    FILTER_3_TYPE = (byte)payload.Payload[arrayOffset++];
+                    FILTER_3_TYPE = payload.Payload[arrayOffset++];
                     // Every value goes through its setter. Out-of-range numbers are clamped, and
                     // off-step ones are dropped without error, which keeps the previous value. The
                     // cast from float to decimal keeps at most 7 significant digits, so 1000.01f
@@ -643,7 +643,7 @@ namespace BrileNo
 					// bytes.
 					if (!isCopy)
 					{
-		                ID = (uint)BitConverter.ToUInt32(payload.Payload, (int)arrayOffset);
+		                ID = BitConverter.ToUInt32(payload.Payload, (int)arrayOffset);
 					}
                     arrayOffset += 4;
                 }
@@ -790,9 +790,9 @@ namespace BrileNo
         {
             bool isValid = true;
                  // Range is 0..11 with step 1.
-                 if (filter_3_type < (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min) isValid = false;
-                 else if (filter_3_type > (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max) isValid = false;
-            else if (((filter_3_type - (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min) % BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Increment) != 0) 
+                 if (filter_3_type < BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min) isValid = false;
+                 else if (filter_3_type > BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max) isValid = false;
+            else if (((filter_3_type - BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Min) % BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Increment) != 0) 
             {
                 if (filter_3_type != BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_Max) isValid = false; // special case
             }
@@ -846,9 +846,9 @@ namespace BrileNo
         protected bool IsValidFILTER_3_BYPASS(Byte filter_3_bypass)
         {
             bool isValid = true;
-                 if (filter_3_bypass < (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min) isValid = false;
-                 else if (filter_3_bypass > (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max) isValid = false;
-            else if (((filter_3_bypass - (Byte)BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min) % BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Increment) != 0) 
+                 if (filter_3_bypass < BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min) isValid = false;
+                 else if (filter_3_bypass > BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max) isValid = false;
+            else if (((filter_3_bypass - BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Min) % BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Increment) != 0) 
             {
                 if (filter_3_bypass != BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_Max) isValid = false; // special case
             }

@@ -43,10 +43,10 @@ namespace BrileNo
                 UInt32 newValue = value;
                 // IDs above 0xFFFFFF00 (4294967040) are stored as that maximum. Every stored ID
                 // raises PropertyChanged, even when unchanged.
-                if (newValue > (UInt32)BrileNo.COutputLineFILTER_30.ID_Max)
-                    newValue = (UInt32)BrileNo.COutputLineFILTER_30.ID_Max;
-                else if (newValue < (UInt32)BrileNo.COutputLineFILTER_30.ID_Min)
-                    newValue = (UInt32)BrileNo.COutputLineFILTER_30.ID_Min;
+                if (newValue > BrileNo.COutputLineFILTER_30.ID_Max)
+                    newValue = BrileNo.COutputLineFILTER_30.ID_Max;
+                else if (newValue < BrileNo.COutputLineFILTER_30.ID_Min)
+                    newValue = BrileNo.COutputLineFILTER_30.ID_Min;
                 if (IsValidID(newValue))
                 {
                     _OutputLineFILTER_30.ID = newValue;
@@ -166,7 +166,7 @@ namespace BrileNo
 					{
 		                // Needs at least 4 bytes. A shorter array throws, and the method returns
 		                // false.
-		                ID = (uint)BitConverter.ToUInt32(payload.Payload, (int)arrayOffset);
+		                ID = BitConverter.ToUInt32(payload.Payload, (int)arrayOffset);
 					}
                     arrayOffset += 4;
                 }

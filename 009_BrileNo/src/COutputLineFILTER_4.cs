@@ -643,22 +643,22 @@ namespace BrileNo
             {
             switch (parameterNumber)
             {
-                case (uint)Constants.FILTER_4_TYPE_ParameterNumber:
+                case Constants.FILTER_4_TYPE_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_TYPE);
                     break;
-                case (uint)Constants.FILTER_4_FCY_ParameterNumber:
+                case Constants.FILTER_4_FCY_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_FCY);
                     break;
-                case (uint)Constants.FILTER_4_GAIN_ParameterNumber:
+                case Constants.FILTER_4_GAIN_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_GAIN);
                     break;
-                case (uint)Constants.FILTER_4_BW_ParameterNumber:
+                case Constants.FILTER_4_BW_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_BW);
                     break;
-                case (uint)Constants.FILTER_4_BYPASS_ParameterNumber:
+                case Constants.FILTER_4_BYPASS_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_BYPASS);
                     break;
-                case (uint)Constants.FILTER_4_ALL_ParameterNumber:
+                case Constants.FILTER_4_ALL_ParameterNumber:
                     macrostring = string.Format("{0},{1}",prefix, FILTER_4_ALL);
                     break;
                 default:
@@ -746,11 +746,11 @@ namespace BrileNo
             // 1000010 and the 0.01 step becomes 10. So 1000.005 gives 1000005 % 10 = 5 and fails.
             // Convert.ToInt64 rounds to nearest, so 1000.0004 gives 1000000, passes, and is stored
             // without rounding.
-            if ((System.Convert.ToInt64(filter_4_fcy*1000) < System.Convert.ToInt64((decimal)20.00m*1000)) || System.Convert.ToInt64(filter_4_fcy*1000) > System.Convert.ToInt64((decimal)20000.00m*1000))
+            if ((System.Convert.ToInt64(filter_4_fcy*1000) < System.Convert.ToInt64(20.00m*1000)) || System.Convert.ToInt64(filter_4_fcy*1000) > System.Convert.ToInt64(20000.00m*1000))
             {
                 ret = false;
             }
-            else if ((System.Convert.ToInt64(filter_4_fcy*1000) % System.Convert.ToInt64((decimal)0.01m*1000)) != 0 && filter_4_fcy != 20000.00m)
+            else if ((System.Convert.ToInt64(filter_4_fcy*1000) % System.Convert.ToInt64(0.01m*1000)) != 0 && filter_4_fcy != 20000.00m)
             {
                 ret = false;
             }
@@ -767,11 +767,11 @@ namespace BrileNo
             bool ret = true;
             // This uses the same scaling as FCY, so -15.00 becomes -15000. An off-grid negative
             // value such as -3.005 gives -3005 % 10 = -5, which is non-zero and fails.
-            if ((System.Convert.ToInt64(filter_4_gain*1000) < System.Convert.ToInt64((decimal)-15.00m*1000)) || System.Convert.ToInt64(filter_4_gain*1000) > System.Convert.ToInt64((decimal)15.00m*1000))
+            if ((System.Convert.ToInt64(filter_4_gain*1000) < System.Convert.ToInt64(-15.00m*1000)) || System.Convert.ToInt64(filter_4_gain*1000) > System.Convert.ToInt64(15.00m*1000))
             {
                 ret = false;
             }
-            else if ((System.Convert.ToInt64(filter_4_gain*1000) % System.Convert.ToInt64((decimal)0.01m*1000)) != 0 && filter_4_gain != 15.00m)
+            else if ((System.Convert.ToInt64(filter_4_gain*1000) % System.Convert.ToInt64(0.01m*1000)) != 0 && filter_4_gain != 15.00m)
             {
                 ret = false;
             }
@@ -787,11 +787,11 @@ namespace BrileNo
         {
             bool ret = true;
             // 0.05 scales to 50 and 5.00 to 5000. The step test uses 10, the same as FCY and GAIN.
-            if ((System.Convert.ToInt64(filter_4_bw*1000) < System.Convert.ToInt64((decimal)0.05m*1000)) || System.Convert.ToInt64(filter_4_bw*1000) > System.Convert.ToInt64((decimal)5.00m*1000))
+            if ((System.Convert.ToInt64(filter_4_bw*1000) < System.Convert.ToInt64(0.05m*1000)) || System.Convert.ToInt64(filter_4_bw*1000) > System.Convert.ToInt64(5.00m*1000))
             {
                 ret = false;
             }
-            else if ((System.Convert.ToInt64(filter_4_bw*1000) % System.Convert.ToInt64((decimal)0.01m*1000)) != 0 && filter_4_bw != 5.00m)
+            else if ((System.Convert.ToInt64(filter_4_bw*1000) % System.Convert.ToInt64(0.01m*1000)) != 0 && filter_4_bw != 5.00m)
             {
                 ret = false;
             }

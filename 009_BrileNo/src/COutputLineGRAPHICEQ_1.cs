@@ -281,28 +281,28 @@ namespace BrileNo
         public static uint ID_Max
 		{
 			get {
-                return (uint)4294967040;
+                return 4294967040;
 			}
 		}
 		
 		public static uint ID_Min
 		{
 			get {
-                return (uint)0;
+                return 0;
 			}
 		}
 		
 		public static uint ID_Default
 		{
 			get {
-                return (uint)0;
+                return 0;
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-                return (uint)1;
+                return 1;
 			}
 		}
 
@@ -423,13 +423,13 @@ namespace BrileNo
  
 				payload.Payload = new byte[payloadLength];
  
-				payload.Payload[payloadIndex++] = (byte)this._OutputLineGRAPHICEQ_1.GRAPHICEQ_1_ACTION;
+				payload.Payload[payloadIndex++] = this._OutputLineGRAPHICEQ_1.GRAPHICEQ_1_ACTION;
 				// The gain is sent as a 4-byte float in the platform byte order, so bytes 5..16
 				// stay zero. Half-steps in ±12 are exact in float: -11.5 comes back as -11.5.
 				BitConverter.GetBytes((float)this._OutputLineGRAPHICEQ_1.GRAPHICEQ_1_GAIN).CopyTo(payload.Payload, payloadIndex);
 				payloadIndex+=16;
 				// The ID goes at offset 17, the last 4 bytes.
-				BitConverter.GetBytes((uint)this._OutputLineGRAPHICEQ_1.ID).CopyTo(payload.Payload, payloadIndex);
+				BitConverter.GetBytes(this._OutputLineGRAPHICEQ_1.ID).CopyTo(payload.Payload, payloadIndex);
 				payloadIndex+=4;
 
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -456,7 +456,7 @@ namespace BrileNo
 
 					// The fields are set one by one. If a later read throws on a short array, the
 					// action and gain already read stay changed and the method returns false.
-					GRAPHICEQ_1_ACTION = (byte)payload.Payload[payloadIndex++];
+					GRAPHICEQ_1_ACTION = payload.Payload[payloadIndex++];
 					// The gain goes through its setter, so a gain off the 0.5 step is ignored
 					// while the method still returns true.
 					GRAPHICEQ_1_GAIN = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);

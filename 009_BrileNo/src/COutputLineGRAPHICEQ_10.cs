@@ -279,28 +279,28 @@ namespace BrileNo
         public static uint ID_Max
 		{
 			get {
-                return (uint)4294967040;
+                return 4294967040;
 			}
 		}
 		
 		public static uint ID_Min
 		{
 			get {
-                return (uint)0;
+                return 0;
 			}
 		}
 		
 		public static uint ID_Default
 		{
 			get {
-                return (uint)0;
+                return 0;
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-                return (uint)1;
+                return 1;
 			}
 		}
 
@@ -419,13 +419,13 @@ namespace BrileNo
  
 				payload.Payload = new byte[payloadLength];
  
-				payload.Payload[payloadIndex++] = (byte)this._OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION;
+				payload.Payload[payloadIndex++] = this._OutputLineGRAPHICEQ_10.GRAPHICEQ_10_ACTION;
 				// The float gain takes only bytes 1..4, in the platform byte order. The jump of 16
 				// leaves bytes 5..16 zero. Gains on 0.5 steps within ±12 survive the float round
 				// trip exactly.
 				BitConverter.GetBytes((float)this._OutputLineGRAPHICEQ_10.GRAPHICEQ_10_GAIN).CopyTo(payload.Payload, payloadIndex);
 				payloadIndex+=16;
-				BitConverter.GetBytes((uint)this._OutputLineGRAPHICEQ_10.ID).CopyTo(payload.Payload, payloadIndex);
+				BitConverter.GetBytes(this._OutputLineGRAPHICEQ_10.ID).CopyTo(payload.Payload, payloadIndex);
 				payloadIndex+=4;
 
 				C1Packet.CalculatePayloadLength(ref payload);
@@ -452,7 +452,7 @@ namespace BrileNo
 
 					// Fields are assigned in sequence. An exception from a short array leaves the
 					// earlier fields updated and returns false.
-					GRAPHICEQ_10_ACTION = (byte)payload.Payload[payloadIndex++];
+					GRAPHICEQ_10_ACTION = payload.Payload[payloadIndex++];
 					// Through the setter, an off-step gain is discarded while the method still
 					// reports success.
 					GRAPHICEQ_10_GAIN = (decimal)BitConverter.ToSingle(payload.Payload, (int)payloadIndex);

@@ -60,7 +60,7 @@ namespace BrileNo
 			{
                 // Out-of-range input is clamped, not rejected: 4294967295 is stored as ID_Max,
                 // 4294967040.
-                UInt32 _value = (UInt32)value;
+                UInt32 _value = value;
                 if (_value > ID_Max)
                 {
                     _value = ID_Max;
@@ -190,7 +190,7 @@ namespace BrileNo
             Boolean result = true;
 
             // SetPayloadData requires this same payload type before it reads anything.
-            C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.OutputLineGRAPHICEQ_16, (UInt16)2);
+            C1Packet.InitPayload(out payload, (UInt16)Constants.EDataType.OutputLineGRAPHICEQ_16, 2);
 
             try
             {
@@ -234,7 +234,7 @@ namespace BrileNo
                     // With isCopy true nothing is read, ID keeps its value and the result is still
                     // true. A null array or one shorter than four bytes throws inside ToUInt32 and
                     // is caught as false. Values above ID_Max are clamped by the setter.
-                    if (!isCopy) ID = (UInt32)(BitConverter.ToUInt32(payload.Payload, (Int32)(offset)));
+                    if (!isCopy) ID = (BitConverter.ToUInt32(payload.Payload, (Int32)(offset)));
 					offset += 4;
                 }
                 catch
@@ -252,7 +252,7 @@ namespace BrileNo
         // Gets the EPA config string for this instance.
         public virtual void GetEPAConfigString(ref String configString)
         {
-            UInt16 _command = (UInt16)Constants.OutputLineGRAPHICEQ_16_BlockNumber;
+            UInt16 _command = Constants.OutputLineGRAPHICEQ_16_BlockNumber;
 
             // The trailing comma lets the overload append further fields. With ID 5 the text is
             // the command number followed by ",5,".
@@ -269,7 +269,7 @@ namespace BrileNo
         // Gets the EPA group config string for this instance.
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            UInt16 _command = (UInt16)Constants.OutputLineGRAPHICEQ_16_BlockNumber;
+            UInt16 _command = Constants.OutputLineGRAPHICEQ_16_BlockNumber;
 
             // Unlike the config string, this has no trailing comma. With ID 5 it is the command
             // number followed by ",5".

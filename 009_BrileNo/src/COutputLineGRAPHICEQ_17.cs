@@ -270,7 +270,7 @@ namespace BrileNo
         {
             // Builds the prefix "<group>,<ID>," for each config line. For example, ID 5 gives
             // "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
             // The overload called here appends nothing, so configString comes back unchanged for
             // this class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -288,7 +288,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString instead of appending to it, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_17_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

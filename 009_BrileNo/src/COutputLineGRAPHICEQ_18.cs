@@ -269,7 +269,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString( ref string configString )
         {
             // Prefix "<group>,<ID>," for each config line. For example, ID 5 gives "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
             // The overload called here appends nothing, so configString is returned unchanged for
             // this class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -287,7 +287,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString instead of appending, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_18_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

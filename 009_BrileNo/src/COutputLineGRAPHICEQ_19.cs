@@ -270,7 +270,7 @@ namespace BrileNo
         {
             // Builds "<group>,<ID>," as the start of each config line. For example, ID 5 gives
             // "<group>,5,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
             // The overload called here adds nothing, so configString comes back unchanged for this
             // class.
             GetEPAConfigString( configBeginning, ref configString );
@@ -288,7 +288,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString rather than appending, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_19_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>

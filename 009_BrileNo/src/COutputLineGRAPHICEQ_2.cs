@@ -408,7 +408,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString( ref string configString )
         {
             // Prefix "<group>,<ID>," shared by every config line below.
-            string configBeginning = string.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
             GetEPAConfigString( configBeginning, ref configString );
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
@@ -417,10 +417,10 @@ namespace BrileNo
         /// <returns><c>void</c></returns>
         public virtual void GetEPAConfigString( string configBeginning, ref string configString )
         {
-            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, (UInt16)Constants.GRAPHICEQ_2_ACTION_ParameterNumber, GRAPHICEQ_2_ACTION );
+            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, Constants.GRAPHICEQ_2_ACTION_ParameterNumber, GRAPHICEQ_2_ACTION );
             // The gain is formatted with the current culture, so its decimal separator follows the
             // thread's culture setting.
-            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, (UInt16)Constants.GRAPHICEQ_2_GAIN_ParameterNumber, GRAPHICEQ_2_GAIN );
+            configString += String.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, Constants.GRAPHICEQ_2_GAIN_ParameterNumber, GRAPHICEQ_2_GAIN );
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <param name="configString">The group configurations for the specific parameters of this item</param>
@@ -428,7 +428,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString instead of appending.
-            configString = string.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
         }
         /// <summary>GENERATED CODE, DO NOT CHANGE - MAINTAINED BY VISUAL STUDIO</summary>
         /// <returns><c>void</c></returns>
@@ -437,15 +437,15 @@ namespace BrileNo
             string subblockPrefix = String.Format( "{0},{1},{2},", prefix, subBlockNumber, parameterNumber );
             // macrostring is set only when both the sub-block and the parameter number match. Any
             // other pair leaves it as it was passed in.
-            if ( subBlockNumber == (UInt16)Constants.OutputLineGRAPHICEQ_2_BlockNumber )
+            if ( subBlockNumber == Constants.OutputLineGRAPHICEQ_2_BlockNumber )
             {
                 switch ( parameterNumber )
                 {
-                    case (UInt16)Constants.GRAPHICEQ_2_ACTION_ParameterNumber:
+                    case Constants.GRAPHICEQ_2_ACTION_ParameterNumber:
                         // The result has the form "<prefix>,<value>".
                         macrostring = String.Format( "{0},{1}",  prefix, GRAPHICEQ_2_ACTION  );
                         break;
-                    case (UInt16)Constants.GRAPHICEQ_2_GAIN_ParameterNumber:
+                    case Constants.GRAPHICEQ_2_GAIN_ParameterNumber:
                         macrostring = String.Format( "{0},{1}",  prefix, GRAPHICEQ_2_GAIN  );
                         break;
                 }

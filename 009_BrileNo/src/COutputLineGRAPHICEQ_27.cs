@@ -138,7 +138,7 @@ namespace BrileNo
             bool b = true;
             // Runs before the try block so the out parameter is assigned even when false is
             // returned.
-            C1Packet.InitPayload(out payload, 123, (byte)2);
+            C1Packet.InitPayload(out payload, 123, 2);
             try
             {
                 UInt32 offset = 0;

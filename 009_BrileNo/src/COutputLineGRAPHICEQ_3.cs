@@ -118,7 +118,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_3_ACTION_Max;
+                return Constants.GRAPHICEQ_3_ACTION_Max;
             }
         }
 
@@ -129,7 +129,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_3_ACTION_Min;
+                return Constants.GRAPHICEQ_3_ACTION_Min;
             }
         }
 
@@ -140,7 +140,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_3_ACTION_Default;
+                return Constants.GRAPHICEQ_3_ACTION_Default;
             }
         }
 
@@ -151,7 +151,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_3_ACTION_Increment;
+                return Constants.GRAPHICEQ_3_ACTION_Increment;
             }
         }
 
@@ -206,7 +206,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.GRAPHICEQ_3_ACTION_ParameterNumber;
+                return Constants.GRAPHICEQ_3_ACTION_ParameterNumber;
             }
         }
 
@@ -219,7 +219,7 @@ namespace BrileNo
             {
                 // Used as the field width when the action is written to or read from the EPA
                 // command payload string, and counted in GetEPAPayloadLength.
-                return (UInt32)Constants.GRAPHICEQ_3_ACTION_MaxParameterSize;
+                return Constants.GRAPHICEQ_3_ACTION_MaxParameterSize;
             }
         }
 
@@ -230,7 +230,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.GRAPHICEQ_3_ACTION_PropertyID;
+                return Constants.GRAPHICEQ_3_ACTION_PropertyID;
             }
         }
 
@@ -242,7 +242,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_3_GAIN_Max;
+                return Constants.GRAPHICEQ_3_GAIN_Max;
             }
         }
 
@@ -253,7 +253,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_3_GAIN_Min;
+                return Constants.GRAPHICEQ_3_GAIN_Min;
             }
         }
 
@@ -264,7 +264,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_3_GAIN_Default;
+                return Constants.GRAPHICEQ_3_GAIN_Default;
             }
         }
 
@@ -275,7 +275,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_3_GAIN_Increment;
+                return Constants.GRAPHICEQ_3_GAIN_Increment;
             }
         }
 
@@ -330,7 +330,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.GRAPHICEQ_3_GAIN_ParameterNumber;
+                return Constants.GRAPHICEQ_3_GAIN_ParameterNumber;
             }
         }
 
@@ -343,7 +343,7 @@ namespace BrileNo
             {
                 // Used as the field width for the gain in the EPA command payload string, and
                 // counted in GetEPAPayloadLength.
-                return (UInt32)Constants.GRAPHICEQ_3_GAIN_MaxParameterSize;
+                return Constants.GRAPHICEQ_3_GAIN_MaxParameterSize;
             }
         }
 
@@ -354,7 +354,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.GRAPHICEQ_3_GAIN_PropertyID;
+                return Constants.GRAPHICEQ_3_GAIN_PropertyID;
             }
         }
 
@@ -366,7 +366,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
 
@@ -377,7 +377,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
 
@@ -388,7 +388,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
 
@@ -399,7 +399,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
 
@@ -454,7 +454,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
 
@@ -465,7 +465,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
 
@@ -476,7 +476,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
 

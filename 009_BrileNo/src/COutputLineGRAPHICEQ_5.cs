@@ -61,7 +61,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_5_ACTION_Max;
+                return Constants.GRAPHICEQ_5_ACTION_Max;
             }
         }
 
@@ -72,7 +72,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_5_ACTION_Min;
+                return Constants.GRAPHICEQ_5_ACTION_Min;
             }
         }
 
@@ -83,7 +83,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_5_ACTION_Default;
+                return Constants.GRAPHICEQ_5_ACTION_Default;
             }
         }
 
@@ -94,7 +94,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)Constants.GRAPHICEQ_5_ACTION_Increment;
+                return Constants.GRAPHICEQ_5_ACTION_Increment;
             }
         }
 
@@ -149,7 +149,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_ACTION_ParameterNumber;
+                return Constants.GRAPHICEQ_5_ACTION_ParameterNumber;
             }
         }
         
@@ -160,7 +160,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_ACTION_MaxParameterSize;
+                return Constants.GRAPHICEQ_5_ACTION_MaxParameterSize;
             }
         }
 
@@ -171,7 +171,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_ACTION_PropertyID;
+                return Constants.GRAPHICEQ_5_ACTION_PropertyID;
             }
         }
 
@@ -206,7 +206,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_5_GAIN_Max;
+                return Constants.GRAPHICEQ_5_GAIN_Max;
             }
         }
 
@@ -217,7 +217,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_5_GAIN_Min;
+                return Constants.GRAPHICEQ_5_GAIN_Min;
             }
         }
 
@@ -228,7 +228,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_5_GAIN_Default;
+                return Constants.GRAPHICEQ_5_GAIN_Default;
             }
         }
 
@@ -239,7 +239,7 @@ namespace BrileNo
         {
             get
             {
-                return (decimal)Constants.GRAPHICEQ_5_GAIN_Increment;
+                return Constants.GRAPHICEQ_5_GAIN_Increment;
             }
         }
 
@@ -294,7 +294,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_GAIN_ParameterNumber;
+                return Constants.GRAPHICEQ_5_GAIN_ParameterNumber;
             }
         }
         
@@ -305,7 +305,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_GAIN_MaxParameterSize;
+                return Constants.GRAPHICEQ_5_GAIN_MaxParameterSize;
             }
         }
 
@@ -316,7 +316,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.GRAPHICEQ_5_GAIN_PropertyID;
+                return Constants.GRAPHICEQ_5_GAIN_PropertyID;
             }
         }
 
@@ -352,7 +352,7 @@ namespace BrileNo
             get
             {
                 // This is uint.MaxValue minus 255, so IDs 4294967041 to 4294967295 are rejected.
-                return (uint)Constants.ID_Max;
+                return Constants.ID_Max;
             }
         }
 
@@ -363,7 +363,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Min;
+                return Constants.ID_Min;
             }
         }
 
@@ -374,7 +374,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Default;
+                return Constants.ID_Default;
             }
         }
 
@@ -385,7 +385,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_Increment;
+                return Constants.ID_Increment;
             }
         }
 
@@ -440,7 +440,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_ParameterNumber;
+                return Constants.ID_ParameterNumber;
             }
         }
         
@@ -451,7 +451,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_MaxParameterSize;
+                return Constants.ID_MaxParameterSize;
             }
         }
 
@@ -462,7 +462,7 @@ namespace BrileNo
         {
             get
             {
-                return (uint)Constants.ID_PropertyID;
+                return Constants.ID_PropertyID;
             }
         }
 
@@ -556,7 +556,7 @@ namespace BrileNo
             bool success = true;
 
             // This type must stay equal to the one SetPayloadData checks, or a round trip fails.
-            C1Packet.InitPayload(out payload, 101, (byte)2);
+            C1Packet.InitPayload(out payload, 101, 2);
 
             try
             {

@@ -53,14 +53,14 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION; }
             set
             {
-                Byte vVal = (Byte)value;
+                Byte vVal = value;
                 // With an increment of 1, every value from 0 to 3 passes the step test, so any
                 // byte is stored once clamped; for example, 200 becomes 3.
                 if (vVal > COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_Max) vVal = COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_Max;
                 if (vVal < COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_Min) vVal = COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_Min;
 
                 // Any accepted value raises PropertyChanged, even when it equals the stored value.
-                if (IsValidGRAPHICEQ_6_ACTION((Byte)vVal))
+                if (IsValidGRAPHICEQ_6_ACTION(vVal))
                 {
                     _OutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION = vVal;
 
@@ -74,14 +74,14 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN; }
             set
             {
-                decimal vVal = (decimal)value;
+                decimal vVal = value;
                 // Out-of-range gains are clamped, not rejected: 20 becomes 12 and -30 becomes -12.
                 // A gain off the 0.5 step, such as 0.3, fails the check below and is dropped
                 // silently, with no event raised.
                 if (vVal > COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_Max) vVal = COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_Max;
                 if (vVal < COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_Min) vVal = COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_Min;
 
-                if (IsValidGRAPHICEQ_6_GAIN((decimal)vVal))
+                if (IsValidGRAPHICEQ_6_GAIN(vVal))
                 {
                     _OutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN = vVal;
 
@@ -95,13 +95,13 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_6.ID; }
             set
             {
-                UInt32 vVal = (UInt32)value;
+                UInt32 vVal = value;
                 // Values above 4294967040 are stored as 4294967040. With an increment of 1, every
                 // clamped ID passes IsValidID.
                 if (vVal > COutputLineGRAPHICEQ_6.ID_Max) vVal = COutputLineGRAPHICEQ_6.ID_Max;
                 if (vVal < COutputLineGRAPHICEQ_6.ID_Min) vVal = COutputLineGRAPHICEQ_6.ID_Min;
 
-                if (IsValidID((UInt32)vVal))
+                if (IsValidID(vVal))
                 {
                     _OutputLineGRAPHICEQ_6.ID = vVal;
 
@@ -115,37 +115,37 @@ namespace BrileNo
         public static Byte GRAPHICEQ_6_ACTION_Min { get { return 0; } }
         public static Byte GRAPHICEQ_6_ACTION_Default { get { return 0; } }
         public static Byte GRAPHICEQ_6_ACTION_Increment { get { return 1; } }
-        public static Byte GRAPHICEQ_6_ACTION_Precision { get { return (Byte)1; } }
+        public static Byte GRAPHICEQ_6_ACTION_Precision { get { return 1; } }
         public static bool GRAPHICEQ_6_ACTION_ReadOnly { get { return false; } }
-        public static UInt32 GRAPHICEQ_6_ACTION_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GRAPHICEQ_6_ACTION_ArrayCount { get { return 0; } }
         public static string GRAPHICEQ_6_ACTION_Description { get { return "ACTION"; } }
-        public static UInt32 GRAPHICEQ_6_ACTION_ParameterNumber { get { return (UInt32)1; } }
-        public static UInt32 GRAPHICEQ_6_ACTION_MaxParameterSize { get { return (UInt32)3; } }
-        public static UInt32 GRAPHICEQ_6_ACTION_PropertyID { get { return (UInt32)48; } }
+        public static UInt32 GRAPHICEQ_6_ACTION_ParameterNumber { get { return 1; } }
+        public static UInt32 GRAPHICEQ_6_ACTION_MaxParameterSize { get { return 3; } }
+        public static UInt32 GRAPHICEQ_6_ACTION_PropertyID { get { return 48; } }
 
         public static decimal GRAPHICEQ_6_GAIN_Max { get { return 12.00m; } }
         public static decimal GRAPHICEQ_6_GAIN_Min { get { return -12.00m; } }
         public static decimal GRAPHICEQ_6_GAIN_Default { get { return 0.00m; } }
         public static decimal GRAPHICEQ_6_GAIN_Increment { get { return 0.50m; } }
-        public static Byte GRAPHICEQ_6_GAIN_Precision { get { return (Byte)1; } }
+        public static Byte GRAPHICEQ_6_GAIN_Precision { get { return 1; } }
         public static bool GRAPHICEQ_6_GAIN_ReadOnly { get { return false; } }
-        public static UInt32 GRAPHICEQ_6_GAIN_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GRAPHICEQ_6_GAIN_ArrayCount { get { return 0; } }
         public static string GRAPHICEQ_6_GAIN_Description { get { return "GAIN"; } }
-        public static UInt32 GRAPHICEQ_6_GAIN_ParameterNumber { get { return (UInt32)2; } }
-        public static UInt32 GRAPHICEQ_6_GAIN_MaxParameterSize { get { return (UInt32)6; } }
-        public static UInt32 GRAPHICEQ_6_GAIN_PropertyID { get { return (UInt32)49; } }
+        public static UInt32 GRAPHICEQ_6_GAIN_ParameterNumber { get { return 2; } }
+        public static UInt32 GRAPHICEQ_6_GAIN_MaxParameterSize { get { return 6; } }
+        public static UInt32 GRAPHICEQ_6_GAIN_PropertyID { get { return 49; } }
 
-        public static UInt32 ID_Max { get { return (UInt32)4294967040; } }
-        public static UInt32 ID_Min { get { return (UInt32)0; } }
-        public static UInt32 ID_Default { get { return (UInt32)0; } }
-        public static UInt32 ID_Increment { get { return (UInt32)1; } }
-        public static Byte ID_Precision { get { return (Byte)1; } }
+        public static UInt32 ID_Max { get { return 4294967040; } }
+        public static UInt32 ID_Min { get { return 0; } }
+        public static UInt32 ID_Default { get { return 0; } }
+        public static UInt32 ID_Increment { get { return 1; } }
+        public static Byte ID_Precision { get { return 1; } }
         public static bool ID_ReadOnly { get { return false; } }
-        public static UInt32 ID_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return ""; } }
-        public static UInt32 ID_ParameterNumber { get { return (UInt32)0; } }
-        public static UInt32 ID_MaxParameterSize { get { return (UInt32)0; } }
-        public static UInt32 ID_PropertyID { get { return (UInt32)286; } }
+        public static UInt32 ID_ParameterNumber { get { return 0; } }
+        public static UInt32 ID_MaxParameterSize { get { return 0; } }
+        public static UInt32 ID_PropertyID { get { return 286; } }
 
         public virtual void SetDefaultValues()
         {
@@ -205,9 +205,9 @@ namespace BrileNo
                 // 1–4, bytes 5–16 stay zero, and ID starts at offset 17. Gains in 0.5 dB steps,
                 // such as -11.5, are exact as a float.
                 BitConverter.GetBytes((float)_OutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN).CopyTo(payload.Payload, index);
-                index += (UInt32)16;
+                index += 16;
                 BitConverter.GetBytes(_OutputLineGRAPHICEQ_6.ID).CopyTo(payload.Payload, index);
-                index += (UInt32)4;
+                index += 4;
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -235,13 +235,13 @@ namespace BrileNo
                     // and the method returns false, but fields already assigned keep their new
                     // values.
                     this.GRAPHICEQ_6_GAIN = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
-                    index += (UInt32)16;
+                    index += 16;
                     // With isCopy the current ID is kept, so settings can be taken from another
                     // block's payload without taking its ID.
                     if (!isCopy) {
                         this.ID = BitConverter.ToUInt32(payload.Payload, (int)index);
                     } // close if
-                    index += (UInt32)4;
+                    index += 4;
                 }
                 catch
                 {
@@ -256,7 +256,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)  
         {
-            string configBeginning = String.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
+            string configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -265,14 +265,14 @@ namespace BrileNo
         {
             // Appends two CRLF-terminated lines, one per parameter, each as beginning, block,
             // parameter, value. ID appears only inside configBeginning.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, (UInt16)Constants.GRAPHICEQ_6_ACTION_ParameterNumber, GRAPHICEQ_6_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, (UInt16)Constants.GRAPHICEQ_6_GAIN_ParameterNumber, GRAPHICEQ_6_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, Constants.GRAPHICEQ_6_ACTION_ParameterNumber, GRAPHICEQ_6_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, Constants.GRAPHICEQ_6_GAIN_ParameterNumber, GRAPHICEQ_6_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)  
         {
             // Unlike GetEPAConfigString, this replaces configString rather than appending to it.
-            configString = String.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)  
@@ -282,15 +282,15 @@ namespace BrileNo
             // neither case.
             switch (subBlockNumber)
             {
-                case (UInt32)Constants.OutputLineGRAPHICEQ_6_BlockNumber: 
+                case Constants.OutputLineGRAPHICEQ_6_BlockNumber: 
                     switch (parameterNumber)
                     {
-                        case (UInt32)Constants.GRAPHICEQ_6_ACTION_ParameterNumber: 
+                        case Constants.GRAPHICEQ_6_ACTION_ParameterNumber: 
                             // The result holds only the prefix and the value; the block and
                             // parameter numbers are not repeated.
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_6_ACTION);
                             break;
-                        case (UInt32)Constants.GRAPHICEQ_6_GAIN_ParameterNumber: 
+                        case Constants.GRAPHICEQ_6_GAIN_ParameterNumber: 
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_6_GAIN);
                             break;
                     }
@@ -317,7 +317,7 @@ namespace BrileNo
                                                        COutputLineGRAPHICEQ_6.GRAPHICEQ_6_ACTION_MaxParameterSize,
                                                        GRAPHICEQ_6_ACTION.ToString().Length);
 
-            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_6_GAIN,
+            payload += C1Packet.ConvertNumberToString((double)GRAPHICEQ_6_GAIN,
                                                        COutputLineGRAPHICEQ_6.GRAPHICEQ_6_GAIN_MaxParameterSize,
                                                        GRAPHICEQ_6_GAIN.ToString().Length);
 

@@ -52,14 +52,14 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION; }
             set
             {
-                Byte vVal = (Byte)value;
+                Byte vVal = value;
                 // Because the increment is 1, every value from 0 to 3 is valid, so any byte ends
                 // up stored once clamped; for example, 9 becomes 3.
                 if (vVal > COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_Max) vVal = COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_Max;
                 if (vVal < COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_Min) vVal = COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_Min;
 
                 // Accepted values always raise PropertyChanged, even if unchanged.
-                if (IsValidGRAPHICEQ_7_ACTION((Byte)vVal))
+                if (IsValidGRAPHICEQ_7_ACTION(vVal))
                 {
                     _OutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION = vVal;
 
@@ -73,14 +73,14 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN; }
             set
             {
-                decimal vVal = (decimal)value;
+                decimal vVal = value;
                 // Out-of-range gains are clamped, not refused: 15 becomes 12 and -13 becomes -12.
                 // Off-step gains such as 1.2 then fail validation and are ignored silently, with
                 // no event raised.
                 if (vVal > COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_Max) vVal = COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_Max;
                 if (vVal < COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_Min) vVal = COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_Min;
 
-                if (IsValidGRAPHICEQ_7_GAIN((decimal)vVal))
+                if (IsValidGRAPHICEQ_7_GAIN(vVal))
                 {
                     _OutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN = vVal;
 
@@ -94,13 +94,13 @@ namespace BrileNo
             get { return _OutputLineGRAPHICEQ_7.ID; }
             set
             {
-                UInt32 vVal = (UInt32)value;
+                UInt32 vVal = value;
                 // IDs above 4294967040 are stored as 4294967040, and every clamped ID passes
                 // IsValidID.
                 if (vVal > COutputLineGRAPHICEQ_7.ID_Max) vVal = COutputLineGRAPHICEQ_7.ID_Max;
                 if (vVal < COutputLineGRAPHICEQ_7.ID_Min) vVal = COutputLineGRAPHICEQ_7.ID_Min;
 
-                if (IsValidID((UInt32)vVal))
+                if (IsValidID(vVal))
                 {
                     _OutputLineGRAPHICEQ_7.ID = vVal;
 
@@ -114,37 +114,37 @@ namespace BrileNo
         public static Byte GRAPHICEQ_7_ACTION_Min { get { return 0; } }
         public static Byte GRAPHICEQ_7_ACTION_Default { get { return 0; } }
         public static Byte GRAPHICEQ_7_ACTION_Increment { get { return 1; } }
-        public static Byte GRAPHICEQ_7_ACTION_Precision { get { return (Byte)1; } }
+        public static Byte GRAPHICEQ_7_ACTION_Precision { get { return 1; } }
         public static bool GRAPHICEQ_7_ACTION_ReadOnly { get { return false; } }
-        public static UInt32 GRAPHICEQ_7_ACTION_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GRAPHICEQ_7_ACTION_ArrayCount { get { return 0; } }
         public static string GRAPHICEQ_7_ACTION_Description { get { return "ACTION"; } }
-        public static UInt32 GRAPHICEQ_7_ACTION_ParameterNumber { get { return (UInt32)1; } }
-        public static UInt32 GRAPHICEQ_7_ACTION_MaxParameterSize { get { return (UInt32)3; } }
-        public static UInt32 GRAPHICEQ_7_ACTION_PropertyID { get { return (UInt32)50; } }
+        public static UInt32 GRAPHICEQ_7_ACTION_ParameterNumber { get { return 1; } }
+        public static UInt32 GRAPHICEQ_7_ACTION_MaxParameterSize { get { return 3; } }
+        public static UInt32 GRAPHICEQ_7_ACTION_PropertyID { get { return 50; } }
 
         public static decimal GRAPHICEQ_7_GAIN_Max { get { return 12.00m; } }
         public static decimal GRAPHICEQ_7_GAIN_Min { get { return -12.00m; } }
         public static decimal GRAPHICEQ_7_GAIN_Default { get { return 0.00m; } }
         public static decimal GRAPHICEQ_7_GAIN_Increment { get { return 0.50m; } }
-        public static Byte GRAPHICEQ_7_GAIN_Precision { get { return (Byte)1; } }
+        public static Byte GRAPHICEQ_7_GAIN_Precision { get { return 1; } }
         public static bool GRAPHICEQ_7_GAIN_ReadOnly { get { return false; } }
-        public static UInt32 GRAPHICEQ_7_GAIN_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GRAPHICEQ_7_GAIN_ArrayCount { get { return 0; } }
         public static string GRAPHICEQ_7_GAIN_Description { get { return "GAIN"; } }
-        public static UInt32 GRAPHICEQ_7_GAIN_ParameterNumber { get { return (UInt32)2; } }
-        public static UInt32 GRAPHICEQ_7_GAIN_MaxParameterSize { get { return (UInt32)6; } }
-        public static UInt32 GRAPHICEQ_7_GAIN_PropertyID { get { return (UInt32)51; } }
+        public static UInt32 GRAPHICEQ_7_GAIN_ParameterNumber { get { return 2; } }
+        public static UInt32 GRAPHICEQ_7_GAIN_MaxParameterSize { get { return 6; } }
+        public static UInt32 GRAPHICEQ_7_GAIN_PropertyID { get { return 51; } }
 
-        public static UInt32 ID_Max { get { return (UInt32)4294967040; } }
-        public static UInt32 ID_Min { get { return (UInt32)0; } }
-        public static UInt32 ID_Default { get { return (UInt32)0; } }
-        public static UInt32 ID_Increment { get { return (UInt32)1; } }
-        public static Byte ID_Precision { get { return (Byte)1; } }
+        public static UInt32 ID_Max { get { return 4294967040; } }
+        public static UInt32 ID_Min { get { return 0; } }
+        public static UInt32 ID_Default { get { return 0; } }
+        public static UInt32 ID_Increment { get { return 1; } }
+        public static Byte ID_Precision { get { return 1; } }
         public static bool ID_ReadOnly { get { return false; } }
-        public static UInt32 ID_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return ""; } }
-        public static UInt32 ID_ParameterNumber { get { return (UInt32)0; } }
-        public static UInt32 ID_MaxParameterSize { get { return (UInt32)0; } }
-        public static UInt32 ID_PropertyID { get { return (UInt32)286; } }
+        public static UInt32 ID_ParameterNumber { get { return 0; } }
+        public static UInt32 ID_MaxParameterSize { get { return 0; } }
+        public static UInt32 ID_PropertyID { get { return 286; } }
 
         public virtual void SetDefaultValues()
         {
@@ -202,9 +202,9 @@ namespace BrileNo
                 // the ID is written at offset 17. Multiples of 0.5, such as 11.5, convert to float
                 // exactly.
                 BitConverter.GetBytes((float)_OutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN).CopyTo(payload.Payload, index);
-                index += (UInt32)16;
+                index += 16;
                 BitConverter.GetBytes(_OutputLineGRAPHICEQ_7.ID).CopyTo(payload.Payload, index);
-                index += (UInt32)4;
+                index += 4;
 
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -231,13 +231,13 @@ namespace BrileNo
                     // the ID 16 bytes later, at 17. A payload shorter than 21 bytes throws and
                     // returns false, but ACTION or GAIN may already have been updated.
                     this.GRAPHICEQ_7_GAIN = (decimal)BitConverter.ToSingle(payload.Payload, (int)index);
-                    index += (UInt32)16;
+                    index += 16;
                     // When isCopy is true the ID is left as it is, so only the settings are taken
                     // from the payload.
                     if (!isCopy) {
                         this.ID = BitConverter.ToUInt32(payload.Payload, (int)index);
                     } // close if
-                    index += (UInt32)4;
+                    index += 4;
                 }
                 catch
                 {
@@ -252,7 +252,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)  
         {
-            string configBeginning = String.Format("{0},{1},", (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
+            string configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
 
             GetEPAConfigString(configBeginning, ref configString);
         }
@@ -261,14 +261,14 @@ namespace BrileNo
         {
             // Appends one CRLF-terminated line per parameter as beginning, block, parameter,
             // value. ID is carried only in configBeginning.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)Constants.GRAPHICEQ_7_ACTION_ParameterNumber, GRAPHICEQ_7_ACTION);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)Constants.GRAPHICEQ_7_GAIN_ParameterNumber, GRAPHICEQ_7_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, Constants.GRAPHICEQ_7_ACTION_ParameterNumber, GRAPHICEQ_7_ACTION);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, Constants.GRAPHICEQ_7_GAIN_ParameterNumber, GRAPHICEQ_7_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)  
         {
             // This overwrites configString instead of appending, unlike GetEPAConfigString.
-            configString = String.Format("{0},{1}", (UInt16)Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_7_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)  
@@ -277,15 +277,15 @@ namespace BrileNo
             // macrostring stays as it was if the block or parameter number matches no case.
             switch (subBlockNumber)
             {
-                case (UInt32)Constants.OutputLineGRAPHICEQ_7_BlockNumber: 
+                case Constants.OutputLineGRAPHICEQ_7_BlockNumber: 
                     switch (parameterNumber)
                     {
-                        case (UInt32)Constants.GRAPHICEQ_7_ACTION_ParameterNumber: 
+                        case Constants.GRAPHICEQ_7_ACTION_ParameterNumber: 
                             // The output is only the prefix and the value; it does not repeat the
                             // block or parameter.
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_7_ACTION);
                             break;
-                        case (UInt32)Constants.GRAPHICEQ_7_GAIN_ParameterNumber: 
+                        case Constants.GRAPHICEQ_7_GAIN_ParameterNumber: 
                             macrostring = String.Format("{0},{1}", prefix, GRAPHICEQ_7_GAIN);
                             break;
                     }
@@ -312,7 +312,7 @@ namespace BrileNo
                                                        COutputLineGRAPHICEQ_7.GRAPHICEQ_7_ACTION_MaxParameterSize,
                                                        GRAPHICEQ_7_ACTION.ToString().Length);
 
-            payload += C1Packet.ConvertNumberToString((double)(decimal)GRAPHICEQ_7_GAIN,
+            payload += C1Packet.ConvertNumberToString((double)GRAPHICEQ_7_GAIN,
                                                        COutputLineGRAPHICEQ_7.GRAPHICEQ_7_GAIN_MaxParameterSize,
                                                        GRAPHICEQ_7_GAIN.ToString().Length);
 

@@ -349,7 +349,7 @@ namespace BrileNo
             {
                 // Math.Pow(10, 0) is 1, so the division leaves the value unchanged. Max is 1, and
                 // Min and Default are 0.
-                return (byte)(1 / Math.Pow(10, (int)0));
+                return (byte)(1 / Math.Pow(10, 0));
             }
         }
 
@@ -360,7 +360,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -371,7 +371,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -382,7 +382,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(1 / Math.Pow(10, (int)0)); ;
+                return (byte)(1 / Math.Pow(10, 0)); ;
             }
         }
 
@@ -471,7 +471,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(1 / Math.Pow(10, (int)0));
+                return (byte)(1 / Math.Pow(10, 0));
             }
         }
 
@@ -482,7 +482,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -493,7 +493,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -504,7 +504,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(1 / Math.Pow(10, (int)0)); ;
+                return (byte)(1 / Math.Pow(10, 0)); ;
             }
         }
 
@@ -593,7 +593,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(1 / Math.Pow(10, (int)0));
+                return (byte)(1 / Math.Pow(10, 0));
             }
         }
 
@@ -604,7 +604,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -615,7 +615,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(0 / Math.Pow(10, (int)0));
+                return (byte)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -626,7 +626,7 @@ namespace BrileNo
         {
             get
             {
-                return (byte)(1 / Math.Pow(10, (int)0)); ;
+                return (byte)(1 / Math.Pow(10, 0)); ;
             }
         }
 
@@ -717,7 +717,7 @@ namespace BrileNo
             {
                 // Dividing by 1.0 keeps 4294967040 exact, because a double holds it without loss
                 // before the cast back to UInt32.
-                return (UInt32)(4294967040 / Math.Pow(10, (int)0));
+                return (UInt32)(4294967040 / Math.Pow(10, 0));
             }
         }
 
@@ -728,7 +728,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)(0 / Math.Pow(10, (int)0));
+                return (UInt32)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -739,7 +739,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)(0 / Math.Pow(10, (int)0));
+                return (UInt32)(0 / Math.Pow(10, 0));
             }
         }
 
@@ -750,7 +750,7 @@ namespace BrileNo
         {
             get
             {
-                return (UInt32)(1 / Math.Pow(10, (int)0)); ;
+                return (UInt32)(1 / Math.Pow(10, 0)); ;
             }
         }
 

@@ -85,7 +85,7 @@ namespace BrileNo
             set
             {
                 uint newData = value;
-                if (newData > (uint)0xffffff00) newData = (uint)0xffffff00;
+                if (newData > 0xffffff00) newData = 0xffffff00;
                 _OutputLineLIMITER.ID = newData;
                 OnPropertyChanged("ID");
             }

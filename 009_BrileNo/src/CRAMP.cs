@@ -153,97 +153,97 @@ namespace BrileNo
 		/// their multiple-of-10 check, so change both together. MaxParameterSize is the field width
 		/// in the text command payload.
 		/// </summary>
-		public static decimal RAMP_EPT_Max { get { return (decimal)Constants.RAMP_EPT_Max; } }
-		public static decimal RAMP_EPT_Min { get { return (decimal)Constants.RAMP_EPT_Min; } }
-		public static decimal RAMP_EPT_Default { get { return (decimal)Constants.RAMP_EPT_Default; } }
-		public static decimal RAMP_EPT_Increment { get { return (decimal)Constants.RAMP_EPT_Increment; } }
+		public static decimal RAMP_EPT_Max { get { return Constants.RAMP_EPT_Max; } }
+		public static decimal RAMP_EPT_Min { get { return Constants.RAMP_EPT_Min; } }
+		public static decimal RAMP_EPT_Default { get { return Constants.RAMP_EPT_Default; } }
+		public static decimal RAMP_EPT_Increment { get { return Constants.RAMP_EPT_Increment; } }
 		public static byte RAMP_EPT_Precision { get { return 1; } }
 		public static bool RAMP_EPT_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_EPT_ArrayCount { get { return 0; } }
 		public static string RAMP_EPT_Description { get { return "End Point Type"; } }
-		public static UInt32 RAMP_EPT_ParameterNumber { get { return (UInt32)Constants.RAMP_EPT_ParameterNumber; } }
-		public static UInt32 RAMP_EPT_MaxParameterSize { get { return (UInt32)Constants.RAMP_EPT_MaxParameterSize; } }
-		public static UInt32 RAMP_EPT_PropertyID { get { return (UInt32)Constants.RAMP_EPT_PropertyID; } }
+		public static UInt32 RAMP_EPT_ParameterNumber { get { return Constants.RAMP_EPT_ParameterNumber; } }
+		public static UInt32 RAMP_EPT_MaxParameterSize { get { return Constants.RAMP_EPT_MaxParameterSize; } }
+		public static UInt32 RAMP_EPT_PropertyID { get { return Constants.RAMP_EPT_PropertyID; } }
 
-		public static decimal RAMP_EPN_Max { get { return (decimal)Constants.RAMP_EPN_Max; } }
-		public static decimal RAMP_EPN_Min { get { return (decimal)Constants.RAMP_EPN_Min; } }
-		public static decimal RAMP_EPN_Default { get { return (decimal)Constants.RAMP_EPN_Default; } }
-		public static decimal RAMP_EPN_Increment { get { return (decimal)Constants.RAMP_EPN_Increment; } }
+		public static decimal RAMP_EPN_Max { get { return Constants.RAMP_EPN_Max; } }
+		public static decimal RAMP_EPN_Min { get { return Constants.RAMP_EPN_Min; } }
+		public static decimal RAMP_EPN_Default { get { return Constants.RAMP_EPN_Default; } }
+		public static decimal RAMP_EPN_Increment { get { return Constants.RAMP_EPN_Increment; } }
 		public static byte RAMP_EPN_Precision { get { return 1; } }
 		public static bool RAMP_EPN_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_EPN_ArrayCount { get { return 0; } }
 		public static string RAMP_EPN_Description { get { return "End Point Number"; } }
-		public static UInt32 RAMP_EPN_ParameterNumber { get { return (UInt32)Constants.RAMP_EPN_ParameterNumber; } }
-		public static UInt32 RAMP_EPN_MaxParameterSize { get { return (UInt32)Constants.RAMP_EPN_MaxParameterSize; } }
-		public static UInt32 RAMP_EPN_PropertyID { get { return (UInt32)Constants.RAMP_EPN_PropertyID; } }
+		public static UInt32 RAMP_EPN_ParameterNumber { get { return Constants.RAMP_EPN_ParameterNumber; } }
+		public static UInt32 RAMP_EPN_MaxParameterSize { get { return Constants.RAMP_EPN_MaxParameterSize; } }
+		public static UInt32 RAMP_EPN_PropertyID { get { return Constants.RAMP_EPN_PropertyID; } }
 
-		public static decimal RAMP_PVG_Max { get { return (decimal)Constants.RAMP_PVG_Max; } }
-		public static decimal RAMP_PVG_Min { get { return (decimal)Constants.RAMP_PVG_Min; } }
-		public static decimal RAMP_PVG_Default { get { return (decimal)Constants.RAMP_PVG_Default; } }
-		public static decimal RAMP_PVG_Increment { get { return (decimal)Constants.RAMP_PVG_Increment; } }
+		public static decimal RAMP_PVG_Max { get { return Constants.RAMP_PVG_Max; } }
+		public static decimal RAMP_PVG_Min { get { return Constants.RAMP_PVG_Min; } }
+		public static decimal RAMP_PVG_Default { get { return Constants.RAMP_PVG_Default; } }
+		public static decimal RAMP_PVG_Increment { get { return Constants.RAMP_PVG_Increment; } }
 		public static byte RAMP_PVG_Precision { get { return 1; } }
 		public static bool RAMP_PVG_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_PVG_ArrayCount { get { return 0; } }
 		public static string RAMP_PVG_Description { get { return "Parameter Value - Gain"; } }
-		public static UInt32 RAMP_PVG_ParameterNumber { get { return (UInt32)Constants.RAMP_PVG_ParameterNumber; } }
-		public static UInt32 RAMP_PVG_MaxParameterSize { get { return (UInt32)Constants.RAMP_PVG_MaxParameterSize; } }
-		public static UInt32 RAMP_PVG_PropertyID { get { return (UInt32)Constants.RAMP_PVG_PropertyID; } }
+		public static UInt32 RAMP_PVG_ParameterNumber { get { return Constants.RAMP_PVG_ParameterNumber; } }
+		public static UInt32 RAMP_PVG_MaxParameterSize { get { return Constants.RAMP_PVG_MaxParameterSize; } }
+		public static UInt32 RAMP_PVG_PropertyID { get { return Constants.RAMP_PVG_PropertyID; } }
 
-		public static decimal RAMP_PVR_Max { get { return (decimal)Constants.RAMP_PVR_Max; } }
-		public static decimal RAMP_PVR_Min { get { return (decimal)Constants.RAMP_PVR_Min; } }
-		public static decimal RAMP_PVR_Default { get { return (decimal)Constants.RAMP_PVR_Default; } }
-		public static decimal RAMP_PVR_Increment { get { return (decimal)Constants.RAMP_PVR_Increment; } }
+		public static decimal RAMP_PVR_Max { get { return Constants.RAMP_PVR_Max; } }
+		public static decimal RAMP_PVR_Min { get { return Constants.RAMP_PVR_Min; } }
+		public static decimal RAMP_PVR_Default { get { return Constants.RAMP_PVR_Default; } }
+		public static decimal RAMP_PVR_Increment { get { return Constants.RAMP_PVR_Increment; } }
 		public static byte RAMP_PVR_Precision { get { return 1; } }
 		public static bool RAMP_PVR_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_PVR_ArrayCount { get { return 0; } }
 		public static string RAMP_PVR_Description { get { return "Parameter Value - Rate"; } }
-		public static UInt32 RAMP_PVR_ParameterNumber { get { return (UInt32)Constants.RAMP_PVR_ParameterNumber; } }
-		public static UInt32 RAMP_PVR_MaxParameterSize { get { return (UInt32)Constants.RAMP_PVR_MaxParameterSize; } }
-		public static UInt32 RAMP_PVR_PropertyID { get { return (UInt32)Constants.RAMP_PVR_PropertyID; } }
+		public static UInt32 RAMP_PVR_ParameterNumber { get { return Constants.RAMP_PVR_ParameterNumber; } }
+		public static UInt32 RAMP_PVR_MaxParameterSize { get { return Constants.RAMP_PVR_MaxParameterSize; } }
+		public static UInt32 RAMP_PVR_PropertyID { get { return Constants.RAMP_PVR_PropertyID; } }
 
-		public static decimal RAMP_MSGL_Max { get { return (decimal)Constants.RAMP_MSGL_Max; } }
-		public static decimal RAMP_MSGL_Min { get { return (decimal)Constants.RAMP_MSGL_Min; } }
-		public static decimal RAMP_MSGL_Default { get { return (decimal)Constants.RAMP_MSGL_Default; } }
-		public static decimal RAMP_MSGL_Increment { get { return (decimal)Constants.RAMP_MSGL_Increment; } }
+		public static decimal RAMP_MSGL_Max { get { return Constants.RAMP_MSGL_Max; } }
+		public static decimal RAMP_MSGL_Min { get { return Constants.RAMP_MSGL_Min; } }
+		public static decimal RAMP_MSGL_Default { get { return Constants.RAMP_MSGL_Default; } }
+		public static decimal RAMP_MSGL_Increment { get { return Constants.RAMP_MSGL_Increment; } }
 		public static byte RAMP_MSGL_Precision { get { return 1; } }
 		public static bool RAMP_MSGL_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_MSGL_ArrayCount { get { return 0; } }
 		public static string RAMP_MSGL_Description { get { return "Message Length"; } }
-		public static UInt32 RAMP_MSGL_ParameterNumber { get { return (UInt32)Constants.RAMP_MSGL_ParameterNumber; } }
-		public static UInt32 RAMP_MSGL_MaxParameterSize { get { return (UInt32)Constants.RAMP_MSGL_MaxParameterSize; } }
-		public static UInt32 RAMP_MSGL_PropertyID { get { return (UInt32)Constants.RAMP_MSGL_PropertyID; } }
+		public static UInt32 RAMP_MSGL_ParameterNumber { get { return Constants.RAMP_MSGL_ParameterNumber; } }
+		public static UInt32 RAMP_MSGL_MaxParameterSize { get { return Constants.RAMP_MSGL_MaxParameterSize; } }
+		public static UInt32 RAMP_MSGL_PropertyID { get { return Constants.RAMP_MSGL_PropertyID; } }
 
 		/// <summary>
 		/// IsValidRAMP_MSG checks the same 8192-character limit. The message has no
 		/// fixed text width.
 		/// </summary>
-		public static UInt32 RAMP_MSG_Max { get { return (UInt32)Constants.RAMP_MSG_Max; } }
-		public static UInt32 RAMP_MSG_Min { get { return (UInt32)Constants.RAMP_MSG_Min; } }
-		public static UInt32 RAMP_MSG_Default { get { return (UInt32)Constants.RAMP_MSG_Default; } }
-		public static UInt32 RAMP_MSG_Increment { get { return (UInt32)Constants.RAMP_MSG_Increment; } }
+		public static UInt32 RAMP_MSG_Max { get { return Constants.RAMP_MSG_Max; } }
+		public static UInt32 RAMP_MSG_Min { get { return Constants.RAMP_MSG_Min; } }
+		public static UInt32 RAMP_MSG_Default { get { return Constants.RAMP_MSG_Default; } }
+		public static UInt32 RAMP_MSG_Increment { get { return Constants.RAMP_MSG_Increment; } }
 		public static byte RAMP_MSG_Precision { get { return 1; } }
 		public static bool RAMP_MSG_ReadOnly { get { return false; } }
 		public static UInt32 RAMP_MSG_ArrayCount { get { return 0; } }
 		public static string RAMP_MSG_Description { get { return "Message"; } }
-		public static UInt32 RAMP_MSG_ParameterNumber { get { return (UInt32)Constants.RAMP_MSG_ParameterNumber; } }
-		public static UInt32 RAMP_MSG_MaxParameterSize { get { return (UInt32)Constants.RAMP_MSG_MaxParameterSize; } }
-		public static UInt32 RAMP_MSG_PropertyID { get { return (UInt32)Constants.RAMP_MSG_PropertyID; } }
+		public static UInt32 RAMP_MSG_ParameterNumber { get { return Constants.RAMP_MSG_ParameterNumber; } }
+		public static UInt32 RAMP_MSG_MaxParameterSize { get { return Constants.RAMP_MSG_MaxParameterSize; } }
+		public static UInt32 RAMP_MSG_PropertyID { get { return Constants.RAMP_MSG_PropertyID; } }
 
 
 		/// <summary>
 		/// IsValidID rejects only values above this, so every UInt32 up to it is accepted.
 		/// </summary>
-		public static UInt32 ID_Max { get { return (UInt32)Constants.ID_Max; } }
-		public static UInt32 ID_Min { get { return (UInt32)Constants.ID_Min; } }
-		public static UInt32 ID_Default { get { return (UInt32)Constants.ID_Default; } }
-		public static UInt32 ID_Increment { get { return (UInt32)Constants.ID_Increment; } }
+		public static UInt32 ID_Max { get { return Constants.ID_Max; } }
+		public static UInt32 ID_Min { get { return Constants.ID_Min; } }
+		public static UInt32 ID_Default { get { return Constants.ID_Default; } }
+		public static UInt32 ID_Increment { get { return Constants.ID_Increment; } }
 		public static byte ID_Precision { get { return 1; } }
 		public static bool ID_ReadOnly { get { return false; } }
 		public static UInt32 ID_ArrayCount { get { return 0; } }
 		public static string ID_Description { get { return ""; } }
-		public static UInt32 ID_ParameterNumber { get { return (UInt32)Constants.ID_ParameterNumber; } }
-		public static UInt32 ID_MaxParameterSize { get { return (UInt32)Constants.ID_MaxParameterSize; } }
-		public static UInt32 ID_PropertyID { get { return (UInt32)Constants.ID_PropertyID; } }
+		public static UInt32 ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+		public static UInt32 ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+		public static UInt32 ID_PropertyID { get { return Constants.ID_PropertyID; } }
 
 		#endregion
 

@@ -60,7 +60,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RAMPINFORMATIONCmd, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RAMPINFORMATIONCmd, 1);
 
             C1Packet.SPayload payload;
             _RAMPINFORMATION.GetPayloadData(out payload);

@@ -214,12 +214,12 @@ namespace BrileNo
         {
             bool isValid = true;
 
-            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.RESET, (byte)0x02); 
+            C1Packet.InitPayload(out payload, (byte)Constants.EDataType.RESET, 0x02); 
 
             try
             {
                 //Create Compound Payload
-				C1Packet.SPayload payloadRESET_MSG = C1Packet.CreateStringPayload(_RESET.RESET_MSG, (byte)0x00); 
+				C1Packet.SPayload payloadRESET_MSG = C1Packet.CreateStringPayload(_RESET.RESET_MSG, 0x00); 
 
                 /*Packet Payload Creation*/
                 uint index = 0;
@@ -239,7 +239,7 @@ namespace BrileNo
 				index += 16; 
 
 				C1Packet.PayloadToByteArray(payloadRESET_MSG).CopyTo(payload.Payload, index);
-				index += (uint)payloadRESET_MSG.Header.PayloadLength; 
+				index += payloadRESET_MSG.Header.PayloadLength; 
 
 				// The ID offset depends on the message length, so it must be written after the
 				// message.
@@ -309,7 +309,7 @@ namespace BrileNo
         {
             string configBeginning = string.Format(
                 "{0},{1},",
-                (ushort)Constants.RESET_BlockNumber,
+                Constants.RESET_BlockNumber,
                 ID);
 
             GetEPAConfigString(configBeginning, ref configString);
@@ -324,21 +324,21 @@ namespace BrileNo
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
                 (ushort)Constants.EProperties.RESET_BXN,
-                (ushort)Constants.RESET_BXN_ParameterNumber,
+                Constants.RESET_BXN_ParameterNumber,
                 RESET_BXN);
 
             configString += string.Format(
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
                 (ushort)Constants.EProperties.RESET_MSGL,
-                (ushort)Constants.RESET_MSGL_ParameterNumber,
+                Constants.RESET_MSGL_ParameterNumber,
                 RESET_MSGL);
 
             configString += string.Format(
                 "{0}{1},{2},{3}\r\n",
                 configBeginning,
                 (ushort)Constants.EProperties.RESET_MSG,
-                (ushort)Constants.RESET_MSG_ParameterNumber,
+                Constants.RESET_MSG_ParameterNumber,
                 RESET_MSG);
         }
 
@@ -347,7 +347,7 @@ namespace BrileNo
             // Overwrites configString, unlike GetEPAConfigString, which appends.
             configString = string.Format(
                 "{0},{1}",
-                (ushort)Constants.RESET_BlockNumber,
+                Constants.RESET_BlockNumber,
                 ID);
         }
 
@@ -361,15 +361,15 @@ namespace BrileNo
             {
                 switch (parameterNumber)
                 {
-                    case ((uint)Constants.RESET_BXN_ParameterNumber):
+                    case (Constants.RESET_BXN_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_BXN); 
                         break;
                 
-                    case ((uint)Constants.RESET_MSGL_ParameterNumber):
+                    case (Constants.RESET_MSGL_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_MSGL); 
                         break;
                 
-                    case ((uint)Constants.RESET_MSG_ParameterNumber):
+                    case (Constants.RESET_MSG_ParameterNumber):
                         macrostring = string.Format("{0},{1}", prefix, RESET_MSG); 
                         break;
                 

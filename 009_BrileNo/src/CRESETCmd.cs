@@ -59,7 +59,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RESETCmd, (byte)1);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.RESETCmd, 1);
 
             C1Packet.SPayload payload;
             _RESET.GetPayloadData(out payload);

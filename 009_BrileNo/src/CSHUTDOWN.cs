@@ -160,7 +160,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_BXN_Min
     {
-      get { return (decimal)Constants.SHUTDOWN_BXN_Min; }
+      get { return Constants.SHUTDOWN_BXN_Min; }
     } // End SHUTDOWN_BXN_Min
 
     /// <summary>
@@ -168,7 +168,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_BXN_Default
     {
-      get { return (decimal)Constants.SHUTDOWN_BXN_Default; }
+      get { return Constants.SHUTDOWN_BXN_Default; }
     } // End SHUTDOWN_BXN_Default
 
     /// <summary>
@@ -218,7 +218,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_BXN_ParameterNumber
     {
-      get { return (UInt32)Constants.SHUTDOWN_BXN_ParameterNumber; }
+      get { return Constants.SHUTDOWN_BXN_ParameterNumber; }
     } // SHUTDOWN_BXN_ParameterNumber
 
     /// <summary>
@@ -236,7 +236,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_BXN_PropertyID
     {
-      get { return (UInt32)Constants.SHUTDOWN_BXN_PropertyID; }
+      get { return Constants.SHUTDOWN_BXN_PropertyID; }
     } // End SHUTDOWN_BXN_PropertyID
 
     /// <summary>
@@ -244,7 +244,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_MSGL_Max
     {
-      get { return (decimal)Constants.SHUTDOWN_MSGL_Max; }
+      get { return Constants.SHUTDOWN_MSGL_Max; }
     } // End SHUTDOWN_MSGL_Max
 
     /// <summary>
@@ -252,7 +252,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_MSGL_Min
     {
-      get { return (decimal)Constants.SHUTDOWN_MSGL_Min; }
+      get { return Constants.SHUTDOWN_MSGL_Min; }
     } // End SHUTDOWN_MSGL_Min
 
     /// <summary>
@@ -260,7 +260,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_MSGL_Default
     {
-      get { return (decimal)Constants.SHUTDOWN_MSGL_Default; }
+      get { return Constants.SHUTDOWN_MSGL_Default; }
     } // End SHUTDOWN_MSGL_Default
 
     /// <summary>
@@ -268,7 +268,7 @@ namespace BrileNo
     /// </summary>
     public static decimal SHUTDOWN_MSGL_Increment
     {
-      get { return (decimal)Constants.SHUTDOWN_MSGL_Increment; }
+      get { return Constants.SHUTDOWN_MSGL_Increment; }
     } // End SHUTDOWN_MSGL_Increment
 
     /// <summary>
@@ -308,7 +308,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSGL_ParameterNumber
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSGL_ParameterNumber; }
+      get { return Constants.SHUTDOWN_MSGL_ParameterNumber; }
     } // SHUTDOWN_MSGL_ParameterNumber
 
     /// <summary>
@@ -316,7 +316,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSGL_MaxParameterSize
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSGL_MaxParameterSize; }
+      get { return Constants.SHUTDOWN_MSGL_MaxParameterSize; }
     } // End SHUTDOWN_MSGL_MaxParameterSize
 
     /// <summary>
@@ -324,7 +324,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSGL_PropertyID
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSGL_PropertyID; }
+      get { return Constants.SHUTDOWN_MSGL_PropertyID; }
     } // End SHUTDOWN_MSGL_PropertyID
 
     /// <summary>
@@ -342,7 +342,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSG_Min
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSG_Min; }
+      get { return Constants.SHUTDOWN_MSG_Min; }
     } // End SHUTDOWN_MSG_Min
 
     /// <summary>
@@ -350,7 +350,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSG_Default
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSG_Default; }
+      get { return Constants.SHUTDOWN_MSG_Default; }
     } // End SHUTDOWN_MSG_Default
 
     /// <summary>
@@ -358,7 +358,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSG_Increment
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSG_Increment; }
+      get { return Constants.SHUTDOWN_MSG_Increment; }
     } // End SHUTDOWN_MSG_Increment
 
     /// <summary>
@@ -398,7 +398,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSG_ParameterNumber
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSG_ParameterNumber; }
+      get { return Constants.SHUTDOWN_MSG_ParameterNumber; }
     } // SHUTDOWN_MSG_ParameterNumber
 
     /// <summary>
@@ -416,7 +416,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 SHUTDOWN_MSG_PropertyID
     {
-      get { return (UInt32)Constants.SHUTDOWN_MSG_PropertyID; }
+      get { return Constants.SHUTDOWN_MSG_PropertyID; }
     } // End SHUTDOWN_MSG_PropertyID
 
     /// <summary>
@@ -433,7 +433,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_Min
     {
-      get { return (UInt32)Constants.ID_Min; }
+      get { return Constants.ID_Min; }
     } // End ID_Min
 
     /// <summary>
@@ -441,7 +441,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_Default
     {
-      get { return (UInt32)Constants.ID_Default; }
+      get { return Constants.ID_Default; }
     } // End ID_Default
 
     /// <summary>
@@ -449,7 +449,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_Increment
     {
-      get { return (UInt32)Constants.ID_Increment; }
+      get { return Constants.ID_Increment; }
     } // End ID_Increment
 
     /// <summary>
@@ -489,7 +489,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_ParameterNumber
     {
-      get { return (UInt32)Constants.ID_ParameterNumber; }
+      get { return Constants.ID_ParameterNumber; }
     } // ID_ParameterNumber
 
     /// <summary>
@@ -497,7 +497,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_MaxParameterSize
     {
-      get { return (UInt32)Constants.ID_MaxParameterSize; }
+      get { return Constants.ID_MaxParameterSize; }
     } // End ID_MaxParameterSize
 
     /// <summary>
@@ -505,7 +505,7 @@ namespace BrileNo
     /// </summary>
     public static UInt32 ID_PropertyID
     {
-      get { return (UInt32)Constants.ID_PropertyID; }
+      get { return Constants.ID_PropertyID; }
     } // End ID_PropertyID
 
 
@@ -796,7 +796,7 @@ namespace BrileNo
       SHUTDOWN_BXN = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startPos, SHUTDOWN_BXN_MaxParameterSize));
       SHUTDOWN_MSGL = (decimal)Convert.ToSingle(C1Packet.ConvertStringToNumber(payload, ref startPos, SHUTDOWN_MSGL_MaxParameterSize));
       // Everything after the two numeric fields becomes the message.
-      SHUTDOWN_MSG = payload.Substring((int)startPos);
+      SHUTDOWN_MSG = payload.Substring(startPos);
     } // End SetEPACommandPayload(string)
 
     /// <summary>

@@ -139,22 +139,22 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_BT Max value
         /// </summary>
-        public static decimal VBOXTABLE_BT_Max { get { return (decimal)Constants.VBOXTABLE_BT_Max; } }
+        public static decimal VBOXTABLE_BT_Max { get { return Constants.VBOXTABLE_BT_Max; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BT Min value
         /// </summary>
-        public static decimal VBOXTABLE_BT_Min { get { return (decimal)Constants.VBOXTABLE_BT_Min; } }
+        public static decimal VBOXTABLE_BT_Min { get { return Constants.VBOXTABLE_BT_Min; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BT Default value
         /// </summary>
-        public static decimal VBOXTABLE_BT_Default { get { return (decimal)Constants.VBOXTABLE_BT_Default; } }
+        public static decimal VBOXTABLE_BT_Default { get { return Constants.VBOXTABLE_BT_Default; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BT Increment value
         /// </summary>
-        public static decimal VBOXTABLE_BT_Increment { get { return (decimal)Constants.VBOXTABLE_BT_Increment; } }
+        public static decimal VBOXTABLE_BT_Increment { get { return Constants.VBOXTABLE_BT_Increment; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BT Precision value
@@ -179,37 +179,37 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_BT ParameterNumber value
         /// </summary>
-        public static uint VBOXTABLE_BT_ParameterNumber { get { return (uint)Constants.VBOXTABLE_BT_ParameterNumber; } }
+        public static uint VBOXTABLE_BT_ParameterNumber { get { return Constants.VBOXTABLE_BT_ParameterNumber; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BT MaxParameterSize value
         /// </summary>
-        public static uint VBOXTABLE_BT_MaxParameterSize { get { return (uint)Constants.VBOXTABLE_BT_MaxParameterSize; } }
+        public static uint VBOXTABLE_BT_MaxParameterSize { get { return Constants.VBOXTABLE_BT_MaxParameterSize; } }
             
         /// <summary>
         /// Get the VBOXTABLE_BT PropertyID value
         /// </summary>
-        public static uint VBOXTABLE_BT_PropertyID { get { return (uint)Constants.VBOXTABLE_BT_PropertyID; } }
+        public static uint VBOXTABLE_BT_PropertyID { get { return Constants.VBOXTABLE_BT_PropertyID; } }
         
         /// <summary>
         /// Get the VBOXTABLE_DID Max value
         /// </summary>
-        public static decimal VBOXTABLE_DID_Max { get { return (decimal)Constants.VBOXTABLE_DID_Max; } }
+        public static decimal VBOXTABLE_DID_Max { get { return Constants.VBOXTABLE_DID_Max; } }
 
         /// <summary>
         /// Get the VBOXTABLE_DID Min value
         /// </summary>
-        public static decimal VBOXTABLE_DID_Min { get { return (decimal)Constants.VBOXTABLE_DID_Min; } }
+        public static decimal VBOXTABLE_DID_Min { get { return Constants.VBOXTABLE_DID_Min; } }
 
         /// <summary>
         /// Get the VBOXTABLE_DID Default value
         /// </summary>
-        public static decimal VBOXTABLE_DID_Default { get { return (decimal)Constants.VBOXTABLE_DID_Default; } }
+        public static decimal VBOXTABLE_DID_Default { get { return Constants.VBOXTABLE_DID_Default; } }
 
         /// <summary>
         /// Get the VBOXTABLE_DID Increment value
         /// </summary>
-        public static decimal VBOXTABLE_DID_Increment { get { return (decimal)Constants.VBOXTABLE_DID_Increment; } }
+        public static decimal VBOXTABLE_DID_Increment { get { return Constants.VBOXTABLE_DID_Increment; } }
 
         /// <summary>
         /// Get the VBOXTABLE_DID Precision value
@@ -234,37 +234,37 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_DID ParameterNumber value
         /// </summary>
-        public static uint VBOXTABLE_DID_ParameterNumber { get { return (uint)Constants.VBOXTABLE_DID_ParameterNumber; } }
+        public static uint VBOXTABLE_DID_ParameterNumber { get { return Constants.VBOXTABLE_DID_ParameterNumber; } }
 
         /// <summary>
         /// Get the VBOXTABLE_DID MaxParameterSize value
         /// </summary>
-        public static uint VBOXTABLE_DID_MaxParameterSize { get { return (uint)Constants.VBOXTABLE_DID_MaxParameterSize; } }
+        public static uint VBOXTABLE_DID_MaxParameterSize { get { return Constants.VBOXTABLE_DID_MaxParameterSize; } }
             
         /// <summary>
         /// Get the VBOXTABLE_DID PropertyID value
         /// </summary>
-        public static uint VBOXTABLE_DID_PropertyID { get { return (uint)Constants.VBOXTABLE_DID_PropertyID; } }
+        public static uint VBOXTABLE_DID_PropertyID { get { return Constants.VBOXTABLE_DID_PropertyID; } }
         
         /// <summary>
         /// Get the VBOXTABLE_BL Max value
         /// </summary>
-        public static decimal VBOXTABLE_BL_Max { get { return (decimal)Constants.VBOXTABLE_BL_Max; } }
+        public static decimal VBOXTABLE_BL_Max { get { return Constants.VBOXTABLE_BL_Max; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BL Min value
         /// </summary>
-        public static decimal VBOXTABLE_BL_Min { get { return (decimal)Constants.VBOXTABLE_BL_Min; } }
+        public static decimal VBOXTABLE_BL_Min { get { return Constants.VBOXTABLE_BL_Min; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BL Default value
         /// </summary>
-        public static decimal VBOXTABLE_BL_Default { get { return (decimal)Constants.VBOXTABLE_BL_Default; } }
+        public static decimal VBOXTABLE_BL_Default { get { return Constants.VBOXTABLE_BL_Default; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BL Increment value
         /// </summary>
-        public static decimal VBOXTABLE_BL_Increment { get { return (decimal)Constants.VBOXTABLE_BL_Increment; } }
+        public static decimal VBOXTABLE_BL_Increment { get { return Constants.VBOXTABLE_BL_Increment; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BL Precision value
@@ -289,37 +289,37 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_BL ParameterNumber value
         /// </summary>
-        public static uint VBOXTABLE_BL_ParameterNumber { get { return (uint)Constants.VBOXTABLE_BL_ParameterNumber; } }
+        public static uint VBOXTABLE_BL_ParameterNumber { get { return Constants.VBOXTABLE_BL_ParameterNumber; } }
 
         /// <summary>
         /// Get the VBOXTABLE_BL MaxParameterSize value
         /// </summary>
-        public static uint VBOXTABLE_BL_MaxParameterSize { get { return (uint)Constants.VBOXTABLE_BL_MaxParameterSize; } }
+        public static uint VBOXTABLE_BL_MaxParameterSize { get { return Constants.VBOXTABLE_BL_MaxParameterSize; } }
             
         /// <summary>
         /// Get the VBOXTABLE_BL PropertyID value
         /// </summary>
-        public static uint VBOXTABLE_BL_PropertyID { get { return (uint)Constants.VBOXTABLE_BL_PropertyID; } }
+        public static uint VBOXTABLE_BL_PropertyID { get { return Constants.VBOXTABLE_BL_PropertyID; } }
         
         /// <summary>
         /// Get the VBOXTABLE_MSGL Max value
         /// </summary>
-        public static decimal VBOXTABLE_MSGL_Max { get { return (decimal)Constants.VBOXTABLE_MSGL_Max; } }
+        public static decimal VBOXTABLE_MSGL_Max { get { return Constants.VBOXTABLE_MSGL_Max; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSGL Min value
         /// </summary>
-        public static decimal VBOXTABLE_MSGL_Min { get { return (decimal)Constants.VBOXTABLE_MSGL_Min; } }
+        public static decimal VBOXTABLE_MSGL_Min { get { return Constants.VBOXTABLE_MSGL_Min; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSGL Default value
         /// </summary>
-        public static decimal VBOXTABLE_MSGL_Default { get { return (decimal)Constants.VBOXTABLE_MSGL_Default; } }
+        public static decimal VBOXTABLE_MSGL_Default { get { return Constants.VBOXTABLE_MSGL_Default; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSGL Increment value
         /// </summary>
-        public static decimal VBOXTABLE_MSGL_Increment { get { return (decimal)Constants.VBOXTABLE_MSGL_Increment; } }
+        public static decimal VBOXTABLE_MSGL_Increment { get { return Constants.VBOXTABLE_MSGL_Increment; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSGL Precision value
@@ -344,37 +344,37 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_MSGL ParameterNumber value
         /// </summary>
-        public static uint VBOXTABLE_MSGL_ParameterNumber { get { return (uint)Constants.VBOXTABLE_MSGL_ParameterNumber; } }
+        public static uint VBOXTABLE_MSGL_ParameterNumber { get { return Constants.VBOXTABLE_MSGL_ParameterNumber; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSGL MaxParameterSize value
         /// </summary>
-        public static uint VBOXTABLE_MSGL_MaxParameterSize { get { return (uint)Constants.VBOXTABLE_MSGL_MaxParameterSize; } }
+        public static uint VBOXTABLE_MSGL_MaxParameterSize { get { return Constants.VBOXTABLE_MSGL_MaxParameterSize; } }
             
         /// <summary>
         /// Get the VBOXTABLE_MSGL PropertyID value
         /// </summary>
-        public static uint VBOXTABLE_MSGL_PropertyID { get { return (uint)Constants.VBOXTABLE_MSGL_PropertyID; } }
+        public static uint VBOXTABLE_MSGL_PropertyID { get { return Constants.VBOXTABLE_MSGL_PropertyID; } }
         
         /// <summary>
         /// Get the VBOXTABLE_MSG Max value
         /// </summary>
-        public static uint VBOXTABLE_MSG_Max { get { return (uint)Constants.VBOXTABLE_MSG_Max; } }
+        public static uint VBOXTABLE_MSG_Max { get { return Constants.VBOXTABLE_MSG_Max; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSG Min value
         /// </summary>
-        public static uint VBOXTABLE_MSG_Min { get { return (uint)Constants.VBOXTABLE_MSG_Min; } }
+        public static uint VBOXTABLE_MSG_Min { get { return Constants.VBOXTABLE_MSG_Min; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSG Default value
         /// </summary>
-        public static uint VBOXTABLE_MSG_Default { get { return (uint)Constants.VBOXTABLE_MSG_Default; } }
+        public static uint VBOXTABLE_MSG_Default { get { return Constants.VBOXTABLE_MSG_Default; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSG Increment value
         /// </summary>
-        public static uint VBOXTABLE_MSG_Increment { get { return (uint)Constants.VBOXTABLE_MSG_Increment; } }
+        public static uint VBOXTABLE_MSG_Increment { get { return Constants.VBOXTABLE_MSG_Increment; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSG Precision value
@@ -399,37 +399,37 @@ namespace BrileNo
         /// <summary>
         /// Get the VBOXTABLE_MSG ParameterNumber value
         /// </summary>
-        public static uint VBOXTABLE_MSG_ParameterNumber { get { return (uint)Constants.VBOXTABLE_MSG_ParameterNumber; } }
+        public static uint VBOXTABLE_MSG_ParameterNumber { get { return Constants.VBOXTABLE_MSG_ParameterNumber; } }
 
         /// <summary>
         /// Get the VBOXTABLE_MSG MaxParameterSize value
         /// </summary>
-        public static uint VBOXTABLE_MSG_MaxParameterSize { get { return (uint)Constants.VBOXTABLE_MSG_MaxParameterSize; } }
+        public static uint VBOXTABLE_MSG_MaxParameterSize { get { return Constants.VBOXTABLE_MSG_MaxParameterSize; } }
             
         /// <summary>
         /// Get the VBOXTABLE_MSG PropertyID value
         /// </summary>
-        public static uint VBOXTABLE_MSG_PropertyID { get { return (uint)Constants.VBOXTABLE_MSG_PropertyID; } }
+        public static uint VBOXTABLE_MSG_PropertyID { get { return Constants.VBOXTABLE_MSG_PropertyID; } }
         
         /// <summary>
         /// Get the ID Max value
         /// </summary>
-        public static uint ID_Max { get { return (uint)Constants.ID_Max; } }
+        public static uint ID_Max { get { return Constants.ID_Max; } }
 
         /// <summary>
         /// Get the ID Min value
         /// </summary>
-        public static uint ID_Min { get { return (uint)Constants.ID_Min; } }
+        public static uint ID_Min { get { return Constants.ID_Min; } }
 
         /// <summary>
         /// Get the ID Default value
         /// </summary>
-        public static uint ID_Default { get { return (uint)Constants.ID_Default; } }
+        public static uint ID_Default { get { return Constants.ID_Default; } }
 
         /// <summary>
         /// Get the ID Increment value
         /// </summary>
-        public static uint ID_Increment { get { return (uint)Constants.ID_Increment; } }
+        public static uint ID_Increment { get { return Constants.ID_Increment; } }
 
         /// <summary>
         /// Get the ID Precision value
@@ -454,17 +454,17 @@ namespace BrileNo
         /// <summary>
         /// Get the ID ParameterNumber value
         /// </summary>
-        public static uint ID_ParameterNumber { get { return (uint)Constants.ID_ParameterNumber; } }
+        public static uint ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
 
         /// <summary>
         /// Get the ID MaxParameterSize value
         /// </summary>
-        public static uint ID_MaxParameterSize { get { return (uint)Constants.ID_MaxParameterSize; } }
+        public static uint ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
             
         /// <summary>
         /// Get the ID PropertyID value
         /// </summary>
-        public static uint ID_PropertyID { get { return (uint)Constants.ID_PropertyID; } }
+        public static uint ID_PropertyID { get { return Constants.ID_PropertyID; } }
         #endregion
     
         #region Constructors/Destructors

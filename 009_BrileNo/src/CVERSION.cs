@@ -132,28 +132,28 @@ namespace BrileNo
       {
          get
          {
-            return (decimal)Constants.VERSION_BXN_Max;
+            return Constants.VERSION_BXN_Max;
          }
       }
       public static decimal VERSION_BXN_Min
       {
          get
          {
-            return (decimal)Constants.VERSION_BXN_Min;
+            return Constants.VERSION_BXN_Min;
          }
       }
       public static decimal VERSION_BXN_Default
       {
          get
          { 
-            return (decimal)Constants.VERSION_BXN_Default;
+            return Constants.VERSION_BXN_Default;
          }
       }
       public static decimal VERSION_BXN_Increment
       {
          get
          {
-            return (decimal)Constants.VERSION_BXN_Increment;
+            return Constants.VERSION_BXN_Increment;
          }
       }
       public static byte VERSION_BXN_Precision
@@ -188,7 +188,7 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_BXN_ParameterNumber;
+            return Constants.VERSION_BXN_ParameterNumber;
          }
       }
       /// <summary>
@@ -199,42 +199,42 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_BXN_MaxParameterSize;
+            return Constants.VERSION_BXN_MaxParameterSize;
          }
       }
       public static uint VERSION_BXN_PropertyID
       {
          get
          {
-            return (uint)Constants.VERSION_BXN_PropertyID;
+            return Constants.VERSION_BXN_PropertyID;
          }
       }
       public static decimal VERSION_DT_Max
       {
          get
          {
-            return (decimal)Constants.VERSION_DT_Max;
+            return Constants.VERSION_DT_Max;
          }
       }
       public static decimal VERSION_DT_Min
       {
          get
          {
-            return (decimal)Constants.VERSION_DT_Min;
+            return Constants.VERSION_DT_Min;
          }
       }
       public static decimal VERSION_DT_Default
       {
          get
          { 
-            return (decimal)Constants.VERSION_DT_Default;
+            return Constants.VERSION_DT_Default;
          }
       }
       public static decimal VERSION_DT_Increment
       {
          get
          {
-            return (decimal)Constants.VERSION_DT_Increment;
+            return Constants.VERSION_DT_Increment;
          }
       }
       public static byte VERSION_DT_Precision
@@ -269,49 +269,49 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_DT_ParameterNumber;
+            return Constants.VERSION_DT_ParameterNumber;
          }
       }
       public static uint VERSION_DT_MaxParameterSize
       {
          get
          {
-            return (uint)Constants.VERSION_DT_MaxParameterSize;
+            return Constants.VERSION_DT_MaxParameterSize;
          }
       }
       public static uint VERSION_DT_PropertyID
       {
          get
          {
-            return (uint)Constants.VERSION_DT_PropertyID;
+            return Constants.VERSION_DT_PropertyID;
          }
       }
       public static decimal VERSION_DTN_Max
       {
          get
          {
-            return (decimal)Constants.VERSION_DTN_Max;
+            return Constants.VERSION_DTN_Max;
          }
       }
       public static decimal VERSION_DTN_Min
       {
          get
          {
-            return (decimal)Constants.VERSION_DTN_Min;
+            return Constants.VERSION_DTN_Min;
          }
       }
       public static decimal VERSION_DTN_Default
       {
          get
          { 
-            return (decimal)Constants.VERSION_DTN_Default;
+            return Constants.VERSION_DTN_Default;
          }
       }
       public static decimal VERSION_DTN_Increment
       {
          get
          {
-            return (decimal)Constants.VERSION_DTN_Increment;
+            return Constants.VERSION_DTN_Increment;
          }
       }
       public static byte VERSION_DTN_Precision
@@ -346,49 +346,49 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_DTN_ParameterNumber;
+            return Constants.VERSION_DTN_ParameterNumber;
          }
       }
       public static uint VERSION_DTN_MaxParameterSize
       {
          get
          {
-            return (uint)Constants.VERSION_DTN_MaxParameterSize;
+            return Constants.VERSION_DTN_MaxParameterSize;
          }
       }
       public static uint VERSION_DTN_PropertyID
       {
          get
          {
-            return (uint)Constants.VERSION_DTN_PropertyID;
+            return Constants.VERSION_DTN_PropertyID;
          }
       }
       public static decimal VERSION_MSGL_Max
       {
          get
          {
-            return (decimal)Constants.VERSION_MSGL_Max;
+            return Constants.VERSION_MSGL_Max;
          }
       }
       public static decimal VERSION_MSGL_Min
       {
          get
          {
-            return (decimal)Constants.VERSION_MSGL_Min;
+            return Constants.VERSION_MSGL_Min;
          }
       }
       public static decimal VERSION_MSGL_Default
       {
          get
          { 
-            return (decimal)Constants.VERSION_MSGL_Default;
+            return Constants.VERSION_MSGL_Default;
          }
       }
       public static decimal VERSION_MSGL_Increment
       {
          get
          {
-            return (decimal)Constants.VERSION_MSGL_Increment;
+            return Constants.VERSION_MSGL_Increment;
          }
       }
       public static byte VERSION_MSGL_Precision
@@ -423,49 +423,49 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_MSGL_ParameterNumber;
+            return Constants.VERSION_MSGL_ParameterNumber;
          }
       }
       public static uint VERSION_MSGL_MaxParameterSize
       {
          get
          {
-            return (uint)Constants.VERSION_MSGL_MaxParameterSize;
+            return Constants.VERSION_MSGL_MaxParameterSize;
          }
       }
       public static uint VERSION_MSGL_PropertyID
       {
          get
          {
-            return (uint)Constants.VERSION_MSGL_PropertyID;
+            return Constants.VERSION_MSGL_PropertyID;
          }
       }
       public static uint VERSION_MSG_Max
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_Max;
+            return Constants.VERSION_MSG_Max;
          }
       }
       public static uint VERSION_MSG_Min
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_Min;
+            return Constants.VERSION_MSG_Min;
          }
       }
       public static uint VERSION_MSG_Default
       {
          get
          { 
-            return (uint)Constants.VERSION_MSG_Default;
+            return Constants.VERSION_MSG_Default;
          }
       }
       public static uint VERSION_MSG_Increment
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_Increment;
+            return Constants.VERSION_MSG_Increment;
          }
       }
       public static byte VERSION_MSG_Precision
@@ -500,49 +500,49 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_ParameterNumber;
+            return Constants.VERSION_MSG_ParameterNumber;
          }
       }
       public static uint VERSION_MSG_MaxParameterSize
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_MaxParameterSize;
+            return Constants.VERSION_MSG_MaxParameterSize;
          }
       }
       public static uint VERSION_MSG_PropertyID
       {
          get
          {
-            return (uint)Constants.VERSION_MSG_PropertyID;
+            return Constants.VERSION_MSG_PropertyID;
          }
       }
       public static uint ID_Max
       {
          get
          {
-            return (uint)Constants.ID_Max;
+            return Constants.ID_Max;
          }
       }
       public static uint ID_Min
       {
          get
          {
-            return (uint)Constants.ID_Min;
+            return Constants.ID_Min;
          }
       }
       public static uint ID_Default
       {
          get
          { 
-            return (uint)Constants.ID_Default;
+            return Constants.ID_Default;
          }
       }
       public static uint ID_Increment
       {
          get
          {
-            return (uint)Constants.ID_Increment;
+            return Constants.ID_Increment;
          }
       }
       public static byte ID_Precision
@@ -577,21 +577,21 @@ namespace BrileNo
       {
          get
          {
-            return (uint)Constants.ID_ParameterNumber;
+            return Constants.ID_ParameterNumber;
          }
       }
       public static uint ID_MaxParameterSize
       {
          get
          {
-            return (uint)Constants.ID_MaxParameterSize;
+            return Constants.ID_MaxParameterSize;
          }
       }
       public static uint ID_PropertyID
       {
          get
          {
-            return (uint)Constants.ID_PropertyID;
+            return Constants.ID_PropertyID;
          }
       }
       #endregion

@@ -62,53 +62,53 @@ namespace BrileNo
             set { if (IsValidID(value)) { _WAIT.ID = value; OnPropertyChanged("ID"); } }
         }
 
-        public static decimal WAIT_DLY_Max      { get { return (decimal)Constants.WAIT_DLY_Max; } } 
-        public static decimal WAIT_DLY_Min      { get { return (decimal)Constants.WAIT_DLY_Min; } } 
-        public static decimal WAIT_DLY_Default  { get { return (decimal)Constants.WAIT_DLY_Default; } } 
-        public static decimal WAIT_DLY_Increment{ get { return (decimal)Constants.WAIT_DLY_Increment; } }
+        public static decimal WAIT_DLY_Max      { get { return Constants.WAIT_DLY_Max; } } 
+        public static decimal WAIT_DLY_Min      { get { return Constants.WAIT_DLY_Min; } } 
+        public static decimal WAIT_DLY_Default  { get { return Constants.WAIT_DLY_Default; } } 
+        public static decimal WAIT_DLY_Increment{ get { return Constants.WAIT_DLY_Increment; } }
         public static byte  WAIT_DLY_Precision{ get { return 1; } }
         public static bool  WAIT_DLY_ReadOnly { get { return false; } }     
         public static UInt32 WAIT_DLY_ArrayCount { get { return 0; } } 
         public static String WAIT_DLY_Description { get { return "Delay(mS)"; } }
-        public static UInt32 WAIT_DLY_ParameterNumber { get { return (UInt32)Constants.WAIT_DLY_ParameterNumber; } }
-        public static UInt32 WAIT_DLY_MaxParameterSize { get { return (UInt32)Constants.WAIT_DLY_MaxParameterSize; } }
-        public static UInt32 WAIT_DLY_PropertyID { get { return (UInt32)Constants.WAIT_DLY_PropertyID; } }
+        public static UInt32 WAIT_DLY_ParameterNumber { get { return Constants.WAIT_DLY_ParameterNumber; } }
+        public static UInt32 WAIT_DLY_MaxParameterSize { get { return Constants.WAIT_DLY_MaxParameterSize; } }
+        public static UInt32 WAIT_DLY_PropertyID { get { return Constants.WAIT_DLY_PropertyID; } }
         
-        public static decimal WAIT_MSGL_Max           { get { return (decimal)Constants.WAIT_MSGL_Max; } } 
-        public static decimal WAIT_MSGL_Min           { get { return (decimal)Constants.WAIT_MSGL_Min; } } 
-        public static decimal WAIT_MSGL_Default		{ get { return (decimal)Constants.WAIT_MSGL_Default; } } 
-        public static decimal WAIT_MSGL_Increment     { get { return (decimal)Constants.WAIT_MSGL_Increment; } }
+        public static decimal WAIT_MSGL_Max           { get { return Constants.WAIT_MSGL_Max; } } 
+        public static decimal WAIT_MSGL_Min           { get { return Constants.WAIT_MSGL_Min; } } 
+        public static decimal WAIT_MSGL_Default		{ get { return Constants.WAIT_MSGL_Default; } } 
+        public static decimal WAIT_MSGL_Increment     { get { return Constants.WAIT_MSGL_Increment; } }
         public static byte  WAIT_MSGL_Precision     { get { return 1; } }
         public static bool  WAIT_MSGL_ReadOnly      { get { return false; } }     
         public static UInt32 WAIT_MSGL_ArrayCount    { get { return 0; } } 
         public static String WAIT_MSGL_Description    { get { return "Message Length"; } }
-        public static UInt32 WAIT_MSGL_ParameterNumber { get { return (UInt32)Constants.WAIT_MSGL_ParameterNumber; } }
-        public static UInt32 WAIT_MSGL_MaxParameterSize { get { return (UInt32)Constants.WAIT_MSGL_MaxParameterSize; } }
-        public static UInt32 WAIT_MSGL_PropertyID     { get { return (UInt32)Constants.WAIT_MSGL_PropertyID; } }
+        public static UInt32 WAIT_MSGL_ParameterNumber { get { return Constants.WAIT_MSGL_ParameterNumber; } }
+        public static UInt32 WAIT_MSGL_MaxParameterSize { get { return Constants.WAIT_MSGL_MaxParameterSize; } }
+        public static UInt32 WAIT_MSGL_PropertyID     { get { return Constants.WAIT_MSGL_PropertyID; } }
         
-        public static UInt32 WAIT_MSG_Max           { get { return (UInt32)Constants.WAIT_MSG_Max; } } 
-        public static UInt32 WAIT_MSG_Min           { get { return (UInt32)Constants.WAIT_MSG_Min; } } 
-        public static UInt32 WAIT_MSG_Default		{ get { return (UInt32)Constants.WAIT_MSG_Default; } } 
-        public static UInt32 WAIT_MSG_Increment     { get { return (UInt32)Constants.WAIT_MSG_Increment; } }
+        public static UInt32 WAIT_MSG_Max           { get { return Constants.WAIT_MSG_Max; } } 
+        public static UInt32 WAIT_MSG_Min           { get { return Constants.WAIT_MSG_Min; } } 
+        public static UInt32 WAIT_MSG_Default		{ get { return Constants.WAIT_MSG_Default; } } 
+        public static UInt32 WAIT_MSG_Increment     { get { return Constants.WAIT_MSG_Increment; } }
         public static byte  WAIT_MSG_Precision     { get { return 1; } }
         public static bool  WAIT_MSG_ReadOnly      { get { return false; } }     
         public static UInt32 WAIT_MSG_ArrayCount    { get { return 0; } } 
         public static String WAIT_MSG_Description    { get { return "Message"; } }
-        public static UInt32 WAIT_MSG_ParameterNumber { get { return (UInt32)Constants.WAIT_MSG_ParameterNumber; } }
-        public static UInt32 WAIT_MSG_MaxParameterSize { get { return (UInt32)Constants.WAIT_MSG_MaxParameterSize; } }
-        public static UInt32 WAIT_MSG_PropertyID     { get { return (UInt32)Constants.WAIT_MSG_PropertyID; } }
+        public static UInt32 WAIT_MSG_ParameterNumber { get { return Constants.WAIT_MSG_ParameterNumber; } }
+        public static UInt32 WAIT_MSG_MaxParameterSize { get { return Constants.WAIT_MSG_MaxParameterSize; } }
+        public static UInt32 WAIT_MSG_PropertyID     { get { return Constants.WAIT_MSG_PropertyID; } }
         
-        public static UInt32 ID_Max           { get { return (UInt32)Constants.ID_Max; } } 
-        public static UInt32 ID_Min           { get { return (UInt32)Constants.ID_Min; } } 
-        public static UInt32 ID_Default		{ get { return (UInt32)Constants.ID_Default; } } 
-        public static UInt32 ID_Increment     { get { return (UInt32)Constants.ID_Increment; } }
+        public static UInt32 ID_Max           { get { return Constants.ID_Max; } } 
+        public static UInt32 ID_Min           { get { return Constants.ID_Min; } } 
+        public static UInt32 ID_Default		{ get { return Constants.ID_Default; } } 
+        public static UInt32 ID_Increment     { get { return Constants.ID_Increment; } }
         public static byte  ID_Precision     { get { return 1; } }
         public static bool  ID_ReadOnly      { get { return false; } }     
         public static UInt32 ID_ArrayCount    { get { return 0; } } 
         public static String ID_Description    { get { return ""; } }
-        public static UInt32 ID_ParameterNumber { get { return (UInt32)Constants.ID_ParameterNumber; } }
-        public static UInt32 ID_MaxParameterSize { get { return (UInt32)Constants.ID_MaxParameterSize; } }
-        public static UInt32 ID_PropertyID     { get { return (UInt32)Constants.ID_PropertyID; } }
+        public static UInt32 ID_ParameterNumber { get { return Constants.ID_ParameterNumber; } }
+        public static UInt32 ID_MaxParameterSize { get { return Constants.ID_MaxParameterSize; } }
+        public static UInt32 ID_PropertyID     { get { return Constants.ID_PropertyID; } }
         
 		/// <summary>
 		/// This is virtual and called from the constructor, so an override runs before the derived

@@ -563,13 +563,13 @@ namespace BrileNo
                 // The decimal passes through float, so only about 7 significant digits survive.
                 // 9999.99 comes back as 9999.99. Anything read back still goes through the
                 // setter's 0.01 step check.
-                BitConverter.GetBytes((float)((decimal)this._HEARTBEAT.HEARTBEAT_BXN)).CopyTo(payload.Payload, (long)num);
+                BitConverter.GetBytes((float)(this._HEARTBEAT.HEARTBEAT_BXN)).CopyTo(payload.Payload, num);
                 num += 0x10;
-                BitConverter.GetBytes((float)((decimal)this._HEARTBEAT.HEARTBEAT_MSGL)).CopyTo(payload.Payload, (long)num);
+                BitConverter.GetBytes((float)(this._HEARTBEAT.HEARTBEAT_MSGL)).CopyTo(payload.Payload, num);
                 num += 0x10;
-                C1Packet.PayloadToByteArray(payload2).CopyTo(payload.Payload, (long)num);
+                C1Packet.PayloadToByteArray(payload2).CopyTo(payload.Payload, num);
                 num += payload2.Header.PayloadLength;
-                BitConverter.GetBytes(this._HEARTBEAT.ID).CopyTo(payload.Payload, (long)num);
+                BitConverter.GetBytes(this._HEARTBEAT.ID).CopyTo(payload.Payload, num);
                 num += 4;
                 C1Packet.CalculatePayloadLength(ref payload);
             }
@@ -700,11 +700,11 @@ namespace BrileNo
             // 12.34 gives 12340 and is accepted, while 12.345 gives 12345 and is rejected.
             // Convert.ToInt64 rounds to nearest, so digits below 0.001 are rounded away first:
             // 12.3404 gives 12340 and passes.
-            if ((Convert.ToInt64((decimal)(heartbeat_bxn * 1000m)) < Convert.ToInt64((decimal)-999000.00m)) || (Convert.ToInt64((decimal)(heartbeat_bxn * 1000m)) > Convert.ToInt64((decimal)9999000.00m)))
+            if ((Convert.ToInt64((heartbeat_bxn * 1000m)) < Convert.ToInt64(-999000.00m)) || (Convert.ToInt64((heartbeat_bxn * 1000m)) > Convert.ToInt64(9999000.00m)))
             {
                 flag = false;
             }
-            else if ((Convert.ToInt64((decimal)(heartbeat_bxn * 1000m)) % Convert.ToInt64((decimal)10.00m)) != 0L)
+            else if ((Convert.ToInt64((heartbeat_bxn * 1000m)) % Convert.ToInt64(10.00m)) != 0L)
             {
                 if (heartbeat_bxn != 9999.00m)
                 {
@@ -717,11 +717,11 @@ namespace BrileNo
         protected bool IsValidHEARTBEAT_MSGL(decimal heartbeat_msgl)
         {
             bool flag = true;
-            if ((Convert.ToInt64((decimal)(heartbeat_msgl * 1000m)) < Convert.ToInt64((decimal)-999000.00m)) || (Convert.ToInt64((decimal)(heartbeat_msgl * 1000m)) > Convert.ToInt64((decimal)9999000.00m)))
+            if ((Convert.ToInt64((heartbeat_msgl * 1000m)) < Convert.ToInt64(-999000.00m)) || (Convert.ToInt64((heartbeat_msgl * 1000m)) > Convert.ToInt64(9999000.00m)))
             {
                 flag = false;
             }
-            else if ((Convert.ToInt64((decimal)(heartbeat_msgl * 1000m)) % Convert.ToInt64((decimal)10.00m)) != 0L)
+            else if ((Convert.ToInt64((heartbeat_msgl * 1000m)) % Convert.ToInt64(10.00m)) != 0L)
             {
                 if (heartbeat_msgl != 9999.00m)
                 {
@@ -861,7 +861,7 @@ namespace BrileNo
             // The buffer is sized from the header length that CalculatePayloadLength filled in
             // inside GetPayloadData.
             packet.Payload.Payload = new byte[(int)payloadLength];
-            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, (long)num);
+            C1Packet.PayloadToByteArray(payload).CopyTo(packet.Payload.Payload, num);
             num += payload.Header.PayloadLength;
             C1Packet.CalculatePacketLength(ref packet);
             return packet;
@@ -1230,9 +1230,9 @@ namespace BrileNo
                 // Type 2 give 01 00 00 00 02 00.
                 uint num2 = 6;
                 payload.Payload = new byte[(int)num2];
-                BitConverter.GetBytes(this._IDNode.ObjectID).CopyTo(payload.Payload, (long)num);
+                BitConverter.GetBytes(this._IDNode.ObjectID).CopyTo(payload.Payload, num);
                 num += 4;
-                BitConverter.GetBytes(this._IDNode.Type).CopyTo(payload.Payload, (long)num);
+                BitConverter.GetBytes(this._IDNode.Type).CopyTo(payload.Payload, num);
                 num += 2;
                 C1Packet.CalculatePayloadLength(ref payload);
             }

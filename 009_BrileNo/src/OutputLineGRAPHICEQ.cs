@@ -87,14 +87,14 @@ namespace BrileNo
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace BrileNo
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -114,14 +114,14 @@ namespace BrileNo
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace BrileNo
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace BrileNo
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace BrileNo
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace BrileNo
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 
@@ -467,35 +467,35 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -509,7 +509,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -523,21 +523,21 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 
@@ -795,35 +795,35 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -837,7 +837,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -851,21 +851,21 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 
@@ -1123,35 +1123,35 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -1165,7 +1165,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -1179,21 +1179,21 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 
@@ -1451,35 +1451,35 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -1493,7 +1493,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -1507,21 +1507,21 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 
@@ -1779,35 +1779,35 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_Max
 		{
 			get {
-				return ((uint)4294967040);
+				return (4294967040);
 			}
 		}
 
 		public static uint ID_Min
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Default
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_Increment
 		{
 			get {
-				return ((uint)1);
+				return (1);
 			}
 		}
 
 		public static byte ID_Precision
 		{
 			get {
-				return ((byte)1);
+				return (1);
 			}
 		}
 
@@ -1821,7 +1821,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ArrayCount
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
@@ -1835,21 +1835,21 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public static uint ID_ParameterNumber
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_MaxParameterSize
 		{
 			get {
-				return ((uint)0);
+				return (0);
 			}
 		}
 
 		public static uint ID_PropertyID
 		{
 			get {
-				return ((uint)286);
+				return (286);
 			}
 		}
 

@@ -113,74 +113,74 @@ namespace BrileNo
         /// <summary>
         /// The validators hard-code these same limits and the 0.01 step, so change both together.
         /// </summary>
-        public static decimal UPLOAD_BXN_Max              { get { return (decimal)Constants.UPLOAD_BXN_Max; } }
-        public static decimal UPLOAD_BXN_Min              { get { return (decimal)Constants.UPLOAD_BXN_Min; } }
-        public static decimal UPLOAD_BXN_Default          { get { return (decimal)Constants.UPLOAD_BXN_Default; } }
-        public static decimal UPLOAD_BXN_Increment        { get { return (decimal)Constants.UPLOAD_BXN_Increment; } }
+        public static decimal UPLOAD_BXN_Max              { get { return Constants.UPLOAD_BXN_Max; } }
+        public static decimal UPLOAD_BXN_Min              { get { return Constants.UPLOAD_BXN_Min; } }
+        public static decimal UPLOAD_BXN_Default          { get { return Constants.UPLOAD_BXN_Default; } }
+        public static decimal UPLOAD_BXN_Increment        { get { return Constants.UPLOAD_BXN_Increment; } }
         public static byte UPLOAD_BXN_Precision         { get { return 1;    } }
 
         public static bool UPLOAD_BXN_ReadOnly          { get { return false; } }
         public static uint UPLOAD_BXN_ArrayCount        { get { return 0;    } }
         public static string UPLOAD_BXN_Description     { get { return "Box Number"; } }
-        public static uint UPLOAD_BXN_ParameterNumber   { get { return (uint)Constants.UPLOAD_BXN_ParameterNumber;    } }
-        public static uint UPLOAD_BXN_MaxParameterSize  { get { return (uint)Constants.UPLOAD_BXN_MaxParameterSize;    } }
-        public static uint UPLOAD_BXN_PropertyID        { get { return (uint)Constants.UPLOAD_BXN_PropertyID;  } }
+        public static uint UPLOAD_BXN_ParameterNumber   { get { return Constants.UPLOAD_BXN_ParameterNumber;    } }
+        public static uint UPLOAD_BXN_MaxParameterSize  { get { return Constants.UPLOAD_BXN_MaxParameterSize;    } }
+        public static uint UPLOAD_BXN_PropertyID        { get { return Constants.UPLOAD_BXN_PropertyID;  } }
 
-        public static decimal UPLOAD_FT_Max               { get { return (decimal)Constants.UPLOAD_FT_Max; } }
-        public static decimal UPLOAD_FT_Min               { get { return  (decimal)Constants.UPLOAD_FT_Min; } }
-        public static decimal UPLOAD_FT_Default           { get { return (decimal)Constants.UPLOAD_FT_Default; } }
-        public static decimal UPLOAD_FT_Increment         { get { return (decimal)Constants.UPLOAD_FT_Increment; } }
+        public static decimal UPLOAD_FT_Max               { get { return Constants.UPLOAD_FT_Max; } }
+        public static decimal UPLOAD_FT_Min               { get { return  Constants.UPLOAD_FT_Min; } }
+        public static decimal UPLOAD_FT_Default           { get { return Constants.UPLOAD_FT_Default; } }
+        public static decimal UPLOAD_FT_Increment         { get { return Constants.UPLOAD_FT_Increment; } }
         public static byte UPLOAD_FT_Precision          { get { return 1;    } }
 
         public static bool UPLOAD_FT_ReadOnly           { get { return false; } }
         public static uint UPLOAD_FT_ArrayCount         { get { return 0;    } }
         public static string UPLOAD_FT_Description      { get { return "File Type"; } }
-        public static uint UPLOAD_FT_ParameterNumber    { get { return (uint)Constants.UPLOAD_FT_ParameterNumber;    } }
-        public static uint UPLOAD_FT_MaxParameterSize   { get { return (uint)Constants.UPLOAD_FT_MaxParameterSize;    } }
-        public static uint UPLOAD_FT_PropertyID         { get { return (uint)Constants.UPLOAD_FT_PropertyID;  } }
+        public static uint UPLOAD_FT_ParameterNumber    { get { return Constants.UPLOAD_FT_ParameterNumber;    } }
+        public static uint UPLOAD_FT_MaxParameterSize   { get { return Constants.UPLOAD_FT_MaxParameterSize;    } }
+        public static uint UPLOAD_FT_PropertyID         { get { return Constants.UPLOAD_FT_PropertyID;  } }
 
-        public static decimal UPLOAD_MSGL_Max             { get { return (decimal)Constants.UPLOAD_MSGL_Max; } }
-        public static decimal UPLOAD_MSGL_Min             { get { return (decimal)Constants.UPLOAD_MSGL_Min; } }
-        public static decimal UPLOAD_MSGL_Default         { get { return (decimal)Constants.UPLOAD_MSGL_Default; } }
-        public static decimal UPLOAD_MSGL_Increment       { get { return (decimal)Constants.UPLOAD_MSGL_Increment; } }
+        public static decimal UPLOAD_MSGL_Max             { get { return Constants.UPLOAD_MSGL_Max; } }
+        public static decimal UPLOAD_MSGL_Min             { get { return Constants.UPLOAD_MSGL_Min; } }
+        public static decimal UPLOAD_MSGL_Default         { get { return Constants.UPLOAD_MSGL_Default; } }
+        public static decimal UPLOAD_MSGL_Increment       { get { return Constants.UPLOAD_MSGL_Increment; } }
         public static byte UPLOAD_MSGL_Precision        { get { return 1;    } }
 
         public static bool UPLOAD_MSGL_ReadOnly         { get { return false; } }
         public static uint UPLOAD_MSGL_ArrayCount       { get { return 0;    } }
         public static string UPLOAD_MSGL_Description    { get { return "File Name Length"; } }
-        public static uint UPLOAD_MSGL_ParameterNumber  { get { return (uint)Constants.UPLOAD_MSGL_ParameterNumber;    } }
-        public static uint UPLOAD_MSGL_MaxParameterSize { get { return (uint)Constants.UPLOAD_MSGL_MaxParameterSize;    } }
-        public static uint UPLOAD_MSGL_PropertyID       { get { return (uint)Constants.UPLOAD_MSGL_PropertyID;  } }
+        public static uint UPLOAD_MSGL_ParameterNumber  { get { return Constants.UPLOAD_MSGL_ParameterNumber;    } }
+        public static uint UPLOAD_MSGL_MaxParameterSize { get { return Constants.UPLOAD_MSGL_MaxParameterSize;    } }
+        public static uint UPLOAD_MSGL_PropertyID       { get { return Constants.UPLOAD_MSGL_PropertyID;  } }
 
         /// <summary>
         /// For the file name these limits are a length in characters, matching the 8192 check in
         /// IsValidUPLOAD_MSG.
         /// </summary>
-        public static uint UPLOAD_MSG_Max               { get { return   (uint)Constants.UPLOAD_MSG_Max; } }
-        public static uint UPLOAD_MSG_Min               { get { return      (uint)Constants.UPLOAD_MSG_Min; } }
-        public static uint UPLOAD_MSG_Default           { get { return      (uint)Constants.UPLOAD_MSG_Default; } }
-        public static uint UPLOAD_MSG_Increment         { get { return      (uint)Constants.UPLOAD_MSG_Increment; } }
+        public static uint UPLOAD_MSG_Max               { get { return   Constants.UPLOAD_MSG_Max; } }
+        public static uint UPLOAD_MSG_Min               { get { return      Constants.UPLOAD_MSG_Min; } }
+        public static uint UPLOAD_MSG_Default           { get { return      Constants.UPLOAD_MSG_Default; } }
+        public static uint UPLOAD_MSG_Increment         { get { return      Constants.UPLOAD_MSG_Increment; } }
         public static byte UPLOAD_MSG_Precision         { get { return      1;    } }
 
         public static bool UPLOAD_MSG_ReadOnly          { get { return false; } }
         public static uint UPLOAD_MSG_ArrayCount        { get { return 0;    } }
         public static string UPLOAD_MSG_Description     { get { return "File Name"; } }
-        public static uint UPLOAD_MSG_ParameterNumber   { get { return (uint)Constants.UPLOAD_MSG_ParameterNumber;    } }
-        public static uint UPLOAD_MSG_MaxParameterSize  { get { return (uint)Constants.UPLOAD_MSG_MaxParameterSize;    } }
-        public static uint UPLOAD_MSG_PropertyID        { get { return (uint)Constants.UPLOAD_MSG_PropertyID;  } }
+        public static uint UPLOAD_MSG_ParameterNumber   { get { return Constants.UPLOAD_MSG_ParameterNumber;    } }
+        public static uint UPLOAD_MSG_MaxParameterSize  { get { return Constants.UPLOAD_MSG_MaxParameterSize;    } }
+        public static uint UPLOAD_MSG_PropertyID        { get { return Constants.UPLOAD_MSG_PropertyID;  } }
 
-        public static uint ID_Max                       { get { return (uint)Constants.ID_Max;  } }
-        public static uint ID_Min                       { get { return          (uint)Constants.ID_Min;  } }
-        public static uint ID_Default                   { get { return          (uint)Constants.ID_Default;  } }
-        public static uint ID_Increment                 { get { return          (uint)Constants.ID_Increment;  } }
+        public static uint ID_Max                       { get { return Constants.ID_Max;  } }
+        public static uint ID_Min                       { get { return          Constants.ID_Min;  } }
+        public static uint ID_Default                   { get { return          Constants.ID_Default;  } }
+        public static uint ID_Increment                 { get { return          Constants.ID_Increment;  } }
         public static byte ID_Precision                 { get { return          1;    } }
 
         public static bool ID_ReadOnly                  { get { return false; } }
         public static uint ID_ArrayCount                { get { return 0;    } }
         public static string ID_Description             { get { return ""; } }
-        public static uint ID_ParameterNumber           { get { return (uint)Constants.ID_ParameterNumber;    } }
-        public static uint ID_MaxParameterSize          { get { return (uint)Constants.ID_MaxParameterSize;    } }
-        public static uint ID_PropertyID                { get { return (uint)Constants.ID_PropertyID;  } }
+        public static uint ID_ParameterNumber           { get { return Constants.ID_ParameterNumber;    } }
+        public static uint ID_MaxParameterSize          { get { return Constants.ID_MaxParameterSize;    } }
+        public static uint ID_PropertyID                { get { return Constants.ID_PropertyID;  } }
 
         public virtual void SetDefaultValues()
         {
@@ -324,7 +324,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            const ushort blockNumber = (ushort)0;
+            const ushort blockNumber = 0;
             // Each line starts with "0,<ID>,", then the block version, the parameter number and
             // the value. For example, ID 1 with box number 12.5 gives "0,1,0,0,12.5\r\n". Floats
             // are formatted with the current culture.
@@ -335,7 +335,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            const ushort blockVersion = (ushort)0;
+            const ushort blockVersion = 0;
 
             // Lines are appended, so the caller's existing text is kept.
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 0, UPLOAD_BXN);
@@ -346,7 +346,7 @@ namespace BrileNo
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            const ushort blockVersion = (ushort)0;
+            const ushort blockVersion = 0;
             // This replaces the string instead of appending to it, unlike GetEPAConfigString.
             configString = string.Format("{0},{1}", blockVersion, ID);
         }

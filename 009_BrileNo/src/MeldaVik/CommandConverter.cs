@@ -1680,7 +1680,7 @@ namespace MeldaVik
                 obj.SuccessStatus = (packet.Status == 1);
                 // The raw status number is kept alongside the boolean, so the room side can tell
                 // non-success codes apart.
-                obj.VTable.Status = (uint)packet.Status;
+                obj.VTable.Status = packet.Status;
                 roomrPacket = obj.GetPacketData();
             }
             catch
@@ -2424,7 +2424,7 @@ namespace MeldaVik
                 CVTableCmd obj = new CVTableCmd();
                 CopyEPACmdToRoomRCmd(command, ref obj, did, boxType);
                 obj.SuccessStatus = (packet.Status == 1);
-                obj.VTable.Status = (uint)packet.Status;
+                obj.VTable.Status = packet.Status;
                 roomrPacket = obj.GetPacketData();
             }
             catch
@@ -2589,7 +2589,7 @@ namespace MeldaVik
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CBOXCmd eobj, ref CSetValue robj, byte did, byte boxType)
         {
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, 13, 0, eobj.BOX.BOX_BN, boxType, true, false);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, 13, 0, eobj.BOX.BOX_BN, boxType, true, false);
             robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(13, eobj.BOX.BOX_BN, eobj.BOX.BOX_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
 
@@ -2716,7 +2716,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CClearFilter robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2731,7 +2731,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CCrossoverFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2749,7 +2749,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CHornFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2765,7 +2765,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CNotchFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2782,7 +2782,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CPassFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2798,7 +2798,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CPeqFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2816,7 +2816,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CEPCmd eobj, ref CShelvingFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.EP.EP_MSG.Split(' ');
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             int index = 0;
             if (eobj.EP.EP_EPT == 0 && eobj.EP.EP_EPN == 0)
             {
@@ -2855,7 +2855,7 @@ namespace MeldaVik
             }
             // Location and property are resolved after the group rewrite, so they use the
             // rewritten endpoint type and number.
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EP.EP_EPT, eobj.EP.EP_EPN, eobj.EP.EP_BN, boxType);
             robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EP.EP_EPT, eobj.EP.EP_BN, eobj.EP.EP_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
 
@@ -2896,7 +2896,7 @@ namespace MeldaVik
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CEPRCmd eobj, ref CSetValue robj, byte did, byte boxType)
         {
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.EPR.EPR_EPT, eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, boxType);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.EPR.EPR_EPT, eobj.EPR.EPR_EPN, eobj.EPR.EPR_BN, boxType);
             robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(eobj.EPR.EPR_EPT, eobj.EPR.EPR_BN, eobj.EPR.EPR_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
             byte[] stringBytes = BitConverter.GetBytes(Convert.ToSingle(eobj.EPR.EPR_PV));
@@ -2915,7 +2915,7 @@ namespace MeldaVik
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
             // The two trailing true flags select the filter-addressing variant of the location,
             // using FILTER_FN as the block.
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -2931,7 +2931,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CHornFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -2949,7 +2949,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CNotchFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -2967,7 +2967,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CPassFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -2984,7 +2984,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CPeqFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -3001,7 +3001,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CShelvingFilterCmd robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -3021,7 +3021,7 @@ namespace MeldaVik
         private static void CopyEPACmdToRoomRCmd(CFILTERCmd eobj, ref CClearFilter robj, byte did, byte boxType)
         {
             string[] MsgInfo = eobj.FILTER.FILTER_MSG.Split(new char[] { ' ', '\0' });
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA((decimal)did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, true, true);
             int index = 0;
             if (eobj.FILTER.FILTER_EPT == 0 && eobj.FILTER.FILTER_EPN == 0)
             {
@@ -3219,9 +3219,9 @@ namespace MeldaVik
             {
                 case CrosspointType.Mute:
                 case CrosspointType.NoInput:
-                    return (ushort)(0);
+                    return 0;
                 default:
-                    return (ushort)(1);
+                    return 1;
             }
         }
 

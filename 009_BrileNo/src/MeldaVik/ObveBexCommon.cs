@@ -1645,7 +1645,7 @@ namespace MeldaVik
                                 case 6:
                                     // Block 2 parameter 6 maps to property 0, mirroring the
                                     // forward map.
-                                    propertyId = (uint)0;
+                                    propertyId = 0;
                                     break;
                                 case 7:
                                     propertyId = (uint)RmrProtocol_V2.Constants.EProperties.ConsoleMode;
@@ -1698,7 +1698,7 @@ namespace MeldaVik
                                     break;
                                 case 9:
                                     // Block 4 parameter 9 maps to property 0.
-                                    propertyId = (uint)0;
+                                    propertyId = 0;
                                     break;
                                 case 10:
                                     propertyId = (uint)RmrProtocol_V2.Constants.EProperties.AGCMaximumGain;
@@ -1940,15 +1940,15 @@ namespace MeldaVik
             switch((EBaudRate)baudrate)
             {
                 case EBaudRate.Baud_115200:
-                    return (uint)115200;
+                    return 115200;
                 case EBaudRate.Baud_19200:
-                    return (uint)19200;
+                    return 19200;
                 case EBaudRate.Baud_38400:
-                    return (uint)38400;
+                    return 38400;
                 case EBaudRate.Baud_57600:
-                    return (uint)57600;
+                    return 57600;
                 case EBaudRate.Baud_9600:
-                    return (uint)9600;
+                    return 9600;
                 default:
                     return 0;
             }
@@ -2093,7 +2093,7 @@ namespace MeldaVik
         internal static RmrProtocol_V2.Constants.EObjects ConvertLogicalComponentTypeToEObject(ushort componentType)
         {
             // Unlisted logical types return object 0.
-            RmrProtocol_V2.Constants.EObjects eObjects = (RmrProtocol_V2.Constants.EObjects)0;
+            RmrProtocol_V2.Constants.EObjects eObjects = 0;
             switch ((Common.Utahsystem.LogicalComponentType)componentType)
             {
                 case Common.Utahsystem.LogicalComponentType.PrimaryActivity:
@@ -2676,7 +2676,7 @@ namespace MeldaVik
 
             eobj.EP.EP_EPT = GetEPAEndPointTypeFromRoomr(channelNode.Type);
             // This get overload sends ObjectID without adding one, unlike the set overloads.
-            eobj.EP.EP_EPN = (decimal)channelNode.ObjectID;
+            eobj.EP.EP_EPN = channelNode.ObjectID;
             // The block is filled in before the parameter lookup runs. Filter blocks read EP_EPT,
             // so EP_EPT must already be set on the line above.
             GetEpaBlockNumberFromRoomR(robj.PropertyID, ref eobj, node);
@@ -3031,7 +3031,7 @@ namespace MeldaVik
         internal static void CopyRoomRCmdToEPACmd(byte did, RmrProtocol_V2.CTransferFile robj, ref BrileNo.CDNLOADCmd eobj)
         {
             eobj.DNLOAD.DNLOAD_BXN = did;
-            eobj.DNLOAD.DNLOAD_FT = (decimal)robj.FileType;
+            eobj.DNLOAD.DNLOAD_FT = robj.FileType;
             eobj.DNLOAD.DNLOAD_MSG = robj.Name;
             eobj.DNLOAD.DNLOAD_MSGL = AdjustMSGL(eobj.DNLOAD.DNLOAD_MSG.Length);
         }
@@ -3039,7 +3039,7 @@ namespace MeldaVik
         internal static void CopyRoomRCmdToEPACmd(byte did, RmrProtocol_V2.CTransferFile robj, ref BrileNo.CUPLOADCmd eobj)
         {
             eobj.UPLOAD.UPLOAD_BXN = did;
-            eobj.UPLOAD.UPLOAD_FT = (decimal)robj.FileType;
+            eobj.UPLOAD.UPLOAD_FT = robj.FileType;
             eobj.UPLOAD.UPLOAD_MSG = robj.Name;
             eobj.UPLOAD.UPLOAD_MSGL = AdjustMSGL(eobj.UPLOAD.UPLOAD_MSG.Length);
         }
@@ -3057,7 +3057,7 @@ namespace MeldaVik
         {
             // Only the first VTable device's type is sent, so an empty VTableDevice list throws.
             // DID is always 0.
-            eobj.VBOXTABLE.VBOXTABLE_BT = (decimal)robj.VTable.VTableDevice[0].DeviceType;
+            eobj.VBOXTABLE.VBOXTABLE_BT = robj.VTable.VTableDevice[0].DeviceType;
             eobj.VBOXTABLE.VBOXTABLE_DID = 0;
             eobj.VBOXTABLE.VBOXTABLE_MSG = "";
             eobj.VBOXTABLE.VBOXTABLE_MSGL = AdjustMSGL(eobj.VBOXTABLE.VBOXTABLE_MSG.Length);
@@ -3257,7 +3257,7 @@ namespace MeldaVik
         /// </summary>
         private static decimal GetFileTypeFromCommandType(byte fileType)
         {
-            return (decimal)fileType;
+            return fileType;
         }
 
         /// <summary>

@@ -968,7 +968,7 @@ namespace MeldaVik
         /// </summary>
         private static CBoxDev GetBoxDev(uint type, uint did)
         {
-            return GetBoxDev(((uint)type << 16) | did);
+            return GetBoxDev((type << 16) | did);
         }
 
 

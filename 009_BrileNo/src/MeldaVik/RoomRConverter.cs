@@ -298,9 +298,9 @@ namespace MeldaVik
 
             foreach(CDevice device in _MainObject.Devices)
                 {
-                CBoxDev boxDev = GetBoxDev ( ( uint ) device.DeviceType, device.DeviceID);
+                CBoxDev boxDev = GetBoxDev ( device.DeviceType, device.DeviceID);
                 CopyRoomRToEPA(device, ref boxDev);
-                SetBoxDev ( ( uint ) device.DeviceType, device.DeviceID, boxDev);
+                SetBoxDev ( device.DeviceType, device.DeviceID, boxDev);
 
                 // Only one destination line is kept. Each device overwrites it, so the last device
                 // in the list wins.
@@ -331,11 +331,11 @@ namespace MeldaVik
                     case GPIOPinType.Control:
                         // These pin-number keys are what ParseEventActions matches event IDs
                         // against, so the pins must be parsed before the subrooms.
-                        _GpioControl.Add((uint) gpioPin.PinNumber, gpioControl);
+                        _GpioControl.Add(gpioPin.PinNumber, gpioControl);
                         break;
 
                     case GPIOPinType.Status:
-                        _GpioStatus.Add((uint) gpioPin.PinNumber, gpioControl);
+                        _GpioStatus.Add(gpioPin.PinNumber, gpioControl);
                         break;
                     }
                 }
