@@ -50,7 +50,7 @@ namespace GardeLor
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.DISCOVERY, (ushort)3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.DISCOVERY, 3);
             try
             {
                 var data = new System.Collections.Generic.List<byte>();

@@ -47,7 +47,7 @@ namespace GardeLor
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.LEVELPRESENT, (ushort)3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.LEVELPRESENT, 3);
             try
             {
                 var data = new System.Collections.Generic.List<byte>();

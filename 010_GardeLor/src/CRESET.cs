@@ -44,7 +44,7 @@ namespace GardeLor
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.RESET, (ushort)3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EObjects.RESET, 3);
             try
             {
                 var data = new System.Collections.Generic.List<byte>();

@@ -43,7 +43,7 @@ namespace GardeLor
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.TELNETCmd, (ushort)1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.TELNETCmd, 1);
             C1Packet.SPayload payload;
             _TELNET.GetPayloadData(out payload);
             // The packet body is exactly the nested payload bytes, header included.

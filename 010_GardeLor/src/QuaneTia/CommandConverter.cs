@@ -356,7 +356,7 @@ namespace QuaneTia
         /// </summary>
         private static void CopyEPACmdToRoomRCmd(CBOXCmd eobj, ref CSetValue robj, byte did, byte boxType)
         {
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, 2, 0, eobj.BOX.BOX_BN, (byte)boxType, true, false, eobj.BOX.BOX_PN);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, 2, 0, eobj.BOX.BOX_BN, boxType, true, false, eobj.BOX.BOX_PN);
             robj.PropertyID = ObveBexCommon.GetRoomrPropertyIdFromEPA(2, eobj.BOX.BOX_BN, eobj.BOX.BOX_PN);
             robj.PropertyTypeID = ObveBexCommon.GetPropertyTypeIdFromPropertyId(robj.PropertyID);
 
@@ -461,7 +461,7 @@ namespace QuaneTia
             robj.VirtualDID = eobj.DISCOVERY.DISCOVERY_VDID.ToString();
             robj.VTable.Name = deviceInfo[0];
             ushort deviceType = Convert.ToUInt16(eobj.DISCOVERY.DISCOVERY_ST.Substring(0, 4));
-            robj.VTable.Count = (byte)1;
+            robj.VTable.Count = 1;
             robj.VTable.VTableDevice = new CVTableDevice[1];
             robj.VTable.VTableDevice[0] = new CVTableDevice();
             robj.VTable.VTableDevice[0].DeviceType = deviceType;
@@ -475,68 +475,68 @@ namespace QuaneTia
             switch (cardType1)
             {
                 case (int)EDanteCardChannelType.NONE:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)0;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 0;
                     break;
                 case (int)EDanteCardChannelType.CH1:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)1;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 1;
                     break;
                 case (int)EDanteCardChannelType.CH2:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)2;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 2;
                     break;
                 case (int)EDanteCardChannelType.CH4:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)4;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 4;
                     break;
                 case (int)EDanteCardChannelType.CH8:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)8;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 8;
                     break;
                 case (int)EDanteCardChannelType.CH16:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)16;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 16;
                     break;
                 case (int)EDanteCardChannelType.CH32:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)32;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 32;
                     break;
                 case (int)EDanteCardChannelType.CH64:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)64;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 64;
                     break;
                 case (int)EDanteCardChannelType.CH128:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)128;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 128;
                     break;
                 case (int)EDanteCardChannelType.CH256:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = (ushort)256;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[0].ChannelCount = 256;
                     break;
             }
 
             switch (cardType2)
             {
                 case (int)EDanteCardChannelType.NONE:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)0;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 0;
                     break;
                 case (int)EDanteCardChannelType.CH1:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)1;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 1;
                     break;
                 case (int)EDanteCardChannelType.CH2:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)2;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 2;
                     break;
                 case (int)EDanteCardChannelType.CH4:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)4;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 4;
                     break;
                 case (int)EDanteCardChannelType.CH8:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)8;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 8;
                     break;
                 case (int)EDanteCardChannelType.CH16:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)16;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 16;
                     break;
                 case (int)EDanteCardChannelType.CH32:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)32;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 32;
                     break;
                 case (int)EDanteCardChannelType.CH64:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)64;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 64;
                     break;
                 case (int)EDanteCardChannelType.CH128:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)128;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 128;
                     break;
                 case (int)EDanteCardChannelType.CH256:
-                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = (ushort)256;
+                    robj.VTable.VTableDevice[0].DanteCardInfo[1].ChannelCount = 256;
                     break;
             }
         }
@@ -978,7 +978,7 @@ namespace QuaneTia
             }
             // FILTER locations use the filter number in the block slot, set isEObject true, and
             // use property 0. This differs from the EP-based filter copies.
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1014,7 +1014,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1050,7 +1050,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1084,7 +1084,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN,  eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN,  eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1118,7 +1118,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
             int index = 0;
             if (isEObject)
             {
@@ -1151,7 +1151,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1186,7 +1186,7 @@ namespace QuaneTia
                     isSwitch = false;
                 }
             }
-            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, (decimal)0);
+            robj.LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(did, eobj.FILTER.FILTER_EPT, eobj.FILTER.FILTER_EPN, eobj.FILTER.FILTER_FN, boxType, isSwitch, true, 0);
 
             int index = 0;
             if (isEObject)
@@ -1328,7 +1328,7 @@ namespace QuaneTia
                 robj.Meter[i].MeterType = result.Item4;
                 string tempValue = temp[1].Substring(index, 2);
                 // Each byte is read as a signed value, so "F6" becomes -10, not 246.
-                robj.Meter[i].Gain = (decimal)sbyte.Parse(tempValue, System.Globalization.NumberStyles.HexNumber);
+                robj.Meter[i].Gain = sbyte.Parse(tempValue, System.Globalization.NumberStyles.HexNumber);
 
                 index += 2;
             }
@@ -1467,7 +1467,7 @@ namespace QuaneTia
             CVTableDevice device = new CVTableDevice();
             device.DeviceType = Convert.ToUInt16(eobj.VBOXTABLE.VBOXTABLE_BT);
             device.Name = Convert.ToString(eobj.VBOXTABLE.VBOXTABLE_BL);
-            robj.VTable.Count = (byte)1;
+            robj.VTable.Count = 1;
             robj.VTable.VTableDevice[0] = device;
         }
         private static void CopyEPACmdToRoomRCmd(CVERSIONCmd eobj, ref CVersionCmd robj, byte did, byte boxType)
@@ -2599,7 +2599,7 @@ namespace QuaneTia
                 // Status is set before the copy, and the copy may throw on a malformed status
                 // string. In that case nothing is returned and rc is false.
                 robj.SuccessStatus = (packet.Status == 1);
-                robj.VTable.Status = (uint)packet.Status;
+                robj.VTable.Status = packet.Status;
                 CopyEPACmdToRoomRCmd(eobj, ref robj, did, boxType);
                 roomrPacket = robj.GetPacketData();
             }
@@ -3358,7 +3358,7 @@ namespace QuaneTia
                 robj.SuccessStatus = (packet.Status == 1);
                 // The raw device status is kept alongside the boolean, because the table consumer
                 // reads the numeric value.
-                robj.VTable.Status = (uint)packet.Status;
+                robj.VTable.Status = packet.Status;
                 roomrPacket = robj.GetPacketData();
             }
             catch

@@ -3646,9 +3646,9 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(byte did, CGpioOutputPinUpdate robj, ref CGPIOCmd eobj)
         {
             eobj.GPIO.GPIO_BXN = did;
-            eobj.GPIO.GPIO_OPC = (decimal)robj.OutputConnector;
-            eobj.GPIO.GPIO_OPN = (decimal)robj.OutputPinNumber;
-            eobj.GPIO.GPIO_OPS = (decimal)robj.OutputPinState;
+            eobj.GPIO.GPIO_OPC = robj.OutputConnector;
+            eobj.GPIO.GPIO_OPN = robj.OutputPinNumber;
+            eobj.GPIO.GPIO_OPS = robj.OutputPinState;
             eobj.GPIO.GPIO_MSG = "";
             eobj.GPIO.GPIO_MSGL = AdjustMSGL(eobj.GPIO.GPIO_MSG.Length);
         }
@@ -4187,7 +4187,7 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(byte did, CTransferFile robj, ref CDNLOADCmd eobj)
         {
             eobj.DNLOAD.DNLOAD_BXN = did;
-            eobj.DNLOAD.DNLOAD_FT = (decimal)robj.FileType;
+            eobj.DNLOAD.DNLOAD_FT = robj.FileType;
             eobj.DNLOAD.DNLOAD_MSG = robj.Name;
             eobj.DNLOAD.DNLOAD_MSGL = AdjustMSGL(eobj.DNLOAD.DNLOAD_MSG.Length);
         }
@@ -4195,7 +4195,7 @@ namespace QuaneTia
         internal static void CopyRoomRCmdToEPACmd(byte did, CTransferFile robj, ref CUPLOADCmd eobj)
         {
             eobj.UPLOAD.UPLOAD_BXN = did;
-            eobj.UPLOAD.UPLOAD_FT = (decimal)robj.FileType;
+            eobj.UPLOAD.UPLOAD_FT = robj.FileType;
             eobj.UPLOAD.UPLOAD_MSG = robj.Name;
             eobj.UPLOAD.UPLOAD_MSGL = AdjustMSGL(eobj.UPLOAD.UPLOAD_MSG.Length);
         }
