@@ -26,7 +26,7 @@ namespace Model
 
             for (int i = 0; i < MAX_REFS; i++)
             {
-                _outputIDs.Add((uint)0);
+                _outputIDs.Add(0);
             }            
         }                        
 

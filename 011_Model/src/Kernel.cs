@@ -643,7 +643,7 @@ namespace Model
             foreach (var kRes in cKern.DevicePoolResources)
             {
                 // This is a subset of the information contained in an actual DevPoolResource found in a PhysicalRoom
-                DevicePoolResource dpr = new DevicePoolResource(kRes.ID, (DevicePoolResourceType)(int)kRes.DevicePoolResourceType, kRes.DeviceID, (int)kRes.Index);
+                DevicePoolResource dpr = new DevicePoolResource(kRes.ID, (DevicePoolResourceType)(int)kRes.DevicePoolResourceType, kRes.DeviceID, kRes.Index);
 
                 _devPoolResources.Add(kRes.DeviceID, dpr);
             }
@@ -1106,7 +1106,7 @@ namespace Model
             // The ID is taken before the room is built. Passing _physRooms.Count before Add gives
             // the new room the next position, starting at 0.
             uint physRoomID = _nextPhysRoomID++;
-            _physRooms.Add(physRoomID, new PhysicalRoom(physRoomID, (double)height, (double)width, name, numDividers, gpioPinIDs, ABCNaming, _physRooms.Count, false));
+            _physRooms.Add(physRoomID, new PhysicalRoom(physRoomID, height, width, name, numDividers, gpioPinIDs, ABCNaming, _physRooms.Count, false));
 
             // Allocate GPIOPins
             if (gpioPinIDs != null && gpioPinIDs.Count > 0)
@@ -2851,7 +2851,7 @@ namespace Model
                     // Connector indexes are narrowed to a byte here, while the masks allow up to
                     // 64.
                     cChanConn.Index = (byte)aConnector.ConnectorIndex;
-                    cChanConn.PhysComponentID = (uint)aConnector.PhysicalComponentID;
+                    cChanConn.PhysComponentID = aConnector.PhysicalComponentID;
                     cChanConn.PhysicalComponentType = (ushort)aConnector.PhysicalCompType;
                     cChanConn.PhysRoomID = aConnector.PhysicalRoomID;
 

@@ -137,7 +137,7 @@ namespace Model
 			// en-US short date written by GetRmrObject. For example, "3/7/2024" gives 7 March.
 			// StartTime is the decimal text of a number that packs the hour in the high byte and the
 			// minute in the low byte.
-			_startDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.StartTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.StartTime ) & 0x00ff ), 0 );
+			_startDateTime = new DateTime( Convert.ToInt16( yr ), Convert.ToInt16( dy ), Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.StartTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.StartTime ) & 0x00ff ), 0 );
 			if ( _hasExpirationTime )
 			{
 				mo = yr = dy = string.Empty;
@@ -158,7 +158,7 @@ namespace Model
 				{
 					yr = yr + theDate[i++].ToString();
 				}
-				_endDateTime = new DateTime( (int)Convert.ToInt16( yr ), (int)Convert.ToInt16( dy ), (int)Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.EndTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.EndTime ) & 0x00ff ), 0 );
+				_endDateTime = new DateTime( Convert.ToInt16( yr ), Convert.ToInt16( dy ), Convert.ToInt16( mo ), ( Convert.ToUInt16( cTimedEvt.EndTime ) >> 8 ), ( Convert.ToUInt16( cTimedEvt.EndTime ) & 0x00ff ), 0 );
 			}
 			else
 			{

@@ -76,8 +76,8 @@ namespace Model
 		public Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType> GetFileVersionAndCardTypeInfo( int applicationVersion, byte[] sdfByteArray, uint deviceID )
 		{
 			Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType> retVal;
-			DeviceInfo.ProductID productID = (DeviceInfo.ProductID)0;
-			DeviceCardInfo.DeviceCardType cardType = (DeviceCardInfo.DeviceCardType)0;
+			DeviceInfo.ProductID productID = 0;
+			DeviceCardInfo.DeviceCardType cardType = 0;
 			uint index = 0;
 			var packet = C1Packet.ByteArrayToPacket( sdfByteArray, ref index );
 			// The length reported is the packet header's payload length, not the size of
@@ -100,7 +100,7 @@ namespace Model
 			// If the major version does not match the application version, no reason to go any further.
 			if ( applicationVersion != file.Version.Major )
 			{
-				retVal = new Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType>( file.Version.Major, file.Version.Minor, (int)sdfByteArrayLength, (DeviceInfo.ProductID)0, (DeviceCardInfo.DeviceCardType)0 );
+				retVal = new Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType>( file.Version.Major, file.Version.Minor, (int)sdfByteArrayLength, 0, 0 );
 				return retVal;
 			}
 			
@@ -128,7 +128,7 @@ namespace Model
 				}
 				catch ( Exception )
 				{
-					cardType = (DeviceCardInfo.DeviceCardType)0;
+					cardType = 0;
 				}
 				retVal = new Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType>( file.Version.Major, file.Version.Minor, (int)sdfByteArrayLength, productID, cardType );
 			}
@@ -136,7 +136,7 @@ namespace Model
 			{
 				// When the kernel cannot be populated, the length is reported as 0. This separates
 				// the case from a successful read.
-				retVal = new Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType>( file.Version.Major, file.Version.Minor, 0, (DeviceInfo.ProductID)0, (DeviceCardInfo.DeviceCardType)0 );
+				retVal = new Tuple<int, int, int, DeviceInfo.ProductID, DeviceCardInfo.DeviceCardType>( file.Version.Major, file.Version.Minor, 0, 0, 0 );
 			}
 			
 			return retVal;
