@@ -8,7 +8,7 @@ namespace Common
     public class DelegateCommand<T> : RelayCommand
     {
         public DelegateCommand(Action<T> execute, Predicate<T> canExecute = null)
-            : base(Typed(execute), canExecute == null ? (Predicate<object>)null : p => canExecute((T)p))
+            : base(Typed(execute), canExecute == null ? null : p => canExecute((T)p))
         {
         }
 

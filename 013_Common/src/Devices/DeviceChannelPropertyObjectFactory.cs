@@ -38,7 +38,7 @@ namespace Common.Devices
 
                     // Counts are reassigned on every call because an earlier call may have sized
                     // the shared instance for a different model.
-                    _greenRiverLocIDDevice.GRDevice.DeviceType = (ushort)1;
+                    _greenRiverLocIDDevice.GRDevice.DeviceType = 1;
                     DeviceInfo devInfo = new DeviceInfo();
                     // Input and output use the same channel count.
                     _greenRiverLocIDDevice.DanteInputCount = (uint)(devInfo.GetDanteChannelCount(devType));
@@ -85,7 +85,7 @@ namespace Common.Devices
 
                     devInfo = new DeviceInfo();
 
-                    _greenRiverLocIDMaxDantes.GRDevice.DeviceType = (ushort)1;
+                    _greenRiverLocIDMaxDantes.GRDevice.DeviceType = 1;
 
                     // Uses the model's maximum networked audio count, unlike GetPropertyObject,
                     // which uses the current count.
