@@ -207,22 +207,22 @@ namespace FileUpConvert
                     ((CAECRef)newClass).GetPayloadData(out newPayload);
                     break;                
                 case Constants.EPayloadType.AudioConfiguration:
-                    ((CConfig)(CAudioConfiguration)newClass).GetPayloadData(out newPayload);
+                    ((CAudioConfiguration)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.AutomaticGainControl:
                     ((CAutomaticGainControl)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.AVB:
-                    ((CChannel)(CAVB)newClass).GetPayloadData(out newPayload);
+                    ((CAVB)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.AVBStream:
                     ((CAVBStream)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.BasicMicrophone:
-                    ((CChannel)(CBasicMicrophone)newClass).GetPayloadData(out newPayload);
+                    ((CBasicMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.BeamFormingMicrophone:
-                    ((CChannel)(CBeamFormingMicrophone)newClass).GetPayloadData(out newPayload);
+                    ((CBeamFormingMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Channel:
                     ((CChannel)newClass).GetPayloadData(out newPayload);
@@ -231,10 +231,10 @@ namespace FileUpConvert
                     ((CChannelConnector)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.ClassDOutput:
-                    ((CChannel)(CClassDOutput)newClass).GetPayloadData(out newPayload);
+                    ((CClassDOutput)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.CobraNet:
-                    ((CChannel)(CCobraNet)newClass).GetPayloadData(out newPayload);
+                    ((CCobraNet)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Command:
                     ((CCommand)newClass).GetPayloadData(out newPayload);
@@ -305,7 +305,7 @@ namespace FileUpConvert
                     ((CDivider)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Ducker:
-                    ((CChannel)(CDucker)newClass).GetPayloadData(out newPayload);
+                    ((CDucker)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.EthernetValues:
                     ((CEthernetValues)newClass).GetPayloadData(out newPayload);
@@ -314,7 +314,7 @@ namespace FileUpConvert
                     ((CEventAction)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Fader:
-                    ((CChannel)(CFader)newClass).GetPayloadData(out newPayload);
+                    ((CFader)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.FeedbackElimination:
                     ((CFeedbackElimination)newClass).GetPayloadData(out newPayload);
@@ -353,7 +353,7 @@ namespace FileUpConvert
                     ((RmrProtocol.CIDNode)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Input:
-                    ((CChannel)(CInput)newClass).GetPayloadData(out newPayload);
+                    ((CInput)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Kernel:
                     ((CKernel)newClass).GetPayloadData(out newPayload);
@@ -377,7 +377,7 @@ namespace FileUpConvert
                     ((CMeter)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Microphone:
-                    ((CChannel)(CMicrophone)newClass).GetPayloadData(out newPayload);
+                    ((CMicrophone)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.NoiseCancellation:
                     ((CNoiseCancellation)newClass).GetPayloadData(out newPayload);
@@ -386,10 +386,10 @@ namespace FileUpConvert
                     ((CNoiseGate)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Output:
-                    ((CChannel)(COutput)newClass).GetPayloadData(out newPayload);
+                    ((COutput)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.OutputGR:
-                    ((CChannel)(COutputGR)newClass).GetPayloadData(out newPayload);
+                    ((COutputGR)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.PhoneBook:
                     ((CPhoneBook)newClass).GetPayloadData(out newPayload);
@@ -407,13 +407,13 @@ namespace FileUpConvert
                     ((CPLinkDeviceAllocation)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.PowerAmp:
-                    ((CChannel)(CPowerAmp)newClass).GetPayloadData(out newPayload);
+                    ((CPowerAmp)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.PowerAmpCommon:
                     ((CPowerAmpCommon)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Preset:
-                    ((CConfig)(CPreset)newClass).GetPayloadData(out newPayload);
+                    ((CPreset)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.RedundantDevInfo:
                     ((CRedundantDevInfo)newClass).GetPayloadData(out newPayload);
@@ -437,7 +437,7 @@ namespace FileUpConvert
                     ((CSMTP)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.Submix:
-                    ((CChannel)(CSubmix)newClass).GetPayloadData(out newPayload);
+                    ((CSubmix)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.StackSettings:
                     ((CStackSettings)newClass).GetPayloadData(out newPayload);
@@ -449,10 +449,10 @@ namespace FileUpConvert
                     ((CSubroom)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.TelcoReceive:
-                    ((CChannel)(CTelcoReceive)newClass).GetPayloadData(out newPayload);
+                    ((CTelcoReceive)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.TelcoTransmit:
-                    ((CChannel)(CTelcoTransmit)newClass).GetPayloadData(out newPayload);
+                    ((CTelcoTransmit)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.TimedEvent:
                     ((CTimedEvent)newClass).GetPayloadData(out newPayload);
@@ -485,13 +485,13 @@ namespace FileUpConvert
                     ((CVoipProxy)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.VoipReceive:
-                    ((CChannel)(CVoipReceive)newClass).GetPayloadData(out newPayload);
+                    ((CVoipReceive)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.VoipTLS:
                     ((CVoipTLS)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.VoipTransmit:
-                    ((CChannel)(CVoipTransmit)newClass).GetPayloadData(out newPayload);
+                    ((CVoipTransmit)newClass).GetPayloadData(out newPayload);
                     break;
                 case Constants.EPayloadType.VTable:
                     ((CVTable)newClass).GetPayloadData(out newPayload);

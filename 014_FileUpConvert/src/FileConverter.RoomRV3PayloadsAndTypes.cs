@@ -79,7 +79,7 @@ namespace FileUpConvert
                     returnValue = new CAudioConfiguration();
                     // The load goes through the CConfig form of the object, so the CConfig version
                     // of SetPayloadData runs for this type.
-                    success = (((CConfig)(CAudioConfiguration)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CAudioConfiguration)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.AutomaticGainControl:
                     returnValue = new CAutomaticGainControl();
@@ -90,7 +90,7 @@ namespace FileUpConvert
                     // Channel-like types such as this one are loaded through their CChannel form,
                     // so the CChannel version of SetPayloadData runs. When adding a channel type,
                     // keep the same cast so it loads in the same way as its siblings.
-                    success = (((CChannel)(CAVB)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CAVB)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.AVBStream:
                     returnValue = new CAVBStream();
@@ -98,11 +98,11 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.BasicMicrophone:
                     returnValue = new CBasicMicrophone();
-                    success = (((CChannel)(CBasicMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CBasicMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.BeamFormingMicrophone:
                     returnValue = new CBeamFormingMicrophone();
-                    success = (((CChannel)(CBeamFormingMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CBeamFormingMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.Channel:
                     returnValue = new CChannel();
@@ -114,11 +114,11 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.ClassDOutput:
                     returnValue = new CClassDOutput();
-                    success = (((CChannel)(CClassDOutput)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CClassDOutput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.CobraNet:
                     returnValue = new CCobraNet();
-                    success = (((CChannel)(CCobraNet)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CCobraNet)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.Command:
                     returnValue = new CCommand();
@@ -206,7 +206,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Ducker:
                     returnValue = new CDucker();
-                    success = (((CChannel)(CDucker)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CDucker)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.EthernetValues:
                     returnValue = new CEthernetValues();
@@ -218,7 +218,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Fader:
                     returnValue = new CFader();
-                    success = (((CChannel)(CFader)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CFader)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.FeedbackElimination:
                     returnValue = new CFeedbackElimination();
@@ -270,7 +270,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Input:
                     returnValue = new CInput();
-                    success = (((CChannel)(CInput)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CInput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.Kernel:
                     returnValue = new CKernel();
@@ -302,7 +302,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Microphone:
                     returnValue = new CMicrophone();
-                    success = (((CChannel)(CMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CMicrophone)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.NoiseCancellation:
                     returnValue = new CNoiseCancellation();
@@ -314,11 +314,11 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Output:
                     returnValue = new COutput();
-                    success = (((CChannel)(COutput)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((COutput)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.OutputGR:
                     returnValue = new COutputGR();
-                    success = (((CChannel)(COutputGR)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((COutputGR)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.PhoneBook:
                     returnValue = new CPhoneBook();
@@ -342,7 +342,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.PowerAmp:
                     returnValue = new CPowerAmp();
-                    success = (((CChannel)(CPowerAmp)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CPowerAmp)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.PowerAmpCommon:
                     returnValue = new CPowerAmpCommon();
@@ -352,7 +352,7 @@ namespace FileUpConvert
                     returnValue = new CPreset();
                     // A preset is loaded through its CConfig form, the same way as the audio
                     // configuration case.
-                    success = (((CConfig)(CPreset)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CPreset)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.RedundantDevInfo:
                     returnValue = new CRedundantDevInfo();
@@ -384,7 +384,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.Submix:
                     returnValue = new CSubmix();
-                    success = (((CChannel)(CSubmix)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CSubmix)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.Subroom:
                     returnValue = new CSubroom();
@@ -392,11 +392,11 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.TelcoReceive:
                     returnValue = new CTelcoReceive();
-                    success = (((CChannel)(CTelcoReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CTelcoReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.TelcoTransmit:
                     returnValue = new CTelcoTransmit();
-                    success = (((CChannel)(CTelcoTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CTelcoTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.TimedEvent:
                     returnValue = new CTimedEvent();
@@ -440,7 +440,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.VoipReceive:
                     returnValue = new CVoipReceive();
-                    success = (((CChannel)(CVoipReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CVoipReceive)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.VoipTLS:
                     returnValue = new CVoipTLS();
@@ -448,7 +448,7 @@ namespace FileUpConvert
                     break;
                 case EPayloadType.VoipTransmit:
                     returnValue = new CVoipTransmit();
-                    success = (((CChannel)(CVoipTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
+                    success = (((CVoipTransmit)returnValue).SetPayloadData((SPayload)payload, false, true));
                     break;
                 case EPayloadType.VTable:
                     returnValue = new CVTable();

@@ -2472,7 +2472,7 @@ namespace FileUpConvert
             {
                 newClass = new RmrProtocol_V2.CDelay();
 
-                newClass.DelayTiming = (decimal)oldClass.DelayTime;
+                newClass.DelayTiming = oldClass.DelayTime;
                 newClass.Enable = oldClass.Enable;
                 newClass.ID = oldClass.ID;
                 newClass.LocationID = CopyLocationIDV1ToLocationIDV2(oldClass.LocationID, ref success);                
