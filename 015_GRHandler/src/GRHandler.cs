@@ -1518,7 +1518,7 @@ namespace GRHandler
                 retVal.Clear();
             }
 
-            if((byte)codes == (byte)QuaneTia.RoomRConverter.EErrorCodes.NoError)
+            if(codes == (byte)QuaneTia.RoomRConverter.EErrorCodes.NoError)
             {
                 return new Tuple<LiveValuesType, IEnumerable<SPacket>>(valname, retVal);
             }
@@ -1851,7 +1851,7 @@ namespace GRHandler
 
 			// Any non-zero converter code is treated as failure, even when a folder path came
 			// back.
-			if(String.IsNullOrWhiteSpace(csvFilesTempName) || (byte) errorCodes != 0)
+			if(String.IsNullOrWhiteSpace(csvFilesTempName) || errorCodes != 0)
 			{
 				_logger.Error("[GRHandler][PUSHSDF][ConvertFileToCSV] Failed to convert solution to a set of CSV Files because {0}", errorCodes);
 				return string.Empty;
@@ -1950,7 +1950,7 @@ namespace GRHandler
 			}
 
 			// Ok, tested by its byte value, and Pending both count as delivered.
-			return (byte) status == 0 || status == EStatusValue.MessagePending;
+			return status == 0 || status == EStatusValue.MessagePending;
 		}
 
 		#endregion

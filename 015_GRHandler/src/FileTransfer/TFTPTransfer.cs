@@ -40,7 +40,7 @@ namespace GRHandler.FileTransfer
 				transfer.OnError += (t, e) =>
 				{
 					NetworkError networkError = e as NetworkError;
-					error = (networkError != null) ? (IFileTransferError)new TFTPNetworkError(networkError.Exception) : new TFTPTransferError();
+					error = (networkError != null) ? new TFTPNetworkError(networkError.Exception) : new TFTPTransferError();
 					done.Set();
 				};
 				transfer.Start(stream);
