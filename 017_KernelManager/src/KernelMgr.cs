@@ -289,7 +289,7 @@ namespace KernelManager
 				// Deserialize a kernel to be modified for MSW and a kernel to be sent to the DS.
 				// We pass in null for the ICommandConsumer argument because we don't want to
 				//   send messages about the attenuation to the DS.
-				panelKernel = serializer.DeserializeDSSDF(sdfByteArray, (ICommandConsumer)null);
+				panelKernel = serializer.DeserializeDSSDF(sdfByteArray, null);
 			}
 			catch
 			{
