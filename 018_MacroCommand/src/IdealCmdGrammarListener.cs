@@ -1354,9 +1354,9 @@ namespace MacroCommand {
                         if (idtype.Item2 == idtype.Item3) {
                             // Query entries carry no value bytes; the type id uses the display
                             // type when it matches the real type, otherwise the real type.
-                            _propertyNameValue.Add(propName, new ValueData(idtype.Item1, (ushort)C1Packet.CLRTypeToRoomRTypeID[idtype.Item2], (byte[])null, propName));
+                            _propertyNameValue.Add(propName, new ValueData(idtype.Item1, (ushort)C1Packet.CLRTypeToRoomRTypeID[idtype.Item2], null, propName));
                         } else {
-                            _propertyNameValue.Add(propName, new ValueData(idtype.Item1, (ushort)C1Packet.CLRTypeToRoomRTypeID[idtype.Item3], (byte[])null, propName));
+                            _propertyNameValue.Add(propName, new ValueData(idtype.Item1, (ushort)C1Packet.CLRTypeToRoomRTypeID[idtype.Item3], null, propName));
                         }
                     } else {
                         _errorReporter.ReportError(Properties.Resources.UnknownPropertyForObject, propName, _locationStr);

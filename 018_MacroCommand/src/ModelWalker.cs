@@ -700,7 +700,7 @@ namespace MacroCommand
                         }
                         else
                         {
-                            objInstance = RoutableToWChannel.GetPropertyObject(myc, (CChannel)null);
+                            objInstance = RoutableToWChannel.GetPropertyObject(myc, null);
                             if (objInstance != null)
                             {
                                 objType = objInstance.GetType();

@@ -655,7 +655,7 @@ namespace MacroCommand.ViewModel
 
                 // Disposes the dialog only if it implements IDisposable; the as-cast gives null
                 // otherwise, which using accepts.
-                using (IDisposable el = cmdEditorDlg as IDisposable)
+                using (IDisposable el = cmdEditorDlg)
                 {
                     
                 }
