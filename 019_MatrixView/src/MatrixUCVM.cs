@@ -285,7 +285,7 @@ namespace Matrix.ViewModel
         {
             SetAttenuationDlg dialog = new SetAttenuationDlg(currentAttenuation);
             dialog.Owner = System.Windows.Application.Current.MainWindow;
-            return dialog.ShowDialog() == true ? dialog.NewAttenuation : (decimal?)null;
+            return dialog.ShowDialog() == true ? dialog.NewAttenuation : null;
         };
 
         /// <summary>
