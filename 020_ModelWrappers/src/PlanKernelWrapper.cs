@@ -99,7 +99,7 @@ namespace ModelWrappers
             Utilities util = new Utilities();
             // Names are applied only to the system room; the cast yields null if that room is not
             // a PhysicalRoom.
-            PhysicalRoom sysRoom = _kernel.GetSystemRoom() as PhysicalRoom;
+            PhysicalRoom sysRoom = _kernel.GetSystemRoom();
 
             foreach (var pk in liveValue)
             {
