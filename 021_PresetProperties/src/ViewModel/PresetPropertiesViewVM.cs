@@ -609,7 +609,7 @@ namespace PresetProperties.ViewModel
             {
                 PropertyListChannelVM viewModel = new PropertyListChannelVM(_physRoom, _preset, item.ID);
 
-                switch ((PropertyResourceType)item.PropertyResourceType)
+                switch (item.PropertyResourceType)
                 {
 
                     case PropertyResourceType.BeamformingMic:
