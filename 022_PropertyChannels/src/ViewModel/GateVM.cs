@@ -263,7 +263,7 @@ namespace PropertyChannels.ViewModel
             float ratio = 0;
             foreach(WGate gate in _gates)
             {
-                ratio += (float)gate.GateRatio;
+                ratio += gate.GateRatio;
             }
 
             // The average is snapped to GateRatio_Increment. For example, ratios 10 and 13 average
