@@ -68,7 +68,7 @@ namespace RmrProtocol
             // subtraction. It also rejects a body longer than the bytes left in the buffer. The
             // long casts keep the comparison from wrapping.
             if (payload.Header.PayloadLength < headerSize ||
-                (long) (payload.Header.PayloadLength - headerSize) > (long) byteArray.Length - index)
+                (payload.Header.PayloadLength - headerSize) > byteArray.Length - index)
             {
                 throw new ArgumentException("Payload length does not match the available data.", "byteArray");
             }

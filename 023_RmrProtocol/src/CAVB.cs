@@ -1881,7 +1881,7 @@ namespace RmrProtocol
 
             // Children are searched in a fixed order: base, the four versions, the listeners, then
             // the talkers. The first match wins.
-            retValue = base.GetLocalObjectFromChild( locationid ) as object;
+            retValue = base.GetLocalObjectFromChild( locationid );
             
             if( retValue == null )
             {

@@ -65,7 +65,7 @@ namespace RmrProtocol
                 uint src_length = payloadConfig.Header.PayloadLength;
                 payload.Payload = new byte[src_length];
 
-                C1Packet.PayloadToByteArray(payloadConfig).CopyTo((Array)payload.Payload, dst_Index);
+                C1Packet.PayloadToByteArray(payloadConfig).CopyTo(payload.Payload, dst_Index);
                 dst_Index += payloadConfig.Header.PayloadLength;
 
                 // Header length is recomputed after the copy; any field added later must be

@@ -376,32 +376,32 @@ namespace RmrProtocol
                // then the location payload.
                UInt32 payloadLength = 0 +
                    (UInt32)(sizeof(UInt16)) +
-                   (UInt32)(sizeof(byte)) +
-                   (UInt32)(sizeof(UInt16)) +
-                   (UInt32)(sizeof(UInt32)) +
-                   (UInt32)(sizeof(byte)) +
-                   (UInt32)(sizeof(float)) +
-                   (UInt32)(sizeof(float)) +
-                   (UInt32)(sizeof(byte)) +
-                   (UInt32)(delaypayload.Header.PayloadLength) +
-                   (UInt32)(locationidpayload.Header.PayloadLength);
+                   (sizeof(byte)) +
+                   (sizeof(UInt16)) +
+                   (sizeof(UInt32)) +
+                   (sizeof(byte)) +
+                   (sizeof(float)) +
+                   (sizeof(float)) +
+                   (sizeof(byte)) +
+                   delaypayload.Header.PayloadLength +
+                   locationidpayload.Header.PayloadLength;
                 payload.Payload = new byte[payloadLength];
 
                 // Multi-byte fields use BitConverter's host byte order. The write order here must
                 // stay in step with SetPayloadData.
                 BitConverter.GetBytes(_Compressor.Attack).CopyTo(payload.Payload, currentLength);
-                currentLength = currentLength + (UInt32)(sizeof(UInt16));
-                payload.Payload[currentLength++] = (byte)(_Compressor.CompressorRatio);
+                currentLength = currentLength + (sizeof(UInt16));
+                payload.Payload[currentLength++] = _Compressor.CompressorRatio;
                 BitConverter.GetBytes(_Compressor.Release).CopyTo(payload.Payload, currentLength);
-                currentLength = currentLength + (UInt32)(sizeof(UInt16));
+                currentLength = currentLength + (sizeof(UInt16));
                 BitConverter.GetBytes(_Compressor.ID).CopyTo(payload.Payload, currentLength);
-                currentLength = currentLength + (UInt32)(sizeof(UInt32));
-                payload.Payload[currentLength++] = (byte)(_Compressor.Enable);
+                currentLength = currentLength + (sizeof(UInt32));
+                payload.Payload[currentLength++] = _Compressor.Enable;
                 BitConverter.GetBytes(_Compressor.Gain).CopyTo(payload.Payload, currentLength);
-                currentLength = currentLength + (UInt32)(sizeof(float));
+                currentLength = currentLength + (sizeof(float));
                 BitConverter.GetBytes(_Compressor.Threshold).CopyTo(payload.Payload, currentLength);
-                currentLength = currentLength + (UInt32)(sizeof(float));
-                payload.Payload[currentLength++] = (byte)(_Compressor.GateRatio);
+                currentLength = currentLength + (sizeof(float));
+                payload.Payload[currentLength++] = _Compressor.GateRatio;
                 C1Packet.PayloadToByteArray(delaypayload).CopyTo(payload.Payload, currentLength);
                 currentLength = currentLength + delaypayload.Header.PayloadLength;
                 C1Packet.PayloadToByteArray(locationidpayload).CopyTo(payload.Payload, currentLength);
@@ -432,20 +432,20 @@ namespace RmrProtocol
                     // setter, so an out-of-range field is silently dropped, the old value is kept,
                     // and the method still returns true.
                     Attack = BitConverter.ToUInt16(payload.Payload, (int)currentLength);
-                    currentLength = currentLength + (UInt32)(sizeof(UInt16));
-                    CompressorRatio = (byte)(payload.Payload[currentLength++]);
+                    currentLength = currentLength + (sizeof(UInt16));
+                    CompressorRatio = (payload.Payload[currentLength++]);
                     Release = BitConverter.ToUInt16(payload.Payload, (int)currentLength);
-                    currentLength = currentLength + (UInt32)(sizeof(UInt16));
+                    currentLength = currentLength + (sizeof(UInt16));
                     // With isCopy the receiver keeps its own ID, but the offset must still advance
                     // past the 4 ID bytes so later fields stay aligned.
                     if (isCopy == false) ID = BitConverter.ToUInt32(payload.Payload, (int)currentLength);
-                     currentLength = currentLength + (UInt32)(sizeof(UInt32));
-                    Enable = (byte)(payload.Payload[currentLength++]);
+                     currentLength = currentLength + (sizeof(UInt32));
+                    Enable = (payload.Payload[currentLength++]);
                     Gain = BitConverter.ToSingle(payload.Payload, (int)currentLength);
-                    currentLength = currentLength + (UInt32)(sizeof(float));
+                    currentLength = currentLength + (sizeof(float));
                     Threshold = BitConverter.ToSingle(payload.Payload, (int)currentLength);
-                    currentLength = currentLength + (UInt32)(sizeof(float));
-                    GateRatio = (byte)(payload.Payload[currentLength++]);
+                    currentLength = currentLength + (sizeof(float));
+                    GateRatio = (payload.Payload[currentLength++]);
                     // ByteArrayToPayload advances currentLength past the delay payload, so the
                     // location payload is read from the correct offset.
                     C1Packet.SPayload delaypayload = C1Packet.ByteArrayToPayload(payload.Payload, ref currentLength);
@@ -511,7 +511,7 @@ namespace RmrProtocol
         /// </summary>
         public virtual object GetLocalObject(CLocationID locationid)
         {
-            object obj = (object)null;
+            object obj = null;
 
             CLocationID localnodes = LocationID;
             // A shorter path can never address this stage or anything below it. The loop relies on
@@ -589,7 +589,7 @@ namespace RmrProtocol
         /// </summary>
         public virtual object GetValue(CLocationID locationid, uint propertyid)
         {
-            object value = (object)null;
+            object value = null;
 
             object obj = GetLocalObject(locationid);
             if (obj != null)
@@ -813,7 +813,7 @@ namespace RmrProtocol
         /// </summary>
         protected virtual object GetLocalObjectFromChild(CLocationID locationid)
         {
-            object obj = (object)null;
+            object obj = null;
 
             if (obj == null)
             {

@@ -541,7 +541,7 @@ namespace RmrProtocol
                 // bytes. Adding or removing a list means changing this sum and the write sequence
                 // below together. Otherwise the copies overrun the buffer or leave zero bytes at
                 // the end.
-                UInt32 TotalSize = (uint)(Name.Header.PayloadLength +
+                UInt32 TotalSize = (Name.Header.PayloadLength +
                     UInt32FieldLength +
                     UInt32FieldLength +
                     UInt32FieldLength +
@@ -565,7 +565,7 @@ namespace RmrProtocol
                 // Each block advances offset by the header's PayloadLength. The layout therefore
                 // depends on PayloadToByteArray producing exactly that many bytes.
                 C1Packet.PayloadToByteArray(Name).CopyTo(payload.Payload, offset);
-                offset += (uint)Name.Header.PayloadLength;
+                offset += Name.Header.PayloadLength;
 
                 // BitConverter uses the machine's byte order. SetPayloadData reads with the same
                 // converter, so both sides must run with the same order.
@@ -1234,7 +1234,7 @@ namespace RmrProtocol
             // The cast to long keeps the subtraction signed. If next lies past the end of the
             // data, the difference is negative and any count throws, instead of wrapping to a huge
             // unsigned limit.
-            if (count > data.Length - (long)next)
+            if (count > data.Length - next)
             {
                 // Caught in SetPayloadData and reported there as a false result. Offset is left
                 // where it was.

@@ -132,7 +132,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte SuccessStatus_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -168,7 +168,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint SuccessStatus_PropertyID
 		{
-		    get { return (uint) 148;  }
+		    get { return 148;  }
 		}
 
 		/// <summary>
@@ -196,7 +196,7 @@ namespace RmrProtocol
 		{
 		    // These limits count characters, and IsValidUsrName uses the same 1 to 256 range, so
 		    // change both together.
-		    get { return (uint) 256;  }
+		    get { return 256;  }
 		}
 
 		/// <summary>
@@ -205,7 +205,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint UsrName_Min
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -214,7 +214,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint UsrName_Default
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -223,7 +223,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint UsrName_Increment
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for UsrName.
@@ -231,7 +231,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte UsrName_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -267,7 +267,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint UsrName_PropertyID
 		{
-		    get { return (uint) 65724;  }
+		    get { return 65724;  }
 		}
 
 		/// <summary>
@@ -297,7 +297,7 @@ namespace RmrProtocol
 		{
 		    // These limits count characters, and IsValidPassword uses the same 1 to 256 range, so
 		    // change both together.
-		    get { return (uint) 256;  }
+		    get { return 256;  }
 		}
 
 		/// <summary>
@@ -306,7 +306,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint Password_Min
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -315,7 +315,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint Password_Default
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -324,7 +324,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint Password_Increment
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for Password.
@@ -332,7 +332,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte Password_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -368,7 +368,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint Password_PropertyID
 		{
-		    get { return (uint) 65725;  }
+		    get { return 65725;  }
 		}
 
 		/// <summary>
@@ -397,7 +397,7 @@ namespace RmrProtocol
 		{
 		    // The port limits span the whole ushort range, matching the bounds in
 		    // IsValidCommandPort.
-		    get { return (ushort) 65535;  }
+		    get { return 65535;  }
 		}
 
 		/// <summary>
@@ -406,7 +406,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort CommandPort_Min
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -415,7 +415,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort CommandPort_Default
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -424,7 +424,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort CommandPort_Increment
 		{
-		    get { return (ushort) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for CommandPort.
@@ -432,7 +432,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte CommandPort_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -468,7 +468,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint CommandPort_PropertyID
 		{
-		    get { return (uint) 65726;  }
+		    get { return 65726;  }
 		}
 
 		/// <summary>
@@ -494,7 +494,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort MeterPort_Max
 		{
-		    get { return (ushort) 65535;  }
+		    get { return 65535;  }
 		}
 
 		/// <summary>
@@ -503,7 +503,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort MeterPort_Min
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -512,7 +512,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort MeterPort_Default
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -521,7 +521,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort MeterPort_Increment
 		{
-		    get { return (ushort) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for MeterPort.
@@ -529,7 +529,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte MeterPort_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint MeterPort_PropertyID
 		{
-		    get { return (uint) 65727;  }
+		    get { return 65727;  }
 		}
 
 		/// <summary>
@@ -591,7 +591,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort FirmwarePort_Max
 		{
-		    get { return (ushort) 65535;  }
+		    get { return 65535;  }
 		}
 
 		/// <summary>
@@ -600,7 +600,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort FirmwarePort_Min
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -609,7 +609,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort FirmwarePort_Default
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -618,7 +618,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort FirmwarePort_Increment
 		{
-		    get { return (ushort) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for FirmwarePort.
@@ -626,7 +626,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte FirmwarePort_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -662,7 +662,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint FirmwarePort_PropertyID
 		{
-		    get { return (uint) 65728;  }
+		    get { return 65728;  }
 		}
 
 		/// <summary>
@@ -690,7 +690,7 @@ namespace RmrProtocol
 		{
 		    // 4294967040 is 0xFFFFFF00, the same bound IsValidDeviceID enforces. Keep the two in
 		    // step.
-		    get { return (uint) 4294967040;  }
+		    get { return 4294967040;  }
 		}
 
 		/// <summary>
@@ -699,7 +699,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint DeviceID_Min
 		{
-		    get { return (uint) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -708,7 +708,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint DeviceID_Default
 		{
-		    get { return (uint) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -717,7 +717,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint DeviceID_Increment
 		{
-		    get { return (uint) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for ID.
@@ -725,7 +725,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte DeviceID_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -761,7 +761,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint DeviceID_PropertyID
 		{
-		    get { return (uint) 65846;  }
+		    get { return 65846;  }
 		}
 
 		/// <summary>
@@ -789,7 +789,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort DeviceType_Max
 		{
-		    get { return (ushort) 65535;  }
+		    get { return 65535;  }
 		}
 
 		/// <summary>
@@ -798,7 +798,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort DeviceType_Min
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -807,7 +807,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort DeviceType_Default
 		{
-		    get { return (ushort) 0;  }
+		    get { return 0;  }
 		}
 
 		/// <summary>
@@ -816,7 +816,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public ushort DeviceType_Increment
 		{
-		    get { return (ushort) 1;  }
+		    get { return 1;  }
 		}
 		/// <summary>
 		/// Precision will represent the precision for Type.
@@ -824,7 +824,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public byte DeviceType_Precision
 		{
-		    get { return (byte) 1;  }
+		    get { return 1;  }
 		}
 
 		/// <summary>
@@ -860,7 +860,7 @@ namespace RmrProtocol
 		/// </summary>
 		static public uint DeviceType_PropertyID
 		{
-		    get { return (uint) 65847;  }
+		    get { return 65847;  }
 		}
 
 		/// <summary>
@@ -921,15 +921,15 @@ namespace RmrProtocol
 			// had.
 			Password = "";
 
-			CommandPort = (ushort) 0;
+			CommandPort = 0;
 
-			MeterPort = (ushort) 0;
+			MeterPort = 0;
 
-			FirmwarePort = (ushort) 0;
+			FirmwarePort = 0;
 
-			DeviceID = (uint) 0;
+			DeviceID = 0;
 
-			DeviceType = (ushort) 0;
+			DeviceType = 0;
 		}
 
 		/// <summary>
@@ -1010,7 +1010,7 @@ namespace RmrProtocol
 			// The size is one byte for the bool, then both string payloads, then 14 bytes for the
 			// three ushort ports, the uint DeviceID and the ushort DeviceType. With string
 			// payloads of 10 and 12 bytes this gives 1 + 10 + 12 + 14 = 37.
-			uint nSz = sizeof( bool ) + (uint)(sUsrName.Header.PayloadLength) + (uint)(sPassword.Header.PayloadLength) + 2  + 2  + 2  + 4  + 2;
+			uint nSz = sizeof( bool ) + sUsrName.Header.PayloadLength + sPassword.Header.PayloadLength + 2  + 2  + 2  + 4  + 2;
 			
 			payload.Payload = new byte[ nSz ];
 
@@ -1024,11 +1024,11 @@ namespace RmrProtocol
 
             // UserName
             C1Packet.PayloadToByteArray(sUsrName).CopyTo(payload.Payload, offset );
-            offset += (uint)sUsrName.Header.PayloadLength;
+            offset += sUsrName.Header.PayloadLength;
 
 			// Password
             C1Packet.PayloadToByteArray(sPassword).CopyTo(payload.Payload, offset );
-            offset += (uint)sPassword.Header.PayloadLength;
+            offset += sPassword.Header.PayloadLength;
 
 			// CommandPort
 			twoByteArray = System.BitConverter.GetBytes(_Connection.CommandPort);
@@ -1184,14 +1184,14 @@ namespace RmrProtocol
 			
                 // The range is the whole ushort range and the step is 1, so every ushort value
                 // passes.
-                if( (commandport < (ushort) 0 ) || (commandport > (ushort) 65535) )
+                if( (commandport < 0 ) || (commandport > 65535) )
                 {
                     bRet = false;
                 }
                 else
-                if( ((commandport - (ushort) 0 ) % (ushort) 1 != 0 ))
+                if( ((commandport - 0 ) % 1 != 0 ))
                 {
-                    if( ! (commandport == (ushort) 65535 )  )
+                    if( ! (commandport == 65535 )  )
                         bRet = false;
                 }
 			
@@ -1207,14 +1207,14 @@ namespace RmrProtocol
 			bool bRet = true;
 			
                 // As with CommandPort, every ushort value passes.
-                if( (meterport < (ushort) 0 ) || (meterport > (ushort) 65535) )
+                if( (meterport < 0 ) || (meterport > 65535) )
                 {
                     bRet = false;
                 }
                 else
-                if( ((meterport - (ushort) 0 ) % (ushort) 1 != 0 ))
+                if( ((meterport - 0 ) % 1 != 0 ))
                 {
-                    if( ! (meterport == (ushort) 65535 )  )
+                    if( ! (meterport == 65535 )  )
                         bRet = false;
                 }
 			
@@ -1230,14 +1230,14 @@ namespace RmrProtocol
 			bool bRet = true;
 			
                 // As with CommandPort, every ushort value passes.
-                if( (firmwareport < (ushort) 0 ) || (firmwareport > (ushort) 65535) )
+                if( (firmwareport < 0 ) || (firmwareport > 65535) )
                 {
                     bRet = false;
                 }
                 else
-                if( ((firmwareport - (ushort) 0 ) % (ushort) 1 != 0 ))
+                if( ((firmwareport - 0 ) % 1 != 0 ))
                 {
-                    if( ! (firmwareport == (ushort) 65535 )  )
+                    if( ! (firmwareport == 65535 )  )
                         bRet = false;
                 }
 			
@@ -1254,14 +1254,14 @@ namespace RmrProtocol
 			
                 // Only the upper bound can fail, because the step is 1 and uint is never below 0.
                 // For example, 4294967040 passes and 4294967041 does not.
-                if( (deviceid < (uint) 0 ) || (deviceid > (uint) 4294967040) )
+                if( (deviceid < 0 ) || (deviceid > 4294967040) )
                 {
                     bRet = false;
                 }
                 else
-                if( ((deviceid - (uint) 0 ) % (uint) 1 != 0 ))
+                if( ((deviceid - 0 ) % 1 != 0 ))
                 {
-                    if( ! (deviceid == (uint) 4294967040 )  )
+                    if( ! (deviceid == 4294967040 )  )
                         bRet = false;
                 }
 			
@@ -1277,14 +1277,14 @@ namespace RmrProtocol
 			bool bRet = true;
 			
                 // As with the ports, every ushort value passes.
-                if( (devicetype < (ushort) 0 ) || (devicetype > (ushort) 65535) )
+                if( (devicetype < 0 ) || (devicetype > 65535) )
                 {
                     bRet = false;
                 }
                 else
-                if( ((devicetype - (ushort) 0 ) % (ushort) 1 != 0 ))
+                if( ((devicetype - 0 ) % 1 != 0 ))
                 {
-                    if( ! (devicetype == (ushort) 65535 )  )
+                    if( ! (devicetype == 65535 )  )
                         bRet = false;
                 }
 			

@@ -128,19 +128,19 @@ namespace RmrProtocol
 			C1Packet.SPacket packet;
 			C1Packet.InitPacket(out packet, (byte)(Constants.EPayloadType.DanteGlobalPortCmd), (byte)C1Packet.PacketVersion);
 
-			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DanteGlobalPortCmd.Message,(byte)0);
+			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DanteGlobalPortCmd.Message,0);
 			uint currentlocation = 0;
 			// The layout is one byte for the flag, four for ID, then the string payload. A 20-byte
 			// string payload gives 25.
-			uint payloadlength = (uint)(sizeof(byte)+sizeof(uint)) + messagepayload.Header.PayloadLength;
+			uint payloadlength = (sizeof(byte)+sizeof(uint)) + messagepayload.Header.PayloadLength;
 			packet.Payload.Payload = new byte[payloadlength];
 
 			// BitConverter writes a bool as a single byte, and writes numbers in the machine's
 			// byte order.
 			BitConverter.GetBytes(_DanteGlobalPortCmd.SuccessStatus).CopyTo(packet.Payload.Payload, currentlocation);
-			currentlocation += (uint)sizeof(byte);
+			currentlocation += sizeof(byte);
 			BitConverter.GetBytes(_DanteGlobalPortCmd.ID).CopyTo(packet.Payload.Payload, currentlocation);
-			currentlocation += (uint)sizeof(uint);
+			currentlocation += sizeof(uint);
 			C1Packet.PayloadToByteArray(messagepayload).CopyTo(packet.Payload.Payload, currentlocation);
 			currentlocation += messagepayload.Header.PayloadLength;
 
@@ -193,11 +193,11 @@ namespace RmrProtocol
 		protected bool IsValidID(uint id)
 		{
 			bool valid = true;
-			if (id < (uint)0 || id > (uint)0xFFFFFF00)
+			if (id < 0 || id > 0xFFFFFF00)
 			{
 				valid = false;
 			}
-			else if (((id - (uint)0) % (uint)1) != 0 && id != (uint)0xFFFFFF00)
+			else if (((id - 0) % 1) != 0 && id != 0xFFFFFF00)
 			{
 				valid = false;
 			}

@@ -78,9 +78,9 @@ namespace RmrProtocol
 				{
 					// Value 2 is a toggle command and is never stored. A stored 0 becomes 1, and
 					// any other stored value becomes 0. The notification is raised in both cases.
-					if (value == (byte)Enable_Max)
+					if (value == Enable_Max)
 					{
-						if (_Delay.Enable == (byte)Enable_Min)
+						if (_Delay.Enable == Enable_Min)
 						{
 							_Delay.Enable++;
 						}
@@ -210,13 +210,13 @@ namespace RmrProtocol
 				uint currentlocation = 0;
 				// The layout is 2 bytes DelayTime, 4 bytes ID, 1 byte Enable, then the location
 				// payload. A 12-byte location payload gives 19.
-				uint payloadlength = (uint)(sizeof(UInt16) + sizeof(uint) + sizeof(byte)) + locationidPayload.Header.PayloadLength;
+				uint payloadlength = (sizeof(UInt16) + sizeof(uint) + sizeof(byte)) + locationidPayload.Header.PayloadLength;
 				payload.Payload = new byte[payloadlength];
 
 				BitConverter.GetBytes(_Delay.DelayTime).CopyTo(payload.Payload, (int)currentlocation);
-				currentlocation += (uint)sizeof(UInt16);
+				currentlocation += sizeof(UInt16);
 				BitConverter.GetBytes(_Delay.ID).CopyTo(payload.Payload, (int)currentlocation);
-				currentlocation += (uint)sizeof(uint);
+				currentlocation += sizeof(uint);
 				payload.Payload[currentlocation++] = _Delay.Enable;
 				C1Packet.PayloadToByteArray(locationidPayload).CopyTo(payload.Payload, (int)currentlocation);
 				currentlocation += locationidPayload.Header.PayloadLength;
@@ -286,7 +286,7 @@ namespace RmrProtocol
 					newnodes[i] = nodes[i];
 				}
 				newnodes[newnodes.Length - 1] = node;
-				LocationID.VersionNumber = ((byte)CLocationID.VersionNumber_Default);
+				LocationID.VersionNumber = (CLocationID.VersionNumber_Default);
 				LocationID.Count = (byte)newnodes.Length;
 				LocationID.IDNode = newnodes;
 				C1Packet.SPayload payload;
@@ -426,11 +426,11 @@ namespace RmrProtocol
 			bool valid = true;
 			// Accepts 0 to 5000 inclusive. The step-of-1 check never rejects a value in that
 			// range.
-			if (delaytime < (ushort)0 || delaytime > (ushort)5000)
+			if (delaytime < 0 || delaytime > 5000)
 			{
 				valid = false;
 			}
-			else if (((delaytime - (ushort)0) % (ushort)1) != 0 && delaytime != (ushort)5000)
+			else if (((delaytime - 0) % 1) != 0 && delaytime != 5000)
 			{
 				valid = false;
 			}
@@ -440,11 +440,11 @@ namespace RmrProtocol
 		protected bool IsValidID(uint id)
 		{
 			bool valid = true;
-			if (id < (uint)0 || id > (uint)0xFFFFFF00)
+			if (id < 0 || id > 0xFFFFFF00)
 			{
 				valid = false;
 			}
-			else if (((id - (uint)0) % (uint)1) != 0 && id != (uint)0xFFFFFF00)
+			else if (((id - 0) % 1) != 0 && id != 0xFFFFFF00)
 			{
 				valid = false;
 			}
@@ -457,11 +457,11 @@ namespace RmrProtocol
 		protected bool IsValidEnable(byte enable)
 		{
 			bool valid = true;
-			if (enable < (byte)0 || enable > (byte)2)
+			if (enable < 0 || enable > 2)
 			{
 				valid = false;
 			}
-			else if (((enable - (byte)0) % (byte)1) != 0 && enable != (byte)2)
+			else if (((enable - 0) % 1) != 0 && enable != 2)
 			{
 				valid = false;
 			}

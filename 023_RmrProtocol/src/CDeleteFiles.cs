@@ -164,18 +164,18 @@ namespace RmrProtocol
 			C1Packet.SPacket packet;
 			C1Packet.InitPacket(out packet, (byte)(Constants.EPayloadType.DeleteFiles), (byte)C1Packet.PacketVersion);
 
-			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DeleteFiles.Message,(byte)0);
-			C1Packet.SPayload filenamepayload = C1Packet.CreateStringPayload(_DeleteFiles.FileName,(byte)0);
+			C1Packet.SPayload messagepayload = C1Packet.CreateStringPayload(_DeleteFiles.Message,0);
+			C1Packet.SPayload filenamepayload = C1Packet.CreateStringPayload(_DeleteFiles.FileName,0);
 			uint currentlocation = 0;
 			// The layout is 1 byte flag, 4 bytes ID, 1 byte CommandType, then the message and file
 			// name payloads. Payloads of 10 and 30 bytes give 46.
-			uint payloadlength = (uint)(sizeof(byte)+sizeof(uint)+sizeof(byte)) + messagepayload.Header.PayloadLength + filenamepayload.Header.PayloadLength;
+			uint payloadlength = (sizeof(byte)+sizeof(uint)+sizeof(byte)) + messagepayload.Header.PayloadLength + filenamepayload.Header.PayloadLength;
 			packet.Payload.Payload = new byte[payloadlength];
 
 			BitConverter.GetBytes(_DeleteFiles.SuccessStatus).CopyTo(packet.Payload.Payload, currentlocation);
-			currentlocation += (uint)sizeof(byte);
+			currentlocation += sizeof(byte);
 			BitConverter.GetBytes(_DeleteFiles.ID).CopyTo(packet.Payload.Payload, currentlocation);
-			currentlocation += (uint)sizeof(uint);
+			currentlocation += sizeof(uint);
 			packet.Payload.Payload[currentlocation++] = _DeleteFiles.CommandType;
 			C1Packet.PayloadToByteArray(messagepayload).CopyTo(packet.Payload.Payload, currentlocation);
 			currentlocation += messagepayload.Header.PayloadLength;
@@ -235,11 +235,11 @@ namespace RmrProtocol
 		protected bool IsValidID(uint id)
 		{
 			bool valid = true;
-			if (id < (uint)0 || id > (uint)0xFFFFFF00)
+			if (id < 0 || id > 0xFFFFFF00)
 			{
 				valid = false;
 			}
-			else if (((id - (uint)0) % (uint)1) != 0 && id != (uint)0xFFFFFF00)
+			else if (((id - 0) % 1) != 0 && id != 0xFFFFFF00)
 			{
 				valid = false;
 			}
@@ -251,11 +251,11 @@ namespace RmrProtocol
 			bool valid = true;
 
 			// Every byte value passes, so CommandType accepts 0 to 255.
-			if (commandtype < (byte)0 || commandtype > (byte)0xFF)
+			if (commandtype < 0 || commandtype > 0xFF)
 			{
 				valid = false;
 			}
-			else if (((commandtype - (byte)0) % (byte)1) != 0 && commandtype != (byte)0xFF)
+			else if (((commandtype - 0) % 1) != 0 && commandtype != 0xFF)
 			{
 				valid = false;
 			}

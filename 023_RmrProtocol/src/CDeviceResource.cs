@@ -413,11 +413,11 @@ namespace RmrProtocol
 	    /// </summary>
 	    public virtual void SetDefaultValues(){
 		    Name = "";
-		    ID = (UInt32)(0);
-		    PropertyID = (UInt32)(0);
-		    DevicePoolResourceID = (UInt32)(0);
-		    SubroomID = (UInt32)(0);
-		    DeviceResourceType = (UInt16)(0);
+		    ID = 0;
+		    PropertyID = 0;
+		    DevicePoolResourceID = 0;
+		    SubroomID = 0;
+		    DeviceResourceType = 0;
 		    LocationID.SetDefaultValues();
 	    }
 
@@ -446,7 +446,7 @@ namespace RmrProtocol
 				    _DeviceResource.DevicePoolResourceID == ((CDeviceResource)other)._DeviceResource.DevicePoolResourceID &&
 				    _DeviceResource.SubroomID == ((CDeviceResource)other)._DeviceResource.SubroomID &&
 				    _DeviceResource.DeviceResourceType == ((CDeviceResource)other)._DeviceResource.DeviceResourceType &&
-				    _LocationID.Equals((Object)((CDeviceResource)other)._LocationID));
+				    _LocationID.Equals(((CDeviceResource)other)._LocationID));
 	    }
 
 	    public override int GetHashCode(){
@@ -587,7 +587,7 @@ namespace RmrProtocol
 				    locationidnode[i] = nodes[i];
 			    }
 			    locationidnode[locationidnode.Length-1] = node;
-			    LocationID.VersionNumber = (byte)1;
+			    LocationID.VersionNumber = 1;
 			    LocationID.Count = (byte)locationidnode.Length;
 			    LocationID.IDNode = locationidnode;
 			    C1Packet.SPayload payload;

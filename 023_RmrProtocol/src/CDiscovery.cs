@@ -84,7 +84,7 @@ namespace RmrProtocol
 		    return (other is CDiscovery &&
 				    _Discovery.SuccessStatus == ((CDiscovery)other)._Discovery.SuccessStatus &&
 				    _Discovery.Message == ((CDiscovery)other)._Discovery.Message &&
-				    _VTable.Equals((Object)((CDiscovery)other)._VTable));
+				    _VTable.Equals(((CDiscovery)other)._VTable));
 	    }
 
 	    public override int GetHashCode(){

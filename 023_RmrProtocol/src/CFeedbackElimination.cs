@@ -486,15 +486,15 @@ namespace RmrProtocol
 		public static Single FeedbackGain_Max
 		{
 			// Range 0 to 8 in steps of 0.5, matching the scaled check in IsValidFeedbackGain.
-			get { return (Single)8; }
+			get { return 8; }
 		}
 		public static Single FeedbackGain_Min
 		{
-			get { return (Single)0; }
+			get { return 0; }
 		}
 		public static Single FeedbackGain_Default
 		{
-			get { return (Single)0; }
+			get { return 0; }
 		}
 		public static Single FeedbackGain_Increment
 		{
@@ -628,11 +628,11 @@ namespace RmrProtocol
                 // BitConverter writes in the machine's byte order, so sender and receiver must
                 // agree on it.
                 BitConverter.GetBytes(_FeedbackElimination.ID).CopyTo(payload.Payload, ptr);
-                ptr += (UInt32)sizeof(UInt32);
+                ptr += sizeof(UInt32);
                 payload.Payload[ptr++] = _FeedbackElimination.FeedbackEnable;
                 payload.Payload[ptr++] = _FeedbackElimination.FeedbackRingEnable;
                 BitConverter.GetBytes(_FeedbackElimination.FeedbackGain).CopyTo(payload.Payload, ptr);
-                ptr += (UInt32)sizeof(Single);
+                ptr += sizeof(Single);
                 C1Packet.PayloadToByteArray(locationidpayload).CopyTo(payload.Payload, ptr);
                 ptr += locationidpayload.Header.PayloadLength;
                 C1Packet.CalculatePayloadLength(ref payload);
@@ -662,11 +662,11 @@ namespace RmrProtocol
                     // On a copy the ID and the location are kept from this object, but ptr still
                     // moves past the ID bytes so the later offsets stay correct.
                     if (!isCopy) ID = BitConverter.ToUInt32(payload.Payload, (int)ptr);
-                    ptr += (UInt32)sizeof(UInt32);
+                    ptr += sizeof(UInt32);
                     FeedbackEnable = payload.Payload[ptr++];
                     FeedbackRingEnable = payload.Payload[ptr++];
                     FeedbackGain = BitConverter.ToSingle(payload.Payload, (int)ptr);
-                    ptr += (UInt32)sizeof(Single);
+                    ptr += sizeof(Single);
                     if (!isCopy)
                     {
                         C1Packet.SPayload locationidpayload = C1Packet.ByteArrayToPayload(payload.Payload, ref ptr);

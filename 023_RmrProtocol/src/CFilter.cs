@@ -504,7 +504,7 @@ namespace RmrProtocol
 					(_Filter.FilterType == ((CFilter)other)._Filter.FilterType) &&
 					(_Filter.ID == ((CFilter)other)._Filter.ID) &&
 					(_Filter.Bypass == ((CFilter)other)._Filter.Bypass) &&
-					(_LocationID.Equals((CLocationID)((CFilter)other)._LocationID));
+					(_LocationID.Equals(((CFilter)other)._LocationID));
 		}
 
 		public override int GetHashCode()

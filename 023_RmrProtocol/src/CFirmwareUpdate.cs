@@ -188,7 +188,7 @@ namespace RmrProtocol
 					(_FirmwareUpdate.FirmwareLength == ((CFirmwareUpdate)other)._FirmwareUpdate.FirmwareLength) &&
 					(_FirmwareUpdate.Message == ((CFirmwareUpdate)other)._FirmwareUpdate.Message) &&
 					(_FirmwareUpdate.FirmwareType == ((CFirmwareUpdate)other)._FirmwareUpdate.FirmwareType) &&
-					(_TimedEvent.Equals((CTimedEvent)((CFirmwareUpdate)other)._TimedEvent));
+					(_TimedEvent.Equals(((CFirmwareUpdate)other)._TimedEvent));
 		}
 
 		public override int GetHashCode()

@@ -329,13 +329,13 @@ namespace RmrProtocol
                 {
                     switch (propertyid)
                     {
-                        case (uint)0: retObj = this.Name; break;
-                        case (uint)154: retObj = this.ID; break;
-                        case (uint)65792: retObj = this.DeviceID; break;
-                        case (uint)65793: retObj = this.GPIOPort; break;
-                        case (uint)65794: retObj = this.PinNumber; break;
-                        case (uint)65795: retObj = this.PhysRoomID; break;
-                        case (uint)65796: retObj = this.GPIOPinType; break;
+                        case 0: retObj = this.Name; break;
+                        case 154: retObj = this.ID; break;
+                        case 65792: retObj = this.DeviceID; break;
+                        case 65793: retObj = this.GPIOPort; break;
+                        case 65794: retObj = this.PinNumber; break;
+                        case 65795: retObj = this.PhysRoomID; break;
+                        case 65796: retObj = this.GPIOPinType; break;
                         default: break;
                     }
                 }
@@ -361,13 +361,13 @@ namespace RmrProtocol
                 {
                     switch (propertyid)
                     {
-                        case (uint)0: this.Name = Convert.ToString(value); break;
-                        case (uint)154: this.ID = Convert.ToUInt32(value); break;
-                        case (uint)65792: this.DeviceID = Convert.ToUInt32(value); break;
-                        case (uint)65793: this.GPIOPort = Convert.ToString(value); break;
-                        case (uint)65794: this.PinNumber = Convert.ToByte(value); break;
-                        case (uint)65795: this.PhysRoomID = Convert.ToUInt32(value); break;
-                        case (uint)65796: this.GPIOPinType = Convert.ToUInt16(value); break;
+                        case 0: this.Name = Convert.ToString(value); break;
+                        case 154: this.ID = Convert.ToUInt32(value); break;
+                        case 65792: this.DeviceID = Convert.ToUInt32(value); break;
+                        case 65793: this.GPIOPort = Convert.ToString(value); break;
+                        case 65794: this.PinNumber = Convert.ToByte(value); break;
+                        case 65795: this.PhysRoomID = Convert.ToUInt32(value); break;
+                        case 65796: this.GPIOPinType = Convert.ToUInt16(value); break;
                         default: break;
                     }
 

@@ -70,35 +70,35 @@ namespace RmrProtocol
         {
             get
             {
-                return ((UInt32)(256));
+                return (256);
             }
         }
         public static UInt32 Name_Min
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 Name_Default
         {
             get
             {
-                return ((UInt32)(1));
+                return (1);
             }
         }
         public static UInt32 Name_Increment
         {
             get
             {
-                return ((UInt32)(1));
+                return (1);
             }
         }
         public static byte Name_Precision
         {
             get
             {
-                return ((byte)(1));
+                return (1);
             }
         }
         public static bool Name_ReadOnly
@@ -126,7 +126,7 @@ namespace RmrProtocol
         {
             get
             {
-                return ((UInt32)0);
+                return (0);
             }
         }
         //ID TYPE: uint32_t LOC: _GatingGroup.ID
@@ -147,35 +147,35 @@ namespace RmrProtocol
             get
             {
                 // This is 0xFFFFFF00, the same bound that IsValidID checks.
-                return ((UInt32)(4294967040));
+                return (4294967040);
             }
         }
         public static UInt32 ID_Min
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 ID_Default
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 ID_Increment
         {
             get
             {
-                return ((UInt32)(1));
+                return (1);
             }
         }
         public static byte ID_Precision
         {
             get
             {
-                return ((byte)(1));
+                return (1);
             }
         }
         public static bool ID_ReadOnly
@@ -204,7 +204,7 @@ namespace RmrProtocol
             get
             {
                 // 154 is 0x9A, the case used for ID in GetValue and SetValue.
-                return ((UInt32)154);
+                return (154);
             }
         }
         //DevResPoolID TYPE: uint32_t LOC: _GatingGroup.DevResPoolID
@@ -224,35 +224,35 @@ namespace RmrProtocol
         {
             get
             {
-                return ((UInt32)(4294967040));
+                return (4294967040);
             }
         }
         public static UInt32 DevResPoolID_Min
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 DevResPoolID_Default
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 DevResPoolID_Increment
         {
             get
             {
-                return ((UInt32)(1));
+                return (1);
             }
         }
         public static byte DevResPoolID_Precision
         {
             get
             {
-                return ((byte)(1));
+                return (1);
             }
         }
         public static bool DevResPoolID_ReadOnly
@@ -281,7 +281,7 @@ namespace RmrProtocol
             get
             {
                 // 65805 is 0x01010D, the case used for DevResPoolID in GetValue and SetValue.
-                return ((UInt32)65805);
+                return (65805);
             }
         }
         //SubroomID TYPE: uint32_t LOC: _GatingGroup.SubroomID
@@ -301,35 +301,35 @@ namespace RmrProtocol
         {
             get
             {
-                return ((UInt32)(4294967040));
+                return (4294967040);
             }
         }
         public static UInt32 SubroomID_Min
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 SubroomID_Default
         {
             get
             {
-                return ((UInt32)(0));
+                return (0);
             }
         }
         public static UInt32 SubroomID_Increment
         {
             get
             {
-                return ((UInt32)(1));
+                return (1);
             }
         }
         public static byte SubroomID_Precision
         {
             get
             {
-                return ((byte)(1));
+                return (1);
             }
         }
         public static bool SubroomID_ReadOnly
@@ -358,7 +358,7 @@ namespace RmrProtocol
             get
             {
                 // 65806 is 0x01010E, the case used for SubroomID in GetValue and SetValue.
-                return ((UInt32)65806);
+                return (65806);
             }
         }
         //_LocationID.
@@ -375,9 +375,9 @@ namespace RmrProtocol
         public virtual void SetDefaultValues()
         {
             this.Name = ""; //_Name String
-            this.ID = ((UInt32)(0)); //_ID UInt32
-            this.DevResPoolID = ((UInt32)(0)); //_DevResPoolID UInt32
-            this.SubroomID = ((UInt32)(0)); //_SubroomID UInt32
+            this.ID = (0); //_ID UInt32
+            this.DevResPoolID = (0); //_DevResPoolID UInt32
+            this.SubroomID = (0); //_SubroomID UInt32
             // The location is reset in place, not replaced.
             this.LocationID.SetDefaultValues();
         }

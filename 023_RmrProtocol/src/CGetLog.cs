@@ -34,7 +34,7 @@ namespace RmrProtocol
             // return empty rather than null even if an override skips a setter. A derived override
             // runs here, before the derived constructor body.
             _GetLog.Name = string.Empty;
-            _GetLog.SystemLogLength = (uint)0;
+            _GetLog.SystemLogLength = 0;
             _GetLog.SystemLog = new byte[_GetLog.SystemLogLength];
             _GetLog.Message = string.Empty;
             SetDefaultValues();
@@ -137,7 +137,7 @@ namespace RmrProtocol
             this.Name = "";
             this.SuccessStatus = false;
             this.SystemLog = new byte[0];
-            this.SystemLogLength = (uint)0;
+            this.SystemLogLength = 0;
             this.Message = "";
         }
 
@@ -184,11 +184,11 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetLog, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetLog, 0x01);
 
             C1Packet.SPayload stringpayload1 = C1Packet.CreateStringPayload(_GetLog.Name);
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, 0x01);
             bytepayload.Payload = _GetLog.SystemLog;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload2 = C1Packet.CreateStringPayload(_GetLog.Message);
@@ -197,20 +197,20 @@ namespace RmrProtocol
             // The fixed part is 5 bytes. Payloads reporting 10, 6 and 10 give a 31-byte buffer.
             // Each PayloadLength must equal what PayloadToByteArray writes, or a copy runs past
             // the buffer or leaves a gap.
-            uint length = (uint)stringpayload1.Header.PayloadLength + (uint)0x01 + (uint)bytepayload.Header.PayloadLength + (uint)0x04 + (uint)stringpayload2.Header.PayloadLength;
+            uint length = stringpayload1.Header.PayloadLength + 0x01 + bytepayload.Header.PayloadLength + 0x04 + stringpayload2.Header.PayloadLength;
             packet.Payload.Payload = new byte[length];
 
-            C1Packet.PayloadToByteArray(stringpayload1).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)stringpayload1.Header.PayloadLength;
+            C1Packet.PayloadToByteArray(stringpayload1).CopyTo(packet.Payload.Payload, index);
+            index = index + stringpayload1.Header.PayloadLength;
             // BitConverter writes one byte for a bool and uses the host's byte order for the uint.
-            BitConverter.GetBytes(_GetLog.SuccessStatus).CopyTo(packet.Payload.Payload, (long)index);
+            BitConverter.GetBytes(_GetLog.SuccessStatus).CopyTo(packet.Payload.Payload, index);
             index++;
-            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)bytepayload.Header.PayloadLength;
-            BitConverter.GetBytes(_GetLog.SystemLogLength).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x04;
-            C1Packet.PayloadToByteArray(stringpayload2).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)stringpayload2.Header.PayloadLength;
+            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, index);
+            index = index + bytepayload.Header.PayloadLength;
+            BitConverter.GetBytes(_GetLog.SystemLogLength).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x04;
+            C1Packet.PayloadToByteArray(stringpayload2).CopyTo(packet.Payload.Payload, index);
+            index = index + stringpayload2.Header.PayloadLength;
 
             C1Packet.CalculatePacketLength(ref packet);
 
@@ -242,7 +242,7 @@ namespace RmrProtocol
                     this.SystemLogLength = (uint)(bytepayload.Payload.Length);
                     this.SystemLog = bytepayload.Payload;
                     this.SystemLogLength = BitConverter.ToUInt32(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x04;
+                    index = index + 0x04;
                     C1Packet.SPayload stringpayload2 = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
                     this.Message = System.Text.Encoding.UTF8.GetString(stringpayload2.Payload);
                 }

@@ -30,7 +30,7 @@ namespace RmrProtocol
         public CGetSystemFileCmd()
         {
             _GetSystemFileCmd.BinaryFilename = string.Empty;
-            _GetSystemFileCmd.SystemFileLength = (uint)0;
+            _GetSystemFileCmd.SystemFileLength = 0;
             _GetSystemFileCmd.SystemFile = new byte[_GetSystemFileCmd.SystemFileLength];
             _GetSystemFileCmd.Message = string.Empty;
             SetDefaultValues();
@@ -131,7 +131,7 @@ namespace RmrProtocol
         {
             this.SuccessStatus = false;
             this.BinaryFilename = "";
-            this.SystemFileLength = (uint)0;
+            this.SystemFileLength = 0;
             this.SystemFile = new byte[0];
             this.Message = "";
         }
@@ -179,11 +179,11 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetSystemFileCmd, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetSystemFileCmd, 0x01);
 
             C1Packet.SPayload stringpayload1 = C1Packet.CreateStringPayload(_GetSystemFileCmd.BinaryFilename);
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, 0x01);
             bytepayload.Payload = _GetSystemFileCmd.SystemFile;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload2 = C1Packet.CreateStringPayload(_GetSystemFileCmd.Message);
@@ -192,19 +192,19 @@ namespace RmrProtocol
             // The fixed part is 5 bytes. Payloads reporting 12, 4 and 10 give 31. Each
             // PayloadLength must match the bytes PayloadToByteArray produces, or the copies
             // overlap or overrun.
-            uint length = (uint)0x01 + (uint)stringpayload1.Header.PayloadLength + (uint)0x04 + (uint)bytepayload.Header.PayloadLength + (uint)stringpayload2.Header.PayloadLength;
+            uint length = 0x01 + stringpayload1.Header.PayloadLength + 0x04 + bytepayload.Header.PayloadLength + stringpayload2.Header.PayloadLength;
             packet.Payload.Payload = new byte[length];
 
-            BitConverter.GetBytes(_GetSystemFileCmd.SuccessStatus).CopyTo(packet.Payload.Payload, (long)index);
+            BitConverter.GetBytes(_GetSystemFileCmd.SuccessStatus).CopyTo(packet.Payload.Payload, index);
             index++;
-            C1Packet.PayloadToByteArray(stringpayload1).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)stringpayload1.Header.PayloadLength;
-            BitConverter.GetBytes(_GetSystemFileCmd.SystemFileLength).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x04;
-            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)bytepayload.Header.PayloadLength;
-            C1Packet.PayloadToByteArray(stringpayload2).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)stringpayload2.Header.PayloadLength;
+            C1Packet.PayloadToByteArray(stringpayload1).CopyTo(packet.Payload.Payload, index);
+            index = index + stringpayload1.Header.PayloadLength;
+            BitConverter.GetBytes(_GetSystemFileCmd.SystemFileLength).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x04;
+            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, index);
+            index = index + bytepayload.Header.PayloadLength;
+            C1Packet.PayloadToByteArray(stringpayload2).CopyTo(packet.Payload.Payload, index);
+            index = index + stringpayload2.Header.PayloadLength;
 
             C1Packet.CalculatePacketLength(ref packet);
 
@@ -232,7 +232,7 @@ namespace RmrProtocol
                     // SystemFileLength ends equal to SystemFile.Length and the wire value is
                     // discarded.
                     this.SystemFileLength = BitConverter.ToUInt32(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x04;
+                    index = index + 0x04;
                     C1Packet.SPayload bytepayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
                     this.SystemFileLength = (uint)(bytepayload.Payload.Length);
                     this.SystemFile = bytepayload.Payload;

@@ -39,7 +39,7 @@ namespace RmrProtocol
         /// </summary>
         public CGetValue()
         {
-            _GetValue.ValueArrayLength = (uint)0;
+            _GetValue.ValueArrayLength = 0;
             _GetValue.ValueArray = new byte[_GetValue.ValueArrayLength];
             _GetValue.Message = string.Empty;
             SetDefaultValues();
@@ -210,14 +210,14 @@ namespace RmrProtocol
         public virtual void SetDefaultValues()
         {
             this.SuccessStatus = false;
-            this.PropertyID = (uint)0;
-            this.PropertyTypeID = (byte)0;
-            this.PropertyIndex = (ushort)0;
-            this.ValueArrayLength = (uint)0;
+            this.PropertyID = 0;
+            this.PropertyTypeID = 0;
+            this.PropertyIndex = 0;
+            this.ValueArrayLength = 0;
             this.ValueArray = new byte[0];
             this.Message = "";
-            this.GroupID = (uint)0;
-            this.GroupType = (ushort)0;
+            this.GroupID = 0;
+            this.GroupType = 0;
             // Resets the existing CLocationID rather than replacing it.
             this.LocationID.SetDefaultValues();
         }
@@ -294,10 +294,10 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetValue, (byte)0x01);
+            C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.GetValue, 0x01);
 
             C1Packet.SPayload bytepayload;
-            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, (byte)0x01);
+            C1Packet.InitPayload(out bytepayload, (byte)Constants.EPayloadType.VariableLengthByteArray, 0x01);
             bytepayload.Payload = _GetValue.ValueArray;
             C1Packet.CalculatePayloadLength(ref bytepayload);
             C1Packet.SPayload stringpayload = C1Packet.CreateStringPayload(_GetValue.Message);
@@ -307,29 +307,29 @@ namespace RmrProtocol
             uint index = 0;
             // The fixed fields total 18 bytes. Payloads reporting 8, 6 and 12 give 44. This sum
             // must match the bytes written below, field for field.
-            uint length = (uint)0x01 + (uint)0x04 + (uint)0x01 + (uint)0x02 + (uint)0x04 + (uint)bytepayload.Header.PayloadLength + (uint)stringpayload.Header.PayloadLength + (uint)0x04 + (uint)0x02 + (uint)locationid.Header.PayloadLength;
+            uint length = 0x01 + 0x04 + 0x01 + 0x02 + 0x04 + bytepayload.Header.PayloadLength + stringpayload.Header.PayloadLength + 0x04 + 0x02 + locationid.Header.PayloadLength;
             packet.Payload.Payload = new byte[length];
 
-            BitConverter.GetBytes(_GetValue.SuccessStatus).CopyTo(packet.Payload.Payload, (long)index);
+            BitConverter.GetBytes(_GetValue.SuccessStatus).CopyTo(packet.Payload.Payload, index);
             index++;
-            BitConverter.GetBytes(_GetValue.PropertyID).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x04;
+            BitConverter.GetBytes(_GetValue.PropertyID).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x04;
             // A single byte needs no BitConverter and is written directly.
             packet.Payload.Payload[index++] = _GetValue.PropertyTypeID;
-            BitConverter.GetBytes(_GetValue.PropertyIndex).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x02;
-            BitConverter.GetBytes(_GetValue.ValueArrayLength).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x04;
-            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)bytepayload.Header.PayloadLength;
-            C1Packet.PayloadToByteArray(stringpayload).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)stringpayload.Header.PayloadLength;
-            BitConverter.GetBytes(_GetValue.GroupID).CopyTo(packet.Payload.Payload,(long) index);
-            index = index + (uint)0x04;
-            BitConverter.GetBytes(_GetValue.GroupType).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)0x02;
-            C1Packet.PayloadToByteArray(locationid).CopyTo(packet.Payload.Payload, (long)index);
-            index = index + (uint)locationid.Header.PayloadLength;
+            BitConverter.GetBytes(_GetValue.PropertyIndex).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x02;
+            BitConverter.GetBytes(_GetValue.ValueArrayLength).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x04;
+            C1Packet.PayloadToByteArray(bytepayload).CopyTo(packet.Payload.Payload, index);
+            index = index + bytepayload.Header.PayloadLength;
+            C1Packet.PayloadToByteArray(stringpayload).CopyTo(packet.Payload.Payload, index);
+            index = index + stringpayload.Header.PayloadLength;
+            BitConverter.GetBytes(_GetValue.GroupID).CopyTo(packet.Payload.Payload,index);
+            index = index + 0x04;
+            BitConverter.GetBytes(_GetValue.GroupType).CopyTo(packet.Payload.Payload, index);
+            index = index + 0x02;
+            C1Packet.PayloadToByteArray(locationid).CopyTo(packet.Payload.Payload, index);
+            index = index + locationid.Header.PayloadLength;
 
             C1Packet.CalculatePacketLength(ref packet);
 
@@ -351,23 +351,23 @@ namespace RmrProtocol
                     this.SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)index);
                     index++;
                     this.PropertyID = BitConverter.ToUInt32(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x04;
+                    index = index + 0x04;
                     this.PropertyTypeID = packet.Payload.Payload[index++];
                     this.PropertyIndex = BitConverter.ToUInt16(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x02;
+                    index = index + 0x02;
                     // The wire length is replaced by the received array's size before the array is
                     // assigned, so the ValueArray setter's length check passes.
                     this.ValueArrayLength = BitConverter.ToUInt32(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x04;
+                    index = index + 0x04;
                     C1Packet.SPayload bytepayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
                     this.ValueArrayLength = (uint)(bytepayload.Payload.Length);
                     this.ValueArray = bytepayload.Payload;
                     C1Packet.SPayload stringpayload = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
                     this.Message = System.Text.Encoding.UTF8.GetString(stringpayload.Payload);
                     this.GroupID = BitConverter.ToUInt32(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x04;
+                    index = index + 0x04;
                     this.GroupType = BitConverter.ToUInt16(packet.Payload.Payload, (int)index);
-                    index = index + (uint)0x02;
+                    index = index + 0x02;
                     C1Packet.SPayload locationid = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref index);
                     // Applied to the current instance, which the LocationID setter may have shared
                     // with another CGetValue.

@@ -116,31 +116,31 @@ namespace RmrProtocol {
 				if(target is CGlobalSystem) {
 					switch(propertyid) {
 						case 154:
-							obj = (object)this.ID;
+							obj = this.ID;
 							break;
 							
 						case 65667:
-							obj = (object)CountryString;
+							obj = CountryString;
 							break;
 							
 						case 65668:
-							obj = (object)StateString;
+							obj = StateString;
 							break;
 							
 						case 65669:
-							obj = (object)CityString;
+							obj = CityString;
 							break;
 							
 						case 65670:
-							obj = (object)CompanyString;
+							obj = CompanyString;
 							break;
 							
 						case 65671:
-							obj = (object)BuildingString;
+							obj = BuildingString;
 							break;
 							
 						case 65672:
-							obj = (object)RegionString;
+							obj = RegionString;
 							break;
 					}
 				}
@@ -166,7 +166,7 @@ namespace RmrProtocol {
 						case 154:
 							// Convert.ToUInt32 throws on non-numeric or out-of-range values, and
 							// the exception reaches the caller.
-							this.ID = Convert.ToUInt32((object)value);
+							this.ID = Convert.ToUInt32(value);
 							break;
 							
 						case 65667:

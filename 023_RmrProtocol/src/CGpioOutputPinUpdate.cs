@@ -147,13 +147,13 @@ namespace RmrProtocol {
 			
 			packet.Payload.Payload = new byte[dataLen];
 			
-			BitConverter.GetBytes(_GpioOutputPinUpdate.SuccessStatus).CopyTo(packet.Payload.Payload, (Int64)offset);
+			BitConverter.GetBytes(_GpioOutputPinUpdate.SuccessStatus).CopyTo(packet.Payload.Payload, offset);
 			// BitConverter writes a boolean as one byte, matching sizeof(Boolean).
 			offset += sizeof(Boolean);
 			packet.Payload.Payload[offset++] = _GpioOutputPinUpdate.OutputConnector;
 			packet.Payload.Payload[offset++] = _GpioOutputPinUpdate.OutputPinNumber;
 			packet.Payload.Payload[offset++] = _GpioOutputPinUpdate.OutputPinState;
-			C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, (Int64)offset);
+			C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, offset);
 			offset += messagePayload.Header.PayloadLength;
 			
 			// The packet length is computed only after the payload is filled.

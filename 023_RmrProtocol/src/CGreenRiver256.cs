@@ -18,7 +18,7 @@ namespace RmrProtocol
 			get
 			{
 				// The device location is rebuilt on every get.
-				object obj = (object)_Device;
+				object obj = _Device;
 				SetLocationID(ref obj);
 				return (obj as CDevice);
 			}
@@ -33,7 +33,7 @@ namespace RmrProtocol
 			// Each call builds a new object with ID = index; an index past the count returns null.
 			if (index < 6)
 			{
-				obj = (object)new CBasicMicrophone();
+				obj = new CBasicMicrophone();
 				((CBasicMicrophone)obj).ID = index;
 				SetLocationID(ref obj);
 			}
@@ -46,7 +46,7 @@ namespace RmrProtocol
 			object obj = null;
 			if (index < 256)
 			{
-				obj = (object)new CDante();
+				obj = new CDante();
 				((CDante)obj).ID = index;
 				SetLocationID(ref obj);
 			}
@@ -59,7 +59,7 @@ namespace RmrProtocol
 			object obj = null;
 			if (index < 6)
 			{
-				obj = (object)new COutputGR();
+				obj = new COutputGR();
 				((COutputGR)obj).ID = index;
 				SetLocationID(ref obj);
 			}

@@ -342,12 +342,12 @@ namespace RmrProtocol
 		protected bool IsValidID(UInt32 id)
 		{
 			bool result = true ;
-			if (id < (UInt32)ID_Min || id > (UInt32)ID_Max)	
+			if (id < ID_Min || id > ID_Max)	
 			{
 				result = false ;
 			}
-			else if(((id - (UInt32)ID_Min) % (UInt32)ID_Increment) != 0
-				&& !(id == (UInt32)ID_Max))				
+			else if(((id - ID_Min) % ID_Increment) != 0
+				&& !(id == ID_Max))				
 			{
 				result = false ;
 			}

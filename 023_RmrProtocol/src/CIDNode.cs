@@ -189,12 +189,12 @@ namespace RmrProtocol
 		protected bool IsValidObjectID(UInt32 objectid)
 		{
 			bool result = true ;
-			if (objectid < (UInt32)ObjectID_Min || objectid > (UInt32)ObjectID_Max)	
+			if (objectid < ObjectID_Min || objectid > ObjectID_Max)	
 			{
 				result = false ;
 			}
-			else if(((objectid - (UInt32)ObjectID_Min) % (UInt32)ObjectID_Increment) != 0
-				&& !(objectid == (UInt32)ObjectID_Max))				
+			else if(((objectid - ObjectID_Min) % ObjectID_Increment) != 0
+				&& !(objectid == ObjectID_Max))				
 			{
 				result = false ;
 			}
@@ -203,12 +203,12 @@ namespace RmrProtocol
 		protected bool IsValidType(UInt16 type)
 		{
 			bool result = true ;
-			if (type < (UInt16)Type_Min || type > (UInt16)Type_Max)	
+			if (type < Type_Min || type > Type_Max)	
 			{
 				result = false ;
 			}
-			else if(((type - (UInt16)Type_Min) % (UInt16)Type_Increment) != 0
-				&& !(type == (UInt16)Type_Max))				
+			else if(((type - Type_Min) % Type_Increment) != 0
+				&& !(type == Type_Max))				
 			{
 				result = false ;
 			}

@@ -2063,147 +2063,147 @@ namespace RmrProtocol
 				// 10-byte payload, DataSize is 80 + 7×10 + 3×10 = 180. The buffer is sized
 				// exactly, so any field added to the writes below needs its bytes added here as
 				// well.
-				UInt32 DataSize = (UInt32)(Name_PayloadObj.Header.PayloadLength + 4 + StackName_PayloadObj.Header.PayloadLength + SolutionName_PayloadObj.Header.PayloadLength + Description_PayloadObj.Header.PayloadLength + Author_PayloadObj.Header.PayloadLength + MajorVersion_PayloadObj.Header.PayloadLength + MinorVersion_PayloadObj.Header.PayloadLength + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + LocationID_PayloadObj.Header.PayloadLength + 4 + SystemRoom_PayloadObj.Header.PayloadLength + 4 + 4 + 4 + 4 + 4 + 4 + 4 + StackSettingsObj_PayloadObj.Header.PayloadLength + (UInt32)4 + (UInt32)4 + BeamFormingMicrophones_ArrayByteCount);
+				UInt32 DataSize = (Name_PayloadObj.Header.PayloadLength + 4 + StackName_PayloadObj.Header.PayloadLength + SolutionName_PayloadObj.Header.PayloadLength + Description_PayloadObj.Header.PayloadLength + Author_PayloadObj.Header.PayloadLength + MajorVersion_PayloadObj.Header.PayloadLength + MinorVersion_PayloadObj.Header.PayloadLength + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + 4 + LocationID_PayloadObj.Header.PayloadLength + 4 + SystemRoom_PayloadObj.Header.PayloadLength + 4 + 4 + 4 + 4 + 4 + 4 + 4 + StackSettingsObj_PayloadObj.Header.PayloadLength + 4 + 4 + BeamFormingMicrophones_ArrayByteCount);
 				payload.Payload = new byte[DataSize];
-				C1Packet.PayloadToByteArray(Name_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(Name_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + Name_PayloadObj.Header.PayloadLength;
 				// BitConverter uses the host's byte order, and SetPayloadData reads with
 				// BitConverter as well, so writer and reader must share the same endianness.
-				BitConverter.GetBytes(_Kernel.ID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.ID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				C1Packet.PayloadToByteArray(StackName_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(StackName_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + StackName_PayloadObj.Header.PayloadLength;
-				C1Packet.PayloadToByteArray(SolutionName_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(SolutionName_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + SolutionName_PayloadObj.Header.PayloadLength;
-				C1Packet.PayloadToByteArray(Description_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(Description_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + Description_PayloadObj.Header.PayloadLength;
-				C1Packet.PayloadToByteArray(Author_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(Author_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + Author_PayloadObj.Header.PayloadLength;
-				C1Packet.PayloadToByteArray(MajorVersion_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(MajorVersion_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + MajorVersion_PayloadObj.Header.PayloadLength;
-				C1Packet.PayloadToByteArray(MinorVersion_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(MinorVersion_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + MinorVersion_PayloadObj.Header.PayloadLength;
-				BitConverter.GetBytes(_Kernel.NextPhysRoomID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextPhysRoomID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				BitConverter.GetBytes(_Kernel.NextDeviceID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextDeviceID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				BitConverter.GetBytes(_Kernel.NextKernelRoomChannelID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextKernelRoomChannelID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				BitConverter.GetBytes(_Kernel.NextPLinkDeviceID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextPLinkDeviceID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				BitConverter.GetBytes(_Kernel.NextGPIOPinID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextGPIOPinID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
-				BitConverter.GetBytes(_Kernel.NextDevicePoolResourceID).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_Kernel.NextDevicePoolResourceID).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(UInt32);
 				// The count goes ahead of the elements; the reader uses it to decide how many
 				// element payloads to parse.
-				BitConverter.GetBytes(_BeamFormingMicrophonesCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_BeamFormingMicrophonesCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < BeamFormingMicrophones_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(BeamFormingMicrophones_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(BeamFormingMicrophones_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + BeamFormingMicrophones_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_DevicesCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_DevicesCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < Devices_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(Devices_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(Devices_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + Devices_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_CobraNetsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_CobraNetsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < CobraNets_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(CobraNets_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(CobraNets_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + CobraNets_Payloads[i].Header.PayloadLength;
 				}
 
-				C1Packet.PayloadToByteArray(LocationID_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(LocationID_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + LocationID_PayloadObj.Header.PayloadLength;
-				BitConverter.GetBytes(_PhysicalRoomsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_PhysicalRoomsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < PhysicalRooms_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(PhysicalRooms_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(PhysicalRooms_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + PhysicalRooms_Payloads[i].Header.PayloadLength;
 				}
 
-				C1Packet.PayloadToByteArray(SystemRoom_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(SystemRoom_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + SystemRoom_PayloadObj.Header.PayloadLength;
-				BitConverter.GetBytes(_DanteBoxesCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_DanteBoxesCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < DanteBoxes_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(DanteBoxes_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(DanteBoxes_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + DanteBoxes_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_ConnectorsInUseArrayCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_ConnectorsInUseArrayCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < ConnectorsInUseArray_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(ConnectorsInUseArray_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(ConnectorsInUseArray_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + ConnectorsInUseArray_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_DevicePoolResourcesCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_DevicePoolResourcesCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < DevicePoolResources_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(DevicePoolResources_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(DevicePoolResources_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + DevicePoolResources_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_AllocatedConnectorsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_AllocatedConnectorsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < AllocatedConnectors_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(AllocatedConnectors_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(AllocatedConnectors_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + AllocatedConnectors_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_PLinkDeviceAllocationsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_PLinkDeviceAllocationsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < PLinkDeviceAllocations_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(PLinkDeviceAllocations_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(PLinkDeviceAllocations_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + PLinkDeviceAllocations_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_GPIOPinsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_GPIOPinsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < GPIOPins_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(GPIOPins_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(GPIOPins_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + GPIOPins_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_KernelRoomChannelsCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_KernelRoomChannelsCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < KernelRoomChannels_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(KernelRoomChannels_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(KernelRoomChannels_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + KernelRoomChannels_Payloads[i].Header.PayloadLength;
 				}
 
-				C1Packet.PayloadToByteArray(StackSettingsObj_PayloadObj).CopyTo(payload.Payload, (uint)uintOffset);
+				C1Packet.PayloadToByteArray(StackSettingsObj_PayloadObj).CopyTo(payload.Payload, uintOffset);
 				uintOffset = uintOffset + StackSettingsObj_PayloadObj.Header.PayloadLength;
-				BitConverter.GetBytes(_ControllerAllocationObjArrayCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_ControllerAllocationObjArrayCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < ControllerAllocationObjArray_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(ControllerAllocationObjArray_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(ControllerAllocationObjArray_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + ControllerAllocationObjArray_Payloads[i].Header.PayloadLength;
 				}
 
-				BitConverter.GetBytes(_DeviceCardPairArrayCount).CopyTo(payload.Payload, (uint)uintOffset);
+				BitConverter.GetBytes(_DeviceCardPairArrayCount).CopyTo(payload.Payload, uintOffset);
 				uintOffset += sizeof(uint);
 				for (int i = 0; i < DeviceCardPairArray_Payloads.Length; i++)
 				{
-					C1Packet.PayloadToByteArray(DeviceCardPairArray_Payloads[i]).CopyTo(payload.Payload, (uint)uintOffset);
+					C1Packet.PayloadToByteArray(DeviceCardPairArray_Payloads[i]).CopyTo(payload.Payload, uintOffset);
 					uintOffset = uintOffset + DeviceCardPairArray_Payloads[i].Header.PayloadLength;
 				}
 
@@ -2640,7 +2640,7 @@ namespace RmrProtocol
 					}
 					else
 					{
-						obj = (object)this;
+						obj = this;
 					}
 				}
 			}
@@ -2701,46 +2701,46 @@ namespace RmrProtocol
 					switch (propertyid)
 					{
 						case 0:
-							retValue = (object)this.Name;
+							retValue = this.Name;
 							break;
 						case 154:
-							retValue = (object)this.ID;
+							retValue = this.ID;
 							break;
 						case 65765:
-							retValue = (object)this.StackName;
+							retValue = this.StackName;
 							break;
 						case 65766:
-							retValue = (object)this.SolutionName;
+							retValue = this.SolutionName;
 							break;
 						case 65767:
-							retValue = (object)this.Description;
+							retValue = this.Description;
 							break;
 						case 65768:
-							retValue = (object)this.Author;
+							retValue = this.Author;
 							break;
 						case 65769:
-							retValue = (object)this.MajorVersion;
+							retValue = this.MajorVersion;
 							break;
 						case 65770:
-							retValue = (object)this.MinorVersion;
+							retValue = this.MinorVersion;
 							break;
 						case 65771:
-							retValue = (object)this.NextPhysRoomID;
+							retValue = this.NextPhysRoomID;
 							break;
 						case 65772:
-							retValue = (object)this.NextDeviceID;
+							retValue = this.NextDeviceID;
 							break;
 						case 65773:
-							retValue = (object)this.NextKernelRoomChannelID;
+							retValue = this.NextKernelRoomChannelID;
 							break;
 						case 65774:
-							retValue = (object)this.NextPLinkDeviceID;
+							retValue = this.NextPLinkDeviceID;
 							break;
 						case 65775:
-							retValue = (object)this.NextGPIOPinID;
+							retValue = this.NextGPIOPinID;
 							break;
 						case 65776:
-							retValue = (object)this.NextDevicePoolResourceID;
+							retValue = this.NextDevicePoolResourceID;
 							break;
 					}
 				}
@@ -3104,7 +3104,7 @@ namespace RmrProtocol
 		/// </summary>
 		private static void CheckArrayCount(uint count, byte[] data, UInt32 offset)
 		{
-			if ((long)count > (long)data.Length - (long)offset)
+			if (count > data.Length - offset)
 			{
 				throw new ArgumentOutOfRangeException("count");
 			}

@@ -900,26 +900,26 @@ namespace RmrProtocol
                     locationidpayload.Header.PayloadLength;
                 //now copy the data
                 payload.Payload = new byte[u32PayloadSize];
-                C1Packet.PayloadToByteArray( namepayload ).CopyTo( payload.Payload, (long)i1 );
+                C1Packet.PayloadToByteArray( namepayload ).CopyTo( payload.Payload, i1 );
                 i1 += namepayload.Header.PayloadLength;
                 // Multi-byte fields use BitConverter's host byte order, the same order the
                 // BitConverter reads in SetPayloadData expect.
-                BitConverter.GetBytes( _LogicalComponent.ID ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.ID ).CopyTo( payload.Payload, i1 );
                 i1 += 4;
-                BitConverter.GetBytes( _LogicalComponent.PhysicalComponentID ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.PhysicalComponentID ).CopyTo( payload.Payload, i1 );
                 i1 += 4;
-                BitConverter.GetBytes( _LogicalComponent.DanteConnectorNumber ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.DanteConnectorNumber ).CopyTo( payload.Payload, i1 );
                 i1 += 2;
-                BitConverter.GetBytes( _LogicalComponent.LogicalComponentType ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.LogicalComponentType ).CopyTo( payload.Payload, i1 );
                 i1 += 2;
-                BitConverter.GetBytes( _LogicalComponent.DeviceType ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.DeviceType ).CopyTo( payload.Payload, i1 );
                 i1 += 2;
                 // DeviceDID is a single byte written directly. The post-increment moves the offset
                 // by exactly 1, so DeviceConnectorIndex starts at name length + 15.
                 payload.Payload[i1++] = _LogicalComponent.DeviceDID;
-                BitConverter.GetBytes( _LogicalComponent.DeviceConnectorIndex ).CopyTo( payload.Payload, (long)i1 );
+                BitConverter.GetBytes( _LogicalComponent.DeviceConnectorIndex ).CopyTo( payload.Payload, i1 );
                 i1 += 2;
-                C1Packet.PayloadToByteArray( locationidpayload ).CopyTo( payload.Payload, (long)i1 );
+                C1Packet.PayloadToByteArray( locationidpayload ).CopyTo( payload.Payload, i1 );
                 i1 += locationidpayload.Header.PayloadLength;
                 // This runs only after the whole buffer is written, so the header is set from the
                 // finished payload.

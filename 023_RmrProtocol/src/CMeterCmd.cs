@@ -31,7 +31,7 @@ namespace RmrProtocol
         public CMeterCmd()
         {
             _MeterCmd.Message = String.Empty;
-            _MeterCount = (UInt32)0;
+            _MeterCount = 0;
             _Meter = new CMeter[_MeterCount];
             SetDefaultValues();
         }
@@ -121,9 +121,9 @@ namespace RmrProtocol
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (int)Constants.EPayloadType.Meter, (int)C1Packet.PacketVersion);
+            C1Packet.InitPacket(out packet, (int)Constants.EPayloadType.Meter, C1Packet.PacketVersion);
             // Message
-            C1Packet.SPayload MessagePayload = C1Packet.CreateStringPayload(_MeterCmd.Message, (UInt16)0);
+            C1Packet.SPayload MessagePayload = C1Packet.CreateStringPayload(_MeterCmd.Message, 0);
             // Meter
             UInt32 meterpayloadlength = 0;
             C1Packet.SPayload[] meterpayload = new C1Packet.SPayload[_Meter.Length];
@@ -140,23 +140,23 @@ namespace RmrProtocol
             // Payload size is 1 (bool) + 1 (Count) + message payload length + 4 (meter count) +
             // the sum of the meter payload lengths, e.g. 1 + 1 + 10 + 4 + 2 × 8 = 32 bytes for a
             // 10-byte message and two 8-byte meters.
-            UInt32 dataLength = (UInt32)(sizeof(bool) + sizeof(byte) + MessagePayload.Header.PayloadLength + sizeof(UInt32) + meterpayloadlength);
+            UInt32 dataLength = (sizeof(bool) + sizeof(byte) + MessagePayload.Header.PayloadLength + sizeof(UInt32) + meterpayloadlength);
             packet.Payload.Payload = new byte[dataLength];
-            BitConverter.GetBytes(_MeterCmd.SuccessStatus).CopyTo(packet.Payload.Payload, (long)offset);
-            offset += (UInt32)sizeof(bool);
+            BitConverter.GetBytes(_MeterCmd.SuccessStatus).CopyTo(packet.Payload.Payload, offset);
+            offset += sizeof(bool);
             packet.Payload.Payload[offset++] = _MeterCmd.Count;
 
-            C1Packet.PayloadToByteArray(MessagePayload).CopyTo(packet.Payload.Payload, (long)offset);
+            C1Packet.PayloadToByteArray(MessagePayload).CopyTo(packet.Payload.Payload, offset);
             offset += MessagePayload.Header.PayloadLength;
             
             // The reader takes this UInt32 as the number of meter payloads that follow, so it must
             // equal _Meter.Length. The Meter setter and SetPacketData keep the two in sync.
-            BitConverter.GetBytes(_MeterCount).CopyTo(packet.Payload.Payload, (long)offset);
+            BitConverter.GetBytes(_MeterCount).CopyTo(packet.Payload.Payload, offset);
             offset += sizeof(UInt32);
 
             for (int i = 0; i < meterpayload.Length; i++)
             {
-                C1Packet.PayloadToByteArray(meterpayload[i]).CopyTo(packet.Payload.Payload, (long)offset);
+                C1Packet.PayloadToByteArray(meterpayload[i]).CopyTo(packet.Payload.Payload, offset);
                 offset+= meterpayload[i].Header.PayloadLength;
             }
             C1Packet.CalculatePacketLength(ref packet);
@@ -176,7 +176,7 @@ namespace RmrProtocol
                     // Fields are read in the same order GetPacketData writes them: status, count,
                     // message payload, UInt32 meter count, then the meter payloads.
                     SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)offset);
-                    offset += (UInt32)sizeof(bool);
+                    offset += sizeof(bool);
                     // The value goes through the property setter, so a zero count fails validation
                     // and the previous Count is kept.
                     Count = packet.Payload.Payload[offset++];
@@ -189,7 +189,7 @@ namespace RmrProtocol
                     offset += sizeof(UInt32); 
                     
                     // every meter entry occupies at least one byte of the remaining payload
-                    if ((long)metercount > (long)packet.Payload.Payload.Length - (long)offset)
+                    if (metercount > packet.Payload.Payload.Length - offset)
                     {
                         ret = false;
                     }

@@ -680,13 +680,13 @@ namespace RmrProtocol
 				C1Packet.SPayload payloadLocationID = new C1Packet.SPayload();
 				_LocationID.GetPayloadData(out payloadLocationID);
 
-				UInt32 iPayloadDataLength = (UInt32)0;
+				UInt32 iPayloadDataLength = 0;
 				// The buffer size is 4 bytes for the ID plus the PayloadLength of every child
 				// payload. For example, if each entry serialises to 20 bytes and LocationID to 12,
 				// the size is 4 + 50*20 + 12 = 1016. PayloadToByteArray must produce exactly
 				// Header.PayloadLength bytes for each child, or the CopyTo calls below overrun the
 				// buffer or leave gaps.
-				UInt32 iPayloadDataSize = (UInt32)(
+				UInt32 iPayloadDataSize = (
 					sizeof(UInt32) +
 					payloadPhoneBookEntry0.Header.PayloadLength +
 					payloadPhoneBookEntry1.Header.PayloadLength +
@@ -876,7 +876,7 @@ namespace RmrProtocol
 			{
 				try
 				{
-					UInt32 iPayloadDataLength = (UInt32)0;
+					UInt32 iPayloadDataLength = 0;
 
 					// The ID goes through the property setter. An out-of-range value leaves the
 					// old ID in place without any error, and an accepted value raises

@@ -302,7 +302,7 @@ namespace RmrProtocol
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool Name_ReadOnly
@@ -369,7 +369,7 @@ namespace RmrProtocol
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool PhoneNumber_ReadOnly
@@ -432,7 +432,7 @@ namespace RmrProtocol
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool HasValidData_ReadOnly
@@ -495,7 +495,7 @@ namespace RmrProtocol
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool ID_ReadOnly
@@ -558,7 +558,7 @@ namespace RmrProtocol
         {
             get
             {
-                return (byte)1;
+                return 1;
             }
         }
         public static bool SpeedDial_ReadOnly

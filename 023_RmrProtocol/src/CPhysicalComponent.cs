@@ -761,7 +761,7 @@ namespace RmrProtocol
 				}
 				newNodes[newNodes.Length - 1] = newNode;
 
-				this.LocationID.VersionNumber = (byte)1;
+				this.LocationID.VersionNumber = 1;
 				// Count is a byte, so a path of 255 parent nodes plus this one stores 0.
 				this.LocationID.Count = (byte)newNodes.Length;
 				this.LocationID.IDNode = newNodes;

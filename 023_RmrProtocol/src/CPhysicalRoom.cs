@@ -563,7 +563,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)256;
+			    return 256;
 		    }
 	    }
 
@@ -571,7 +571,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -579,7 +579,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -587,7 +587,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -595,7 +595,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -611,7 +611,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -627,7 +627,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -638,7 +638,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)65535;
+			    return 65535;
 		    }
 	    }
 
@@ -646,7 +646,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)1;
+			    return 1;
 		    }
 	    }
 
@@ -654,7 +654,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)100;
+			    return 100;
 		    }
 	    }
 
@@ -662,7 +662,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)1;
+			    return 1;
 		    }
 	    }
 
@@ -670,7 +670,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -686,7 +686,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -705,7 +705,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)151;
+			    return 151;
 		    }
 	    }
 
@@ -716,7 +716,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)65535;
+			    return 65535;
 		    }
 	    }
 
@@ -724,7 +724,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)1;
+			    return 1;
 		    }
 	    }
 
@@ -732,7 +732,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)100;
+			    return 100;
 		    }
 	    }
 
@@ -740,7 +740,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (ushort)1;
+			    return 1;
 		    }
 	    }
 
@@ -748,7 +748,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -764,7 +764,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -780,7 +780,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)152;
+			    return 152;
 		    }
 	    }
 
@@ -794,7 +794,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -802,7 +802,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -810,7 +810,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -818,7 +818,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -826,7 +826,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -842,7 +842,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -858,7 +858,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)154;
+			    return 154;
 		    }
 	    }
 
@@ -901,7 +901,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -917,7 +917,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -933,7 +933,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)161;
+			    return 161;
 		    }
 	    }
 
@@ -944,7 +944,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)255;
+			    return 255;
 		    }
 	    }
 
@@ -952,7 +952,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)0;
+			    return 0;
 		    }
 	    }
 
@@ -960,7 +960,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)0;
+			    return 0;
 		    }
 	    }
 
@@ -968,7 +968,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -976,7 +976,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -992,7 +992,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1008,7 +1008,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65729;
+			    return 65729;
 		    }
 	    }
 
@@ -1019,7 +1019,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1027,7 +1027,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1035,7 +1035,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1043,7 +1043,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1051,7 +1051,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1067,7 +1067,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1083,7 +1083,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65730;
+			    return 65730;
 		    }
 	    }
 
@@ -1094,7 +1094,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1102,7 +1102,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1110,7 +1110,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1118,7 +1118,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1126,7 +1126,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1142,7 +1142,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1158,7 +1158,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65731;
+			    return 65731;
 		    }
 	    }
 
@@ -1169,7 +1169,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1177,7 +1177,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1185,7 +1185,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1193,7 +1193,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1201,7 +1201,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1217,7 +1217,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1233,7 +1233,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65732;
+			    return 65732;
 		    }
 	    }
 
@@ -1244,7 +1244,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1252,7 +1252,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1260,7 +1260,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1268,7 +1268,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1276,7 +1276,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1292,7 +1292,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1308,7 +1308,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65733;
+			    return 65733;
 		    }
 	    }
 
@@ -1319,7 +1319,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1327,7 +1327,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1335,7 +1335,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1343,7 +1343,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1351,7 +1351,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1367,7 +1367,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1383,7 +1383,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65734;
+			    return 65734;
 		    }
 	    }
 
@@ -1394,7 +1394,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)4294967040;
+			    return 4294967040;
 		    }
 	    }
 
@@ -1402,7 +1402,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1410,7 +1410,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1418,7 +1418,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)1;
+			    return 1;
 		    }
 	    }
 
@@ -1426,7 +1426,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (byte)1;
+			    return 1;
 		    }
 	    }
 
@@ -1442,7 +1442,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)0;
+			    return 0;
 		    }
 	    }
 
@@ -1458,7 +1458,7 @@ namespace RmrProtocol
 	    {
 		    get
 		    {
-			    return (uint)65735;
+			    return 65735;
 		    }
 	    }
 
@@ -2462,40 +2462,40 @@ namespace RmrProtocol
 				    {
 				    // 0x0000, 0x0097, 0x0098, 0x009A and 0x00A1 are the Name, Width, Height, ID
 				    // and IsSystemRoom property IDs 0, 151, 152, 154 and 161.
-				    case (uint)0x0000:
+				    case 0x0000:
 					    value = Name;
 					    break;
-				    case (uint)0x0097:
+				    case 0x0097:
 					    value = Width;
 					    break;
-				    case (uint)0x0098:
+				    case 0x0098:
 					    value = Height;
 					    break;
-				    case (uint)0x009A:
+				    case 0x009A:
 					    value = ID;
 					    break;
-				    case (uint)0x00A1:
+				    case 0x00A1:
 					    value = IsSystemRoom;
 					    break;
-				    case (uint)0x00010201:
+				    case 0x00010201:
 					    value = OrderIndex;
 					    break;
-				    case (uint)0x00010202:
+				    case 0x00010202:
 					    value = NextSubroomID;
 					    break;
-				    case (uint)0x00010203:
+				    case 0x00010203:
 					    value = NextPhysicalComponentID;
 					    break;
-				    case (uint)0x00010204:
+				    case 0x00010204:
 					    value = NextDividerID;
 					    break;
-				    case (uint)0x00010205:
+				    case 0x00010205:
 					    value = NextRoutableID;
 					    break;
-				    case (uint)0x00010206:
+				    case 0x00010206:
 					    value = NextGatingGroupID;
 					    break;
-				    case (uint)0x00010207:
+				    case 0x00010207:
 					    value = NextScheduledEventID;
 					    break;
 				    }
@@ -2581,42 +2581,42 @@ namespace RmrProtocol
                 {
 				    switch (propertyid)
 				    {
-					    case (uint)0x0000:
+					    case 0x0000:
 						    // Convert.ToString turns a null object into an empty string, which
 						    // IsValidName accepts.
 						    Name = Convert.ToString(value);
 						    break;
-					    case (uint)0x0097:
+					    case 0x0097:
 						    Width = Convert.ToUInt16(value);
 						    break;
-					    case (uint)0x0098:
+					    case 0x0098:
 						    Height = Convert.ToUInt16(value);
 						    break;
-					    case (uint)0x009A:
+					    case 0x009A:
 						    ID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00A1:
+					    case 0x00A1:
 						    IsSystemRoom = Convert.ToBoolean(value);
 						    break;
-					    case (uint)0x00010201:
+					    case 0x00010201:
 						    OrderIndex = Convert.ToByte(value);
 						    break;
-					    case (uint)0x00010202:
+					    case 0x00010202:
 						    NextSubroomID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00010203:
+					    case 0x00010203:
 						    NextPhysicalComponentID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00010204:
+					    case 0x00010204:
 						    NextDividerID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00010205:
+					    case 0x00010205:
 						    NextRoutableID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00010206:
+					    case 0x00010206:
 						    NextGatingGroupID = Convert.ToUInt32(value);
 						    break;
-					    case (uint)0x00010207:
+					    case 0x00010207:
 						    NextScheduledEventID = Convert.ToUInt32(value);
 						    break;
 				    }
@@ -2893,7 +2893,7 @@ namespace RmrProtocol
 		    index += 4;
 		    // Computed in long so that an index beyond the end gives a negative remainder. In uint
 		    // arithmetic the subtraction would wrap to a huge value and let any count pass.
-		    if ((long)count > (long)data.Length - index)
+		    if (count > data.Length - index)
 		    {
 			    throw new ArgumentOutOfRangeException("count");
 		    }

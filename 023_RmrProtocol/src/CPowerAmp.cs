@@ -66,7 +66,7 @@ namespace RmrProtocol {
             {
                 if ( IsValidPolarity(value) )
 				{
-                    _PowerAmp.Polarity = (value == (byte)2) ? (byte)(_PowerAmp.Polarity == (byte)0 ? 1 : 0) : value;
+                    _PowerAmp.Polarity = (value == 2) ? (byte)(_PowerAmp.Polarity == 0 ? 1 : 0) : value;
                     OnPropertyChanged("Polarity");
                 }
             }
@@ -101,9 +101,9 @@ namespace RmrProtocol {
                     // The value 2 is a toggle command, not a stored state. It flips the stored
                     // value between 0 and 1: a stored 0 becomes 1, and a stored 1 becomes 0. Any
                     // other valid value is stored as given.
-                    if(value == (byte)2)
+                    if(value == 2)
                     {
-                        if(_PowerAmp.SoftClipEnable == (byte)0)
+                        if(_PowerAmp.SoftClipEnable == 0)
                         {
                             _PowerAmp.SoftClipEnable++;
                         }
@@ -226,34 +226,34 @@ namespace RmrProtocol {
         /// <summary>
         /// A Max of 2 covers the toggle command. Only 0 and 1 describe a stored state.
         /// </summary>
-        static public byte Polarity_Max{get{return (byte)2;}}
-        static public byte Polarity_Min{get{return (byte)0;}}
-        static public byte Polarity_Default{get{return (byte)0;}}
-        static public byte Polarity_Increment{get{return (byte)1;}}
-        static public byte Polarity_Precision{get{return (byte)1;}} // Per Digit
+        static public byte Polarity_Max{get{return 2;}}
+        static public byte Polarity_Min{get{return 0;}}
+        static public byte Polarity_Default{get{return 0;}}
+        static public byte Polarity_Increment{get{return 1;}}
+        static public byte Polarity_Precision{get{return 1;}} // Per Digit
         static public bool Polarity_ReadOnly{get{return false;}}
-        static public uint Polarity_ArrayCount{get{return (uint)0;}}
+        static public uint Polarity_ArrayCount{get{return 0;}}
         static public string Polarity_Description{get{return "Polarity changes the audio signal polarity. 0 = normal, 1 = reverse, 2 = toggle (used in commands only).";}}
         /// <summary>
         /// This number must match the case label used in GetValue and SetValue.
         /// </summary>
-        static public uint Polarity_PropertyID{get{return (uint)95;}}
+        static public uint Polarity_PropertyID{get{return 95;}}
         
         #endregion
         #region Impedance
         
-        static public byte Impedance_Max{get{return (byte)1;}}
-        static public byte Impedance_Min{get{return (byte)0;}}
-        static public byte Impedance_Default{get{return (byte)0;}}
-        static public byte Impedance_Increment{get{return (byte)1;}}
-        static public byte Impedance_Precision{get{return (byte)1;}} // Per Digit
+        static public byte Impedance_Max{get{return 1;}}
+        static public byte Impedance_Min{get{return 0;}}
+        static public byte Impedance_Default{get{return 0;}}
+        static public byte Impedance_Increment{get{return 1;}}
+        static public byte Impedance_Precision{get{return 1;}} // Per Digit
         static public bool Impedance_ReadOnly{get{return false;}}
-        static public uint Impedance_ArrayCount{get{return (uint)0;}}
+        static public uint Impedance_ArrayCount{get{return 0;}}
         static public string Impedance_Description{get{return "Impedance sets the output impedance. 0 = 8 ohms, 1 = 70/100 volts.";}}
         /// <summary>
         /// This number must match the case label used in GetValue and SetValue.
         /// </summary>
-        static public uint Impedance_PropertyID{get{return (uint)96;}}
+        static public uint Impedance_PropertyID{get{return 96;}}
         
         #endregion
         #region SoftClipEnable
@@ -261,18 +261,18 @@ namespace RmrProtocol {
         /// <summary>
         /// A Max of 2 covers the toggle command. Only 0 and 1 describe a stored state.
         /// </summary>
-        static public byte SoftClipEnable_Max{get{return (byte)2;}}
-        static public byte SoftClipEnable_Min{get{return (byte)0;}}
-        static public byte SoftClipEnable_Default{get{return (byte)0;}}
-        static public byte SoftClipEnable_Increment{get{return (byte)1;}}
-        static public byte SoftClipEnable_Precision{get{return (byte)1;}} // Per Digit
+        static public byte SoftClipEnable_Max{get{return 2;}}
+        static public byte SoftClipEnable_Min{get{return 0;}}
+        static public byte SoftClipEnable_Default{get{return 0;}}
+        static public byte SoftClipEnable_Increment{get{return 1;}}
+        static public byte SoftClipEnable_Precision{get{return 1;}} // Per Digit
         static public bool SoftClipEnable_ReadOnly{get{return false;}}
-        static public uint SoftClipEnable_ArrayCount{get{return (uint)0;}}
+        static public uint SoftClipEnable_ArrayCount{get{return 0;}}
         static public string SoftClipEnable_Description{get{return "SoftClipEnable will turn on or off soft clipping. 0 = off, 1 = on, 2 = toggle (used in commands only).";}}
         /// <summary>
         /// This number must match the case label used in GetValue and SetValue.
         /// </summary>
-        static public uint SoftClipEnable_PropertyID{get{return (uint)65624;}}
+        static public uint SoftClipEnable_PropertyID{get{return 65624;}}
         
         #endregion
         
@@ -411,11 +411,11 @@ namespace RmrProtocol {
                 C1Packet.SPayload payload_limiter;
                 _Limiter.GetPayloadData(out payload_limiter);
                 
-                uint payload_bytes_index = (uint)0;
+                uint payload_bytes_index = 0;
                 // The size is the base channel payload, plus one byte each for polarity, impedance
                 // and soft clip, plus every block's payload. For example, a base of 10 bytes and
                 // eight blocks of 20 bytes each gives 10 + 3 + 160 = 173 bytes.
-                uint payload_size = payload_poweramp.Header.PayloadLength + (uint)sizeof(byte) + (uint)sizeof(byte) + (uint)sizeof(byte) + payload_compressor.Header.PayloadLength + payload_adaptivevolume.Header.PayloadLength + payload_feedbackelimination.Header.PayloadLength + payload_noisegate.Header.PayloadLength + payload_soundmask.Header.PayloadLength + payload_delay.Header.PayloadLength + payload_geq.Header.PayloadLength + payload_limiter.Header.PayloadLength;
+                uint payload_size = payload_poweramp.Header.PayloadLength + sizeof(byte) + sizeof(byte) + sizeof(byte) + payload_compressor.Header.PayloadLength + payload_adaptivevolume.Header.PayloadLength + payload_feedbackelimination.Header.PayloadLength + payload_noisegate.Header.PayloadLength + payload_soundmask.Header.PayloadLength + payload_delay.Header.PayloadLength + payload_geq.Header.PayloadLength + payload_limiter.Header.PayloadLength;
                 
                 payload.Payload = new byte[payload_size];
                 // The write order is the base payload, then polarity, impedance and soft clip,
@@ -426,9 +426,9 @@ namespace RmrProtocol {
                 payload_bytes_index += payload_poweramp.Header.PayloadLength;
                 // These three bytes go in raw, with no header, so the reader finds them only by
                 // their position right after the base payload.
-                payload.Payload[payload_bytes_index++] = (byte)(this._PowerAmp.Polarity);
-                payload.Payload[payload_bytes_index++] = (byte)(this._PowerAmp.Impedance);
-                payload.Payload[payload_bytes_index++] = (byte)(this._PowerAmp.SoftClipEnable);
+                payload.Payload[payload_bytes_index++] = this._PowerAmp.Polarity;
+                payload.Payload[payload_bytes_index++] = this._PowerAmp.Impedance;
+                payload.Payload[payload_bytes_index++] = this._PowerAmp.SoftClipEnable;
                 C1Packet.PayloadToByteArray(payload_compressor).CopyTo(payload.Payload, payload_bytes_index);
                 payload_bytes_index += payload_compressor.Header.PayloadLength;
                 C1Packet.PayloadToByteArray(payload_adaptivevolume).CopyTo(payload.Payload, payload_bytes_index);
@@ -468,7 +468,7 @@ namespace RmrProtocol {
             {
                 try
                 {
-                    uint payload_bytes_index = (uint)0;
+                    uint payload_bytes_index = 0;
                     // ByteArrayToPayload advances the index past each embedded payload it reads,
                     // so the next read starts at the following part.
                     C1Packet.SPayload payload_poweramp = C1Packet.ByteArrayToPayload(payload.Payload, ref payload_bytes_index);
@@ -476,9 +476,9 @@ namespace RmrProtocol {
                     // These bytes go through the property setters. An out-of-range byte is ignored
                     // and the old value stays. A soft-clip or polarity byte of 2 is taken as a
                     // command, so soft clip flips instead of being stored as 2.
-                    this.Polarity = (byte)(payload.Payload[payload_bytes_index++]);
-                    this.Impedance = (byte)(payload.Payload[payload_bytes_index++]);
-                    this.SoftClipEnable = (byte)(payload.Payload[payload_bytes_index++]);
+                    this.Polarity = (payload.Payload[payload_bytes_index++]);
+                    this.Impedance = (payload.Payload[payload_bytes_index++]);
+                    this.SoftClipEnable = (payload.Payload[payload_bytes_index++]);
                     
                     // The blocks are read in the same fixed order in which GetPayloadData writes
                     // them.
@@ -668,13 +668,13 @@ namespace RmrProtocol {
                 {
                     switch(propertyid)
                     {
-                        case (uint)95:
+                        case 95:
                             obj = Polarity;
                             break;
-                        case (uint)96:
+                        case 96:
                             obj = Impedance;
                             break;
-                        case (uint)65624:
+                        case 65624:
                             obj = SoftClipEnable;
                             break;
                         // Property numbers not owned by this class are passed to COutput.
@@ -749,13 +749,13 @@ namespace RmrProtocol {
                     {
                         // The setter checks the range, so a converted value outside 0 to 2 leaves
                         // the property unchanged.
-                        case (uint)95:
+                        case 95:
                             Polarity = System.Convert.ToByte(value);
                             break;
-                        case (uint)96:
+                        case 96:
                             Impedance = System.Convert.ToByte(value);
                             break;
-                        case (uint)65624:
+                        case 65624:
                             SoftClipEnable = System.Convert.ToByte(value);
                             break;
                         default: // base
@@ -834,7 +834,7 @@ namespace RmrProtocol {
                 ret = false;
             }
             else if(((polarity-CPowerAmp.Polarity_Min)%CPowerAmp.Polarity_Increment != 0) &&
-                    !((polarity==(byte)2)&&CPowerAmp.Polarity_ReadOnly))
+                    !((polarity==2)&&CPowerAmp.Polarity_ReadOnly))
             {
                 ret = false;
             }
@@ -855,7 +855,7 @@ namespace RmrProtocol {
                 ret = false;
             }
             else if(((impedance-CPowerAmp.Impedance_Min)%CPowerAmp.Impedance_Increment != 0) &&
-                    !((impedance==(byte)2)&&CPowerAmp.Impedance_ReadOnly))
+                    !((impedance==2)&&CPowerAmp.Impedance_ReadOnly))
             {
                 ret = false;
             }
@@ -876,7 +876,7 @@ namespace RmrProtocol {
                 ret = false;
             }
             else if(((softclipenable-CPowerAmp.SoftClipEnable_Min)%CPowerAmp.SoftClipEnable_Increment != 0) &&
-                    !((softclipenable==(byte)2)&&CPowerAmp.SoftClipEnable_ReadOnly))
+                    !((softclipenable==2)&&CPowerAmp.SoftClipEnable_ReadOnly))
             {
                 ret = false;
             }

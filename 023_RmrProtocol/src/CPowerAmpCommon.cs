@@ -434,7 +434,7 @@ namespace RmrProtocol
 		{
 			bool success = true;
 
-			C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.PowerAmpCommon, (UInt16)1);
+			C1Packet.InitPayload(out payload, (UInt16)Constants.EPayloadType.PowerAmpCommon, 1);
 
 			try
 			{
@@ -445,7 +445,7 @@ namespace RmrProtocol
 				// The 7 fixed bytes are channel (1), object (1), ID (4) and energy saver (1),
 				// followed by the serialized LocationID. For example, a location payload of 10
 				// bytes gives a 17-byte array.
-				UInt32 payloadLength = 7 + (UInt32)locationid_Payload.Header.PayloadLength;
+				UInt32 payloadLength = 7 + locationid_Payload.Header.PayloadLength;
 				payload.Payload = new byte[payloadLength];
 
 				payload.Payload[payloadIndex++] = _PowerAmpCommon.AdaptiveVolumeReferenceChannel;

@@ -767,7 +767,7 @@ namespace RmrProtocol
             // item takes at least one byte, so a count larger than the remaining length can never
             // be satisfied. The subtraction is done in long so that an offset past the end gives a
             // negative remainder instead of wrapping as uint.
-            if (count > data.Length - (long)offset)
+            if (count > data.Length - offset)
             {
                 throw new ArgumentOutOfRangeException("data");
             }

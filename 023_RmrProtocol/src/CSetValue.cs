@@ -349,7 +349,7 @@ namespace RmrProtocol
             // Exact buffer size. BitConverter writes 1, 4, 2, 4, 4 and 2 bytes for the fixed
             // fields, plus 1 direct byte for PropertyTypeID, for 18 in total. The size constants
             // must match these, or the copies overlap or run past the end.
-            UInt32 packetpayloadlistlength = (UInt32)
+            UInt32 packetpayloadlistlength = 
                 (C1Packet.PAYLOAD_FIELD_SUCCESSSTATUS_SIZE_BYTE + // SuccessStatus
                 C1Packet.PAYLOAD_FIELD_PROPERTYID_SIZE_BYTE + // PropertyID
                 C1Packet.PAYLOAD_FIELD_PROPERTYTYPEID_SIZE_BYTE + // PropertyTypeID

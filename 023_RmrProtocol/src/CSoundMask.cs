@@ -104,7 +104,7 @@ namespace RmrProtocol
                     // any other stored value is decremented, so 1 becomes 0. PropertyChanged is
                     // raised for every accepted value, including a toggle or a write of the value
                     // already held.
-                    _SoundMask.Enable = (byte)((_SoundMask.Enable == 0) ? (++_SoundMask.Enable) : (--_SoundMask.Enable));
+                    _SoundMask.Enable = ((_SoundMask.Enable == 0) ? (++_SoundMask.Enable) : (--_SoundMask.Enable));
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace RmrProtocol
 
         // attribute1: description
         // attribute2: array count
-        public static uint SoundMaskMode_ArrayCount { get { return (uint)(0); } }
+        public static uint SoundMaskMode_ArrayCount { get { return 0; } }
 
         // attribute1: description
         // attribute2: description
@@ -183,7 +183,7 @@ namespace RmrProtocol
 
         // attribute1: description
         // attribute2: array count
-        public static uint SoundMaskTimer_ArrayCount { get { return (uint)(0); } }
+        public static uint SoundMaskTimer_ArrayCount { get { return 0; } }
 
         // attribute1: description
         // attribute2: description
@@ -219,7 +219,7 @@ namespace RmrProtocol
 
         // attribute1: description
         // attribute2: array count
-        public static uint ID_ArrayCount { get { return (uint)(0); } }
+        public static uint ID_ArrayCount { get { return 0; } }
 
         // attribute1: description
         // attribute2: description
@@ -255,7 +255,7 @@ namespace RmrProtocol
 
         // attribute1: description
         // attribute2: array count
-        public static uint Enable_ArrayCount { get { return (uint)(0); } }
+        public static uint Enable_ArrayCount { get { return 0; } }
 
         // attribute1: description
         // attribute2: description
@@ -291,7 +291,7 @@ namespace RmrProtocol
 
         // attribute1: description
         // attribute2: array count
-        public static uint Level_ArrayCount { get { return (uint)(0); } }
+        public static uint Level_ArrayCount { get { return 0; } }
 
         // attribute1: description
         // attribute2: description
@@ -375,7 +375,7 @@ namespace RmrProtocol
                 // SetPayloadData.
                 uint liPayloadLength = 12 + loLocationIDPayload.Header.PayloadLength;
                 payload.Payload = new byte[liPayloadLength];
-                payload.Payload[liOffset++] = (byte)(_SoundMask.SoundMaskMode);
+                payload.Payload[liOffset++] = _SoundMask.SoundMaskMode;
                 Debug.Assert(liOffset == 1);
                 // BitConverter uses the host's byte order. SetPayloadData decodes with the
                 // matching BitConverter calls at the same offsets.
@@ -383,7 +383,7 @@ namespace RmrProtocol
                 liOffset += 2;
                 BitConverter.GetBytes(_SoundMask.ID).CopyTo(payload.Payload, liOffset);
                 liOffset += 4;
-                payload.Payload[liOffset++] = (byte)(_SoundMask.Enable);
+                payload.Payload[liOffset++] = _SoundMask.Enable;
                 BitConverter.GetBytes(_SoundMask.Level).CopyTo(payload.Payload, liOffset);
                 liOffset += 4;
                 C1Packet.PayloadToByteArray(loLocationIDPayload).CopyTo(payload.Payload, liOffset);
@@ -413,7 +413,7 @@ namespace RmrProtocol
                     // payload is ignored and the old value is kept. If the array is too short, the
                     // exception is caught and false is returned. Fields assigned before the
                     // failure keep their new values.
-                    SoundMaskMode = (byte)(payload.Payload[liOffset++]);
+                    SoundMaskMode = (payload.Payload[liOffset++]);
                     Debug.Assert(liOffset == 1);
                     SoundMaskTimer = BitConverter.ToUInt16(payload.Payload, (int)liOffset);
                     liOffset += 2;
@@ -425,7 +425,7 @@ namespace RmrProtocol
                         ID = BitConverter.ToUInt32(payload.Payload, (int)liOffset);
                     }
                     liOffset += 4;
-                    Enable = (byte)(payload.Payload[liOffset++]);
+                    Enable = (payload.Payload[liOffset++]);
                     Level = BitConverter.ToSingle(payload.Payload, (int)liOffset);
                     liOffset += 4;
                     if (!isCopy)

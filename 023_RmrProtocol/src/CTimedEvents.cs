@@ -443,7 +443,7 @@ namespace RmrProtocol
                 // example, if all twenty-one children reported 10, the size would be 4 + 21 * 10 =
                 // 214 bytes. Each child's PayloadToByteArray output must fit the space its
                 // PayloadLength reserves, or CopyTo throws and the method returns false.
-                UInt32 payloadSize = (UInt32)(4u +
+                UInt32 payloadSize = (4u +
                         temp_TimedEvent_0.Header.PayloadLength + 
                         temp_TimedEvent_1.Header.PayloadLength + 
                         temp_TimedEvent_2.Header.PayloadLength + 

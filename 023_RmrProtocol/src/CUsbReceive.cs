@@ -214,7 +214,7 @@ namespace RmrProtocol
         uint i = 0;
         // Must equal the sum of the writes below. If a nested payload is longer than its header
         // reports, CopyTo throws and the method returns false.
-        uint totalpayloadlength = (uint)(sizeof(UInt32) + name.Header.PayloadLength + sizeof(Byte) + sizeof(Single) + sizeof(Single) + sizeof(Single) + agcpayload.Header.PayloadLength + locationidpayload.Header.PayloadLength);
+        uint totalpayloadlength = (sizeof(UInt32) + name.Header.PayloadLength + sizeof(Byte) + sizeof(Single) + sizeof(Single) + sizeof(Single) + agcpayload.Header.PayloadLength + locationidpayload.Header.PayloadLength);
         payload.Payload = new byte[totalpayloadlength];
         {
           BitConverter.GetBytes(_UsbReceive.ID).CopyTo(payload.Payload, i);

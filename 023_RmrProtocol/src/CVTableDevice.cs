@@ -1317,11 +1317,11 @@ namespace RmrProtocol
 
             // GLinkOrder must default to at least 1. The setter rejects 0, so assigning 0 would
             // leave the field at whatever it already held.
-            GLinkOrder = (Byte)1;
-            DeviceType = (UInt16)0;
-            NumberBeamFormers = (Byte)0;
-            NumberCobraNets = (Byte)0;
-            NumberAVBs = (Byte)0;
+            GLinkOrder = 1;
+            DeviceType = 0;
+            NumberBeamFormers = 0;
+            NumberCobraNets = 0;
+            NumberAVBs = 0;
 
             // Order matters here: ObjectID is set to 1 after the IDNode's own defaults, so those
             // defaults cannot overwrite it.
@@ -1553,7 +1553,7 @@ namespace RmrProtocol
                     GLinkOrder = payload.Payload[index++];
                     // The two bytes are read in the same machine byte order that GetPayloadData
                     // used when writing them.
-                    DeviceType = (UInt16)BitConverter.ToUInt16(payload.Payload, (int)(index));
+                    DeviceType = BitConverter.ToUInt16(payload.Payload, (int)(index));
                     index += sizeof(UInt16);
                     NumberBeamFormers = payload.Payload[index++];
                     NumberCobraNets = payload.Payload[index++];

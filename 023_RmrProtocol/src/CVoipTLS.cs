@@ -270,13 +270,13 @@ namespace RmrProtocol
         // Property Attribute Get Accessors
         //
         //********************************************************************
-        public static uint SipPrivateCert_Max { get { return (uint)64; } }
-        public static uint SipPrivateCert_Min { get { return (uint)0; } }
-        public static uint SipPrivateCert_Default { get { return (uint)0; } }
-        public static uint SipPrivateCert_Increment { get { return (uint)1; } }
-        public static byte SipPrivateCert_Precision { get { return (byte)1; } }
+        public static uint SipPrivateCert_Max { get { return 64; } }
+        public static uint SipPrivateCert_Min { get { return 0; } }
+        public static uint SipPrivateCert_Default { get { return 0; } }
+        public static uint SipPrivateCert_Increment { get { return 1; } }
+        public static byte SipPrivateCert_Precision { get { return 1; } }
         public static bool SipPrivateCert_ReadOnly { get { return false; } }
-        public static uint SipPrivateCert_ArrayCount { get { return (uint)0; } }
+        public static uint SipPrivateCert_ArrayCount { get { return 0; } }
         public static string SipPrivateCert_Description
         {
             get
@@ -290,13 +290,13 @@ namespace RmrProtocol
         /// </summary>
         public static uint SipPrivateCert_PropertyID { get { return 59; } }
 
-        public static uint SipLocalCert_Max { get { return (uint)64; } }
-        public static uint SipLocalCert_Min { get { return (uint)0; } }
-        public static uint SipLocalCert_Default { get { return (uint)0; } }
-        public static uint SipLocalCert_Increment { get { return (uint)1; } }
-        public static byte SipLocalCert_Precision { get { return (byte)1; } }
+        public static uint SipLocalCert_Max { get { return 64; } }
+        public static uint SipLocalCert_Min { get { return 0; } }
+        public static uint SipLocalCert_Default { get { return 0; } }
+        public static uint SipLocalCert_Increment { get { return 1; } }
+        public static byte SipLocalCert_Precision { get { return 1; } }
         public static bool SipLocalCert_ReadOnly { get { return false; } }
-        public static uint SipLocalCert_ArrayCount { get { return (uint)0; } }
+        public static uint SipLocalCert_ArrayCount { get { return 0; } }
         public static string SipLocalCert_Description
         {
             get
@@ -306,17 +306,17 @@ namespace RmrProtocol
         }
         public static uint SipLocalCert_PropertyID { get { return 60; } }
 
-        public static uint SipCACerts_Max { get { return (uint)64; } }
-        public static uint SipCACerts_Min { get { return (uint)0; } }
-        public static uint SipCACerts_Default { get { return (uint)0; } }
-        public static uint SipCACerts_Increment { get { return (uint)1; } }
-        public static byte SipCACerts_Precision { get { return (byte)1; } }
+        public static uint SipCACerts_Max { get { return 64; } }
+        public static uint SipCACerts_Min { get { return 0; } }
+        public static uint SipCACerts_Default { get { return 0; } }
+        public static uint SipCACerts_Increment { get { return 1; } }
+        public static byte SipCACerts_Precision { get { return 1; } }
         public static bool SipCACerts_ReadOnly { get { return false; } }
         /// <summary>
         /// The constructor, SetDefaultValues, SetValues, Equals and both payload methods address
         /// indexes 0 to 4 directly, so changing this count means changing them too.
         /// </summary>
-        public static uint SipCACerts_ArrayCount { get { return (uint)5; } }
+        public static uint SipCACerts_ArrayCount { get { return 5; } }
         public static string SipCACerts_Description
         {
             get
@@ -326,16 +326,16 @@ namespace RmrProtocol
         }
         public static uint SipCACerts_PropertyID { get { return 61; } }
 
-        public static byte NumCACerts_Max { get { return (byte)5; } }
-        public static byte NumCACerts_Min { get { return (byte)0; } }
-        public static byte NumCACerts_Default { get { return (byte)0; } }
-        public static byte NumCACerts_Increment { get { return (byte)1; } }
-        public static byte NumCACerts_Precision { get { return (byte)1; } }
+        public static byte NumCACerts_Max { get { return 5; } }
+        public static byte NumCACerts_Min { get { return 0; } }
+        public static byte NumCACerts_Default { get { return 0; } }
+        public static byte NumCACerts_Increment { get { return 1; } }
+        public static byte NumCACerts_Precision { get { return 1; } }
         /// <summary>
         /// The NumCACerts setter does not consult this flag.
         /// </summary>
         public static bool NumCACerts_ReadOnly { get { return true; } }
-        public static uint NumCACerts_ArrayCount { get { return (uint)0; } }
+        public static uint NumCACerts_ArrayCount { get { return 0; } }
         public static string NumCACerts_Description
         {
             get
@@ -345,13 +345,13 @@ namespace RmrProtocol
         }
         public static uint NumCACerts_PropertyID { get { return 62; } }
 
-        public static uint ID_Max { get { return (uint)4294967040; } }
-        public static uint ID_Min { get { return (uint)0; } }
-        public static uint ID_Default { get { return (uint)0; } }
-        public static uint ID_Increment { get { return (uint)1; } }
-        public static byte ID_Precision { get { return (byte)1; } }
+        public static uint ID_Max { get { return 4294967040; } }
+        public static uint ID_Min { get { return 0; } }
+        public static uint ID_Default { get { return 0; } }
+        public static uint ID_Increment { get { return 1; } }
+        public static byte ID_Precision { get { return 1; } }
         public static bool ID_ReadOnly { get { return false; } }
-        public static uint ID_ArrayCount { get { return (uint)0; } }
+        public static uint ID_ArrayCount { get { return 0; } }
         public static string ID_Description
         {
             get
@@ -361,13 +361,13 @@ namespace RmrProtocol
         }
         public static uint ID_PropertyID { get { return 154; } }
 
-        public static uint ZippedCertsLength_Max { get { return (uint)20971520; } }
-        public static uint ZippedCertsLength_Min { get { return (uint)0; } }
-        public static uint ZippedCertsLength_Default { get { return (uint)0; } }
-        public static uint ZippedCertsLength_Increment { get { return (uint)1; } }
-        public static byte ZippedCertsLength_Precision { get { return (byte)1; } }
+        public static uint ZippedCertsLength_Max { get { return 20971520; } }
+        public static uint ZippedCertsLength_Min { get { return 0; } }
+        public static uint ZippedCertsLength_Default { get { return 0; } }
+        public static uint ZippedCertsLength_Increment { get { return 1; } }
+        public static byte ZippedCertsLength_Precision { get { return 1; } }
         public static bool ZippedCertsLength_ReadOnly { get { return false; } }
-        public static uint ZippedCertsLength_ArrayCount { get { return (uint)0; } }
+        public static uint ZippedCertsLength_ArrayCount { get { return 0; } }
         public static string ZippedCertsLength_Description
         {
             get
@@ -377,13 +377,13 @@ namespace RmrProtocol
         }
         public static uint ZippedCertsLength_PropertyID { get { return 65686; } }
 
-        public static uint ZippedCerts_Max { get { return (uint)20971520; } }
-        public static uint ZippedCerts_Min { get { return (uint)0; } }
-        public static uint ZippedCerts_Default { get { return (uint)0; } }
-        public static uint ZippedCerts_Increment { get { return (uint)1; } }
-        public static byte ZippedCerts_Precision { get { return (byte)1; } }
+        public static uint ZippedCerts_Max { get { return 20971520; } }
+        public static uint ZippedCerts_Min { get { return 0; } }
+        public static uint ZippedCerts_Default { get { return 0; } }
+        public static uint ZippedCerts_Increment { get { return 1; } }
+        public static byte ZippedCerts_Precision { get { return 1; } }
         public static bool ZippedCerts_ReadOnly { get { return false; } }
-        public static uint ZippedCerts_ArrayCount { get { return (uint)0; } }
+        public static uint ZippedCerts_ArrayCount { get { return 0; } }
         public static string ZippedCerts_Description
         {
             get

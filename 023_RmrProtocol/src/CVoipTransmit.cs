@@ -69,7 +69,7 @@ namespace RmrProtocol
 
 				payload.Payload = new byte[LocalObjectTotalLength];
 
-				C1Packet.PayloadToByteArray(OutputObjectPayload).CopyTo(payload.Payload, (long)myBytePtr);
+				C1Packet.PayloadToByteArray(OutputObjectPayload).CopyTo(payload.Payload, myBytePtr);
 				myBytePtr += OutputObjectPayload.Header.PayloadLength;
  
                 // The header length is recomputed from the filled buffer, so it must run after the
@@ -225,7 +225,7 @@ namespace RmrProtocol
             {
                 if (localObj is CVoipTransmit)
                 {
-                    uint getpropertyid = (uint)propertyid;
+                    uint getpropertyid = propertyid;
                     // This class adds no properties of its own, so every property id falls through
                     // to the output base.
                     switch (getpropertyid)
@@ -251,7 +251,7 @@ namespace RmrProtocol
             {
                 if (localObj is CVoipTransmit)
                 {
-                    uint getpropertyid = (uint)propertyid;
+                    uint getpropertyid = propertyid;
                     switch (getpropertyid)
                     {
                         default :

@@ -205,8 +205,8 @@ namespace RmrProtocol
 			// The size is one byte for the bool plus both encoded payloads. For example, a 20-byte
 			// message payload and a 40-byte connection payload give 1 + 20 + 40 = 61 bytes.
 			uint nSz = sizeof( bool ) + 
-                       (uint)(sMessage.Header.PayloadLength) +
-                       (uint)(sConnection.Header.PayloadLength);
+                       sMessage.Header.PayloadLength +
+                       sConnection.Header.PayloadLength;
 			
 			data.Payload.Payload = new byte[ nSz ];
 
@@ -222,11 +222,11 @@ namespace RmrProtocol
 
             // Message String
             C1Packet.PayloadToByteArray(sMessage).CopyTo(data.Payload.Payload, offset );
-            offset += (uint)sMessage.Header.PayloadLength;
+            offset += sMessage.Header.PayloadLength;
 
             // Connection Object
             C1Packet.PayloadToByteArray(sConnection).CopyTo(data.Payload.Payload, offset);
-            offset += (uint)sConnection.Header.PayloadLength;
+            offset += sConnection.Header.PayloadLength;
 
 
 			// This runs last, once the payload buffer is filled.

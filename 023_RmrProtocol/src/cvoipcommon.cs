@@ -1996,7 +1996,7 @@ public UInt16 SipNoAnswerTimeout
 			// timers, 1 for VLAN priority, 2 for VLanID, 2 QoS bytes, 4 for ID, 3 enable bytes and
 			// 4 for the base port. Adding, removing or resizing a field means changing this
 			// constant, the write order below and the read order in SetPayloadData together.
-			uint payloadLength = (uint)(
+			uint payloadLength = (
 				 54 + 
 				 LocalNumber.Header.PayloadLength + 
 				 LastNumberDialed.Header.PayloadLength + 
@@ -2239,7 +2239,7 @@ public UInt16 SipNoAnswerTimeout
 				}
 				else
 				{
-					obj = (object)this;
+					obj = this;
 				}
 			}
 		}
