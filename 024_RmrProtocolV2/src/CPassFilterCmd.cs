@@ -328,24 +328,24 @@ namespace RmrProtocol_V2
             BitConverter.GetBytes((float)_PassFilterCmd.Frequency).CopyTo(packet.Payload.Payload, idx);
             // Advances by sizeof(decimal), which is 16 and not the 4 bytes written, to keep the
             // slot width SetPacketData expects.
-            idx += (uint)sizeof(decimal);
+            idx += sizeof(decimal);
             BitConverter.GetBytes(_PassFilterCmd.Type).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(ushort);
+            idx += sizeof(ushort);
             // BitConverter writes a bool as one byte: 1 for true, 0 for false.
             BitConverter.GetBytes(_PassFilterCmd.SuccessStatus).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(bool);
+            idx += sizeof(bool);
             BitConverter.GetBytes(_PassFilterCmd.ID).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(uint);
+            idx += sizeof(uint);
             packet.Payload.Payload[idx] = _PassFilterCmd.Bypass;
-            idx += (uint)sizeof(byte);
+            idx += sizeof(byte);
             C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, idx);
             idx += messagePayload.Header.PayloadLength;
             C1Packet.PayloadToByteArray(groupNamePayload).CopyTo(packet.Payload.Payload, idx);
             idx += groupNamePayload.Header.PayloadLength;
             BitConverter.GetBytes(_PassFilterCmd.GroupID).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(uint);
+            idx += sizeof(uint);
             BitConverter.GetBytes(_PassFilterCmd.GroupType).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(ushort);
+            idx += sizeof(ushort);
             C1Packet.PayloadToByteArray(locationIDPayload).CopyTo(packet.Payload.Payload, idx);
             idx += locationIDPayload.Header.PayloadLength;
             C1Packet.CalculatePacketLength(ref packet);
@@ -369,15 +369,15 @@ namespace RmrProtocol_V2
                     // Reads the float from the first 4 bytes of the 16-byte slot. The setter then
                     // clamps it or drops it, and the method still returns true either way.
                     Frequency = (decimal)BitConverter.ToSingle(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(decimal);
+                    idx += sizeof(decimal);
                     Type = BitConverter.ToUInt16(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(ushort);
+                    idx += sizeof(ushort);
                     SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(bool);
+                    idx += sizeof(bool);
                     ID = BitConverter.ToUInt32(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(uint);
+                    idx += sizeof(uint);
                     Bypass = packet.Payload.Payload[idx];
-                    idx += (uint)sizeof(byte);
+                    idx += sizeof(byte);
 
                     C1Packet.SPayload payload = new C1Packet.SPayload();
                     // idx is passed by ref and is not advanced here, so the following reads depend

@@ -369,26 +369,26 @@ namespace RmrProtocol_V2
             BitConverter.GetBytes((float)_PeqFilterCmd.Frequency).CopyTo(packet.Payload.Payload, idx);
             // Advances by sizeof(decimal), which is 16 and not the 4 bytes written, to keep the
             // slot width SetPacketData expects.
-            idx += (uint)sizeof(decimal);
+            idx += sizeof(decimal);
             BitConverter.GetBytes((float)_PeqFilterCmd.Bandwidth).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(decimal);
+            idx += sizeof(decimal);
             BitConverter.GetBytes(_PeqFilterCmd.SuccessStatus).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(bool);
+            idx += sizeof(bool);
             BitConverter.GetBytes(_PeqFilterCmd.ID).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(uint);
+            idx += sizeof(uint);
             packet.Payload.Payload[idx] = _PeqFilterCmd.Bypass;
-            idx += (uint)sizeof(byte);
+            idx += sizeof(byte);
             C1Packet.PayloadToByteArray(messagePayload).CopyTo(packet.Payload.Payload, idx);
             idx += messagePayload.Header.PayloadLength;
             C1Packet.PayloadToByteArray(groupNamePayload).CopyTo(packet.Payload.Payload, idx);
             idx += groupNamePayload.Header.PayloadLength;
             BitConverter.GetBytes(_PeqFilterCmd.GroupID).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(uint);
+            idx += sizeof(uint);
             BitConverter.GetBytes(_PeqFilterCmd.GroupType).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(ushort);
+            idx += sizeof(ushort);
             // Gain uses the same float-in-16-byte-slot form as Frequency and Bandwidth.
             BitConverter.GetBytes((float)_PeqFilterCmd.Gain).CopyTo(packet.Payload.Payload, idx);
-            idx += (uint)sizeof(decimal);
+            idx += sizeof(decimal);
             C1Packet.PayloadToByteArray(locationIDPayload).CopyTo(packet.Payload.Payload, idx);
             idx += locationIDPayload.Header.PayloadLength;
             C1Packet.CalculatePacketLength(ref packet);
@@ -412,15 +412,15 @@ namespace RmrProtocol_V2
                     // Each float then passes through its setter, so an out-of-range or off-grid
                     // value is clamped or dropped while the method still returns true.
                     Frequency = (decimal)BitConverter.ToSingle(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(decimal);
+                    idx += sizeof(decimal);
                     Bandwidth = (decimal)BitConverter.ToSingle(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(decimal);
+                    idx += sizeof(decimal);
                     SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(bool);
+                    idx += sizeof(bool);
                     ID = BitConverter.ToUInt32(packet.Payload.Payload, (int)idx);
-                    idx += (uint)sizeof(uint);
+                    idx += sizeof(uint);
                     Bypass = packet.Payload.Payload[idx];
-                    idx += (uint)sizeof(byte);
+                    idx += sizeof(byte);
 
                     C1Packet.SPayload payload = new C1Packet.SPayload();
                     // idx is passed by ref and is not advanced here, so the following reads depend
