@@ -335,9 +335,9 @@ namespace IxteLix
         {
 			// Each assignment goes through its setter, so the defaults must stay inside the
 			// setters' ranges and steps.
-			AdaptiveVolumeRatio = (byte)0;
-			ID = (UInt32)0;
-			Enable = (byte)0;
+			AdaptiveVolumeRatio = 0;
+			ID = 0;
+			Enable = 0;
 			Gain = .00m;
 			Threshold = .00m;
 			LocationID.SetDefaultValues();

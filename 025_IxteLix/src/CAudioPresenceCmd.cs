@@ -119,7 +119,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AudioPresenceCmd, (ushort)3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AudioPresenceCmd, 3);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_AudioPresenceCmd.Message, 0);
             C1Packet.SPayload[] presencePayload = new C1Packet.SPayload[_AudioPresence.Length];
             uint presenceSize = 0;
@@ -164,7 +164,7 @@ namespace IxteLix
                     Enable = packet.Payload.Payload[offset++];
                     UInt32 count = BitConverter.ToUInt32(packet.Payload.Payload, (int)offset);
                     offset += 4;
-                    if (count > (long)packet.Payload.Payload.Length - (long)offset)
+                    if (count > packet.Payload.Payload.Length - offset)
                     {
                         success = false;
                     }

@@ -822,7 +822,7 @@ namespace IxteLix
                 // The fixed part is 16 + 4 + 1 + 16 + 16 = 53 bytes, and the rest comes from the
                 // nested name, secondary name and location payloads. With nested lengths of 10, 6
                 // and 20, the buffer is 89 bytes.
-                UInt32 totalLength = (UInt32)(sizeof(decimal) + sizeof(UInt32) + namePayload.Header.PayloadLength + sizeof(byte) + sizeof(decimal) + sizeof(decimal) + SecondaryNamePayload.Header.PayloadLength + LocationIDPayload.Header.PayloadLength);
+                UInt32 totalLength = (sizeof(decimal) + sizeof(UInt32) + namePayload.Header.PayloadLength + sizeof(byte) + sizeof(decimal) + sizeof(decimal) + SecondaryNamePayload.Header.PayloadLength + LocationIDPayload.Header.PayloadLength);
                 payload.Payload = new byte[totalLength];
                 BitConverter.GetBytes((float)_Channel.Gain).CopyTo(payload.Payload, index);
                 // The gain slot is sizeof(decimal), 16 bytes, wide, but only the 4 bytes of a

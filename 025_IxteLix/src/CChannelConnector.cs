@@ -256,13 +256,13 @@ namespace IxteLix
         /// </summary>
         public virtual void SetDefaultValues()
         {
-            Index = (byte)0;
-            ID = (UInt32)0;
-            PhysRoomID = (UInt32)0;
-            PhysComponentID = (UInt32)0;
-            PhysicalComponentType = (UInt16)0;
-            DeviceID = (UInt32)0;
-            DeviceConnectorType = (UInt16)0;
+            Index = 0;
+            ID = 0;
+            PhysRoomID = 0;
+            PhysComponentID = 0;
+            PhysicalComponentType = 0;
+            DeviceID = 0;
+            DeviceConnectorType = 0;
             LocationID.SetDefaultValues();
         }
         public void SetValues(CChannelConnector channelconnector)
@@ -466,7 +466,7 @@ namespace IxteLix
         public virtual object GetLocalObject(CLocationID locationid)
         {
             object returnValue = null;
-            CLocationID currLocationID = (CLocationID)LocationID;
+            CLocationID currLocationID = LocationID;
             // The Count check comes first so that the loop never indexes past the end of
             // locationid.IDNode.
             if (currLocationID.Count <= locationid.Count)
@@ -501,7 +501,7 @@ namespace IxteLix
         public virtual bool SetLocalObject(CLocationID locationid, object obj)
         {
             bool returnValue = false;
-            CLocationID currLocationID = (CLocationID)LocationID;
+            CLocationID currLocationID = LocationID;
             if (currLocationID.Count <= locationid.Count)
             {
                 bool isSame = true;

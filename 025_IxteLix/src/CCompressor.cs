@@ -2294,7 +2294,7 @@ Release = obj.Release;
 Threshold = Convert.ToDecimal(obj.Threshold);
 
 DelayEnable = obj.DelayObject.Enable;
-DelayTime = (decimal)obj.DelayObject.DelayTime;
+DelayTime = obj.DelayObject.DelayTime;
 // Replaces the LocationID set up by this() with a new one built from the legacy location.
 LocationID = new CLocationID(obj.LocationID);
 

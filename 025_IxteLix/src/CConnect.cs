@@ -109,7 +109,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Connect, (ushort)3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.Connect, 3);
             C1Packet.SPayload sMessage = C1Packet.CreateStringPayload(_Connect.Message, 0);
             C1Packet.SPayload sConnection;
             _Connection.GetPayloadData(out sConnection);

@@ -145,7 +145,7 @@ namespace IxteLix
         /// </summary>
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
-            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Connection, (ushort)3);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EPayloadType.Connection, 3);
             C1Packet.SPayload sUsrName = C1Packet.CreateStringPayload(_Connection.UsrName, 0);
             C1Packet.SPayload sPassword = C1Packet.CreateStringPayload(_Connection.Password, 0);
             uint offset = 0;

@@ -433,7 +433,7 @@ namespace IxteLix
                     // this is the object
                     else
                     {
-                        obj = (object)this;
+                        obj = this;
                     }
                 }
             }
@@ -506,16 +506,16 @@ namespace IxteLix
                     switch (propertyid)
                     {
                         case 154:
-                            obj = (object)this.ID;
+                            obj = this.ID;
                             break;
                         case 65819:
-                            obj = (object)this.DeviceID;
+                            obj = this.DeviceID;
                             break;
                         case 65820:
-                            obj = (object)this.PortIndex;
+                            obj = this.PortIndex;
                             break;
                         case 65821:
-                            obj = (object)this.PhysRoomID;
+                            obj = this.PhysRoomID;
                             break;
                     }
                 }

@@ -303,7 +303,7 @@ namespace IxteLix
 		#region Functions
         public virtual void SetDefaultValues()
         {
-            Index = (ushort)Index_Default;
+            Index = Index_Default;
             TargetDevice = "";
             IsLocalTarget = IsLocalTarget_Default;
             TextCommand = "";

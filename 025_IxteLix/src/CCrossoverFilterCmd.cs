@@ -550,11 +550,11 @@ namespace IxteLix
 			// a 0.01 step. Example: 1000.005 gives 1000005, and 1000005 % 10 = 5, so it is refused
 			// and the old frequency stays. Convert.ToInt64 rounds, so digits below 0.001 go
 			// unseen.
-			if (Convert.ToInt64(frequency * (decimal)1000) < Convert.ToInt64(20000m) || Convert.ToInt64(frequency * (decimal)1000) > Convert.ToInt64(20000000m))
+			if (Convert.ToInt64(frequency * 1000) < Convert.ToInt64(20000m) || Convert.ToInt64(frequency * 1000) > Convert.ToInt64(20000000m))
 			{
 				result = false;
 			}
-			else if (Convert.ToInt64(frequency * (decimal)1000) % Convert.ToInt64(10m) != 0 && frequency != 20000m)
+			else if (Convert.ToInt64(frequency * 1000) % Convert.ToInt64(10m) != 0 && frequency != 20000m)
 			{
 				result = false;
 			}
@@ -665,11 +665,11 @@ namespace IxteLix
 		{
 			bool result = true;
 			
-			if (Convert.ToInt64(slope * (decimal)1000) < Convert.ToInt64(12000m) || Convert.ToInt64(slope * (decimal)1000) > Convert.ToInt64(24000m))
+			if (Convert.ToInt64(slope * 1000) < Convert.ToInt64(12000m) || Convert.ToInt64(slope * 1000) > Convert.ToInt64(24000m))
 			{
 				result = false;
 			}
-			else if (Convert.ToInt64(slope * (decimal)1000) % Convert.ToInt64(10m) != 0 && slope != 24m)
+			else if (Convert.ToInt64(slope * 1000) % Convert.ToInt64(10m) != 0 && slope != 24m)
 			{
 				result = false;
 			}

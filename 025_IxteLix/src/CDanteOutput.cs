@@ -104,7 +104,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -114,7 +114,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)1;
+            return 1;
         }
     }
 
@@ -124,7 +124,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)1;
+            return 1;
         }
     }
 
@@ -134,7 +134,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (byte)1;
+            return 1;
         }
     }
 
@@ -154,7 +154,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -176,7 +176,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
         {
             // Property IDs appear as literals in the GetValue and SetValue switches. Change both
             // places together.
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -211,7 +211,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
         get
         {
             // Matches the clamp in the ID setter and the upper bound in IsValidID.
-            return (uint)4294967000;
+            return 4294967000;
         }
     }
 
@@ -221,7 +221,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -231,7 +231,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -241,7 +241,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)1;
+            return 1;
         }
     }
 
@@ -251,7 +251,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (byte)1;
+            return 1;
         }
     }
 
@@ -271,7 +271,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -291,7 +291,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)154;
+            return 154;
         }
     }
 
@@ -331,7 +331,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -341,7 +341,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)1;
+            return 1;
         }
     }
 
@@ -351,7 +351,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)1;
+            return 1;
         }
     }
 
@@ -361,7 +361,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (byte)1;
+            return 1;
         }
     }
 
@@ -381,7 +381,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
     {
         get
         {
-            return (uint)0;
+            return 0;
         }
     }
 
@@ -403,7 +403,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
         {
             // The input class uses 65902 for the same property, so the two IDs are not
             // interchangeable.
-            return (uint)65903;
+            return 65903;
         }
     }
 

@@ -151,7 +151,7 @@ namespace IxteLix
     public static uint ID_Max
     {
       #region defaults
-      get { return (UInt32)4294967000; }
+      get { return 4294967000; }
       #endregion
     }
 
@@ -159,7 +159,7 @@ namespace IxteLix
     public static uint ID_Min
     {
       #region defaults
-      get { return (UInt32)0; }
+      get { return 0; }
       #endregion
     }
 
@@ -167,7 +167,7 @@ namespace IxteLix
     public static uint ID_Default
     {
       #region defaults
-      get { return (UInt32)0; }
+      get { return 0; }
       #endregion
     }
 
@@ -215,7 +215,7 @@ namespace IxteLix
     public static uint ID_PropertyID
     {
       #region defaults
-      get { return (UInt32)154; }
+      get { return 154; }
       #endregion
     }
 
@@ -223,7 +223,7 @@ namespace IxteLix
     public static byte Enable_Max
     {
       #region defaults
-      get { return (Byte)2; }
+      get { return 2; }
       #endregion
     }
 
@@ -231,7 +231,7 @@ namespace IxteLix
     public static byte Enable_Min
     {
       #region defaults
-      get { return (Byte)0; }
+      get { return 0; }
       #endregion
     }
 
@@ -239,7 +239,7 @@ namespace IxteLix
     public static byte Enable_Default
     {
       #region defaults
-      get { return (Byte)0; }
+      get { return 0; }
       #endregion
     }
 
@@ -287,7 +287,7 @@ namespace IxteLix
     public static uint Enable_PropertyID
     {
       #region defaults
-      get { return (UInt32)65622; }
+      get { return 65622; }
       #endregion
     }
 
@@ -359,7 +359,7 @@ namespace IxteLix
     public static uint DelayTiming_PropertyID
     {
       #region defaults
-      get { return (UInt32)65891; }
+      get { return 65891; }
       #endregion
     }
 
@@ -427,7 +427,7 @@ namespace IxteLix
         UInt32 index = 0;
 
         // Calculate size of payload
-        UInt32 size = (UInt32)(21) + locationidPayload.Header.PayloadLength;
+        UInt32 size = 21 + locationidPayload.Header.PayloadLength;
 
         // Initialize payload
         payload.Payload = new byte[size];
@@ -849,7 +849,7 @@ namespace IxteLix
     {
       // Goes through the setters, so the V2 values are clamped and validated like any other input.
       DelayTiming = obj.DelayTiming;
-      Enable = (byte)obj.Enable;
+      Enable = obj.Enable;
       ID = obj.ID;
       LocationID = new CLocationID(obj.LocationID);
     }
@@ -860,8 +860,8 @@ namespace IxteLix
 		{
 			// An off-step DelayTime is rejected and the default 0 remains. An Enable of 2 toggles
 			// the default 0 to 1.
-			DelayTiming = (decimal)obj.DelayTime;
-			Enable = (byte)obj.Enable;
+			DelayTiming = obj.DelayTime;
+			Enable = obj.Enable;
 			ID = obj.ID;
 			LocationID = new CLocationID(obj.LocationID);
 		}

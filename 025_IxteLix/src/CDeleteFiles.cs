@@ -200,7 +200,7 @@ namespace IxteLix
       UInt32 index = 0;
 
       // Calculate size of payload
-      UInt32 size = (UInt32)((6) + messagePayload.Header.PayloadLength + filenamePayload.Header.PayloadLength);
+      UInt32 size = ((6) + messagePayload.Header.PayloadLength + filenamePayload.Header.PayloadLength);
 
       // Initialize payload
       packet.Payload.Payload = new byte[size];

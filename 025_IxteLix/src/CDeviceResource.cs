@@ -806,7 +806,7 @@ namespace IxteLix
                 // Size is the name payload plus 4 × 4 bytes for the UInt32 IDs, 2 for the type and
                 // the location payload: a 10-byte name and a 20-byte location give 10 + 16 + 2 +
                 // 20 = 48.
-                UInt32 length = stringname.Header.PayloadLength + sizeof(UInt32) + sizeof(UInt32) + sizeof(UInt32) + (UInt32)sizeof(UInt32) + (UInt32)sizeof(UInt16) + locationid.Header.PayloadLength;
+                UInt32 length = stringname.Header.PayloadLength + sizeof(UInt32) + sizeof(UInt32) + sizeof(UInt32) + sizeof(UInt32) + sizeof(UInt16) + locationid.Header.PayloadLength;
                 payload.Payload = new Byte[length];
 
                 // The sizes assume PayloadToByteArray yields exactly Header.PayloadLength bytes;

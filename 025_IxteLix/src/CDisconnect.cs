@@ -139,10 +139,10 @@ namespace IxteLix
             UInt32 startidx = 0;
             // BitConverter.GetBytes(bool) yields one byte, matching sizeof(Boolean), so a 7-byte
             // message payload gives a length of 8.
-            UInt32 length = (UInt32)sizeof(Boolean) + messagestring.Header.PayloadLength;
+            UInt32 length = sizeof(Boolean) + messagestring.Header.PayloadLength;
             packet.Payload.Payload = new Byte[length];
             BitConverter.GetBytes(_Disconnect.SuccessStatus).CopyTo(packet.Payload.Payload, (Int32)startidx);
-            startidx += (UInt32)sizeof(Boolean);
+            startidx += sizeof(Boolean);
             C1Packet.PayloadToByteArray(messagestring).CopyTo(packet.Payload.Payload, (Int32)startidx);
             startidx += messagestring.Header.PayloadLength;
             C1Packet.CalculatePacketLength(ref packet);
@@ -160,7 +160,7 @@ namespace IxteLix
                     UInt32 startidx = 0;
                     // Any non-zero first byte reads as true.
                     SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (Int32)startidx);
-                    startidx += (UInt32)sizeof(Boolean);
+                    startidx += sizeof(Boolean);
                     // Message is applied after SuccessStatus, so a bad string payload leaves the
                     // new status with the old message and returns false.
                     C1Packet.SPayload messagestring = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref startidx);

@@ -215,10 +215,10 @@ namespace IxteLix
             UInt32 startidx = 0;
             // Total is one status byte plus the four nested payload lengths; payloads of 5, 4, 6
             // and 12 bytes give 28.
-            UInt32 length = (UInt32)sizeof(Boolean) + messagestring.Header.PayloadLength + statusstring.Header.PayloadLength + didstring.Header.PayloadLength + vtable.Header.PayloadLength;
+            UInt32 length = sizeof(Boolean) + messagestring.Header.PayloadLength + statusstring.Header.PayloadLength + didstring.Header.PayloadLength + vtable.Header.PayloadLength;
             packet.Payload.Payload = new Byte[length];
             BitConverter.GetBytes(_Discovery.SuccessStatus).CopyTo(packet.Payload.Payload, (Int32)startidx);
-            startidx += (UInt32)sizeof(Boolean);
+            startidx += sizeof(Boolean);
             // This write order must match the read order in SetPacketData.
             C1Packet.PayloadToByteArray(messagestring).CopyTo(packet.Payload.Payload, (Int32)startidx);
             startidx += messagestring.Header.PayloadLength;
@@ -244,7 +244,7 @@ namespace IxteLix
                     // Fields are applied as they are read; a failure partway leaves the earlier
                     // ones changed and returns false.
                     SuccessStatus = BitConverter.ToBoolean(packet.Payload.Payload, (Int32)startidx);
-                    startidx += (UInt32)sizeof(Boolean);
+                    startidx += sizeof(Boolean);
                     C1Packet.SPayload messagestring = C1Packet.ByteArrayToPayload(packet.Payload.Payload, ref startidx); 
                     // Strings over their limits (256, 32 or 10 characters) are dropped silently by
                     // the setters while parsing continues.

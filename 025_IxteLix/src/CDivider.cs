@@ -753,19 +753,19 @@ namespace IxteLix
         public CDivider(RmrProtocol_V2.CDivider obj)
             : this()
         {
-            Bottom = (decimal)obj.Bottom;
+            Bottom = obj.Bottom;
 
             GPIOPinID = obj.GPIOPinID;
 
             ID = obj.ID;
 
-            Left = (decimal)obj.Left;
+            Left = obj.Left;
 
             Name = obj.Name;
 
-            Right = (decimal)obj.Right;
+            Right = obj.Right;
 
-            Top = (decimal)obj.Top;
+            Top = obj.Top;
 
             LocationID = new CLocationID(obj.LocationID);
         }

@@ -487,11 +487,11 @@ namespace IxteLix
                 BitConverter.GetBytes(_EventAction.EventType).CopyTo(payload.Payload, payloadIndex);
                 payloadIndex += sizeof(UInt16);
                 C1Packet.PayloadToByteArray(Cmd).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)Cmd.Header.PayloadLength;
+                payloadIndex += Cmd.Header.PayloadLength;
                 C1Packet.PayloadToByteArray(EventCommand).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)EventCommand.Header.PayloadLength;
+                payloadIndex += EventCommand.Header.PayloadLength;
                 C1Packet.PayloadToByteArray(LocationID).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)LocationID.Header.PayloadLength;
+                payloadIndex += LocationID.Header.PayloadLength;
 
 
                 // This runs after the body is filled so the header length reflects the final

@@ -383,13 +383,13 @@ namespace IxteLix
 
                 // Write order must match the read order in SetPayloadData.
                 C1Packet.PayloadToByteArray(Name).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)Name.Header.PayloadLength;
+                payloadIndex += Name.Header.PayloadLength;
                 BitConverter.GetBytes(_ExpDanteInput.ID).CopyTo(payload.Payload, payloadIndex);
                 payloadIndex += sizeof(UInt32);
                 C1Packet.PayloadToByteArray(SecondaryName).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)SecondaryName.Header.PayloadLength;
+                payloadIndex += SecondaryName.Header.PayloadLength;
                 C1Packet.PayloadToByteArray(LocationID).CopyTo(payload.Payload, payloadIndex);
-                payloadIndex += (UInt32)LocationID.Header.PayloadLength;
+                payloadIndex += LocationID.Header.PayloadLength;
 
 
                 C1Packet.CalculatePayloadLength(ref payload);

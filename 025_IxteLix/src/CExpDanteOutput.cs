@@ -245,7 +245,7 @@ namespace IxteLix
 
                 // Layout is name block, then a 4-byte ID, then secondary name block, then location
                 // block. SetPayloadData reads in this same order.
-                uint totalsize = (uint)(pname.Header.PayloadLength + 4 + psecondaryname.Header.PayloadLength + plocationid.Header.PayloadLength);
+                uint totalsize = (pname.Header.PayloadLength + 4 + psecondaryname.Header.PayloadLength + plocationid.Header.PayloadLength);
 
                 payload.Payload = new byte[totalsize];
                 C1Packet.PayloadToByteArray(pname).CopyTo(payload.Payload, offset);
@@ -462,13 +462,13 @@ namespace IxteLix
                     {
                         // Case values match Name_PropertyID, ID_PropertyID and
                         // SecondaryName_PropertyID.
-                        case (uint)0x0:
+                        case 0x0:
                             retvar = Name;
                             break;
-                        case (uint)0x9A:
+                        case 0x9A:
                             retvar = ID;
                             break;
-                        case (uint)0x10171:
+                        case 0x10171:
                             retvar = SecondaryName;
                             break;
                         default:
@@ -490,16 +490,16 @@ namespace IxteLix
                 {
                     switch (propertyid)
                     {
-                        case (uint)0x0:
+                        case 0x0:
                             // Convert.ToString turns a null value into an empty string.
                             Name = Convert.ToString(value);
                             break;
-                        case (uint)0x9A:
+                        case 0x9A:
                             // Convert.ToUInt32 throws for negative, too large or non-numeric
                             // input, and the exception reaches the caller.
                             ID = Convert.ToUInt32(value);
                             break;
-                        case (uint)0x10171:
+                        case 0x10171:
                             SecondaryName = Convert.ToString(value);
                             break;
                         default:
@@ -532,7 +532,7 @@ namespace IxteLix
         {
             bool retvar = true;
 
-            if ((id < (uint) 0) || (id > 4294967000))
+            if ((id < 0) || (id > 4294967000))
             {
                 retvar = false;
             }

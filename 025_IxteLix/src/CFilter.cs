@@ -780,11 +780,11 @@ namespace IxteLix
 			Frequency = (decimal)1000.00;
 			FilterGain = (decimal)0.00;
 			Bandwidth = (decimal)0.33;
-			FilterType = (byte)0;
-			ID = (uint)0;
-			Enable = (byte)0;
-			FilterSlope = (byte)12;
-			FilterSubType = (byte)2;
+			FilterType = 0;
+			ID = 0;
+			Enable = 0;
+			FilterSlope = 12;
+			FilterSubType = 2;
 			LocationID.SetDefaultValues();
 		}
 		public void SetValues(CFilter filter)
@@ -853,7 +853,7 @@ namespace IxteLix
 				uint index = 0;
 				// 16 + 16 + 16 + 1 + 4 + 1 + 1 + 1 = 56 bytes before the location payload is
 				// added.
-				uint length = (uint)(sizeof(decimal) + sizeof(decimal) + sizeof(decimal) + sizeof(byte) + sizeof(uint) + sizeof(byte) + sizeof(byte) + sizeof(byte));
+				uint length = (sizeof(decimal) + sizeof(decimal) + sizeof(decimal) + sizeof(byte) + sizeof(uint) + sizeof(byte) + sizeof(byte) + sizeof(byte));
 				length += locationidPayload.Header.PayloadLength;
 				payload.Payload = new byte[length];
 				BitConverter.GetBytes((float)_Filter.Frequency).CopyTo(payload.Payload, (int)index);
@@ -1178,7 +1178,7 @@ namespace IxteLix
 				retval = false;
 			}
 			else if ((Convert.ToInt64(frequency * 1000) % Convert.ToInt64(10)) != 0
-				&& frequency != (decimal)20000)
+				&& frequency != 20000)
 			{
 				retval = false;
 			}
@@ -1193,7 +1193,7 @@ namespace IxteLix
 				retval = false;
 			}
 			else if ((Convert.ToInt64(filtergain * 1000) % Convert.ToInt64(10)) != 0
-				&& filtergain != (decimal)15)
+				&& filtergain != 15)
 			{
 				retval = false;
 			}
@@ -1211,7 +1211,7 @@ namespace IxteLix
 				retval = false;
 			}
 			else if ((Convert.ToInt64(bandwidth * 1000) % Convert.ToInt64(10)) != 0
-				&& bandwidth != (decimal)5)
+				&& bandwidth != 5)
 			{
 				retval = false;
 			}
@@ -1220,12 +1220,12 @@ namespace IxteLix
 		protected bool IsValidFilterType(byte filtertype)
 		{
 			bool retval = true;
-			if (filtertype < (byte)0 || filtertype > (byte)11)
+			if (filtertype < 0 || filtertype > 11)
 			{
 				retval = false;
 			}
-			else if (((filtertype - (byte)0) % 1) != 0
-				&& filtertype != (byte)11)
+			else if (((filtertype - 0) % 1) != 0
+				&& filtertype != 11)
 			{
 				retval = false;
 			}
@@ -1248,12 +1248,12 @@ namespace IxteLix
 		protected bool IsValidEnable(byte enable)
 		{
 			bool retval = true;
-			if (enable < (byte)0 || enable > (byte)2)
+			if (enable < 0 || enable > 2)
 			{
 				retval = false;
 			}
-			else if (((enable - (byte)0) % 1) != 0
-				&& enable != (byte)2)
+			else if (((enable - 0) % 1) != 0
+				&& enable != 2)
 			{
 				retval = false;
 			}
@@ -1265,12 +1265,12 @@ namespace IxteLix
 		protected bool IsValidFilterSlope(byte filterslope)
 		{
 			bool retval = true;
-			if (filterslope < (byte)12 || filterslope > (byte)24)
+			if (filterslope < 12 || filterslope > 24)
 			{
 				retval = false;
 			}
-			else if (((filterslope - (byte)12) % 6) != 0
-				&& filterslope != (byte)24)
+			else if (((filterslope - 12) % 6) != 0
+				&& filterslope != 24)
 			{
 				retval = false;
 			}
@@ -1279,12 +1279,12 @@ namespace IxteLix
 		protected bool IsValidFilterSubType(byte filtersubtype)
 		{
 			bool retval = true;
-			if (filtersubtype < (byte)2 || filtersubtype > (byte)3)
+			if (filtersubtype < 2 || filtersubtype > 3)
 			{
 				retval = false;
 			}
-			else if (((filtersubtype - (byte)2) % 1) != 0
-				&& filtersubtype != (byte)3)
+			else if (((filtersubtype - 2) % 1) != 0
+				&& filtersubtype != 3)
 			{
 				retval = false;
 			}

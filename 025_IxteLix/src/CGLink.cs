@@ -88,7 +88,7 @@ namespace IxteLix
         public static uint ID_Increment { get { return 1; } }
         public static byte ID_Precision { get { return 1; } }
         public static bool ID_ReadOnly { get { return false; } }
-        public static uint ID_ArrayCount { get { return (uint)0; } }
+        public static uint ID_ArrayCount { get { return 0; } }
         public static string ID_Description { get { return "ID is a value that will uniquely identify an object."; } }
         /// <summary>
         /// GetValue and SetValue recognise only this property ID, which selects ID.

@@ -132,8 +132,8 @@ namespace IxteLix
             {
                 UInt32 tmp = value;
                 // Values above ID_Max are clamped, so 4294967295 is stored as 4294967000.
-                if (tmp > (UInt32)4294967000) tmp = (UInt32)4294967000;
-                if (tmp < (UInt32)0) tmp = (UInt32)0;
+                if (tmp > 4294967000) tmp = 4294967000;
+                if (tmp < 0) tmp = 0;
                 
                 if (IsValidID(tmp))
                 {
@@ -152,8 +152,8 @@ namespace IxteLix
             set
             {
                 UInt32 tmp = value;
-                if (tmp > (UInt32)4294967000) tmp = (UInt32)4294967000;
-                if (tmp < (UInt32)0) tmp = (UInt32)0;
+                if (tmp > 4294967000) tmp = 4294967000;
+                if (tmp < 0) tmp = 0;
                 
                 if (IsValidDeviceID(tmp))
                 {
@@ -191,8 +191,8 @@ namespace IxteLix
                 byte tmp = value;
                 // Clamped to 1..25 before validation, so every byte is accepted: 0 is stored as 1
                 // and 200 as 25.
-                if (tmp > (byte)25) tmp = (byte)25;
-                if (tmp < (byte)1) tmp = (byte)1;
+                if (tmp > 25) tmp = 25;
+                if (tmp < 1) tmp = 1;
                 
                 if (IsValidPinNumber(tmp))
                 {
@@ -211,8 +211,8 @@ namespace IxteLix
             set
             {
                 UInt32 tmp = value;
-                if (tmp > (UInt32)4294967000) tmp = (UInt32)4294967000;
-                if (tmp < (UInt32)0) tmp = (UInt32)0;
+                if (tmp > 4294967000) tmp = 4294967000;
+                if (tmp < 0) tmp = 0;
                 
                 if (IsValidPhysRoomID(tmp))
                 {
@@ -232,7 +232,7 @@ namespace IxteLix
             {
                 UInt16 tmp = value;
                 if (tmp > UInt16.MaxValue) tmp = UInt16.MaxValue;
-                if (tmp < (UInt16)0) tmp = (UInt16)0;
+                if (tmp < 0) tmp = 0;
                 
                 if (IsValidGPIOPinType(tmp))
                 {
@@ -257,27 +257,27 @@ namespace IxteLix
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static UInt32 Name_Max { get { return (UInt32)256; } }
+        public static UInt32 Name_Max { get { return 256; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static UInt32 Name_Min { get { return (UInt32)0; } }
+        public static UInt32 Name_Min { get { return 0; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static UInt32 Name_Default { get { return (UInt32)1; } }
+        public static UInt32 Name_Default { get { return 1; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static UInt32 Name_Increment { get { return (UInt32)1; } }
+        public static UInt32 Name_Increment { get { return 1; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static Byte Name_Precision { get { return (Byte)1; } }
+        public static Byte Name_Precision { get { return 1; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
@@ -287,7 +287,7 @@ namespace IxteLix
         /// <summary>
         /// Name is the user defined name that will be given to an object.
         /// </summary>
-        public static UInt32 Name_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 Name_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// Name is the user defined name that will be given to an object.
@@ -298,32 +298,32 @@ namespace IxteLix
         /// GetValue and SetValue switch on these same literal ids, so a change here must be made
         /// there too.
         /// </summary>
-        public static UInt32 Name_PropertyID { get { return (UInt32)0; } }
+        public static UInt32 Name_PropertyID { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 ID_Max { get { return (UInt32)4294967000; } }
+        public static UInt32 ID_Max { get { return 4294967000; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 ID_Min { get { return (UInt32)0; } }
+        public static UInt32 ID_Min { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 ID_Default { get { return (UInt32)0; } }
+        public static UInt32 ID_Default { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 ID_Increment { get { return (UInt32)1; } }
+        public static UInt32 ID_Increment { get { return 1; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static Byte ID_Precision { get { return (Byte)1; } }
+        public static Byte ID_Precision { get { return 1; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
@@ -333,39 +333,39 @@ namespace IxteLix
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 ID_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 ID_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
         public static string ID_Description { get { return "ID is a value that will uniquely identify an object."; } }
 
-        public static UInt32 ID_PropertyID { get { return (UInt32)154; } }
+        public static UInt32 ID_PropertyID { get { return 154; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
-        public static UInt32 DeviceID_Max { get { return (UInt32)4294967000; } }
+        public static UInt32 DeviceID_Max { get { return 4294967000; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
-        public static UInt32 DeviceID_Min { get { return (UInt32)0; } }
+        public static UInt32 DeviceID_Min { get { return 0; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
-        public static UInt32 DeviceID_Default { get { return (UInt32)0; } }
+        public static UInt32 DeviceID_Default { get { return 0; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
-        public static UInt32 DeviceID_Increment { get { return (UInt32)1; } }
+        public static UInt32 DeviceID_Increment { get { return 1; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
-        public static Byte DeviceID_Precision { get { return (Byte)1; } }
+        public static Byte DeviceID_Precision { get { return 1; } }
 
         /// <summary>
         /// Device ID
@@ -375,39 +375,39 @@ namespace IxteLix
         /// <summary>
         /// Device ID
         /// </summary>
-        public static UInt32 DeviceID_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 DeviceID_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// Device ID
         /// </summary>
         public static string DeviceID_Description { get { return "Device ID"; } }
 
-        public static UInt32 DeviceID_PropertyID { get { return (UInt32)65792; } }
+        public static UInt32 DeviceID_PropertyID { get { return 65792; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static UInt32 GPIOPort_Max { get { return (UInt32)1; } }
+        public static UInt32 GPIOPort_Max { get { return 1; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static UInt32 GPIOPort_Min { get { return (UInt32)1; } }
+        public static UInt32 GPIOPort_Min { get { return 1; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static UInt32 GPIOPort_Default { get { return (UInt32)0; } }
+        public static UInt32 GPIOPort_Default { get { return 0; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static UInt32 GPIOPort_Increment { get { return (UInt32)1; } }
+        public static UInt32 GPIOPort_Increment { get { return 1; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static Byte GPIOPort_Precision { get { return (Byte)1; } }
+        public static Byte GPIOPort_Precision { get { return 1; } }
 
         /// <summary>
         /// GPIO Port, A or B
@@ -417,57 +417,57 @@ namespace IxteLix
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
-        public static UInt32 GPIOPort_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GPIOPort_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// GPIO Port, A or B
         /// </summary>
         public static string GPIOPort_Description { get { return "GPIO Port, A or B"; } }
 
-        public static UInt32 GPIOPort_PropertyID { get { return (UInt32)65793; } }
+        public static UInt32 GPIOPort_PropertyID { get { return 65793; } }
 
-        public static Byte PinNumber_Max { get { return (Byte)25; } }
+        public static Byte PinNumber_Max { get { return 25; } }
 
-        public static Byte PinNumber_Min { get { return (Byte)1; } }
+        public static Byte PinNumber_Min { get { return 1; } }
 
-        public static Byte PinNumber_Default { get { return (Byte)0; } }
+        public static Byte PinNumber_Default { get { return 0; } }
 
-        public static Byte PinNumber_Increment { get { return (Byte)1; } }
+        public static Byte PinNumber_Increment { get { return 1; } }
 
-        public static Byte PinNumber_Precision { get { return (Byte)1; } }
+        public static Byte PinNumber_Precision { get { return 1; } }
 
         public static Boolean PinNumber_ReadOnly { get { return false; } }
 
-        public static UInt32 PinNumber_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 PinNumber_ArrayCount { get { return 0; } }
 
         public static string PinNumber_Description { get { return ""; } }
 
-        public static UInt32 PinNumber_PropertyID { get { return (UInt32)65794; } }
+        public static UInt32 PinNumber_PropertyID { get { return 65794; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 PhysRoomID_Max { get { return (UInt32)4294967000; } }
+        public static UInt32 PhysRoomID_Max { get { return 4294967000; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 PhysRoomID_Min { get { return (UInt32)0; } }
+        public static UInt32 PhysRoomID_Min { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 PhysRoomID_Default { get { return (UInt32)0; } }
+        public static UInt32 PhysRoomID_Default { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 PhysRoomID_Increment { get { return (UInt32)1; } }
+        public static UInt32 PhysRoomID_Increment { get { return 1; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static Byte PhysRoomID_Precision { get { return (Byte)1; } }
+        public static Byte PhysRoomID_Precision { get { return 1; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
@@ -477,14 +477,14 @@ namespace IxteLix
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
-        public static UInt32 PhysRoomID_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 PhysRoomID_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// ID is a value that will uniquely identify an object.
         /// </summary>
         public static string PhysRoomID_Description { get { return "ID is a value that will uniquely identify an object."; } }
 
-        public static UInt32 PhysRoomID_PropertyID { get { return (UInt32)65795; } }
+        public static UInt32 PhysRoomID_PropertyID { get { return 65795; } }
 
         /// <summary>
         /// Enumeration
@@ -494,22 +494,22 @@ namespace IxteLix
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static UInt16 GPIOPinType_Min { get { return (UInt16)0; } }
+        public static UInt16 GPIOPinType_Min { get { return 0; } }
 
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static UInt16 GPIOPinType_Default { get { return (UInt16)0; } }
+        public static UInt16 GPIOPinType_Default { get { return 0; } }
 
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static UInt16 GPIOPinType_Increment { get { return (UInt16)1; } }
+        public static UInt16 GPIOPinType_Increment { get { return 1; } }
 
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static Byte GPIOPinType_Precision { get { return (Byte)1; } }
+        public static Byte GPIOPinType_Precision { get { return 1; } }
 
         /// <summary>
         /// Enumeration
@@ -519,14 +519,14 @@ namespace IxteLix
         /// <summary>
         /// Enumeration
         /// </summary>
-        public static UInt32 GPIOPinType_ArrayCount { get { return (UInt32)0; } }
+        public static UInt32 GPIOPinType_ArrayCount { get { return 0; } }
 
         /// <summary>
         /// Enumeration
         /// </summary>
         public static string GPIOPinType_Description { get { return "Enumeration"; } }
 
-        public static UInt32 GPIOPinType_PropertyID { get { return (UInt32)65796; } }
+        public static UInt32 GPIOPinType_PropertyID { get { return 65796; } }
         #endregion
 
         //********************************************************
@@ -1033,11 +1033,11 @@ namespace IxteLix
         protected bool IsValidID(UInt32 id)
         {
             bool isValid = true;
-            if (id < 0 || id > (UInt32)4294967000)
+            if (id < 0 || id > 4294967000)
             {
                 isValid = false;
             }
-            else if (((id - 0) % 1 != 0) && (id != (UInt32)4294967000))
+            else if (((id - 0) % 1 != 0) && (id != 4294967000))
             {
                 isValid = false;
             }
@@ -1048,11 +1048,11 @@ namespace IxteLix
         protected bool IsValidDeviceID(UInt32 deviceid)
         {
             bool isValid = true;
-            if (deviceid < 0 || deviceid > (UInt32)4294967000)
+            if (deviceid < 0 || deviceid > 4294967000)
             {
                 isValid = false;
             }
-            else if (((deviceid - 0) % 1 != 0) && (deviceid != (UInt32)4294967000))
+            else if (((deviceid - 0) % 1 != 0) && (deviceid != 4294967000))
             {
                 isValid = false;
             }
@@ -1091,11 +1091,11 @@ namespace IxteLix
         protected bool IsValidPhysRoomID(UInt32 physroomid)
         {
             bool isValid = true;
-            if (physroomid < 0 || physroomid > (UInt32)4294967000)
+            if (physroomid < 0 || physroomid > 4294967000)
             {
                 isValid = false;
             }
-            else if (((physroomid - 0) % 1 != 0) && (physroomid != (UInt32)4294967000))
+            else if (((physroomid - 0) % 1 != 0) && (physroomid != 4294967000))
             {
                 isValid = false;
             }

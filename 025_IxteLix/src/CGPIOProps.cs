@@ -23,7 +23,7 @@ namespace IxteLix
 
         public CGPIOProps(CGPIOProps obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             HighCommand = obj.HighCommand;
             LowCommand = obj.LowCommand;
             HighBinaryCommand = obj.HighBinaryCommand == null ? null : new CCommand(obj.HighBinaryCommand);
@@ -33,7 +33,7 @@ namespace IxteLix
 
         public CGPIOProps(RmrProtocol_V2.CGPIOProps obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             HighCommand = obj.HighCommand;
             LowCommand = obj.LowCommand;
             HighBinaryCommand = obj.HighBinaryCommand == null ? null : new CCommand(obj.HighBinaryCommand);
@@ -43,7 +43,7 @@ namespace IxteLix
 
         public CGPIOProps(RmrProtocol.CGPIOProps obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             HighCommand = obj.HighCommand;
             LowCommand = obj.LowCommand;
             HighBinaryCommand = obj.HighBinaryCommand == null ? null : new CCommand(obj.HighBinaryCommand);

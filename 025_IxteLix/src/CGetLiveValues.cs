@@ -112,7 +112,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GetLiveValues, (ushort)3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GetLiveValues, 3);
             C1Packet.SPayload namePayload = C1Packet.CreateStringPayload(_GetLiveValues.Name, 0);
             uint count = 0;
             packet.Payload.Payload = new byte[namePayload.Header.PayloadLength + 1 + 4];

@@ -30,7 +30,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 		this.Message = obj.Message;
 		this.Name = obj.Name;
 		this.SuccessStatus = obj.SuccessStatus;
-		this.SystemLogLength = (uint)obj.SystemLogLength;
+		this.SystemLogLength = obj.SystemLogLength;
 		this.SystemLog = obj.SystemLog;
 	}
 	private SGetLog _GetLog;
@@ -117,10 +117,10 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 			
 			// Oversized lengths are clamped rather than rejected, so IsValidSystemLogLength then
 			// accepts the value.
-			if( temp > (UInt32)20971520 )
-				temp = (UInt32)20971520;
-			if( temp < (UInt32)0 )
-				temp = (UInt32)0;
+			if( temp > 20971520 )
+				temp = 20971520;
+			if( temp < 0 )
+				temp = 0;
 				
 			if(IsValidSystemLogLength(temp))
 			{
@@ -149,7 +149,7 @@ public class CGetLog : IGetLog, INotifyPropertyChanged
 		Name = "";
 		SuccessStatus = false;
 		SystemLog = new byte[0];
-		SystemLogLength = (UInt32)0;
+		SystemLogLength = 0;
 		Message = "";
 	}
 

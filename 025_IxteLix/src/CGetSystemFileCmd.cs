@@ -32,7 +32,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 		this.BinaryFilename = obj.BinaryFilename;
 		this.Message = obj.Message;
 		this.SuccessStatus = obj.SuccessStatus;
-		this.SystemFileLength = (uint)obj.SystemFileLength;
+		this.SystemFileLength = obj.SystemFileLength;
 		this.SystemFile = new byte[this.SystemFileLength];
 		obj.SystemFile.CopyTo(this.SystemFile, 0);
 	}
@@ -106,10 +106,10 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 			
 			// Lengths above 4294967000 are clamped, so IsValidSystemFileLength then accepts the
 			// value.
-			if( temp > (UInt32)4294967000 )
-				temp = (UInt32)4294967000;
-			if( temp < (UInt32)0 )
-				temp = (UInt32)0;
+			if( temp > 4294967000 )
+				temp = 4294967000;
+			if( temp < 0 )
+				temp = 0;
 				
 			if(IsValidSystemFileLength(temp))
 			{
@@ -151,7 +151,7 @@ public class CGetSystemFileCmd : IGetSystemFileCmd, INotifyPropertyChanged
 	{
 		SuccessStatus = false;
 		BinaryFilename = "";
-		SystemFileLength = (UInt32)0;
+		SystemFileLength = 0;
 		SystemFile = new byte[0];
 		Message = "";
 	}

@@ -522,9 +522,9 @@ namespace IxteLix
     public virtual void SetDefaultValues()
     {
       SuccessStatus = false;
-      OutputConnector = ((byte)(0x0));
-      OutputPinNumber = ((byte)(0x0));
-      OutputPinState = ((byte)(0x0));
+      OutputConnector = (0x0);
+      OutputPinNumber = (0x0);
+      OutputPinState = (0x0);
       Message = "";
     }
 
@@ -576,11 +576,11 @@ namespace IxteLix
       uint i = 0;
       // Layout is [status][connector][pin][state][string payload]: 1 byte for the bool plus 3 byte
       // fields gives 4 bytes ahead of the string payload.
-      uint length = (uint)(4 + pmessage.Header.PayloadLength);
+      uint length = (4 + pmessage.Header.PayloadLength);
       packet.Payload.Payload = new byte[length];
       // BitConverter.GetBytes(bool) yields a single byte, so the index moves by 1.
       BitConverter.GetBytes(_GpioOutputPinUpdate.SuccessStatus).CopyTo(packet.Payload.Payload, i);
-      i += ((uint)(1));
+      i += (1);
       packet.Payload.Payload[i++] = _GpioOutputPinUpdate.OutputConnector;
       packet.Payload.Payload[i++] = _GpioOutputPinUpdate.OutputPinNumber;
       packet.Payload.Payload[i++] = _GpioOutputPinUpdate.OutputPinState;

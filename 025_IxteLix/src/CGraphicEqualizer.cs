@@ -869,7 +869,7 @@ namespace IxteLix
             {
                 for (int index = 0; index < EQBand.Length; index++)
                 {
-                    localobj = (object)this.EQBand[index].GetLocalObject(locationid);
+                    localobj = this.EQBand[index].GetLocalObject(locationid);
                     if (localobj != null)
                     {
                         break;

@@ -192,7 +192,7 @@ namespace IxteLix
       UInt32 idx = 0;
       // Layout is a 1-byte flag, then a 4-byte ID in host byte order, then the nested string
       // payload. For example, a 10-byte nested payload gives 15 bytes.
-      var size = (UInt32)(sizeof(bool) + sizeof(UInt32) + messageKids.Header.PayloadLength);
+      var size = (sizeof(bool) + sizeof(UInt32) + messageKids.Header.PayloadLength);
   
       packet.Payload.Payload = new byte[size];
       BitConverter.GetBytes(_HeartBeat.SuccessStatus).CopyTo(packet.Payload.Payload, idx);

@@ -340,7 +340,7 @@ namespace IxteLix
       // and group-name payloads, a 4-byte GroupID, a 2-byte GroupType and the location payload.
       // The fixed fields take 28 bytes. For example, nested payloads of 10, 10 and 20 bytes give
       // 68.
-      var size = (UInt32)(sizeof(decimal) + sizeof(bool) + sizeof(UInt32) + sizeof(byte) + messageKids.Header.PayloadLength + groupnameKids.Header.PayloadLength + sizeof(UInt32) + sizeof(UInt16) + locationidKids.Header.PayloadLength);
+      var size = (sizeof(decimal) + sizeof(bool) + sizeof(UInt32) + sizeof(byte) + messageKids.Header.PayloadLength + groupnameKids.Header.PayloadLength + sizeof(UInt32) + sizeof(UInt16) + locationidKids.Header.PayloadLength);
   
       packet.Payload.Payload = new byte[size];
       // The frequency is written as a 4-byte float into the first bytes of a 16-byte slot, and the

@@ -231,7 +231,7 @@ namespace IxteLix
         UInt32 idx = 0;
         // Layout is a 4-byte ID in host byte order, then the nested location payload. For example,
         // a 20-byte location gives 24.
-        var size = (UInt32)(sizeof(UInt32) + locationidKids.Header.PayloadLength);
+        var size = (sizeof(UInt32) + locationidKids.Header.PayloadLength);
 
         payload.Payload = new byte[size];
         BitConverter.GetBytes(_IDList.ID).CopyTo(payload.Payload, idx);

@@ -1123,7 +1123,7 @@ namespace IxteLix
                 // and a null query throws.
                 for (UInt16 index = 0; index < mylocationid.Count; index++)
                 {
-                    if (!(mylocationid.IDNode[(int)index].Equals(locationid.IDNode[(int)index])))
+                    if (!(mylocationid.IDNode[index].Equals(locationid.IDNode[index])))
                     {
                         matchid = false;
                         break;
@@ -1173,7 +1173,7 @@ namespace IxteLix
                 // as long as this object's path and begin with it.
                 for (UInt16 index = 0; index < mylocationid.Count; index++)
                 {
-                    if (!(mylocationid.IDNode[(int)index].Equals(locationid.IDNode[(int)index])))
+                    if (!(mylocationid.IDNode[index].Equals(locationid.IDNode[index])))
                     {
                         matchid = false;
                         break;
@@ -1412,10 +1412,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((id < (uint)0) || (id > (uint)4294967000))
+            if ((id < 0) || (id > 4294967000))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((id - (uint)0) % (uint)1) != 0) && (id != 4294967000))
+            else if ((((id - 0) % 1) != 0) && (id != 4294967000))
             { isvalid = false; }
 
             return (isvalid);
@@ -1436,10 +1436,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((physicalcomponentid < (uint)0) || (physicalcomponentid > (uint)4294967000))
+            if ((physicalcomponentid < 0) || (physicalcomponentid > 4294967000))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((physicalcomponentid - (uint)0) % (uint)1) != 0) && (physicalcomponentid != 4294967000))
+            else if ((((physicalcomponentid - 0) % 1) != 0) && (physicalcomponentid != 4294967000))
             { isvalid = false; }
 
             return (isvalid);
@@ -1450,10 +1450,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((danteconnectornumber < (short)1) || (danteconnectornumber > (short)255))
+            if ((danteconnectornumber < 1) || (danteconnectornumber > 255))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((danteconnectornumber - (short)1) % (short)1) != 0) && (danteconnectornumber != 255))
+            else if ((((danteconnectornumber - 1) % 1) != 0) && (danteconnectornumber != 255))
             { isvalid = false; }
 
             return (isvalid);
@@ -1464,10 +1464,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((logicalcomponenttype < (ushort)0) || (logicalcomponenttype > (ushort)65535))
+            if ((logicalcomponenttype < 0) || (logicalcomponenttype > 65535))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((logicalcomponenttype - (ushort)0) % (ushort)1) != 0) && (logicalcomponenttype != 65535))
+            else if ((((logicalcomponenttype - 0) % 1) != 0) && (logicalcomponenttype != 65535))
             { isvalid = false; }
 
             return (isvalid);
@@ -1478,10 +1478,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((devicetype < (ushort)0) || (devicetype > (ushort)65535))
+            if ((devicetype < 0) || (devicetype > 65535))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((devicetype - (ushort)0) % (ushort)1) != 0) && (devicetype != 65535))
+            else if ((((devicetype - 0) % 1) != 0) && (devicetype != 65535))
             { isvalid = false; }
 
             return (isvalid);
@@ -1492,10 +1492,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((devicedid < (byte)0) || (devicedid > (byte)255))
+            if ((devicedid < 0) || (devicedid > 255))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((devicedid - (byte)0) % (byte)1) != 0) && (devicedid != 255))
+            else if ((((devicedid - 0) % 1) != 0) && (devicedid != 255))
             { isvalid = false; }
 
             return (isvalid);
@@ -1506,10 +1506,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((deviceconnectorindex < (ushort)0) || (deviceconnectorindex > (ushort)65535))
+            if ((deviceconnectorindex < 0) || (deviceconnectorindex > 65535))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((deviceconnectorindex - (ushort)0) % (ushort)1) != 0) && (deviceconnectorindex != 65535))
+            else if ((((deviceconnectorindex - 0) % 1) != 0) && (deviceconnectorindex != 65535))
             { isvalid = false; }
 
             return (isvalid);
@@ -1520,10 +1520,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((danteindex < (ushort)0) || (danteindex > (ushort)65535))
+            if ((danteindex < 0) || (danteindex > 65535))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((danteindex - (ushort)0) % (ushort)1) != 0) && (danteindex != 65535))
+            else if ((((danteindex - 0) % 1) != 0) && (danteindex != 65535))
             { isvalid = false; }
 
             return (isvalid);
@@ -1545,10 +1545,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((cardid < (uint)0) || (cardid > (uint)4294967000))
+            if ((cardid < 0) || (cardid > 4294967000))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((cardid - (uint)0) % (uint)1) != 0) && (cardid != 4294967000))
+            else if ((((cardid - 0) % 1) != 0) && (cardid != 4294967000))
             { isvalid = false; }
 
             return (isvalid);
@@ -1559,10 +1559,10 @@ namespace IxteLix
             bool isvalid = true;
 
             // Validate locally.
-            if ((cardindex < (ushort)0) || (cardindex > (ushort)65535))
+            if ((cardindex < 0) || (cardindex > 65535))
             { isvalid = false; }
             // Not Divisible by Increment
-            else if ((((cardindex - (ushort)0) % (ushort)1) != 0) && (cardindex != 65535))
+            else if ((((cardindex - 0) % 1) != 0) && (cardindex != 65535))
             { isvalid = false; }
 
             return (isvalid);

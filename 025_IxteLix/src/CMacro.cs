@@ -626,7 +626,7 @@ namespace IxteLix
         private static void CheckItemCount(UInt32 count, byte[] data, UInt32 ptr)
         {
             // every nested item occupies at least one byte of the remaining data
-            if ((long)count > (long)data.Length - (long)ptr) { throw new ArgumentOutOfRangeException("count"); }
+            if (count > data.Length - ptr) { throw new ArgumentOutOfRangeException("count"); }
         }
         private void SetBinaryCommandsArray()
         {

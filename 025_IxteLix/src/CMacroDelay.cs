@@ -31,14 +31,14 @@ namespace IxteLix
         public CMacroDelay(RmrProtocol_V2.CMacroDelay obj)
             : this()
         {
-            DelayTime = (decimal)obj.DelayTime;
+            DelayTime = obj.DelayTime;
             ID = obj.ID;
             SuccessStatus = obj.SuccessStatus;
         }
         public CMacroDelay(RmrProtocol.CMacroDelay obj)
             : this()
         {
-            DelayTime = (decimal)obj.DelayTime;
+            DelayTime = obj.DelayTime;
             ID = obj.ID;
             SuccessStatus = obj.SuccessStatus;
         }
@@ -153,7 +153,7 @@ namespace IxteLix
             C1Packet.SPacket packet;
             C1Packet.InitPacket(out packet, (byte)Constants.EPayloadType.MacroDelay, 3);
             uint ptr = 0;
-            uint payloadlength = (UInt32)(sizeof(decimal) + sizeof(Boolean) + sizeof(UInt32));
+            uint payloadlength = (sizeof(decimal) + sizeof(Boolean) + sizeof(UInt32));
             packet.Payload.Payload = new byte[payloadlength];
 
             // The delay goes on the wire as a 4-byte float, but its slot is 16 bytes wide

@@ -293,7 +293,7 @@ namespace IxteLix
 					listsize += 4;
 					// A count above the number of bytes left is rejected before allocating, so a
 					// corrupt count cannot size the array.
-					if( metercount > (long)packet.Payload.Payload.Length - (long)listsize )
+					if( metercount > packet.Payload.Payload.Length - listsize )
 					{
 						returnvalue = false;
 					}
@@ -303,7 +303,7 @@ namespace IxteLix
 						// Sets the fields directly, not through the Meter setter. If a meter fails
 						// to decode, the loop stops and the later slots stay null.
 						_Meter = new CMeter[_MeterCount];
-						for( int i = 0; i < (long)_MeterCount; i++ )
+						for( int i = 0; i < _MeterCount; i++ )
 						{
 							SPayload meterpayload = ByteArrayToPayload( packet.Payload.Payload, ref listsize );
 							Meter[i] = new CMeter();

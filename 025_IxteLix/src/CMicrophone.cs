@@ -493,7 +493,7 @@ namespace IxteLix
         }
         public static uint OffAttenuation_PropertyID
         {
-            get { return (uint)( 11 ); }
+            get { return 11; }
         }
         public static byte DecayRate_Max
         {
@@ -529,7 +529,7 @@ namespace IxteLix
         }
         public static uint DecayRate_PropertyID
         {
-            get { return (uint)( 12 ); }
+            get { return 12; }
         }
         public static byte MixerSelection_Max
         {
@@ -565,7 +565,7 @@ namespace IxteLix
         }
         public static uint MixerSelection_PropertyID
         {
-            get { return (uint)( 13 ); }
+            get { return 13; }
         }
         public static decimal AmbientLevel_Max
         {
@@ -601,7 +601,7 @@ namespace IxteLix
         }
         public static uint AmbientLevel_PropertyID
         {
-            get { return (uint)( 14 ); }
+            get { return 14; }
         }
         public static byte ReferenceSelectionChannel_Max
         {
@@ -637,15 +637,15 @@ namespace IxteLix
         }
         public static uint ReferenceSelectionChannel_PropertyID
         {
-            get { return (uint)( 15 ); }
+            get { return 15; }
         }
         public static byte ReferenceSelectionObject_Max
         {
-            get { return (byte)( 255 ); }
+            get { return 255; }
         }
         public static byte ReferenceSelectionObject_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte ReferenceSelectionObject_Default
         {
@@ -653,7 +653,7 @@ namespace IxteLix
         }
         public static byte ReferenceSelectionObject_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte ReferenceSelectionObject_Precision
         {
@@ -673,7 +673,7 @@ namespace IxteLix
         }
         public static uint ReferenceSelectionObject_PropertyID
         {
-            get { return (uint)( 16 ); }
+            get { return 16; }
         }
         public static byte NonLinearProcessing_Max
         {
@@ -709,15 +709,15 @@ namespace IxteLix
         }
         public static uint NonLinearProcessing_PropertyID
         {
-            get { return (uint)( 17 ); }
+            get { return 17; }
         }
         public static byte AdaptiveAmbientEnable_Max
         {
-            get { return (byte)( 2 ); }
+            get { return 2; }
         }
         public static byte AdaptiveAmbientEnable_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte AdaptiveAmbientEnable_Default
         {
@@ -725,7 +725,7 @@ namespace IxteLix
         }
         public static byte AdaptiveAmbientEnable_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte AdaptiveAmbientEnable_Precision
         {
@@ -745,15 +745,15 @@ namespace IxteLix
         }
         public static uint AdaptiveAmbientEnable_PropertyID
         {
-            get { return (uint)( 65542 ); }
+            get { return 65542; }
         }
         public static byte ChairmanOverrideEnable_Max
         {
-            get { return (byte)( 2 ); }
+            get { return 2; }
         }
         public static byte ChairmanOverrideEnable_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte ChairmanOverrideEnable_Default
         {
@@ -761,7 +761,7 @@ namespace IxteLix
         }
         public static byte ChairmanOverrideEnable_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte ChairmanOverrideEnable_Precision
         {
@@ -781,15 +781,15 @@ namespace IxteLix
         }
         public static uint ChairmanOverrideEnable_PropertyID
         {
-            get { return (uint)( 65543 ); }
+            get { return 65543; }
         }
         public static byte EchoCancelEnable_Max
         {
-            get { return (byte)( 2 ); }
+            get { return 2; }
         }
         public static byte EchoCancelEnable_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte EchoCancelEnable_Default
         {
@@ -797,7 +797,7 @@ namespace IxteLix
         }
         public static byte EchoCancelEnable_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte EchoCancelEnable_Precision
         {
@@ -817,15 +817,15 @@ namespace IxteLix
         }
         public static uint EchoCancelEnable_PropertyID
         {
-            get { return (uint)( 65544 ); }
+            get { return 65544; }
         }
         public static byte PowerAmpAdaptiveModeEnable_Max
         {
-            get { return (byte)( 2 ); }
+            get { return 2; }
         }
         public static byte PowerAmpAdaptiveModeEnable_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte PowerAmpAdaptiveModeEnable_Default
         {
@@ -833,7 +833,7 @@ namespace IxteLix
         }
         public static byte PowerAmpAdaptiveModeEnable_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte PowerAmpAdaptiveModeEnable_Precision
         {
@@ -853,15 +853,15 @@ namespace IxteLix
         }
         public static uint PowerAmpAdaptiveModeEnable_PropertyID
         {
-            get { return (uint)( 65545 ); }
+            get { return 65545; }
         }
         public static byte PushToTalkEnable_Max
         {
-            get { return (byte)( 2 ); }
+            get { return 2; }
         }
         public static byte PushToTalkEnable_Min
         {
-            get { return (byte)( 0 ); }
+            get { return 0; }
         }
         public static byte PushToTalkEnable_Default
         {
@@ -869,7 +869,7 @@ namespace IxteLix
         }
         public static byte PushToTalkEnable_Increment
         {
-            get { return (byte)( 1 ); }
+            get { return 1; }
         }
         public static byte PushToTalkEnable_Precision
         {
@@ -889,7 +889,7 @@ namespace IxteLix
         }
         public static uint PushToTalkEnable_PropertyID
         {
-            get { return (uint)( 65546 ); }
+            get { return 65546; }
         }
         public static decimal PushToTalkThreshold_Max
         {
@@ -925,7 +925,7 @@ namespace IxteLix
         }
         public static uint PushToTalkThreshold_PropertyID
         {
-            get { return (uint)( 65547 ); }
+            get { return 65547; }
         }
 
         #endregion
@@ -963,7 +963,7 @@ namespace IxteLix
         /// </summary>
         public void SetValues( CMicrophone microphone )
         {
-            base.SetValues( (CBasicMicrophone)microphone );
+            base.SetValues( microphone );
 
             OffAttenuation = microphone.OffAttenuation;
             DecayRate = microphone.DecayRate;
@@ -1532,12 +1532,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( referenceselectionobject < 0 ||
-                referenceselectionobject > (byte)( 255 ) )
+                referenceselectionobject > 255 )
             {
                 rValue = false;
             }
             else if( ( referenceselectionobject - 0 ) % 1 != 0 && 
-                   referenceselectionobject != (byte)( 255 ) )
+                   referenceselectionobject != 255 )
             {
                 rValue = false;
             }
@@ -1573,12 +1573,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( adaptiveambientenable < 0 ||
-                adaptiveambientenable > (byte)( 2 ) )
+                adaptiveambientenable > 2 )
             {
                 rValue = false;
             }
             else if( ( adaptiveambientenable - 0 ) % 1 != 0 && 
-                   adaptiveambientenable != (byte)( 2 ) )
+                   adaptiveambientenable != 2 )
             {
                 rValue = false;
             }
@@ -1590,12 +1590,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( chairmanoverrideenable < 0 ||
-                chairmanoverrideenable > (byte)( 2 ) )
+                chairmanoverrideenable > 2 )
             {
                 rValue = false;
             }
             else if( ( chairmanoverrideenable - 0 ) % 1 != 0 && 
-                   chairmanoverrideenable != (byte)( 2 ) )
+                   chairmanoverrideenable != 2 )
             {
                 rValue = false;
             }
@@ -1607,12 +1607,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( echocancelenable < 0 ||
-                echocancelenable > (byte)( 2 ) )
+                echocancelenable > 2 )
             {
                 rValue = false;
             }
             else if( ( echocancelenable - 0 ) % 1 != 0 && 
-                   echocancelenable != (byte)( 2 ) )
+                   echocancelenable != 2 )
             {
                 rValue = false;
             }
@@ -1624,12 +1624,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( powerampadaptivemodeenable < 0 ||
-                powerampadaptivemodeenable > (byte)( 2 ) )
+                powerampadaptivemodeenable > 2 )
             {
                 rValue = false;
             }
             else if( ( powerampadaptivemodeenable - 0 ) % 1 != 0 && 
-                   powerampadaptivemodeenable != (byte)( 2 ) )
+                   powerampadaptivemodeenable != 2 )
             {
                 rValue = false;
             }
@@ -1641,12 +1641,12 @@ namespace IxteLix
             bool rValue = true;
 
             if( pushtotalkenable < 0 ||
-                pushtotalkenable > (byte)( 2 ) )
+                pushtotalkenable > 2 )
             {
                 rValue = false;
             }
             else if( ( pushtotalkenable - 0 ) % 1 != 0 && 
-                   pushtotalkenable != (byte)( 2 ) )
+                   pushtotalkenable != 2 )
             {
                 rValue = false;
             }

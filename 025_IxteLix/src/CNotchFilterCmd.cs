@@ -197,7 +197,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.NotchFilterCmd, (ushort)3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.NotchFilterCmd, 3);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_NotchFilterCmd.Message, 0);
             C1Packet.SPayload groupNamePayload = C1Packet.CreateStringPayload(_NotchFilterCmd.GroupName, 0);
             C1Packet.SPayload locationPayload;

@@ -25,21 +25,21 @@ namespace IxteLix
 
         public CPhoneBook(CPhoneBook obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             PhoneBookEntry = obj.PhoneBookEntry == null ? null : Array.ConvertAll(obj.PhoneBookEntry, item => item == null ? null : new CPhoneBookEntry(item));
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CPhoneBook(RmrProtocol_V2.CPhoneBook obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             PhoneBookEntry = obj.PhoneBookEntry == null ? null : Array.ConvertAll(obj.PhoneBookEntry, item => item == null ? null : new CPhoneBookEntry(item));
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CPhoneBook(RmrProtocol.CPhoneBook obj) : this()
         {
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             PhoneBookEntry = obj.PhoneBookEntry == null ? null : Array.ConvertAll(obj.PhoneBookEntry, item => item == null ? null : new CPhoneBookEntry(item));
             LocationID = new CLocationID(obj.LocationID);
         }

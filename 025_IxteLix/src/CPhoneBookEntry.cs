@@ -25,9 +25,9 @@ namespace IxteLix
         {
             Name = obj.Name;
             PhoneNumber = obj.PhoneNumber;
-            HasValidData = (bool)obj.HasValidData;
-            ID = (uint)obj.ID;
-            SpeedDial = (byte)obj.SpeedDial;
+            HasValidData = obj.HasValidData;
+            ID = obj.ID;
+            SpeedDial = obj.SpeedDial;
             LocationID = new CLocationID(obj.LocationID);
         }
 
@@ -35,9 +35,9 @@ namespace IxteLix
         {
             Name = obj.Name;
             PhoneNumber = obj.PhoneNumber;
-            HasValidData = (bool)obj.HasValidData;
-            ID = (uint)obj.ID;
-            SpeedDial = (byte)obj.SpeedDial;
+            HasValidData = obj.HasValidData;
+            ID = obj.ID;
+            SpeedDial = obj.SpeedDial;
             LocationID = new CLocationID(obj.LocationID);
         }
 
@@ -45,9 +45,9 @@ namespace IxteLix
         {
             Name = obj.Name;
             PhoneNumber = obj.PhoneNumber;
-            HasValidData = (bool)obj.HasValidData;
-            ID = (uint)obj.ID;
-            SpeedDial = (byte)obj.SpeedDial;
+            HasValidData = obj.HasValidData;
+            ID = obj.ID;
+            SpeedDial = obj.SpeedDial;
             LocationID = new CLocationID(obj.LocationID);
         }
 

@@ -305,23 +305,23 @@ namespace IxteLix {
         //  Static properties
         //
         public static uint Name_Max {
-            get { return (uint)256; }
+            get { return 256; }
         }
 
         public static uint Name_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint Name_Default {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static uint Name_Increment {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte Name_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool Name_ReadOnly {
@@ -345,23 +345,23 @@ namespace IxteLix {
         /// it. PropertyID, PLinkDeviceID and CardID use the same limit.
         /// </summary>
         public static uint ID_Max {
-            get { return (uint)4294967000; }
+            get { return 4294967000; }
         }
 
         public static uint ID_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Default {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint ID_Increment {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte ID_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool ID_ReadOnly {
@@ -385,11 +385,11 @@ namespace IxteLix {
         }
 
         public static decimal X_Min {
-            get { return (decimal)0; }
+            get { return 0; }
         }
 
         public static decimal X_Default {
-            get { return (decimal)1; }
+            get { return 1; }
         }
 
         public static decimal X_Increment {
@@ -397,7 +397,7 @@ namespace IxteLix {
         }
 
         public static byte X_Precision {
-            get { return (byte)2; }
+            get { return 2; }
         }
 
         public static bool X_ReadOnly {
@@ -421,11 +421,11 @@ namespace IxteLix {
         }
 
         public static decimal Y_Min {
-            get { return (decimal)0; }
+            get { return 0; }
         }
 
         public static decimal Y_Default {
-            get { return (decimal)1; }
+            get { return 1; }
         }
 
         public static decimal Y_Increment {
@@ -433,7 +433,7 @@ namespace IxteLix {
         }
 
         public static byte Y_Precision {
-            get { return (byte)2; }
+            get { return 2; }
         }
 
         public static bool Y_ReadOnly {
@@ -453,23 +453,23 @@ namespace IxteLix {
         }
 
         public static uint PropertyID_Max {
-            get { return (uint)4294967000; }
+            get { return 4294967000; }
         }
 
         public static uint PropertyID_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint PropertyID_Default {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint PropertyID_Increment {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte PropertyID_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool PropertyID_ReadOnly {
@@ -505,7 +505,7 @@ namespace IxteLix {
         }
 
         public static byte IsEnabled_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool IsEnabled_ReadOnly {
@@ -525,23 +525,23 @@ namespace IxteLix {
         }
 
         public static uint PLinkDeviceID_Max {
-            get { return (uint)4294967000; }
+            get { return 4294967000; }
         }
 
         public static uint PLinkDeviceID_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint PLinkDeviceID_Default {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint PLinkDeviceID_Increment {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte PLinkDeviceID_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool PLinkDeviceID_ReadOnly {
@@ -561,23 +561,23 @@ namespace IxteLix {
         }
 
         public static short DanteConnectorNumber_Max {
-            get { return (short)32000; }
+            get { return 32000; }
         }
 
         public static short DanteConnectorNumber_Min {
-            get { return (short)0; }
+            get { return 0; }
         }
 
         public static short DanteConnectorNumber_Default {
-            get { return (short)0; }
+            get { return 0; }
         }
 
         public static short DanteConnectorNumber_Increment {
-            get { return (short)1; }
+            get { return 1; }
         }
 
         public static byte DanteConnectorNumber_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DanteConnectorNumber_ReadOnly {
@@ -597,23 +597,23 @@ namespace IxteLix {
         }
 
         public static ushort DanteIndex_Max {
-            get { return (ushort)65535; }
+            get { return 65535; }
         }
 
         public static ushort DanteIndex_Min {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DanteIndex_Default {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DanteIndex_Increment {
-            get { return (ushort)1; }
+            get { return 1; }
         }
 
         public static byte DanteIndex_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DanteIndex_ReadOnly {
@@ -633,23 +633,23 @@ namespace IxteLix {
         }
 
         public static ushort PhysicalComponentType_Max {
-            get { return (ushort)65535; }
+            get { return 65535; }
         }
 
         public static ushort PhysicalComponentType_Min {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort PhysicalComponentType_Default {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort PhysicalComponentType_Increment {
-            get { return (ushort)1; }
+            get { return 1; }
         }
 
         public static byte PhysicalComponentType_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool PhysicalComponentType_ReadOnly {
@@ -669,23 +669,23 @@ namespace IxteLix {
         }
 
         public static ushort DeviceType_Max {
-            get { return (ushort)65535; }
+            get { return 65535; }
         }
 
         public static ushort DeviceType_Min {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DeviceType_Default {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DeviceType_Increment {
-            get { return (ushort)1; }
+            get { return 1; }
         }
 
         public static byte DeviceType_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DeviceType_ReadOnly {
@@ -705,23 +705,23 @@ namespace IxteLix {
         }
 
         public static byte DeviceDID_Max {
-            get { return (byte)255; }
+            get { return 255; }
         }
 
         public static byte DeviceDID_Min {
-            get { return (byte)0; }
+            get { return 0; }
         }
 
         public static byte DeviceDID_Default {
-            get { return (byte)0; }
+            get { return 0; }
         }
 
         public static byte DeviceDID_Increment {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static byte DeviceDID_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DeviceDID_ReadOnly {
@@ -741,23 +741,23 @@ namespace IxteLix {
         }
 
         public static ushort DeviceConnectorIndex_Max {
-            get { return (ushort)65535; }
+            get { return 65535; }
         }
 
         public static ushort DeviceConnectorIndex_Min {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DeviceConnectorIndex_Default {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort DeviceConnectorIndex_Increment {
-            get { return (ushort)1; }
+            get { return 1; }
         }
 
         public static byte DeviceConnectorIndex_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DeviceConnectorIndex_ReadOnly {
@@ -793,7 +793,7 @@ namespace IxteLix {
         }
 
         public static byte DanteCard_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool DanteCard_ReadOnly {
@@ -813,23 +813,23 @@ namespace IxteLix {
         }
 
         public static uint SecondaryName_Max {
-            get { return (uint)64; }
+            get { return 64; }
         }
 
         public static uint SecondaryName_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint SecondaryName_Default {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint SecondaryName_Increment {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static byte SecondaryName_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool SecondaryName_ReadOnly {
@@ -849,23 +849,23 @@ namespace IxteLix {
         }
 
         public static uint CardID_Max {
-            get { return (uint)4294967000; }
+            get { return 4294967000; }
         }
 
         public static uint CardID_Min {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint CardID_Default {
-            get { return (uint)0; }
+            get { return 0; }
         }
 
         public static uint CardID_Increment {
-            get { return (uint)1; }
+            get { return 1; }
         }
 
         public static byte CardID_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool CardID_ReadOnly {
@@ -885,23 +885,23 @@ namespace IxteLix {
         }
 
         public static ushort CardIndex_Max {
-            get { return (ushort)65535; }
+            get { return 65535; }
         }
 
         public static ushort CardIndex_Min {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort CardIndex_Default {
-            get { return (ushort)0; }
+            get { return 0; }
         }
 
         public static ushort CardIndex_Increment {
-            get { return (ushort)1; }
+            get { return 1; }
         }
 
         public static byte CardIndex_Precision {
-            get { return (byte)1; }
+            get { return 1; }
         }
 
         public static bool CardIndex_ReadOnly {

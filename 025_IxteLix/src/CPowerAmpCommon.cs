@@ -22,28 +22,28 @@ namespace IxteLix
 
         public CPowerAmpCommon(CPowerAmpCommon obj) : this()
         {
-            AdaptiveVolumeReferenceChannel = (byte)obj.AdaptiveVolumeReferenceChannel;
-            AdaptiveVolumeReferenceObject = (byte)obj.AdaptiveVolumeReferenceObject;
-            ID = (uint)obj.ID;
-            EnergySaverEnable = (byte)obj.EnergySaverEnable;
+            AdaptiveVolumeReferenceChannel = obj.AdaptiveVolumeReferenceChannel;
+            AdaptiveVolumeReferenceObject = obj.AdaptiveVolumeReferenceObject;
+            ID = obj.ID;
+            EnergySaverEnable = obj.EnergySaverEnable;
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CPowerAmpCommon(RmrProtocol_V2.CPowerAmpCommon obj) : this()
         {
-            AdaptiveVolumeReferenceChannel = (byte)obj.AdaptiveVolumeReferenceChannel;
-            AdaptiveVolumeReferenceObject = (byte)obj.AdaptiveVolumeReferenceObject;
-            ID = (uint)obj.ID;
-            EnergySaverEnable = (byte)obj.EnergySaverEnable;
+            AdaptiveVolumeReferenceChannel = obj.AdaptiveVolumeReferenceChannel;
+            AdaptiveVolumeReferenceObject = obj.AdaptiveVolumeReferenceObject;
+            ID = obj.ID;
+            EnergySaverEnable = obj.EnergySaverEnable;
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CPowerAmpCommon(RmrProtocol.CPowerAmpCommon obj) : this()
         {
-            AdaptiveVolumeReferenceChannel = (byte)obj.AdaptiveVolumeReferenceChannel;
-            AdaptiveVolumeReferenceObject = (byte)obj.AdaptiveVolumeReferenceObject;
-            ID = (uint)obj.ID;
-            EnergySaverEnable = (byte)obj.EnergySaverEnable;
+            AdaptiveVolumeReferenceChannel = obj.AdaptiveVolumeReferenceChannel;
+            AdaptiveVolumeReferenceObject = obj.AdaptiveVolumeReferenceObject;
+            ID = obj.ID;
+            EnergySaverEnable = obj.EnergySaverEnable;
             LocationID = new CLocationID(obj.LocationID);
         }
 

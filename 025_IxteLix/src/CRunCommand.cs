@@ -143,7 +143,7 @@ namespace IxteLix
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RunCommand, (ushort)3);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RunCommand, 3);
             C1Packet.SPayload namePayload = C1Packet.CreateStringPayload(_RunCommand.CommandName, 0);
             C1Packet.SPayload messagePayload = C1Packet.CreateStringPayload(_RunCommand.Message, 0);
             uint offset = 0;

@@ -324,7 +324,7 @@ namespace IxteLix
                 // The buffer holds both string sub-payloads plus one byte for the flag. For
                 // example, sub-payload lengths of 10 and 14 give 25 bytes, with the flag at index
                 // 24.
-                uint payloadCount = (EmailGroup_payload.Header.PayloadLength + EmailRoute_payload.Header.PayloadLength + (uint)1);
+                uint payloadCount = (EmailGroup_payload.Header.PayloadLength + EmailRoute_payload.Header.PayloadLength + 1);
                 payload.Payload = new byte[payloadCount];
                 // This assumes PayloadToByteArray yields exactly PayloadLength bytes, because idx
                 // advances by that length to place the next field.

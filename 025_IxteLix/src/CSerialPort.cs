@@ -457,10 +457,10 @@ namespace IxteLix
                     if (!sendNotifications) _SendNotification = false;
                     uint offset = 0;
                     // BaudRate
-                    BaudRate = (byte)payload.Payload[offset++];
+                    BaudRate = payload.Payload[offset++];
 
                     // FlowControl
-                    FlowControl = (byte)payload.Payload[offset++];
+                    FlowControl = payload.Payload[offset++];
 
                     // ID
                     if (!isCopy)
@@ -472,16 +472,16 @@ namespace IxteLix
                     offset += 4;
 
                     // DataBits
-                    DataBits = (byte)payload.Payload[offset++];
+                    DataBits = payload.Payload[offset++];
 
                     // StopBits
-                    StopBits = (byte)payload.Payload[offset++];
+                    StopBits = payload.Payload[offset++];
 
                     // Parity
-                    Parity = (byte)payload.Payload[offset++];
+                    Parity = payload.Payload[offset++];
 
                     // Echo
-                    Echo = (byte)payload.Payload[offset++];
+                    Echo = payload.Payload[offset++];
 
                     // Reading the location moves offset past it even when isCopy discards the
                     // result.

@@ -113,7 +113,7 @@ namespace IxteLix
 			}
 			set
 			{
-				byte[] v = (byte[])value;
+				byte[] v = value;
 				// Accepted only if it is no longer than SDFValueArrayLength, so the length must be
 				// set first.
 				if (IsValidSDFValueArray(v))

@@ -530,7 +530,7 @@ namespace IxteLix {
             bool valid = true;
             if (propertytypeid < 0 || propertytypeid > System.Byte.MaxValue) {
                 valid = false;
-            } else if ((propertytypeid - 0) % 1 != 0 && propertytypeid != (int)System.Byte.MaxValue) {
+            } else if ((propertytypeid - 0) % 1 != 0 && propertytypeid != System.Byte.MaxValue) {
                 valid = false;
             }
             return valid;
@@ -540,7 +540,7 @@ namespace IxteLix {
             bool valid = true;
             if (propertyindex < 0 || propertyindex > System.UInt16.MaxValue) {
                 valid = false;
-            } else if ((propertyindex - 0) % 1 != 0 && propertyindex != (int)System.UInt16.MaxValue) {
+            } else if ((propertyindex - 0) % 1 != 0 && propertyindex != System.UInt16.MaxValue) {
                 valid = false;
             }
             return valid;
@@ -598,7 +598,7 @@ namespace IxteLix {
             bool valid = true;
             if (grouptype < 0 || grouptype > System.UInt16.MaxValue) {
                 valid = false;
-            } else if ((grouptype - 0) % 1 != 0 && grouptype != (int)System.UInt16.MaxValue) {
+            } else if ((grouptype - 0) % 1 != 0 && grouptype != System.UInt16.MaxValue) {
                 valid = false;
             }
             return valid;

@@ -133,8 +133,8 @@ namespace IxteLix
                 // Every UInt16 passes these checks and IsValidType, so this setter always stores
                 // and notifies.
                 UInt16 TmpValue = value;
-				if(TmpValue > 65535) TmpValue = (UInt16)65535;
-				if(TmpValue < 0) TmpValue = (UInt16)0;
+				if(TmpValue > 65535) TmpValue = 65535;
+				if(TmpValue < 0) TmpValue = 0;
                 if(IsValidType(TmpValue))
                 {
                     _ShelvingFilterCmd.Type = TmpValue;
@@ -169,8 +169,8 @@ namespace IxteLix
                 UInt32 TmpValue = value;
 				// 4294967000 is below UInt32.MaxValue (4294967295), so IDs from 4294967001 to
 				// 4294967295 are stored as 4294967000.
-				if(TmpValue > 4294967000) TmpValue = (UInt32)4294967000;
-				if(TmpValue < 0) TmpValue = (UInt32)0;
+				if(TmpValue > 4294967000) TmpValue = 4294967000;
+				if(TmpValue < 0) TmpValue = 0;
                 if(IsValidID(TmpValue))
                 {
                     _ShelvingFilterCmd.ID = TmpValue;
@@ -188,8 +188,8 @@ namespace IxteLix
             {
                 byte TmpValue = value;
 				// Enable is limited to 0..2; for example, 5 is stored as 2.
-				if(TmpValue > 2) TmpValue = (byte)2;
-				if(TmpValue < 0) TmpValue = (byte)0;
+				if(TmpValue > 2) TmpValue = 2;
+				if(TmpValue < 0) TmpValue = 0;
                 if(IsValidEnable(TmpValue))
                 {
                     _ShelvingFilterCmd.Enable = TmpValue;
@@ -239,8 +239,8 @@ namespace IxteLix
             {
                 UInt32 TmpValue = value;
 				// Same limit as ID: values above 4294967000 are stored as 4294967000.
-				if(TmpValue > 4294967000) TmpValue = (UInt32)4294967000;
-				if(TmpValue < 0) TmpValue = (UInt32)0;
+				if(TmpValue > 4294967000) TmpValue = 4294967000;
+				if(TmpValue < 0) TmpValue = 0;
                 if(IsValidGroupID(TmpValue))
                 {
                     _ShelvingFilterCmd.GroupID = TmpValue;
@@ -257,8 +257,8 @@ namespace IxteLix
             set
             {
                 UInt16 TmpValue = value;
-				if(TmpValue > 65535) TmpValue = (UInt16)65535;
-				if(TmpValue < 0) TmpValue = (UInt16)0;
+				if(TmpValue > 65535) TmpValue = 65535;
+				if(TmpValue < 0) TmpValue = 0;
                 if(IsValidGroupType(TmpValue))
                 {
                     _ShelvingFilterCmd.GroupType = TmpValue;
@@ -290,12 +290,12 @@ namespace IxteLix
             FilterGain=.00M;
             Type=0;
             SuccessStatus=false;
-            ID=((UInt32)0);
-            Enable=((byte)0);
+            ID=(0);
+            Enable=(0);
             Message="";
             GroupName="";
-            GroupID=((UInt32)0);
-            GroupType=((UInt16)0);
+            GroupID=(0);
+            GroupType=(0);
             LocationID.SetDefaultValues();
 
         }
@@ -393,8 +393,8 @@ namespace IxteLix
                                         ((UInt32)40) +
                                         bufMessage.Header.PayloadLength +
                                         bufGroupName.Header.PayloadLength +
-                                        ((UInt32)4) +
-                                        ((UInt32)2) +
+                                        (4) +
+                                        (2) +
                                         locationid_Payload.Header.PayloadLength +
                                         0;
             Packet.Payload.Payload = new byte[TmpPayloadLength];

@@ -945,23 +945,23 @@ namespace IxteLix
                         // The hex IDs match the PropertyID constants: 0x5c = 92 SoundMaskMode,
                         // 0x5d = 93 SoundMaskTimer, 0x9a = 154 ID, 0x10014 = 65620 Enable, 0x10015
                         // = 65621 Level. An unknown ID returns null.
-                        case ((uint)0x5c):
+                        case (0x5c):
                             returnValue = SoundMaskMode;
                             break;
 
-                        case ((uint)0x5d):
+                        case (0x5d):
                             returnValue = SoundMaskTimer;
                             break;
 
-                        case ((uint)0x9a):
+                        case (0x9a):
                             returnValue = ID;
                             break;
 
-                        case ((uint)0x10014):
+                        case (0x10014):
                             returnValue = Enable;
                             break;
 
-                        case ((uint)0x10015):
+                        case (0x10015):
                             returnValue = Level;
                             break;
 
@@ -993,23 +993,23 @@ namespace IxteLix
                         // Convert throws for a value that does not fit the target type, such as
                         // 300 for a byte, before the setter's clamping runs, and nothing here
                         // catches it. A null value converts to 0.
-                        case ((uint)0x5c):
+                        case (0x5c):
                             SoundMaskMode = Convert.ToByte(value);
                             break;
 
-                        case ((uint)0x5d):
+                        case (0x5d):
                             SoundMaskTimer = Convert.ToUInt16(value);
                             break;
 
-                        case ((uint)0x9a):
+                        case (0x9a):
                             ID = Convert.ToUInt32(value);
                             break;
 
-                        case ((uint)0x10014):
+                        case (0x10014):
                             Enable = Convert.ToByte(value);
                             break;
 
-                        case ((uint)0x10015):
+                        case (0x10015):
                             Level = Convert.ToDecimal(value);
                             break;
 

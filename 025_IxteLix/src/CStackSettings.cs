@@ -654,8 +654,8 @@ namespace IxteLix
                             _StackSettings.StackName == ((CStackSettings)other)._StackSettings.StackName &&
                             _StackSettings.UserName == ((CStackSettings)other)._StackSettings.UserName &&
 
-                            _LocationID.Equals((object)((CStackSettings)other)._LocationID) &&
-                            _SMTP.Equals((object)((CStackSettings)other)._SMTP);
+                            _LocationID.Equals(((CStackSettings)other)._LocationID) &&
+                            _SMTP.Equals(((CStackSettings)other)._SMTP);
         }
 
         public override int GetHashCode()

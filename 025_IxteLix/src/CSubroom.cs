@@ -1312,7 +1312,7 @@ namespace IxteLix
                     tempnodes[i] = nodes[i];
                 }
                 tempnodes[tempnodes.Length - 1] = node;
-                LocationID.VersionNumber = (byte)1;
+                LocationID.VersionNumber = 1;
                 // Count is a byte, so the path length must stay below 256 nodes.
                 LocationID.Count = (byte)tempnodes.Length;
                 LocationID.IDNode = tempnodes;
@@ -1320,7 +1320,7 @@ namespace IxteLix
                 // The location is serialized only after IDNode and Count are set, so TotalSize
                 // reflects the new path.
                 LocationID.GetPayloadData(out temppayload);
-                LocationID.TotalSize = (uint)temppayload.Header.PayloadLength;
+                LocationID.TotalSize = temppayload.Header.PayloadLength;
             }
             // Children get this subroom's full path and extend it with their own node.
             foreach (CAudioConfiguration audioconfiguration in _AudioConfigurations)
@@ -1647,7 +1647,7 @@ namespace IxteLix
             {
                 retVal = false;
             }
-            if (((int)top - (decimal)0.000000) % 1 != 0 && (decimal)(int)top != 50000.00M)
+            if (((int)top - (decimal)0.000000) % 1 != 0 && (int)top != 50000.00M)
             {
                 retVal = false;
             }
@@ -1667,7 +1667,7 @@ namespace IxteLix
             {
                 retVal = false;
             }
-            if (((int)right - (decimal)0.000000) % 1 != 0 && (decimal)(int)right != 50000.00M)
+            if (((int)right - (decimal)0.000000) % 1 != 0 && (int)right != 50000.00M)
             {
                 retVal = false;
             }
@@ -1687,7 +1687,7 @@ namespace IxteLix
             {
                 retVal = false;
             }
-            if (((int)bottom - (decimal)0.000000) % 1 != 0 && (decimal)(int)bottom != 50000.00M)
+            if (((int)bottom - (decimal)0.000000) % 1 != 0 && (int)bottom != 50000.00M)
             {
                 retVal = false;
             }
@@ -1707,7 +1707,7 @@ namespace IxteLix
             {
                 retVal = false;
             }
-            if (((int)left - (decimal)0.000000) % 1 != 0 && (decimal)(int)left != 50000.00M)
+            if (((int)left - (decimal)0.000000) % 1 != 0 && (int)left != 50000.00M)
             {
                 retVal = false;
             }

@@ -461,7 +461,7 @@ namespace IxteLix
             try
             {
 
-                C1Packet.SPayload name = C1Packet.CreateStringPayload(_SundanceKernel.Name, (ushort)0);
+                C1Packet.SPayload name = C1Packet.CreateStringPayload(_SundanceKernel.Name, 0);
 
                 C1Packet.SPayload device;
                 _Device.GetPayloadData(out device);
@@ -762,7 +762,7 @@ namespace IxteLix
                     }
                     else
                     {
-                        obj = (object)this;
+                        obj = this;
                     }
                 }
             }
@@ -825,8 +825,8 @@ namespace IxteLix
                 {
                     switch (propertyid)
                     {
-                        case 0x00000000: value = (object)(this.Name); break;
-                        case 0x0000009A: value = (object)(this.ID); break;
+                        case 0x00000000: value = this.Name; break;
+                        case 0x0000009A: value = this.ID; break;
                     }
                 }
                 else
@@ -1034,7 +1034,7 @@ namespace IxteLix
         {
             UInt32 count = BitConverter.ToUInt32(data, (int)index); index += sizeof(UInt32);
             // every element is stored as its own payload and takes at least one byte
-            if ((long)count > (long)data.Length - (long)index)
+            if (count > data.Length - index)
             {
                 throw new ArgumentOutOfRangeException("data");
             }

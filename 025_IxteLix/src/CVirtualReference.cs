@@ -161,58 +161,58 @@ namespace IxteLix
         /// on.
         /// </summary>
         public static uint Name_Max
-        { get { return (uint)256; } }
+        { get { return 256; } }
         public static uint Name_Min
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static uint Name_Default
-        { get { return (uint)1; } }
+        { get { return 1; } }
         public static uint Name_Increment
-        { get { return (uint)1; } }
+        { get { return 1; } }
         public static byte Name_Precision
-        { get { return (byte)1; } }
+        { get { return 1; } }
         public static bool Name_ReadOnly
         { get { return ((false)); } }
         public static uint Name_ArrayCount
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static string Name_Description
         { get { return "Name is the user defined name that will be given to an object."; } }
-        public static uint Name_PropertyID { get { return (uint)(0); } }
+        public static uint Name_PropertyID { get { return 0; } }
 
         public static byte VirtualReferenceOutput_Max
-        { get { return (byte)255; } }
+        { get { return 255; } }
         public static byte VirtualReferenceOutput_Min
-        { get { return (byte)0; } }
+        { get { return 0; } }
         public static byte VirtualReferenceOutput_Default
-        { get { return (byte)0; } }
+        { get { return 0; } }
         public static byte VirtualReferenceOutput_Increment
-        { get { return (byte)1; } }
+        { get { return 1; } }
         public static byte VirtualReferenceOutput_Precision
-        { get { return (byte)1; } }
+        { get { return 1; } }
         public static bool VirtualReferenceOutput_ReadOnly
         { get { return ((false)); } }
         public static uint VirtualReferenceOutput_ArrayCount
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static string VirtualReferenceOutput_Description
         { get { return "VirtualReferenceOutput sets the output that will be used as a virtual reference."; } }
-        public static uint VirtualReferenceOutput_PropertyID { get { return (uint)(127); } }
+        public static uint VirtualReferenceOutput_PropertyID { get { return 127; } }
 
         public static uint ID_Max
-        { get { return (uint)4294967000; } }
+        { get { return 4294967000; } }
         public static uint ID_Min
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static uint ID_Default
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static uint ID_Increment
-        { get { return (uint)1; } }
+        { get { return 1; } }
         public static byte ID_Precision
-        { get { return (byte)1; } }
+        { get { return 1; } }
         public static bool ID_ReadOnly
         { get { return ((false)); } }
         public static uint ID_ArrayCount
-        { get { return (uint)0; } }
+        { get { return 0; } }
         public static string ID_Description
         { get { return "ID is a value that will uniquely identify an object."; } }
-        public static uint ID_PropertyID { get { return (uint)(154); } }
+        public static uint ID_PropertyID { get { return 154; } }
         #endregion Public Property/Count Limits
 
         #region Public methods

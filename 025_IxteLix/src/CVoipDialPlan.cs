@@ -25,37 +25,37 @@ namespace IxteLix
 
         public CVoipDialPlan(CVoipDialPlan obj) : this()
         {
-            SendKey = (byte)obj.SendKey;
-            DialTimeout = (byte)obj.DialTimeout;
-            InterDigitShortTimer = (byte)obj.InterDigitShortTimer;
-            InterDigitLongTimer = (byte)obj.InterDigitLongTimer;
+            SendKey = obj.SendKey;
+            DialTimeout = obj.DialTimeout;
+            InterDigitShortTimer = obj.InterDigitShortTimer;
+            InterDigitLongTimer = obj.InterDigitLongTimer;
             DialPlanString = obj.DialPlanString;
             DomainName = obj.DomainName;
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CVoipDialPlan(RmrProtocol_V2.CVoipDialPlan obj) : this()
         {
-            SendKey = (byte)obj.SendKey;
-            DialTimeout = (byte)obj.DialTimeout;
-            InterDigitShortTimer = (byte)obj.InterDigitShortTimer;
-            InterDigitLongTimer = (byte)obj.InterDigitLongTimer;
+            SendKey = obj.SendKey;
+            DialTimeout = obj.DialTimeout;
+            InterDigitShortTimer = obj.InterDigitShortTimer;
+            InterDigitLongTimer = obj.InterDigitLongTimer;
             DialPlanString = obj.DialPlanString;
             DomainName = obj.DomainName;
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             LocationID = new CLocationID(obj.LocationID);
         }
 
         public CVoipDialPlan(RmrProtocol.CVoipDialPlan obj) : this()
         {
-            SendKey = (byte)obj.SendKey;
-            DialTimeout = (byte)obj.DialTimeout;
-            InterDigitShortTimer = (byte)obj.InterDigitShortTimer;
-            InterDigitLongTimer = (byte)obj.InterDigitLongTimer;
+            SendKey = obj.SendKey;
+            DialTimeout = obj.DialTimeout;
+            InterDigitShortTimer = obj.InterDigitShortTimer;
+            InterDigitLongTimer = obj.InterDigitLongTimer;
             DialPlanString = obj.DialPlanString;
             DomainName = obj.DomainName;
-            ID = (uint)obj.ID;
+            ID = obj.ID;
             LocationID = new CLocationID(obj.LocationID);
         }
 

@@ -811,7 +811,7 @@ namespace IxteLix
             {
                 valid = false;
             }
-            else if (((((port) - (CVoipOutboundProxy.Port_Min))) % (UInt16)(CVoipOutboundProxy.Port_Increment) != 0) && port != CVoipOutboundProxy.Port_Max)
+            else if (((((port) - (CVoipOutboundProxy.Port_Min))) % CVoipOutboundProxy.Port_Increment != 0) && port != CVoipOutboundProxy.Port_Max)
             {
                 valid = false;
             }
@@ -836,7 +836,7 @@ namespace IxteLix
             {
                 valid = false;
             }
-            else if (((((id) - (CVoipOutboundProxy.ID_Min))) % (UInt32)(CVoipOutboundProxy.ID_Increment) != 0) && id != CVoipOutboundProxy.ID_Max)
+            else if (((((id) - (CVoipOutboundProxy.ID_Min))) % CVoipOutboundProxy.ID_Increment != 0) && id != CVoipOutboundProxy.ID_Max)
             {
                 valid = false;
             }
@@ -850,7 +850,7 @@ namespace IxteLix
             {
                 valid = false;
             }
-            else if (((((enable) - (CVoipOutboundProxy.Enable_Min))) % (byte)(CVoipOutboundProxy.Enable_Increment) != 0) && enable != CVoipOutboundProxy.Enable_Max)
+            else if (((((enable) - (CVoipOutboundProxy.Enable_Min))) % CVoipOutboundProxy.Enable_Increment != 0) && enable != CVoipOutboundProxy.Enable_Max)
             {
                 valid = false;
             }

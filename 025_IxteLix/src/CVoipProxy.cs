@@ -28,13 +28,13 @@ namespace IxteLix
 
         public CVoipProxy(CVoipProxy obj) : this()
         {
-            Port = (ushort)obj.Port;
-            SipPortType = (byte)obj.SipPortType;
+            Port = obj.Port;
+            SipPortType = obj.SipPortType;
             SipAuthenticationUser = obj.SipAuthenticationUser;
             SipAuthenticationPassword = obj.SipAuthenticationPassword;
-            SipTransportMethod = (byte)obj.SipTransportMethod;
-            ID = (uint)obj.ID;
-            SipAuthenticationEnable = (byte)obj.SipAuthenticationEnable;
+            SipTransportMethod = obj.SipTransportMethod;
+            ID = obj.ID;
+            SipAuthenticationEnable = obj.SipAuthenticationEnable;
             FQDN = obj.FQDN;
             VoipTLS = obj.VoipTLS == null ? null : new CVoipTLS(obj.VoipTLS);
             VoipOutboundProxy = obj.VoipOutboundProxy == null ? null : new CVoipOutboundProxy(obj.VoipOutboundProxy);
@@ -43,13 +43,13 @@ namespace IxteLix
 
         public CVoipProxy(RmrProtocol_V2.CVoipProxy obj) : this()
         {
-            Port = (ushort)obj.Port;
-            SipPortType = (byte)obj.SipPortType;
+            Port = obj.Port;
+            SipPortType = obj.SipPortType;
             SipAuthenticationUser = obj.SipAuthenticationUser;
             SipAuthenticationPassword = obj.SipAuthenticationPassword;
-            SipTransportMethod = (byte)obj.SipTransportMethod;
-            ID = (uint)obj.ID;
-            SipAuthenticationEnable = (byte)obj.SipAuthenticationEnable;
+            SipTransportMethod = obj.SipTransportMethod;
+            ID = obj.ID;
+            SipAuthenticationEnable = obj.SipAuthenticationEnable;
             FQDN = obj.FQDN;
             VoipTLS = obj.VoipTLS == null ? null : new CVoipTLS(obj.VoipTLS);
             VoipOutboundProxy = obj.VoipOutboundProxy == null ? null : new CVoipOutboundProxy(obj.VoipOutboundProxy);
@@ -58,13 +58,13 @@ namespace IxteLix
 
         public CVoipProxy(RmrProtocol.CVoipProxy obj) : this()
         {
-            Port = (ushort)obj.Port;
-            SipPortType = (byte)obj.SipPortType;
+            Port = obj.Port;
+            SipPortType = obj.SipPortType;
             SipAuthenticationUser = obj.SipAuthenticationUser;
             SipAuthenticationPassword = obj.SipAuthenticationPassword;
-            SipTransportMethod = (byte)obj.SipTransportMethod;
-            ID = (uint)obj.ID;
-            SipAuthenticationEnable = (byte)obj.SipAuthenticationEnable;
+            SipTransportMethod = obj.SipTransportMethod;
+            ID = obj.ID;
+            SipAuthenticationEnable = obj.SipAuthenticationEnable;
             FQDN = obj.FQDN;
             VoipTLS = obj.VoipTLS == null ? null : new CVoipTLS(obj.VoipTLS);
             VoipOutboundProxy = obj.VoipOutboundProxy == null ? null : new CVoipOutboundProxy(obj.VoipOutboundProxy);

@@ -28,9 +28,9 @@ namespace IxteLix
             SipPrivateCert = obj.SipPrivateCert;
             SipLocalCert = obj.SipLocalCert;
             SipCACerts = obj.SipCACerts == null ? null : (string[])obj.SipCACerts.Clone();
-            NumCACerts = (byte)obj.NumCACerts;
-            ID = (uint)obj.ID;
-            ZippedCertsLength = (uint)obj.ZippedCertsLength;
+            NumCACerts = obj.NumCACerts;
+            ID = obj.ID;
+            ZippedCertsLength = obj.ZippedCertsLength;
             ZippedCerts = obj.ZippedCerts == null ? null : (byte[])obj.ZippedCerts.Clone();
             LocationID = new CLocationID(obj.LocationID);
         }
@@ -40,9 +40,9 @@ namespace IxteLix
             SipPrivateCert = obj.SipPrivateCert;
             SipLocalCert = obj.SipLocalCert;
             SipCACerts = obj.SipCACerts == null ? null : (string[])obj.SipCACerts.Clone();
-            NumCACerts = (byte)obj.NumCACerts;
-            ID = (uint)obj.ID;
-            ZippedCertsLength = (uint)obj.ZippedCertsLength;
+            NumCACerts = obj.NumCACerts;
+            ID = obj.ID;
+            ZippedCertsLength = obj.ZippedCertsLength;
             ZippedCerts = obj.ZippedCerts == null ? null : (byte[])obj.ZippedCerts.Clone();
             LocationID = new CLocationID(obj.LocationID);
         }
@@ -52,9 +52,9 @@ namespace IxteLix
             SipPrivateCert = obj.SipPrivateCert;
             SipLocalCert = obj.SipLocalCert;
             SipCACerts = obj.SipCACerts == null ? null : (string[])obj.SipCACerts.Clone();
-            NumCACerts = (byte)obj.NumCACerts;
-            ID = (uint)obj.ID;
-            ZippedCertsLength = (uint)obj.ZippedCertsLength;
+            NumCACerts = obj.NumCACerts;
+            ID = obj.ID;
+            ZippedCertsLength = obj.ZippedCertsLength;
             ZippedCerts = obj.ZippedCerts == null ? null : (byte[])obj.ZippedCerts.Clone();
             LocationID = new CLocationID(obj.LocationID);
         }

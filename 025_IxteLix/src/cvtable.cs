@@ -739,10 +739,10 @@ namespace IxteLix
                 offset += (int)payloadName.Header.PayloadLength;
                 // BitConverter writes in the machine's byte order, and SetPayloadData reads these
                 // fields back with BitConverter as well.
-                BitConverter.GetBytes((UInt32)_VTable.Status).CopyTo(payload.Payload, offset);
+                BitConverter.GetBytes(_VTable.Status).CopyTo(payload.Payload, offset);
                 offset += sizeof(UInt32);
                 payload.Payload[offset++] = _VTable.Count;
-                BitConverter.GetBytes((UInt16)_VTable.AuthenticationPort).CopyTo(payload.Payload, offset);
+                BitConverter.GetBytes(_VTable.AuthenticationPort).CopyTo(payload.Payload, offset);
                 offset += sizeof(UInt16);
 				// The count comes from _VTableDeviceCount, so it must match the number of device
 				// payloads written below.
@@ -809,7 +809,7 @@ namespace IxteLix
 					UInt32 deviceCount = BitConverter.ToUInt32(payload.Payload, (int)offset);
                     offset += sizeof(UInt32);
 					// every device occupies at least one byte of the remaining payload
-					if (deviceCount > (long)payload.Payload.Length - (long)offset)
+					if (deviceCount > payload.Payload.Length - offset)
 					{
 						isSuccessful = false;
 					}
