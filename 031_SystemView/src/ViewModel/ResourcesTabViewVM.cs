@@ -261,7 +261,7 @@ namespace SystemView.ViewModel
 
 					_macroRecorderTabView = new MacroRecorderTabView();
 					// The cast throws if the first audio configuration is not a Config.
-					uint presetBankID = ((Config)_kernel.GetSystemRoom().GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID).GetFirstAudioConfiguration()).ID;
+					uint presetBankID = (_kernel.GetSystemRoom().GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID).GetFirstAudioConfiguration()).ID;
 					_macroRecorderVM = new MacroRecorderVM(_kernelMgr, Common.Utahsystem.SYSTEM_ROOM_ID, Common.Utahsystem.SYS_SUBROOM_ID, presetBankID);
 					_macroRecorderTabView.DataContext = _macroRecorderVM;
 					this.RaisePropertyChanged("MacroRecorderControl");
