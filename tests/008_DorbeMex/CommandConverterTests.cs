@@ -62,7 +62,7 @@ namespace Tests.DorbeMex
             Assert.True(CommandConverter.ConvertFromEpa((byte)global::RmrProtocol.Constants.EDevices.GreenRiver256, 1, frame.GetDataStream(), out C1Packet.SPacket packet));
             CSetValue set = new CSetValue();
             Assert.True(set.SetPacketData(packet));
-            int last = (int)set.LocationID.Count - 1;
+            int last = set.LocationID.Count - 1;
             Assert.Equal((ushort)EObjects.AutomaticGainControl, set.LocationID.IDNode[last].Type);
             Assert.Equal((ushort)EObjects.BasicMicrophone, set.LocationID.IDNode[last - 1].Type);
             Assert.Equal(1u, set.LocationID.IDNode[last - 1].ObjectID);

@@ -106,7 +106,7 @@ namespace Tests.BrileNo
             Assert.True(CommandConverter.ConvertFromEpa((byte)global::BrileNo.Constants.EDevices.GR256, 1, frame, out back));
             var restored = new global::RmrProtocol_V2.CDiscovery();
             Assert.True(restored.SetPacketData(back));
-            Assert.Equal(23, (int)restored.VTable.AuthenticationPort);
+            Assert.Equal(23, restored.VTable.AuthenticationPort);
             Assert.Equal("OK", restored.StatusMessage.TrimEnd());
         }
 

@@ -81,7 +81,7 @@ namespace Tests.KernelManager
             // A whole packet, but of another payload type than a file container: DeserializeDSSDF
             // answers null rather than throwing.
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, (ushort)8, (ushort)1);
+            C1Packet.InitPacket(out packet, 8, 1);
             packet.Payload.Payload = new byte[] { 1, 2, 3 };
             C1Packet.CalculatePacketLength(ref packet);
             byte[] bytes = C1Packet.PacketToByteArray(packet);
@@ -104,7 +104,7 @@ namespace Tests.KernelManager
             KernelMgr mgr = NewKernelMgr();
             IKernelWrapper wrapper = mgr.AddKernelWrapper(new Kernel(true, Kernel.UtahMode.OFF), KernelType.Planning, true);
             C1Packet.SPacket inner;
-            C1Packet.InitPacket(out inner, (ushort)8, (ushort)1);
+            C1Packet.InitPacket(out inner, 8, 1);
             inner.Payload.Payload = new byte[] { 1, 2, 3 };
             C1Packet.CalculatePacketLength(ref inner);
             byte[] file = C1Packet.PacketToByteArray(inner);

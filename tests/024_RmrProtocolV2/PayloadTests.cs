@@ -50,7 +50,7 @@ namespace Tests.RmrProtocol_V2
         {
             CDelay delay = new CDelay();
             delay.DelayTiming = set;
-            Assert.Equal((decimal)expected, delay.DelayTiming);
+            Assert.Equal(expected, delay.DelayTiming);
         }
 
         [Fact]

@@ -153,7 +153,7 @@ namespace Tests.RoomRSmartQ
         {
             RoomRSmartQueue queue = new RoomRSmartQueue();
             C1Packet.SPacket unknown;
-            C1Packet.InitPacket(out unknown, (ushort)global::IxteLix.Constants.EPayloadType.StackDateTimeCmd, (ushort)3);
+            C1Packet.InitPacket(out unknown, (ushort)global::IxteLix.Constants.EPayloadType.StackDateTimeCmd, 3);
             C1Packet.CalculatePacketLength(ref unknown);
 
             Assert.False(queue.AddItem("not a command"));
