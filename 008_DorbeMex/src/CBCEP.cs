@@ -213,7 +213,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 156 is Constants.EDataType.BCEP; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 156, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BCEP, 1);
 			try
 			{
 				C1Packet.SPayload bcep_msg = C1Packet.CreateStringPayload(_BCEP.BCEP_MSG, 0);
@@ -250,7 +250,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 156)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BCEP)
 			{
 				try
 				{

@@ -542,7 +542,7 @@ namespace DorbeMex
 
 			// Type 14 is the type SetPayloadData requires, so both methods must keep the same
 			// number.
-			C1Packet.InitPayload( out payload, 14, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.BOX, 1 );
 			try
 			{
 				C1Packet.SPayload string_msg_payload = C1Packet.CreateStringPayload( _BOX.BOX_MSG,0 );
@@ -594,7 +594,7 @@ namespace DorbeMex
 
 			// Only type 14 is accepted. Any other type returns false and leaves every field
 			// untouched.
-			if( 14 == payload.Header.PayloadType )
+			if( (ushort)Constants.EDataType.BOX == payload.Header.PayloadType )
 			{
 				try
 				{

@@ -137,7 +137,7 @@ namespace DorbeMex
 			C1Packet.SPacket packet;
 			// Packet type 7 wraps the box's type 14 payload. SetPacketData and
 			// GetEPACommandTypeString use the same 7.
-			C1Packet.InitPacket( out packet, 7, 1);
+			C1Packet.InitPacket( out packet, (ushort)Constants.EPayloadType.BOXCmd, 1);
 			C1Packet.SPayload payload;
 
 			BOX.GetPayloadData( out payload );
@@ -163,7 +163,7 @@ namespace DorbeMex
 		{
 			bool returnValue = true;
 
-			if( 7 == packet.Payload.Header.PayloadType )
+			if( (ushort)Constants.EPayloadType.BOXCmd == packet.Payload.Header.PayloadType )
 			{
 				try
 				{

@@ -262,7 +262,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Type 165 must match the check in SetPayloadData.
-			C1Packet.InitPayload(out payload, 165, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BXCF, 1);
 			try
 			{
 				C1Packet.SPayload bxcf_msg = C1Packet.CreateStringPayload(_BXCF.BXCF_MSG, 0);
@@ -288,7 +288,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 165)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BXCF)
 			{
 				try
 				{

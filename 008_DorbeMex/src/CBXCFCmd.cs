@@ -71,7 +71,7 @@ namespace DorbeMex
 		{
 			C1Packet.SPacket packet;
 			// Type 30 must match the check in SetPacketData.
-			C1Packet.InitPacket(out packet, 30, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.BXCFCmd, 1);
 			C1Packet.SPayload temp;
 			_BXCF.GetPayloadData(out temp);
 			UInt32 payloadOffSet = 0;
@@ -86,7 +86,7 @@ namespace DorbeMex
 		public virtual bool SetPacketData(C1Packet.SPacket packet)
 		{
 			bool rValue = true;
-			if (packet.Payload.Header.PayloadType == 30)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.BXCFCmd)
 			{
 				try
 				{

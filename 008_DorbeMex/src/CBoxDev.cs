@@ -200,7 +200,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 23 is Constants.EDataType.BoxDev.
-			C1Packet.InitPayload(out payload, 23, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDev, 1);
 			try
 			{
 				C1Packet.SPayload[] blocks = new C1Packet.SPayload[12];
@@ -242,7 +242,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 23)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDev)
 			{
 				try
 				{

@@ -144,7 +144,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 144 is Constants.EDataType.BoxDevDANTE_EXP; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 144, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevDANTE_EXP, 1);
 			try
 			{
 				C1Packet.SPayload dante_exp_mac_address1 = C1Packet.CreateStringPayload(_BoxDevDANTE_EXP.DANTE_EXP_MAC_ADDRESS1, 0);
@@ -176,7 +176,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 144)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevDANTE_EXP)
 			{
 				try
 				{

@@ -144,7 +144,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 143 is Constants.EDataType.BoxDevDANTE_MAIN; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 143, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevDANTE_MAIN, 1);
 			try
 			{
 				C1Packet.SPayload dante_main_mac_address1 = C1Packet.CreateStringPayload(_BoxDevDANTE_MAIN.DANTE_MAIN_MAC_ADDRESS1, 0);
@@ -176,7 +176,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 143)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevDANTE_MAIN)
 			{
 				try
 				{

@@ -202,7 +202,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 138 is Constants.EDataType.BoxDevETHERNET_PORT; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 138, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevETHERNET_PORT, 1);
 			try
 			{
 				C1Packet.SPayload ethernet_port_static_ip = C1Packet.CreateStringPayload(_BoxDevETHERNET_PORT.ETHERNET_PORT_STATIC_IP, 0);
@@ -241,7 +241,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 138)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevETHERNET_PORT)
 			{
 				try
 				{

@@ -1386,7 +1386,7 @@ namespace DorbeMex
             // it may hold a partly filled byte array and false is returned.
             Boolean bSuccess = true;
 
-            C1Packet.InitPayload(out payload, 136, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevLOCATION, 1);
 
             try
             {
@@ -1454,7 +1454,7 @@ namespace DorbeMex
 
             // Only payload type 136, the type GetPayloadData writes, is decoded. Any other type
             // returns false and leaves every field as it was.
-            if (payload.Header.PayloadType == 136)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevLOCATION)
             {
                 // Sub-payloads are read in the same order GetPayloadData writes them;
                 // ByteArrayToPayload advances index past each one. If any read throws, the fields

@@ -673,7 +673,7 @@ namespace DorbeMex
 
             // Payload type 137 is the only type SetPayloadData accepts; the two must stay the
             // same.
-            C1Packet.InitPayload(out payload, 137, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevSERIAL_PORT, 1);
             try
             {
                 UInt32 payloadIndex = 0;
@@ -718,7 +718,7 @@ namespace DorbeMex
             // own ID.
             bool retVal = true;
             // A packet of any other type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == 137)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevSERIAL_PORT)
             {
                 try
                 {

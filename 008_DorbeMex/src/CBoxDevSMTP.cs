@@ -344,7 +344,7 @@ namespace DorbeMex
 			bool rValue = true;
 			// Type 141 must match the check in SetPayloadData, or a payload built here will not
 			// read back.
-			C1Packet.InitPayload(out payload, 141, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevSMTP, 1);
 			try
 			{
 				C1Packet.SPayload smtp_email_group = C1Packet.CreateStringPayload(_BoxDevSMTP.SMTP_EMAIL_GROUP, 0);
@@ -377,7 +377,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 141)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevSMTP)
 			{
 				try
 				{

@@ -454,7 +454,7 @@ namespace DorbeMex
         {
             bool success = true;
                     
-            C1Packet.InitPayload(out payload, 166, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DELFILE, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
             
             try
             {
@@ -509,7 +509,7 @@ namespace DorbeMex
             
             // Only type 166 is accepted. Any other type returns false and leaves every field
             // unchanged.
-            if (payload.Header.PayloadType == 166) //!{HEADERPAYLOADTYPE}
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.DELFILE) //!{HEADERPAYLOADTYPE}
             {
                 try
                 {

@@ -86,7 +86,7 @@ namespace DorbeMex
         {
             C1Packet.SPacket packet;
             // The packet payload is the request's own type 166 payload nested inside type 31.
-            C1Packet.InitPacket(out packet, 31, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DELFILECmd, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
 
             C1Packet.SPayload Payload;
             _DELFILE.GetPayloadData(out Payload);
@@ -111,7 +111,7 @@ namespace DorbeMex
             
             // Only the outer type is checked here, and CDELFILE checks the inner type 166. Because
             // isCopy is false, the ID is taken from the packet.
-            if (packet.Payload.Header.PayloadType == 31) // !{HEADERPAYLOADTYPE}
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DELFILECmd) // !{HEADERPAYLOADTYPE}
             {
                 try
                 {

@@ -362,7 +362,7 @@ namespace DorbeMex
             bool success = true;
             // The payload is typed 150 before the try block, so it carries that type even when
             // false is returned.
-            C1Packet.InitPayload(out payload, 150, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DISCOVERY, 1);
             try
             {
                 C1Packet.SPayload sString1 = C1Packet.CreateStringPayload(_DISCOVERY.DISCOVERY_ST);
@@ -400,7 +400,7 @@ namespace DorbeMex
         {
             bool success = true;
             // A payload of any other type is rejected without touching any field.
-            if (payload.Header.PayloadType == 150)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.DISCOVERY)
             {
                 try
                 {

@@ -171,7 +171,7 @@ namespace DorbeMex
         {
             bool success = true;
 
-            C1Packet.InitPayload(out payload, 174, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.Device, 1); //!{HEADERPAYLOADTYPE} !{PAYLOADVERSIONNUMBER}
             
             try
             {
@@ -206,7 +206,7 @@ namespace DorbeMex
         {
             bool success = true;
             
-            if (payload.Header.PayloadType == 174) //!{HEADERPAYLOADTYPE}
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.Device) //!{HEADERPAYLOADTYPE}
             {
                 try
                 {

@@ -197,7 +197,7 @@ namespace DorbeMex
         {
             bool success = true;
 
-            C1Packet.InitPayload(out payload, 19, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.EPCF, 1);
 
             try
             {
@@ -237,7 +237,7 @@ namespace DorbeMex
         {
             bool success = true;
 
-            if (payload.Header.PayloadType == 19)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.EPCF)
             {
                 try
                 {

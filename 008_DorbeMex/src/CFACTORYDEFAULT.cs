@@ -512,7 +512,7 @@ namespace DorbeMex
     {
       bool retValue=true;
       
-      C1Packet.InitPayload(out payload, 146, 1);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.FACTORYDEFAULT, 1);
       
       try
       {
@@ -556,7 +556,7 @@ namespace DorbeMex
     {
       bool retValue = true;
 
-      if ( payload.Header.PayloadType == 146 )
+      if ( payload.Header.PayloadType == (ushort)Constants.EDataType.FACTORYDEFAULT )
       {
         try
         {

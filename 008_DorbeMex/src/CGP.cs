@@ -500,7 +500,7 @@ namespace DorbeMex
     {
       bool retValue=true;
       
-      C1Packet.InitPayload(out payload, 149, 1);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GP, 1);
       
       try
       {
@@ -542,7 +542,7 @@ namespace DorbeMex
     {
       bool retValue = true;
 
-      if ( payload.Header.PayloadType == 149 )
+      if ( payload.Header.PayloadType == (ushort)Constants.EDataType.GP )
       {
         try
         {

@@ -368,7 +368,7 @@ namespace DorbeMex
 			bool	result = true;
 
 			// Payload type 162 must match the type that SetPayloadData accepts.
-			C1Packet.InitPayload( out payload, 162, 1 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.GPIOATU, 1 );
 
 			try
 			{
@@ -415,7 +415,7 @@ namespace DorbeMex
 			
 			// Only payload type 162 is decoded. Any other type returns false and leaves every
 			// field unchanged.
-			if ( payload.Header.PayloadType == 162 )
+			if ( payload.Header.PayloadType == (ushort)Constants.EDataType.GPIOATU )
 			{
 				try
 				{

@@ -126,7 +126,7 @@ namespace DorbeMex
 			C1Packet.SPacket	packet;
 
 			// Packet type 27 must match SetPacketData and GetEPACommandTypeString.
-			C1Packet.InitPacket( out packet, 27, 1 );
+			C1Packet.InitPacket( out packet, (ushort)Constants.EPayloadType.GPIOATUCmd, 1 );
 
 			C1Packet.SPayload	temp0;
 			// The element's whole payload, header included, is nested inside the packet payload.
@@ -154,7 +154,7 @@ namespace DorbeMex
 			
 			// Only packet type 27 is decoded. Any other type returns false and leaves the element
 			// unchanged.
-			if ( packet.Payload.Header.PayloadType == 27 )
+			if ( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOATUCmd )
 			{
 				try
 				{

@@ -124,7 +124,7 @@ namespace DorbeMex
 			C1Packet.SPacket	packet;
 
 			// Packet type 22 must match SetPacketData and GetEPACommandTypeString.
-			C1Packet.InitPacket( out packet, 22, 1 );
+			C1Packet.InitPacket( out packet, (ushort)Constants.EPayloadType.GPIOCmd, 1 );
 
 			C1Packet.SPayload	temp0;
 			// The element's whole payload, header included, is nested inside the packet payload.
@@ -152,7 +152,7 @@ namespace DorbeMex
 			
 			// Only packet type 22 is decoded. Any other type returns false and leaves the element
 			// unchanged.
-			if ( packet.Payload.Header.PayloadType == 22 )
+			if ( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOCmd )
 			{
 				try
 				{

@@ -603,7 +603,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			bool retValue = true;
-			C1Packet.InitPayload(out payload, 0xa4, 1 );
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GPIOI, 1 );
 			try
 			{
 				C1Packet.SPayload gpioi_msg = C1Packet.CreateStringPayload( _GPIOI.GPIOI_MSG, 0 );

@@ -570,7 +570,7 @@ namespace DorbeMex
 			bool returnvalue = true;
 			// Initialised before the try so the out parameter is assigned even when serialisation
 			// fails. SetPayloadData only accepts type 0x98.
-			C1Packet.InitPayload(out payload, 0x98, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.INTERNALHANDLERPING, 1);
 			try
 			{
 				C1Packet.SPayload msgpayload = C1Packet.CreateStringPayload(_INTERNALHANDLERPING.INTERNALHANDLERPING_MSG, 0x00);
@@ -598,7 +598,7 @@ namespace DorbeMex
 		SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool returnvalue = true;
-			if (payload.Header.PayloadType == 0x98)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.INTERNALHANDLERPING)
 			{
 				try
 				{

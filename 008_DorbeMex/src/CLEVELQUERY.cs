@@ -422,7 +422,7 @@ namespace DorbeMex
         {
             bool retVal = true;
             // Type 159 is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, 159, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.LEVELQUERY, 1);
 		    uint currentIndex = 0;
 
 		    // Any exception only turns the result false. The payload may already be initialised
@@ -494,7 +494,7 @@ namespace DorbeMex
 
             // Only type 159 is accepted, which is the type GetPayloadData writes. Any other type
             // returns false and leaves every field unchanged.
-            if(payload.Header.PayloadType == 159)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.LEVELQUERY)
             {
 			    // Fields are assigned one at a time. If a later read throws, for example on a
 			    // buffer too short for the seven floats, the message and the ID, the fields

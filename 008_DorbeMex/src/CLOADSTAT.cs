@@ -595,7 +595,7 @@ namespace DorbeMex
         {
             bool rt = true;
             // 0x0091 is the payload type SetPayloadData requires, so the two must stay equal.
-            C1Packet.InitPayload(out payload, 0x0091, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.LOADSTAT, 1);
 
             try
             {
@@ -637,7 +637,7 @@ namespace DorbeMex
             bool rt = true;
 
             // Make sure it's the correct command
-            if (payload.Header.PayloadType == 0x0091)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.LOADSTAT)
             {
                 try
                 {

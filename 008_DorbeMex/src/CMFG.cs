@@ -123,7 +123,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 161 is Constants.EDataType.MFG; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 161, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MFG, 1);
 			try
 			{
 				C1Packet.SPayload mfg_msg = C1Packet.CreateStringPayload(_MFG.MFG_MSG, 0);
@@ -150,7 +150,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 161)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MFG)
 			{
 				try
 				{

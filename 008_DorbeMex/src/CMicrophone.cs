@@ -497,7 +497,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 11 is Constants.EDataType.Microphone.
-			C1Packet.InitPayload(out payload, 11, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.Microphone, 1);
 			try
 			{
 				C1Packet.SPayload[] blocks = new C1Packet.SPayload[39];
@@ -566,7 +566,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 11)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.Microphone)
 			{
 				try
 				{

@@ -66,7 +66,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 47 is Constants.EDataType.MicrophoneFILTER_18; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 47, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_18, 1);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -86,7 +86,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 47)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_18)
 			{
 				try
 				{

@@ -828,7 +828,7 @@ namespace DorbeMex
             bool retVal = true;
 
             // Initialize the payload
-            C1Packet.InitPayload(out payload, 32, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_3, 1);
 
             try
             {
@@ -901,7 +901,7 @@ namespace DorbeMex
 
             // Only type 32, the type written by GetPayloadData, is parsed. Any other type leaves
             // every field unchanged.
-            if (payload.Header.PayloadType == 32)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_3)
             {
 
                 try

@@ -208,7 +208,7 @@ namespace DorbeMex
             bool retVal = true;
 
             // Initialize the payload
-            C1Packet.InitPayload(out payload, 59, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_30, 1);
 
             try
             {
@@ -253,7 +253,7 @@ namespace DorbeMex
             bool retVal = true;
 
             // Only type 59 is parsed. Any other type leaves the ID unchanged.
-            if (payload.Header.PayloadType == 59)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_30)
             {
 
                 try

@@ -710,7 +710,7 @@ namespace DorbeMex
 		{
 			bool flag = true;
 			// Type 24 identifies this block. SetPayloadData rejects any payload with another type.
-			C1Packet.InitPayload(out payload, 24, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneLEVEL, 1);
 			try
 			{
 				uint num = 0;
@@ -747,7 +747,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool flag = true;
-			if (payload.Header.PayloadType == 24)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneLEVEL)
 			{
 				try
 				{

@@ -189,7 +189,7 @@ namespace DorbeMex
 			bool flag = true;
 			// Type 62 identifies the limiter block. SetPayloadData rejects any payload with
 			// another type.
-			C1Packet.InitPayload(out payload, 62, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneLIMITER, 1);
 			try
 			{
 				uint num = 0;
@@ -210,7 +210,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool flag = true;
-			if (payload.Header.PayloadType == 62)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneLIMITER)
 			{
 				try
 				{

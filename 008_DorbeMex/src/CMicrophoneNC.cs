@@ -188,7 +188,7 @@ namespace DorbeMex
 			bool flag = true;
 			// Type 26 identifies the NC block. SetPayloadData rejects any payload with another
 			// type.
-			C1Packet.InitPayload(out payload, 26, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneNC, 1);
 			try
 			{
 				uint num = 0;
@@ -209,7 +209,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool flag = true;
-			if (payload.Header.PayloadType == 26)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneNC)
 			{
 				try
 				{

@@ -171,7 +171,7 @@ namespace DorbeMex
             bool flag = true;
             // Type 0x5B (91) must match the check in SetPayloadData, or a written packet will not
             // read back.
-            C1Packet.InitPayload(out payload, 0x5B, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_27, 1);
             try
             {
                 uint num = 0U;
@@ -195,7 +195,7 @@ namespace DorbeMex
         {
             bool flag = true;
             // Any other payload type returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 91)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_27)
             {
                 try
                 {

@@ -104,7 +104,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 97 is Constants.EDataType.OutputLineGRAPHICEQ_1; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 97, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_1, 1);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -127,7 +127,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 97)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_1)
 			{
 				try
 				{

@@ -149,7 +149,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			var isValid = true;
-			C1Packet.InitPayload(out payload, 115, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_19, 1);
 			try
 			{
 				uint num = 0u;
@@ -169,7 +169,7 @@ namespace DorbeMex
 		{
 			var isValid = true;
 			// Other payload types are rejected and leave ID unchanged.
-			if (payload.Header.PayloadType == 115)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_19)
 			{
 				try
 				{

@@ -340,7 +340,7 @@ namespace DorbeMex
 		public virtual bool GetPayloadData(out C1Packet.SPayload payload)
 		{
 			var isValid = true;
-			C1Packet.InitPayload(out payload, 98, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_2, 1);
 			try
 			{
 				uint num = 0u;
@@ -362,7 +362,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			var isValid = true;
-			if (payload.Header.PayloadType == 98)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_2)
 			{
 				try
 				{

@@ -255,7 +255,7 @@ namespace DorbeMex
         {
             bool returnValue = true;
             // Payload type 125 marks this message; SetPayloadData accepts only this type.
-            C1Packet.InitPayload(out payload, 125, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_29, 1);
             try
             {
                 UInt32 payloadPosition = 0;
@@ -291,7 +291,7 @@ namespace DorbeMex
             bool returnValue = true;
 
             // A payload of any other type returns false without touching ID.
-            if (payload.Header.PayloadType == 125)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_29)
             {
                 try
                 {

@@ -104,7 +104,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 100 is Constants.EDataType.OutputLineGRAPHICEQ_4; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 100, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_4, 1);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -127,7 +127,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 100)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_4)
 			{
 				try
 				{

@@ -556,7 +556,7 @@ namespace DorbeMex
             bool success = true;
 
             // This type must stay equal to the one SetPayloadData checks, or a round trip fails.
-            C1Packet.InitPayload(out payload, 102, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_6, 1);
 
             try
             {
@@ -597,7 +597,7 @@ namespace DorbeMex
 
             // Only type 102 is read, matching GetPayloadData. Any other type returns false without
             // touching the fields.
-            if (payload.Header.PayloadType == 102)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_6)
             {
                 try
                 {

@@ -576,7 +576,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
             // 103 is the payload type that SetPayloadData requires, so the two must stay the same.
-            C1Packet.InitPayload(out payload, 103, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_7, 1);
 
             try
             {
@@ -619,7 +619,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
             // A different payload type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == 103)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_7)
             {
                 try
                 {

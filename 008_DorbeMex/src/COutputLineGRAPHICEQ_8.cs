@@ -571,7 +571,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
             // 104 is the payload type that SetPayloadData requires, so the two must stay the same.
-            C1Packet.InitPayload(out payload, 104, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_8, 1);
 
             try
             {
@@ -614,7 +614,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
             // A different payload type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == 104)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_8)
             {
                 try
                 {

@@ -649,7 +649,7 @@ namespace DorbeMex
          bool ret_val = true;
          // Payload type 0x94 is the one SetPayloadData requires. The same value must be used on
          // both sides.
-         C1Packet.InitPayload(out payload,0x94,0x1);
+         C1Packet.InitPayload(out payload,(ushort)Constants.EDataType.VERSION,0x1);
          try
          {
             C1Packet.SPayload temp_VERSION_MSG = C1Packet.CreateStringPayload(_VERSION.VERSION_MSG, 0);
@@ -686,7 +686,7 @@ namespace DorbeMex
       {
          bool ret_val = true;
          // Only payload type 0x94 is parsed. Any other type returns false and changes nothing.
-         if(payload.Header.PayloadType == 0x94)
+         if(payload.Header.PayloadType == (ushort)Constants.EDataType.VERSION)
          {
             try
             {

@@ -297,7 +297,7 @@ namespace DorbeMex
             bool isSuccess = true;
 
             // SetPayloadData checks for the payload type 163; both places must change together.
-            C1Packet.InitPayload(out payload, 163, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.ADVCMDTU, 1);
 
             try
             {
@@ -333,7 +333,7 @@ namespace DorbeMex
             bool isSuccess = true;
 
             // Any other payload type returns false and leaves the ID unchanged.
-            if (payload.Header.PayloadType == 163)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.ADVCMDTU)
             {
                 try
                 {
@@ -596,7 +596,7 @@ namespace DorbeMex
             C1Packet.SPacket packet;
 
             // init values
-            C1Packet.InitPacket(out packet, 28, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.ADVCMDTUCmd, 1);
 
             C1Packet.SPayload payload;
 
@@ -630,7 +630,7 @@ namespace DorbeMex
             bool isSuccess = true;
             // Only the outer type is checked here; CADVCMDTU.SetPayloadData checks the inner type
             // 163.
-            if (packet.Payload.Header.PayloadType == 28)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.ADVCMDTUCmd)
             {
                 try
                 {

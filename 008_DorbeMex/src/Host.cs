@@ -555,7 +555,7 @@ namespace DorbeMex
             bool isSuccess = true;
 
             // SetPayloadData requires the payload type 151.
-            C1Packet.InitPayload(out payload, 151, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.AUTHENTICATION, 1);
 
             try
             {
@@ -598,7 +598,7 @@ namespace DorbeMex
             bool isSuccess = true;
 
             // Any other type returns false without touching any field.
-            if (payload.Header.PayloadType == 151)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.AUTHENTICATION)
             {
                 try
                 {
@@ -937,7 +937,7 @@ namespace DorbeMex
             C1Packet.SPacket packet;
 
             // init values
-            C1Packet.InitPacket(out packet, 16, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.AUTHENTICATIONCmd, 1);
 
             C1Packet.SPayload payload;
 
@@ -969,7 +969,7 @@ namespace DorbeMex
             bool isSuccess = true;
             // Only the outer type is checked here; CAUTHENTICATION.SetPayloadData checks the inner
             // type 151.
-            if (packet.Payload.Header.PayloadType == 16)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.AUTHENTICATIONCmd)
             {
                 try
                 {

@@ -827,7 +827,7 @@ namespace DorbeMex
 		{
 			bool rValue = true;
 			// Payload type 17 is Constants.EDataType.OutputLine.
-			C1Packet.InitPayload(out payload, 17, 1);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLine, 1);
 			try
 			{
 				C1Packet.SPayload[] blocks = new C1Packet.SPayload[69];
@@ -926,7 +926,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 17)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLine)
 			{
 				try
 				{

@@ -234,7 +234,7 @@ namespace DorbeMex
             bool bSuccess = true;
 
             // Payload type 13 is the only type SetPayloadData accepts.
-            C1Packet.InitPayload(out payload, 13, 1);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.UPLOAD, 1);
 
             try
             {
@@ -280,7 +280,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
 
-            if(payload.Header.PayloadType == 13)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.UPLOAD)
             {
                 try
                 {
@@ -573,7 +573,7 @@ namespace DorbeMex
         {
             C1Packet.SPacket packet;
             // Type 8 matches the check in SetPacketData and the text from GetEPACommandTypeString.
-            C1Packet.InitPacket(out packet, 8, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.UPLOADCmd, 1);
 
             C1Packet.SPayload l_payload_UPLOAD;
             _UPLOAD.GetPayloadData(out l_payload_UPLOAD);
@@ -595,7 +595,7 @@ namespace DorbeMex
         {
             bool bSuccess = true;
 
-            if((packet.Payload.Header.PayloadType == 8))
+            if((packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.UPLOADCmd))
             {
                 try
                 {
