@@ -292,25 +292,25 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)0, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BCEP_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)0, BCEP_BXN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)1, BCEP_EPT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)2, BCEP_EPN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)3, BCEP_BN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)4, BCEP_PN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)5, BCEP_PV);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)6, BCEP_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)7, BCEP_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)0, BCEP_BXN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)1, BCEP_EPT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)2, BCEP_EPN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)3, BCEP_BN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)4, BCEP_PN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)5, BCEP_PV);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)6, BCEP_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)7, BCEP_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)0, ID);
+			configString = string.Format("{0},{1}", Constants.BCEP_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAPayloadLength(ref string payloadLength)

@@ -648,7 +648,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString( ref string configString )
 		{
 			// The beginning is "0,ID,". For example, ID 5 gives "0,5,".
-			string configBeginning = string.Format( "{0},{1},", (ushort)0, ID );
+			string configBeginning = string.Format( "{0},{1},", Constants.BOX_BlockNumber, ID );
 									
 			// Each field becomes one line: beginning, 0, parameter number, value, then CRLF. For
 			// example, with ID 5 and BOX_BN 12.5 the line is "0,5,0,1,12.5". The text is appended,
@@ -664,15 +664,15 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString( string configBeginning, ref string configString )
 		{
 												//Box Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,0, BOX_BXN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,0, BOX_BXN );
 												//Block Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,1, BOX_BN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,1, BOX_BN );
 												//Parameter Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,2, BOX_PN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,2, BOX_PN );
 												//Parameter Value Length
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 0,3, BOX_MSGL );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,3, BOX_MSGL );
 												//Parameter Value
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0,4, BOX_MSG );
+			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,4, BOX_MSG );
 		}
 
 		/// <summary>
@@ -682,7 +682,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString( ref string configString )
 		{
 			// Unlike GetEPAConfigString, this replaces configString rather than appending to it.
-			configString = string.Format( "{0},{1}", (ushort)0, ID ); 
+			configString = string.Format( "{0},{1}", Constants.BOX_BlockNumber, ID ); 
 		}
 
 		/// <summary>

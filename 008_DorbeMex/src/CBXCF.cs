@@ -320,22 +320,22 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Gives lines like "0,5,0,0,12.5" for ID 5 and BXCF_MSGL 12.5.
-			string configBeginning = string.Format("{0},{1},", (UInt16)0, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BXCF_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, (UInt16)0, (UInt16)0, BXCF_MSGL
+				, configBeginning, Constants.BXCF_BlockNumber, (UInt16)0, BXCF_MSGL
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, (UInt16)0, (UInt16)1, BXCF_MSG
+				, configBeginning, Constants.BXCF_BlockNumber, (UInt16)1, BXCF_MSG
 			);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)0, ID);
+			configString = string.Format("{0},{1}", Constants.BXCF_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
 		{

@@ -210,21 +210,21 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)12, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevDANTE_EXP_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)12, (UInt16)1, DANTE_EXP_MAC_ADDRESS1);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)12, (UInt16)2, DANTE_EXP_MAC_ADDRESS2);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)12, (UInt16)3, DANTE_EXP_IP_ADDRESS1);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)12, (UInt16)4, DANTE_EXP_IP_ADDRESS2);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)1, DANTE_EXP_MAC_ADDRESS1);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)2, DANTE_EXP_MAC_ADDRESS2);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)3, DANTE_EXP_IP_ADDRESS1);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)4, DANTE_EXP_IP_ADDRESS2);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)12, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevDANTE_EXP_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

@@ -280,24 +280,24 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)6, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevETHERNET_PORT_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)1, ETHERNET_PORT_DHCP_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)2, ETHERNET_PORT_STATIC_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)3, ETHERNET_PORT_SUBNET_MASK);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)4, ETHERNET_PORT_GATEWAY_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)5, ETHERNET_PORT_DNS_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)6, ETHERNET_PORT_ALT_DNS_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)6, (UInt16)7, ETHERNET_PORT_DOMAIN_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)1, ETHERNET_PORT_DHCP_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)2, ETHERNET_PORT_STATIC_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)3, ETHERNET_PORT_SUBNET_MASK);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)4, ETHERNET_PORT_GATEWAY_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)5, ETHERNET_PORT_DNS_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)6, ETHERNET_PORT_ALT_DNS_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)7, ETHERNET_PORT_DOMAIN_NAME);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)6, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevETHERNET_PORT_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

@@ -1527,7 +1527,7 @@ namespace DorbeMex
 		{
 			// Each line starts with "4,ID,". For example, ID 7 gives "4,7,", and with country "US"
 			// the first line becomes "4,7,4,1,US\r\n".
-			String configBeginning = String.Format("{0},{1},", 4, ID);
+			String configBeginning = String.Format("{0},{1},", Constants.BoxDevLOCATION_BlockNumber, ID);
 
 			GetEPAConfigString(configBeginning, ref configString);
 		}
@@ -1542,15 +1542,15 @@ namespace DorbeMex
 			// empty string. A null configString concatenates as empty. Values are written
 			// verbatim. The 4 is the sub-block number GetEPAMacroString accepts, and 1 to 9 match
 			// the *_ParameterNumber values.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 1, LOCATION_COUNTRY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 2, LOCATION_STATE);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 3, LOCATION_CITY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 4, LOCATION_COMPANY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 5, LOCATION_BUILDING);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 6, LOCATION_ROOM);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 7, LOCATION_REGION);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 8, LOCATION_SITE_NAME);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 4, 9, LOCATION_DISCOVERY_ID);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 1, LOCATION_COUNTRY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 2, LOCATION_STATE);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 3, LOCATION_CITY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 4, LOCATION_COMPANY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 5, LOCATION_BUILDING);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 6, LOCATION_ROOM);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 7, LOCATION_REGION);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 8, LOCATION_SITE_NAME);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 9, LOCATION_DISCOVERY_ID);
 		}
 
 		/*!
@@ -1560,7 +1560,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref String configString)
 		{
 			// Overwrites configString instead of appending. ID 7 gives "4,7".
-			configString = String.Format("{0},{1}", 4, ID);
+			configString = String.Format("{0},{1}", Constants.BoxDevLOCATION_BlockNumber, ID);
 		}
 
 		/*!

@@ -416,7 +416,7 @@ namespace DorbeMex
 		{
 			// Gives lines like "9,5,9,1,ops" for ID 5 and group "ops". The sub-block 9 and
 			// parameters 1 to 3 match the _ParameterNumber values.
-			string configBeginning = string.Format("{0},{1},", (UInt16)9, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevSMTP_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
@@ -424,19 +424,19 @@ namespace DorbeMex
 		{
 			// Lines are added to configString, not put in its place, and each one ends with CRLF.
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, (UInt16)9, (UInt16)1, SMTP_EMAIL_GROUP
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)1, SMTP_EMAIL_GROUP
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, (UInt16)9, (UInt16)2, SMTP_EMAIL_ROUTING
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)2, SMTP_EMAIL_ROUTING
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, (UInt16)9, (UInt16)3, SMTP_ENABLE
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)3, SMTP_ENABLE
 			);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Unlike GetEPAConfigString, this replaces configString.
-			configString = string.Format("{0},{1}", (UInt16)9, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevSMTP_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
 		{

@@ -438,7 +438,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = String.Format("{0},{1},",(ushort)0,ID);
+            string configBeginning = String.Format("{0},{1},",Constants.DISCOVERY_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         /// <summary>
@@ -447,10 +447,10 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0, DISCOVERY_PA);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)1, DISCOVERY_ST);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)2, DISCOVERY_MSGL);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)3, DISCOVERY_MSG);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)0, DISCOVERY_PA);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)1, DISCOVERY_ST);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)2, DISCOVERY_MSGL);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)3, DISCOVERY_MSG);
 
         }
         /// <summary>
@@ -458,7 +458,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", (ushort)0, ID);
+            configString = String.Format("{0},{1}", Constants.DISCOVERY_BlockNumber, ID);
         }
         /// <summary>
         /// Only sub-block 0 with parameters 0 to 3 is handled. Any other combination leaves

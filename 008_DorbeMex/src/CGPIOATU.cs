@@ -457,7 +457,7 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString( ref string configString )
 		{
 			// The prefix is "0,<ID>,". For ID 3 this gives "0,3,".
-			string	configBeginning = ( string.Format( "{0},{1},", 0, ID ) );
+			string	configBeginning = ( string.Format( "{0},{1},", Constants.GPIOATU_BlockNumber, ID ) );
 			GetEPAConfigString( configBeginning, ref configString );
 		}
 
@@ -468,8 +468,8 @@ namespace DorbeMex
 		/// <param name="configString">String that contains the configuration info. This method appends the correct information to the string.</param>
 		public virtual void GetEPAConfigString( string configBeginning, ref string configString )
 		{
-			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0, 0, GPIOATU_MSGL ) );
-			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, 0, 1, GPIOATU_MSG ) );
+			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, 0, GPIOATU_MSGL ) );
+			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, 1, GPIOATU_MSG ) );
 		}
 
 		/// <summary>
@@ -479,7 +479,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString( ref string configString )
 		{
 			// This overwrites configString, whereas GetEPAConfigString appends to it.
-			configString = ( string.Format( "{0},{1}", 0, ID ) );
+			configString = ( string.Format( "{0},{1}", Constants.GPIOATU_BlockNumber, ID ) );
 		}
 
 		/// <summary>

@@ -475,7 +475,7 @@ namespace DorbeMex
         {
             // Prefix "0,ID," such as "0,5," for ID 5, which the overload below prepends to each
             // line.
-            string configBeginning = string.Format("{0},{1},", (UInt16)0, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MTCF_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -483,8 +483,8 @@ namespace DorbeMex
             // Appends one CRLF-terminated line per parameter: sub-block 0, then the parameter
             // numbers 0 and 1 from MTCF_MSGL_ParameterNumber and MTCF_MSG_ParameterNumber. Example
             // with ID 5 and length 12.5: "0,5,0,0,12.5". The ID gets no line of its own.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)0, MTCF_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)1, MTCF_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, (UInt16)0, MTCF_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, (UInt16)1, MTCF_MSG);
             
         }
         #endregion GetEPAConfigString Helpers
@@ -492,7 +492,7 @@ namespace DorbeMex
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Assigns rather than appends, unlike GetEPAConfigString.
-            configString = string.Format("{0},{1}",(UInt16)0, ID);
+            configString = string.Format("{0},{1}",Constants.MTCF_BlockNumber, ID);
         }
         #endregion GetEPAGroupConfigString Helpers
         #region GetEPAMacroString Helpers

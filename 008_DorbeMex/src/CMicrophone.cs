@@ -630,7 +630,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)1, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.Microphone_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 			_MicrophoneLEVEL.GetEPAConfigString(configBeginning, ref configString);
 			_MicrophoneAEC.GetEPAConfigString(configBeginning, ref configString);
@@ -679,7 +679,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)1, ID);
+			configString = string.Format("{0},{1}", Constants.Microphone_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)

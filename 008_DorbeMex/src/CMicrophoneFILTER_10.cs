@@ -167,7 +167,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = String.Format("{0},{1},", 16, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_10_BlockNumber, ID);
 
 			GetEPAConfigString(configBeginning, ref configString);
 		}
@@ -183,7 +183,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString with "16,ID", for example "16,5" for ID 5.
-			configString = string.Format("{0},{1}", 16, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_10_BlockNumber, ID);
 		}
 
 		/// <summary>

@@ -238,7 +238,7 @@ namespace DorbeMex
 		{
 			// The prefix is block type 39, e.g. "39,7," for ID 7. The overload it calls appends no
 			// lines.
-			string configBeginning = string.Format("{0},{1},", 39, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneLIMITER_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
@@ -249,7 +249,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Replaces configString instead of appending to it.
-			configString = string.Format("{0},{1}", 39, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneLIMITER_BlockNumber, ID);
 		}
 		
 		/// <summary>

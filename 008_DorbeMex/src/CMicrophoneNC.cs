@@ -237,7 +237,7 @@ namespace DorbeMex
 		{
 			// The prefix is block type 3, e.g. "3,7," for ID 7. The overload it calls appends no
 			// lines.
-			string configBeginning = string.Format("{0},{1},", 3, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneNC_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
@@ -248,7 +248,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Replaces configString instead of appending to it.
-			configString = string.Format("{0},{1}", 3, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneNC_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

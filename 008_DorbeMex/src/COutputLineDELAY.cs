@@ -156,19 +156,19 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)68, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineDELAY_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)68, (UInt16)1, DELAY_ENABLE);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)68, (UInt16)2, DELAY_VALUE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16)1, DELAY_ENABLE);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16)2, DELAY_VALUE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)68, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineDELAY_BlockNumber, ID);
 		}
 
 		protected bool IsValidDELAY_ENABLE(byte delay_enable)

@@ -259,7 +259,7 @@ namespace DorbeMex
 			string commandString;
 			// ID 5 gives "15,5,", which is passed on as the beginning.
 			commandString = string.Format("{0},{1},",
-				(UInt16)15, ID);
+				Constants.OutputLineFILTER_13_BlockNumber, ID);
 			GetEPAConfigString(commandString, ref configString);
 		}
 
@@ -271,7 +271,7 @@ namespace DorbeMex
 		{
 			// Overwrites configString; ID 5 gives "15,5", with no trailing comma.
 			configString = string.Format("{0},{1}",
-				(UInt16)15, ID);
+				Constants.OutputLineFILTER_13_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

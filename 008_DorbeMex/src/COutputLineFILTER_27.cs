@@ -220,7 +220,7 @@ namespace DorbeMex
         {
             // ID 7 gives "29,7,". The overload below adds nothing, so configString stays as passed
             // unless a subclass overrides it.
-            string configBeginning = string.Format("{0},{1},", (ushort)29, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineFILTER_27_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -231,7 +231,7 @@ namespace DorbeMex
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // There is no trailing comma here: ID 7 gives "29,7".
-            configString = string.Format("{0},{1}", (ushort)29, this.ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineFILTER_27_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -112,7 +112,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)7, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineFILTER_5_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
@@ -122,7 +122,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)7, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineFILTER_5_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)

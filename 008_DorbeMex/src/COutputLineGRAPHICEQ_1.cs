@@ -156,19 +156,19 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)35, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_1_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)35, (UInt16)1, GRAPHICEQ_1_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)35, (UInt16)2, GRAPHICEQ_1_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, (UInt16)1, GRAPHICEQ_1_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, (UInt16)2, GRAPHICEQ_1_GAIN);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)35, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_1_BlockNumber, ID);
 		}
 
 		protected bool IsValidGRAPHICEQ_1_ACTION(byte graphiceq_1_action)

@@ -156,19 +156,19 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)44, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_10_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)44, (UInt16)1, GRAPHICEQ_10_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (UInt16)44, (UInt16)2, GRAPHICEQ_10_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, (UInt16)1, GRAPHICEQ_10_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, (UInt16)2, GRAPHICEQ_10_GAIN);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)44, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_10_BlockNumber, ID);
 		}
 
 		protected bool IsValidGRAPHICEQ_10_ACTION(byte graphiceq_10_action)

@@ -392,19 +392,19 @@ namespace DorbeMex
 		}
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = String.Format("{0},{1},", 36, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			// ID 7 with action 2 and gain -1.5 appends "36,7,36,1,2\r\n" and "36,7,36,2,-1.5\r\n".
 			// Gain is formatted with the invariant culture.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 36, 1, GRAPHICEQ_2_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 36, 2, GRAPHICEQ_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, 1, GRAPHICEQ_2_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, 2, GRAPHICEQ_2_GAIN);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 36, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_2_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
 		{

@@ -198,7 +198,7 @@ namespace DorbeMex
 		{
 			// ID 7 gives the prefix "54,7,". The overload adds nothing for this block, so
 			// configString comes back unchanged.
-			string configBeginning = String.Format("{0},{1},", 54, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_20_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -208,7 +208,7 @@ namespace DorbeMex
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// This replaces configString instead of appending to it. ID 7 gives "54,7".
-			configString = string.Format("{0},{1}", 54, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_20_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
 		{

@@ -642,7 +642,7 @@ namespace DorbeMex
             // Sub-block 40 is this band's number in every EPA string here. Example: ID 7, action
             // 1, gain 6 gives "40,7,40,1,1\r\n40,7,40,2,6\r\n", with the gain formatted in the
             // invariant culture.
-            string sysmonBlock = string.Format("{0},{1},", (ushort)40, ID);
+            string sysmonBlock = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
 
             GetEPAConfigString(sysmonBlock, ref configString);
         }
@@ -651,15 +651,15 @@ namespace DorbeMex
         {
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)40, (ushort)1, GRAPHICEQ_6_ACTION);
-            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, (ushort)40, (ushort)2, GRAPHICEQ_6_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, (ushort)1, GRAPHICEQ_6_ACTION);
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, (ushort)2, GRAPHICEQ_6_GAIN);
 
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString, unlike GetEPAConfigString, which appends.
-            configString = string.Format("{0},{1}", (ushort)40, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_6_BlockNumber, ID);
         }
         #endregion
         #region EPA Macro

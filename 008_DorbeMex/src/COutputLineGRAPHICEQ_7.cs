@@ -665,7 +665,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(ref String configString)
         {
-            String configBeginning = String.Format("{0},{1},", (UInt16)41, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_7_BlockNumber, this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -675,8 +675,8 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(String configBeginning, ref String configString)
         {
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 41, (UInt16)1, this.GRAPHICEQ_7_ACTION);
-            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 41, (UInt16)2, this.GRAPHICEQ_7_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)1, this.GRAPHICEQ_7_ACTION);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)2, this.GRAPHICEQ_7_GAIN);
         }
         
         /// <summary>
@@ -684,7 +684,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)41, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_7_BlockNumber, this.ID);
         }
         
         /// <summary>

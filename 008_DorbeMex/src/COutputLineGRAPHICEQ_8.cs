@@ -660,7 +660,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(ref String configString)
         {
-            String configBeginning = String.Format("{0},{1},", (UInt16)42, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_8_BlockNumber, this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -670,8 +670,8 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(String configBeginning, ref String configString)
         {
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 42, (UInt16)1, this.GRAPHICEQ_8_ACTION);
-            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, 42, (UInt16)2, this.GRAPHICEQ_8_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (UInt16)1, this.GRAPHICEQ_8_ACTION);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (UInt16)2, this.GRAPHICEQ_8_GAIN);
         }
         
         /// <summary>
@@ -679,7 +679,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)42, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_8_BlockNumber, this.ID);
         }
         
         /// <summary>

@@ -522,9 +522,9 @@ namespace DorbeMex
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
             // Numbers are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, RESET_BXN_ParameterNumber, RESET_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, RESET_MSGL_ParameterNumber, RESET_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, RESET_MSG_ParameterNumber, RESET_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RESET_BlockNumber, RESET_BXN_ParameterNumber, RESET_BXN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RESET_BlockNumber, RESET_MSGL_ParameterNumber, RESET_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RESET_BlockNumber, RESET_MSG_ParameterNumber, RESET_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

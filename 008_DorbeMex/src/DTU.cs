@@ -366,7 +366,7 @@ namespace DorbeMex
         public virtual void GetEPAConfigString(ref string configString)
         {
             // The prefix is "0,<ID>,"; for example, ID 7 gives "0,7,".
-            string configBeginning = string.Format("{0},{1},", 0, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.ADVCMDTU_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -381,7 +381,7 @@ namespace DorbeMex
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString rather than appending; for example, ID 7 yields "0,7".
-            configString = string.Format("{0},{1}", 0, ID);
+            configString = string.Format("{0},{1}", Constants.ADVCMDTU_BlockNumber, ID);
         }
 
         /// <summary>

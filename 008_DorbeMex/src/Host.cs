@@ -638,7 +638,7 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", 0, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.AUTHENTICATION_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -646,8 +646,8 @@ namespace DorbeMex
         {
             // Appends to what configString already holds. With ID 7, length 0 and message "abc",
             // the lines are "0,7,0,0,0" and "0,7,0,1,abc", each ending in CRLF.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, AUTHENTICATION_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, AUTHENTICATION_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, 0, AUTHENTICATION_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, 1, AUTHENTICATION_MSG);
         }
 
         /// <summary>
@@ -656,7 +656,7 @@ namespace DorbeMex
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString; for example, ID 7 gives "0,7".
-            configString = string.Format("{0},{1}", 0, ID);
+            configString = string.Format("{0},{1}", Constants.AUTHENTICATION_BlockNumber, ID);
         }
 
         /// <summary>

@@ -1020,7 +1020,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)7, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLine_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 			_OutputLineLEVEL.GetEPAConfigString(configBeginning, ref configString);
 			_OutputLineNOM.GetEPAConfigString(configBeginning, ref configString);
@@ -1099,7 +1099,7 @@ namespace DorbeMex
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)7, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLine_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)
