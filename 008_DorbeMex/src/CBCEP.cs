@@ -298,14 +298,14 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)0, BCEP_BXN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)1, BCEP_EPT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)2, BCEP_EPN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)3, BCEP_BN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)4, BCEP_PN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)5, BCEP_PV);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)6, BCEP_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, (UInt16)7, BCEP_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_BXN_ParameterNumber, BCEP_BXN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_EPT_ParameterNumber, BCEP_EPT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_EPN_ParameterNumber, BCEP_EPN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_BN_ParameterNumber, BCEP_BN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_PN_ParameterNumber, BCEP_PN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_PV_ParameterNumber, BCEP_PV);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_MSGL_ParameterNumber, BCEP_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_MSG_ParameterNumber, BCEP_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -664,15 +664,15 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString( string configBeginning, ref string configString )
 		{
 												//Box Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,0, BOX_BXN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,Constants.BOX_BXN_ParameterNumber, BOX_BXN );
 												//Block Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,1, BOX_BN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,Constants.BOX_BN_ParameterNumber, BOX_BN );
 												//Parameter Number
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,2, BOX_PN );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,Constants.BOX_PN_ParameterNumber, BOX_PN );
 												//Parameter Value Length
-			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,3, BOX_MSGL );
+			configString += string.Format( System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,Constants.BOX_MSGL_ParameterNumber, BOX_MSGL );
 												//Parameter Value
-			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,4, BOX_MSG );
+			configString += string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.BOX_BlockNumber,Constants.BOX_MSG_ParameterNumber, BOX_MSG );
 		}
 
 		/// <summary>

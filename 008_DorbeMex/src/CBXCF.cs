@@ -327,10 +327,10 @@ namespace DorbeMex
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, Constants.BXCF_BlockNumber, (UInt16)0, BXCF_MSGL
+				, configBeginning, Constants.BXCF_BlockNumber, Constants.BXCF_MSGL_ParameterNumber, BXCF_MSGL
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, Constants.BXCF_BlockNumber, (UInt16)1, BXCF_MSG
+				, configBeginning, Constants.BXCF_BlockNumber, Constants.BXCF_MSG_ParameterNumber, BXCF_MSG
 			);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)

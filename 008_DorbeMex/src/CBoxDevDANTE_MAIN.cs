@@ -216,10 +216,10 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)1, DANTE_MAIN_MAC_ADDRESS1);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)2, DANTE_MAIN_MAC_ADDRESS2);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)3, DANTE_MAIN_IP_ADDRESS1);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)4, DANTE_MAIN_IP_ADDRESS2);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_MAC_ADDRESS1_ParameterNumber, DANTE_MAIN_MAC_ADDRESS1);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_MAC_ADDRESS2_ParameterNumber, DANTE_MAIN_MAC_ADDRESS2);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_IP_ADDRESS1_ParameterNumber, DANTE_MAIN_IP_ADDRESS1);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_IP_ADDRESS2_ParameterNumber, DANTE_MAIN_IP_ADDRESS2);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -286,13 +286,13 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)1, ETHERNET_PORT_DHCP_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)2, ETHERNET_PORT_STATIC_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)3, ETHERNET_PORT_SUBNET_MASK);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)4, ETHERNET_PORT_GATEWAY_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)5, ETHERNET_PORT_DNS_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)6, ETHERNET_PORT_ALT_DNS_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, (UInt16)7, ETHERNET_PORT_DOMAIN_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_DHCP_ENABLE_ParameterNumber, ETHERNET_PORT_DHCP_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_STATIC_IP_ParameterNumber, ETHERNET_PORT_STATIC_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_SUBNET_MASK_ParameterNumber, ETHERNET_PORT_SUBNET_MASK);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_GATEWAY_IP_ParameterNumber, ETHERNET_PORT_GATEWAY_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_DNS_IP_ParameterNumber, ETHERNET_PORT_DNS_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_ALT_DNS_IP_ParameterNumber, ETHERNET_PORT_ALT_DNS_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber, Constants.ETHERNET_PORT_DOMAIN_NAME_ParameterNumber, ETHERNET_PORT_DOMAIN_NAME);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

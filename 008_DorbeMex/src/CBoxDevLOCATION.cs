@@ -1542,15 +1542,15 @@ namespace DorbeMex
 			// empty string. A null configString concatenates as empty. Values are written
 			// verbatim. The 4 is the sub-block number GetEPAMacroString accepts, and 1 to 9 match
 			// the *_ParameterNumber values.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 1, LOCATION_COUNTRY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 2, LOCATION_STATE);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 3, LOCATION_CITY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 4, LOCATION_COMPANY);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 5, LOCATION_BUILDING);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 6, LOCATION_ROOM);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 7, LOCATION_REGION);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 8, LOCATION_SITE_NAME);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, 9, LOCATION_DISCOVERY_ID);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_COUNTRY_ParameterNumber, LOCATION_COUNTRY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_STATE_ParameterNumber, LOCATION_STATE);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_CITY_ParameterNumber, LOCATION_CITY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_COMPANY_ParameterNumber, LOCATION_COMPANY);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_BUILDING_ParameterNumber, LOCATION_BUILDING);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_ROOM_ParameterNumber, LOCATION_ROOM);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_REGION_ParameterNumber, LOCATION_REGION);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_SITE_NAME_ParameterNumber, LOCATION_SITE_NAME);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_DISCOVERY_ID_ParameterNumber, LOCATION_DISCOVERY_ID);
 		}
 
 		/*!

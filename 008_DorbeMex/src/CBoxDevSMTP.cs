@@ -424,13 +424,13 @@ namespace DorbeMex
 		{
 			// Lines are added to configString, not put in its place, and each one ends with CRLF.
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)1, SMTP_EMAIL_GROUP
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_EMAIL_GROUP_ParameterNumber, SMTP_EMAIL_GROUP
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)2, SMTP_EMAIL_ROUTING
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_EMAIL_ROUTING_ParameterNumber, SMTP_EMAIL_ROUTING
 			);
 			configString += string.Format("{0}{1},{2},{3}\r\n"
-				, configBeginning, Constants.BoxDevSMTP_BlockNumber, (UInt16)3, SMTP_ENABLE
+				, configBeginning, Constants.BoxDevSMTP_BlockNumber, Constants.SMTP_ENABLE_ParameterNumber, SMTP_ENABLE
 			);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -575,10 +575,10 @@ namespace DorbeMex
             // One line per parameter: prefix, block ID, parameter number, value, then CRLF.
             // Numbers use the current culture. Lines are appended to whatever configString already
             // holds.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 0, DELFILE_BXN); // BLOCKID.*,0,0
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 1, DELFILE_FT); // BLOCKID.*,0,1
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 2, DELFILE_MSGL); // BLOCKID.*,0,2
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, 3, DELFILE_MSG); // BLOCKID.*,0,3
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, Constants.DELFILE_BXN_ParameterNumber, DELFILE_BXN); // BLOCKID.*,0,0
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, Constants.DELFILE_FT_ParameterNumber, DELFILE_FT); // BLOCKID.*,0,1
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, Constants.DELFILE_MSGL_ParameterNumber, DELFILE_MSGL); // BLOCKID.*,0,2
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DELFILE_BlockNumber, Constants.DELFILE_MSG_ParameterNumber, DELFILE_MSG); // BLOCKID.*,0,3
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

@@ -447,10 +447,10 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)0, DISCOVERY_PA);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)1, DISCOVERY_ST);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)2, DISCOVERY_MSGL);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, (ushort)3, DISCOVERY_MSG);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_PA_ParameterNumber, DISCOVERY_PA);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_ST_ParameterNumber, DISCOVERY_ST);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_MSGL_ParameterNumber, DISCOVERY_MSGL);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_MSG_ParameterNumber, DISCOVERY_MSG);
 
         }
         /// <summary>

@@ -468,8 +468,8 @@ namespace DorbeMex
 		/// <param name="configString">String that contains the configuration info. This method appends the correct information to the string.</param>
 		public virtual void GetEPAConfigString( string configBeginning, ref string configString )
 		{
-			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, 0, GPIOATU_MSGL ) );
-			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, 1, GPIOATU_MSG ) );
+			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, Constants.GPIOATU_MSGL_ParameterNumber, GPIOATU_MSGL ) );
+			configString += ( string.Format( "{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber, Constants.GPIOATU_MSG_ParameterNumber, GPIOATU_MSG ) );
 		}
 
 		/// <summary>

@@ -345,9 +345,9 @@ namespace DorbeMex {
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString) {
 			// With ID 5 and BXN 1.5 this line reads "<type>,5,0,0,1.5".
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, 0, HEARTBEAT_BXN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, 1, HEARTBEAT_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, 2, HEARTBEAT_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, Constants.HEARTBEAT_BXN_ParameterNumber, HEARTBEAT_BXN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, Constants.HEARTBEAT_MSGL_ParameterNumber, HEARTBEAT_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.HEARTBEAT_BlockNumber, Constants.HEARTBEAT_MSG_ParameterNumber, HEARTBEAT_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString) {

@@ -483,8 +483,8 @@ namespace DorbeMex
             // Appends one CRLF-terminated line per parameter: sub-block 0, then the parameter
             // numbers 0 and 1 from MTCF_MSGL_ParameterNumber and MTCF_MSG_ParameterNumber. Example
             // with ID 5 and length 12.5: "0,5,0,0,12.5". The ID gets no line of its own.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, (UInt16)0, MTCF_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, (UInt16)1, MTCF_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, Constants.MTCF_MSGL_ParameterNumber, MTCF_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, Constants.MTCF_MSG_ParameterNumber, MTCF_MSG);
             
         }
         #endregion GetEPAConfigString Helpers

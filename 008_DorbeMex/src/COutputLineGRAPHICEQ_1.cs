@@ -162,8 +162,8 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, (UInt16)1, GRAPHICEQ_1_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, (UInt16)2, GRAPHICEQ_1_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, Constants.GRAPHICEQ_1_ACTION_ParameterNumber, GRAPHICEQ_1_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, Constants.GRAPHICEQ_1_GAIN_ParameterNumber, GRAPHICEQ_1_GAIN);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

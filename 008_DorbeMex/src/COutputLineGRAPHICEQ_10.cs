@@ -162,8 +162,8 @@ namespace DorbeMex
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, (UInt16)1, GRAPHICEQ_10_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, (UInt16)2, GRAPHICEQ_10_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, Constants.GRAPHICEQ_10_ACTION_ParameterNumber, GRAPHICEQ_10_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, Constants.GRAPHICEQ_10_GAIN_ParameterNumber, GRAPHICEQ_10_GAIN);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

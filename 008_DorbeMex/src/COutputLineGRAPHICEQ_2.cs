@@ -399,8 +399,8 @@ namespace DorbeMex
 		{
 			// ID 7 with action 2 and gain -1.5 appends "36,7,36,1,2\r\n" and "36,7,36,2,-1.5\r\n".
 			// Gain is formatted with the invariant culture.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, 1, GRAPHICEQ_2_ACTION);
-			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, 2, GRAPHICEQ_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, Constants.GRAPHICEQ_2_ACTION_ParameterNumber, GRAPHICEQ_2_ACTION);
+			configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_2_BlockNumber, Constants.GRAPHICEQ_2_GAIN_ParameterNumber, GRAPHICEQ_2_GAIN);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{

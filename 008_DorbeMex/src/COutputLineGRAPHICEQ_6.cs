@@ -651,8 +651,8 @@ namespace DorbeMex
         {
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, (ushort)1, GRAPHICEQ_6_ACTION);
-            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, (ushort)2, GRAPHICEQ_6_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, Constants.GRAPHICEQ_6_ACTION_ParameterNumber, GRAPHICEQ_6_ACTION);
+            configString += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_6_BlockNumber, Constants.GRAPHICEQ_6_GAIN_ParameterNumber, GRAPHICEQ_6_GAIN);
 
         }
 

@@ -675,8 +675,8 @@ namespace DorbeMex
         /// </summary>
         public virtual void GetEPAConfigString(String configBeginning, ref String configString)
         {
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)1, this.GRAPHICEQ_7_ACTION);
-            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, (UInt16)2, this.GRAPHICEQ_7_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, Constants.GRAPHICEQ_7_ACTION_ParameterNumber, this.GRAPHICEQ_7_ACTION);
+            configString += String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_7_BlockNumber, Constants.GRAPHICEQ_7_GAIN_ParameterNumber, this.GRAPHICEQ_7_GAIN);
         }
         
         /// <summary>

@@ -646,8 +646,8 @@ namespace DorbeMex
         {
             // Appends to what configString already holds. With ID 7, length 0 and message "abc",
             // the lines are "0,7,0,0,0" and "0,7,0,1,abc", each ending in CRLF.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, 0, AUTHENTICATION_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, 1, AUTHENTICATION_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, Constants.AUTHENTICATION_MSGL_ParameterNumber, AUTHENTICATION_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, Constants.AUTHENTICATION_MSG_ParameterNumber, AUTHENTICATION_MSG);
         }
 
         /// <summary>
