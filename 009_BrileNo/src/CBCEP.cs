@@ -1056,7 +1056,7 @@ namespace BrileNo
             bool success = true;
             // 0xa0 is the only payload type SetPayloadData accepts, so writer and reader must keep
             // it in step.
-            C1Packet.InitPayload(out payload, 0xa0, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BCEP, 2);
 
             try
             {
@@ -1121,7 +1121,7 @@ namespace BrileNo
 
 
             // Any other payload type is refused without touching the fields.
-            if (payload.Header.PayloadType == 0xa0)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BCEP)
             {
                 try
                 {

@@ -185,7 +185,7 @@ namespace BrileNo
 
             // Packet type 21 must match the type checked in SetPacketData and the string from
             // GetEPACommandTypeString.
-            C1Packet.InitPacket(out packet, 21, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.BCEPCmd, 1);
 
             C1Packet.SPayload commandPayload;
             // The data serialises itself into a nested payload, which becomes the whole packet
@@ -216,7 +216,7 @@ namespace BrileNo
             bool success = true;
 
             // A packet of any other type is rejected without touching the data.
-            if (packet.Payload.Header.PayloadType == 21)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.BCEPCmd)
             {
                 try
                 {

@@ -871,7 +871,7 @@ namespace BrileNo
 
             // Type 14 is the value SetPayloadData requires. The command packet that wraps this
             // payload carries its own type.
-            C1Packet.InitPayload(out payload, 14, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BOX, 2);
             try
             {
                 var BOX_MSG_Payload = C1Packet.CreateStringPayload(_BOX.BOX_MSG, 0);
@@ -921,7 +921,7 @@ namespace BrileNo
             bool success = true;
 
             // Any other type is rejected without changing a field.
-            if (payload.Header.PayloadType == 14)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BOX)
             {
                 try
                 {

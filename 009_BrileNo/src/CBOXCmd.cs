@@ -142,7 +142,7 @@ namespace BrileNo
 
             // Packet type 7 must match SetPacketData and GetEPACommandTypeString. The nested box
             // payload has its own type, 14.
-            C1Packet.InitPacket(out packet, 7, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.BOXCmd, 1);
 
             C1Packet.SPayload commandPayload;
             BOX.GetPayloadData(out commandPayload);
@@ -170,7 +170,7 @@ namespace BrileNo
         {
             bool success = true;
 
-            if (packet.Payload.Header.PayloadType == 7)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.BOXCmd)
             {
                 try
                 {

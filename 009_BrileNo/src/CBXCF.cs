@@ -433,7 +433,7 @@ namespace BrileNo
         {
             Boolean retVal = true;
             // Type 0xa9 is the only payload type that SetPayloadData accepts.
-            C1Packet.InitPayload(out payload, 0xa9, 0x02);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BXCF, 0x02);
             try
             {
                 C1Packet.SPayload BXCF_MSGPayload = C1Packet.CreateStringPayload(_BXCF.BXCF_MSG, 0);
@@ -468,7 +468,7 @@ namespace BrileNo
         {
             Boolean retVal = true;
             // Other payload types return false and leave every field unchanged.
-            if (payload.Header.PayloadType == 0xa9)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BXCF)
             {
                 try
                 {

@@ -75,7 +75,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 0x1E, 0x01);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.BXCFCmd, 0x01);
             C1Packet.SPayload BXCFPayload;
             _BXCF.GetPayloadData(out BXCFPayload);
 
@@ -93,7 +93,7 @@ namespace BrileNo
         {
             Boolean retVal = true;
             // Any other payload type returns false and leaves the record unchanged.
-            if (packet.Payload.Header.PayloadType == 0x1E)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.BXCFCmd)
             {
                 try
                 {

@@ -236,7 +236,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 23 is Constants.EDataType.BoxDev.
-			C1Packet.InitPayload(out payload, 23, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDev, 2);
 			try
 			{
 				C1Packet.SPayload[] blocks = new C1Packet.SPayload[16];
@@ -282,7 +282,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 23)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDev)
 			{
 				try
 				{

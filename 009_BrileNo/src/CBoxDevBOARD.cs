@@ -200,7 +200,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 134 is Constants.EDataType.BoxDevBOARD; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 134, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevBOARD, 2);
 			try
 			{
 				C1Packet.SPayload board_ip_address = C1Packet.CreateStringPayload(_BoxDevBOARD.BOARD_IP_ADDRESS, 0);
@@ -238,7 +238,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 134)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevBOARD)
 			{
 				try
 				{

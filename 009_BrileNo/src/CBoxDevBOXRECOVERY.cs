@@ -86,7 +86,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 140 is Constants.EDataType.BoxDevBOXRECOVERY; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 140, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevBOXRECOVERY, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -107,7 +107,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 140)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevBOXRECOVERY)
 			{
 				try
 				{

@@ -201,7 +201,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 135 is Constants.EDataType.BoxDevCLOCK; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 135, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevCLOCK, 2);
 			try
 			{
 				C1Packet.SPayload clock_date = C1Packet.CreateStringPayload(_BoxDevCLOCK.CLOCK_DATE, 0);
@@ -240,7 +240,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 135)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevCLOCK)
 			{
 				try
 				{

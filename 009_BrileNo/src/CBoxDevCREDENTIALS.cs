@@ -106,7 +106,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 142 is Constants.EDataType.BoxDevCREDENTIALS; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 142, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevCREDENTIALS, 2);
 			try
 			{
 				C1Packet.SPayload credentials_username = C1Packet.CreateStringPayload(_BoxDevCREDENTIALS.CREDENTIALS_USERNAME, 0);
@@ -132,7 +132,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 142)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevCREDENTIALS)
 			{
 				try
 				{

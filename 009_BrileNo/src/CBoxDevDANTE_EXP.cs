@@ -842,7 +842,7 @@ namespace BrileNo
 		{
 			bool retVal = true;
 			// Payload type 144 is the only type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 144, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevDANTE_EXP, 2);
 			try
 			{
 				// The write order here must be the read order in SetPayloadData. Reordering or
@@ -905,7 +905,7 @@ namespace BrileNo
 			bool retVal = true;
 			// Only payloads of type 144 are decoded. Any other type returns false and leaves every
 			// field unchanged.
-			if((payload.Header.PayloadType == 144))
+			if((payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevDANTE_EXP))
 			{
 				try
 				{

@@ -1026,7 +1026,7 @@ namespace BrileNo
 			bool isValid = true;
 			// 143 is the payload type that SetPayloadData requires. The payload is initialised
 			// before the try block so the out parameter is assigned even when false is returned.
-			C1Packet.InitPayload(out  payload, 143, 2);
+			C1Packet.InitPayload(out  payload, (ushort)Constants.EDataType.BoxDevDANTE_MAIN, 2);
 			try
 			{
 				C1Packet.SPayload MacAddress1Payload = C1Packet.CreateStringPayload(_BoxDevDANTE_MAIN.DANTE_MAIN_MAC_ADDRESS1);
@@ -1074,7 +1074,7 @@ namespace BrileNo
 		{
 			bool isValid = true;
 			// A payload of any other type is refused without touching the fields.
-			if (payload.Header.PayloadType == 143)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevDANTE_MAIN)
 			{
 				try
 				{

@@ -692,7 +692,7 @@ namespace BrileNo
             bool ret = true;
 
             // 138 is the payload type that SetPayloadData requires before it will parse.
-            C1Packet.InitPayload(out payload, 138, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevETHERNET_PORT, 2);
 
             try
             {
@@ -759,7 +759,7 @@ namespace BrileNo
             bool ret = true;
 
             // A payload of any other type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == 138)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevETHERNET_PORT)
             {
                 try
                 {

@@ -85,7 +85,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 133 is Constants.EDataType.BoxDevLEVEL; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 133, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevLEVEL, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -106,7 +106,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 133)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevLEVEL)
 			{
 				try
 				{

@@ -507,7 +507,7 @@ IsValidID(_BoxDevLOCATION.ID));
         {
             bool c1ok = true;
             // initialize return value
-            C1Packet.InitPayload(out payload, 136, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevLOCATION, 2);
 
             try
             {
@@ -585,7 +585,7 @@ IsValidID(_BoxDevLOCATION.ID));
         {
             bool c1ok = true;
 
-            if (payload.Header.PayloadType == 136)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevLOCATION)
             {
                 try
                 {

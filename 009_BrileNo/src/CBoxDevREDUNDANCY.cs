@@ -86,7 +86,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 139 is Constants.EDataType.BoxDevREDUNDANCY; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 139, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevREDUNDANCY, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -107,7 +107,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 139)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevREDUNDANCY)
 			{
 				try
 				{

@@ -730,7 +730,7 @@ namespace BrileNo
 			bool retVal = true;
 			// 146 must match the boxdevicepayload constant in GetPayloadData, or round trips are
 			// rejected.
-			if (payload.Header.PayloadType == 146)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevREDUNDANT_ETHERNET_PORT)
 			{
 				try
 				{

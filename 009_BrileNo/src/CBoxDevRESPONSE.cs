@@ -390,7 +390,7 @@ namespace BrileNo
 		{
         	bool noexceptions = true;
 			
-			C1Packet.InitPayload(out payload, 0x93, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevRESPONSE, 2);
 			
 			try
 			{
@@ -431,7 +431,7 @@ namespace BrileNo
 
 			// Only type 0x93 is accepted, the same type GetPayloadData writes. Any other type
 			// returns false and leaves the values untouched.
-			if (payload.Header.PayloadType == 0x93)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevRESPONSE)
 			{
 				try
 				{

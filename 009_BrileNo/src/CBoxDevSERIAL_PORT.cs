@@ -662,7 +662,7 @@ namespace BrileNo
 
             // Payload type 137 is the only type SetPayloadData accepts; the two must stay the
             // same.
-            C1Packet.InitPayload(out payload, 137, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.BoxDevSERIAL_PORT, 2);
             try
             {
                 UInt32 payloadIndex = 0;
@@ -707,7 +707,7 @@ namespace BrileNo
             // own ID.
             bool retVal = true;
             // A packet of any other type returns false and leaves every field untouched.
-            if (payload.Header.PayloadType == 137)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.BoxDevSERIAL_PORT)
             {
                 try
                 {

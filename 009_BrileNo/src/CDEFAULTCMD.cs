@@ -388,7 +388,7 @@ namespace BrileNo
 		public virtual bool GetPayloadData (out C1Packet.SPayload payload)
 		{
 			bool ret = true;
-			C1Packet.InitPayload(out payload, 173, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DEFAULTCMD, 2);
 			try
 			{
 			   
@@ -427,7 +427,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy=false)
 		{
 			bool ret = true;
-			if (payload.Header.PayloadType == 173)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.DEFAULTCMD)
 			{
 			    try
 			    {

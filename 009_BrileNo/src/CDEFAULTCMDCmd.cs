@@ -84,7 +84,7 @@ namespace BrileNo
 		public virtual C1Packet.SPacket GetPacketData()
 		{
 		    C1Packet.SPacket packet;
-		    C1Packet.InitPacket(out packet, 34, 1);
+		    C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DEFAULTCMDCmd, 1);
 		
 		    C1Packet.SPayload defaultcmdPayload;
 		    _DEFAULTCMD.GetPayloadData(out defaultcmdPayload);
@@ -107,7 +107,7 @@ namespace BrileNo
 		    bool ret = true;
 		    // The type is checked on the packet's payload header. Anything other than 34 is
 		    // refused without touching DEFAULTCMD.
-		    if (packet.Payload.Header.PayloadType == 34)
+		    if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DEFAULTCMDCmd)
 		    {
 		        try
 		        {

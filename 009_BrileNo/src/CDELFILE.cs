@@ -686,7 +686,7 @@ namespace BrileNo
         {
             bool retVal = true;
 
-            C1Packet.InitPayload(out payload, 170, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DELFILE, 2);
 
             try
             {
@@ -748,7 +748,7 @@ namespace BrileNo
         {
             bool retVal = true;
 
-            if (payload.Header.PayloadType == 170)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.DELFILE)
             {
                 try
                 {

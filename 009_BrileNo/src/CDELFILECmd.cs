@@ -107,7 +107,7 @@ namespace BrileNo
             // Get The Data
             C1Packet.SPacket packet;
             // Packet type 31 is the type SetPacketData checks.
-            C1Packet.InitPacket(out packet, 31, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DELFILECmd, 1);
 
             C1Packet.SPayload Payload0;
             _DELFILE.GetPayloadData(out Payload0);
@@ -135,7 +135,7 @@ namespace BrileNo
         {
             bool retVal = true;
 
-            if (packet.Payload.Header.PayloadType == 31)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DELFILECmd)
             {
                 try
                 {

@@ -73,7 +73,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             C1Packet.SPayload pDISCOVERY;
-            C1Packet.InitPacket(out packet, 15, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.DISCOVERYCmd, 1);
             _DISCOVERY.GetPayloadData(out pDISCOVERY);
             UInt32 payloadOffset = 0;
             UInt32 payloadLength = pDISCOVERY.Header.PayloadLength;
@@ -91,7 +91,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 15)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.DISCOVERYCmd)
             {
                 try
                 {

@@ -176,7 +176,7 @@ namespace BrileNo
 		{
 			bool ret = true;
 			// Type 22 must match the check in SetPayloadData.
-			C1Packet.InitPayload(out payload, 22, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.Dante, 2);
 			try
 			{
 			   
@@ -208,7 +208,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy=false)
 		{
 			bool ret = true;
-			if (payload.Header.PayloadType == 22)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.Dante)
 			{
 			    try
 			    {

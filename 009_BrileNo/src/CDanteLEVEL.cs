@@ -161,7 +161,7 @@ namespace BrileNo
 			bool ret = true;
 			// Type 132 must match the check in SetPayloadData. CDante hands its nested payload
 			// straight to that method, so both ends rely on it.
-			C1Packet.InitPayload(out payload, 132, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.DanteLEVEL, 2);
 			try
 			{
 			   
@@ -186,7 +186,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy=false)
 		{
 			bool ret = true;
-			if (payload.Header.PayloadType == 132)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.DanteLEVEL)
 			{
 			    try
 			    {

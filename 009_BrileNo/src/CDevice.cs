@@ -261,7 +261,7 @@ namespace BrileNo
         {
             bool retVal = true;
 
-            C1Packet.InitPayload(out payload, 178, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.Device, 2);
 
             try
             {
@@ -300,7 +300,7 @@ namespace BrileNo
         {
             bool retVal = true;
 
-            if (payload.Header.PayloadType == 178)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.Device)
             {
                 try
                 {

@@ -592,7 +592,7 @@ namespace BrileNo
         {
             bool flag = true;
             // Type 21 is the same value (0x15) that SetPayloadData requires.
-            C1Packet.InitPayload(out payload, 21, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.EP, 2);
             try
             {
                 C1Packet.SPayload payload2 = C1Packet.CreateStringPayload(_EP.EP_MSG, 0);

@@ -190,7 +190,7 @@ namespace BrileNo
         {
             bool success = true;
 
-            C1Packet.InitPayload(out payload, 19, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.EPCF, 2);
 
             try
             {
@@ -230,7 +230,7 @@ namespace BrileNo
         {
             bool success = true;
 
-            if (payload.Header.PayloadType == 19)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.EPCF)
             {
                 try
                 {

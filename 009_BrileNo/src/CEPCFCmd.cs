@@ -83,7 +83,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 3, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.EPCFCmd, 1);
             C1Packet.SPayload payload;
             _EPCF.GetPayloadData(out payload);
             UInt32 index = 0;
@@ -99,7 +99,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 3)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.EPCFCmd)
             {
                 try
                 {

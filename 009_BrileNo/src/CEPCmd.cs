@@ -82,7 +82,7 @@ namespace BrileNo
         public virtual C1Packet.SPacket GetPacketData()
         {
             C1Packet.SPacket packet;
-            C1Packet.InitPacket(out packet, 1, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.EPCmd, 1);
             C1Packet.SPayload payload;
             _EP.GetPayloadData(out payload);
             UInt32 index = 0;
@@ -98,7 +98,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool success = true;
-            if (packet.Payload.Header.PayloadType == 1)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.EPCmd)
             {
                 try
                 {

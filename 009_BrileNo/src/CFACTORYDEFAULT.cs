@@ -504,7 +504,7 @@ namespace BrileNo
     {
       bool retValue=true;
       
-      C1Packet.InitPayload(out payload, 150, 2);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.FACTORYDEFAULT, 2);
       
       try
       {
@@ -548,7 +548,7 @@ namespace BrileNo
     {
       bool retValue = true;
 
-      if ( payload.Header.PayloadType == 150 )
+      if ( payload.Header.PayloadType == (ushort)Constants.EDataType.FACTORYDEFAULT )
       {
         try
         {

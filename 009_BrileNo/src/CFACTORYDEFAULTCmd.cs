@@ -76,7 +76,7 @@ namespace BrileNo
     public virtual C1Packet.SPacket GetPacketData()
     {
       C1Packet.SPacket packet;
-      C1Packet.InitPacket(out packet, 11, 1);
+      C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.FACTORYDEFAULTCmd, 1);
       
       C1Packet.SPayload factorydefaultPayload;
       _FACTORYDEFAULT.GetPayloadData(out factorydefaultPayload);
@@ -102,7 +102,7 @@ namespace BrileNo
     {
       bool retValue = true;
       
-      if ( packet.Payload.Header.PayloadType == 11 )
+      if ( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.FACTORYDEFAULTCmd )
       {
         try
         {

@@ -500,7 +500,7 @@ namespace BrileNo
     {
       bool retValue=true;
       
-      C1Packet.InitPayload(out payload, 153, 2);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GP, 2);
       
       try
       {
@@ -542,7 +542,7 @@ namespace BrileNo
     {
       bool retValue = true;
 
-      if ( payload.Header.PayloadType == 153 )
+      if ( payload.Header.PayloadType == (ushort)Constants.EDataType.GP )
       {
         try
         {

@@ -84,7 +84,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             C1Packet.SPayload payload;
-            C1Packet.InitPacket(out packet, 14, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GPCmd, 1);
             this.m_clsGP.GetPayloadData(out payload);
             uint startindex = 0;
             uint size = payload.Header.PayloadLength;
@@ -121,7 +121,7 @@ namespace BrileNo
             // Only type-14 packets are decoded. GetPacketData writes the same type and
             // GetEPACommandTypeString reports it. Any other type, or an exception while decoding,
             // returns false.
-            if (packet.Payload.Header.PayloadType == 14)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPCmd)
             {
                 try
                 {

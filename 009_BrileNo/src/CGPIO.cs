@@ -1083,7 +1083,7 @@ namespace BrileNo
         {
             bool ret = true;
             // Type 161 is the tag SetPayloadData requires, so change both together.
-            C1Packet.InitPayload(out payload, 161, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GPIO, 2);
             try
             {
                 C1Packet.SPayload GPIO_MSG_payload = C1Packet.CreateStringPayload(_GPIO.GPIO_MSG, 0);
@@ -1124,7 +1124,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool ret = true;
-            if (payload.Header.PayloadType == 161)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.GPIO)
             {
                 try
                 {

@@ -533,7 +533,7 @@ namespace BrileNo
         {
             bool Success = true;
             // Payload type 166 is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, 166, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GPIOATU, 2);
             try
             {
                 C1Packet.SPayload Payload0 = C1Packet.CreateStringPayload(_GPIOATU.GPIOATU_MSG, 0);
@@ -579,7 +579,7 @@ namespace BrileNo
         {
             bool Success = true;
             // Any other payload type returns false without touching the fields.
-            if (payload.Header.PayloadType == 166)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.GPIOATU)
             {
                 try
                 {

@@ -153,7 +153,7 @@ namespace BrileNo
         {
             C1Packet.SPacket Packet;
             // Packet type 27 must match SetPacketData and GetEPACommandTypeString.
-            C1Packet.InitPacket(out Packet, 27, 1);
+            C1Packet.InitPacket(out Packet, (ushort)Constants.EPayloadType.GPIOATUCmd, 1);
 
             C1Packet.SPayload Payload;
             // The result of GetPayloadData is ignored, so on failure the packet is built from
@@ -177,7 +177,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool Result = true;
-            if (packet.Payload.Header.PayloadType == 27)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOATUCmd)
             {
                 try
                 {

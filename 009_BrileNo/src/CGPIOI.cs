@@ -556,7 +556,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool returnValue = true;
-            C1Packet.InitPayload(out payload, 0xa8, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.GPIOI, 2);
             try
             {
                 C1Packet.SPayload payloadSTRING = C1Packet.CreateStringPayload(this._GPIOI.GPIOI_MSG, 0);
@@ -591,7 +591,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool returnValue = true;
-            if (payload.Header.PayloadType == 0xa8)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.GPIOI)
             {
                 try
                 {

@@ -75,7 +75,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             C1Packet.SPayload payload;
-            C1Packet.InitPacket(out packet, 0x1d, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.GPIOICmd, 1);
             this._GPIOI.GetPayloadData(out payload);
             uint offset = 0;
             uint payloadLength = payload.Header.PayloadLength;
@@ -93,7 +93,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool returnValue = true;
-            if (packet.Payload.Header.PayloadType == 0x1d)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.GPIOICmd)
             {
                 try
                 {

@@ -561,7 +561,7 @@ namespace BrileNo
 			bool returnvalue = true;
 			// Initialised before the try so the out parameter is assigned even when serialisation
 			// fails. SetPayloadData only accepts type 0x98.
-			C1Packet.InitPayload(out payload, 156, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.INTERNALHANDLERPING, 2);
 			try
 			{
 				C1Packet.SPayload msgpayload = C1Packet.CreateStringPayload(_INTERNALHANDLERPING.INTERNALHANDLERPING_MSG, 0x00);
@@ -589,7 +589,7 @@ namespace BrileNo
 		SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool returnvalue = true;
-			if (payload.Header.PayloadType == 156)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.INTERNALHANDLERPING)
 			{
 				try
 				{

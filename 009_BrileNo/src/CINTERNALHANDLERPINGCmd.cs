@@ -75,7 +75,7 @@ namespace BrileNo
 		{
 			C1Packet.SPacket packet;
 			// SetPacketData only accepts type 0x11.
-			C1Packet.InitPacket(out packet, 0x11, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.INTERNALHANDLERPINGCmd, 1);
 			C1Packet.SPayload payload;
 			_INTERNALHANDLERPING.GetPayloadData(out payload);
 			uint index = 0;
@@ -90,7 +90,7 @@ namespace BrileNo
 		SetPacketData(C1Packet.SPacket packet)
 		{
 			bool returnvalue = true;
-			if (packet.Payload.Header.PayloadType == 0x11)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.INTERNALHANDLERPINGCmd)
 			{
 				try
 				{

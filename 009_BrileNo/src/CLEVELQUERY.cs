@@ -419,7 +419,7 @@ namespace BrileNo
         {
             bool retVal = true;
             // Type 163 is the value SetPayloadData checks for.
-            C1Packet.InitPayload(out payload, 163, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.LEVELQUERY, 2);
 		    uint currentIndex = 0;
 
 		    // Any exception only turns the result false. The payload may already be initialised
@@ -491,7 +491,7 @@ namespace BrileNo
 
             // Only type 163 is accepted, which is the type GetPayloadData writes. Any other type
             // returns false and leaves every field unchanged.
-            if(payload.Header.PayloadType == 163)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.LEVELQUERY)
             {
 			    // Fields are assigned one at a time. If a later read throws, for example on a
 			    // buffer too short for the seven floats, the message and the ID, the fields

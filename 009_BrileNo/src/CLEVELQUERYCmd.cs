@@ -87,7 +87,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             // 0x0018 is the packet type SetPacketData checks for, so the two must stay equal.
-            C1Packet.InitPacket(out packet, 0x0018, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.LEVELQUERYCmd, 1);
             C1Packet.SPayload payload;
             _LEVELQUERY.GetPayloadData(out payload);
             uint i = 0;
@@ -106,7 +106,7 @@ namespace BrileNo
             bool rt = true;
 
             // Make sure it's the correct command
-            if (packet.Payload.Header.PayloadType == 0x0018)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.LEVELQUERYCmd)
             {
                 try
                 {

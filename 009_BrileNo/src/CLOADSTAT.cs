@@ -586,7 +586,7 @@ namespace BrileNo
         {
             bool rt = true;
             // 0x0091 is the payload type SetPayloadData requires, so the two must stay equal.
-            C1Packet.InitPayload(out payload, 149, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.LOADSTAT, 2);
 
             try
             {
@@ -628,7 +628,7 @@ namespace BrileNo
             bool rt = true;
 
             // Make sure it's the correct command
-            if (payload.Header.PayloadType == 149)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.LOADSTAT)
             {
                 try
                 {

@@ -88,7 +88,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             // 0x000A is the packet type SetPacketData checks for, so the two must stay equal.
-            C1Packet.InitPacket(out packet, 0x000A, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.LOADSTATCmd, 1);
             C1Packet.SPayload payload;
             _LOADSTAT.GetPayloadData(out payload);
             uint i = 0;
@@ -107,7 +107,7 @@ namespace BrileNo
             bool rt = true;
 
             // Make sure it's the correct command
-            if (packet.Payload.Header.PayloadType == 0x000A)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.LOADSTATCmd)
             {
                 try
                 {

@@ -123,7 +123,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 165 is Constants.EDataType.MFG; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 165, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MFG, 2);
 			try
 			{
 				C1Packet.SPayload mfg_msg = C1Packet.CreateStringPayload(_MFG.MFG_MSG, 0);
@@ -150,7 +150,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 165)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MFG)
 			{
 				try
 				{

@@ -71,7 +71,7 @@ namespace BrileNo
 		{
 			C1Packet.SPacket packet;
 			// Type 26 must match the check in SetPacketData.
-			C1Packet.InitPacket(out packet, 26, 1);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.MFGCmd, 1);
 			C1Packet.SPayload temp;
 			_MFG.GetPayloadData(out temp);
 			UInt32 payloadOffSet = 0;
@@ -86,7 +86,7 @@ namespace BrileNo
 		public virtual bool SetPacketData(C1Packet.SPacket packet)
 		{
 			bool rValue = true;
-			if (packet.Payload.Header.PayloadType == 26)
+			if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MFGCmd)
 			{
 				try
 				{

@@ -327,7 +327,7 @@ namespace BrileNo {
 		public virtual bool GetPayloadData( out C1Packet.SPayload payload ) {
 			bool success = true;
 			
-			C1Packet.InitPayload( out payload, 0x10, 0x02 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.MTCF, 0x02 );
 			
 			try {
 				C1Packet.SPayload MTCF_MSGPayload = C1Packet.CreateStringPayload(_MTCF.MTCF_MSG, 0);
@@ -361,7 +361,7 @@ namespace BrileNo {
 		public virtual bool SetPayloadData( C1Packet.SPayload payload, bool isCopy=false ) {
 			bool success = true;
 			
-			if( payload.Header.PayloadType == 0x10 ) {
+			if( payload.Header.PayloadType == (ushort)Constants.EDataType.MTCF ) {
 				try {
 					uint Offset = 0;
 					// Reads in the same order as GetPayloadData. The float goes back through the

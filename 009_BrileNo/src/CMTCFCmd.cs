@@ -53,7 +53,7 @@ namespace BrileNo {
 		
 		public virtual C1Packet.SPacket GetPacketData() {
 			C1Packet.SPacket packet;
-			C1Packet.InitPacket( out packet, 0x05, 0x01 );
+			C1Packet.InitPacket( out packet, (ushort)Constants.EPayloadType.MTCFCmd, 0x01 );
 			
 			C1Packet.SPayload MTCFPayload;
 			_MTCF.GetPayloadData(out MTCFPayload);
@@ -75,7 +75,7 @@ namespace BrileNo {
 			
 			// Only packet payload type 0x05 is accepted. The inner CMTCF parse, starting at offset
 			// 0, checks separately for type 0x10.
-			if( packet.Payload.Header.PayloadType == 0x05 ) {
+			if( packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.MTCFCmd ) {
 				try {
 					uint Offset = 0;
 					

@@ -495,7 +495,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 11 is Constants.EDataType.Microphone.
-			C1Packet.InitPayload(out payload, 11, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.Microphone, 2);
 			try
 			{
 				C1Packet.SPayload[] blocks = new C1Packet.SPayload[39];
@@ -564,7 +564,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 11)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.Microphone)
 			{
 				try
 				{

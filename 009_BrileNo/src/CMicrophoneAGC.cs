@@ -158,7 +158,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 27 is Constants.EDataType.MicrophoneAGC; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 27, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneAGC, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -187,7 +187,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 27)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneAGC)
 			{
 				try
 				{

@@ -66,7 +66,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 28 is Constants.EDataType.MicrophoneALC; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 28, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneALC, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -86,7 +86,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 28)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneALC)
 			{
 				try
 				{

@@ -214,7 +214,7 @@ namespace BrileNo
             // Payload type 39 must match the check in SetPayloadData; each filter class has its
             // own type. The out parameter is assigned here, before the try, so the caller gets a
             // payload even when the method returns false.
-            C1Packet.InitPayload(out payload, 39, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_10, 2);
             try
             {
                 uint index = 0;
@@ -239,7 +239,7 @@ namespace BrileNo
             bool result = true;
             // A payload of any other type returns false and leaves ID untouched. Types 39 to 44
             // belong to the six filter classes here, so one class never reads another's payload.
-            if (payload.Header.PayloadType == 39)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_10)
             {
                 // The first four bytes are read in the machine's byte order, which matches
                 // GetPayloadData. A null array or one shorter than four bytes makes ToUInt32
@@ -520,7 +520,7 @@ namespace BrileNo
         {
             bool result = true;
             // Type 40 must match the check in SetPayloadData below.
-            C1Packet.InitPayload(out payload, 40, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_11, 2);
             try
             {
                 uint index = 0;
@@ -540,7 +540,7 @@ namespace BrileNo
         {
             bool result = true;
             // Only type 40 is read; any other type returns false with ID unchanged.
-            if (payload.Header.PayloadType == 40)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_11)
             {
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
@@ -807,7 +807,7 @@ namespace BrileNo
         {
             bool result = true;
             // Type 41 must match the check in SetPayloadData below.
-            C1Packet.InitPayload(out payload, 41, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_12, 2);
             try
             {
                 uint index = 0;
@@ -827,7 +827,7 @@ namespace BrileNo
         {
             bool result = true;
             // Only type 41 is read; any other type returns false with ID unchanged.
-            if (payload.Header.PayloadType == 41)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_12)
             {
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
@@ -1094,7 +1094,7 @@ namespace BrileNo
         {
             bool result = true;
             // Type 42 must match the check in SetPayloadData below.
-            C1Packet.InitPayload(out payload, 42, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_13, 2);
             try
             {
                 uint index = 0;
@@ -1114,7 +1114,7 @@ namespace BrileNo
         {
             bool result = true;
             // Only type 42 is read; any other type returns false with ID unchanged.
-            if (payload.Header.PayloadType == 42)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_13)
             {
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
@@ -1381,7 +1381,7 @@ namespace BrileNo
         {
             bool result = true;
             // Type 43 must match the check in SetPayloadData below.
-            C1Packet.InitPayload(out payload, 43, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_14, 2);
             try
             {
                 uint index = 0;
@@ -1401,7 +1401,7 @@ namespace BrileNo
         {
             bool result = true;
             // Only type 43 is read; any other type returns false with ID unchanged.
-            if (payload.Header.PayloadType == 43)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_14)
             {
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.
@@ -1668,7 +1668,7 @@ namespace BrileNo
         {
             bool result = true;
             // Type 44 must match the check in SetPayloadData below.
-            C1Packet.InitPayload(out payload, 44, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_15, 2);
             try
             {
                 uint index = 0;
@@ -1688,7 +1688,7 @@ namespace BrileNo
         {
             bool result = true;
             // Only type 44 is read; any other type returns false with ID unchanged.
-            if (payload.Header.PayloadType == 44)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_15)
             {
                 // A short or null array returns false; isCopy true skips the read and returns
                 // true.

@@ -206,7 +206,7 @@ namespace BrileNo
             Int16 payloadLength;
             // Initialised before the try so the out parameter is always assigned, even when a
             // later step throws and false is returned.
-            C1Packet.InitPayload(out payload, 0x2D, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_16, 2);
             UInt32 offset = 0;
             UInt32 dataLength;
 
@@ -240,7 +240,7 @@ namespace BrileNo
         {
             bool returnValue = true;
             // A payload of any other type is refused with false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 0x2D)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_16)
             {
                 try
                 {

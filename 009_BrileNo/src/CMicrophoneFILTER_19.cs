@@ -206,7 +206,7 @@ namespace BrileNo
             Int16 payloadLength;
             // Initialised before the try so the out parameter is always assigned, even when a
             // later step throws and false is returned.
-            C1Packet.InitPayload(out payload, 0x30, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_19, 2);
             UInt32 offset = 0;
             UInt32 dataLength;
 
@@ -240,7 +240,7 @@ namespace BrileNo
         {
             bool returnValue = true;
             // A payload of any other type is refused with false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 0x30)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_19)
             {
                 try
                 {

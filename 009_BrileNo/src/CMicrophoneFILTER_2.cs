@@ -1099,7 +1099,7 @@ namespace BrileNo
 			// Payload type 31 marks this block, and SetPayloadData accepts only that type. The out
 			// parameter is set before the try, so the caller gets a payload even when false is
 			// returned.
-			C1Packet.InitPayload(out payload, 31, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_2, 2);
 			try
 			{
 				uint offset = 0;
@@ -1140,7 +1140,7 @@ namespace BrileNo
 		{
 			bool result = true;
 			// Any other payload type returns false without touching a field.
-			if (payload.Header.PayloadType == 31)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_2)
 			{
 				try
 				{

@@ -248,7 +248,7 @@ namespace BrileNo
 		{
 			bool result = true;
 			// Payload type 49 marks this block, and SetPayloadData accepts only that type.
-			C1Packet.InitPayload(out payload, 49, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_20, 2);
 			try
 			{
 				uint offset = 0;
@@ -273,7 +273,7 @@ namespace BrileNo
 		{
 			bool result = true;
 			// Any other type returns false and leaves ID unchanged.
-			if (payload.Header.PayloadType == 49)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_20)
 			{
 				try
 				{

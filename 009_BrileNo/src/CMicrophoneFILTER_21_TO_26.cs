@@ -140,7 +140,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 50, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_21, 2);
             try
             {
                 UInt32 offset = 0;
@@ -172,7 +172,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, Boolean isCopy = false)
         {
             bool success = true;
-            if (payload.Header.PayloadType == 50)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_21)
             {
                 try 
                 {
@@ -370,7 +370,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 51, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_22, 2);
             try
             {
                 UInt32 offset = 0;
@@ -392,7 +392,7 @@ namespace BrileNo
             bool success = true;
             // Only type 51 is accepted. A payload built by another filter class in this file is
             // rejected and ID keeps its value.
-            if (payload.Header.PayloadType == 51)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_22)
             {
                 try 
                 {
@@ -579,7 +579,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 52, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_23, 2);
             try
             {
                 UInt32 offset = 0;
@@ -601,7 +601,7 @@ namespace BrileNo
             bool success = true;
             // Only type 52 is accepted. A payload built by another filter class in this file is
             // rejected and ID keeps its value.
-            if (payload.Header.PayloadType == 52)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_23)
             {
                 try 
                 {
@@ -788,7 +788,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 53, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_24, 2);
             try
             {
                 UInt32 offset = 0;
@@ -810,7 +810,7 @@ namespace BrileNo
             bool success = true;
             // Only type 53 is accepted. A payload built by another filter class in this file is
             // rejected and ID keeps its value.
-            if (payload.Header.PayloadType == 53)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_24)
             {
                 try 
                 {
@@ -997,7 +997,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 54, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_25, 2);
             try
             {
                 UInt32 offset = 0;
@@ -1019,7 +1019,7 @@ namespace BrileNo
             bool success = true;
             // Only type 54 is accepted. A payload built by another filter class in this file is
             // rejected and ID keeps its value.
-            if (payload.Header.PayloadType == 54)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_25)
             {
                 try 
                 {
@@ -1206,7 +1206,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool success = true;
-            C1Packet.InitPayload(out payload, 55, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_26, 2);
             try
             {
                 UInt32 offset = 0;
@@ -1228,7 +1228,7 @@ namespace BrileNo
             bool success = true;
             // Only type 55 is accepted. A payload built by another filter class in this file is
             // rejected and ID keeps its value.
-            if (payload.Header.PayloadType == 55)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_26)
             {
                 try 
                 {

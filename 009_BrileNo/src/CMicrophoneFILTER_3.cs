@@ -828,7 +828,7 @@ namespace BrileNo
             bool retVal = true;
 
             // Initialize the payload
-            C1Packet.InitPayload(out payload, 32, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_3, 2);
 
             try
             {
@@ -901,7 +901,7 @@ namespace BrileNo
 
             // Only type 32, the type written by GetPayloadData, is parsed. Any other type leaves
             // every field unchanged.
-            if (payload.Header.PayloadType == 32)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_3)
             {
 
                 try

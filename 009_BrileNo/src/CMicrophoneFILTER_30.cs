@@ -208,7 +208,7 @@ namespace BrileNo
             bool retVal = true;
 
             // Initialize the payload
-            C1Packet.InitPayload(out payload, 59, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_30, 2);
 
             try
             {
@@ -253,7 +253,7 @@ namespace BrileNo
             bool retVal = true;
 
             // Only type 59 is parsed. Any other type leaves the ID unchanged.
-            if (payload.Header.PayloadType == 59)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_30)
             {
 
                 try

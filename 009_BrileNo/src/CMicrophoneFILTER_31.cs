@@ -223,7 +223,7 @@ namespace BrileNo
 
       // Type 60 is the only type SetPayloadData accepts back. The payload is initialized before
       // the try, so it is assigned even when false is returned.
-      C1Packet.InitPayload(out payload, 60, 2);
+      C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_31, 2);
 
       try
       {
@@ -250,7 +250,7 @@ namespace BrileNo
       bool success = true;
 
       // Packets of any other type are refused and ID is left untouched.
-      if (payload.Header.PayloadType == 60)
+      if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_31)
       {
         try
         {

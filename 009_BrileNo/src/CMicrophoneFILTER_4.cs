@@ -885,7 +885,7 @@ namespace BrileNo
             uint count;
             C1Packet.SPayload tmp;
             
-            C1Packet.InitPayload(out payload, 33,2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_4,2);
             
             try
             {
@@ -935,7 +935,7 @@ BitConverter.GetBytes(_MicrophoneFILTER_4.ID).CopyTo(payload.Payload, offset);
             uint offset;
             
             // Any other payload type is refused and nothing is changed.
-            if (payload.Header.PayloadType == 33)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_4)
             {
                 try
                 {

@@ -188,7 +188,7 @@ namespace BrileNo
             uint offset;
             uint count;
 
-            C1Packet.InitPayload(out payload, 34,2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_5,2);
             
             try
             {
@@ -215,7 +215,7 @@ BitConverter.GetBytes(_MicrophoneFILTER_5.ID).CopyTo(payload.Payload, offset);
             bool status = true;
             uint offset;
             
-            if (payload.Header.PayloadType == 34)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_5)
             {
                 try
                 {

@@ -108,7 +108,7 @@ namespace BrileNo
             bool status = true;
             // Type 37 must match the check in SetPayloadData, or this packet cannot be read back
             // by the same class.
-            C1Packet.InitPayload(out payload, 37, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneFILTER_8, 2);
             try
             {
                 uint payloadOffset = 0, payloadLength = sizeof(uint);
@@ -130,7 +130,7 @@ namespace BrileNo
         {
             bool status = true;
             // Any other payload type returns false and leaves ID untouched.
-            if (payload.Header.PayloadType == 37)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneFILTER_8)
             {
                 try
                 {

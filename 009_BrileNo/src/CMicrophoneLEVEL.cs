@@ -702,7 +702,7 @@ namespace BrileNo
 		{
 			bool flag = true;
 			// Type 24 identifies this block. SetPayloadData rejects any payload with another type.
-			C1Packet.InitPayload(out payload, 24, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.MicrophoneLEVEL, 2);
 			try
 			{
 				uint num = 0;
@@ -739,7 +739,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool flag = true;
-			if (payload.Header.PayloadType == 24)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneLEVEL)
 			{
 				try
 				{

@@ -151,7 +151,7 @@ namespace BrileNo {
 		public virtual bool GetPayloadData( out C1Packet.SPayload payload ) {
 			bool success = true;
 			
-			C1Packet.InitPayload( out payload, 0x1A, 0x02 );
+			C1Packet.InitPayload( out payload, (ushort)Constants.EDataType.MicrophoneNC, 0x02 );
 			
 			try {
 				uint Offset = 0;
@@ -177,7 +177,7 @@ namespace BrileNo {
 		public virtual bool SetPayloadData( C1Packet.SPayload payload, bool isCopy=false ) {
 			bool success = true;
 			
-			if( payload.Header.PayloadType == 0x1A ) {
+			if( payload.Header.PayloadType == (ushort)Constants.EDataType.MicrophoneNC ) {
 				try {
 					uint Offset = 0;
 					

@@ -1414,7 +1414,7 @@ namespace BrileNo
             bool success = true;
             // Runs before the try so the out parameter is always assigned, even when false is
             // returned. Type 17 must match the check in SetPayloadData.
-            C1Packet.InitPayload(out payload, 17, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLine, 2);
 
             try
             {
@@ -1820,7 +1820,7 @@ namespace BrileNo
             bool success = true;
 
             // Any other payload type is refused with false, and nothing on this object changes.
-            if (payload.Header.PayloadType == 17)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLine)
             {
                 try
                 {

@@ -788,7 +788,7 @@ namespace BrileNo
 
             // Type 65 must match the check in SetPayloadData, or that method refuses packets built
             // here.
-            C1Packet.InitPayload(out payload, 65, 2); // 2 is the protocol version at time of generation
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_1, 2); // 2 is the protocol version at time of generation
 
             try { // Use try block to catch payload problems.
 
@@ -873,7 +873,7 @@ namespace BrileNo
 
 			// A payload of any other type is refused before any field is touched, and the method
 			// returns false.
-			if (payload.Header.PayloadType == 65 )
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_1 )
             {
                 try { // Use try block to catch payload problems.
 

@@ -241,7 +241,7 @@ namespace BrileNo
 
             // Type 74 must match the check in SetPayloadData, or that method refuses packets built
             // here.
-            C1Packet.InitPayload(out payload, 74, 2); // 2 is the protocol version at time of generation
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_10, 2); // 2 is the protocol version at time of generation
 
             try { // Use try block to catch payload problems.
 
@@ -292,7 +292,7 @@ namespace BrileNo
 
 			// A payload of any other type is refused, the ID is left unchanged, and the method
 			// returns false.
-			if (payload.Header.PayloadType == 74 )
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_10 )
             {
                 try { // Use try block to catch payload problems.
 

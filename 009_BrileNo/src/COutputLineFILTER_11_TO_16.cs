@@ -187,7 +187,7 @@ namespace BrileNo
             Boolean result = true;
             // Payload type 75 identifies this filter. SetPayloadData accepts only the same type,
             // so the two numbers must change together.
-            C1Packet.InitPayload(out payload, 75, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_11, 2);
             try
             {
                 UInt32 num = 0u;
@@ -215,7 +215,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // A payload of any other type is refused with false, and ID is left unchanged.
-            if (payload.Header.PayloadType == 75)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_11)
             {
                 try
                 {
@@ -492,7 +492,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Payload type 76 must match the type checked in SetPayloadData.
-            C1Packet.InitPayload(out payload, 76, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_12, 2);
             try
             {
                 UInt32 num = 0u;
@@ -513,7 +513,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Any type other than 76 returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 76)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_12)
             {
                 try
                 {
@@ -777,7 +777,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Payload type 77 must match the type checked in SetPayloadData.
-            C1Packet.InitPayload(out payload, 77, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_13, 2);
             try
             {
                 UInt32 num = 0u;
@@ -798,7 +798,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Any type other than 77 returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 77)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_13)
             {
                 try
                 {
@@ -1062,7 +1062,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Payload type 78 must match the type checked in SetPayloadData.
-            C1Packet.InitPayload(out payload, 78, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_14, 2);
             try
             {
                 UInt32 num = 0u;
@@ -1083,7 +1083,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Any type other than 78 returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 78)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_14)
             {
                 try
                 {
@@ -1347,7 +1347,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Payload type 79 must match the type checked in SetPayloadData.
-            C1Packet.InitPayload(out payload, 79, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_15, 2);
             try
             {
                 UInt32 num = 0u;
@@ -1368,7 +1368,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Any type other than 79 returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 79)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_15)
             {
                 try
                 {
@@ -1632,7 +1632,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Payload type 80 must match the type checked in SetPayloadData.
-            C1Packet.InitPayload(out payload, 80, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_16, 2);
             try
             {
                 UInt32 num = 0u;
@@ -1653,7 +1653,7 @@ namespace BrileNo
         {
             Boolean result = true;
             // Any type other than 80 returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 80)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_16)
             {
                 try
                 {

@@ -363,7 +363,7 @@ namespace BrileNo
             bool success = true;
             
             // initialize the payload structure
-            C1Packet.InitPayload(out payload, 0x42, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_2, 2);
         
             try
             {
@@ -424,7 +424,7 @@ namespace BrileNo
             try
             {
                 // Any other payload type is refused without touching any field.
-                if (payload.Header.PayloadType == 0x42)
+                if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_2)
                 {
                         uint offset = 0;
                         this.FILTER_2_TYPE = payload.Payload[offset++];

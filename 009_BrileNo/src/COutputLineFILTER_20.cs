@@ -111,7 +111,7 @@ namespace BrileNo
             bool success = true;
             
             // initialize the payload structure
-            C1Packet.InitPayload(out payload, 0x54, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_20, 2);
         
             try
             {
@@ -142,7 +142,7 @@ namespace BrileNo
             try
             {
                 // A different payload type is refused and the ID is left unchanged.
-                if (payload.Header.PayloadType == 0x54)
+                if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_20)
                 {
                         uint offset = 0;
         

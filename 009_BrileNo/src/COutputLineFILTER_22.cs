@@ -195,7 +195,7 @@ using System.Windows;
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false) {
 			bool result = true;
 			// A packet of any other type is refused without touching ID.
-			if (payload.Header.PayloadType == 86) {
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_22) {
 				try {
 					uint i = 0;
 					// With isCopy true nothing is read, and a packet of the right type still

@@ -137,7 +137,7 @@ public class COutputLineFILTER_28 :IOutputLineFILTER_28, INotifyPropertyChanged
 	{
 		bool gppb_return = true;
 		// Type 92 here must match the check in SetPayloadData.
-		C1Packet.InitPayload(out payload, 92, 2);
+		C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_28, 2);
 		try
 		{
 				uint payloadIdx = 0;
@@ -167,7 +167,7 @@ public class COutputLineFILTER_28 :IOutputLineFILTER_28, INotifyPropertyChanged
 	{
 		bool spb_return = true;
 		// Any other payload type returns false and leaves ID unchanged.
-		if (payload.Header.PayloadType == 92)
+		if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_28)
 		{
 			try
 			{

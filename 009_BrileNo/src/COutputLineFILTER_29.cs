@@ -137,7 +137,7 @@ public class COutputLineFILTER_29 :IOutputLineFILTER_29, INotifyPropertyChanged
 	{
 		bool gppb_return = true;
 		// Type 93 here must match the check in SetPayloadData.
-		C1Packet.InitPayload(out payload, 93, 2);
+		C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_29, 2);
 		try
 		{
 				uint payloadIdx = 0;
@@ -167,7 +167,7 @@ public class COutputLineFILTER_29 :IOutputLineFILTER_29, INotifyPropertyChanged
 	{
 		bool spb_return = true;
 		// Any other payload type returns false and leaves ID unchanged.
-		if (payload.Header.PayloadType == 93)
+		if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_29)
 		{
 			try
 			{

@@ -549,7 +549,7 @@ namespace BrileNo
 
             // The payload is initialised before the try, so the out parameter is assigned even
             // when false is returned. On failure it may hold a partly filled array.
-            C1Packet.InitPayload(out payload, 67, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_3, 2);
             try
             {
                 // Built first because its length sizes the buffer.
@@ -610,7 +610,7 @@ namespace BrileNo
         {
             bool success = true;
             // Any other payload type returns false without touching a field.
-            if (payload.Header.PayloadType == 67)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_3)
             {
                 // Any exception, such as a payload too short for a read, makes the method return
                 // false. Fields assigned before the exception keep their new values.

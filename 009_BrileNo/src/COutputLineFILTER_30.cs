@@ -124,7 +124,7 @@ namespace BrileNo
             bool success = true;
 
             // Payload type 94 carries only the 4-byte ID.
-            C1Packet.InitPayload(out payload, 94, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_30, 2);
             try
             {
                 UInt32 byteCounter = 0;
@@ -155,7 +155,7 @@ namespace BrileNo
         {
             bool success = true;
             // Any other type returns false and leaves the ID alone.
-            if (payload.Header.PayloadType == 94)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_30)
             {
                 try
                 {

@@ -507,7 +507,7 @@ namespace BrileNo
         public virtual bool GetPayloadData(out C1Packet.SPayload payload)
         {
             bool ret = true;
-            C1Packet.InitPayload(out payload, 68, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_4, 2);
 
             try
             {
@@ -558,7 +558,7 @@ namespace BrileNo
             bool ret = true;
             // Only payload type 68 is accepted. Any other type returns false without touching a
             // property.
-            if (payload.Header.PayloadType == 68)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_4)
             {
                 try
                 {

@@ -154,7 +154,7 @@ namespace BrileNo
         {
             bool ret = true;
             // Payload type 69 carries only the ID, as 4 bytes at offset 0 in host byte order.
-            C1Packet.InitPayload(out payload, 69, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_5, 2);
 
             try
             {
@@ -182,7 +182,7 @@ namespace BrileNo
         {
             bool ret = true;
             // Only type 69 is accepted. Anything else returns false and leaves ID unchanged.
-            if (payload.Header.PayloadType == 69)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_5)
             {
                 try
                 {

@@ -251,7 +251,7 @@ namespace BrileNo
             // Payload type 71 must match the type SetPayloadData accepts. The other FILTER classes
             // use 70, 72 and 73.
             C1Packet.InitPayload(out payload, 
-                                 71, 
+                                 (ushort)Constants.EDataType.OutputLineFILTER_7, 
                                  2);
             try
             {
@@ -293,7 +293,7 @@ namespace BrileNo
             bool status = true;
 
             // A payload of any other type is refused, and ID stays as it was.
-            if(payload.Header.PayloadType == 71)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_7)
             {
                 try
                 {

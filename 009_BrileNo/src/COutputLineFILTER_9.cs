@@ -251,7 +251,7 @@ namespace BrileNo
             // Payload type 73 must match the type SetPayloadData accepts. The other FILTER classes
             // use 70, 71 and 72.
             C1Packet.InitPayload(out payload, 
-                                 73, 
+                                 (ushort)Constants.EDataType.OutputLineFILTER_9, 
                                  2);
             try
             {
@@ -293,7 +293,7 @@ namespace BrileNo
             bool status = true;
 
             // A payload of any other type is refused, and ID stays as it was.
-            if(payload.Header.PayloadType == 73)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_9)
             {
                 try
                 {

@@ -412,7 +412,7 @@ namespace BrileNo
 			bool isOk = true;
 
 			// Payload type 97 must match the type that SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 97, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_1, 2);
 			try
 			{
 				//Class payload
@@ -447,7 +447,7 @@ namespace BrileNo
 			// Parses the payload data string 
 			bool isOk=true;
 			// Any other payload type returns false and leaves every field untouched.
-			if(payload.Header.PayloadType == 97)
+			if(payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_1)
 			{
 				try
 				{

@@ -408,7 +408,7 @@ namespace BrileNo
 			bool isOk = true;
 
 			// Payload type 106 has to match the check in SetPayloadData.
-			C1Packet.InitPayload(out payload, 106, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_10, 2);
 			try
 			{
 				//Class payload
@@ -443,7 +443,7 @@ namespace BrileNo
 			// Parses the payload data string 
 			bool isOk=true;
 			// A payload of another type is refused with false, and nothing is changed.
-			if(payload.Header.PayloadType == 106)
+			if(payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_10)
 			{
 				try
 				{

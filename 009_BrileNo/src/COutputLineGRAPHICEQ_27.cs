@@ -138,7 +138,7 @@ namespace BrileNo
             bool b = true;
             // Runs before the try block so the out parameter is assigned even when false is
             // returned.
-            C1Packet.InitPayload(out payload, 123, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_27, 2);
             try
             {
                 UInt32 offset = 0;
@@ -165,7 +165,7 @@ namespace BrileNo
         {
             bool b = true;
             // A payload of another type returns false and leaves ID untouched.
-            if (payload.Header.PayloadType == 123)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_27)
             {
                 try
                 {

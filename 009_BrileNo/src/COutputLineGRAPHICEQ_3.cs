@@ -548,7 +548,7 @@ namespace BrileNo
         {
             bool returnValue = true;
             // Payload type 99 marks this message; SetPayloadData accepts only this type.
-            C1Packet.InitPayload(out payload, 99, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_3, 2);
             try
             {
                 UInt32 payloadPosition = 0;
@@ -588,7 +588,7 @@ namespace BrileNo
             bool returnValue = true;
 
             // A payload of any other type returns false without changing any field.
-            if (payload.Header.PayloadType == 99)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_3)
             {
                 try
                 {

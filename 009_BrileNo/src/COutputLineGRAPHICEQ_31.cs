@@ -72,7 +72,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 127 is Constants.EDataType.OutputLineGRAPHICEQ_31; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 127, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_31, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -92,7 +92,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 127)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_31)
 			{
 				try
 				{

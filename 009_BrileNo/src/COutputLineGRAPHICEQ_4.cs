@@ -110,7 +110,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 100 is Constants.EDataType.OutputLineGRAPHICEQ_4; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 100, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_4, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -133,7 +133,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 100)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_4)
 			{
 				try
 				{

@@ -556,7 +556,7 @@ namespace BrileNo
             bool success = true;
 
             // This type must stay equal to the one SetPayloadData checks, or a round trip fails.
-            C1Packet.InitPayload(out payload, 101, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_5, 2);
 
             try
             {
@@ -597,7 +597,7 @@ namespace BrileNo
 
             // Only type 101 is read, matching GetPayloadData. Any other type returns false without
             // touching the fields.
-            if (payload.Header.PayloadType == 101)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_5)
             {
                 try
                 {

@@ -213,7 +213,7 @@ namespace BrileNo
         {
             bool sucess = true;
             // Payload type 104 identifies this band, and SetPayloadData accepts only this type.
-            C1Packet.InitPayload(out payload, 104, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_8, 2);
 
             try
             {
@@ -243,7 +243,7 @@ namespace BrileNo
             bool sucess = true;
 
             // Any other payload type is rejected without touching the fields.
-            if (payload.Header.PayloadType == 104)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_8)
             {
                 try
                 {

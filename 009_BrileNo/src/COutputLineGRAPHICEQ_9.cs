@@ -207,7 +207,7 @@ namespace BrileNo
         {
             bool sucess = true;
             // Payload type 105 identifies this band, and SetPayloadData accepts only this type.
-            C1Packet.InitPayload(out payload, 105, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_9, 2);
 
             try
             {
@@ -237,7 +237,7 @@ namespace BrileNo
             bool sucess = true;
 
             // Any other payload type is rejected without touching the fields.
-            if (payload.Header.PayloadType == 105)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_9)
             {
                 try
                 {

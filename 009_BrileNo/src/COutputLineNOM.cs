@@ -72,7 +72,7 @@ namespace BrileNo
 		{
 			bool rValue = true;
 			// Payload type 64 is Constants.EDataType.OutputLineNOM; SetPayloadData accepts only this type.
-			C1Packet.InitPayload(out payload, 64, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineNOM, 2);
 			try
 			{
 				UInt32 payloadOffSet = 0;
@@ -92,7 +92,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool rValue = true;
-			if (payload.Header.PayloadType == 64)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineNOM)
 			{
 				try
 				{

@@ -639,7 +639,7 @@ namespace BrileNo
          bool ret_val = true;
          // Payload type 0x94 is the one SetPayloadData requires. The same value must be used on
          // both sides.
-         C1Packet.InitPayload(out payload,152,2);
+         C1Packet.InitPayload(out payload,(ushort)Constants.EDataType.VERSION,2);
          try
          {
             C1Packet.SPayload temp_VERSION_MSG = C1Packet.CreateStringPayload(_VERSION.VERSION_MSG, 0);
@@ -676,7 +676,7 @@ namespace BrileNo
       {
          bool ret_val = true;
          // Only payload type 0x94 is parsed. Any other type returns false and changes nothing.
-         if(payload.Header.PayloadType == 152)
+         if(payload.Header.PayloadType == (ushort)Constants.EDataType.VERSION)
          {
             try
             {

@@ -117,7 +117,7 @@ namespace BrileNo
       {
          C1Packet.SPacket packet;
          // Packet type 0xD is what SetPacketData checks, and it equals the EPA command type 13.
-         C1Packet.InitPacket(out packet,0xD,0x1);
+         C1Packet.InitPacket(out packet,(ushort)Constants.EPayloadType.VERSIONCmd,0x1);
          C1Packet.SPayload temp_VERSION;
          _VERSION.GetPayloadData(
             out temp_VERSION);
@@ -144,7 +144,7 @@ namespace BrileNo
          bool ret_val = true;
          // Only packet type 0xD is parsed. Any other type returns false and leaves VERSION
          // unchanged.
-         if(packet.Payload.Header.PayloadType == 0xD)
+         if(packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.VERSIONCmd)
          {
             try
             {

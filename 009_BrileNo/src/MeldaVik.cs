@@ -549,7 +549,7 @@ namespace BrileNo
             bool flag = true;
             uint num;
             // Payload type 174 must match the check in SetPayloadData.
-            C1Packet.InitPayload(out payload, 174, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.HEARTBEAT, 2);
             try
             {
                 C1Packet.SPayload payload2 = C1Packet.CreateStringPayload(this._HEARTBEAT.HEARTBEAT_MSG, 0);
@@ -584,7 +584,7 @@ namespace BrileNo
         {
             bool flag = true;
             // Any payload type other than 174 returns false without touching the fields.
-            if (payload.Header.PayloadType == 174)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.HEARTBEAT)
             {
                 try
                 {
@@ -854,7 +854,7 @@ namespace BrileNo
             uint num;
             // Packet type 35 is 0x23, the value checked in SetPacketData and returned by
             // GetEPACommandTypeString.
-            C1Packet.InitPacket(out packet, 35, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.HEARTBEATCmd, 1);
             this._HEARTBEAT.GetPayloadData(out payload);
             num = 0;
             uint payloadLength = payload.Header.PayloadLength;
@@ -870,7 +870,7 @@ namespace BrileNo
         public virtual bool SetPacketData(C1Packet.SPacket packet)
         {
             bool flag = true;
-            if (packet.Payload.Header.PayloadType == 0x23)
+            if (packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.HEARTBEATCmd)
             {
                 try
                 {
@@ -1221,7 +1221,7 @@ namespace BrileNo
             bool flag = true;
             uint num;
             // Type 176 is 0xB0, the value SetPayloadData checks.
-            C1Packet.InitPayload(out payload, 176, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.IDNode, 2);
             try
             {
                 num = 0;
@@ -1246,7 +1246,7 @@ namespace BrileNo
         public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
         {
             bool flag = true;
-            if (payload.Header.PayloadType == 0xb0)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.IDNode)
             {
                 try
                 {

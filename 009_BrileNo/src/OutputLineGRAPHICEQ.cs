@@ -225,7 +225,7 @@ namespace BrileNo
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 116, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_20, 2);
 			// Convert
 			try
 			{
@@ -259,7 +259,7 @@ namespace BrileNo
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 116)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_20)
 			{	// Convert
 				// Reached only for payload type 116, the type GetPayloadData writes. The two must
 				// stay equal for a round trip.
@@ -583,7 +583,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 117, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_21, 2);
 			// Convert
 			try
 			{
@@ -611,7 +611,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 117)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_21)
 			{	// Convert
 				// Reached only for payload type 117, matching GetPayloadData. A null or short
 				// Payload throws inside the try and returns false with ID unchanged.
@@ -911,7 +911,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 118, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_22, 2);
 			// Convert
 			try
 			{
@@ -939,7 +939,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 118)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_22)
 			{	// Convert
 				// Reached only for payload type 118, matching GetPayloadData. A null or short
 				// Payload throws inside the try and returns false with ID unchanged.
@@ -1239,7 +1239,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 119, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_23, 2);
 			// Convert
 			try
 			{
@@ -1267,7 +1267,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 119)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_23)
 			{	// Convert
 				// Reached only for payload type 119, matching GetPayloadData. A null or short
 				// Payload throws inside the try and returns false with ID unchanged.
@@ -1567,7 +1567,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 120, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_24, 2);
 			// Convert
 			try
 			{
@@ -1595,7 +1595,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 120)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_24)
 			{	// Convert
 				// Reached only for payload type 120, matching GetPayloadData. A null or short
 				// Payload throws inside the try and returns false with ID unchanged.
@@ -1895,7 +1895,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 
 			// Initialize the Payload
-			C1Packet.InitPayload(out payload, 121, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineGRAPHICEQ_25, 2);
 			// Convert
 			try
 			{
@@ -1923,7 +1923,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 			bool conversionSucceeded = true;
 			
 			// Check Payload Type
-			if (payload.Header.PayloadType == 121)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineGRAPHICEQ_25)
 			{	// Convert
 				// Reached only for payload type 121, matching GetPayloadData. A null or short
 				// Payload throws inside the try and returns false with ID unchanged.

@@ -96,7 +96,7 @@ namespace BrileNo
 		{
 			bool retVal = true;
 			// Type 95 here must match the type checked in SetPayloadData.
-			C1Packet.InitPayload(out payload, 95, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_31, 2);
 
             try
             {
@@ -128,7 +128,7 @@ namespace BrileNo
 
 			// Only payload type 95 is accepted. Any other type returns false and leaves ID
 			// untouched.
-			if (payload.Header.PayloadType == 95)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_31)
 			{
                 try
                 {
@@ -333,7 +333,7 @@ namespace BrileNo
 		{
 			bool retVal = true;
 			// Type 96 here must match the type checked in SetPayloadData.
-			C1Packet.InitPayload(out payload, 96, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineFILTER_32, 2);
 
             try
             {
@@ -362,7 +362,7 @@ namespace BrileNo
 
 			// Only payload type 96 is accepted. Any other type returns false and leaves ID
 			// untouched.
-			if (payload.Header.PayloadType == 96)
+			if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineFILTER_32)
 			{
                 try
                 {

@@ -233,7 +233,7 @@ namespace BrileNo
             bool bSuccess = true;
 
             // Payload type 13 is the only type SetPayloadData accepts.
-            C1Packet.InitPayload(out payload, 13, 2);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.UPLOAD, 2);
 
             try
             {
@@ -279,7 +279,7 @@ namespace BrileNo
         {
             bool bSuccess = true;
 
-            if(payload.Header.PayloadType == 13)
+            if(payload.Header.PayloadType == (ushort)Constants.EDataType.UPLOAD)
             {
                 try
                 {
@@ -572,7 +572,7 @@ namespace BrileNo
         {
             C1Packet.SPacket packet;
             // Type 8 matches the check in SetPacketData and the text from GetEPACommandTypeString.
-            C1Packet.InitPacket(out packet, 8, 1);
+            C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.UPLOADCmd, 1);
 
             C1Packet.SPayload l_payload_UPLOAD;
             _UPLOAD.GetPayloadData(out l_payload_UPLOAD);
@@ -594,7 +594,7 @@ namespace BrileNo
         {
             bool bSuccess = true;
 
-            if((packet.Payload.Header.PayloadType == 8))
+            if((packet.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.UPLOADCmd))
             {
                 try
                 {
