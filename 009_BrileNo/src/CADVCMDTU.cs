@@ -370,7 +370,7 @@ namespace BrileNo
 			string configBeginning;
 			// Config lines start with block number 0 and the current ID. For example, ID 5 gives
 			// "0,5,".
-			configBeginning = String.Format("{0},{1},", (ushort)0, ID);
+			configBeginning = String.Format("{0},{1},", Constants.ADVCMDTU_BlockNumber, ID);
 			
 			// Call the version of the function with a configration string beginning and a config string.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -393,7 +393,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Get the configuration string with ID.
-			configString = String.Format("{0},{1}", (ushort)0, ID);
+			configString = String.Format("{0},{1}", Constants.ADVCMDTU_BlockNumber, ID);
 		}
 		
 		/// <summary>

@@ -703,7 +703,7 @@ namespace BrileNo
 			string configBeginning;
 			// Config lines start with block number 0 and the current ID. For example, ID 1 gives
 			// "0,1,".
-			configBeginning = String.Format("{0},{1},", (ushort)0, ID);
+			configBeginning = String.Format("{0},{1},", Constants.AUTHENTICATION_BlockNumber, ID);
 			
 			// Call the version of the function with a configration string beginning and a config string.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -717,11 +717,11 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			// Get the configuration strings for each member member.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0, AUTHENTICATION_MSGL);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, (ushort)0, AUTHENTICATION_MSGL);
 			// Each member adds one CRLF-terminated line, "<begin><block>,<param>,<value>", to
 			// whatever configString already holds. For example, ID 1, MSGL 12 and message "a b"
 			// give "0,1,0,0,12\r\n0,1,0,1,a b\r\n".
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)1, AUTHENTICATION_MSG);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, (ushort)1, AUTHENTICATION_MSG);
 		}
 				
 		/// <summary>
@@ -732,7 +732,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Get the configuration string with ID.
-			configString = String.Format("{0},{1}", (ushort)0, ID);
+			configString = String.Format("{0},{1}", Constants.AUTHENTICATION_BlockNumber, ID);
 		}
 		
 		/// <summary>

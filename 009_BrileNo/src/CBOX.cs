@@ -971,7 +971,7 @@ namespace BrileNo
         {
             // The prefix is "0,ID,", e.g. "0,1," for ID 1.
             string configBeginning = String.Format("{0},{1},", 
-                                                   (UInt16)0,
+                                                   Constants.BOX_BlockNumber,
                                                    ID);
 
             GetEPAConfigString(configBeginning, ref configString);
@@ -989,31 +989,31 @@ namespace BrileNo
 // scale, so the default prints as 0.00. The numbers use the current culture's format.
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
-                                                    (ushort)0,
+                                                    Constants.BOX_BlockNumber,
                                                     (ushort)0,
                                                     BOX_BXN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
-                                                    (ushort)0,
+                                                    Constants.BOX_BlockNumber,
                                                     (ushort)1,
                                                     BOX_BN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
-                                                    (ushort)0,
+                                                    Constants.BOX_BlockNumber,
                                                     (ushort)2,
                                                     BOX_PN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
-                                                    (ushort)0,
+                                                    Constants.BOX_BlockNumber,
                                                     (ushort)3,
                                                     BOX_MSGL);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
-                                                    (ushort)0,
+                                                    Constants.BOX_BlockNumber,
                                                     (ushort)4,
                                                     BOX_MSG);
 
@@ -1028,7 +1028,7 @@ configString += string.Format("{0}{1},{2},{3}\r\n",
         {
             // This overwrites rather than appends and has no trailing comma, e.g. "0,1".
             configString = string.Format("{0},{1}", 
-                                        (UInt16)0,
+                                        Constants.BOX_BlockNumber,
                                         ID);
         }
 

@@ -323,7 +323,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)13, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDev_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 			_BoxDevLEVEL.GetEPAConfigString(configBeginning, ref configString);
 			_BoxDevBOARD.GetEPAConfigString(configBeginning, ref configString);
@@ -349,7 +349,7 @@ namespace BrileNo
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)13, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDev_BlockNumber, ID);
 		}
 
 		/// <summary>

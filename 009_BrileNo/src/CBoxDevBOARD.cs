@@ -277,24 +277,24 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)2, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevBOARD_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)1, BOARD_IP_ADDRESS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)2, BOARD_MODEL_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)3, BOARD_SERIAL_NUMBER);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)4, BOARD_MAC_ADDRESS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)5, BOARD_DID_NUMBER);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)6, BOARD_DEVICE_NAME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)2, (UInt16)7, BOARD_EXP_CARD_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)1, BOARD_IP_ADDRESS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)2, BOARD_MODEL_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)3, BOARD_SERIAL_NUMBER);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)4, BOARD_MAC_ADDRESS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)5, BOARD_DID_NUMBER);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)6, BOARD_DEVICE_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)7, BOARD_EXP_CARD_TYPE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)2, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevBOARD_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

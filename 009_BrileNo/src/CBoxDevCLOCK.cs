@@ -279,24 +279,24 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)3, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevCLOCK_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)1, CLOCK_DATE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)2, CLOCK_TIME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)3, CLOCK_ALL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)4, CLOCK_TIME_ZONE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)5, CLOCK_DAYLIGHT_SAVING);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)6, CLOCK_NTP_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)3, (UInt16)7, CLOCK_NTP_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)1, CLOCK_DATE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)2, CLOCK_TIME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)3, CLOCK_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)4, CLOCK_TIME_ZONE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)5, CLOCK_DAYLIGHT_SAVING);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)6, CLOCK_NTP_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)7, CLOCK_NTP_NAME);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)3, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevCLOCK_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

@@ -162,19 +162,19 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)10, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.BoxDevCREDENTIALS_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)1, CREDENTIALS_USERNAME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, (UInt16)2, CREDENTIALS_PASSWORD);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, (UInt16)1, CREDENTIALS_USERNAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, (UInt16)2, CREDENTIALS_PASSWORD);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)10, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevCREDENTIALS_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

@@ -1125,7 +1125,7 @@ namespace BrileNo
 		{
 			// 11 is the sub-block number that GetEPAMacroString also tests. With ID 5 and
 			// MAC_ADDRESS1 "aa", the first line reads "11,5,11,1,aa\r\n".
-			string beginningConfig = string.Format("{0},{1},", (UInt16)11, ID);
+			string beginningConfig = string.Format("{0},{1},", Constants.BoxDevDANTE_MAIN_BlockNumber, ID);
 			GetEPAConfigString(beginningConfig, ref configString);
 		}
 
@@ -1135,14 +1135,14 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)1, DANTE_MAIN_MAC_ADDRESS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)2, DANTE_MAIN_MAC_ADDRESS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)3, DANTE_MAIN_IP_ADDRESS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)4, DANTE_MAIN_IP_ADDRESS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)5, DANTE_MAIN_LINK_STATUS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)6, DANTE_MAIN_LINK_STATUS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)7, DANTE_MAIN_BDNAME1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)11, (UInt16)8, DANTE_MAIN_BDNAME2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)1, DANTE_MAIN_MAC_ADDRESS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)2, DANTE_MAIN_MAC_ADDRESS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)3, DANTE_MAIN_IP_ADDRESS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)4, DANTE_MAIN_IP_ADDRESS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)5, DANTE_MAIN_LINK_STATUS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)6, DANTE_MAIN_LINK_STATUS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)7, DANTE_MAIN_BDNAME1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)8, DANTE_MAIN_BDNAME2);
 	}
 
 		//Syntax to Set Values in CUI Parameters
@@ -1150,7 +1150,7 @@ namespace BrileNo
 		{
 			// Unlike GetEPAConfigString, this replaces configString instead of appending to it.
 			// For example, ID 5 gives "11,5".
-			configString = string.Format("{0},{1}", (UInt16)11, ID);
+			configString = string.Format("{0},{1}", Constants.BoxDevDANTE_MAIN_BlockNumber, ID);
 		}
 
 		//Macros Join and Leave commands

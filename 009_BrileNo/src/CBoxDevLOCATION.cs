@@ -645,7 +645,7 @@ IsValidID(_BoxDevLOCATION.ID));
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", (ushort)4, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.BoxDevLOCATION_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -655,16 +655,16 @@ IsValidID(_BoxDevLOCATION.ID));
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)1, LOCATION_COUNTRY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)2, LOCATION_STATE);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)3, LOCATION_CITY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)4, LOCATION_COMPANY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)5, LOCATION_BUILDING);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)6, LOCATION_ROOM);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)7, LOCATION_REGION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)8, LOCATION_SITE_NAME);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)9, LOCATION_DISCOVERY_ID);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)4, (ushort)10, LOCATION_VIRTUAL_DID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)1, LOCATION_COUNTRY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)2, LOCATION_STATE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)3, LOCATION_CITY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)4, LOCATION_COMPANY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)5, LOCATION_BUILDING);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)6, LOCATION_ROOM);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)7, LOCATION_REGION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)8, LOCATION_SITE_NAME);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)9, LOCATION_DISCOVERY_ID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)10, LOCATION_VIRTUAL_DID);
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ IsValidID(_BoxDevLOCATION.ID));
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", (ushort)4, ID);
+            configString = string.Format("{0},{1}", Constants.BoxDevLOCATION_BlockNumber, ID);
         }
 
         /// <summary>

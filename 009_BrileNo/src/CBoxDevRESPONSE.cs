@@ -471,7 +471,7 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 
-			string configbeginning = String.Format("{0},{1},", (ushort)(15), this.ID);
+			string configbeginning = String.Format("{0},{1},", Constants.BoxDevRESPONSE_BlockNumber, this.ID);
 
 			GetEPAConfigString(configbeginning, ref configString);
 		}
@@ -481,7 +481,7 @@ namespace BrileNo
 			// This appends, so earlier lines in configString are kept. With ID 7 and mask "AB",
 			// the overload above produces "15,7,15,1,AB\r\n". The literal 1 equals
 			// RESPONSE_MASK_ParameterNumber.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(15), (ushort)(1), this.RESPONSE_MASK);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevRESPONSE_BlockNumber, (ushort)(1), this.RESPONSE_MASK);
 		} //takes a string to begin the set config command with
 		/// <summary>
 		/// Gets the group config string, used in ramping.  This is the beginning of a set config command.
@@ -492,7 +492,7 @@ namespace BrileNo
 
 			// This overwrites configString instead of appending and has no trailing comma. For
 			// example, ID 7 gives "15,7".
-			configString = String.Format("{0},{1}", (ushort)(15), this.ID);
+			configString = String.Format("{0},{1}", Constants.BoxDevRESPONSE_BlockNumber, this.ID);
 		}
 		/// <summary>
 		/// Gets the EPA macro string.

@@ -754,7 +754,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Prefix is the sub block 5 plus the ID; for ID 7 it is "5,7,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)5, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.BoxDevSERIAL_PORT_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -763,19 +763,19 @@ namespace BrileNo
             // One line per setting, appended to whatever configString already holds. With prefix
             // "5,7," and baud 57600 this line is "5,7,5,1,57600\r\n". The ID itself gets no
             // parameter line.
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)1, this.SERIAL_PORT_BAUD_RATE);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)2, this.SERIAL_PORT_DATA_BITS);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)3, this.SERIAL_PORT_STOP_BITS);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)4, this.SERIAL_PORT_PARITY);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)5, this.SERIAL_PORT_FLOW_CONTROL);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, (UInt16)5, (UInt16)6, this.SERIAL_PORT_ECHO);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)1, this.SERIAL_PORT_BAUD_RATE);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)2, this.SERIAL_PORT_DATA_BITS);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)3, this.SERIAL_PORT_STOP_BITS);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)4, this.SERIAL_PORT_PARITY);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)5, this.SERIAL_PORT_FLOW_CONTROL);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)6, this.SERIAL_PORT_ECHO);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString instead of appending, and adds no trailing comma or line
             // break; for ID 7 the result is "5,7".
-            configString = string.Format("{0},{1}", (UInt16)5, this.ID);
+            configString = string.Format("{0},{1}", Constants.BoxDevSERIAL_PORT_BlockNumber, this.ID);
         }
 
         /// <summary>

@@ -798,7 +798,7 @@ namespace BrileNo
         {
             string configBeginning =
                 string.Format("{0},{1},",
-                            0,
+                            Constants.DELFILE_BlockNumber,
                             ID
                             );
 
@@ -850,7 +850,7 @@ namespace BrileNo
         {
             configString =
                 String.Format("{0},{1}",
-                            0,
+                            Constants.DELFILE_BlockNumber,
                             ID
                             );
         }

@@ -235,21 +235,21 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            GetEPAConfigString(string.Format("{0},{1},", 0, ID), ref configString);
+            GetEPAConfigString(string.Format("{0},{1},", Constants.DISCOVERY_BlockNumber, ID), ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.DISCOVERY_PA_ParameterNumber, DISCOVERY_PA);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.DISCOVERY_ST_ParameterNumber, DISCOVERY_ST);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.DISCOVERY_VDID_ParameterNumber, DISCOVERY_VDID);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.DISCOVERY_MSGL_ParameterNumber, DISCOVERY_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.DISCOVERY_MSG_ParameterNumber, DISCOVERY_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_PA_ParameterNumber, DISCOVERY_PA);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_ST_ParameterNumber, DISCOVERY_ST);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_VDID_ParameterNumber, DISCOVERY_VDID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_MSGL_ParameterNumber, DISCOVERY_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DISCOVERY_BlockNumber, Constants.DISCOVERY_MSG_ParameterNumber, DISCOVERY_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", 0, ID);
+            configString = String.Format("{0},{1}", Constants.DISCOVERY_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -284,22 +284,22 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// The prefix is "0,<ID>,", so with ID 1 every line starts "0,1,".
-			string configBeginning = String.Format("{0},{1},", (ushort)0, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.DNLOAD_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			// Each line is prefix, sub-block 0, parameter number, value. The parameter numbers
 			// match the *_ParameterNumber values, e.g. "0,1,0,2,12.5\r\n" for FT 12.5.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, DNLOAD_BXN);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, DNLOAD_FT);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, DNLOAD_MSGL);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 3, DNLOAD_MSG);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 0, DNLOAD_BXN);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 1, DNLOAD_FT);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 2, DNLOAD_MSGL);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 3, DNLOAD_MSG);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// This replaces configString rather than appending to it.
-			configString = String.Format("{0},{1}", (ushort)0, ID);
+			configString = String.Format("{0},{1}", Constants.DNLOAD_BlockNumber, ID);
 		}
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
 		{

@@ -685,7 +685,7 @@ namespace BrileNo
         {
             // The default prefix is "0,<ID>,". For example, with ID 5 and EPT 2 the first line
             // becomes "0,5,0,0,2\r\n".
-            string configBeginning = string.Format("{0},{1},", (ushort) 0, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.EP_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -708,7 +708,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike GetEPAConfigString, this replaces configString instead of appending to it.
-            configString = string.Format("{0},{1}", (ushort) 0, this.ID);
+            configString = string.Format("{0},{1}", Constants.EP_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

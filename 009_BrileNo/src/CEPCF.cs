@@ -264,7 +264,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", 0, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.EPCF_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -275,14 +275,14 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, EPCF_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, EPCF_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, 0, EPCF_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, 1, EPCF_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString rather than appending to it.
-            configString = string.Format("{0},{1}", 0, ID);
+            configString = string.Format("{0},{1}", Constants.EPCF_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

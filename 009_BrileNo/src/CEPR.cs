@@ -692,25 +692,25 @@ namespace BrileNo
         {
             // The default prefix is "0,<ID>,". For example, ID 5 and EPT 2 give the first line
             // "0,5,0,0,2\r\n".
-            string configBeginning = string.Format("{0},{1},", (ushort)(0), ID);
+            string configBeginning = string.Format("{0},{1},", Constants.EPR_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(0), EPR_EPT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(1), EPR_EPN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(2), EPR_BN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(3), EPR_PN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(4), EPR_PV);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(5), EPR_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)(0), (ushort)(6), EPR_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(0), EPR_EPT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(1), EPR_EPN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(2), EPR_BN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(3), EPR_PN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(4), EPR_PV);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(5), EPR_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(6), EPR_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike GetEPAConfigString, this replaces configString instead of appending to it.
-            configString = string.Format("{0},{1}", (ushort)(0), ID);
+            configString = string.Format("{0},{1}", Constants.EPR_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

@@ -590,7 +590,7 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAConfigString(ref string configString)
     {
-      string configBeginning = string.Format("{0},{1},", 0, ID);
+      string configBeginning = string.Format("{0},{1},", Constants.FACTORYDEFAULT_BlockNumber, ID);
       GetEPAConfigString(configBeginning, ref configString);
     }
     
@@ -601,9 +601,9 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAConfigString(string configBeginning, ref string configString)
     {
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, FACTORYDEFAULT_BXN);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, FACTORYDEFAULT_MSGL);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, FACTORYDEFAULT_MSG);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 0, FACTORYDEFAULT_BXN);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 1, FACTORYDEFAULT_MSGL);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 2, FACTORYDEFAULT_MSG);
     }
      
     /// <summary>
@@ -611,7 +611,7 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAGroupConfigString(ref string configString)
     {
-      configString = string.Format("{0},{1}", 0, ID);
+      configString = string.Format("{0},{1}", Constants.FACTORYDEFAULT_BlockNumber, ID);
     }
 
     /// <summary>

@@ -235,21 +235,21 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            GetEPAConfigString(string.Format("{0},{1},", 0, ID), ref configString);
+            GetEPAConfigString(string.Format("{0},{1},", Constants.FILTER_BlockNumber, ID), ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.FILTER_EPT_ParameterNumber, FILTER_EPT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.FILTER_EPN_ParameterNumber, FILTER_EPN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.FILTER_FN_ParameterNumber, FILTER_FN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.FILTER_MSGL_ParameterNumber, FILTER_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.FILTER_MSG_ParameterNumber, FILTER_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FILTER_BlockNumber, Constants.FILTER_EPT_ParameterNumber, FILTER_EPT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FILTER_BlockNumber, Constants.FILTER_EPN_ParameterNumber, FILTER_EPN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FILTER_BlockNumber, Constants.FILTER_FN_ParameterNumber, FILTER_FN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FILTER_BlockNumber, Constants.FILTER_MSGL_ParameterNumber, FILTER_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FILTER_BlockNumber, Constants.FILTER_MSG_ParameterNumber, FILTER_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", 0, ID);
+            configString = String.Format("{0},{1}", Constants.FILTER_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -579,7 +579,7 @@ namespace BrileNo
             
     public virtual void GetEPAConfigString(ref string configString)
     {
-      string configBeginning = string.Format("{0},{1},", 0, ID);
+      string configBeginning = string.Format("{0},{1},", Constants.GP_BlockNumber, ID);
       GetEPAConfigString(configBeginning, ref configString);
     }
     
@@ -589,9 +589,9 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAConfigString(string configBeginning, ref string configString)
     {
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, GP_EN);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, GP_MSGL);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, GP_MSG);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 0, GP_EN);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 1, GP_MSGL);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 2, GP_MSG);
     }
      
     /// <summary>
@@ -599,7 +599,7 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAGroupConfigString(ref string configString)
     {
-      configString = string.Format("{0},{1}", 0, ID);
+      configString = string.Format("{0},{1}", Constants.GP_BlockNumber, ID);
     }
 
     /// <summary>

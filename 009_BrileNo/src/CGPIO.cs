@@ -808,7 +808,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            var item = string.Format("{0},{1},", 0, this.ID);
+            var item = string.Format("{0},{1},", Constants.GPIO_BlockNumber, this.ID);
             this.GetEPAConfigString(item, ref configString);
         }
 
@@ -827,7 +827,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // This overwrites configString, unlike GetEPAConfigString, which appends.
-            configString = string.Format("{0},{1}", 0, this.ID);
+            configString = string.Format("{0},{1}", Constants.GPIO_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

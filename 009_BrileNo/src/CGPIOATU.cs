@@ -621,7 +621,7 @@ namespace BrileNo
         {
             // Every line starts with "0,<ID>,". Example: ID 5, length 12.34 and message "abc" give
             // "0,5,0,0,12.34" and "0,5,0,1,abc", each ending in CRLF.
-            string ConfigBeginning = string.Format("{0},{1},", (UInt16)0, ID);
+            string ConfigBeginning = string.Format("{0},{1},", Constants.GPIOATU_BlockNumber, ID);
             GetEPAConfigString(ConfigBeginning, ref configString);
         }
 
@@ -635,9 +635,9 @@ namespace BrileNo
             // Appends to configString rather than replacing it. Values are formatted with the
             // current culture, and the message is written as is, including any commas or line
             // breaks.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0,
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber,
                 (UInt16)0, GPIOATU_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0,
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber,
                 (UInt16)1, GPIOATU_MSG);
         }
 
@@ -648,7 +648,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString, unlike GetEPAConfigString, which appends.
-            configString = string.Format("{0},{1}", (UInt16)0, ID);
+            configString = string.Format("{0},{1}", Constants.GPIOATU_BlockNumber, ID);
         }
 
         /// <summary>

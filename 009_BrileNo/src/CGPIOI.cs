@@ -634,7 +634,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", 0, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.GPIOI_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -652,7 +652,7 @@ namespace BrileNo
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 0, this.ID);
+            configString = string.Format("{0},{1}", Constants.GPIOI_BlockNumber, this.ID);
         }
 
         /// <summary>

@@ -626,7 +626,7 @@ namespace BrileNo
 		public virtual void
 		GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = String.Format("{0},{1},", (ushort)0x0, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.INTERNALHANDLERPING_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
@@ -636,16 +636,16 @@ namespace BrileNo
 			// Sub-block 0 and parameter numbers 0, 1 and 2 match the _ParameterNumber values, and
 			// the ID has no line of its own. This appends, and floats are formatted with the
 			// current culture.
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0x00, (ushort)0x00, INTERNALHANDLERPING_TN);
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0x00, (ushort)0x01, INTERNALHANDLERPING_MSGL);
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0x00, (ushort)0x02, INTERNALHANDLERPING_MSG);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x00, INTERNALHANDLERPING_TN);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x01, INTERNALHANDLERPING_MSGL);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x02, INTERNALHANDLERPING_MSG);
 		}
 
 		public virtual void
 		GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString, unlike GetEPAConfigString, which appends.
-			configString = String.Format("{0},{1}", (ushort)0x0, ID);
+			configString = String.Format("{0},{1}", Constants.INTERNALHANDLERPING_BlockNumber, ID);
 		}
 		
 		public virtual void

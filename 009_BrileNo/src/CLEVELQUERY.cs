@@ -559,7 +559,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = String.Format("{0},{1},", (ushort)0, this.ID);
+            string configBeginning = String.Format("{0},{1},", Constants.LEVELQUERY_BlockNumber, this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         
@@ -571,14 +571,14 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x00, this.LEVELQUERY_NLQ);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x01, this.LEVELQUERY_BXN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x02, this.LEVELQUERY_EPT);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x03, this.LEVELQUERY_EPN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x04, this.LEVELQUERY_MT);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x05, this.LEVELQUERY_MV);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x06, this.LEVELQUERY_MSGL);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)0, (ushort)0x07, this.LEVELQUERY_MSG);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x00, this.LEVELQUERY_NLQ);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x01, this.LEVELQUERY_BXN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x02, this.LEVELQUERY_EPT);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x03, this.LEVELQUERY_EPN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x04, this.LEVELQUERY_MT);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x05, this.LEVELQUERY_MV);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x06, this.LEVELQUERY_MSGL);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x07, this.LEVELQUERY_MSG);
         }
         
         /// <summary>
@@ -587,7 +587,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", (UInt16)0, this.ID);
+            configString = String.Format("{0},{1}", Constants.LEVELQUERY_BlockNumber, this.ID);
         }
         
         /// <summary>

@@ -677,7 +677,7 @@ namespace BrileNo
         {
             // The prefix is "0,<ID>,", so with ID 1 the first line becomes "0,1,0,0,<box number>"
             // followed by CR LF.
-            string configBeginning = string.Format("{0},{1},", (UInt16)(0), this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.LOADSTAT_BlockNumber, this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -685,16 +685,16 @@ namespace BrileNo
         {
             // Appends rather than replaces. There is one line per parameter 0 to 3 in sub-block 0,
             // and the ID gets no line of its own. Numbers are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), (UInt16)(0), LOADSTAT_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), (UInt16)(1), LOADSTAT_FT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), (UInt16)(2), LOADSTAT_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), (UInt16)(3), LOADSTAT_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(0), LOADSTAT_BXN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(1), LOADSTAT_FT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(2), LOADSTAT_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(3), LOADSTAT_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces the string. With ID 1 it is "0,1", with no trailing comma or line break.
-            configString = string.Format("{0},{1}", (UInt16)(0), this.ID);
+            configString = string.Format("{0},{1}", Constants.LOADSTAT_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -632,11 +632,11 @@ if (!isCopy) {
             parameter = (0x0000);
             // Appends one line per parameter. Example: id 1 and length 2.5 give "0,1,0,0,2.5" plus
             // CR LF. Numbers are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), parameter, CLRMATRIX_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.CLRMATRIX_BlockNumber, parameter, CLRMATRIX_MSGL);
 
             parameter = (0x0001);
             // The message is written as it stands after the last comma.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)(0), parameter, CLRMATRIX_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.CLRMATRIX_BlockNumber, parameter, CLRMATRIX_MSG);
 
         }
 

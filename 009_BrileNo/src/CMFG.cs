@@ -182,20 +182,20 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)0, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MFG_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)0, MFG_BXN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)1, MFG_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)2, MFG_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)0, MFG_BXN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)1, MFG_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)2, MFG_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)0, ID);
+			configString = string.Format("{0},{1}", Constants.MFG_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAPayloadLength(ref string payloadLength)

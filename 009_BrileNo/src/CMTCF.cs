@@ -398,7 +398,7 @@ namespace BrileNo {
 		
 		public virtual void GetEPAConfigString( ref string configString ) {
 			// The prefix is 0 and the ID, so ID 1 gives "0,1,".
-			string ConfigString = string.Format("{0},{1},", (ushort)0, ID);
+			string ConfigString = string.Format("{0},{1},", Constants.MTCF_BlockNumber, ID);
 			GetEPAConfigString( ConfigString, ref configString );
 		}
 		
@@ -406,13 +406,13 @@ namespace BrileNo {
 			// Appends two CRLF-terminated lines: parameter 0 is the length and parameter 1 is the
 			// message. With prefix "0,1," and 12.50 this gives "0,1,0,0,12.50". The number uses
 			// the current culture's formatting.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, MTCF_MSGL);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, MTCF_MSG);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, 0, MTCF_MSGL);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, 1, MTCF_MSG);
 			
 		}
 		
 		public virtual void GetEPAGroupConfigString( ref string configString ) {
-			configString = string.Format("{0},{1}", (ushort)0, ID);
+			configString = string.Format("{0},{1}", Constants.MTCF_BlockNumber, ID);
 		}
 		
 		/// <summary>

@@ -421,7 +421,7 @@ namespace BrileNo {
 		/// Prefix "0,&lt;ID&gt;,"; with ID 5 and MTX_EPTI 2 the first line is "0,5,0,0,2\r\n".
 		/// </summary>
 		public virtual void GetEPAConfigString(ref string configString) {
-			string configBeginning = string.Format("{0},{1},", 0, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MTX_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		/// <summary>
@@ -429,20 +429,20 @@ namespace BrileNo {
 		/// formatting, and the message is written verbatim, including any commas or line breaks.
 		/// </summary>
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString) {
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 0, MTX_EPTI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 1, MTX_EPNI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 2, MTX_EPTO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 3, MTX_EPNO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 4, MTX_CPAT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 5, MTX_CPAV);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 6, MTX_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, 7, MTX_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 0, MTX_EPTI);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 1, MTX_EPNI);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 2, MTX_EPTO);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 3, MTX_EPNO);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 4, MTX_CPAT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 5, MTX_CPAV);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 6, MTX_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 7, MTX_MSG);
 		}
 		/// <summary>
 		/// Overwrites configString, unlike the other EPA string methods, which append.
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString) {
-			configString = string.Format("{0},{1}", 0, ID);
+			configString = string.Format("{0},{1}", Constants.MTX_BlockNumber, ID);
 		}
 		/// <summary>
 		/// Only sub-block 0 exists. Another sub-block or a parameter number above 7 leaves

@@ -628,7 +628,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)1, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.Microphone_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 			_MicrophoneLEVEL.GetEPAConfigString(configBeginning, ref configString);
 			_MicrophoneAEC.GetEPAConfigString(configBeginning, ref configString);
@@ -677,7 +677,7 @@ namespace BrileNo
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)1, ID);
+			configString = string.Format("{0},{1}", Constants.Microphone_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)

@@ -222,22 +222,22 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)4, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneAGC_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)4, (UInt16)1, AGC_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)4, (UInt16)2, AGC_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)4, (UInt16)3, AGC_TARGET_LEVEL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)4, (UInt16)4, AGC_RESPONSE_TIME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)4, (UInt16)5, AGC_THRESHOLD);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)1, AGC_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)2, AGC_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)3, AGC_TARGET_LEVEL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)4, AGC_RESPONSE_TIME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)5, AGC_THRESHOLD);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)4, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneAGC_BlockNumber, ID);
 		}
 
 		protected bool IsValidAGC_ENABLE(byte agc_enable)

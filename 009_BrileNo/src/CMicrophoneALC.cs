@@ -112,7 +112,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)5, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneALC_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
@@ -122,7 +122,7 @@ namespace BrileNo
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)5, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneALC_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)

@@ -346,7 +346,7 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// This is the ID prefix. With ID 5 it gives "7,5,".
-			string configBeginning = String.Format("{0},{1},", 7, ID);
+			string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_1_BlockNumber, ID);
 
 			GetEPAConfigString(configBeginning, ref configString);
 		}
@@ -356,12 +356,12 @@ namespace BrileNo
 			// Writes one line per parameter, numbered as in the ParameterNumber statics. With that
 			// prefix and TYPE 3, the first line is "7,5,7,1,3\r\n". Float values use
 			// current-culture formatting.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 1, FILTER_1_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 2, FILTER_1_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 3, FILTER_1_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 4, FILTER_1_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 5, FILTER_1_BYPASS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 7, 6, FILTER_1_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 1, FILTER_1_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 2, FILTER_1_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 3, FILTER_1_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 4, FILTER_1_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 5, FILTER_1_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 6, FILTER_1_ALL);
 		}
 
 		/// <summary>
@@ -369,7 +369,7 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 7, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_1_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

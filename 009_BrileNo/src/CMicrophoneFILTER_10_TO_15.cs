@@ -269,7 +269,7 @@ namespace BrileNo
             // config text; the next five classes use 17 to 21. The overload called here does
             // nothing, so configString comes back unchanged unless a derived class overrides that
             // overload.
-            string configBeginning = string.Format("{0},{1},", 16, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_10_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         /// <summary>
@@ -283,7 +283,7 @@ namespace BrileNo
         {
             // Unlike the prefix in GetEPAConfigString, there is no trailing comma: an ID of 5
             // gives "16,5".
-            configString = string.Format("{0},{1}", 16, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_10_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
@@ -564,7 +564,7 @@ namespace BrileNo
         {
             // The prefix for an ID of 5 is "17,5,"; the overload below leaves configString
             // unchanged.
-            string configBeginning = string.Format("{0},{1},", 17, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_11_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -573,7 +573,7 @@ namespace BrileNo
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 17, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_11_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
@@ -851,7 +851,7 @@ namespace BrileNo
         {
             // The prefix for an ID of 5 is "18,5,"; the overload below leaves configString
             // unchanged.
-            string configBeginning = string.Format("{0},{1},", 18, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_12_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -860,7 +860,7 @@ namespace BrileNo
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 18, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_12_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
@@ -1138,7 +1138,7 @@ namespace BrileNo
         {
             // The prefix for an ID of 5 is "19,5,"; the overload below leaves configString
             // unchanged.
-            string configBeginning = string.Format("{0},{1},", 19, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_13_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -1147,7 +1147,7 @@ namespace BrileNo
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 19, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_13_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
@@ -1425,7 +1425,7 @@ namespace BrileNo
         {
             // The prefix for an ID of 5 is "20,5,"; the overload below leaves configString
             // unchanged.
-            string configBeginning = string.Format("{0},{1},", 20, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_14_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -1434,7 +1434,7 @@ namespace BrileNo
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 20, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_14_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {
@@ -1712,7 +1712,7 @@ namespace BrileNo
         {
             // The prefix for an ID of 5 is "21,5,"; the overload below leaves configString
             // unchanged.
-            string configBeginning = string.Format("{0},{1},", 21, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_15_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -1721,7 +1721,7 @@ namespace BrileNo
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = string.Format("{0},{1}", 21, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_15_BlockNumber, ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {

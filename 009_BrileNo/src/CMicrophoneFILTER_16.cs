@@ -276,7 +276,7 @@ namespace BrileNo
         {
             // Numbers are written in decimal. ID 5 gives the prefix "22,5," with a trailing comma
             // for the overload to append to.
-            string configBeginning = string.Format("{0},{1},", (UInt16)0x0016, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.MicrophoneFILTER_16_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -290,7 +290,7 @@ namespace BrileNo
         {
             // Replaces configString outright. ID 5 gives "22,5" with no trailing comma, unlike the
             // prefix built for GetEPAConfigString.
-            configString = string.Format("{0},{1}", (UInt16)0x0016, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_16_BlockNumber, ID);
         }
 
         //Used by subblockmacrocommands and groups.

@@ -201,7 +201,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = String.Format("{0},{1},", (UInt16)27,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_21_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -213,7 +213,7 @@ namespace BrileNo
         {
             // Unlike the config prefix, this string has no trailing comma: ID 300 gives "27,300".
             // The block number 27 is not the payload type 50.
-            configString = String.Format("{0},{1}", (UInt16)27, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_21_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -416,7 +416,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Block number 28, so ID 300 gives "28,300,".
-            string configBeginning = String.Format("{0},{1},", (UInt16)28,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_22_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -427,7 +427,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // No trailing comma here: ID 300 gives "28,300".
-            configString = String.Format("{0},{1}", (UInt16)28, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_22_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -625,7 +625,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Block number 29, so ID 300 gives "29,300,".
-            string configBeginning = String.Format("{0},{1},", (UInt16)29,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_23_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -636,7 +636,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // No trailing comma here: ID 300 gives "29,300".
-            configString = String.Format("{0},{1}", (UInt16)29, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_23_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -834,7 +834,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Block number 30, so ID 300 gives "30,300,".
-            string configBeginning = String.Format("{0},{1},", (UInt16)30,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_24_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -845,7 +845,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // No trailing comma here: ID 300 gives "30,300".
-            configString = String.Format("{0},{1}", (UInt16)30, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_24_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -1043,7 +1043,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Block number 31, so ID 300 gives "31,300,".
-            string configBeginning = String.Format("{0},{1},", (UInt16)31,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_25_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -1054,7 +1054,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // No trailing comma here: ID 300 gives "31,300".
-            configString = String.Format("{0},{1}", (UInt16)31, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_25_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)
@@ -1252,7 +1252,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Block number 32, so ID 300 gives "32,300,".
-            string configBeginning = String.Format("{0},{1},", (UInt16)32,ID);
+            string configBeginning = String.Format("{0},{1},", Constants.MicrophoneFILTER_26_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -1263,7 +1263,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // No trailing comma here: ID 300 gives "32,300".
-            configString = String.Format("{0},{1}", (UInt16)32, ID);
+            configString = String.Format("{0},{1}", Constants.MicrophoneFILTER_26_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref string macrostring)

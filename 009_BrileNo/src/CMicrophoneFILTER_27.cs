@@ -295,7 +295,7 @@ namespace BrileNo
         {
             // Builds "33,<ID>," with a trailing comma, e.g. ID 5 gives "33,5,", and hands it to
             // the overload as configBeginning.
-            string strConfigString = string.Format("{0},{1},", 0x21, ID);
+            string strConfigString = string.Format("{0},{1},", Constants.MicrophoneFILTER_27_BlockNumber, ID);
 
             GetEPAConfigString(strConfigString, ref configString);
         }
@@ -317,7 +317,7 @@ namespace BrileNo
         {
             // Same fields without the trailing comma: ID 5 gives "33,5". The result replaces
             // configString.
-            configString = string.Format("{0},{1}", 0x21, ID);
+            configString = string.Format("{0},{1}", Constants.MicrophoneFILTER_27_BlockNumber, ID);
         }
 
         /// <summary>

@@ -969,7 +969,7 @@ namespace BrileNo
         {
             /* Build the beginning of the config string */
             string configBeginning = string.Format("{0},{1},",
-                (UInt16)9, ID);
+                Constants.MicrophoneFILTER_3_BlockNumber, ID);
 
             // Now handle the parameters of this object
             GetEPAConfigString(configBeginning, ref configString);
@@ -985,27 +985,27 @@ namespace BrileNo
 
             /* Add FILTER_3_TYPE string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 1, FILTER_3_TYPE);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 1, FILTER_3_TYPE);
 
             /* Add FILTER_3_FCY string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 2, FILTER_3_FCY);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 2, FILTER_3_FCY);
 
             /* Add FILTER_3_GAIN string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 3, FILTER_3_GAIN);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 3, FILTER_3_GAIN);
 
             /* Add FILTER_3_BW string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 4, FILTER_3_BW);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 4, FILTER_3_BW);
 
             /* Add FILTER_3_BYPASS string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 5, FILTER_3_BYPASS);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 5, FILTER_3_BYPASS);
 
             /* Add FILTER_3_ALL string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, (UInt16)9, 6, FILTER_3_ALL);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 6, FILTER_3_ALL);
 
         }
         /// <summary>
@@ -1017,7 +1017,7 @@ namespace BrileNo
         {
             /* Build the beginning of the config string */
             configString = string.Format("{0},{1}",
-                (UInt16)9, ID);
+                Constants.MicrophoneFILTER_3_BlockNumber, ID);
         }
         /// <summary>
         /// populate reference parameter with object's epa macro string

@@ -291,7 +291,7 @@ namespace BrileNo
         {
             /* Build the beginning of the config string */
             string configBeginning = string.Format("{0},{1},",
-                (UInt16)36, ID);
+                Constants.MicrophoneFILTER_30_BlockNumber, ID);
 
             // Now handle the parameters of this object
             GetEPAConfigString(configBeginning, ref configString);
@@ -315,7 +315,7 @@ namespace BrileNo
         {
             /* Build the beginning of the config string */
             configString = string.Format("{0},{1}",
-                (UInt16)36, ID);
+                Constants.MicrophoneFILTER_30_BlockNumber, ID);
         }
         /// <summary>
         /// populate reference parameter with object's epa macro string

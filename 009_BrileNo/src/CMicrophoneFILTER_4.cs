@@ -989,12 +989,12 @@ FILTER_4_ALL = Encoding.UTF8.GetString(tmp.Payload);
 		{	
             // Each line reads prefix, sub-block 10, parameter id, value and CRLF, for example
             // "B,5,10,P,1000\r\n". Values are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_TYPE_ParameterNumber, FILTER_4_TYPE);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_FCY_ParameterNumber, FILTER_4_FCY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_GAIN_ParameterNumber, FILTER_4_GAIN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_BW_ParameterNumber, FILTER_4_BW);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_BYPASS_ParameterNumber, FILTER_4_BYPASS);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)10, Constants.FILTER_4_ALL_ParameterNumber, FILTER_4_ALL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_TYPE_ParameterNumber, FILTER_4_TYPE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_FCY_ParameterNumber, FILTER_4_FCY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_GAIN_ParameterNumber, FILTER_4_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_BW_ParameterNumber, FILTER_4_BW);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_BYPASS_ParameterNumber, FILTER_4_BYPASS);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_4_BlockNumber, Constants.FILTER_4_ALL_ParameterNumber, FILTER_4_ALL);
         }
         
         /// <summary>

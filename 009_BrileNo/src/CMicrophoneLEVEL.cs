@@ -775,7 +775,7 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// The prefix is block type 1 and this ID, e.g. "1,7," for ID 7.
-			string configBeginning = string.Format("{0},{1},", 1, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.MicrophoneLEVEL_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		
@@ -783,16 +783,16 @@ namespace BrileNo
 		{
 			// Appends one line per parameter: prefix, sub-block 1, parameter number, value. With
 			// ID 7 and mute on, the mute line is "1,7,1,2,1\r\n".
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 1, LEVEL_GAIN_FINE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 2, LEVEL_MUTE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 3, LEVEL_PHAN_PWR);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 1, 5, LEVEL_GAIN_COARSE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 1, LEVEL_GAIN_FINE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 2, LEVEL_MUTE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 3, LEVEL_PHAN_PWR);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 5, LEVEL_GAIN_COARSE);
 		}
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Replaces configString instead of appending to it.
-			configString = string.Format("{0},{1}", 1, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneLEVEL_BlockNumber, ID);
 		}
 		
 		/// <summary>

@@ -202,7 +202,7 @@ namespace BrileNo {
 		
 		public virtual void GetEPAConfigString( ref string configString ) {
 			// The line starts with 3 and the ID, so ID 7 gives "3,7,".
-			string ConfigString = string.Format("{0},{1},", (ushort)3, ID);
+			string ConfigString = string.Format("{0},{1},", Constants.MicrophoneNC_BlockNumber, ID);
 			GetEPAConfigString( ConfigString, ref configString );
 		}
 		
@@ -211,7 +211,7 @@ namespace BrileNo {
 		}
 		
 		public virtual void GetEPAGroupConfigString( ref string configString ) {
-			configString = string.Format("{0},{1}", (ushort)3, ID);
+			configString = string.Format("{0},{1}", Constants.MicrophoneNC_BlockNumber, ID);
 		}
 		
 		public virtual void GetEPAMacroString( string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring ) {

@@ -2084,7 +2084,7 @@ namespace BrileNo
 
             // For ID 3 this gives "7,3,". The trailing comma lets each child append its own fields
             // directly.
-            String configBeginning = String.Format("{0},{1},", 7, ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLine_BlockNumber, ID);
             // This line's own part comes first. The overload is empty at this level, so all output
             // comes from the children unless a derived class overrides it.
             GetEPAConfigString(configBeginning, ref configString);
@@ -2177,7 +2177,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
-            configString = String.Format("{0},{1}", 7, ID);
+            configString = String.Format("{0},{1}", Constants.OutputLine_BlockNumber, ID);
 		}
 
         /// <summary>

@@ -947,7 +947,7 @@ namespace BrileNo
                 // The prefix is "3,ID,", so ID 7 gives "3,7,". The overload below appends to
                 // configString rather than replacing it.
                 configBeginning = string.Format("{0},{1},",
-                    3,
+                    Constants.OutputLineFILTER_1_BlockNumber,
                     ID);
 
             GetEPAConfigString( configBeginning, ref configString );
@@ -969,29 +969,29 @@ namespace BrileNo
             // first line is "3,7,3,1,0".
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
-                       3,
+                       Constants.OutputLineFILTER_1_BlockNumber,
                        1,
                        FILTER_1_TYPE);
             // A decimal prints with the scale it holds. 1000.00M prints as 1000.00, but a value
             // read back from a float payload may print as 1000.
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
-                       3,
+                       Constants.OutputLineFILTER_1_BlockNumber,
                        2,
                        FILTER_1_FCY);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
-                       3,
+                       Constants.OutputLineFILTER_1_BlockNumber,
                        3,
                        FILTER_1_GAIN);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
-                       3,
+                       Constants.OutputLineFILTER_1_BlockNumber,
                        4,
                        FILTER_1_BW);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
-                       3,
+                       Constants.OutputLineFILTER_1_BlockNumber,
                        5,
                        FILTER_1_BYPASS);
         }
@@ -1011,7 +1011,7 @@ namespace BrileNo
             // Unlike GetEPAConfigString, this replaces configString instead of appending, e.g.
             // "3,7" for ID 7.
             configString = string.Format("{0},{1}",
-                3,
+                Constants.OutputLineFILTER_1_BlockNumber,
                 ID);
         }
 

@@ -336,7 +336,7 @@ namespace BrileNo
                 // The prefix is "12,ID,", e.g. "12,7," for ID 7. The overload it goes to adds
                 // nothing, so configString comes back as it was.
                 configBeginning = string.Format("{0},{1},",
-                    12,
+                    Constants.OutputLineFILTER_10_BlockNumber,
                     ID);
 
             GetEPAConfigString( configBeginning, ref configString );
@@ -369,7 +369,7 @@ namespace BrileNo
         {
             // Replaces configString instead of appending, e.g. "12,7" for ID 7.
             configString = string.Format("{0},{1}",
-                12,
+                Constants.OutputLineFILTER_10_BlockNumber,
                 ID);
         }
 

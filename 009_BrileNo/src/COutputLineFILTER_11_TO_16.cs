@@ -247,7 +247,7 @@ namespace BrileNo
         {
             // 13 is this filter's code in the config text. With ID 42 the prefix reads "13,42,"
             // including the trailing comma.
-            String configBeginning = String.Format("{0},{1},", (UInt16)13, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_11_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -259,7 +259,7 @@ namespace BrileNo
         {
             // Same code and ID as the config prefix but without the trailing comma, so ID 42 gives
             // "13,42".
-            configString = String.Format("{0},{1}", (UInt16)13, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_11_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)
@@ -541,7 +541,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref String configString)
         {
             // With ID 42 the prefix reads "14,42,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)14, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_12_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -552,7 +552,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
             // With ID 42 this gives "14,42", with no trailing comma.
-            configString = String.Format("{0},{1}", (UInt16)14, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_12_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)
@@ -826,7 +826,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref String configString)
         {
             // With ID 42 the prefix reads "15,42,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)15, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_13_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -837,7 +837,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
             // With ID 42 this gives "15,42", with no trailing comma.
-            configString = String.Format("{0},{1}", (UInt16)15, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_13_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)
@@ -1111,7 +1111,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref String configString)
         {
             // With ID 42 the prefix reads "16,42,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)16, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_14_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -1122,7 +1122,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
             // With ID 42 this gives "16,42", with no trailing comma.
-            configString = String.Format("{0},{1}", (UInt16)16, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_14_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)
@@ -1396,7 +1396,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref String configString)
         {
             // With ID 42 the prefix reads "17,42,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)17, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_15_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -1407,7 +1407,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
             // With ID 42 this gives "17,42", with no trailing comma.
-            configString = String.Format("{0},{1}", (UInt16)17, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_15_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)
@@ -1681,7 +1681,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref String configString)
         {
             // With ID 42 the prefix reads "18,42,".
-            String configBeginning = String.Format("{0},{1},", (UInt16)18, this.ID);
+            String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_16_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -1692,7 +1692,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref String configString)
         {
             // With ID 42 this gives "18,42", with no trailing comma.
-            configString = String.Format("{0},{1}", (UInt16)18, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineFILTER_16_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(String prefix, UInt32 subBlockNumber, UInt32 parameterNumber, ref String macrostring)

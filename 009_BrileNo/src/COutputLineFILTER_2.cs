@@ -472,7 +472,7 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = String.Format("{0},{1},",4,ID);
+            string configBeginning = String.Format("{0},{1},",Constants.OutputLineFILTER_2_BlockNumber,ID);
         
 			GetEPAConfigString(configBeginning, ref configString);
         }
@@ -482,17 +482,17 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,4,1, FILTER_2_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,4,2, FILTER_2_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,4,3, FILTER_2_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,4,4, FILTER_2_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,4,5, FILTER_2_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,1, FILTER_2_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,2, FILTER_2_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,3, FILTER_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,4, FILTER_2_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,5, FILTER_2_BYPASS);
         }
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString, unlike GetEPAConfigString, which appends. ID 7 gives "4,7".
-			configString = String.Format("{0},{1}",4,ID);
+			configString = String.Format("{0},{1}",Constants.OutputLineFILTER_2_BlockNumber,ID);
 		}
 
         /// <summary>

@@ -171,7 +171,7 @@ namespace BrileNo
         {
             // Builds the "22,ID," prefix and passes it to an overload that writes nothing, so
             // configString is left unchanged.
-            string configBeginning = String.Format("{0},{1},",22,ID);
+            string configBeginning = String.Format("{0},{1},",Constants.OutputLineFILTER_20_BlockNumber,ID);
         
 			GetEPAConfigString(configBeginning, ref configString);
         }
@@ -182,7 +182,7 @@ namespace BrileNo
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// Overwrites configString. ID 5 gives "22,5".
-			configString = String.Format("{0},{1}",22,ID);
+			configString = String.Format("{0},{1}",Constants.OutputLineFILTER_20_BlockNumber,ID);
 		}
 
         public virtual void GetEPAMacroString(String prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -221,7 +221,7 @@ using System.Windows;
         /// <param name="configString">The configuration string returned.</param>
 		public virtual void GetEPAConfigString(ref string configString) {
 			// For ID 5 this gives "25,5," with a trailing comma.
-			string localConfigString = string.Format("{0},{1},", (ushort)25, ID);
+			string localConfigString = string.Format("{0},{1},", Constants.OutputLineFILTER_23_BlockNumber, ID);
 			GetEPAConfigString(localConfigString, ref configString);
 		}
         /// <summary>Get the EPA configuration string for this instance with a starting part.</summary>
@@ -233,7 +233,7 @@ using System.Windows;
         /// <param name="configString">The configuration string returned.</param>
 		public virtual void GetEPAGroupConfigString(ref string configString) {
 			// Same pair without the trailing comma: ID 5 gives "25,5".
-			configString = string.Format("{0},{1}", (ushort)25, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineFILTER_23_BlockNumber, ID);
 		}
         /// <summary>Get the EPA macro-part of the configuration string for this instance.</summary>
         /// <param name="prefix">A string to prepends the macro-part.</param>

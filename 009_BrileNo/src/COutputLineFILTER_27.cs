@@ -205,7 +205,7 @@ public class COutputLineFILTER_27 :IOutputLineFILTER_27, INotifyPropertyChanged
 	{	
 		// For ID 5 this gives "29,5,". The overload below leaves configString unchanged unless a
 		// derived class overrides it.
-		string propertyID = string.Format("{0},{1},", 29, this.ID);
+		string propertyID = string.Format("{0},{1},", Constants.OutputLineFILTER_27_BlockNumber, this.ID);
 		this.GetEPAConfigString(propertyID, ref configString);
 		
 
@@ -224,7 +224,7 @@ public class COutputLineFILTER_27 :IOutputLineFILTER_27, INotifyPropertyChanged
 	public virtual void GetEPAGroupConfigString(ref string configString)
 	{
 		// There is no trailing comma here, so ID 5 gives "29,5".
-		configString = string.Format("{0},{1}",29, this.ID);
+		configString = string.Format("{0},{1}",Constants.OutputLineFILTER_27_BlockNumber, this.ID);
 	}
 		
 	/// <summary>

@@ -205,7 +205,7 @@ public class COutputLineFILTER_28 :IOutputLineFILTER_28, INotifyPropertyChanged
 	{	
 		// For ID 5 this gives "30,5,". The overload below leaves configString unchanged unless a
 		// derived class overrides it.
-		string propertyID = string.Format("{0},{1},", 30, this.ID);
+		string propertyID = string.Format("{0},{1},", Constants.OutputLineFILTER_28_BlockNumber, this.ID);
 		this.GetEPAConfigString(propertyID, ref configString);
 		
 
@@ -224,7 +224,7 @@ public class COutputLineFILTER_28 :IOutputLineFILTER_28, INotifyPropertyChanged
 	public virtual void GetEPAGroupConfigString(ref string configString)
 	{
 		// There is no trailing comma here, so ID 5 gives "30,5".
-		configString = string.Format("{0},{1}",30, this.ID);
+		configString = string.Format("{0},{1}",Constants.OutputLineFILTER_28_BlockNumber, this.ID);
 	}
 		
 	/// <summary>

@@ -680,11 +680,11 @@ namespace BrileNo
             // Appends one line per numeric parameter, TYPE through BYPASS. FILTER_3_ALL and ID get
             // no line of their own. With a beginning of "5,7," and TYPE 3, the first line is
             // "5,7,5,1,3\r\n". Appending to a null string starts from empty.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 5, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_ParameterNumber, FILTER_3_TYPE);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 5, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_ParameterNumber, FILTER_3_FCY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 5, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_ParameterNumber, FILTER_3_GAIN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 5, BrileNo.COutputLineFILTER_3.FILTER_3_BW_ParameterNumber, FILTER_3_BW);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 5, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_ParameterNumber, FILTER_3_BYPASS);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineFILTER_3_BlockNumber, BrileNo.COutputLineFILTER_3.FILTER_3_TYPE_ParameterNumber, FILTER_3_TYPE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineFILTER_3_BlockNumber, BrileNo.COutputLineFILTER_3.FILTER_3_FCY_ParameterNumber, FILTER_3_FCY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineFILTER_3_BlockNumber, BrileNo.COutputLineFILTER_3.FILTER_3_GAIN_ParameterNumber, FILTER_3_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineFILTER_3_BlockNumber, BrileNo.COutputLineFILTER_3.FILTER_3_BW_ParameterNumber, FILTER_3_BW);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineFILTER_3_BlockNumber, BrileNo.COutputLineFILTER_3.FILTER_3_BYPASS_ParameterNumber, FILTER_3_BYPASS);
         }
         /// <summary>
         /// Gets the information for this datatype in group EPA Config format

@@ -611,7 +611,7 @@ namespace BrileNo
             // Every line starts with "6,ID," followed by "6,param,value". For example, ID 12 with
             // FCY 1000.00 gives "6,12,6,2,1000.00\r\n". Only parameters 1 to 5 are written;
             // FILTER_4_ALL and ID are not.
-            string configBeginning = string.Format("{0},{1},",(ushort)6,ID);
+            string configBeginning = string.Format("{0},{1},",Constants.OutputLineFILTER_4_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -619,18 +619,18 @@ namespace BrileNo
         {
             // Lines are appended to configString rather than replacing it. Decimals print with
             // their stored scale and the current culture's decimal separator.
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)6,(ushort)1,FILTER_4_TYPE);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)6,(ushort)2,FILTER_4_FCY);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)6,(ushort)3,FILTER_4_GAIN);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)6,(ushort)4,FILTER_4_BW);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)6,(ushort)5,FILTER_4_BYPASS);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)1,FILTER_4_TYPE);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)2,FILTER_4_FCY);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)3,FILTER_4_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)4,FILTER_4_BW);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)5,FILTER_4_BYPASS);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike GetEPAConfigString, this overwrites configString. For example, ID 12 gives
             // "6,12".
-            configString = string.Format("{0},{1}",(ushort)6,ID);
+            configString = string.Format("{0},{1}",Constants.OutputLineFILTER_4_BlockNumber,ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

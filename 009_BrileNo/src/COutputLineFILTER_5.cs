@@ -212,7 +212,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // The overload below adds nothing, so configString comes back as it was passed in.
-            string configBeginning = string.Format("{0},{1},",(ushort)7,ID);
+            string configBeginning = string.Format("{0},{1},",Constants.OutputLineFILTER_5_BlockNumber,ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -223,7 +223,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // This overwrites configString. For example, ID 12 gives "7,12".
-            configString = string.Format("{0},{1}",(ushort)7,ID);
+            configString = string.Format("{0},{1}",Constants.OutputLineFILTER_5_BlockNumber,ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

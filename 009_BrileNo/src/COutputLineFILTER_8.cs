@@ -336,7 +336,7 @@ namespace BrileNo
 
             // For ID 5 this gives "10,5,".
             beginningString = String.Format("{0},{1},"
-                                            , (ushort)10
+                                            , Constants.OutputLineFILTER_8_BlockNumber
                                             , ID);
 
             // The overload here adds nothing, so configString keeps the caller's value unless a
@@ -367,7 +367,7 @@ namespace BrileNo
             // Unlike the config string, there is no trailing comma: ID 5 gives "10,5". The other
             // FILTER classes use 8, 9 and 11 as the first token.
             configString = String.Format("{0},{1}",
-                                         (ushort)10,
+                                         Constants.OutputLineFILTER_8_BlockNumber,
                                          ID);
         }
 

@@ -485,7 +485,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (ushort)35, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_1_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -494,14 +494,14 @@ namespace BrileNo
 			// "<beginning>35,<param>,<value>\r\n". With ID 7, action 2 and gain 0.00, the first
 			// overload adds "35,7,35,1,2\r\n35,7,35,2,0.00\r\n". The gain uses decimal.ToString in
 			// the current culture.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)35, 1, this.GRAPHICEQ_1_ACTION);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)35, 2, this.GRAPHICEQ_1_GAIN);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, 1, this.GRAPHICEQ_1_ACTION);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, 2, this.GRAPHICEQ_1_GAIN);
 		}
 				
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// This overwrites configString rather than appending. ID 7 gives "35,7".
-			configString = string.Format("{0},{1}", (ushort)35, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_1_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

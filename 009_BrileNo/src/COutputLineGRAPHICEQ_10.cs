@@ -481,7 +481,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (ushort)44, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_10_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -489,14 +489,14 @@ namespace BrileNo
 			// Lines are appended as "<beginning>44,<param>,<value>\r\n". For ID 3, action 1 and
 			// gain 0.00, the first overload adds "44,3,44,1,1\r\n44,3,44,2,0.00\r\n". The gain
 			// text follows the current culture.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)44, 1, this.GRAPHICEQ_10_ACTION);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)44, 2, this.GRAPHICEQ_10_GAIN);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, 1, this.GRAPHICEQ_10_ACTION);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, 2, this.GRAPHICEQ_10_GAIN);
 		}
 				
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
 			// configString is replaced, not appended to. ID 3 gives "44,3".
-			configString = string.Format("{0},{1}", (ushort)44, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_10_BlockNumber, ID);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -118,7 +118,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)65, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_31_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
@@ -132,7 +132,7 @@ namespace BrileNo
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)65, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_31_BlockNumber, ID);
 		}
 
 		protected bool IsValidID(UInt32 id)

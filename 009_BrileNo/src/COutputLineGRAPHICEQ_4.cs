@@ -162,14 +162,14 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(ref string configString)
 		{
-			string configBeginning = string.Format("{0},{1},", (UInt16)38, ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_4_BlockNumber, ID);
 			GetEPAConfigString(configBeginning, ref configString);
 		}
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)38, (UInt16)1, GRAPHICEQ_4_ACTION);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)38, (UInt16)2, GRAPHICEQ_4_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, (UInt16)1, GRAPHICEQ_4_ACTION);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, (UInt16)2, GRAPHICEQ_4_GAIN);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -190,7 +190,7 @@ namespace BrileNo
 
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", (UInt16)38, ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_4_BlockNumber, ID);
 		}
 
 		protected bool IsValidGRAPHICEQ_4_ACTION(byte graphiceq_4_action)

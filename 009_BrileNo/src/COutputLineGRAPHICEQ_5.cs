@@ -642,7 +642,7 @@ namespace BrileNo
             // Sub-block 39 is this band's number in every EPA string here. Example: ID 7, action
             // 2, gain -3.5 gives "39,7,39,1,2\r\n39,7,39,2,-3.5\r\n", with the gain formatted in
             // the current culture.
-            string sysmonBlock = string.Format("{0},{1},", (ushort)39, ID);
+            string sysmonBlock = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_5_BlockNumber, ID);
 
             GetEPAConfigString(sysmonBlock, ref configString);
         }
@@ -651,15 +651,15 @@ namespace BrileNo
         {
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)39, (ushort)1, GRAPHICEQ_5_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)39, (ushort)2, GRAPHICEQ_5_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, (ushort)1, GRAPHICEQ_5_ACTION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, (ushort)2, GRAPHICEQ_5_GAIN);
 
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString, unlike GetEPAConfigString, which appends.
-            configString = string.Format("{0},{1}", (ushort)39, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_5_BlockNumber, ID);
         }
         #endregion
         #region EPA Macro

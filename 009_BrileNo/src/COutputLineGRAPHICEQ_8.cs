@@ -283,7 +283,7 @@ namespace BrileNo
         {
             // Example: ID 7, action 1, gain 3.5m gives "42,7,42,1,1\r\n42,7,42,2,3.5\r\n". The
             // gain text keeps the scale of the stored decimal.
-            string configBeginning = string.Format("{0},{1},", (ushort)42, ID);
+            string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_8_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -292,14 +292,14 @@ namespace BrileNo
             // Appends rather than replaces, so callers can accumulate several blocks. 42 is the
             // sub-block matched in GetEPAMacroString; 1 and 2 are the parameter numbers of action
             // and gain.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)42, (ushort)1, GRAPHICEQ_8_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)42, (ushort)2, GRAPHICEQ_8_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (ushort)1, GRAPHICEQ_8_ACTION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (ushort)2, GRAPHICEQ_8_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Replaces configString, unlike GetEPAConfigString, which appends.
-            configString = string.Format("{0},{1}", (ushort)42, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_8_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -982,7 +982,7 @@ namespace BrileNo
         {
             // Every line starts with "1,<ID>,". For ID 7 and gain 0.00, the first line is
             // "1,7,1,1,0.00" followed by CR LF.
-            string configPrepend = String.Format("{0},{1},", (ushort)1, this.ID);
+            string configPrepend = String.Format("{0},{1},", Constants.OutputLineLEVEL_BlockNumber, this.ID);
             GetEPAConfigString(configPrepend, ref configString); 
         }
 
@@ -991,16 +991,16 @@ namespace BrileNo
             // Appends rather than assigns, so a caller can collect several objects in one string,
             // and a null configString is treated as empty. Gain keeps its stored decimal scale, so
             // 0.00 prints as "0.00", using the current culture's number format.
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)1, LEVEL_GAIN_ParameterNumber, LEVEL_GAIN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)1, LEVEL_MUTE_ParameterNumber, LEVEL_MUTE);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)1, LEVEL_POLARITY_ParameterNumber, LEVEL_POLARITY);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, (ushort)1, LEVEL_MICLINE_ParameterNumber, LEVEL_MICLINE);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, LEVEL_GAIN_ParameterNumber, LEVEL_GAIN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, LEVEL_MUTE_ParameterNumber, LEVEL_MUTE);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, LEVEL_POLARITY_ParameterNumber, LEVEL_POLARITY);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineLEVEL_BlockNumber, LEVEL_MICLINE_ParameterNumber, LEVEL_MICLINE);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Assigns rather than appends, replacing any earlier content.
-            configString = String.Format("{0},{1}", (ushort)1, this.ID);
+            configString = String.Format("{0},{1}", Constants.OutputLineLEVEL_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -235,21 +235,21 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            GetEPAConfigString(string.Format("{0},{1},", 0, ID), ref configString);
+            GetEPAConfigString(string.Format("{0},{1},", Constants.TELNET_BlockNumber, ID), ref configString);
         }
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.TELNET_BXN_ParameterNumber, TELNET_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.TELNET_PN_ParameterNumber, TELNET_PN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.TELNET_PV_ParameterNumber, TELNET_PV);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.TELNET_MSGL_ParameterNumber, TELNET_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, 0, Constants.TELNET_MSG_ParameterNumber, TELNET_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.TELNET_BlockNumber, Constants.TELNET_BXN_ParameterNumber, TELNET_BXN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.TELNET_BlockNumber, Constants.TELNET_PN_ParameterNumber, TELNET_PN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.TELNET_BlockNumber, Constants.TELNET_PV_ParameterNumber, TELNET_PV);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.TELNET_BlockNumber, Constants.TELNET_MSGL_ParameterNumber, TELNET_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.TELNET_BlockNumber, Constants.TELNET_MSG_ParameterNumber, TELNET_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
-            configString = String.Format("{0},{1}", 0, ID);
+            configString = String.Format("{0},{1}", Constants.TELNET_BlockNumber, ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

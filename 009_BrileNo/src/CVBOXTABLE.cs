@@ -709,7 +709,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // Prefix "0,ID,". For example, ID 7 gives "0,7,".
-            string configBeginning = string.Format("{0},{1},", (UInt16)0, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.VBOXTABLE_BlockNumber, this.ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -717,16 +717,16 @@ namespace BrileNo
             // Each parameter becomes one CRLF line: prefix, sub-block 0, parameter number, value.
             // For example, ID 7 and BT 2 give "0,7,0,0,2". Output is appended to configString,
             // which is not cleared first. Values use the current culture's number format.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)0, VBOXTABLE_BT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)1, VBOXTABLE_DID);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)2, VBOXTABLE_BL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)3, VBOXTABLE_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, (UInt16)0, (UInt16)4, VBOXTABLE_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)0, VBOXTABLE_BT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)1, VBOXTABLE_DID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)2, VBOXTABLE_BL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)3, VBOXTABLE_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)4, VBOXTABLE_MSG);
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike GetEPAConfigString, this replaces configString rather than appending to it.
-            configString = string.Format("{0},{1}", (UInt16)0, this.ID);
+            configString = string.Format("{0},{1}", Constants.VBOXTABLE_BlockNumber, this.ID);
         }
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
         {

@@ -718,23 +718,23 @@ namespace BrileNo
       }
       public virtual void GetEPAConfigString(ref string configString)
       {
-         string configBeginning = string.Format("{0},{1},",(ushort)0,this.ID);
+         string configBeginning = string.Format("{0},{1},",Constants.VERSION_BlockNumber,this.ID);
          this.GetEPAConfigString(configBeginning,ref configString);
       }
       public virtual void GetEPAConfigString(string configBeginning,ref string configString)
       {
          // Appends one line per parameter without clearing configString. With ID 5 and box number
          // 12.5, the first line is "0,5,0,0,12.5\r\n". Values use current-culture formatting.
-         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)0,Convert.ToUInt16(0),this.VERSION_BXN);
-         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)0,Convert.ToUInt16(1),this.VERSION_DT);
-         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)0,Convert.ToUInt16(2),this.VERSION_DTN);
-         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)0,Convert.ToUInt16(3),this.VERSION_MSGL);
-         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,(ushort)0,Convert.ToUInt16(4),this.VERSION_MSG);
+         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.VERSION_BlockNumber,Convert.ToUInt16(0),this.VERSION_BXN);
+         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.VERSION_BlockNumber,Convert.ToUInt16(1),this.VERSION_DT);
+         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.VERSION_BlockNumber,Convert.ToUInt16(2),this.VERSION_DTN);
+         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.VERSION_BlockNumber,Convert.ToUInt16(3),this.VERSION_MSGL);
+         configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.VERSION_BlockNumber,Convert.ToUInt16(4),this.VERSION_MSG);
       }
       public virtual void GetEPAGroupConfigString(ref string configString)
       {
          // Unlike GetEPAConfigString, this overwrites configString instead of appending.
-         configString = string.Format("{0},{1}",(ushort)0,this.ID);
+         configString = string.Format("{0},{1}",Constants.VERSION_BlockNumber,this.ID);
       }
       public virtual void GetEPAMacroString(string prefix,uint subBlockNumber,uint parameterNumber,ref string macrostring)
       {

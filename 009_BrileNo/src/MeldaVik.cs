@@ -622,7 +622,7 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(ref string configString)
         {
-            string configBeginning = string.Format("{0},{1},", 0, this.ID);
+            string configBeginning = string.Format("{0},{1},", Constants.HEARTBEAT_BlockNumber, this.ID);
             this.GetEPAConfigString(configBeginning, ref configString);
         }
 
@@ -639,7 +639,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Overwrites configString instead of appending to it.
-            configString = string.Format("{0},{1}", 0, this.ID);
+            configString = string.Format("{0},{1}", Constants.HEARTBEAT_BlockNumber, this.ID);
         }
 
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

@@ -295,7 +295,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 54, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_20_BlockNumber, this.ID);
 
 			// The prefix is code 54, then the ID, then a trailing comma, e.g. "54,3," for ID 3.
 			// The overload below has an empty body in this class, so configString comes back as
@@ -316,7 +316,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		{
 			// Overwrites configString with the code and the ID and no trailing comma, e.g. "54,3"
 			// for ID 3.
-			configString = string.Format("{0},{1}", 54, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_20_BlockNumber, this.ID);
 		}
 
 		/// <summary>
@@ -640,7 +640,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 55, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_21_BlockNumber, this.ID);
 
 			// The prefix here is "55,<ID>,", e.g. "55,3," for ID 3.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -657,7 +657,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 55, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_21_BlockNumber, this.ID);
 		}
 
 		/// <summary>
@@ -968,7 +968,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 56, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_22_BlockNumber, this.ID);
 
 			// The prefix here is "56,<ID>,", e.g. "56,3," for ID 3.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -985,7 +985,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 56, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_22_BlockNumber, this.ID);
 		}
 
 		/// <summary>
@@ -1296,7 +1296,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 57, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_23_BlockNumber, this.ID);
 
 			// The prefix here is "57,<ID>,", e.g. "57,3," for ID 3.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -1313,7 +1313,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 57, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_23_BlockNumber, this.ID);
 		}
 
 		/// <summary>
@@ -1624,7 +1624,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 58, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_24_BlockNumber, this.ID);
 
 			// The prefix here is "58,<ID>,", e.g. "58,3," for ID 3.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -1641,7 +1641,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 58, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_24_BlockNumber, this.ID);
 		}
 
 		/// <summary>
@@ -1952,7 +1952,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		public virtual void GetEPAConfigString(ref string configString)
 		{
 			// Beginning of the Config String
-			string configBeginning = string.Format("{0},{1},", 59, this.ID);
+			string configBeginning = string.Format("{0},{1},", Constants.OutputLineGRAPHICEQ_25_BlockNumber, this.ID);
 
 			// The prefix here is "59,<ID>,", e.g. "59,3," for ID 3.
 			GetEPAConfigString(configBeginning, ref configString);
@@ -1969,7 +1969,7 @@ ID = BitConverter.ToUInt32(payload.Payload, (int)offset);
 		/// </summary>
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{
-			configString = string.Format("{0},{1}", 59, this.ID);
+			configString = string.Format("{0},{1}", Constants.OutputLineGRAPHICEQ_25_BlockNumber, this.ID);
 		}
 
 		/// <summary>

@@ -161,7 +161,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // The single form keeps a trailing comma, so ID 5 gives "33,5,".
-            string config = string.Format("{0},{1},", (ushort)33, ID);
+            string config = string.Format("{0},{1},", Constants.OutputLineFILTER_31_BlockNumber, ID);
             GetEPAConfigString(config, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -171,7 +171,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // Unlike the single form, there is no trailing comma, so ID 5 gives "33,5".
-            configString = string.Format("{0},{1}", (ushort)33, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineFILTER_31_BlockNumber, ID);
         }
         // get the macro string for this payload
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
@@ -392,7 +392,7 @@ namespace BrileNo
         public virtual void GetEPAConfigString(ref string configString)
         {
             // ID 5 gives "34,5," with a trailing comma.
-            string config = string.Format("{0},{1},", (ushort)34, ID);
+            string config = string.Format("{0},{1},", Constants.OutputLineFILTER_32_BlockNumber, ID);
             GetEPAConfigString(config, ref configString);
         }
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
@@ -402,7 +402,7 @@ namespace BrileNo
         public virtual void GetEPAGroupConfigString(ref string configString)
         {
             // ID 5 gives "34,5" with no trailing comma.
-            configString = string.Format("{0},{1}", (ushort)34, ID);
+            configString = string.Format("{0},{1}", Constants.OutputLineFILTER_32_BlockNumber, ID);
         }
         // get the macro string for this payload
         public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)
