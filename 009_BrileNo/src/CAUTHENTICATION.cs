@@ -717,11 +717,11 @@ namespace BrileNo
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
 			// Get the configuration strings for each member member.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, (ushort)0, AUTHENTICATION_MSGL);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, Constants.AUTHENTICATION_MSGL_ParameterNumber, AUTHENTICATION_MSGL);
 			// Each member adds one CRLF-terminated line, "<begin><block>,<param>,<value>", to
 			// whatever configString already holds. For example, ID 1, MSGL 12 and message "a b"
 			// give "0,1,0,0,12\r\n0,1,0,1,a b\r\n".
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, (ushort)1, AUTHENTICATION_MSG);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.AUTHENTICATION_BlockNumber, Constants.AUTHENTICATION_MSG_ParameterNumber, AUTHENTICATION_MSG);
 		}
 				
 		/// <summary>

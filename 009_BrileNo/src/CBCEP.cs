@@ -1196,16 +1196,16 @@ namespace BrileNo
             // prefix and ID 5, a BXN of 12.50 gives "0,5,0,0,12.50" followed by CR LF. The value
             // always uses a period as the decimal separator. The third column matches the
             // *_ParameterNumber values.
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 0, this.BCEP_BXN);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 1, this.BCEP_EPT);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 2, this.BCEP_EPN);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 3, this.BCEP_BN);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 4, this.BCEP_PN);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 5, this.BCEP_PV);
-            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 6, this.BCEP_MSGL);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_BXN_ParameterNumber, this.BCEP_BXN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_EPT_ParameterNumber, this.BCEP_EPT);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_EPN_ParameterNumber, this.BCEP_EPN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_BN_ParameterNumber, this.BCEP_BN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_PN_ParameterNumber, this.BCEP_PN);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_PV_ParameterNumber, this.BCEP_PV);
+            configString += string.Format(CultureInfo.InvariantCulture, "{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_MSGL_ParameterNumber, this.BCEP_MSGL);
             // The message is written as it stands, so any commas or line breaks in it appear in
             // the line unchanged.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, 7, this.BCEP_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BCEP_BlockNumber, Constants.BCEP_MSG_ParameterNumber, this.BCEP_MSG);
         }
 
         // Used for structure config.

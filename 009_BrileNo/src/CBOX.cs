@@ -990,31 +990,31 @@ namespace BrileNo
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
                                                     Constants.BOX_BlockNumber,
-                                                    (ushort)0,
+                                                    Constants.BOX_BXN_ParameterNumber,
                                                     BOX_BXN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
                                                     Constants.BOX_BlockNumber,
-                                                    (ushort)1,
+                                                    Constants.BOX_BN_ParameterNumber,
                                                     BOX_BN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
                                                     Constants.BOX_BlockNumber,
-                                                    (ushort)2,
+                                                    Constants.BOX_PN_ParameterNumber,
                                                     BOX_PN);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
                                                     Constants.BOX_BlockNumber,
-                                                    (ushort)3,
+                                                    Constants.BOX_MSGL_ParameterNumber,
                                                     BOX_MSGL);
 
 configString += string.Format("{0}{1},{2},{3}\r\n", 
                                                     configBeginning,
                                                     Constants.BOX_BlockNumber,
-                                                    (ushort)4,
+                                                    Constants.BOX_MSG_ParameterNumber,
                                                     BOX_MSG);
 
         }

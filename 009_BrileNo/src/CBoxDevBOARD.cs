@@ -283,13 +283,13 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)1, BOARD_IP_ADDRESS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)2, BOARD_MODEL_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)3, BOARD_SERIAL_NUMBER);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)4, BOARD_MAC_ADDRESS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)5, BOARD_DID_NUMBER);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)6, BOARD_DEVICE_NAME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, (UInt16)7, BOARD_EXP_CARD_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_IP_ADDRESS_ParameterNumber, BOARD_IP_ADDRESS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_MODEL_TYPE_ParameterNumber, BOARD_MODEL_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_SERIAL_NUMBER_ParameterNumber, BOARD_SERIAL_NUMBER);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_MAC_ADDRESS_ParameterNumber, BOARD_MAC_ADDRESS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_DID_NUMBER_ParameterNumber, BOARD_DID_NUMBER);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_DEVICE_NAME_ParameterNumber, BOARD_DEVICE_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOARD_BlockNumber, Constants.BOARD_EXP_CARD_TYPE_ParameterNumber, BOARD_EXP_CARD_TYPE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

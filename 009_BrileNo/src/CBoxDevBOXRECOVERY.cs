@@ -140,7 +140,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOXRECOVERY_BlockNumber, (UInt16)1, BOXRECOVERY_MODE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevBOXRECOVERY_BlockNumber, Constants.BOXRECOVERY_MODE_ParameterNumber, BOXRECOVERY_MODE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -285,13 +285,13 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)1, CLOCK_DATE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)2, CLOCK_TIME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)3, CLOCK_ALL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)4, CLOCK_TIME_ZONE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)5, CLOCK_DAYLIGHT_SAVING);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)6, CLOCK_NTP_IP);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, (UInt16)7, CLOCK_NTP_NAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_DATE_ParameterNumber, CLOCK_DATE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_TIME_ParameterNumber, CLOCK_TIME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_ALL_ParameterNumber, CLOCK_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_TIME_ZONE_ParameterNumber, CLOCK_TIME_ZONE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_DAYLIGHT_SAVING_ParameterNumber, CLOCK_DAYLIGHT_SAVING);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_NTP_IP_ParameterNumber, CLOCK_NTP_IP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCLOCK_BlockNumber, Constants.CLOCK_NTP_NAME_ParameterNumber, CLOCK_NTP_NAME);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

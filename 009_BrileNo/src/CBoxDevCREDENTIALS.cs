@@ -168,8 +168,8 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, (UInt16)1, CREDENTIALS_USERNAME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, (UInt16)2, CREDENTIALS_PASSWORD);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, Constants.CREDENTIALS_USERNAME_ParameterNumber, CREDENTIALS_USERNAME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevCREDENTIALS_BlockNumber, Constants.CREDENTIALS_PASSWORD_ParameterNumber, CREDENTIALS_PASSWORD);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

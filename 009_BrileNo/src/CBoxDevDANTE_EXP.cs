@@ -980,14 +980,14 @@ namespace BrileNo
 			// address of "AA" gives "12,5,12,1,AA\r\n". The numbers 1 to 8 must match the
 			// _ParameterNumber properties. The string is appended to, so existing content is kept,
 			// and values are written as they are.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)1, DANTE_EXP_MAC_ADDRESS1);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)2, DANTE_EXP_MAC_ADDRESS2);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)3, DANTE_EXP_IP_ADDRESS1);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)4, DANTE_EXP_IP_ADDRESS2);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)5, DANTE_EXP_LINK_STATUS1);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)6, DANTE_EXP_LINK_STATUS2);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)7, DANTE_EXP_BDNAME1);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, (UInt16)8, DANTE_EXP_BDNAME2);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_MAC_ADDRESS1_ParameterNumber, DANTE_EXP_MAC_ADDRESS1);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_MAC_ADDRESS2_ParameterNumber, DANTE_EXP_MAC_ADDRESS2);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_IP_ADDRESS1_ParameterNumber, DANTE_EXP_IP_ADDRESS1);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_IP_ADDRESS2_ParameterNumber, DANTE_EXP_IP_ADDRESS2);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_LINK_STATUS1_ParameterNumber, DANTE_EXP_LINK_STATUS1);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_LINK_STATUS2_ParameterNumber, DANTE_EXP_LINK_STATUS2);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_BDNAME1_ParameterNumber, DANTE_EXP_BDNAME1);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_EXP_BlockNumber, Constants.DANTE_EXP_BDNAME2_ParameterNumber, DANTE_EXP_BDNAME2);
 		}
 
 		/// <summary>

@@ -1135,14 +1135,14 @@ namespace BrileNo
 		/// </summary>
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)1, DANTE_MAIN_MAC_ADDRESS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)2, DANTE_MAIN_MAC_ADDRESS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)3, DANTE_MAIN_IP_ADDRESS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)4, DANTE_MAIN_IP_ADDRESS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)5, DANTE_MAIN_LINK_STATUS1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)6, DANTE_MAIN_LINK_STATUS2);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)7, DANTE_MAIN_BDNAME1);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, (UInt16)8, DANTE_MAIN_BDNAME2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_MAC_ADDRESS1_ParameterNumber, DANTE_MAIN_MAC_ADDRESS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_MAC_ADDRESS2_ParameterNumber, DANTE_MAIN_MAC_ADDRESS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_IP_ADDRESS1_ParameterNumber, DANTE_MAIN_IP_ADDRESS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_IP_ADDRESS2_ParameterNumber, DANTE_MAIN_IP_ADDRESS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_LINK_STATUS1_ParameterNumber, DANTE_MAIN_LINK_STATUS1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_LINK_STATUS2_ParameterNumber, DANTE_MAIN_LINK_STATUS2);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_BDNAME1_ParameterNumber, DANTE_MAIN_BDNAME1);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevDANTE_MAIN_BlockNumber, Constants.DANTE_MAIN_BDNAME2_ParameterNumber, DANTE_MAIN_BDNAME2);
 	}
 
 		//Syntax to Set Values in CUI Parameters

@@ -834,16 +834,16 @@ namespace BrileNo
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
             //get string for each member variable
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 1, ETHERNET_PORT_DHCP_ENABLE);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_DHCP_ENABLE_ParameterNumber, ETHERNET_PORT_DHCP_ENABLE);
             // Each line is prefix + "6,parameter number,value" + CRLF and is appended to the
             // existing text. With ID 42 and DHCP on, the first line is "6,42,6,1,1". Values are
             // written as they are, with no quoting.
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 2, ETHERNET_PORT_STATIC_IP);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 3, ETHERNET_PORT_SUBNET_MASK);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 4, ETHERNET_PORT_GATEWAY_IP);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 5, ETHERNET_PORT_DNS_IP);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 6, ETHERNET_PORT_ALT_DNS_IP);
-            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,(UInt16) 7, ETHERNET_PORT_DOMAIN_NAME);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_STATIC_IP_ParameterNumber, ETHERNET_PORT_STATIC_IP);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_SUBNET_MASK_ParameterNumber, ETHERNET_PORT_SUBNET_MASK);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_GATEWAY_IP_ParameterNumber, ETHERNET_PORT_GATEWAY_IP);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_DNS_IP_ParameterNumber, ETHERNET_PORT_DNS_IP);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_ALT_DNS_IP_ParameterNumber, ETHERNET_PORT_ALT_DNS_IP);
+            configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevETHERNET_PORT_BlockNumber,Constants.ETHERNET_PORT_DOMAIN_NAME_ParameterNumber, ETHERNET_PORT_DOMAIN_NAME);
 
         }
         

@@ -139,7 +139,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLEVEL_BlockNumber, (UInt16)1, LEVEL_MUTEOP);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLEVEL_BlockNumber, Constants.LEVEL_MUTEOP_ParameterNumber, LEVEL_MUTEOP);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -655,16 +655,16 @@ IsValidID(_BoxDevLOCATION.ID));
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)1, LOCATION_COUNTRY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)2, LOCATION_STATE);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)3, LOCATION_CITY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)4, LOCATION_COMPANY);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)5, LOCATION_BUILDING);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)6, LOCATION_ROOM);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)7, LOCATION_REGION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)8, LOCATION_SITE_NAME);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)9, LOCATION_DISCOVERY_ID);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, (ushort)10, LOCATION_VIRTUAL_DID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_COUNTRY_ParameterNumber, LOCATION_COUNTRY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_STATE_ParameterNumber, LOCATION_STATE);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_CITY_ParameterNumber, LOCATION_CITY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_COMPANY_ParameterNumber, LOCATION_COMPANY);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_BUILDING_ParameterNumber, LOCATION_BUILDING);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_ROOM_ParameterNumber, LOCATION_ROOM);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_REGION_ParameterNumber, LOCATION_REGION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_SITE_NAME_ParameterNumber, LOCATION_SITE_NAME);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_DISCOVERY_ID_ParameterNumber, LOCATION_DISCOVERY_ID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevLOCATION_BlockNumber, Constants.LOCATION_VIRTUAL_DID_ParameterNumber, LOCATION_VIRTUAL_DID);
         }
 
         /// <summary>

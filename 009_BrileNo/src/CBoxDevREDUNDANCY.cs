@@ -140,7 +140,7 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevREDUNDANCY_BlockNumber, (UInt16)1, REDUNDANCY_MODE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevREDUNDANCY_BlockNumber, Constants.REDUNDANCY_MODE_ParameterNumber, REDUNDANCY_MODE);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -481,7 +481,7 @@ namespace BrileNo
 			// This appends, so earlier lines in configString are kept. With ID 7 and mask "AB",
 			// the overload above produces "15,7,15,1,AB\r\n". The literal 1 equals
 			// RESPONSE_MASK_ParameterNumber.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevRESPONSE_BlockNumber, (ushort)(1), this.RESPONSE_MASK);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.BoxDevRESPONSE_BlockNumber, Constants.RESPONSE_MASK_ParameterNumber, this.RESPONSE_MASK);
 		} //takes a string to begin the set config command with
 		/// <summary>
 		/// Gets the group config string, used in ramping.  This is the beginning of a set config command.

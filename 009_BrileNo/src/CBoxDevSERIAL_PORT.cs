@@ -763,12 +763,12 @@ namespace BrileNo
             // One line per setting, appended to whatever configString already holds. With prefix
             // "5,7," and baud 57600 this line is "5,7,5,1,57600\r\n". The ID itself gets no
             // parameter line.
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)1, this.SERIAL_PORT_BAUD_RATE);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)2, this.SERIAL_PORT_DATA_BITS);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)3, this.SERIAL_PORT_STOP_BITS);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)4, this.SERIAL_PORT_PARITY);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)5, this.SERIAL_PORT_FLOW_CONTROL);
-            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, (UInt16)6, this.SERIAL_PORT_ECHO);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_BAUD_RATE_ParameterNumber, this.SERIAL_PORT_BAUD_RATE);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_DATA_BITS_ParameterNumber, this.SERIAL_PORT_DATA_BITS);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_STOP_BITS_ParameterNumber, this.SERIAL_PORT_STOP_BITS);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_PARITY_ParameterNumber, this.SERIAL_PORT_PARITY);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_FLOW_CONTROL_ParameterNumber, this.SERIAL_PORT_FLOW_CONTROL);
+            configString += string.Format("{0}{1},{2},{3}" + "\r\n", configBeginning, Constants.BoxDevSERIAL_PORT_BlockNumber, Constants.SERIAL_PORT_ECHO_ParameterNumber, this.SERIAL_PORT_ECHO);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

@@ -477,9 +477,9 @@ namespace BrileNo
 		{
 		    // Writes one line per parameter: the prefix (sub-block and ID), the sub-block again,
 		    // parameter number 0 to 2, then the value, each ended with CRLF.
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 0, this.DEFAULTCMD_BXN); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 1, this.DEFAULTCMD_MSGL); 
-		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, 2, this.DEFAULTCMD_MSG); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, Constants.DEFAULTCMD_BXN_ParameterNumber, this.DEFAULTCMD_BXN); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, Constants.DEFAULTCMD_MSGL_ParameterNumber, this.DEFAULTCMD_MSGL); 
+		    configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DEFAULTCMD_BlockNumber, Constants.DEFAULTCMD_MSG_ParameterNumber, this.DEFAULTCMD_MSG); 
 			
 		}
 		

@@ -291,10 +291,10 @@ namespace BrileNo
 		{
 			// Each line is prefix, sub-block 0, parameter number, value. The parameter numbers
 			// match the *_ParameterNumber values, e.g. "0,1,0,2,12.5\r\n" for FT 12.5.
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 0, DNLOAD_BXN);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 1, DNLOAD_FT);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 2, DNLOAD_MSGL);
-			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, 3, DNLOAD_MSG);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, Constants.DNLOAD_BXN_ParameterNumber, DNLOAD_BXN);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, Constants.DNLOAD_FT_ParameterNumber, DNLOAD_FT);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, Constants.DNLOAD_MSGL_ParameterNumber, DNLOAD_MSGL);
+			configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.DNLOAD_BlockNumber, Constants.DNLOAD_MSG_ParameterNumber, DNLOAD_MSG);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{

@@ -275,8 +275,8 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, 0, EPCF_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, 1, EPCF_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, Constants.EPCF_MSGL_ParameterNumber, EPCF_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPCF_BlockNumber, Constants.EPCF_MSG_ParameterNumber, EPCF_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

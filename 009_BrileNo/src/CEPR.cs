@@ -698,13 +698,13 @@ namespace BrileNo
 
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(0), EPR_EPT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(1), EPR_EPN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(2), EPR_BN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(3), EPR_PN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(4), EPR_PV);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(5), EPR_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, (ushort)(6), EPR_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_EPT_ParameterNumber, EPR_EPT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_EPN_ParameterNumber, EPR_EPN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_BN_ParameterNumber, EPR_BN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_PN_ParameterNumber, EPR_PN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_PV_ParameterNumber, EPR_PV);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_MSGL_ParameterNumber, EPR_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.EPR_BlockNumber, Constants.EPR_MSG_ParameterNumber, EPR_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

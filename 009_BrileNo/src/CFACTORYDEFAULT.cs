@@ -601,9 +601,9 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAConfigString(string configBeginning, ref string configString)
     {
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 0, FACTORYDEFAULT_BXN);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 1, FACTORYDEFAULT_MSGL);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, 2, FACTORYDEFAULT_MSG);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, Constants.FACTORYDEFAULT_BXN_ParameterNumber, FACTORYDEFAULT_BXN);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, Constants.FACTORYDEFAULT_MSGL_ParameterNumber, FACTORYDEFAULT_MSGL);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.FACTORYDEFAULT_BlockNumber, Constants.FACTORYDEFAULT_MSG_ParameterNumber, FACTORYDEFAULT_MSG);
     }
      
     /// <summary>

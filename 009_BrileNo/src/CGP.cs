@@ -589,9 +589,9 @@ namespace BrileNo
     /// </summary>
     public virtual void GetEPAConfigString(string configBeginning, ref string configString)
     {
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 0, GP_EN);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 1, GP_MSGL);
-      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, 2, GP_MSG);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, Constants.GP_EN_ParameterNumber, GP_EN);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, Constants.GP_MSGL_ParameterNumber, GP_MSGL);
+      configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GP_BlockNumber, Constants.GP_MSG_ParameterNumber, GP_MSG);
     }
      
     /// <summary>

@@ -636,9 +636,9 @@ namespace BrileNo
             // current culture, and the message is written as is, including any commas or line
             // breaks.
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber,
-                (UInt16)0, GPIOATU_MSGL);
+                Constants.GPIOATU_MSGL_ParameterNumber, GPIOATU_MSGL);
             configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.GPIOATU_BlockNumber,
-                (UInt16)1, GPIOATU_MSG);
+                Constants.GPIOATU_MSG_ParameterNumber, GPIOATU_MSG);
         }
 
 	    /// <summary>

@@ -636,9 +636,9 @@ namespace BrileNo
 			// Sub-block 0 and parameter numbers 0, 1 and 2 match the _ParameterNumber values, and
 			// the ID has no line of its own. This appends, and floats are formatted with the
 			// current culture.
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x00, INTERNALHANDLERPING_TN);
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x01, INTERNALHANDLERPING_MSGL);
-			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, (ushort)0x02, INTERNALHANDLERPING_MSG);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, Constants.INTERNALHANDLERPING_TN_ParameterNumber, INTERNALHANDLERPING_TN);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, Constants.INTERNALHANDLERPING_MSGL_ParameterNumber, INTERNALHANDLERPING_MSGL);
+			configString = configString + String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.INTERNALHANDLERPING_BlockNumber, Constants.INTERNALHANDLERPING_MSG_ParameterNumber, INTERNALHANDLERPING_MSG);
 		}
 
 		public virtual void

@@ -571,14 +571,14 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x00, this.LEVELQUERY_NLQ);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x01, this.LEVELQUERY_BXN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x02, this.LEVELQUERY_EPT);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x03, this.LEVELQUERY_EPN);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x04, this.LEVELQUERY_MT);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x05, this.LEVELQUERY_MV);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x06, this.LEVELQUERY_MSGL);
-            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, (ushort)0x07, this.LEVELQUERY_MSG);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_NLQ_ParameterNumber, this.LEVELQUERY_NLQ);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_BXN_ParameterNumber, this.LEVELQUERY_BXN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_EPT_ParameterNumber, this.LEVELQUERY_EPT);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_EPN_ParameterNumber, this.LEVELQUERY_EPN);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_MT_ParameterNumber, this.LEVELQUERY_MT);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_MV_ParameterNumber, this.LEVELQUERY_MV);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_MSGL_ParameterNumber, this.LEVELQUERY_MSGL);
+            configString += String.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LEVELQUERY_BlockNumber, Constants.LEVELQUERY_MSG_ParameterNumber, this.LEVELQUERY_MSG);
         }
         
         /// <summary>

@@ -685,10 +685,10 @@ namespace BrileNo
         {
             // Appends rather than replaces. There is one line per parameter 0 to 3 in sub-block 0,
             // and the ID gets no line of its own. Numbers are formatted with the current culture.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(0), LOADSTAT_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(1), LOADSTAT_FT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(2), LOADSTAT_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, (UInt16)(3), LOADSTAT_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, Constants.LOADSTAT_BXN_ParameterNumber, LOADSTAT_BXN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, Constants.LOADSTAT_FT_ParameterNumber, LOADSTAT_FT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, Constants.LOADSTAT_MSGL_ParameterNumber, LOADSTAT_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.LOADSTAT_BlockNumber, Constants.LOADSTAT_MSG_ParameterNumber, LOADSTAT_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

@@ -233,8 +233,8 @@ namespace BrileNo
 			// Both lines use the CFNAMELEN sub-block: parameter 0 carries the length and parameter
 			// 1 carries the name. Each line is "<port>,<id>,<subblock>,<param>,<value>" ending in
 			// CRLF.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, (UInt16)0, MCCF_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, (UInt16)1, MCCF_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, Constants.MCCF_MSGL_ParameterNumber, MCCF_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MCCF_BlockNumber, Constants.MCCF_MSG_ParameterNumber, MCCF_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -188,9 +188,9 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)0, MFG_BXN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)1, MFG_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, (UInt16)2, MFG_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, Constants.MFG_BXN_ParameterNumber, MFG_BXN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, Constants.MFG_MSGL_ParameterNumber, MFG_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MFG_BlockNumber, Constants.MFG_MSG_ParameterNumber, MFG_MSG);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

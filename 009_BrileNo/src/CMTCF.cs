@@ -406,8 +406,8 @@ namespace BrileNo {
 			// Appends two CRLF-terminated lines: parameter 0 is the length and parameter 1 is the
 			// message. With prefix "0,1," and 12.50 this gives "0,1,0,0,12.50". The number uses
 			// the current culture's formatting.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, 0, MTCF_MSGL);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, 1, MTCF_MSG);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, Constants.MTCF_MSGL_ParameterNumber, MTCF_MSGL);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTCF_BlockNumber, Constants.MTCF_MSG_ParameterNumber, MTCF_MSG);
 			
 		}
 		

@@ -429,14 +429,14 @@ namespace BrileNo {
 		/// formatting, and the message is written verbatim, including any commas or line breaks.
 		/// </summary>
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString) {
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 0, MTX_EPTI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 1, MTX_EPNI);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 2, MTX_EPTO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 3, MTX_EPNO);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 4, MTX_CPAT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 5, MTX_CPAV);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 6, MTX_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, 7, MTX_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_EPTI_ParameterNumber, MTX_EPTI);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_EPNI_ParameterNumber, MTX_EPNI);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_EPTO_ParameterNumber, MTX_EPTO);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_EPNO_ParameterNumber, MTX_EPNO);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_CPAT_ParameterNumber, MTX_CPAT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_CPAV_ParameterNumber, MTX_CPAV);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_MSGL_ParameterNumber, MTX_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MTX_BlockNumber, Constants.MTX_MSG_ParameterNumber, MTX_MSG);
 		}
 		/// <summary>
 		/// Overwrites configString, unlike the other EPA string methods, which append.

@@ -228,11 +228,11 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)1, AGC_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)2, AGC_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)3, AGC_TARGET_LEVEL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)4, AGC_RESPONSE_TIME);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, (UInt16)5, AGC_THRESHOLD);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, Constants.AGC_ENABLE_ParameterNumber, AGC_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, Constants.AGC_GAIN_ParameterNumber, AGC_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, Constants.AGC_TARGET_LEVEL_ParameterNumber, AGC_TARGET_LEVEL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, Constants.AGC_RESPONSE_TIME_ParameterNumber, AGC_RESPONSE_TIME);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneAGC_BlockNumber, Constants.AGC_THRESHOLD_ParameterNumber, AGC_THRESHOLD);
 		}
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -356,12 +356,12 @@ namespace BrileNo
 			// Writes one line per parameter, numbered as in the ParameterNumber statics. With that
 			// prefix and TYPE 3, the first line is "7,5,7,1,3\r\n". Float values use
 			// current-culture formatting.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 1, FILTER_1_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 2, FILTER_1_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 3, FILTER_1_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 4, FILTER_1_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 5, FILTER_1_BYPASS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, 6, FILTER_1_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_TYPE_ParameterNumber, FILTER_1_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_FCY_ParameterNumber, FILTER_1_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_GAIN_ParameterNumber, FILTER_1_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_BW_ParameterNumber, FILTER_1_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_BYPASS_ParameterNumber, FILTER_1_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_1_BlockNumber, Constants.FILTER_1_ALL_ParameterNumber, FILTER_1_ALL);
 		}
 
 		/// <summary>

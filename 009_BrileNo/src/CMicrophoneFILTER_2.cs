@@ -1202,12 +1202,12 @@ namespace BrileNo
 			// *_ParameterNumber properties; the ID appears only in the prefix. Text is appended,
 			// so the caller clears configString first if needed. Numbers are formatted with the
 			// current culture.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 1, FILTER_2_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 2, FILTER_2_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 3, FILTER_2_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 4, FILTER_2_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 5, FILTER_2_BYPASS);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, 6, FILTER_2_ALL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_TYPE_ParameterNumber, FILTER_2_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_FCY_ParameterNumber, FILTER_2_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_GAIN_ParameterNumber, FILTER_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_BW_ParameterNumber, FILTER_2_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_BYPASS_ParameterNumber, FILTER_2_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneFILTER_2_BlockNumber, Constants.FILTER_2_ALL_ParameterNumber, FILTER_2_ALL);
 		}
 		/// <summary>
 		///  Gets SBlockConfig for group

@@ -985,27 +985,27 @@ namespace BrileNo
 
             /* Add FILTER_3_TYPE string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 1, FILTER_3_TYPE);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_TYPE_ParameterNumber, FILTER_3_TYPE);
 
             /* Add FILTER_3_FCY string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 2, FILTER_3_FCY);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_FCY_ParameterNumber, FILTER_3_FCY);
 
             /* Add FILTER_3_GAIN string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 3, FILTER_3_GAIN);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_GAIN_ParameterNumber, FILTER_3_GAIN);
 
             /* Add FILTER_3_BW string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 4, FILTER_3_BW);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_BW_ParameterNumber, FILTER_3_BW);
 
             /* Add FILTER_3_BYPASS string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 5, FILTER_3_BYPASS);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_BYPASS_ParameterNumber, FILTER_3_BYPASS);
 
             /* Add FILTER_3_ALL string */
             configString += string.Format("{0}{1},{2},{3}\r\n", 
-                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, 6, FILTER_3_ALL);
+                configBeginning, Constants.MicrophoneFILTER_3_BlockNumber, Constants.FILTER_3_ALL_ParameterNumber, FILTER_3_ALL);
 
         }
         /// <summary>

@@ -783,10 +783,10 @@ namespace BrileNo
 		{
 			// Appends one line per parameter: prefix, sub-block 1, parameter number, value. With
 			// ID 7 and mute on, the mute line is "1,7,1,2,1\r\n".
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 1, LEVEL_GAIN_FINE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 2, LEVEL_MUTE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 3, LEVEL_PHAN_PWR);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, 5, LEVEL_GAIN_COARSE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, Constants.LEVEL_GAIN_FINE_ParameterNumber, LEVEL_GAIN_FINE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, Constants.LEVEL_MUTE_ParameterNumber, LEVEL_MUTE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, Constants.LEVEL_PHAN_PWR_ParameterNumber, LEVEL_PHAN_PWR);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.MicrophoneLEVEL_BlockNumber, Constants.LEVEL_GAIN_COARSE_ParameterNumber, LEVEL_GAIN_COARSE);
 		}
 		
 		public virtual void GetEPAGroupConfigString(ref string configString)

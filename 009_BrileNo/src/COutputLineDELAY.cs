@@ -321,8 +321,8 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16) 1, DELAY_ENABLE);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, (UInt16) 2, DELAY_VALUE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, Constants.DELAY_ENABLE_ParameterNumber, DELAY_ENABLE);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineDELAY_BlockNumber, Constants.DELAY_VALUE_ParameterNumber, DELAY_VALUE);
 		}
 
 		/// <summary>

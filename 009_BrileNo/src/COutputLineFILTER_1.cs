@@ -970,29 +970,29 @@ namespace BrileNo
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
                        Constants.OutputLineFILTER_1_BlockNumber,
-                       1,
+                       Constants.FILTER_1_TYPE_ParameterNumber,
                        FILTER_1_TYPE);
             // A decimal prints with the scale it holds. 1000.00M prints as 1000.00, but a value
             // read back from a float payload may print as 1000.
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
                        Constants.OutputLineFILTER_1_BlockNumber,
-                       2,
+                       Constants.FILTER_1_FCY_ParameterNumber,
                        FILTER_1_FCY);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
                        Constants.OutputLineFILTER_1_BlockNumber,
-                       3,
+                       Constants.FILTER_1_GAIN_ParameterNumber,
                        FILTER_1_GAIN);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
                        Constants.OutputLineFILTER_1_BlockNumber,
-                       4,
+                       Constants.FILTER_1_BW_ParameterNumber,
                        FILTER_1_BW);
             configString += string.Format("{0}{1},{2},{3}\r\n",
                        configBeginning,
                        Constants.OutputLineFILTER_1_BlockNumber,
-                       5,
+                       Constants.FILTER_1_BYPASS_ParameterNumber,
                        FILTER_1_BYPASS);
         }
 

@@ -482,11 +482,11 @@ namespace BrileNo
         /// </summary>
         public virtual void GetEPAConfigString(string configBeginning, ref string configString)
         {
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,1, FILTER_2_TYPE);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,2, FILTER_2_FCY);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,3, FILTER_2_GAIN);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,4, FILTER_2_BW);
-			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,5, FILTER_2_BYPASS);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,Constants.FILTER_2_TYPE_ParameterNumber, FILTER_2_TYPE);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,Constants.FILTER_2_FCY_ParameterNumber, FILTER_2_FCY);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,Constants.FILTER_2_GAIN_ParameterNumber, FILTER_2_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,Constants.FILTER_2_BW_ParameterNumber, FILTER_2_BW);
+			configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_2_BlockNumber,Constants.FILTER_2_BYPASS_ParameterNumber, FILTER_2_BYPASS);
         }
 
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -619,11 +619,11 @@ namespace BrileNo
         {
             // Lines are appended to configString rather than replacing it. Decimals print with
             // their stored scale and the current culture's decimal separator.
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)1,FILTER_4_TYPE);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)2,FILTER_4_FCY);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)3,FILTER_4_GAIN);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)4,FILTER_4_BW);
-            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,(ushort)5,FILTER_4_BYPASS);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,Constants.FILTER_4_TYPE_ParameterNumber,FILTER_4_TYPE);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,Constants.FILTER_4_FCY_ParameterNumber,FILTER_4_FCY);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,Constants.FILTER_4_GAIN_ParameterNumber,FILTER_4_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,Constants.FILTER_4_BW_ParameterNumber,FILTER_4_BW);
+            configString += string.Format("{0}{1},{2},{3}\r\n",configBeginning,Constants.OutputLineFILTER_4_BlockNumber,Constants.FILTER_4_BYPASS_ParameterNumber,FILTER_4_BYPASS);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

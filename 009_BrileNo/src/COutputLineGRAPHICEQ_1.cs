@@ -494,8 +494,8 @@ namespace BrileNo
 			// "<beginning>35,<param>,<value>\r\n". With ID 7, action 2 and gain 0.00, the first
 			// overload adds "35,7,35,1,2\r\n35,7,35,2,0.00\r\n". The gain uses decimal.ToString in
 			// the current culture.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, 1, this.GRAPHICEQ_1_ACTION);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, 2, this.GRAPHICEQ_1_GAIN);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, Constants.GRAPHICEQ_1_ACTION_ParameterNumber, this.GRAPHICEQ_1_ACTION);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_1_BlockNumber, Constants.GRAPHICEQ_1_GAIN_ParameterNumber, this.GRAPHICEQ_1_GAIN);
 		}
 				
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -489,8 +489,8 @@ namespace BrileNo
 			// Lines are appended as "<beginning>44,<param>,<value>\r\n". For ID 3, action 1 and
 			// gain 0.00, the first overload adds "44,3,44,1,1\r\n44,3,44,2,0.00\r\n". The gain
 			// text follows the current culture.
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, 1, this.GRAPHICEQ_10_ACTION);
-			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, 2, this.GRAPHICEQ_10_GAIN);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, Constants.GRAPHICEQ_10_ACTION_ParameterNumber, this.GRAPHICEQ_10_ACTION);
+			configString = configString + string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_10_BlockNumber, Constants.GRAPHICEQ_10_GAIN_ParameterNumber, this.GRAPHICEQ_10_GAIN);
 		}
 				
 		public virtual void GetEPAGroupConfigString(ref string configString)

@@ -168,8 +168,8 @@ namespace BrileNo
 
 		public virtual void GetEPAConfigString(string configBeginning, ref string configString)
 		{
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, (UInt16)1, GRAPHICEQ_4_ACTION);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, (UInt16)2, GRAPHICEQ_4_GAIN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, Constants.GRAPHICEQ_4_ACTION_ParameterNumber, GRAPHICEQ_4_ACTION);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_4_BlockNumber, Constants.GRAPHICEQ_4_GAIN_ParameterNumber, GRAPHICEQ_4_GAIN);
 		}
 
 		public virtual void GetEPAMacroString(string prefix, uint subBlockNumber, uint parameterNumber, ref string macrostring)

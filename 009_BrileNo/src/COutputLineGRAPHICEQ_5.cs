@@ -651,8 +651,8 @@ namespace BrileNo
         {
             // Appends rather than replaces, so clearing configString is up to the caller. The ID
             // appears only through configBeginning.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, (ushort)1, GRAPHICEQ_5_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, (ushort)2, GRAPHICEQ_5_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, Constants.GRAPHICEQ_5_ACTION_ParameterNumber, GRAPHICEQ_5_ACTION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_5_BlockNumber, Constants.GRAPHICEQ_5_GAIN_ParameterNumber, GRAPHICEQ_5_GAIN);
 
         }
 

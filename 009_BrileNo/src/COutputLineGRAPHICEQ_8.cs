@@ -292,8 +292,8 @@ namespace BrileNo
             // Appends rather than replaces, so callers can accumulate several blocks. 42 is the
             // sub-block matched in GetEPAMacroString; 1 and 2 are the parameter numbers of action
             // and gain.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (ushort)1, GRAPHICEQ_8_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, (ushort)2, GRAPHICEQ_8_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, Constants.GRAPHICEQ_8_ACTION_ParameterNumber, GRAPHICEQ_8_ACTION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_8_BlockNumber, Constants.GRAPHICEQ_8_GAIN_ParameterNumber, GRAPHICEQ_8_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

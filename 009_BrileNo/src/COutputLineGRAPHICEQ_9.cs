@@ -286,8 +286,8 @@ namespace BrileNo
             // Appends rather than replaces, so callers can accumulate several blocks. 43 is the
             // sub-block matched in GetEPAMacroString; 1 and 2 are the parameter numbers of action
             // and gain.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, (ushort)1, GRAPHICEQ_9_ACTION);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, (ushort)2, GRAPHICEQ_9_GAIN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_ACTION_ParameterNumber, GRAPHICEQ_9_ACTION);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.OutputLineGRAPHICEQ_9_BlockNumber, Constants.GRAPHICEQ_9_GAIN_ParameterNumber, GRAPHICEQ_9_GAIN);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)

@@ -403,12 +403,12 @@ namespace BrileNo
 			// parameter numbers 0-5 match the ParameterNumber constants. Example with ID 7 and EPT
 			// 12.5: "<signet>,7,0,0,12.5" plus CRLF. Numbers use the current culture's format.
 			// Lines are appended to configString, and no line is written for the ID.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 0, RAMP_EPT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 1, RAMP_EPN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 2, RAMP_PVG);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 3, RAMP_PVR);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 4, RAMP_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, 5, RAMP_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_EPT_ParameterNumber, RAMP_EPT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_EPN_ParameterNumber, RAMP_EPN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_PVG_ParameterNumber, RAMP_PVG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_PVR_ParameterNumber, RAMP_PVR);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_MSGL_ParameterNumber, RAMP_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMP_BlockNumber, Constants.RAMP_MSG_ParameterNumber, RAMP_MSG);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{

@@ -403,12 +403,12 @@ namespace BrileNo
 			// parameter numbers 0-5 match the ParameterNumber constants. Example with ID 7 and EPT
 			// 12.5: "<signet>,7,0,0,12.5" plus CRLF. Numbers use the current culture's format.
 			// Lines are appended to configString, and no line is written for the ID.
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 0, RAMPINFORMATION_EPT);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 1, RAMPINFORMATION_EPN);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 2, RAMPINFORMATION_PVG);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 3, RAMPINFORMATION_PVR);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 4, RAMPINFORMATION_MSGL);
-			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, 5, RAMPINFORMATION_MSG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_EPT_ParameterNumber, RAMPINFORMATION_EPT);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_EPN_ParameterNumber, RAMPINFORMATION_EPN);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_PVG_ParameterNumber, RAMPINFORMATION_PVG);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_PVR_ParameterNumber, RAMPINFORMATION_PVR);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_MSGL_ParameterNumber, RAMPINFORMATION_MSGL);
+			configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.RAMPINFORMATION_BlockNumber, Constants.RAMPINFORMATION_MSG_ParameterNumber, RAMPINFORMATION_MSG);
 		}
 		public virtual void GetEPAGroupConfigString(ref string configString)
 		{

@@ -717,11 +717,11 @@ namespace BrileNo
             // Each parameter becomes one CRLF line: prefix, sub-block 0, parameter number, value.
             // For example, ID 7 and BT 2 give "0,7,0,0,2". Output is appended to configString,
             // which is not cleared first. Values use the current culture's number format.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)0, VBOXTABLE_BT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)1, VBOXTABLE_DID);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)2, VBOXTABLE_BL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)3, VBOXTABLE_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, (UInt16)4, VBOXTABLE_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, Constants.VBOXTABLE_BT_ParameterNumber, VBOXTABLE_BT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, Constants.VBOXTABLE_DID_ParameterNumber, VBOXTABLE_DID);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, Constants.VBOXTABLE_BL_ParameterNumber, VBOXTABLE_BL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, Constants.VBOXTABLE_MSGL_ParameterNumber, VBOXTABLE_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, Constants.VBOXTABLE_BlockNumber, Constants.VBOXTABLE_MSG_ParameterNumber, VBOXTABLE_MSG);
         }
         public virtual void GetEPAGroupConfigString(ref string configString)
         {

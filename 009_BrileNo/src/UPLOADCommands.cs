@@ -338,10 +338,10 @@ namespace BrileNo
             const ushort blockVersion = 0;
 
             // Lines are appended, so the caller's existing text is kept.
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 0, UPLOAD_BXN);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 1, UPLOAD_FT);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 2, UPLOAD_MSGL);
-            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, 3, UPLOAD_MSG);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, Constants.UPLOAD_BXN_ParameterNumber, UPLOAD_BXN);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, Constants.UPLOAD_FT_ParameterNumber, UPLOAD_FT);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, Constants.UPLOAD_MSGL_ParameterNumber, UPLOAD_MSGL);
+            configString += string.Format("{0}{1},{2},{3}\r\n", configBeginning, blockVersion, Constants.UPLOAD_MSG_ParameterNumber, UPLOAD_MSG);
         }
 
         public virtual void GetEPAGroupConfigString(ref string configString)
