@@ -313,7 +313,7 @@ namespace DorbeMex
 			bool result = true;
 
 			// Type 0x9A is the only payload type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 0x9AU, 0x01U);
+			C1Packet.InitPayload(out payload, (uint)Constants.EDataType.RAMP, 0x01U);
 			try
 			{
 				C1Packet.SPayload msgPayload = C1Packet.CreateStringPayload(_RAMP.RAMP_MSG, 0);
@@ -351,7 +351,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool result = true;
-			if (payload.Header.PayloadType == 0x9AU)
+			if (payload.Header.PayloadType == (uint)Constants.EDataType.RAMP)
 			{
 				try
 				{

@@ -313,7 +313,7 @@ namespace DorbeMex
 			bool result = true;
 
 			// Type 0x9B is the only payload type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, 0x9BU, 0x01U);
+			C1Packet.InitPayload(out payload, (uint)Constants.EDataType.RAMPINFORMATION, 0x01U);
 			try
 			{
 				C1Packet.SPayload msgPayload = C1Packet.CreateStringPayload(_RAMPINFORMATION.RAMPINFORMATION_MSG, 0);
@@ -351,7 +351,7 @@ namespace DorbeMex
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool result = true;
-			if (payload.Header.PayloadType == 0x9BU)
+			if (payload.Header.PayloadType == (uint)Constants.EDataType.RAMPINFORMATION)
 			{
 				try
 				{
