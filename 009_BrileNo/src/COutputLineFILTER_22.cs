@@ -168,7 +168,7 @@ using System.Windows;
 			bool result = true;
 			// Type 86 here must match the type SetPayloadData accepts, or a packet built here
 			// cannot be read back into this class.
-			C1Packet.InitPayload(out payload, (86 & 0xFF), (2 & 0xFF));
+			C1Packet.InitPayload(out payload, ((ushort)Constants.EDataType.OutputLineFILTER_22 & 0xFF), (2 & 0xFF));
 			try {
 				uint i = 0;            // Copy index.
 				uint sValueSize = 4;   // Size to allocate in payload.

@@ -905,7 +905,7 @@ namespace BrileNo
             bool retVal = true;
             // This runs before the try, so payload is initialized even when the method returns
             // false.
-            C1Packet.InitPayload(out payload, 63 /* Payload Type */, 2 /* Negative Acknowledge per Packet Type */);
+            C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.OutputLineLEVEL /* Payload Type */, 2 /* Negative Acknowledge per Packet Type */);
             try
             {
                 UInt32 dataloc = 0;
@@ -943,7 +943,7 @@ namespace BrileNo
             bool retVal = true;
             // Only payload type 63, the type GetPayloadData builds, is decoded. Any other type
             // returns false with no field changed.
-            if (payload.Header.PayloadType == 63 /* Payload Type */)
+            if (payload.Header.PayloadType == (ushort)Constants.EDataType.OutputLineLEVEL /* Payload Type */)
             {
                 try
                 {

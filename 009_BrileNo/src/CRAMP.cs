@@ -313,7 +313,7 @@ namespace BrileNo
 			bool result = true;
 
 			// Type 0x9A is the only payload type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, (ushort)158U, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.RAMP, 2);
 			try
 			{
 				C1Packet.SPayload msgPayload = C1Packet.CreateStringPayload(_RAMP.RAMP_MSG, 0);
@@ -351,7 +351,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool result = true;
-			if (payload.Header.PayloadType == 158U)
+			if (payload.Header.PayloadType == (uint)Constants.EDataType.RAMP)
 			{
 				try
 				{

@@ -64,7 +64,7 @@ using System.ComponentModel;
 			C1Packet.SPacket packet;
 			// Type 0x13 must match the check in SetPacketData and the text from
 			// GetEPACommandTypeString.
-			C1Packet.InitPacket(out packet, (ushort)0x13U, (ushort)0x01U);
+			C1Packet.InitPacket(out packet, (ushort)Constants.EPayloadType.RAMPCmd, (ushort)0x01U);
 
 			C1Packet.SPayload rampPayload;
 			_RAMP.GetPayloadData(out rampPayload);
@@ -84,7 +84,7 @@ using System.ComponentModel;
         public virtual bool SetPacketData(C1Packet.SPacket packet)
 		{
 			bool result = true;
-			if (packet.Payload.Header.PayloadType == 0x13U) {
+			if (packet.Payload.Header.PayloadType == (uint)Constants.EPayloadType.RAMPCmd) {
 				try
 				{
 					UInt32 bufferCurrentIndex = 0;
@@ -105,7 +105,7 @@ using System.ComponentModel;
 
         public virtual void GetEPACommandTypeString(ref string commandType)
 		{
-			commandType = 0x13U.ToString();
+			commandType = ((uint)Constants.EPayloadType.RAMPCmd).ToString();
 		}
 
 		public virtual void GetEPACommandPayloadLength(ref string payloadLength)

@@ -313,7 +313,7 @@ namespace BrileNo
 			bool result = true;
 
 			// Type 0x9B is the only payload type SetPayloadData accepts.
-			C1Packet.InitPayload(out payload, (ushort)159U, 2);
+			C1Packet.InitPayload(out payload, (ushort)Constants.EDataType.RAMPINFORMATION, 2);
 			try
 			{
 				C1Packet.SPayload msgPayload = C1Packet.CreateStringPayload(_RAMPINFORMATION.RAMPINFORMATION_MSG, 0);
@@ -351,7 +351,7 @@ namespace BrileNo
 		public virtual bool SetPayloadData(C1Packet.SPayload payload, bool isCopy = false)
 		{
 			bool result = true;
-			if (payload.Header.PayloadType == 159U)
+			if (payload.Header.PayloadType == (uint)Constants.EDataType.RAMPINFORMATION)
 			{
 				try
 				{
