@@ -1429,9 +1429,7 @@ namespace MacroCommand {
         }
 
         private TimeUnits GetTimeUnits(IdealCmdGrammarParser.Wait_cmdContext context) {
-            TimeUnits retValue = TimeUnits.Millisecond;
-
-            return retValue;
+            return TimeUnits.Millisecond;
         }
 
         /// <summary>

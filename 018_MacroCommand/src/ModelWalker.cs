@@ -1092,8 +1092,7 @@ namespace MacroCommand
                 // covers that exception type from GetDescription, so this return is reached for
                 // any ID and the EOverriddenProperties lookup after it runs only when the first
                 // call throws that exception.
-                string pName = EnumDescription.GetDescription((Constants.EProperties)propertyId);
-                return pName;
+                return EnumDescription.GetDescription((Constants.EProperties)propertyId);
             }
             catch (InvalidCastException ex)
             {
@@ -1102,8 +1101,7 @@ namespace MacroCommand
 
             try
             {
-                string pName = EnumDescription.GetDescription((Constants.EOverriddenProperties)propertyId);
-                return pName;
+                return EnumDescription.GetDescription((Constants.EOverriddenProperties)propertyId);
             }
             catch (InvalidCastException ex)
             {
