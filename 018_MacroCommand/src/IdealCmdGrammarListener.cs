@@ -806,11 +806,11 @@ namespace MacroCommand {
             if (!IsErrorNode(context.ALLPASS_TOK())) {
                 // Type codes 1 to 3 are the pass filter kinds; a Type property supplied in the key
                 // pairs overrides this value.
-                cmd.Type = 1;  // AllPass
+                cmd.Type = (ushort)Enumerations.EFilterType.AllPass;
             } else if (!IsErrorNode(context.LOWPASS_TOK())) {
-                cmd.Type = 2; // Lowpass
+                cmd.Type = (ushort)Enumerations.EFilterType.LowPass;
             } else if (!IsErrorNode(context.HIGHPASS_TOK())) {
-                cmd.Type = 3; // Highpass
+                cmd.Type = (ushort)Enumerations.EFilterType.HighPass;
             }
 
             // Looks up the Filter capability for the current command id directly, so an
@@ -864,11 +864,11 @@ namespace MacroCommand {
                 CCrossoverFilterCmd cmd = new CCrossoverFilterCmd();
 
                 if (!IsErrorNode(context.BESSEL_TOK())) {
-                    cmd.Type = 8;  // Bessel
+                    cmd.Type = (ushort)Enumerations.EFilterType.BesselCrossover;
                 } else if (!IsErrorNode(context.BUTTERWORTH_TOK())) {
-                    cmd.Type = 9; // ButterWorth
+                    cmd.Type = (ushort)Enumerations.EFilterType.ButterworthCrossover;
                 } else if (!IsErrorNode(context.LINKWITZRILEY_TOK())) {
-                    cmd.Type = 10; // LinkwitzRiley
+                    cmd.Type = (ushort)Enumerations.EFilterType.LinkwitzRileyCrossover;
                 }
 
                 if (_locationData.ContainsKey(_locationStr)) {
@@ -1072,10 +1072,10 @@ namespace MacroCommand {
                     timpCommand = TimpCommandId.HIGHSHELVE;
                     // Shelving uses code 5 for high and 4 for low; the command id picked here is
                     // used only in error messages.
-                    cmd.Type = 5;  // Highshelf
+                    cmd.Type = (ushort)Enumerations.EFilterType.HighShelving;
                 } else if (!IsErrorNode(context.LOWSHELVE_TOK())) {
                     timpCommand = TimpCommandId.LOWSHELVE;
-                    cmd.Type = 4; // Lowshelf
+                    cmd.Type = (ushort)Enumerations.EFilterType.LowShelving;
                 }
 
                 if (_locationData.ContainsKey(_locationStr)) {
