@@ -834,13 +834,13 @@ namespace MacroCommand {
                 foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
-                            case 29:
+                            case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                 cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
                             case 146:
                                 cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
-                            case 178:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
@@ -888,7 +888,7 @@ namespace MacroCommand {
                     foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
-                                case 29:
+                                case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                     cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 65622:
@@ -897,7 +897,7 @@ namespace MacroCommand {
                                 case 65621:
                                     cmd.Slope = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
-                                case 178:
+                                case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                     cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 default:
@@ -939,10 +939,10 @@ namespace MacroCommand {
                 foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
-                            case 29:
+                            case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                 cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 178:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
@@ -985,13 +985,13 @@ namespace MacroCommand {
                 foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
-                            case 29:
+                            case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                 cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 31:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterBandwidth:
                                 cmd.Bandwidth = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 178:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
@@ -1036,16 +1036,16 @@ namespace MacroCommand {
                 foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                     if (kvp.Value.Value != null) {
                         switch (kvp.Value.PropertyId) {
-                            case 29:
+                            case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                 cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 31:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterBandwidth:
                                 cmd.Bandwidth = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 30:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterGain:
                                 cmd.FilterGain = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                 break;
-                            case 178:
+                            case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                 cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                 break;
                             default:
@@ -1101,16 +1101,16 @@ namespace MacroCommand {
                     foreach (KeyValuePair<string, ValueData> kvp in _propertyNameValue) {
                         if (kvp.Value.Value != null) {
                             switch (kvp.Value.PropertyId) {
-                                case 29:
+                                case (uint)Constants.EPropertyID.PropertyIDFrequency:
                                     cmd.Frequency = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
                                 case 146:
                                     cmd.Type = (ushort)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
-                                case 30:
+                                case (uint)Constants.EPropertyID.PropertyIDFilterGain:
                                     cmd.FilterGain = Convert.ToDecimal(C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value));
                                     break;
-                                case 178:
+                                case (uint)Constants.EPropertyID.PropertyIDFilterEnable:
                                     cmd.Enable = (byte)C1Packet.BytesToObject(kvp.Value.PropertyTypeID, kvp.Value.Value);
                                     break;
                                 default:
