@@ -176,12 +176,12 @@ namespace MacroCommand
             C1Packet.SPacket packet = C1Packet.ByteArrayToPacket(cmd.Cmd, ref offset);
             StringBuilder sb = new StringBuilder();
 
-            CHornFilterCmd cBandPassFilterCmd = new CHornFilterCmd();
-            if (cBandPassFilterCmd.SetPacketData(packet))
+            CHornFilterCmd hornFilterCmd = new CHornFilterCmd();
+            if (hornFilterCmd.SetPacketData(packet))
             {
                 // input channel ID
                 string strLocation = GetLocationString(roomModel, PriveVel.TimpCommandId.FILTER,
-                    cBandPassFilterCmd.GroupID, cBandPassFilterCmd.GroupName, cBandPassFilterCmd.LocationID);
+                    hornFilterCmd.GroupID, hornFilterCmd.GroupName, hornFilterCmd.LocationID);
 
                 // Horn filters always write the horn filter type, whatever type byte the packet
                 // holds.
@@ -191,12 +191,12 @@ namespace MacroCommand
                 // Frequency (Hz)
                 Type objType = typeof(CFilter);
                 var propertyConst = ModelWalker.GetPropertyConstantsFromParent<decimal>(objType, FREQUENCY);
-                var snapValue = propertyConst.SnapValueInRange(cBandPassFilterCmd.Frequency);
+                var snapValue = propertyConst.SnapValueInRange(hornFilterCmd.Frequency);
                 sb.AppendFormat("{0} {1}", FREQUENCY, snapValue.ToString(string.Format("F{0}", propertyConst.Precision), new CultureInfo("En-us")));
                 sb.Append(", ");
                 // Enable
                 var propertyConstByte = ModelWalker.GetPropertyConstantsFromParent<byte>(objType, ENABLE);
-                var snapEnableValue = Convert.ToBoolean(propertyConstByte.SnapValueInRange(cBandPassFilterCmd.Enable));
+                var snapEnableValue = Convert.ToBoolean(propertyConstByte.SnapValueInRange(hornFilterCmd.Enable));
                 sb.AppendFormat("{0} {1}", ENABLE, snapEnableValue.ToString());
             }
             return sb.ToString();
