@@ -690,9 +690,9 @@ namespace MacroCommand
         /// Returns the logical component's name, or an empty string when the id is not in the room
         /// model.
         /// </summary>
-        private static string GetChannelName(IRoomResources roomModel, uint p1, ushort p2)
+        private static string GetChannelName(IRoomResources roomModel, uint channelId, ushort routableType)
         {
-            LogicalComponent lc = roomModel.GetLogicalComponent(p1);
+            LogicalComponent lc = roomModel.GetLogicalComponent(channelId);
             if (lc != null)  // logical component should be referenced by factory component.
             {
                 return lc.Name;
