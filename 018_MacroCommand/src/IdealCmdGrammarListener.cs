@@ -1601,8 +1601,8 @@ namespace MacroCommand {
             }
             return new Tuple<uint, Type, Type>(0, null, null);
         }
-        private bool HaveFilterLocation(string _locationStr) {
-            return ModelWalker.GetModelInstanceOfLocation(_roomModel, _locationStr).Item1 == typeof(WFilter);
+        private bool HaveFilterLocation(string locationStr) {
+            return ModelWalker.GetModelInstanceOfLocation(_roomModel, locationStr).Item1 == typeof(WFilter);
         }
 
         /// <summary>
