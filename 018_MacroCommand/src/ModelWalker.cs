@@ -522,7 +522,7 @@ namespace MacroCommand
         /// <param name="objInstance">a model object instance</param>
         /// <param name="propertyInfo">propertyInfo object containing information about a property of the model object instance</param>
         /// <returns>true if properityInfo valid, false otherwise</returns>
-        public static PropertyInfo GetPropertyInfo(string propertyName, Type propertyType)
+        public static PropertyInfo GetPropertyInfo(string propertyName, Type reflectedType)
         {
             LoggerService.GetLogger();
 
@@ -532,16 +532,16 @@ namespace MacroCommand
             }
 
             // optimization
-            MemberInfo displayedTypeInfo = ModelWalker.GetMemberInfoByDisplayName(propertyName, propertyType);
+            MemberInfo displayedTypeInfo = ModelWalker.GetMemberInfoByDisplayName(propertyName, reflectedType);
             if (displayedTypeInfo != null)
             {
                 // A property matched by display name or member name takes priority over the scan
                 // below, which matches class-typed properties by their type's display name.
-                return propertyType.GetProperty(displayedTypeInfo.Name);
+                return reflectedType.GetProperty(displayedTypeInfo.Name);
             }
 
             // iterate over all the members of this type and check the ui type or the Attribute to see if they match.
-            PropertyInfo[] memberProperties = propertyType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            PropertyInfo[] memberProperties = reflectedType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
             for (int i = 0; i < memberProperties.Count(); i++)
             {
                 PropertyInfo pinfo = memberProperties[i];
