@@ -146,9 +146,9 @@ namespace RoomRWrappers.Helper
 			return string.Empty;
 		}
 
-		public static string GetDSConstantName(this PropertyInfo objType)
+		public static string GetDSConstantName(this PropertyInfo propInfo)
 		{
-			object[] dsAttr = objType.GetCustomAttributes(typeof(RmrConstantNameAttribute), false);
+			object[] dsAttr = propInfo.GetCustomAttributes(typeof(RmrConstantNameAttribute), false);
 			if (dsAttr.Any())
 			{
 				return (dsAttr.First() as RmrConstantNameAttribute).ConstantName;
