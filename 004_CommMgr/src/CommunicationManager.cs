@@ -277,9 +277,9 @@ namespace CommMgr
                     {
                         BrilaTor.DataTunnelCommon.EStatusValue statusValue = BrilaTor.DataTunnelCommon.EStatusValue.ConnectionFailure;
 
-                        // Sending a command whose payload type is 5 sets _rebooting, which
+                        // Sending a SystemReset command sets _rebooting, which
                         // HandleDisconnectEvent reads and then clears.
-                        if (commandByteArray.Payload.Header.PayloadType == 5)
+                        if (commandByteArray.Payload.Header.PayloadType == (ushort)Constants.EPayloadType.SystemReset)
                         {
                             this._rebooting = true;
                         }
