@@ -15,7 +15,7 @@ namespace Select
     {
         /// <summary>
         /// A family with this virtual ID holds every unconfigured device. DeviceInfo.GetStatus
-        /// tests the same literal, so both must change together.
+        /// tests it too.
         /// </summary>
         public const string VIRTUALID_UNCONFIGURED = "0";
 

@@ -105,11 +105,10 @@ namespace Select
         //-------------------------------------------------------------
         private EDeviceStatus GetStatus()
         {
-            // Any nonzero status outranks the unconfigured warning. The "0" here must match
-            // DeviceFamily.VIRTUALID_UNCONFIGURED.
+            // Any nonzero status outranks the unconfigured warning.
             if (_statusLower > 0 || _statusUpper > 0)
                 return EDeviceStatus.Error;
-            else if (VirtualID == "0")
+            else if (VirtualID == DeviceFamily.VIRTUALID_UNCONFIGURED)
                 return EDeviceStatus.Warning;
             else
                 return EDeviceStatus.Good;
