@@ -38,7 +38,7 @@ namespace AppFramework
         private const string DocumentFilter = "Solution (*.asw)|*.asw";
         private const string StackFileFilter = "Stack file (*.stk)|*.stk";
         // The system room's base subroom, which holds the presets.
-        private const uint BaseSubroomID = 10001;
+        private const uint BaseSubroomID = SYS_SUBROOM_ID;
 
         private readonly Navigation _navigation;
         private readonly KernelMgr _kernelMgr;

@@ -277,7 +277,7 @@ namespace AppFramework
             List<NavigationData> items = new List<NavigationData>();
             if (kernelWrapper == null)
                 return items;
-            foreach (Preset preset in kernelWrapper.TheKernel.GetSystemRoom().GetSubroom(10001u).PresetList.OrderBy(p => p.Name))
+            foreach (Preset preset in kernelWrapper.TheKernel.GetSystemRoom().GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID).PresetList.OrderBy(p => p.Name))
             {
                 items.Add(new NavigationData(ENavigationItem.Preset, new ViewPayload(preset.Name, typeof(ConfigurationsTabView), typeof(ConfigurationsTabViewVM), ENavigationItem.Preset, preset.ID, (uint)ConfigurationsTabViewVM.ConfigMode.Preset), ENavigationItemControl.Default));
             }
