@@ -44,10 +44,10 @@ namespace AppFramework.Converters
         {
             // Every branch of the switch below overwrites this.
             Visibility retVal = TrueValue;
-            string valAsString = parameter as string;
+            string paramAsString = parameter as string;
 
             // parameter is the input from the XAML
-            if (valAsString == null)
+            if (paramAsString == null)
             { 
                 // Without a parameter there is no toolbar to decide on. UnsetValue makes the
                 // binding use its fallback value.
@@ -63,7 +63,7 @@ namespace AppFramework.Converters
             // Enum.Parse is case-sensitive and throws for a name not in EToolBars, so parameters
             // must match member names exactly, e.g. "Commit". A numeric string such as "3" also
             // parses, here to Commit.
-            Enumerations.EToolBars toolbarToHide = (Enumerations.EToolBars)Enum.Parse(typeof(Enumerations.EToolBars), valAsString);
+            Enumerations.EToolBars toolbarToHide = (Enumerations.EToolBars)Enum.Parse(typeof(Enumerations.EToolBars), paramAsString);
 
             // In every branch, a toolbar without its own case hits default and is shown. Null and
             // None both fall to the outer default.
