@@ -470,8 +470,7 @@ namespace AppFramework
                     // The result holds the collection that directly contains the match, which may
                     // be a nested Children list rather than the top-level map, together with the
                     // index in it.
-                    NavItemIndexResult navRetItem = new NavItemIndexResult(navigationMap, navigationMap.IndexOf(section));
-                    return navRetItem;
+                    return new NavItemIndexResult(navigationMap, navigationMap.IndexOf(section));
                 }
                 else
                 {
