@@ -327,7 +327,7 @@ namespace Model
         /// <summary>
         /// The system room is never in _physRooms. Room lookups check this fixed ID first.
         /// </summary>
-        const uint _systemRoomID = 10000;
+        const uint _systemRoomID = SYSTEM_ROOM_ID;
         const double SystemRoomWidthInches = 1.0;
         const double SystemRoomLengthInches = 1.0;
 
