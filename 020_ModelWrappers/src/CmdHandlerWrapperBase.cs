@@ -34,7 +34,7 @@ namespace ModelWrappers
             _systemRoom = _kernel.GetSystemRoom();
             // The subroom ID is fixed. All matrix and channel updates go to the first audio
             // configuration of that subroom.
-            _subroom = _systemRoom.GetSubroom(10001);
+            _subroom = _systemRoom.GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID);
             _audioConfig = _subroom.GetFirstAudioConfiguration();
         }
 
