@@ -2105,8 +2105,7 @@ namespace Model
 	protected CGatingGroupProps[] GetGatingGroupPropsObjectArray()
 	{
 		// The array is sized to the group count only, and its elements are left null.
-		CGatingGroupProps[] ggpArray = new CGatingGroupProps[_gatingGrpPropObjs.Count];
-		return ggpArray;
+		return new CGatingGroupProps[_gatingGrpPropObjs.Count];
 	}
 
 	/// <summary>

@@ -836,9 +836,7 @@ namespace Model
                                                   new XElement(XName.Get("SystemRoom"), _systemRoom.Serialize()),
                                                   physRoomElem);
 
-            XDocument xdoc = new XDocument(kernelElem);
-
-            return xdoc;
+            return new XDocument(kernelElem);
         }
         #endregion Serialize / Deserialize
 

@@ -305,8 +305,7 @@ namespace Model
         {
             // The comparisons are inclusive, so points on an edge count as inside. This assumes
             // _topLeft is not greater than _bottomRight on either axis.
-            bool ret = (((_topLeft.X <= x) && (_bottomRight.X >= x)) && ((_topLeft.Y <= y) && (_bottomRight.Y >= y)));
-            return ret;
+            return (((_topLeft.X <= x) && (_bottomRight.X >= x)) && ((_topLeft.Y <= y) && (_bottomRight.Y >= y)));
         }
 
         /// <summary>
