@@ -2466,8 +2466,7 @@ namespace GRHandler
 		{
 			// A single fixed folder under the user's documents, shared by all connections of this
 			// handler.
-			string retVal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ExampleVendor\\Converge Matrix\\Temp");
-			return retVal;
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ExampleVendor\\Converge Matrix\\Temp");
 		}
 
 		private void DeleteConnectionTempDir()
