@@ -101,7 +101,7 @@ namespace KernelManager
 				kernel.PopulateKernelFromRmrObject(ckernel, commandConsumer);
 
 				// When we first create the macro version, make sure it doesn't attenuate.
-				kernel.GetSystemRoom().GetSubroom(10001).GetFirstAudioConfiguration().SaveAttenuation = false;
+				kernel.GetSystemRoom().GetSubroom(Common.Utahsystem.SYS_SUBROOM_ID).GetFirstAudioConfiguration().SaveAttenuation = false;
 
 				// Macro wrappers take their IDs from the same counter and are stored in the
 				// dictionary, yet GetKernelWrapper by type never returns them.
