@@ -400,12 +400,15 @@ namespace BrilaTor
                     }
                     catch (Exception ex)
                     {
+                        Disconnect(ex.Message);
+
+                        // Queued again after the teardown, which drops the pending messages, so
+                        // it goes out with the next send on a new connection.
                         lock (_SendCommandQueue.SyncRoot)
                         {
                             _SendCommandQueue.Enqueue(command);
                         }
 
-                        Disconnect(ex.Message);
                         _sendLogger.Warn(string.Format("SendMessage: Send Message Failed! Error = {0}", ex.Message));
                     }
                 }

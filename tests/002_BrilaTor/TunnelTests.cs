@@ -136,6 +136,70 @@ namespace Tests.BrilaTor
             }
         }
 
+        /// <summary>Reads count bytes, or what arrives before the timeout.</summary>
+        private static byte[] Read(NetworkStream stream, int count)
+        {
+            byte[] buffer = new byte[count];
+            int read = 0;
+            stream.ReadTimeout = Timeout;
+            try
+            {
+                while (read < count)
+                {
+                    int n = stream.Read(buffer, read, count - read);
+                    if (n == 0) break;
+                    read += n;
+                }
+            }
+            catch (System.IO.IOException)
+            {
+            }
+            return buffer[..read];
+        }
+
+        /// <summary>
+        /// A message whose write failed was queued again and then dropped with the queue by the
+        /// teardown, so it never reached the device.
+        /// </summary>
+        [Fact]
+        public void TimpanogosTunnel_SendsAMessageWhoseWriteFailedOnTheNextConnection()
+        {
+            byte[] connectPacket = { 0xED, 0xFE, 0x02, 0x00 };
+            byte[] first = { 0xED, 0xFE, 0x11, 0x07 };
+            byte[] second = { 0xED, 0xFE, 0x11, 0x08 };
+            // With its one-place backlog taken, the listener leaves the tunnel's connect pending.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(0);
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            using (TcpClient filler = new TcpClient())
+            {
+                filler.Connect(IPAddress.Loopback, port);
+                TimpanogosDeviceTunnel tunnel = new TimpanogosDeviceTunnel("127.0.0.1", port, connectPacket);
+                var disconnects = new BlockingCollection<string>();
+                tunnel.DeviceDisconnected += message => disconnects.Add(message);
+                tunnel.Connect();
+
+                // Written while the connection is still pending, so the write fails.
+                tunnel.SendMessage(DataTunnelCommon.EDataType.Command, first);
+                Assert.True(disconnects.TryTake(out _, Timeout), "the write did not fail");
+
+                listener.AcceptTcpClient().Dispose();
+                // Lets the old queue threads end, so Connect starts new ones.
+                System.Threading.Thread.Sleep(100);
+                tunnel.Connect();
+                using (TcpClient device = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = device.GetStream();
+                    Assert.Equal(connectPacket, Read(stream, connectPacket.Length));
+
+                    tunnel.SendMessage(DataTunnelCommon.EDataType.Command, second);
+                    Assert.Equal(first.Concat(second).ToArray(), Read(stream, first.Length + second.Length));
+                }
+                tunnel.Disconnect();
+            }
+            listener.Stop();
+        }
+
         private static BlockingCollection<DataTunnelCommon.EStatusValue> Statuses(ConvergeDeviceTunnel tunnel)
         {
             var statuses = new BlockingCollection<DataTunnelCommon.EStatusValue>();
