@@ -3,8 +3,10 @@ using Xunit;
 using C1Packet = RmrProtocol.C1Packet;
 using CDiscovery = RmrProtocol.CDiscovery;
 using CMacroDelay = RmrProtocol.CMacroDelay;
+using CMeterCmd = RmrProtocol.CMeterCmd;
 using CSetValue = RmrProtocol.CSetValue;
 using CEPCmd = DorbeMex.CEPCmd;
+using CLEVELQUERYCmd = DorbeMex.CLEVELQUERYCmd;
 using EObjects = RmrProtocol.Constants.EObjects;
 using EpaConstants = DorbeMex.Constants;
 
@@ -67,6 +69,32 @@ namespace Tests.DorbeMex
             Assert.Equal((ushort)EObjects.BasicMicrophone, set.LocationID.IDNode[last - 1].Type);
             Assert.Equal(1u, set.LocationID.IDNode[last - 1].ObjectID);
             Assert.Equal(65540u, set.PropertyID);
+        }
+
+        [Fact]
+        public void LevelQueryAnswerForOneMeterReadsBackItsTypeAndValue()
+        {
+            // The device answers a level query for box 1, microphone 2: one meter, type 1, at -20.
+            CLEVELQUERYCmd query = new CLEVELQUERYCmd();
+            query.LEVELQUERY.LEVELQUERY_NLQ = 1;
+            query.LEVELQUERY.LEVELQUERY_BXN = 1;
+            query.LEVELQUERY.LEVELQUERY_EPT = 1;
+            query.LEVELQUERY.LEVELQUERY_EPN = 2;
+            query.LEVELQUERY.LEVELQUERY_MT = 1;
+            query.LEVELQUERY.LEVELQUERY_MV = -20;
+            string text = string.Empty;
+            query.GetEPACommandPayload(ref text);
+            CommPacketStructure frame = new CommPacketStructure();
+            frame.CommandType = (byte)EpaConstants.EPayloadType.LEVELQUERYCmd;
+            frame.Status = 1;
+            frame.PayloadData = text;
+
+            Assert.True(CommandConverter.ConvertFromEpa((byte)global::RmrProtocol.Constants.EDevices.GreenRiver256, 1, frame.GetDataStream(), out C1Packet.SPacket packet));
+            CMeterCmd meters = new CMeterCmd();
+            Assert.True(meters.SetPacketData(packet));
+            Assert.Equal(1, meters.Count);
+            Assert.Equal(1, meters.Meter[0].MeterType);
+            Assert.Equal(-20f, meters.Meter[0].Gain);
         }
 
         [Fact]

@@ -152,6 +152,29 @@ namespace Tests.GardeLor
         }
 
         [Fact]
+        public void Level_query_answer_for_one_meter_reads_back_its_type_and_value()
+        {
+            // The device answers a level query for box 1, microphone 2: one meter, type 1, at -20.
+            var query = new global::GardeLor.CLEVELQUERYCmd();
+            query.LEVELQUERY.LEVELQUERY_NLQ = 1;
+            query.LEVELQUERY.LEVELQUERY_BXN = 1;
+            query.LEVELQUERY.LEVELQUERY_EPT = 1;
+            query.LEVELQUERY.LEVELQUERY_EPN = 2;
+            query.LEVELQUERY.LEVELQUERY_MT = 1;
+            query.LEVELQUERY.LEVELQUERY_MV = -20;
+            string payload = string.Empty;
+            query.GetEPACommandPayload(ref payload);
+            var reply = new CommPacketStructure { CommandType = (byte)global::GardeLor.Constants.EPayloadType.LEVELQUERYCmd, PacketType = (byte)global::GardeLor.Constants.EPacketType.CMD, Status = 1, PayloadData = payload };
+
+            Assert.True(CommandConverter.ConvertFromEpa(1, 1, reply.GetDataStream(), out C1Packet.SPacket packet));
+            var meters = new CMeterCmd();
+            Assert.True(meters.SetPacketData(packet));
+            Assert.Equal(1, meters.Count);
+            Assert.Equal(1, meters.Meter[0].MeterType);
+            Assert.Equal(-20m, meters.Meter[0].Gain);
+        }
+
+        [Fact]
         public void Macro_delay_of_7_5_seconds_comes_back_from_its_WAIT_frame()
         {
             var delay = new CMacroDelay { DelayTime = 7.5m };

@@ -496,6 +496,7 @@ namespace ObveBex
             CMeter[] metersObj = new CMeter[robj.Count];
             for (int i = 0;i < robj.Count; ++i)
             {
+                metersObj[i] = new CMeter();
                 // The fourth location argument is the Level property type, in the position the
                 // other callers use for the block number.
                 metersObj[i].LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(

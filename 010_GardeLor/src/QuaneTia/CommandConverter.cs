@@ -1256,6 +1256,7 @@ namespace QuaneTia
 
             for (int i = 0; i < robj.Count; i++)
             {
+                meter[i] = new CMeter();
                 meter[i].LocationID = ObveBexCommon.GetRoomrLocationIdFromEPA(eobj.LEVELQUERY.LEVELQUERY_BXN, eobj.LEVELQUERY.LEVELQUERY_EPT, eobj.LEVELQUERY.LEVELQUERY_EPN, 0, boxType, isSwitch, false, 0);
                 meter[i].MeterType = Convert.ToByte(eobj.LEVELQUERY.LEVELQUERY_MT);
                 meter[i].Gain = Convert.ToDecimal(eobj.LEVELQUERY.LEVELQUERY_MV);
