@@ -143,7 +143,7 @@ namespace DorbeMex
 
         public void SetValues(CGPCmd gpcmd)
         {
-            this.GP = gpcmd.GP;
+            this.GP = new CGP(gpcmd.GP);
         }
     }
 }

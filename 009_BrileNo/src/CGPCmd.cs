@@ -143,7 +143,7 @@ namespace BrileNo
 
         public void SetValues(CGPCmd gpcmd)
         {
-            this.GP = gpcmd.GP;
+            this.GP = new CGP(gpcmd.GP);
         }
     }
 }

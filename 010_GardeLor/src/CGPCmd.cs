@@ -36,8 +36,8 @@ namespace GardeLor
 
         public void SetValues(CGPCmd gpcmd)
         {
-            // Both commands share the same CGP object afterwards.
-            GP = gpcmd.GP;
+            // Each command keeps its own CGP, so a change through one is not seen by the other.
+            GP = new CGP(gpcmd.GP);
         }
 
         public virtual C1Packet.SPacket GetPacketData()

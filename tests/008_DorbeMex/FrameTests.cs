@@ -52,6 +52,19 @@ namespace Tests.DorbeMex
         }
 
         [Fact]
+        public void CopiedGpCommandKeepsItsOwnMessage()
+        {
+            CGPCmd command = new CGPCmd();
+            command.GP.GP_MSG = "first";
+            CGPCmd copy = new CGPCmd(command);
+
+            copy.GP.GP_MSG = "second";
+
+            Assert.Equal("first", command.GP.GP_MSG);
+            Assert.Equal("second", copy.GP.GP_MSG);
+        }
+
+        [Fact]
         public void StreamWithoutFrameBytesIsRefused()
         {
             CommPacketStructure frame = new CommPacketStructure();
