@@ -194,8 +194,8 @@ namespace DorbeMex
 		
         public virtual void GetEPAConfigString(ref String configString)
         {
-            // The trailing comma lets the overload append fields. ID 7 gives the SLFTokenLED code
-            // followed by ",7,".
+            // The trailing comma lets the overload append fields. ID 7 gives "22,7,", the FILTER_20
+            // block number and the ID.
             String configBeginning = String.Format("{0},{1},", Constants.OutputLineFILTER_20_BlockNumber, ID);
             GetEPAConfigString(configBeginning, ref configString);
         }
