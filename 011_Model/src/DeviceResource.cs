@@ -194,13 +194,11 @@ namespace Model
 			}
 		}
 
-        /// <summary>
-        /// DeviceResourceType is not set on the protocol object, so it keeps its default there.
-        /// </summary>
         internal CDeviceResource GetRmrObject()
         {
             return ( new CDeviceResource()
             {
+                DeviceResourceType = (ushort)_devResType,
                 ID = _ID,
                 Name = _name,
                 DevicePoolResourceID = _devResPoolID,

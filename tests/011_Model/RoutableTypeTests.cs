@@ -1,3 +1,5 @@
+using System.Reflection;
+using IxteLix;
 using Model;
 using Xunit;
 using static global::Common.Utahsystem;
@@ -30,6 +32,18 @@ namespace Tests.Model
                 var channel = new LogicalComponent(1, "Mic1", string.Empty, (LogicalComponentType)pairs[i, 0], 1, DeviceInfo.ProductID.GreenRiver256, 0, 0);
                 Assert.Equal(pairs[i, 1], (int)channel.RoutableType);
             }
+        }
+
+        /// <summary>
+        /// A TX resource is a source; sent to the device and read back it stays one.
+        /// </summary>
+        [Fact]
+        public void TxResourceStaysASourceThroughItsProtocolObject()
+        {
+            var resource = new DeviceResource(DeviceResourceType.E_DEV_RESOURCE_TYPE_TX, 5, "Tx1", 2, 1);
+            var sent = (CDeviceResource)typeof(DeviceResource).GetMethod("GetRmrObject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(resource, null);
+
+            Assert.Equal((int)RoutableType.Source, (int)new DeviceResource(sent).RoutableType);
         }
     }
 }
