@@ -116,9 +116,8 @@ namespace Model
         }
 
         /// <summary>
-        /// For members, Telco maps to RT_LABEL_CH_MEMBER and any other type to RT_TELCO_CH_MEMBER,
-        /// the reverse of the owner mapping. Routing code depends on whichever values are returned
-        /// here.
+        /// Telco maps to the Telco kind and any other type to the label kind, for owners and
+        /// members alike.
         /// </summary>
         public RoutableType RoutableType
         {
@@ -134,9 +133,9 @@ namespace Model
                 else
                 {
                     if (_roomChannelType == RoomChannelType.RCtype_Telco)
-                        return RoutableType.RT_LABEL_CH_MEMBER;
-                    else
                         return RoutableType.RT_TELCO_CH_MEMBER;
+                    else
+                        return RoutableType.RT_LABEL_CH_MEMBER;
                 }
             }
         }

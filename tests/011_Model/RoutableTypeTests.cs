@@ -45,5 +45,18 @@ namespace Tests.Model
 
             Assert.Equal((int)RoutableType.Source, (int)new DeviceResource(sent).RoutableType);
         }
+
+        /// <summary>
+        /// A member room channel answers the same kind, Telco or label, as its owner does.
+        /// </summary>
+        [Fact]
+        public void MemberRoomChannelAnswersItsOwnKind()
+        {
+            var telco = new RoomChannel(1, 2, RoomChannelType.RCtype_Telco, false, null, "Phone");
+            var label = new RoomChannel(1, 3, RoomChannelType.RoomInputChannel, false, null, "Lobby");
+
+            Assert.Equal((int)RoutableType.RT_TELCO_CH_MEMBER, (int)telco.RoutableType);
+            Assert.Equal((int)RoutableType.RT_LABEL_CH_MEMBER, (int)label.RoutableType);
+        }
     }
 }
