@@ -139,16 +139,16 @@ namespace Common.Devices
                     if (_greenRiverLocIDMaxDantes == null)
                     {
                         _greenRiverLocIDMaxDantes = new CGreenRiver();
-
-                        devInfo = new DeviceInfo();
-                        _greenRiverLocIDMaxDantes.DanteInputCount = devInfo.GetMaxDanteChannelCount(devType);
-                        _greenRiverLocIDMaxDantes.DanteOutputCount = devInfo.GetMaxDanteChannelCount(devType);
-                        _greenRiverLocIDMaxDantes.BasicMicrophoneCount = (uint)devInfo.GetBasicMicrophoneCount(devType);
-                        _greenRiverLocIDMaxDantes.OutputGRCount = (uint)devInfo.GetOutputGRCount(devType);
-
-                        _greenRiverLocIDMaxDantes.ExpDanteInputCount = (uint)DeviceCardInfo.GetDanteChannelCount(devCardType);
-                        _greenRiverLocIDMaxDantes.ExpDanteOutputCount = (uint)DeviceCardInfo.GetDanteChannelCount(devCardType);
                     }
+
+                    devInfo = new DeviceInfo();
+                    _greenRiverLocIDMaxDantes.DanteInputCount = devInfo.GetMaxDanteChannelCount(devType);
+                    _greenRiverLocIDMaxDantes.DanteOutputCount = devInfo.GetMaxDanteChannelCount(devType);
+                    _greenRiverLocIDMaxDantes.BasicMicrophoneCount = (uint)devInfo.GetBasicMicrophoneCount(devType);
+                    _greenRiverLocIDMaxDantes.OutputGRCount = (uint)devInfo.GetOutputGRCount(devType);
+
+                    _greenRiverLocIDMaxDantes.ExpDanteInputCount = (uint)DeviceCardInfo.GetDanteChannelCount(devCardType);
+                    _greenRiverLocIDMaxDantes.ExpDanteOutputCount = (uint)DeviceCardInfo.GetDanteChannelCount(devCardType);
 
                     // With no card, the index refers to the device's own networked audio outputs.
                     // With a card it refers to the expansion outputs.
