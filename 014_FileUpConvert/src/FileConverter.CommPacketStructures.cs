@@ -101,6 +101,7 @@ namespace FileUpConvert
                             ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
                             ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
                             ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Revision = ((ObveBex.CommPacketStructure)oldCps).Revision;
                             ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 3:
