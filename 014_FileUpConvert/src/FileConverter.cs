@@ -289,6 +289,9 @@ namespace FileUpConvert {
 								newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 							}
 						}
+						else {
+							success = false;
+						}
 					}
 					break;
 
@@ -332,6 +335,9 @@ namespace FileUpConvert {
 						if (success) {
 							newKernel = CopyRoomROldPayloadClassToNewClass(versionNumber, oldPacketClass, dataType, ref success);
 						}
+					}
+					else {
+						success = false;
 					}
 					break;
 

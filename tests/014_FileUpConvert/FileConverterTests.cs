@@ -61,6 +61,33 @@ namespace Tests.FileUpConvert
             }
         }
 
+        // A file of a payload version the converter does not know (here a newer one) gives no
+        // kernel, and is reported as failed whether it comes as a path or as its bytes.
+        [Fact]
+        public void FileOfAnUnknownVersionIsRefused()
+        {
+            global::RmrProtocol.C1Packet.SPayload payload;
+            Assert.True(MakeV1Kernel().GetPayloadData(out payload));
+            payload.Header.PayloadVersion = 4;
+            byte[] bytes = global::RmrProtocol.C1Packet.PayloadToByteArray(payload);
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(path, bytes);
+                FileConverter converter = new FileConverter();
+
+                object newKernel;
+                Assert.False(converter.ConvertFile(path, out newKernel, 3));
+                Assert.Null(newKernel);
+                Assert.False(converter.ConvertFile(bytes, out newKernel, 3));
+                Assert.Null(newKernel);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void FileNeedsConvertingTellsAV1FileFromAV3One()
         {
