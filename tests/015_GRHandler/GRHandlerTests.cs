@@ -88,6 +88,19 @@ namespace Tests.GRHandler
             }
         }
 
+        // An audio-presence enable keeps the monitors it names, matched by location, as a
+        // meter enable keeps its meters.
+        [Fact]
+        public void MeterManagerKeepsTheAudioPresenceMonitorsItIsAskedFor()
+        {
+            using (var manager = new global::GRHandler.Helpers.MeterManager(new Recorder()))
+            {
+                manager.AudioPresenceRequest("10.0.0.2:5000", new CAudioPresenceCmd { Enable = 1, AudioPresence = new[] { new CAudioPresence { LocationID = Location(5) }, new CAudioPresence { LocationID = Location(5) }, new CAudioPresence { LocationID = Location(6) } } });
+
+                Assert.Equal(new uint[] { 5, 6 }, manager.AUPMeters.Select(m => m.LocationID.IDNode[0].ObjectID));
+            }
+        }
+
         [Fact]
         public void TranslatedFilesArePackedIntoATgzByBareName()
         {

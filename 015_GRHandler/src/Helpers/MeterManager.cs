@@ -223,9 +223,16 @@ namespace GRHandler.Helpers
 
         private void AddAUP(CAudioPresence[] cAudioPresence)
         {
+            foreach (CAudioPresence m in cAudioPresence)
+            {
+                CAudioPresence item = _aupMeters.Find(p => (p.LocationID.Equals(m.LocationID)));
+                if (item == null)
+                {
+                    _aupMeters.Add(m);
+                }
+            }
             if (this._timer == null)
             {
-                this._aupMeters.Add(new CAudioPresence());
                 this._timer = new System.Threading.Timer(ElapsedCallBack, this, SIXTYSECONDS, SIXTYSECONDS);
 
             }
