@@ -134,6 +134,16 @@ namespace Tests.MacroCommand
         }
 
         [Fact]
+        public void AByteValueCloneKeepsItsTypeValueAndRange()
+        {
+            var clone = CmdComponentFactory.Clone(new ByteValueLeaf(7, 5, 200, 1, 2, 0, 33)) as ByteValueLeaf;
+
+            Assert.NotNull(clone);
+            Assert.Equal(7, clone.Value);
+            Assert.Equal(200, clone.Max);
+        }
+
+        [Fact]
         public void LocationListsSplitTheCommandAtItsLocationMarkers()
         {
             CmdComposite cmd = SetGain();

@@ -149,6 +149,12 @@ namespace MacroCommand.CommandComposite
                 return new EnumerationValueLeaf(enumLeaf);
             }
 
+            ByteValueLeaf byteLeaf = comp as ByteValueLeaf;
+            if (byteLeaf != null)
+            {
+                return new ByteValueLeaf(byteLeaf);
+            }
+
             ValueLeaf valueLeaf = comp as ValueLeaf;
             if (valueLeaf != null)
             {
