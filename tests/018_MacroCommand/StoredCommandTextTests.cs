@@ -68,5 +68,17 @@ namespace Tests.MacroCommand
             Assert.NotNull(stored);
             Assert.Equal(string.Empty, CmdTranslator.BinaryCmdToString(stored, null));
         }
+
+        [Fact]
+        public void ACommandRowIsCheckedForThePlatformItWasBuiltFor()
+        {
+            var macro = new Macro(1);
+            macro.AddCommand();
+            var row = new global::MacroCommand.ViewModel.MacroCmdVM(macro, 0, new Room(), UtahPlatforms.Ideal, CmdEditorSupported.MacroEditor);
+
+            row.CommandText = "restart";
+
+            Assert.Equal(global::Common.Converters.EnumDescription.GetDescription(global::MacroCommand.ViewModel.CmdEditorStatus.Valid), row.CommandStatus);
+        }
     }
 }

@@ -293,9 +293,7 @@ namespace MacroCommand.ViewModel
         private void ExecuteEditCommand(Object e)
         {
 
-            // Platform and editor are fixed here and not taken from the values passed to the
-            // constructor.
-            View.CmdEditorDlg cmdEditorDlg = new View.CmdEditorDlg(CommandText, _roomResources, UtahPlatforms.GreenRiver, CmdEditorSupported.MacroEditor);
+            View.CmdEditorDlg cmdEditorDlg = new View.CmdEditorDlg(CommandText, _roomResources, _platform, _editor);
             cmdEditorDlg.Owner = Application.Current.MainWindow;
             cmdEditorDlg.ShowDialog();
 
@@ -321,7 +319,7 @@ namespace MacroCommand.ViewModel
 
                 // Valid needs both a true result from the validator and no reported errors;
                 // warnings alone still allow Valid.
-                if (CmdTranslator.ValidateStringCommand(s, _roomResources, _reporter, UtahPlatforms.GreenRiver, CmdEditorSupported.MacroEditor) && !_reporter.HasErrors)
+                if (CmdTranslator.ValidateStringCommand(s, _roomResources, _reporter, _platform, _editor) && !_reporter.HasErrors)
                     _cmdStatus = CmdEditorStatus.Valid;
                 else               
                     _cmdStatus = CmdEditorStatus.Invalid;
