@@ -139,9 +139,7 @@ namespace MacroCommand.ViewModel
                     // list order.
                     foreach (CCommand cmd in _selectedMacro.BinaryCommands)
                     {
-                        // Platform and editor are fixed here, while the other places that build
-                        // command view models use _platform and _editor.
-                        _cmdVMs.Add(new MacroCmdVM(_selectedMacro, index++, _physRoom, UtahPlatforms.GreenRiver, CmdEditorSupported.MacroEditor ));
+                        _cmdVMs.Add(new MacroCmdVM(_selectedMacro, index++, _physRoom, _platform, _editor));
 
                     }
 
