@@ -144,6 +144,15 @@ namespace Tests.MacroCommand
         }
 
         [Fact]
+        public void ABoolValueCloneKeepsItsTypeAndValue()
+        {
+            var clone = CmdComponentFactory.Clone(new BoolValueLeaf(true)) as BoolValueLeaf;
+
+            Assert.NotNull(clone);
+            Assert.True(clone.Value);
+        }
+
+        [Fact]
         public void LocationListsSplitTheCommandAtItsLocationMarkers()
         {
             CmdComposite cmd = SetGain();

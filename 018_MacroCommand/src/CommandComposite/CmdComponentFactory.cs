@@ -155,6 +155,12 @@ namespace MacroCommand.CommandComposite
                 return new ByteValueLeaf(byteLeaf);
             }
 
+            BoolValueLeaf boolLeaf = comp as BoolValueLeaf;
+            if (boolLeaf != null)
+            {
+                return new BoolValueLeaf(boolLeaf);
+            }
+
             ValueLeaf valueLeaf = comp as ValueLeaf;
             if (valueLeaf != null)
             {
