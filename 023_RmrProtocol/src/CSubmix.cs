@@ -117,15 +117,17 @@ namespace RmrProtocol
         {
             base.SetValues(submix);
 
-            // These assignments share references with the source submix instead of copying. After
-            // this call, changes to either submix's filters, compressor or delay show up in both.
-            Filter[0] = submix.Filter[0];
-            Filter[1] = submix.Filter[1];
-            Filter[2] = submix.Filter[2];
-            Filter[3] = submix.Filter[3];
+            // The values, with their location paths, are copied into this submix's own filters,
+            // compressor and delay, so later changes to either submix do not reach the other.
+            Filter[0].SetValues(submix.Filter[0]);
+            Filter[1].SetValues(submix.Filter[1]);
+            Filter[2].SetValues(submix.Filter[2]);
+            Filter[3].SetValues(submix.Filter[3]);
 
-            CompressorObject = submix.CompressorObject;
-            DelayObject = submix.DelayObject;
+            CompressorObject.SetValues(submix.CompressorObject);
+            C1Packet.SPayload delaypayload;
+            submix.DelayObject.GetPayloadData(out delaypayload);
+            DelayObject.SetPayloadData(delaypayload, false);
         }
 
         public override bool Equals(Object other)

@@ -210,6 +210,24 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void SubmixCopyKeepsItsOwnFiltersCompressorAndDelay()
+        {
+            CSubmix submix = new CSubmix();
+            submix.SetLocationNodes(new CIDNode[0]);
+            CSubmix unchanged = new CSubmix();
+            unchanged.SetLocationNodes(new CIDNode[0]);
+
+            CSubmix copy = new CSubmix(submix);
+            copy.Filter[0].Frequency = 2000;
+            copy.CompressorObject.Enable = 1;
+            copy.DelayObject.Enable = 1;
+            copy.ID = 2;
+            copy.SetLocationNodes(new CIDNode[0]);
+
+            Assert.Equal(unchanged, submix);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
