@@ -1350,8 +1350,8 @@ namespace RmrProtocol
             NumberCobraNets = vtabledevice.NumberCobraNets;
             NumberAVBs = vtabledevice.NumberAVBs;
 
-            // IDNode is taken from the source through the unchecked IDNode setter.
-            IDNode = vtabledevice.IDNode;
+            // The source's IDNode values are copied into this device's own IDNode.
+            IDNode.SetValues(vtabledevice.IDNode);
         }
 
         ///*****************************************************************

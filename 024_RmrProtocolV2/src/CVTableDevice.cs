@@ -20,7 +20,7 @@ namespace RmrProtocol_V2
         }
 
         /// <summary>
-        /// Copy constructor, as in version 1: the values are copied; the ID node, the Dante card
+        /// Copy constructor, as in version 1: the values and the ID node are copied; the Dante card
         /// entries and the location are shared with the source.
         /// </summary>
         public CVTableDevice(CVTableDevice vtabledevice)
@@ -33,7 +33,7 @@ namespace RmrProtocol_V2
             NumberBeamFormers = vtabledevice.NumberBeamFormers;
             NumberCobraNets = vtabledevice.NumberCobraNets;
             NumberAVBs = vtabledevice.NumberAVBs;
-            IDNode = vtabledevice.IDNode;
+            IDNode = new CIDNode(vtabledevice.IDNode);
             SerialNumber = vtabledevice.SerialNumber;
             VirtualDID = vtabledevice.VirtualDID;
             DanteCardInfo = vtabledevice.DanteCardInfo;

@@ -228,6 +228,17 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void VTableDeviceCopyKeepsItsOwnIDNode()
+        {
+            CVTableDevice device = new CVTableDevice();
+            device.IDNode.ObjectID = 5;
+
+            CVTableDevice copy = new CVTableDevice(device);
+            copy.IDNode.ObjectID = 6;
+            Assert.Equal(5u, device.IDNode.ObjectID);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();

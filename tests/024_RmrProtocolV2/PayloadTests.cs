@@ -199,6 +199,17 @@ namespace Tests.RmrProtocol_V2
         }
 
         [Fact]
+        public void VTableDeviceCopyKeepsItsOwnIDNode()
+        {
+            CVTableDevice device = new CVTableDevice();
+            device.IDNode.ObjectID = 5;
+
+            CVTableDevice copy = new CVTableDevice(device);
+            copy.IDNode.ObjectID = 6;
+            Assert.Equal(5u, device.IDNode.ObjectID);
+        }
+
+        [Fact]
         public void SetValueCommandPacketIsBuiltAndParsed()
         {
             CSetValue command = new CSetValue();
