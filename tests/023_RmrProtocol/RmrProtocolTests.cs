@@ -239,6 +239,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void VoipReceiveWithAnEmptyPriorityNumberSlotIsNotValid()
+        {
+            CVoipReceive receive = new CVoipReceive();
+            Assert.True(receive.IsValid());
+
+            receive.PriorityNumbers[3] = null;
+            Assert.False(receive.IsValid());
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
