@@ -608,7 +608,10 @@ namespace RmrProtocol
             CallWaitingEnable = voipreceive.CallWaitingEnable;
             PriorityAnswerEnable = voipreceive.PriorityAnswerEnable;
 
-            NoiseCancellation = voipreceive.NoiseCancellation;
+            // The noise cancellation, with its location path, is copied into this object's own one.
+            C1Packet.SPayload noisecancellation;
+            voipreceive.NoiseCancellation.GetPayloadData(out noisecancellation);
+            _NoiseCancellation.SetPayloadData(noisecancellation, false);
         }
 
         public bool NoiseCancellationEquals(CNoiseCancellation other)

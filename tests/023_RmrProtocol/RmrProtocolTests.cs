@@ -249,6 +249,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void VoipReceiveCopyKeepsItsOwnNoiseCancellation()
+        {
+            CVoipReceive receive = new CVoipReceive();
+
+            CVoipReceive copy = new CVoipReceive(receive);
+            copy.NoiseCancellation.Enable = 1;
+            Assert.Equal(new CVoipReceive(), receive);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
