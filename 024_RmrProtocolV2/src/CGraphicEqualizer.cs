@@ -570,12 +570,11 @@ namespace RmrProtocol_V2
 					tindex += 4;
 					// Goes through the property, so out-of-range bytes are clamped.
 					EqAction = payload.Payload[tindex++];
-					// In copy mode the LocationID payload is neither read nor skipped.
+					// ByteArrayToPayload advances tindex past each child, so these reads must stay in
+					// this order. In copy mode the LocationID payload is skipped but not applied.
+					C1Packet.SPayload LocationID_Payload = C1Packet.ByteArrayToPayload(payload.Payload, ref tindex);
 					if (!isCopy)
 					{
-						// ByteArrayToPayload advances tindex past each child, so these reads must
-						// stay in this order.
-						C1Packet.SPayload LocationID_Payload = C1Packet.ByteArrayToPayload(payload.Payload, ref tindex);
 						LocationID.SetPayloadData(LocationID_Payload, isCopy);
 					}
 					C1Packet.SPayload EQBand0_Payload = C1Packet.ByteArrayToPayload(payload.Payload, ref tindex);

@@ -75,6 +75,23 @@ namespace Tests.RmrProtocol_V2
         }
 
         [Fact]
+        public void GraphicEqualizerPayloadIsCopiedIntoAnotherEqualizer()
+        {
+            CGraphicEqualizer equalizer = new CGraphicEqualizer();
+            equalizer.EQBand[3].EqFilter = 6.5m;
+            equalizer.SetLocationNodes(Path(3, 6));
+            C1Packet.SPayload payload;
+            Assert.True(equalizer.GetPayloadData(out payload));
+
+            // A copy takes the values but keeps its own ID.
+            CGraphicEqualizer copy = new CGraphicEqualizer();
+            copy.ID = 4;
+            Assert.True(copy.SetPayloadData(payload, true));
+            Assert.Equal(6.5m, copy.EQBand[3].EqFilter);
+            Assert.Equal(4u, copy.ID);
+        }
+
+        [Fact]
         public void EqualizerBandGainPastItsRangeIsClamped()
         {
             CEQBand band = new CEQBand();
