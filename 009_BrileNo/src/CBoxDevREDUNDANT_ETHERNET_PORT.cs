@@ -853,17 +853,17 @@ namespace BrileNo
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
 			// DHCP_ENABLE is written through ConvertNumberToString with a field size of 3. The
-			// address strings that follow are appended as they are, without padding.
+			// address strings that follow are padded with spaces to their 20-character width.
 			payload += C1Packet.ConvertNumberToString(REDUNDANT_ETHERNET_PORT_DHCP_ENABLE, REDUNDANT_ETHERNET_PORT_DHCP_ENABLE_MaxParameterSize, REDUNDANT_ETHERNET_PORT_DHCP_ENABLE.ToString().Length);
-			payload += REDUNDANT_ETHERNET_PORT_STATIC_IP;
-			payload += REDUNDANT_ETHERNET_PORT_SUBNET_MASK;
-			payload += REDUNDANT_ETHERNET_PORT_GATEWAY_IP;
+			payload += REDUNDANT_ETHERNET_PORT_STATIC_IP.PadRight((int)REDUNDANT_ETHERNET_PORT_STATIC_IP_MaxParameterSize);
+			payload += REDUNDANT_ETHERNET_PORT_SUBNET_MASK.PadRight((int)REDUNDANT_ETHERNET_PORT_SUBNET_MASK_MaxParameterSize);
+			payload += REDUNDANT_ETHERNET_PORT_GATEWAY_IP.PadRight((int)REDUNDANT_ETHERNET_PORT_GATEWAY_IP_MaxParameterSize);
 		}
 
 		/// <summary>
 		/// The layout is the 3-character DHCP field followed by three fixed 20-character slices.
 		/// The payload must reach at least 60 characters past the DHCP field, or Substring throws
-		/// ArgumentOutOfRangeException. Any padding inside a slice becomes part of the stored
+		/// ArgumentOutOfRangeException. Trailing spaces in a slice are trimmed off the stored
 		/// value.
 		/// </summary>
 		public virtual void SetEPACommandPayload(string payload)
@@ -873,11 +873,11 @@ namespace BrileNo
 			// starts right after it.
 			REDUNDANT_ETHERNET_PORT_DHCP_ENABLE = Convert.ToByte(C1Packet.ConvertStringToNumber(payload, ref index, REDUNDANT_ETHERNET_PORT_DHCP_ENABLE_MaxParameterSize));
 			// A slice is exactly 20 characters, which the setter's length limit of 20 accepts.
-			REDUNDANT_ETHERNET_PORT_STATIC_IP = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_STATIC_IP_MaxParameterSize);
+			REDUNDANT_ETHERNET_PORT_STATIC_IP = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_STATIC_IP_MaxParameterSize).TrimEnd(' ');
 			index += (int)REDUNDANT_ETHERNET_PORT_STATIC_IP_MaxParameterSize;
-			REDUNDANT_ETHERNET_PORT_SUBNET_MASK = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_SUBNET_MASK_MaxParameterSize);
+			REDUNDANT_ETHERNET_PORT_SUBNET_MASK = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_SUBNET_MASK_MaxParameterSize).TrimEnd(' ');
 			index += (int)REDUNDANT_ETHERNET_PORT_SUBNET_MASK_MaxParameterSize;
-			REDUNDANT_ETHERNET_PORT_GATEWAY_IP = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_GATEWAY_IP_MaxParameterSize);
+			REDUNDANT_ETHERNET_PORT_GATEWAY_IP = payload.Substring(index, (int)REDUNDANT_ETHERNET_PORT_GATEWAY_IP_MaxParameterSize).TrimEnd(' ');
 			index += (int)REDUNDANT_ETHERNET_PORT_GATEWAY_IP_MaxParameterSize;
 		}
 

@@ -184,5 +184,18 @@ namespace Tests.BrileNo
             filterBack.SetEPACommandPayload(text);
             Assert.Equal(filter, filterBack);
         }
+
+        // The box's redundant port addresses, shorter than their 20-character EPA slices, go to
+        // EPA command text and read back the same.
+        [Fact]
+        public void ShortRedundantPortAddressesRoundTripThroughEpaText()
+        {
+            var port = new CBoxDevREDUNDANT_ETHERNET_PORT { REDUNDANT_ETHERNET_PORT_DHCP_ENABLE = 0, REDUNDANT_ETHERNET_PORT_STATIC_IP = "192.168.1.20", REDUNDANT_ETHERNET_PORT_SUBNET_MASK = "255.255.255.0", REDUNDANT_ETHERNET_PORT_GATEWAY_IP = "192.168.1.1" };
+            string text = string.Empty;
+            port.GetEPACommandPayload(ref text);
+            var back = new CBoxDevREDUNDANT_ETHERNET_PORT();
+            back.SetEPACommandPayload(text);
+            Assert.Equal(port, back);
+        }
     }
 }
