@@ -532,8 +532,8 @@ namespace BrileNo
 		/// <param name="payload">The payload.</param>
 		public virtual void GetEPACommandPayload(ref string payload)
 		{
-			// The mask is appended unpadded, so this adds 0 to 17 characters.
-			payload += RESPONSE_MASK;
+			// The mask is padded with spaces to its 17-character width.
+			payload += RESPONSE_MASK.PadRight((int)RESPONSE_MASK_MaxParameterSize);
 		}
 		/// <summary>
 		/// Sets the EPA command payload.
@@ -543,8 +543,8 @@ namespace BrileNo
 		{
 			int i = 0;
 			// The input needs at least 17 characters, or Substring throws. Exactly 17 are taken,
-			// padding included, and that length always passes the setter's check.
-			RESPONSE_MASK = payload.Substring(i, (int)RESPONSE_MASK_MaxParameterSize);
+			// trailing spaces are trimmed, and that length always passes the setter's check.
+			RESPONSE_MASK = payload.Substring(i, (int)RESPONSE_MASK_MaxParameterSize).TrimEnd(' ');
 			i += (int)RESPONSE_MASK_MaxParameterSize;
 		}
 		#endregion

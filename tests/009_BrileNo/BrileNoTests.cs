@@ -197,5 +197,18 @@ namespace Tests.BrileNo
             back.SetEPACommandPayload(text);
             Assert.Equal(port, back);
         }
+
+        // The box's response mask, shorter than its 17-character EPA width (the default is empty),
+        // goes to EPA command text and reads back the same.
+        [Fact]
+        public void ShortResponseMaskRoundTripsThroughEpaText()
+        {
+            var response = new CBoxDevRESPONSE { RESPONSE_MASK = "AB" };
+            string text = string.Empty;
+            response.GetEPACommandPayload(ref text);
+            var back = new CBoxDevRESPONSE();
+            back.SetEPACommandPayload(text);
+            Assert.Equal(response, back);
+        }
     }
 }
