@@ -2858,14 +2858,21 @@ namespace Model
                 ck.AllocatedConnectors = cChanConns;
             }
 
-            // Max plink device count seems to be 32, but alocate 33 anyway to accomodate more
             if (_pLinkDeviceDevicePairs.Count > 0)
             {
-                CPLinkDeviceAllocation[] cPlinkObjs = new CPLinkDeviceAllocation[33];
+                CPLinkDeviceAllocation[] cPlinkObjs = new CPLinkDeviceAllocation[_pLinkDeviceDevicePairs.Count];
+                index = 0;
                 foreach (KeyValuePair<uint, uint> pair in _pLinkDeviceDevicePairs)
                 {
                     CPLinkDeviceAllocation cplinkObj = new CPLinkDeviceAllocation();
                     cplinkObj.PLinkDeviceID = pair.Key;
+                    cplinkObj.DeviceID = pair.Value;
+                    // A device not allocated to a room is written with room ID 0, which names no room.
+                    uint physRoomID;
+                    _pLinkDevicePhysRoomPairs.TryGetValue(pair.Key, out physRoomID);
+                    cplinkObj.PhysRoomID = physRoomID;
+
+                    cPlinkObjs[index++] = cplinkObj;
                 }
                 ck.PLinkDeviceAllocations = cPlinkObjs;
             }
