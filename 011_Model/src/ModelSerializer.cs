@@ -71,9 +71,9 @@ namespace Model
                 
                 foreach (FieldInfo field in obj.GetType().GetFields())
                 {
-                    // This throws NullReferenceException when the child element named after the
-                    // type is absent. A null xElement instead leaves every field unchanged.
-                    XAttribute value = xElement.Element(obj.GetType().Name).Attribute(field.Name);
+                    // A missing child element named after the type, like a null xElement, leaves
+                    // every field unchanged.
+                    XAttribute value = xElement.Element(obj.GetType().Name)?.Attribute(field.Name);
 
                     if (value != null)
                     {

@@ -62,8 +62,8 @@ namespace Model
         /// <param name="xElement"></param>
         public StackSettings(XElement xElement)
         {
-            // The element passed in must contain a child named "StackSettings", because
-            // unserialize looks its attributes up there.
+            // unserialize looks the attributes up in a child named "StackSettings". Without that
+            // child every field keeps its C# default.
             ModelSerializer.unserialize(xElement, this);
         }
 

@@ -1,3 +1,4 @@
+using System.Xml.Linq;
 using Model;
 using Xunit;
 using global::Common.Devices;
@@ -23,6 +24,13 @@ namespace Tests.Model
             Assert.Equal(1u, exported.PLinkDeviceAllocations[1].PLinkDeviceID);
             Assert.Equal(5u, exported.PLinkDeviceAllocations[1].DeviceID);
             Assert.Equal(7u, exported.PLinkDeviceAllocations[1].PhysRoomID);
+        }
+
+        [Fact]
+        public void StackSettingsWithoutTheirChildElementKeepTheirFields()
+        {
+            var settings = new StackSettings(new XElement("StackSettings"));
+            Assert.Null(settings.StackName);
         }
     }
 }
