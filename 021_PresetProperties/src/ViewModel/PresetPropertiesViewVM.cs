@@ -102,7 +102,7 @@ namespace PresetProperties.ViewModel
                         if (groupType == PropertyGroupType.LogicalComponent)
                             _preset.AddLogicalComponent(_subroom.GetLogicalComponent(resource.ID), Config.ComponentType.LogicalComponent);
                         else if (groupType == PropertyGroupType.DeviceResource)
-                            _preset.AddLogicalComponent(_subroom.GetLogicalComponent(resource.ID), Config.ComponentType.DeviceResource);
+                            _preset.AddItemToPreset(Preset.PresetIncludeType.DeviceResource, resource.ID);
                     }
                     else
                     {
@@ -224,8 +224,8 @@ namespace PresetProperties.ViewModel
                 _selectedItems.Clear();
 
                 // Rows are rebuilt before their inclusion flags are set. Each flag set in
-                // InitializeIncludeInPreset raises IncludedInPreset, so the handler calls
-                // AddLogicalComponent again for IDs already in the preset.
+                // InitializeIncludeInPreset raises IncludedInPreset, so the handler adds again
+                // the IDs already in the preset.
                 InitializePresetResources();
                 InitializeIncludeInPreset();
 
