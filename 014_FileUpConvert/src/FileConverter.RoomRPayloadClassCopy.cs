@@ -1418,7 +1418,7 @@ namespace FileUpConvert
 						case 2:
 							payloadObj = new Rm3.CVTable((Rm2.CVTable)(oldClass)); break;
 						case 3:
-							payloadObj = new Rm3.CVTableDevice((Rm3.CVTableDevice)(oldClass)); break;
+							payloadObj = new Rm3.CVTable((Rm3.CVTable)(oldClass)); break;
 						default:
 							success = false;
 							break;

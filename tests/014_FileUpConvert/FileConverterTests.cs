@@ -88,6 +88,25 @@ namespace Tests.FileUpConvert
             }
         }
 
+        // A version-3 VTable payload is copied as a table, keeping its values.
+        [Fact]
+        public void V3VTablePayloadIsCopiedAsATable()
+        {
+            global::IxteLix.CVTable table = new global::IxteLix.CVTable();
+            table.Name = "Table";
+            table.AuthenticationPort = 4321;
+            global::RmrProtocol.C1Packet.SPayload payload;
+            Assert.True(table.GetPayloadData(out payload));
+            FileConverter converter = new FileConverter();
+
+            object newTable;
+            Assert.True(converter.ConvertFile(global::RmrProtocol.C1Packet.PayloadToByteArray(payload), out newTable, 3));
+
+            global::IxteLix.CVTable copy = Assert.IsType<global::IxteLix.CVTable>(newTable);
+            Assert.Equal("Table", copy.Name);
+            Assert.Equal((ushort)4321, copy.AuthenticationPort);
+        }
+
         [Fact]
         public void FileNeedsConvertingTellsAV1FileFromAV3One()
         {
