@@ -117,8 +117,8 @@ namespace FileUpConvert
                             break;
                     }
                     break;
-                // Downgrading from 3 drops Revision, so converting 3 to 2 and back to 3 does not
-                // restore the original Revision.
+                // Downgrading from 3 to 2 writes the new version as the Revision, as the 2 to 3
+                // copy does.
                 case 3:
                     switch (newVersion)
                     {
@@ -135,6 +135,7 @@ namespace FileUpConvert
                             ((ObveBex.CommPacketStructure)newCps).PacketType = ((ObveBex.CommPacketStructure)oldCps).PacketType;
                             ((ObveBex.CommPacketStructure)newCps).PayloadData = ((ObveBex.CommPacketStructure)oldCps).PayloadData;
                             ((ObveBex.CommPacketStructure)newCps).Response = ((ObveBex.CommPacketStructure)oldCps).Response;
+                            ((ObveBex.CommPacketStructure)newCps).Revision = newVersion;
                             ((ObveBex.CommPacketStructure)newCps).Status = ((ObveBex.CommPacketStructure)oldCps).Status;
                             break;
                         case 3:
