@@ -921,7 +921,10 @@ namespace CommMgr
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                 new Action(() =>
                 {
-                    this.StackDisconnectEvt(this._rebooting);
+                    if (this.StackDisconnectEvt != null)
+                    {
+                        this.StackDisconnectEvt(this._rebooting);
+                    }
                 }));
             }
 
