@@ -102,6 +102,19 @@ namespace Tests.GRHandler
         }
 
         [Fact]
+        public void MeterManagerDisablesOnlyTheAudioPresenceMonitorsItNames()
+        {
+            using (var manager = new global::GRHandler.Helpers.MeterManager(new Recorder()))
+            {
+                manager.AudioPresenceRequest("10.0.0.2:5000", new CAudioPresenceCmd { Enable = 1, AudioPresence = new[] { new CAudioPresence { LocationID = Location(5) }, new CAudioPresence { LocationID = Location(6) } } });
+
+                manager.AudioPresenceRequest("10.0.0.2:5000", new CAudioPresenceCmd { Enable = 0, AudioPresence = new[] { new CAudioPresence { LocationID = Location(5) } } });
+
+                Assert.Equal(6u, manager.AUPMeters.Single().LocationID.IDNode[0].ObjectID);
+            }
+        }
+
+        [Fact]
         public void TranslatedFilesArePackedIntoATgzByBareName()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

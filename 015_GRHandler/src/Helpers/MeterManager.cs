@@ -214,9 +214,9 @@ namespace GRHandler.Helpers
 
             }
 
-            // Empties the whole list whatever entries were named, so StopTimer below depends only
-            // on the meter list.
-            _aupMeters.Clear();
+            // Drops any further entries at the named locations; monitors not named stay, so
+            // StopTimer below keeps the timer while any of them is left.
+            _aupMeters.RemoveAll(p => cAudioPresence.Any(m => p.LocationID.Equals(m.LocationID)));
 
             StopTimer();
         }
