@@ -346,6 +346,7 @@ namespace GRHandler
 						break;
 
 					case Constants.EPayloadType.GetLog:
+						_autoEvent = new AutoResetEvent(false);
 						if(SendGetLogCommand(connectionString, data) == true)
 						{
 							status = DataTunnelCommon.EStatusValue.Success;
@@ -353,7 +354,7 @@ namespace GRHandler
 
 						haveHandled = true;
 						// The dialog stays up until a reply handler calls StopWaiting.
-						// WaitForRelease blocks on the event that StopWaiting sets.
+						// WaitForRelease blocks on the event, made before the send, that StopWaiting sets.
 						_progressDlg = ProgressDlg.Execute(System.Windows.Application.Current.MainWindow, Resources.RetreivingSystemLogs, this.WaitForRelease);
 						break;
 
@@ -366,6 +367,7 @@ namespace GRHandler
 						// The push runs on a background worker. The returned status is whatever
 						// the completion callback has written by the time this method returns, and
 						// BadSend until then.
+						_autoEvent = new AutoResetEvent(false);
 						_currentWorker = RunAsync<string, C1Packet.SPacket, DataTunnelCommon.EStatusValue>(PushSDF_Step1, connectionString, data,
 							(s) =>
 							{
@@ -377,6 +379,7 @@ namespace GRHandler
 						break;
 
 					case Constants.EPayloadType.FirmwareUpdate:
+						_autoEvent = new AutoResetEvent(false);
 						_currentWorker = RunAsync<string, C1Packet.SPacket, bool>(this.SendFirmwareUpdateCmd, connectionString, data,
 						  (success) =>
 						  {
@@ -1615,8 +1618,8 @@ namespace GRHandler
 		}
 
 		/// <summary>
-		/// Only the first call after WaitForRelease has any effect. The event is cleared, so later
-		/// calls from other reply paths do nothing.
+		/// Only the first call after a request has made the event has any effect. The event is
+		/// cleared, so later calls from other reply paths do nothing.
 		/// </summary>
 		private void StopWaiting()
 		{
@@ -1629,8 +1632,9 @@ namespace GRHandler
 
 		private void WaitForRelease()
 		{
-			_autoEvent = new AutoResetEvent(false);
-			_autoEvent.WaitOne();
+			// A null event means StopWaiting has already released this wait.
+			AutoResetEvent autoEvent = _autoEvent;
+			if(autoEvent != null) autoEvent.WaitOne();
 		}
 
 
