@@ -351,9 +351,14 @@ namespace GRHandler
 						{
 							status = DataTunnelCommon.EStatusValue.Success;
 						}
+						else
+						{
+							// No reply will come to release the dialog below.
+							StopWaiting();
+						}
 
 						haveHandled = true;
-						// The dialog stays up until a reply handler calls StopWaiting.
+						// The dialog stays up until a reply handler, or a failed send above, calls StopWaiting.
 						// WaitForRelease blocks on the event, made before the send, that StopWaiting sets.
 						_progressDlg = ProgressDlg.Execute(System.Windows.Application.Current.MainWindow, Resources.RetreivingSystemLogs, this.WaitForRelease);
 						break;
@@ -390,6 +395,7 @@ namespace GRHandler
 							  else
 							  {
 								  status = DataTunnelCommon.EStatusValue.DataSendFailed;
+								  StopWaiting();
 							  }
 						  });
 
