@@ -2332,9 +2332,11 @@ namespace RmrProtocol
 						}
 					}
 
+					// The location is read in every case to keep the offset aligned, but a copy
+					// keeps its own.
+					C1Packet.SPayload LocationID_PayloadObj = C1Packet.ByteArrayToPayload(payload.Payload, ref uintOffset);
 					if (!(isCopy))
 					{
-						C1Packet.SPayload LocationID_PayloadObj = C1Packet.ByteArrayToPayload(payload.Payload, ref uintOffset);
 						LocationID.SetPayloadData(LocationID_PayloadObj, isCopy);
 					}
 					_PhysicalRoomsCount = BitConverter.ToUInt32(payload.Payload, (int)uintOffset);

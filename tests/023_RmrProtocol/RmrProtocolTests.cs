@@ -114,6 +114,20 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void KernelPayloadIsCopiedIntoAnotherKernel()
+        {
+            C1Packet.SPayload payload;
+            Assert.True(Kernel().GetPayloadData(out payload));
+
+            // A copy takes the rooms but keeps its own name.
+            CKernel copy = new CKernel();
+            copy.Name = "Copy";
+            Assert.True(copy.SetPayloadData(payload, true));
+            Assert.Single(copy.PhysicalRooms);
+            Assert.Equal("Copy", copy.Name);
+        }
+
+        [Fact]
         public void PropertyIsReadAndWrittenByLocationPath()
         {
             CKernel kernel = Kernel();
