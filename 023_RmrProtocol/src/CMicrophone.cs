@@ -841,10 +841,12 @@ namespace RmrProtocol
             PowerAmpAdaptiveModeEnable = microphone.PowerAmpAdaptiveModeEnable;
             PushToTalkEnable = microphone.PushToTalkEnable;
             PushToTalkThreshold = microphone.PushToTalkThreshold;
-            // Gate and NoiseCancellation are assigned by reference, so both microphones share the
-            // same child objects after the copy. They are not duplicated.
-            Gate = microphone.Gate;
-            NoiseCancellation = microphone.NoiseCancellation;
+            // The gate and the noise cancellation, with their location paths, are copied into this
+            // microphone's own ones.
+            Gate.SetValues(microphone.Gate);
+            C1Packet.SPayload noisecancellation;
+            microphone.NoiseCancellation.GetPayloadData(out noisecancellation);
+            _NoiseCancellation.SetPayloadData(noisecancellation, false);
         }
 
         public override bool Equals(object other)

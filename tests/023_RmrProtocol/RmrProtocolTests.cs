@@ -161,6 +161,17 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void MicrophoneCopyKeepsItsOwnGateAndNoiseCancellation()
+        {
+            CMicrophone microphone = new CMicrophone();
+
+            CMicrophone copy = new CMicrophone(microphone);
+            copy.Gate.GateHold = 2.5f;
+            copy.NoiseCancellation.Enable = 1;
+            Assert.Equal(new CMicrophone(), microphone);
+        }
+
+        [Fact]
         public void ConfigurationWithAnOutputFewerIsNotEqual()
         {
             CKernel kernel = Kernel();
