@@ -176,7 +176,7 @@ namespace RmrProtocol
 			FirmwareLength = firmwareupdate.FirmwareLength;
 			Message = firmwareupdate.Message;
 			FirmwareType = firmwareupdate.FirmwareType;
-			TimedEvent = firmwareupdate.TimedEvent;
+			TimedEvent = new CTimedEvent( firmwareupdate.TimedEvent );
 		}
 
 		//Compare this FirmwareUpdate object with another for equality.

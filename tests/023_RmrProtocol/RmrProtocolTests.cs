@@ -284,6 +284,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void FirmwareUpdateCopyKeepsItsOwnTimedEvent()
+        {
+            CFirmwareUpdate update = new CFirmwareUpdate();
+
+            CFirmwareUpdate copy = new CFirmwareUpdate(update);
+            copy.TimedEvent.ID = 5;
+            Assert.Equal(new CFirmwareUpdate(), update);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
