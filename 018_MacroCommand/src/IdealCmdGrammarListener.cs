@@ -1706,9 +1706,9 @@ namespace MacroCommand {
 
         private void CheckAndSetFilterType(FilterTypes ft) {
             // Indexes _locationData by the current location string, so the location must already
-            // have been entered and resolved; if it was not, the dictionary lookup throws
-            // KeyNotFoundException rather than falling back to Unknown.
-            if (IsGoodFilterTypeForLocation(_locationData[_locationStr], ft)) {
+            // have been entered and resolved; if it was not (EnterLocation has reported it), no
+            // filter type is set.
+            if (_locationData.ContainsKey(_locationStr) && IsGoodFilterTypeForLocation(_locationData[_locationStr], ft)) {
                 _filterType = ft;
             } else {
                 _filterType = FilterTypes.None;

@@ -58,6 +58,17 @@ namespace Tests.MacroCommand
         }
 
         [Fact]
+        public void AFilterAtAMistypedLocationIsReportedAndGivesNoPacket()
+        {
+            var errors = new ErrorListener();
+            var packet = CmdTranslator.ToBinaryCommand("set Mic1.Filtr1 FilterType PEQ, Frequency 1000, FilterGain 3, Bandwidth 1, Enable True",
+                new StoredCommandTextTests.Room(), errors, UtahPlatforms.GreenRiver, CmdEditorSupported.MacroEditor);
+
+            Assert.True(errors.HasErrors);
+            Assert.Null(packet);
+        }
+
+        [Fact]
         public void ACrossoverTakesTheIdsItsStatementReadsAndTheRangesItsSettersClampTo()
         {
             Type crossover = SuggestionGenerator.GetFilterType(FilterTypes.Bessel);
