@@ -602,6 +602,7 @@ public class CDanteInput: IDanteInput, INotifyPropertyChanged
             }
             catch
             {
+                if (!sendNotifications) _SendNotification = true;
                 ret = false;
             }
         }

@@ -39,3 +39,28 @@ namespace Tests.IxteLix
         }
     }
 }
+
+namespace Tests.IxteLix
+{
+    /// <summary>
+    /// A Dante input after a quiet load whose location section is cut short.
+    /// </summary>
+    public class DanteInputTests
+    {
+        [Fact]
+        public void DanteInputStillReportsChangesAfterACutShortQuietLoad()
+        {
+            C1Packet.SPayload payload;
+            new CDanteInput().GetPayloadData(out payload);
+            payload.Payload = payload.Payload.Take(payload.Payload.Length - 3).ToArray();
+            C1Packet.CalculatePayloadLength(ref payload);
+
+            CDanteInput input = new CDanteInput();
+            Assert.False(input.SetPayloadData(payload, false, false));
+            bool raised = false;
+            input.PropertyChanged += (s, e) => raised = true;
+            input.Name = "Stage";
+            Assert.True(raised);
+        }
+    }
+}
