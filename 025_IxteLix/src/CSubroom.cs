@@ -1804,6 +1804,7 @@ namespace IxteLix
         public bool AudioConfigurationsEquals(CAudioConfiguration[] other)
         {
             bool bretval = true;
+            if (other.Length != _AudioConfigurations.Length) return false;
             for (int i = 0; i < other.Length; i++)
             {
                 bretval = _AudioConfigurations[i].Equals(other[i]);
@@ -1820,6 +1821,7 @@ namespace IxteLix
         public bool PresetsEquals(CPreset[] other)
         {
             bool bretval = true;
+            if (other.Length != _Presets.Length) return false;
             for (int i = 0; i < other.Length; i++)
             {
                 bretval = _Presets[i].Equals(other[i]);

@@ -19,5 +19,20 @@ namespace Tests.IxteLix
             Assert.False(withRoom.Equals(empty));
             Assert.False(empty.Equals(withRoom));
         }
+
+        [Fact]
+        public void SubroomsWithMoreOrFewerConfigurationsOrPresetsAreNotEqual()
+        {
+            CSubroom empty = new CSubroom();
+            CSubroom withConfig = new CSubroom();
+            withConfig.AudioConfigurations = new CAudioConfiguration[] { new CAudioConfiguration() };
+            CSubroom withPreset = new CSubroom();
+            withPreset.Presets = new CPreset[] { new CPreset() };
+
+            Assert.False(withConfig.Equals(empty));
+            Assert.False(empty.Equals(withConfig));
+            Assert.False(withPreset.Equals(empty));
+            Assert.False(empty.Equals(withPreset));
+        }
     }
 }
