@@ -1280,6 +1280,7 @@ namespace IxteLix
                 {
                     // Any exception while decoding, including a rejected count, returns false.
                     // Fields decoded before the failure keep their new values.
+                    if (!sendNotifications) _SendNotification = true;
                     bStatus = false;
                 }
             }

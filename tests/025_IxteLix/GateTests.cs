@@ -43,9 +43,9 @@ namespace Tests.IxteLix
 namespace Tests.IxteLix
 {
     /// <summary>
-    /// A Dante input after a quiet load whose location section is cut short.
+    /// Objects after a quiet load whose payload is cut short.
     /// </summary>
-    public class DanteInputTests
+    public class QuietLoadTests
     {
         [Fact]
         public void DanteInputStillReportsChangesAfterACutShortQuietLoad()
@@ -60,6 +60,22 @@ namespace Tests.IxteLix
             bool raised = false;
             input.PropertyChanged += (s, e) => raised = true;
             input.Name = "Stage";
+            Assert.True(raised);
+        }
+
+        [Fact]
+        public void SubroomStillReportsChangesAfterACutShortQuietLoad()
+        {
+            C1Packet.SPayload payload;
+            new CSubroom().GetPayloadData(out payload);
+            payload.Payload = payload.Payload.Take(payload.Payload.Length - 3).ToArray();
+            C1Packet.CalculatePayloadLength(ref payload);
+
+            CSubroom subroom = new CSubroom();
+            Assert.False(subroom.SetPayloadData(payload, false, false));
+            bool raised = false;
+            subroom.PropertyChanged += (s, e) => raised = true;
+            subroom.Name = "Stage";
             Assert.True(raised);
         }
     }
