@@ -466,7 +466,9 @@ namespace SystemView.ViewModel
                         RmrProtocol.C1Packet.SPacket spacket = RmrProtocol.C1Packet.ByteArrayToPacket(cmd.Cmd, ref index);
                         _macRecKernelWrapper.ProcessCommand(spacket);
                     }
-                    _cmdVMs.Add(new MacroCommand.ViewModel.MacroCmdVM(_openMacro, cmdIndex++, _physRoom, CURRENTPLATFORM, CmdEditorSupported.MacroEditor));
+                    MacroCommand.ViewModel.MacroCmdVM cmdVM = new MacroCommand.ViewModel.MacroCmdVM(_openMacro, cmdIndex++, _physRoom, CURRENTPLATFORM, CmdEditorSupported.MacroEditor);
+                    cmdVM.SetInsertionPoint += cmdVM_SetInsertionPoint;
+                    _cmdVMs.Add(cmdVM);
                 }
                 UpdateCurrentTabInfo();
                 RaisePropertyChanged("IsMacroOpen");
