@@ -601,6 +601,7 @@ public class CDanteOutput: IDanteOutput, INotifyPropertyChanged
             }
             catch
             {
+                if (!sendNotifications) _SendNotification = true;
                 ret = false;
             }
         }

@@ -64,6 +64,22 @@ namespace Tests.IxteLix
         }
 
         [Fact]
+        public void DanteOutputStillReportsChangesAfterACutShortQuietLoad()
+        {
+            C1Packet.SPayload payload;
+            new CDanteOutput().GetPayloadData(out payload);
+            payload.Payload = payload.Payload.Take(payload.Payload.Length - 3).ToArray();
+            C1Packet.CalculatePayloadLength(ref payload);
+
+            CDanteOutput output = new CDanteOutput();
+            Assert.False(output.SetPayloadData(payload, false, false));
+            bool raised = false;
+            output.PropertyChanged += (s, e) => raised = true;
+            output.Name = "Stage";
+            Assert.True(raised);
+        }
+
+        [Fact]
         public void SubroomStillReportsChangesAfterACutShortQuietLoad()
         {
             C1Packet.SPayload payload;
