@@ -614,7 +614,9 @@ namespace Model
             foreach (CPLinkDeviceAllocation cPLinkAlloc in cKern.PLinkDeviceAllocations)
             {
                 _pLinkDeviceDevicePairs.Add(cPLinkAlloc.PLinkDeviceID, cPLinkAlloc.DeviceID);
-                _pLinkDevicePhysRoomPairs.Add(cPLinkAlloc.PLinkDeviceID, cPLinkAlloc.PhysRoomID);
+                // Room ID 0 names no room: the device was exported unallocated.
+                if (cPLinkAlloc.PhysRoomID != 0)
+                    _pLinkDevicePhysRoomPairs.Add(cPLinkAlloc.PLinkDeviceID, cPLinkAlloc.PhysRoomID);
             }
 
             // The entries are grouped by device ID, and a run must be contiguous. A design with no
