@@ -214,10 +214,7 @@ namespace GRHandler.Helpers
 
             }
 
-            // Drops any further entries at the named locations; monitors not named stay, so
-            // StopTimer below keeps the timer while any of them is left.
-            _aupMeters.RemoveAll(p => cAudioPresence.Any(m => p.LocationID.Equals(m.LocationID)));
-
+            // Monitors not named stay, so StopTimer below keeps the timer while any of them is left.
             StopTimer();
         }
 
