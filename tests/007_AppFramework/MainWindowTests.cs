@@ -18,6 +18,8 @@ namespace Tests.AppFramework
     /// MainWindow is a WPF window: its XAML is read as a file and checked against the names its
     /// bindings and converter parameters must match.
     /// </summary>
+    // Both classes set XDG_DATA_HOME, so they run one after the other.
+    [Collection("XDG_DATA_HOME")]
     public class MainWindowTests
     {
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";

@@ -5,6 +5,8 @@ using Xunit;
 
 namespace Tests.AppFramework
 {
+    // Both classes set XDG_DATA_HOME, so they run one after the other.
+    [Collection("XDG_DATA_HOME")]
     public class UserPreferencesTests
     {
         [Fact]
