@@ -196,13 +196,14 @@ namespace CalsaFen
                 // finally, send out our discovery packet
                 try
                 {
-                    // Sends to the limited broadcast address on ListenPort. A failed send drops
-                    // the socket reference, so the next call creates a new socket.
+                    // Sends to the limited broadcast address on ListenPort. A failed send closes
+                    // and drops the socket, so the next call creates a new socket on the same port.
                     _Socket.SendTo(_DiscoverySendBuffer, _DiscoverySendBuffer.Length, SocketFlags.None, new IPEndPoint(IPAddress.Broadcast, _ListenPort));
                 }
                 catch
                 {
                     // nothing doing. Keep trying.
+                    _Socket.Close();
                     _Socket = null;
                 }
             }

@@ -113,6 +113,28 @@ namespace Tests.CalsaFen
             }
         }
 
+        [Fact]
+        public void StartLocating_BindsItsPortAgainAfterABroadcastFailed()
+        {
+            System.Net.Sockets.UdpClient probe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+            int localPort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            probe.Close();
+            using (SocketWatcher watcher = new SocketWatcher())
+            {
+                watcher.ListenPort = C1LocatorCommon.TimpanogosListenPort;
+                watcher.LocalPort = localPort;
+                watcher.NetworkCardAddress = IPAddress.Loopback;
+                // No discovery bytes yet: the broadcast fails and its socket is dropped.
+                watcher.StartLocating();
+
+                watcher.DiscoverySendBuffer = new byte[] { 0xED, 0xFE, 0x01, 0x00 };
+                watcher.StartLocating();
+
+                Assert.False(watcher.Invalid);
+                watcher.StopLocating();
+            }
+        }
+
         private class TableLocator : Locator
         {
             public void Seen(string address, long ticks)
