@@ -97,8 +97,8 @@ namespace BrilaTor
         }
 
         /// <summary>
-        /// The returned status stays DeviceDisconnected on every path, and send exceptions are
-        /// ignored.
+        /// Returns DeviceDisconnected while not connected, DataSendFailed if the send throws, and
+        /// MessagePending after a completed send.
         /// </summary>
         public DataTunnelCommon.EStatusValue SendMeter(Byte[] data)
         {
@@ -109,9 +109,11 @@ namespace BrilaTor
                 try
                 {
                     _Client.Send(data, data.Length);
+                    ret = DataTunnelCommon.EStatusValue.MessagePending;
                 }
                 catch (Exception)
                 {
+                    ret = DataTunnelCommon.EStatusValue.DataSendFailed;
                 }
             }
             return ret;

@@ -79,6 +79,25 @@ namespace Tests.BrilaTor
         }
 
         [Fact]
+        public void TimpMeterHandler_SendMeterReportsASentMeterRequestAsPending()
+        {
+            using (UdpClient device = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                int port = ((IPEndPoint)device.Client.LocalEndPoint).Port;
+                TimpMeterHandler meters = new TimpMeterHandler("127.0.0.1", port);
+                meters.ConnectToDevice();
+                byte[] request = { 0xED, 0xFE, 0x21, 0x00 };
+
+                Assert.Equal(DataTunnelCommon.EStatusValue.MessagePending, meters.SendMeter(request));
+
+                IPEndPoint from = null;
+                device.Client.ReceiveTimeout = Timeout;
+                Assert.Equal(request, device.Receive(ref from));
+                meters.DisconnectFromDevice();
+            }
+        }
+
+        [Fact]
         public void TimpanogosTunnel_ReportsADeviceClosingTheLinkAndDropsTheTunnel()
         {
             byte[] connectPacket = { 0xED, 0xFE, 0x02, 0x00 };
