@@ -918,12 +918,14 @@ namespace CommMgr
 
             if (this._activeDevDescriptor != null)
             {
+                // The queued action runs after the flag is reset below, so it takes the value now.
+                bool rebooting = this._rebooting;
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                 new Action(() =>
                 {
                     if (this.StackDisconnectEvt != null)
                     {
-                        this.StackDisconnectEvt(this._rebooting);
+                        this.StackDisconnectEvt(rebooting);
                     }
                 }));
             }
