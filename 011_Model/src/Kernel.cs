@@ -647,7 +647,7 @@ namespace Model
                 // This is a subset of the information contained in an actual DevPoolResource found in a PhysicalRoom
                 DevicePoolResource dpr = new DevicePoolResource(kRes.ID, (DevicePoolResourceType)(int)kRes.DevicePoolResourceType, kRes.DeviceID, kRes.Index);
 
-                _devPoolResources.Add(kRes.DeviceID, dpr);
+                _devPoolResources.Add(kRes.ID, dpr);
             }
 
             foreach (var chanConn in cKern.AllocatedConnectors)
@@ -2829,9 +2829,10 @@ namespace Model
                 foreach (KeyValuePair<uint, DevicePoolResource> ddrKeyVal in _devPoolResources)
                 {
                     CDevicePoolResource cDevPoolRes = new CDevicePoolResource();
-                    cDevPoolRes.DeviceID = ddrKeyVal.Key;
+                    cDevPoolRes.DeviceID = ddrKeyVal.Value.DeviceID;
                     cDevPoolRes.DevicePoolResourceType = (ushort)ddrKeyVal.Value.Type;
                     cDevPoolRes.ID = ddrKeyVal.Value.ID;
+                    cDevPoolRes.Index = (byte)ddrKeyVal.Value.Index;
                     cDevPoolRes.PhysRoomID = ddrKeyVal.Value.PhysRoomID;
 
                     devResArr[index++] = cDevPoolRes;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using System.Xml.Linq;
 using Model;
 using Xunit;
@@ -24,6 +26,25 @@ namespace Tests.Model
             Assert.Equal(1u, exported.PLinkDeviceAllocations[1].PLinkDeviceID);
             Assert.Equal(5u, exported.PLinkDeviceAllocations[1].DeviceID);
             Assert.Equal(7u, exported.PLinkDeviceAllocations[1].PhysRoomID);
+        }
+
+        /// <summary>
+        /// AddDevice reads Utahsystem, which needs the WPF runtime, so the device's gating groups
+        /// are put in the pool here as AddDevice puts them: keyed by resource ID.
+        /// </summary>
+        [Fact]
+        public void AnExportedKernelCarriesTheDeviceOfEachPoolResource()
+        {
+            var kernel = new Kernel(true, Kernel.UtahMode.Timpanogos);
+            var pool = (Dictionary<uint, Kernel.DevicePoolResource>)typeof(Kernel).GetField("_devPoolResources", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kernel);
+            pool.Add(4, new Kernel.DevicePoolResource(4, global::Common.Utahsystem.DevicePoolResourceType.GatingGroup, 1, 0));
+            pool.Add(5, new Kernel.DevicePoolResource(5, global::Common.Utahsystem.DevicePoolResourceType.GatingGroup, 1, 1));
+
+            var exported = (global::IxteLix.CKernel)kernel.GetRmrObject();
+
+            Assert.Equal(5u, exported.DevicePoolResources[1].ID);
+            Assert.Equal(1u, exported.DevicePoolResources[1].DeviceID);
+            Assert.Equal(1, exported.DevicePoolResources[1].Index);
         }
 
         [Fact]
