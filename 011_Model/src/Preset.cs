@@ -342,13 +342,13 @@ namespace Model
         }
 
         /// <summary>
-        /// Only LogicalComponent clears the AEC reference. Every other type, Microphone included,
-        /// removes from the device resource list. The property object for the ID is removed in both
-        /// cases.
+        /// Microphones count as logical components, as in AddLogicalComponent: both types clear the
+        /// AEC reference. Every other type removes from the device resource list. The property
+        /// object for the ID is removed in both cases.
         /// </summary>
         public void DeleteLogicalComponent(uint ID, Config.ComponentType type)
         {
-            if (type == ComponentType.LogicalComponent)
+            if (type == ComponentType.LogicalComponent || type == ComponentType.Microphone)
             {
                 _logicalCompIDs.Remove(ID);
                 DeleteAECRef(ID);

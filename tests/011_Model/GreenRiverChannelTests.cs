@@ -107,5 +107,27 @@ namespace Tests.Model
 
             Assert.Empty(preset.GetAllChannelPropertyObjects());
         }
+
+        /// <summary>
+        /// A microphone added to a preset as a microphone is taken out again as a microphone.
+        /// </summary>
+        [Fact]
+        public void MicrophoneDeletedFromAPresetIsNoLongerIncluded()
+        {
+            var preset = (Preset)RuntimeHelpers.GetUninitializedObject(typeof(Preset));
+            foreach (string name in new[] { "_propertyObjs", "_basePropObjs", "_aecRefs" })
+            {
+                FieldInfo field = typeof(Config).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                field.SetValue(preset, Activator.CreateInstance(field.FieldType));
+            }
+            typeof(Preset).GetMethod("InitLists", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preset, null);
+            var mic = new LogicalComponent(3, "Mic3", string.Empty, LogicalComponentType.BasicMicrophone, 3, DeviceInfo.ProductID.GreenRiver64, 0, 2);
+            preset.AddLogicalComponent(mic, Config.ComponentType.Microphone);
+
+            preset.DeleteLogicalComponent(mic.ID, Config.ComponentType.Microphone);
+
+            Assert.False(preset.PresetIncludesItem(Preset.PresetIncludeType.Microphone, mic.ID));
+            Assert.Empty(preset.GetAllChannelPropertyObjects());
+        }
     }
 }
