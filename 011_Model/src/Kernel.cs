@@ -646,6 +646,7 @@ namespace Model
             {
                 // This is a subset of the information contained in an actual DevPoolResource found in a PhysicalRoom
                 DevicePoolResource dpr = new DevicePoolResource(kRes.ID, (DevicePoolResourceType)(int)kRes.DevicePoolResourceType, kRes.DeviceID, kRes.Index);
+                dpr.PhysRoomID = kRes.PhysRoomID;
 
                 _devPoolResources.Add(kRes.ID, dpr);
             }
