@@ -74,6 +74,22 @@ namespace Tests.GRHandler
         }
 
         [Fact]
+        public void MeterManagerTickAndStopNameTheKeptMeters()
+        {
+            var sent = new Recorder();
+            using (var manager = new global::GRHandler.Helpers.MeterManager(sent))
+            {
+                manager.MeterRequest("10.0.0.2:5000", new CMeterCmd { Enable = 1, Meter = new[] { Meter(5), Meter(6) } });
+
+                global::GRHandler.Helpers.MeterManager.ElapsedCallBack(manager);
+                manager.StopAll();
+
+                Assert.Equal(new uint[] { 5, 6 }, ((CMeterCmd)Decoder.CommandDecoder(sent.Sent[0].Item2).Item2).Meter.Select(m => m.LocationID.IDNode[0].ObjectID));
+                Assert.Equal(new uint[] { 5, 6 }, ((CMeterCmd)Decoder.CommandDecoder(sent.Sent[2].Item2).Item2).Meter.Select(m => m.LocationID.IDNode[0].ObjectID));
+            }
+        }
+
+        [Fact]
         public void MeterManagerMatchesMetersByLocationAndType()
         {
             using (var manager = new global::GRHandler.Helpers.MeterManager(new Recorder()))

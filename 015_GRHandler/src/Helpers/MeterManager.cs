@@ -236,13 +236,14 @@ namespace GRHandler.Helpers
         }
 
         /// <summary>
-        /// The command carries only the enable flag: 1 enables, 0 disables.
+        /// The command carries the given meters and the enable flag: 1 enables, 0 disables.
         /// </summary>
         public static CMeterCmd MakeMeterCmd(IList<CMeter> meters, byte enable)
         {
             CMeterCmd cmd = new CMeterCmd();
 
             cmd.Enable = enable;
+            cmd.Meter = meters.ToArray();
 
             return cmd;
         }
