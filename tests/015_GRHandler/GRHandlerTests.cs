@@ -118,6 +118,22 @@ namespace Tests.GRHandler
         }
 
         [Fact]
+        public void MeterManagerTickAndStopNameTheKeptAudioPresenceMonitors()
+        {
+            var sent = new Recorder();
+            using (var manager = new global::GRHandler.Helpers.MeterManager(sent))
+            {
+                manager.AudioPresenceRequest("10.0.0.2:5000", new CAudioPresenceCmd { Enable = 1, AudioPresence = new[] { new CAudioPresence { LocationID = Location(5) }, new CAudioPresence { LocationID = Location(6) } } });
+
+                global::GRHandler.Helpers.MeterManager.ElapsedCallBack(manager);
+                manager.StopAll();
+
+                Assert.Equal(new uint[] { 5, 6 }, ((CAudioPresenceCmd)Decoder.CommandDecoder(sent.Sent[1].Item2).Item2).AudioPresence.Select(m => m.LocationID.IDNode[0].ObjectID));
+                Assert.Equal(new uint[] { 5, 6 }, ((CAudioPresenceCmd)Decoder.CommandDecoder(sent.Sent[3].Item2).Item2).AudioPresence.Select(m => m.LocationID.IDNode[0].ObjectID));
+            }
+        }
+
+        [Fact]
         public void MeterManagerDisablesOnlyTheAudioPresenceMonitorsItNames()
         {
             using (var manager = new global::GRHandler.Helpers.MeterManager(new Recorder()))

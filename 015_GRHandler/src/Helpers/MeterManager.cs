@@ -252,6 +252,7 @@ namespace GRHandler.Helpers
         {
             CAudioPresenceCmd cmd = new CAudioPresenceCmd();
             cmd.Enable = enable;
+            cmd.AudioPresence = audioP.ToArray();
 
             return cmd;
         }
