@@ -517,6 +517,7 @@ namespace GRHandler
 			catch(Exception ex)
 			{
 				logger.Error("CSV Translation failed due to exception:\n {0}", ex.ToString());
+				errorCodes = RoomRConverter.EErrorCodes.ConversionFailed;
 				csvTempName = string.Empty;
 			}
 			finally

@@ -31,5 +31,19 @@ namespace Tests.GRHandler
             Assert.True(File.Exists(Path.Combine(csv, "Config1_MTCF")));
             Assert.True(File.Exists(Path.Combine(csv, "Box1")));
         }
+
+        [Fact]
+        public void Solution_file_that_cannot_be_read_as_a_packet_is_reported_as_a_failed_translation()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string sdf = Path.Combine(folder, "room.sdf");
+            File.WriteAllBytes(sdf, new byte[] { 1, 2, 3 });
+
+            using (var handler = new global::GRHandler.GRHandler())
+            {
+                Assert.False(handler.SerializeTranslation(sdf));
+            }
+        }
     }
 }
