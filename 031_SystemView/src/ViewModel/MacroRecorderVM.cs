@@ -413,6 +413,7 @@ namespace SystemView.ViewModel
         private void CloseMacro(object e)
         {
             _openMacro = null;
+            _insertionPointIndex = INSERT_AT_END;
             _cmdVMs.Clear();
             RaisePropertyChanged("IsMacroOpen");
             RaisePropertyChanged("OpenMacroName");
