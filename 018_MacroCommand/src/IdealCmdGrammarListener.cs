@@ -301,7 +301,7 @@ namespace MacroCommand {
                             getValueCmd.GroupID = locData.GroupData.GroupId;
                             getValueCmd.GroupType = (ushort)locData.GroupData.GroupType;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
                     getValueCmd.LocationID = locData.LocationId;
