@@ -72,12 +72,12 @@ namespace RmrProtocol
 	    }
 
 	    /// <summary>
-	    /// After the copy, VTable is the same object as the source's.
+	    /// After the copy, VTable is a new object built from the source's.
 	    /// </summary>
 	    public void SetValues(CDiscovery discovery){
 		    SuccessStatus = discovery.SuccessStatus;
 		    Message = discovery.Message;
-		    VTable = discovery.VTable;
+		    VTable = new CVTable(discovery.VTable);
 	    }
 
 	    public override bool Equals(Object other){

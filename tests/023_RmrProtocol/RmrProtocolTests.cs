@@ -294,6 +294,17 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void DiscoveryCopyKeepsItsOwnVTable()
+        {
+            CDiscovery discovery = new CDiscovery();
+            discovery.VTable.Name = "Hall";
+
+            CDiscovery copy = new CDiscovery(discovery);
+            copy.SetDefaultValues();
+            Assert.Equal("Hall", discovery.VTable.Name);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
