@@ -357,8 +357,7 @@ namespace RmrProtocol
 			}
 		}
 		/// <summary>
-		/// Assigns the reference without copying. SetValues uses this, so afterwards both objects
-		/// share one CLocationID and a change through either shows in both.
+		/// Assigns the reference without copying.
 		/// </summary>
 		public CLocationID LocationID 
 		{ 
@@ -1076,7 +1075,7 @@ namespace RmrProtocol
 		/// <summary>
 		/// Reallocates the three arrays through the struct field, so arrays handed out earlier by
 		/// the getters no longer alias storage. LocationID.SetDefaultValues acts on the current
-		/// instance, which another object may share after SetValues.
+		/// instance.
 		/// </summary>
 		public virtual void SetDefaultValues()
 		{
@@ -1216,8 +1215,8 @@ namespace RmrProtocol
 			PrivacyEnable = snmpsettings.PrivacyEnable; 
 			ManagerPort = snmpsettings.ManagerPort; 
 			ManagerIP = snmpsettings.ManagerIP;
-			// Shares the source's CLocationID instance instead of copying its contents.
-			LocationID = snmpsettings.LocationID;
+			// A new CLocationID is built from the source's, so the two objects do not share one.
+			LocationID = new CLocationID(snmpsettings.LocationID);
 		}
 
 		/// <summary>

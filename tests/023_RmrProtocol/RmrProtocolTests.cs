@@ -305,6 +305,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void SnmpSettingsCopyKeepsItsOwnLocation()
+        {
+            CSNMPSettings settings = new CSNMPSettings();
+
+            CSNMPSettings copy = new CSNMPSettings(settings);
+            copy.SetLocationNodes(new CIDNode[] { new CIDNode() });
+            Assert.Equal(new CSNMPSettings(), settings);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
