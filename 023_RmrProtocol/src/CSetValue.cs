@@ -293,9 +293,8 @@ namespace RmrProtocol
             GroupName = setvalue.GroupName;
             GroupID = setvalue.GroupID;
             GroupType = setvalue.GroupType;
-            // The reference is assigned, not copied, so both objects then share one CLocationID
-            // and later changes show in both.
-            LocationID = setvalue.LocationID;
+            // A new CLocationID is built from the source's, so the two objects do not share one.
+            LocationID = new CLocationID(setvalue.LocationID);
         }
 
         public override bool Equals(System.Object other)

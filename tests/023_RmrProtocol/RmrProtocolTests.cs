@@ -315,6 +315,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void SetValueCopyKeepsItsOwnLocation()
+        {
+            CSetValue setValue = new CSetValue();
+
+            CSetValue copy = new CSetValue(setValue);
+            copy.LocationID.IDNode = new CIDNode[] { new CIDNode() };
+            Assert.Equal(new CSetValue(), setValue);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
