@@ -26,11 +26,11 @@ namespace PriveVel
                 return s;
             }
 
-            // Greedy first group takes everything up to the last "//", so with two comments the
-            // ';' goes before the last one.
-            if (Regex.IsMatch(s, @"(.*)(//.*)"))
+            // Greedy first group takes everything up to the last "//" outside a quoted value, so
+            // with two comments the ';' goes before the last one.
+            if (Regex.IsMatch(s, @"^((?:[^""]|""(?:[^""\\]|\\.)*"")*)(//.*)"))
             {
-                MatchCollection matches = Regex.Matches(s, @"(.*)(//.*)");
+                MatchCollection matches = Regex.Matches(s, @"^((?:[^""]|""(?:[^""\\]|\\.)*"")*)(//.*)");
                 // Break into an attached debugger if the match has an unexpected shape; execution
                 // then continues.
                 if (matches.Count > 1 || matches[0].Groups.Count != 3)
@@ -40,7 +40,7 @@ namespace PriveVel
                 return String.Format("{0};{1}", matches[0].Groups[1], matches[0].Groups[2]);
             }
 
-            if (Regex.IsMatch(s, @".*//.*"))
+            if (Regex.IsMatch(s, @"^(?:[^""]|""(?:[^""\\]|\\.)*"")*//.*"))
             {
                 return s;
             }
