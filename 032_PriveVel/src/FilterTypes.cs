@@ -34,12 +34,8 @@ namespace PriveVel
          [Description("Notch")]
          Notch = 0x20,
 
-         /// <summary>
-         /// 0x30 is Notch (0x20) plus LowShelve (0x10), so a value holding both of those flags also
-         /// tests as Peq.
-         /// </summary>
          [Description("PEQ")]
-         Peq = 0x30,
+         Peq = 0x800,
 
          [Description("Bessel")]
          Bessel = 0x40,

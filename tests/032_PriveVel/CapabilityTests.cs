@@ -28,5 +28,11 @@ namespace Tests.PriveVel
             Assert.False(set.AllowMultipleProperties);
             Assert.True(set.MultiLocation && set.GroupsInSrcLocation && set.GroupsInDestLocation);
         }
+
+        [Fact]
+        public void NotchAndLowShelveTogetherDoNotTestAsPeq()
+        {
+            Assert.False((FilterTypes.Notch | FilterTypes.LowShelve).HasFlag(FilterTypes.Peq));
+        }
     }
 }
