@@ -95,7 +95,7 @@ namespace PropertyChannels.ViewModel
         private void InitializeContructor()
         {
             // This subscribes before walking the current channels, so channels added later get the
-            // same four handlers.
+            // same handlers.
             _channels.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(_channels_CollectionChanged);
 
             foreach (IWChannel item in _channels)
@@ -106,6 +106,8 @@ namespace PropertyChannels.ViewModel
                 channel.WAutomaticGainControl.PropertyChanged += new PropertyChangedEventHandler(AutomaticGainControl_PropertyChanged);
                 channel.WNoiseCancellation.PropertyChanged += new PropertyChangedEventHandler(NoiseCancellation_PropertyChanged);
                 channel.WGate.PropertyChanged += new PropertyChangedEventHandler(WGate_PropertyChanged);
+                foreach (WFilter filter in channel.WFilters)
+                    filter.PropertyChanged += new PropertyChangedEventHandler(filter_PropertyChanged);
             }
 
             // The view is created after the handlers are attached. Its DataContext is this view
@@ -144,7 +146,7 @@ namespace PropertyChannels.ViewModel
         /// </summary>
         void _channels_CollectionChanged(Object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            // Added channels get the same four subscriptions as in the constructor. Removed
+            // Added channels get the same subscriptions as in the constructor. Removed
             // channels lose them, so their events stop reaching this view model.
             if (e.NewItems != null)
             {
@@ -156,6 +158,8 @@ namespace PropertyChannels.ViewModel
                     channel.WAutomaticGainControl.PropertyChanged += new PropertyChangedEventHandler(AutomaticGainControl_PropertyChanged);
                     channel.WNoiseCancellation.PropertyChanged += new PropertyChangedEventHandler(NoiseCancellation_PropertyChanged);
                     channel.WGate.PropertyChanged += new PropertyChangedEventHandler(WGate_PropertyChanged);
+                    foreach (WFilter filter in channel.WFilters)
+                        filter.PropertyChanged += new PropertyChangedEventHandler(filter_PropertyChanged);
                 }
             }
             if (e.OldItems != null)
@@ -170,6 +174,8 @@ namespace PropertyChannels.ViewModel
                     channel.WAutomaticGainControl.PropertyChanged -= new PropertyChangedEventHandler(AutomaticGainControl_PropertyChanged);
                     channel.WNoiseCancellation.PropertyChanged -= new PropertyChangedEventHandler(NoiseCancellation_PropertyChanged);
                     channel.WGate.PropertyChanged -= new PropertyChangedEventHandler(WGate_PropertyChanged);
+                    foreach (WFilter filter in channel.WFilters)
+                        filter.PropertyChanged -= new PropertyChangedEventHandler(filter_PropertyChanged);
                 }
             }
         }
