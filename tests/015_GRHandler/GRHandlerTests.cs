@@ -89,6 +89,25 @@ namespace Tests.GRHandler
             }
         }
 
+        // StopAll runs on each disconnect; the manager is kept for the next connection.
+        [Fact]
+        public void MeterManagerKeepsMetersAliveAgainAfterStopAll()
+        {
+            var sent = new Recorder();
+            using (var manager = new global::GRHandler.Helpers.MeterManager(sent))
+            {
+                manager.MeterRequest("10.0.0.2:5000", new CMeterCmd { Enable = 1, Meter = new[] { Meter(5) } });
+                manager.StopAll();
+                manager.MeterRequest("10.0.0.2:5000", new CMeterCmd { Enable = 1, Meter = new[] { Meter(5) } });
+
+                var timer = (System.Threading.Timer)typeof(global::GRHandler.Helpers.MeterManager).GetField("_timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(manager);
+                timer.Change(0, System.Threading.Timeout.Infinite);
+                System.Threading.SpinWait.SpinUntil(() => sent.Sent.Count >= 4, 5000);
+
+                Assert.Equal(1, Enable(sent.Sent[2].Item2, EPayloadType.MeterCmd));
+            }
+        }
+
         [Fact]
         public void MeterManagerMatchesMetersByLocationAndType()
         {

@@ -54,7 +54,7 @@ namespace GRHandler.Helpers
                     // Disable commands go out before the timer is disposed, so the remote side
                     // also stops metering.
                     StopAll();
-                    _timer.Dispose();
+                    _timer?.Dispose();
                     _timer = null;
                 }
                 _meters.Clear();
@@ -104,7 +104,9 @@ namespace GRHandler.Helpers
 
             CAudioPresenceCmd apc = MakeAUPCmd(this._aupMeters, 0);
             this.CmdConsumer.SendCommand(this.ConnectString, apc.GetPacketData());
+            // The timer is dropped, so the next request after a reconnect starts a new one.
             if (_timer != null) _timer.Dispose();
+            _timer = null;
 
         }
 
