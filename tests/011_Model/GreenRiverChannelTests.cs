@@ -85,12 +85,8 @@ namespace Tests.Model
             }
         }
 
-        /// <summary>
-        /// A channel taken out of a preset loses its settings there, so adding it back builds them
-        /// afresh rather than bringing back the old ones.
-        /// </summary>
-        [Fact]
-        public void ChannelRemovedFromAPresetLeavesNoSettingsBehind()
+        // A preset with only the lists its constructor makes, without running the constructor.
+        private static Preset NewPreset()
         {
             var preset = (Preset)RuntimeHelpers.GetUninitializedObject(typeof(Preset));
             foreach (string name in new[] { "_propertyObjs", "_basePropObjs", "_aecRefs" })
@@ -99,6 +95,17 @@ namespace Tests.Model
                 field.SetValue(preset, Activator.CreateInstance(field.FieldType));
             }
             typeof(Preset).GetMethod("InitLists", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preset, null);
+            return preset;
+        }
+
+        /// <summary>
+        /// A channel taken out of a preset loses its settings there, so adding it back builds them
+        /// afresh rather than bringing back the old ones.
+        /// </summary>
+        [Fact]
+        public void ChannelRemovedFromAPresetLeavesNoSettingsBehind()
+        {
+            var preset = NewPreset();
             var mic = new LogicalComponent(3, "Mic3", string.Empty, LogicalComponentType.BasicMicrophone, 3, DeviceInfo.ProductID.GreenRiver64, 0, 2);
             preset.AddLogicalComponent(mic, Config.ComponentType.LogicalComponent);
             Assert.Single(preset.GetAllChannelPropertyObjects());
@@ -114,13 +121,7 @@ namespace Tests.Model
         [Fact]
         public void MicrophoneDeletedFromAPresetIsNoLongerIncluded()
         {
-            var preset = (Preset)RuntimeHelpers.GetUninitializedObject(typeof(Preset));
-            foreach (string name in new[] { "_propertyObjs", "_basePropObjs", "_aecRefs" })
-            {
-                FieldInfo field = typeof(Config).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                field.SetValue(preset, Activator.CreateInstance(field.FieldType));
-            }
-            typeof(Preset).GetMethod("InitLists", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preset, null);
+            var preset = NewPreset();
             var mic = new LogicalComponent(3, "Mic3", string.Empty, LogicalComponentType.BasicMicrophone, 3, DeviceInfo.ProductID.GreenRiver64, 0, 2);
             preset.AddLogicalComponent(mic, Config.ComponentType.Microphone);
 
