@@ -51,11 +51,9 @@ namespace GRHandler.Helpers
             {
                 if (_timer != null)
                 {
-                    // Disable commands go out before the timer is disposed, so the remote side
-                    // also stops metering.
+                    // StopAll sends the disable commands before it disposes and drops the timer, so
+                    // the remote side also stops metering.
                     StopAll();
-                    _timer?.Dispose();
-                    _timer = null;
                 }
                 _meters.Clear();
                 _aupMeters.Clear();
