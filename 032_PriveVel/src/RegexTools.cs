@@ -6,6 +6,9 @@ namespace PriveVel
 {
     public static class RegexTools
     {
+        // The code before the last "//" that is outside a double-quoted value, then that comment.
+        private const string CodeThenComment = @"^((?:[^""]|""(?:[^""\\]|\\.)*"")*)(//.*)";
+
         /// <summary>
         /// Returns the input unchanged; no case conversion happens.
         /// </summary>
@@ -28,9 +31,9 @@ namespace PriveVel
 
             // Greedy first group takes everything up to the last "//" outside a quoted value, so
             // with two comments the ';' goes before the last one.
-            if (Regex.IsMatch(s, @"^((?:[^""]|""(?:[^""\\]|\\.)*"")*)(//.*)"))
+            if (Regex.IsMatch(s, CodeThenComment))
             {
-                MatchCollection matches = Regex.Matches(s, @"^((?:[^""]|""(?:[^""\\]|\\.)*"")*)(//.*)");
+                MatchCollection matches = Regex.Matches(s, CodeThenComment);
                 // Break into an attached debugger if the match has an unexpected shape; execution
                 // then continues.
                 if (matches.Count > 1 || matches[0].Groups.Count != 3)
@@ -40,7 +43,7 @@ namespace PriveVel
                 return String.Format("{0};{1}", matches[0].Groups[1], matches[0].Groups[2]);
             }
 
-            if (Regex.IsMatch(s, @"^(?:[^""]|""(?:[^""\\]|\\.)*"")*//.*"))
+            if (Regex.IsMatch(s, CodeThenComment))
             {
                 return s;
             }
