@@ -2195,14 +2195,17 @@ namespace GRHandler
 		}
 
 		/// <summary>
-		/// Removes the push's temp folder, releases the dialog and clears the context. Later
-		/// replies for this push then take the no-context paths.
+		/// Stops the activation timeout, removes the push's temp folder, releases the dialog and
+		/// clears the context. Later replies for this push then take the no-context paths.
 		/// </summary>
 		private void CleanupPushContext(PushDataContext context)
 		{
 			_logger.Debug("[GRHandler] CleanupPushContext");
 			if(_pushDataContext != null)
 			{
+				// A push that ends in activation, failed or disconnected, must not leave its
+				// timeout running to fail a later push.
+				if(_operationTimer != null) CleanupActivationTimeout();
 				RemoveTempDirectory(_pushDataContext.TempDirName);
 				StopWaiting();
 				_logger.Debug("[GRHandler][PushSDF] Stop progress spinner");

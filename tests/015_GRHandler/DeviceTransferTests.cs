@@ -120,6 +120,16 @@ namespace Tests.GRHandler
                 return method.Invoke(Handler, new object[] { Connection, packet });
             }
 
+            /// <summary>Ends the push in hand, if any, as step 5 does (see Acknowledge).</summary>
+            public void EndPush()
+            {
+                object push = typeof(global::GRHandler.GRHandler).GetField("_pushDataContext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Handler);
+                if (push != null)
+                {
+                    typeof(global::GRHandler.GRHandler).GetMethod("CleanupPushContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Handler, new[] { push });
+                }
+            }
+
             /// <summary>The first reply of the given type that reaches the handler's listeners.</summary>
             public (DataTunnelCommon.EStatusValue Status, T Reply) Next<T>() where T : class
             {
@@ -147,11 +157,7 @@ namespace Tests.GRHandler
             /// </summary>
             public void Dispose()
             {
-                object push = typeof(global::GRHandler.GRHandler).GetField("_pushDataContext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Handler);
-                if (push != null)
-                {
-                    typeof(global::GRHandler.GRHandler).GetMethod("CleanupPushContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Handler, new[] { push });
-                }
+                EndPush();
                 Handler.DisconnectFromDevice(Connection);
                 Handler.Dispose();
                 StandIn.Dispose();
@@ -188,6 +194,32 @@ namespace Tests.GRHandler
                 Assert.Equal(2, sent.Length);
                 Assert.Contains("room.pccm", sent);
                 Assert.Single(sent, name => name.EndsWith(".tgz"));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        // A push ended during activation, as step 5 ends it when the device disconnects, leaves no
+        // activation timeout behind to fail the next push; the timeout is shortened to a second
+        // to be seen.
+        [Fact]
+        public void PushSolution_PushEndedInActivationLeavesNoTimeoutForTheNext()
+        {
+            string folder = Folder();
+            using (Device device = new Device(folder))
+            {
+                FieldInfo timeout = typeof(global::GRHandler.GRHandler).GetField("ACTIVATION_TIMEOUT", BindingFlags.Instance | BindingFlags.NonPublic);
+                object fourMinutes = timeout.GetValue(device.Handler);
+                timeout.SetValue(device.Handler, 1000.0);
+                device.Run("PushSDF_Step1", Solution());
+                Assert.True(device.Sent("GR1"), "no activation");
+                device.EndPush();
+
+                timeout.SetValue(device.Handler, fourMinutes);
+                device.Run("PushSDF_Step1", Solution());
+                Assert.True(device.Sent("GR1"), "no second activation");
+                System.Threading.Thread.Sleep(1500);
+
+                Assert.NotNull(typeof(global::GRHandler.GRHandler).GetField("_pushDataContext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Handler));
             }
             Directory.Delete(folder, true);
         }
