@@ -1059,7 +1059,7 @@ namespace GRHandler
 						if(lvContext != null)
 						{
 							_logger.Debug("[GRHandler] LiveValues Step 3 -- pulled another context off the queue -- processing");
-							SendLiveValuesRequest(connectionString);
+							SendLiveValuesRequest(lvContext.ConnectString);
 						}
 						else
 						{

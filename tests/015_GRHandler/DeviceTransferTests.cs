@@ -130,6 +130,13 @@ namespace Tests.GRHandler
                 }
             }
 
+            /// <summary>Hands the handler a reply as the tunnel does, from the given connection.</summary>
+            public void Reply(string connection, C1Packet.SPacket packet)
+            {
+                typeof(global::GRHandler.GRHandler).GetMethod("DataTunnelDataReceivedHandler", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Handler, new object[] { connection, C1LocatorCommon.EDeviceType.Timpanogos, DataTunnelCommon.EStatusValue.Success, DataTunnelCommon.EDataType.Command, packet });
+            }
+
             /// <summary>The first reply of the given type that reaches the handler's listeners.</summary>
             public (DataTunnelCommon.EStatusValue Status, T Reply) Next<T>() where T : class
             {
@@ -237,6 +244,26 @@ namespace Tests.GRHandler
                 Assert.False(result.Reply.SuccessStatus);
                 Assert.Equal("room.pccm", result.Reply.BinaryFilename);
             }
+        }
+
+        // Box A (not connected; its files come from the stand-in's TFTP) answers for its last
+        // live-values file while a request for box B, the stand-in, waits in the queue.
+        [Fact]
+        public void LiveValues_NextQueuedRequestGoesToItsOwnBox()
+        {
+            string folder = Folder();
+            using (Device device = new Device(folder))
+            {
+                string boxA = "127.0.0.1:" + FreePort(false);
+                typeof(global::GRHandler.GRHandler).GetField("_currLiveValuesContext", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(device.Handler, new global::GRHandler.FileDataContext(boxA));
+                ((Queue<global::GRHandler.FileDataContext>)typeof(global::GRHandler.GRHandler).GetField("_liveValuesRequests", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Handler))
+                    .Enqueue(new global::GRHandler.FileDataContext(device.Connection));
+
+                device.Reply(boxA, new CGetLiveValues { Name = "values1.txt", SuccessStatus = true }.GetPacketData());
+
+                Assert.True(device.Sent("live_dir.txt"), "no live values request to box B");
+            }
+            Directory.Delete(folder, true);
         }
 
         [Fact]
