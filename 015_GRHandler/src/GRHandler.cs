@@ -861,7 +861,6 @@ namespace GRHandler
 						_logger.Info("[GRHandler] SetValue: Success {0} LocationID of {1} PropertyValueID of {2}", setValue.SuccessStatus, LocationIdHelper.LocationIDToString(setValue.LocationID), setValue.PropertyID);
 
 						CGreenRiver gr = new CGreenRiver();
-						_haveDeviceIdType = true;
 						if(gr.GRDevice.LocationID.Equals(setValue.LocationID))
 						{
 							if(setValue.PropertyID == CGRDevice.DeviceID_PropertyID)
@@ -874,6 +873,8 @@ namespace GRHandler
 							{
 								DeviceType = Convert.ToInt32(C1Packet.BytesToObject(setValue.PropertyTypeID, setValue.ValueArray));
 							}
+							// Live values are translated only once both have arrived.
+							_haveDeviceIdType = DeviceId != -1 && DeviceType != -1;
 						}
 						break;
 					case Constants.EPayloadType.RunCommand:

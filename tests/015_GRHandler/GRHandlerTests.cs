@@ -211,6 +211,31 @@ namespace Tests.GRHandler
             Assert.Equal(42u, C1Packet.BytesToObject(setValue.PropertyTypeID, setValue.ValueArray));
         }
 
+        // The device's id and type come back in two SetValue replies; live values are translated
+        // with them only once both have come.
+        [Fact]
+        public void LiveValuesAreTranslatedOnlyOnceTheDeviceIdAndTypeHaveBothCome()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "_endpoint.txt");
+            File.WriteAllText(file, "TABLE - START\nEPT,EPN,BN,PN,PV\n1,1,1,1,-6\nEND\n");
+            Type type = typeof(global::GRHandler.GRHandler);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var handler = new global::GRHandler.GRHandler())
+            {
+                handler.DeviceLanguage = global::CalsaFen.ConversionLocator.EDeviceLanguage.Epa;
+                Action<uint> reply = property => type.GetMethod("DataTunnelDataReceivedHandler", flags).Invoke(handler, new object[] { "10.0.0.2:5000", global::CalsaFen.C1LocatorCommon.EDeviceType.Timpanogos, global::BrilaTor.DataTunnelCommon.EStatusValue.Success, global::BrilaTor.DataTunnelCommon.EDataType.Command,
+                    global::GRHandler.Helpers.SPacketHelpers.PropertyToSPacket(new CGreenRiver().GRDevice.LocationID, property, EDataType.UInt_32, 1u) });
+                Func<int> translated = () => ((IEnumerable<C1Packet.SPacket>)((System.Runtime.CompilerServices.ITuple)type.GetMethod("TranslateLiveValuesToSPacket", flags).Invoke(handler, new object[] { file }))[1]).Count();
+
+                reply(CGRDevice.DeviceID_PropertyID);
+                Assert.Equal(0, translated());
+
+                reply(CGRDevice.DeviceType_PropertyID);
+                Assert.Equal(1, translated());
+            }
+            File.Delete(file);
+        }
+
         [Fact]
         public void FileContextQueuesNamesAndRemovesItsFolderOnDispose()
         {
