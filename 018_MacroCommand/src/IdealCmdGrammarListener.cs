@@ -826,7 +826,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
@@ -881,7 +881,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
@@ -930,7 +930,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
@@ -976,7 +976,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
                     cmd.LocationID = locData.LocationId;
@@ -1026,7 +1026,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.SET.GetDescription());
                     }
 
@@ -1092,7 +1092,7 @@ namespace MacroCommand {
                             cmd.GroupType = (ushort)locData.GroupData.GroupType;
                             cmd.GroupName = locData.GroupData.GroupName;
                         }
-                    } else {
+                    } else if (LocationContainsGroup(locData)) {
                         _errorReporter.ReportError(Properties.Resources.CommandDoesNotSupportGroupInSource, TimpCommandId.GET.GetDescription());
                     }
 
