@@ -1212,9 +1212,12 @@ namespace MacroCommand {
                 ValueData valueData = ValueFromPropertyValueContext(context.propertyValue());
 
                 if (valueData != null) {
-                    // Dictionary.Add throws on a duplicate key, so naming the same property twice
-                    // in one line raises ArgumentException instead of reporting an error.
-                    _propertyNameValue.Add(propertyName, valueData);
+                    // A property named twice in one line is reported, and its first value kept.
+                    if (!_propertyNameValue.ContainsKey(propertyName)) {
+                        _propertyNameValue.Add(propertyName, valueData);
+                    } else {
+                        _errorReporter.ReportError("Property '{0}' is named more than once for '{1}'.", propertyName, _locationStr);
+                    }
                 } else {
                     _errorReporter.ReportError(Properties.Resources.UnknownPropertyForObject, propertyName, _locationStr);
                 }
@@ -1350,7 +1353,9 @@ namespace MacroCommand {
                 if (!IsErrorNode(node)) {
                     string propName = node.GetText();
                     Tuple<uint, Type, Type> idtype = GetPropertyIDAndType(_roomModel, _locationStr, propName, string.Empty);
-                    if (idtype != null) {
+                    if (idtype != null && _propertyNameValue.ContainsKey(propName)) {
+                        _errorReporter.ReportError("Property '{0}' is named more than once for '{1}'.", propName, _locationStr);
+                    } else if (idtype != null) {
                         if (idtype.Item2 == idtype.Item3) {
                             // Query entries carry no value bytes; the type id uses the display
                             // type when it matches the real type, otherwise the real type.

@@ -68,6 +68,17 @@ namespace Tests.MacroCommand
             Assert.Null(packet);
         }
 
+        [Theory]
+        [InlineData("set Mic1 Gain -3.0, Gain -2.0")]
+        [InlineData("query Spk1 Gain, Gain")]
+        public void APropertyNamedTwiceInOneLineIsReported(string text)
+        {
+            var errors = new ErrorListener();
+            CmdTranslator.ToBinaryCommand(text, new StoredCommandTextTests.Room(), errors, UtahPlatforms.Ideal, CmdEditorSupported.MacroEditor);
+
+            Assert.Contains(errors.Errors, e => e.Contains("'Gain' is named more than once"));
+        }
+
         [Fact]
         public void ACrossoverTakesTheIdsItsStatementReadsAndTheRangesItsSettersClampTo()
         {
