@@ -80,5 +80,20 @@ namespace Tests.MacroCommand
 
             Assert.Equal(global::Common.Converters.EnumDescription.GetDescription(global::MacroCommand.ViewModel.CmdEditorStatus.Valid), row.CommandStatus);
         }
+
+        [Fact]
+        public void RenamingAGroupLeavesALongerGroupNameInStoredTextAlone()
+        {
+            var macro = new Macro(1);
+            macro.AddCommand();
+            macro.Commands[0] = "set Zone2.Mic1 Gain 2";
+            Assert.False(global::MacroCommand.Utils.CmdVMHelper.HaveMacroNeedsUpdateForGroups(macro, 0, "Zone"));
+
+            macro.AddCommand();
+            macro.Commands[1] = "set Zone.Mic1 Gain 2";
+            global::MacroCommand.Utils.CmdVMHelper.UpdateGroupNameInMacroCommands(macro, 0, "Zone", "Hall");
+
+            Assert.Equal(new[] { "set Zone2.Mic1 Gain 2", "set Hall.Mic1 Gain 2" }, macro.Commands);
+        }
     }
 }

@@ -161,9 +161,9 @@ namespace MacroCommand.Utils
             //Fallback check if command type is not found or command's payload type getter is not added.
             for (int index = 0; index < m.Commands.Count(); index++)
             {
-                // This is a case-sensitive substring test, so a name such as "Zone" also matches
-                // text containing "Zone2".
-                if (m.Commands[index].Contains(groupName))
+                // This is a case-sensitive test for the whole name, so a name such as "Zone" does
+                // not match text containing only "Zone2".
+                if (Regex.IsMatch(m.Commands[index], "(?<!\\w)" + Regex.Escape(groupName) + "(?!\\w)"))
                 {
                     bHaveUpdate = true;
                 }
@@ -308,8 +308,8 @@ namespace MacroCommand.Utils
                     // The old name is escaped, so characters such as '.' or '(' match literally.
                     // '$' in the new name is doubled so it is not read as a group reference: "Mix
                     // $1" becomes the replacement "Mix $$1" and is written as "Mix $1". Every
-                    // occurrence is replaced, including inside longer text.
-                    m.Commands[index] = Regex.Replace(m.Commands[index], Regex.Escape(oldGroupName), newGroupName.Replace("$", "$$"));
+                    // occurrence of the whole name is replaced, but not one inside a longer name.
+                    m.Commands[index] = Regex.Replace(m.Commands[index], "(?<!\\w)" + Regex.Escape(oldGroupName) + "(?!\\w)", newGroupName.Replace("$", "$$"));
                 }
             }
         }
