@@ -614,16 +614,16 @@ namespace MacroCommand
         public static PropertyInfo GetPropertyInfo(Type reflectedType, uint propertyId)
         {
             // based on the raw member name
-            PropertyInfo[] memInfo = reflectedType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            PropertyInfo[] memInfo = reflectedType.GetProperties(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
             for (int i = 0; i < memInfo.Count(); i++)
             {
                 PropertyInfo m = memInfo[i];
 
                 if (m.MemberType == MemberTypes.Property)
                 {
-                    // The propertyId argument is never compared. The first public instance
-                    // property whose name contains "_PropertyID" is returned, in reflection order.
-                    if (m.Name.Contains("_PropertyID"))
+                    // The first public static property whose name contains "_PropertyID" and
+                    // whose value is propertyId is returned, in reflection order.
+                    if (m.Name.Contains("_PropertyID") && (uint)m.GetValue(null) == propertyId)
                     {
                         return m;
                     }

@@ -95,5 +95,13 @@ namespace Tests.MacroCommand
 
             Assert.Equal(new[] { "set Zone2.Mic1 Gain 2", "set Hall.Mic1 Gain 2" }, macro.Commands);
         }
+
+        [Theory]
+        [InlineData(65622u, "Enable_PropertyID")]
+        [InlineData(65891u, "DelayTiming_PropertyID")]
+        public void APropertyIdIsFoundByItsNumber(uint propertyId, string expected)
+        {
+            Assert.Equal(expected, ModelWalker.GetPropertyInfo(typeof(global::IxteLix.CDelay), propertyId)?.Name);
+        }
     }
 }
