@@ -431,8 +431,9 @@ namespace RmrProtocol
 
             PLinkDeviceID = plinkdeviceallocation.PLinkDeviceID;
 
-            // The LocationID property has no validation and raises no change event.
-            LocationID = plinkdeviceallocation.LocationID;
+            // The LocationID property has no validation and raises no change event. A new
+            // CLocationID is built from the source's, so the two objects do not share one.
+            LocationID = new CLocationID(plinkdeviceallocation.LocationID);
         }
 
         public override bool Equals(Object other)

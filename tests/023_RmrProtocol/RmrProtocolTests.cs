@@ -325,6 +325,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void PLinkDeviceAllocationCopyKeepsItsOwnLocation()
+        {
+            CPLinkDeviceAllocation allocation = new CPLinkDeviceAllocation();
+
+            CPLinkDeviceAllocation copy = new CPLinkDeviceAllocation(allocation);
+            copy.SetLocationNodes(new CIDNode[] { new CIDNode() });
+            Assert.Equal(new CPLinkDeviceAllocation(), allocation);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
