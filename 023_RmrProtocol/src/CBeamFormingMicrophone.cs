@@ -1157,10 +1157,10 @@ namespace RmrProtocol
 			FpgaVersion = beamformingmicrophone.FpgaVersion;
 			BlackfinVersion = beamformingmicrophone.BlackfinVersion;
 			HostDSPVersion = beamformingmicrophone.HostDSPVersion;
-			// Gate and NoiseCancellation are assigned by reference, so after copying, both objects
-			// share the same child instances. Later changes to a child show through both parents.
-			Gate = beamformingmicrophone.Gate;
-			NoiseCancellation = beamformingmicrophone.NoiseCancellation;
+			// A new Gate and NoiseCancellation are built from the source's, so the two microphones
+			// do not share them.
+			Gate = new CGate(beamformingmicrophone.Gate);
+			NoiseCancellation = new CNoiseCancellation(beamformingmicrophone.NoiseCancellation);
 		}
 		
 		/// <summary>

@@ -106,7 +106,7 @@ namespace RmrProtocol
 			NoiseCancellationLevel = noisecancellation.NoiseCancellationLevel;
 			ID = noisecancellation.ID;
 			Enable = noisecancellation.Enable;
-			LocationID = noisecancellation.LocationID;
+			LocationID = new CLocationID(noisecancellation.LocationID);
 		}
 
 		public override bool Equals(object other)

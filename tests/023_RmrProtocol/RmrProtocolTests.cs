@@ -335,6 +335,17 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void BeamFormingMicrophoneCopyKeepsItsOwnGateAndNoiseCancellation()
+        {
+            CBeamFormingMicrophone microphone = new CBeamFormingMicrophone();
+
+            CBeamFormingMicrophone copy = new CBeamFormingMicrophone(microphone);
+            copy.SetLocationNodes(new CIDNode[] { new CIDNode() });
+            copy.Gate.GateHold = 2.5f;
+            Assert.Equal(new CBeamFormingMicrophone(), microphone);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
