@@ -198,9 +198,11 @@ namespace RmrProtocol
             ID = gpioprops.ID;
             HighCommand = gpioprops.HighCommand;
             LowCommand = gpioprops.LowCommand;
-            HighBinaryCommand = gpioprops.HighBinaryCommand;
-            LowBinaryCommand = gpioprops.LowBinaryCommand;
-            LocationID = gpioprops.LocationID;
+            // New binary commands and a new location are built from the source's, so the two
+            // objects do not share them.
+            HighBinaryCommand = new CCommand(gpioprops.HighBinaryCommand);
+            LowBinaryCommand = new CCommand(gpioprops.LowBinaryCommand);
+            LocationID = new CLocationID(gpioprops.LocationID);
         }
 
 		public override bool Equals(object other)

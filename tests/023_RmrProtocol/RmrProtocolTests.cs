@@ -346,6 +346,16 @@ namespace Tests.RmrProtocol
         }
 
         [Fact]
+        public void GpioPropsCopyKeepsItsOwnCommandsAndLocation()
+        {
+            CGPIOProps props = new CGPIOProps();
+
+            CGPIOProps copy = new CGPIOProps(props);
+            copy.SetLocationNodes(new CIDNode[] { new CIDNode() });
+            Assert.Equal(new CGPIOProps(), props);
+        }
+
+        [Fact]
         public void EachAvbVersionIsFoundByItsOwnPath()
         {
             CAVB avb = new CAVB();
