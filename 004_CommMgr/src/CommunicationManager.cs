@@ -411,6 +411,8 @@ namespace CommMgr
 
         public void ShutDown()
         {
+            // Sent and closed while the tunnel is still open; it is disposed below.
+            this.Disconnect(true);
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal,
             new Action(() =>
             {
@@ -440,7 +442,6 @@ namespace CommMgr
             // Stops both queue threads at their next loop check. The locator and tunnel were
             // unhooked and disposed above on the UI thread.
             this._quitThreads = true;
-            this.Disconnect(true);
             this._convLocator = null;
             this._convDataTunnel = null;
             // The next Instance access constructs a new manager.
