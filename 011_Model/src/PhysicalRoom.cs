@@ -350,6 +350,14 @@ namespace Model
                 ScheduledEvent evt = new ScheduledEvent(timedEventElem);
                 _scheduledEvents.Add(evt.ID, evt);
             }
+
+            foreach (XElement controllerElem in physRoomElement.Element(XName.Get("Controllers")).Elements("Controller"))
+            {
+                _controllers.Add(new Controller((uint)controllerElem.Attribute(XName.Get("DeviceID")),
+                    (Decimal)controllerElem.Attribute(XName.Get("XOffset")),
+                    (Decimal)controllerElem.Attribute(XName.Get("YOffset")),
+                    (uint)controllerElem.Attribute(XName.Get("DevicePortIndex"))));
+            }
         }
 
 
@@ -2655,9 +2663,7 @@ namespace Model
                 scheduledEventElement.Add(evt.Value.Serialize());
             }
 
-            // The XML constructor reads the macro container when it is present, but it never reads
-            // the Controllers element written here, so controllers do not survive an XML round
-            // trip.
+            // The XML constructor reads the macro container when it is present.
             XElement macroContainerElem = _macros.Serialize();
 
             XElement controllersElem = new XElement(XName.Get("Controllers"));
