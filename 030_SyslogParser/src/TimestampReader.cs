@@ -43,9 +43,10 @@ namespace Syslog.Parser
             {
                 Console.Error.WriteLine("exception: " + ex);
             }
-            catch (ArgumentOutOfRangeException)
+            catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is OverflowException)
             {
-                // A date or time that does not exist (month 13, hour 25) is malformed input too.
+                // A date or time that does not exist (month 13, hour 25, a number too long for an
+                // int) is malformed input too.
             }
 
             return parsedTimestamp;

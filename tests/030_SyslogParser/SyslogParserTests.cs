@@ -35,10 +35,12 @@ namespace Tests.Syslog.Parser
             Assert.Equal("Link Up", bsd.Message);
         }
 
-        [Fact]
-        public void AnImpossibleDateGivesTheMalformedTimestamp()
+        [Theory]
+        [InlineData("<34>1 2003-13-11T22:14:15Z host app - - - Some text")]
+        [InlineData("<34>1 2003-10-11T22:14:15+12345678901:00 host app - - - Some text")]
+        public void AnImpossibleDateGivesTheMalformedTimestamp(string line)
         {
-            SyslogMessage message = new SyslogParser().Parse("<34>1 2003-13-11T22:14:15Z host app - - - Some text");
+            SyslogMessage message = new SyslogParser().Parse(line);
 
             Assert.NotNull(message);
             Assert.Equal(DateTimeOffset.MinValue, message.Timestamp);
