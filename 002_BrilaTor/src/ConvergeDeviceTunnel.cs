@@ -347,7 +347,7 @@ namespace BrilaTor
 
         /// <summary>
         /// Only one queue thread runs while _QueueThread is set; the thread clears the field itself
-        /// once the queue is empty.
+        /// once the queue is empty or Connect throws.
         /// </summary>
         private void StartThread()
         {
@@ -363,8 +363,8 @@ namespace BrilaTor
         }
 
         /// <summary>
-        /// Runs until the queue is empty. Data that cannot be sent goes back to the tail, which can
-        /// change the order, and the loop keeps retrying until the send succeeds.
+        /// Runs until the queue is empty or Connect throws. Data that cannot be sent goes back to the
+        /// tail, which can change the order, and the loop keeps retrying until the send succeeds.
         /// </summary>
         private void QueueThread()
         {
@@ -386,7 +386,18 @@ namespace BrilaTor
                         _CommandQueue.Enqueue(b);
                     }
 
-                    Connect();
+                    try
+                    {
+                        Connect();
+                    }
+                    catch (Exception e)
+                    {
+                        // Reported as OnConnect reports: a throw on this thread ends the process. The
+                        // item stays queued, and the next SendMessage starts the thread again.
+                        RaiseBinarySocketMessageReceived(_ConnectionString, CalsaFen.C1LocatorCommon.EDeviceType.Converge,
+                            DataTunnelCommon.EStatusValue.ConnectionFailure, DataTunnelCommon.EDataType.Connection, Encoding.ASCII.GetBytes(e.Message));
+                        break;
+                    }
                 }
                 else
                 {

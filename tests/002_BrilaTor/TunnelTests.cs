@@ -269,5 +269,24 @@ namespace Tests.BrilaTor
             Assert.True(reports.TryTake(out var closed, Timeout), "no report");
             Assert.Equal(DataTunnelCommon.EStatusValue.DeviceDisconnected, closed);
         }
+
+        /// <summary>
+        /// Connect threw on the queue thread before, which ended the test run.
+        /// </summary>
+        [Fact]
+        public void ConvergeTunnel_ReportsAMessageQueuedForAnAddressThatIsNoneAndQueuesAgain()
+        {
+            ConvergeDeviceTunnel tunnel = new ConvergeDeviceTunnel("no address", FreePort(), "admin", "secret");
+            var statuses = Statuses(tunnel);
+
+            for (int send = 0; send < 2; send++)
+            {
+                Assert.Equal(DataTunnelCommon.EStatusValue.MessagePending, tunnel.SendMessage(DataTunnelCommon.EDataType.Command, new byte[] { 1 }));
+                Assert.True(statuses.TryTake(out var status, Timeout), "no report");
+                Assert.Equal(DataTunnelCommon.EStatusValue.ConnectionFailure, status);
+                // Lets the queue thread end, so the next send starts a new one.
+                System.Threading.Thread.Sleep(100);
+            }
+        }
     }
 }
