@@ -359,8 +359,8 @@ namespace BrilaTor
                 start = Array.IndexOf(data, (byte)1, end);
                 if (start != -1)
                 {
-                    // The end is searched from just past the previous end, not from start.
-                    end = Array.IndexOf(data, (byte)2, end + 1);
+                    // The end is searched from start, so a stray end byte before it is skipped.
+                    end = Array.IndexOf(data, (byte)2, start);
                 }
 
                 if ((start != -1) && (end != -1))

@@ -143,15 +143,22 @@ namespace Tests.BrilaTor
             }
         }
 
-        [Fact]
-        public void DataReceived_S_SplitsTwoEpaFramesOfOneReadIntoTwoPackets()
+        /// <summary>
+        /// A stray end byte and another byte between the frames made the split throw before, so
+        /// neither frame arrived.
+        /// </summary>
+        [Theory]
+        [InlineData(new byte[0])]
+        [InlineData(new byte[] { 0x02, 0x00 })]
+        public void DataReceived_S_SplitsTwoEpaFramesOfOneReadIntoTwoPackets(byte[] between)
         {
             byte[] second;
             Assert.True(QuaneTia.CommandConverter.ConvertToEPA(HeartBeat(9, "second"), out second, 0));
             int port = FreePort();
             string connection = "127.0.0.1:" + port;
-            // The stand-in answers a heartbeat frame with that frame and a second one, in one write.
-            using (StandIn device = new StandIn(EpaDevice(port, chunk => chunk.Concat(second).ToArray())))
+            // The stand-in answers a heartbeat frame with that frame, the bytes between and a second
+            // one, in one write.
+            using (StandIn device = new StandIn(EpaDevice(port, chunk => chunk.Concat(between).Concat(second).ToArray())))
             using (ConversionDataTunnel tunnel = new ConversionDataTunnel())
             {
                 var received = Connect(tunnel, device, connection);
