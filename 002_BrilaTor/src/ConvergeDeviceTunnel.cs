@@ -105,10 +105,15 @@ namespace BrilaTor
 
         public DataTunnelCommon.EStatusValue Disconnect()
         {
-            if (_Socket != null && _Socket.Connected)
+            if (_Socket != null)
             {
-                _Socket.Shutdown(SocketShutdown.Both);
-                Thread.Sleep(10);
+                // Only a connected socket can be shut down; one still connecting or whose
+                // connection failed is closed as it is.
+                if (_Socket.Connected)
+                {
+                    _Socket.Shutdown(SocketShutdown.Both);
+                    Thread.Sleep(10);
+                }
                 _Socket.Close();
                 _LoginComplete = false;
             }

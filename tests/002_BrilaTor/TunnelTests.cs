@@ -271,6 +271,31 @@ namespace Tests.BrilaTor
         }
 
         /// <summary>
+        /// A connect still pending was left open by Disconnect before, so it reached the device
+        /// once the device had room for it.
+        /// </summary>
+        [Fact]
+        public void ConvergeTunnel_DisconnectDropsAConnectStillPending()
+        {
+            // With its one-place backlog taken, the listener leaves the tunnel's connect pending.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(0);
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            using (TcpClient filler = new TcpClient())
+            {
+                filler.Connect(IPAddress.Loopback, port);
+                ConvergeDeviceTunnel tunnel = new ConvergeDeviceTunnel("127.0.0.1", port, "admin", "secret");
+                tunnel.Connect();
+                tunnel.Disconnect();
+
+                listener.AcceptTcpClient().Dispose();
+                // A pending connect tries again after a second.
+                Assert.False(System.Threading.SpinWait.SpinUntil(() => listener.Pending(), 2500), "the dropped connect reached the device");
+            }
+            listener.Stop();
+        }
+
+        /// <summary>
         /// Connect threw on the queue thread before, which ended the test run.
         /// </summary>
         [Fact]
