@@ -17,6 +17,7 @@ namespace BrilaTor
     {
         private int _Port;
         private Socket _Socket;
+        private IAsyncResult _ConnectResult;
         private bool _LoginComplete;
         private string _ConnectionString = string.Empty;
         private string _UserName = string.Empty;
@@ -79,11 +80,23 @@ namespace BrilaTor
 
             try
             {
+                // A connect still pending is left to complete; the queue thread calls Connect on
+                // every pass.
+                if (_ConnectResult != null && !_ConnectResult.IsCompleted)
+                {
+                    return status;
+                }
+
                 // Reconnecting tears down the live socket first, which also raises
-                // DeviceDisconnected.
+                // DeviceDisconnected; one whose connection failed is closed without it.
                 if (_Socket != null && _Socket.Connected)
                 {
                     Disconnect();
+                }
+                else if (_Socket != null)
+                {
+                    _Socket.Close();
+                    _LoginComplete = false;
                 }
 
                 _Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -93,7 +106,7 @@ namespace BrilaTor
                 // it starts connecting.
                 BindSocket(connectEP);
 
-                _Socket.BeginConnect(connectEP, connectCallback, _Socket);
+                _ConnectResult = _Socket.BeginConnect(connectEP, connectCallback, _Socket);
             }
             catch (Exception e)
             {
@@ -115,6 +128,7 @@ namespace BrilaTor
                     Thread.Sleep(10);
                 }
                 _Socket.Close();
+                _ConnectResult = null;
                 _LoginComplete = false;
             }
 
@@ -382,8 +396,8 @@ namespace BrilaTor
                     b = (byte[])_CommandQueue.Dequeue();
                 }
 
-                // While disconnected, the item is requeued and a new connection is begun on every
-                // pass.
+                // While disconnected, the item is requeued and Connect is called on every pass; it
+                // begins a new connection unless one is still pending.
                 if (_Socket == null || !_Socket.Connected)
                 {
                     lock (_CommandQueue.SyncRoot)

@@ -271,11 +271,11 @@ namespace Tests.BrilaTor
         }
 
         /// <summary>
-        /// A connect still pending was left open by Disconnect before, so it reached the device
-        /// once the device had room for it.
+        /// A connect still pending was left open before by Disconnect, and by a second Connect (the
+        /// queue thread makes one on every pass), so it reached the device once it had room.
         /// </summary>
         [Fact]
-        public void ConvergeTunnel_DisconnectDropsAConnectStillPending()
+        public void ConvergeTunnel_ConnectAndDisconnectDropAConnectStillPending()
         {
             // With its one-place backlog taken, the listener leaves the tunnel's connect pending.
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -286,11 +286,12 @@ namespace Tests.BrilaTor
                 filler.Connect(IPAddress.Loopback, port);
                 ConvergeDeviceTunnel tunnel = new ConvergeDeviceTunnel("127.0.0.1", port, "admin", "secret");
                 tunnel.Connect();
+                tunnel.Connect();
                 tunnel.Disconnect();
 
                 listener.AcceptTcpClient().Dispose();
                 // A pending connect tries again after a second.
-                Assert.False(System.Threading.SpinWait.SpinUntil(() => listener.Pending(), 2500), "the dropped connect reached the device");
+                Assert.False(System.Threading.SpinWait.SpinUntil(() => listener.Pending(), 2500), "a dropped connect reached the device");
             }
             listener.Stop();
         }
