@@ -1216,7 +1216,7 @@ namespace MacroCommand {
                     if (!_propertyNameValue.ContainsKey(propertyName)) {
                         _propertyNameValue.Add(propertyName, valueData);
                     } else {
-                        _errorReporter.ReportError("Property '{0}' is named more than once for '{1}'.", propertyName, _locationStr);
+                        _errorReporter.ReportError(PROPERTYNAMEDTWICE, propertyName, _locationStr);
                     }
                 } else {
                     _errorReporter.ReportError(Properties.Resources.UnknownPropertyForObject, propertyName, _locationStr);
@@ -1354,7 +1354,7 @@ namespace MacroCommand {
                     string propName = node.GetText();
                     Tuple<uint, Type, Type> idtype = GetPropertyIDAndType(_roomModel, _locationStr, propName, string.Empty);
                     if (idtype != null && _propertyNameValue.ContainsKey(propName)) {
-                        _errorReporter.ReportError("Property '{0}' is named more than once for '{1}'.", propName, _locationStr);
+                        _errorReporter.ReportError(PROPERTYNAMEDTWICE, propName, _locationStr);
                     } else if (idtype != null) {
                         if (idtype.Item2 == idtype.Item3) {
                             // Query entries carry no value bytes; the type id uses the display
@@ -1737,6 +1737,7 @@ namespace MacroCommand {
         /// </summary>
         private static string enUS = "en-US";
         private const string DELAYTIMING = "DelayTime";
+        private const string PROPERTYNAMEDTWICE = "Property '{0}' is named more than once for '{1}'.";
         #endregion 
     }
 }

@@ -163,7 +163,7 @@ namespace MacroCommand.Utils
             {
                 // This is a case-sensitive test for the whole name, so a name such as "Zone" does
                 // not match text containing only "Zone2".
-                if (Regex.IsMatch(m.Commands[index], "(?<!\\w)" + Regex.Escape(groupName) + "(?!\\w)"))
+                if (Regex.IsMatch(m.Commands[index], WholeName(groupName)))
                 {
                     bHaveUpdate = true;
                 }
@@ -309,7 +309,7 @@ namespace MacroCommand.Utils
                     // '$' in the new name is doubled so it is not read as a group reference: "Mix
                     // $1" becomes the replacement "Mix $$1" and is written as "Mix $1". Every
                     // occurrence of the whole name is replaced, but not one inside a longer name.
-                    m.Commands[index] = Regex.Replace(m.Commands[index], "(?<!\\w)" + Regex.Escape(oldGroupName) + "(?!\\w)", newGroupName.Replace("$", "$$"));
+                    m.Commands[index] = Regex.Replace(m.Commands[index], WholeName(oldGroupName), newGroupName.Replace("$", "$$"));
                 }
             }
         }
@@ -605,6 +605,15 @@ namespace MacroCommand.Utils
                 previousObject = currentObject;
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// A pattern for the group name standing alone, not inside a longer name: a group name holds
+        /// only letters, digits and '_'.
+        /// </summary>
+        private static string WholeName(string groupName)
+        {
+            return "(?<!\\w)" + Regex.Escape(groupName) + "(?!\\w)";
         }
 
         /// <summary>
